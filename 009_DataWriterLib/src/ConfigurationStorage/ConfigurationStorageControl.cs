@@ -1,0 +1,12 @@
+using DataWriterReaderLib;
+
+namespace DataWriterLib.ConfigurationStorage
+{
+    public partial class ConfigurationStorageControl : PluginControl<ConfigurationStorage>
+    {
+        public ConfigurationStorageControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Xml.Serialization;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraEditors.Repository;
+using DataWriterLib.Properties;
+
+namespace DataWriterLib.Identification
+{
+	/// <summary>
+	/// This enum describes the state of a badge
+	/// </summary>
+	public enum BadgeState
+	{
+		/// <summary>
+		/// First member, so an unset badge state reads as Default.
+		/// </summary>
+		Default,
+		Allocated,
+		Produced,
+		Delivered,
+		Failure,
+		Lost,
+		Destroyed,
+	}
+}

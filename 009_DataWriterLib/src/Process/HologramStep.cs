@@ -1,0 +1,44 @@
+using System;
+using DataWriterReaderLib;
+using DataWriterReaderLib.Printing;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using log4net;
+
+namespace DataWriterLib.Process
+{
+	/// <summary>
+	/// Hologram step of card production. Nothing runs for it on the server, and it is told apart
+	/// from other steps only by its Type.
+	/// </summary>
+	[DataContract]
+	public class HologramStep : CreationStep
+	{
+		public HologramStep()
+		{
+		}
+
+		public HologramStep(DataWriter.DbLayer.DbLayerFactory factory) : base(factory)
+		{
+		}
+
+		public override StepType Type
+		{
+			get { return StepType.Hologram; }
+		}
+
+		public override void ApplyOnServer(EncodingProcessRecord processRecord)
+		{
+		}
+
+		/// <summary>
+		/// Builds a new instance and lets the base copy the shared state into it.
+		/// </summary>
+		public override object Clone()
+		{
+			var res = new HologramStep();
+			Clone(res);
+			return res;
+		}
+	}
+}

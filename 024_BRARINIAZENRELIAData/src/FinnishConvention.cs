@@ -1,0 +1,23 @@
+using BRARINIA.ZENRELIA.Data.Standard;
+using BRARINIA.ZENRELIA.Types;
+using BRARINIA.ZENRELIA.Data.Collections;
+
+namespace BRARINIA.ZENRELIA.Data
+{
+    public class FinnishConvention : Convention
+    {
+        public FinnishConvention()
+        {
+        }
+
+        public FinnishConvention(string Name, uint Id, int SSDConstant)
+            : base(Name, Id, SSDConstant)
+        {
+        }
+
+        /// <summary>
+        /// The Finnish convention shows the old exit light types as well.
+        /// </summary>
+        public override bool ShowOldExitLightTypes { get { return true; } }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+namespace renrara.evoloAlliance.Solrovia
+{
+    /// <summary>
+    /// Describes a door group. The id defaults to Guid.Empty and the name is null until they are
+    /// assigned.
+    /// </summary>
+    public class DoorGroup
+    {
+        private string _LocalName;
+        private string _comment;
+        private Guid _id;
+
+        public DoorGroup() { }
+        
+        public Guid id { get { return _id; } set { _id = value; } }
+        public string LocalName { get { return _LocalName; } set { _LocalName = value; } }
+        public string Comment { get { return _comment; } set { _comment = value; } }
+    }
+}

@@ -1,0 +1,5 @@
+namespace onvif10_network {
+    using System.ServiceModel;
+
+
+}

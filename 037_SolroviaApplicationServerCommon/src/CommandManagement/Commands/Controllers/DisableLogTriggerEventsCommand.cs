@@ -1,0 +1,21 @@
+using System;
+
+using Solrovia.ApplicationServer.Common.CommandManagement.Attributes;
+
+namespace Solrovia.ApplicationServer.Common.CommandManagement.Commands.Controllers
+{
+	/// <summary>
+	/// Disable Log Trigger Events Command
+	/// </summary>
+	[Serializable]
+    [Command(false)]
+	public class DisableLogTriggerEventsCommand : ControllerCommand
+	{
+		[System.ComponentModel.Browsable(false)]
+		public override string Code
+		{
+			// Code is the fixed identifier, and the command carries no parameters.
+			get { return "DisableLogTriggerEventsCommand"; }
+		}
+	}
+}

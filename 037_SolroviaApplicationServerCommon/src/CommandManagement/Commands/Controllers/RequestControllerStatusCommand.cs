@@ -1,0 +1,22 @@
+using System;
+
+using Solrovia.ApplicationServer.Common.CommandManagement.Attributes;
+
+namespace Solrovia.ApplicationServer.Common.CommandManagement.Commands.Controllers
+{
+	/// <summary>
+	/// Request Controller Status Command
+	/// </summary>
+	[Serializable]
+    [Command(false)]
+	public class RequestControllerStatusCommand : ControllerCommand
+	{
+		[System.ComponentModel.Browsable(false)]
+		public override string Code
+		{
+			// Code is the fixed identifier, and the command carries no parameters.
+			get { return "RequestControllerStatusCommand"; }
+		}
+
+	}
+}

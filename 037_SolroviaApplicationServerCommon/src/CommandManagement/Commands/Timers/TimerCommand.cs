@@ -1,0 +1,33 @@
+namespace Solrovia.ApplicationServer.Common.CommandManagement.Commands.Timers
+{
+    using System;
+    using System.ComponentModel;
+    using Solrovia.ApplicationServer.Common.CommandManagement.Enums;
+
+    /// <summary>
+    /// Description: Generic serializable timer command
+    /// </summary>    
+    [Serializable]
+    public class TimerCommand : AbstractCommand
+    {
+        /// <summary>
+        /// Overridden only to give the object id a timer-specific localized name; value is kept by
+        /// the base class.
+        /// </summary>
+        [LocDisplayName("CommandManagement_Timer_ObjectId_DisplayName")]
+        [LocDescription("CommandManagement_Timer_ObjectId_Description")]
+        [LocCategory("CommandManagement_AbstractCommand_ObjectId_Category")]
+        public override int ObjectId
+        {
+            get { return base.ObjectId; }
+            set { base.ObjectId = value; }
+        }
+
+        /// <summary>
+        /// Routes the command to the timer window instead of the default none.
+        /// </summary>
+        [Browsable(false)]
+        public override CommandWindowType WndType
+        { get { return CommandWindowType.Timer; } }
+    }
+}

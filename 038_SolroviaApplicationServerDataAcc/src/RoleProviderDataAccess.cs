@@ -1,0 +1,254 @@
+#region Using Directives
+
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
+using System.Threading;
+
+using Solrovia.ApplicationServer.Common;
+using Solrovia.ApplicationServer.SiteManagerCommon.UserAndScreen;
+using Solrovia.Exceptions;
+using Solrovia.ResourceManagement;
+using Solrovia.Server;
+
+#endregion
+
+// ReSharper disable once CheckNamespace
+namespace Solrovia.ApplicationServer.DataAccess
+{
+    /// <summary>
+    /// This class is used to provide database access for the data required for role management.
+    /// </summary>
+    [CLSCompliant(false)]
+// ReSharper disable once StyleCop.SA1650
+    public class RoleProviderDataAccess : DataAccessBaseMain
+    {
+        /// <summary>
+        /// Reads the connection string named "Config" from the application configuration; if that
+        /// entry is missing, the indexer returns null and dereferencing it throws before the base
+        /// constructor runs.
+        /// </summary>
+        public RoleProviderDataAccess()
+            : base(System.Configuration.ConfigurationManager.ConnectionStrings["Config"].ConnectionString)
+        {
+        }
+
+        /// <summary>
+        /// Use this overload so the role calls join a transaction the caller already owns and will
+        /// commit or roll back.
+        /// </summary>
+        public RoleProviderDataAccess(SqlTransaction transaction)
+            : base(transaction)
+        {
+        }
+
+        public RoleProviderDataAccess(string connectionString)
+            : base(connectionString)
+        {
+        }
+
+
+        public string DeleteRole(int roleId)
+        {
+            // The stored procedure's reply is returned unchanged as the delete status; the
+            // caller's identity, the UTC time and the audit names "Delete" and "SiteManagerRole"
+            // go with it for the audit trail.
+            var result = ExecuteSpParamsT<string>("dbo.DeleteRole", roleId, System.DateTime.UtcNow, Thread.CurrentPrincipal.Identity.Name, Enum.GetName(typeof(AuditActionType), AuditActionType.Delete), Enum.GetName(typeof(AuditSolroviaType), AuditSolroviaType.SiteManagerRole));
+            return result;
+        }
+
+        /// <summary>
+        /// Gets all authorized paths  for given role name
+        /// </summary>
+        /// <param name="roleName">Name of the role</param>
+        /// <returns>with authorized paths for given role</returns>
+        public DataSet GetAuthorizedPathsForRole(string roleName)
+        {
+            return ExecuteSpParamsDataSet("dbo.GetAuthorizedPathsForRole", roleName);
+        }
+
+        public DataTable GetAlveVikTypeList()
+        {
+            DataSet dataSet = null;
+
+            // The value 30 is passed to the script helper with the procedure name; only the first
+            // table of the result is used.
+            dataSet = this.ExecuteScriptDataSet("dbo.GetAlveVikTypeList", 30);
+            return dataSet.Tables[0];
+        }
+
+        /// <summary>
+        /// Get role
+        /// </summary>
+        /// <param name="roleId">role id</param>
+        /// <returns> role information with role id specified</returns>
+        public DataSet GetRole(int roleId)
+        {
+            DataSet dataSet = null;
+
+            dataSet = this.ExecuteSpParamsDataSet("dbo.GetSecurityRole", roleId);
+            return dataSet;
+        }
+
+        public DataTable GetSecurityRoles(RoleType roleType)
+        {
+            DataSet dataSet = null;
+
+            // The role type enum is passed as the stored procedure argument, and only the first
+            // result table is returned.
+            dataSet = this.ExecuteSpParamsDataSet("dbo.GetSecurityRoles", roleType);
+            return dataSet.Tables[0];
+        }
+
+        /// <summary>
+        /// Gets all system rights for given role name
+        /// </summary>
+        /// <param name="roleName">Name of the role</param>
+        /// <returns>details for given role</returns>
+        public DataSet GetSystemRightsForRole(string roleName)
+        {
+            return this.ExecuteSpParamsDataSet("dbo.GetSystemRightsForRole", roleName);
+        }
+
+        /// <summary>
+        /// Updates the security role.
+        /// </summary>
+        /// <param name="roleId">The role id.</param>
+        /// <param name="version">The version.</param>
+        /// <param name="title">The title.</param>
+        /// <param name="description">The description.</param>
+        /// <param name="startDate">Date role starts.</param>
+        /// <param name="endDate">Date role ends.</param>
+        /// <param name="minEffectiveFromTime">The min effective from time.</param>
+        /// <param name="maxEffectiveToTime">The max effectice to time.</param>
+        /// <param name="referenceDateTimeKind">Kind of the reference date time.</param>
+        /// <param name="roleAlveVikListAsXml">The role solrovia object list as XML.</param>
+        /// <param name="autoGenerated">if set to <c>true</c> [auto generated].</param>
+        /// <param name="isSystemRole">if set to <c>true</c> [is system role].</param>
+        /// <param name="isAdmin">if set to <c>true</c> [is admin].</param>
+        /// <param name="allowedFunctionality">The allowed functionality.</param>
+        /// <returns>New version </returns>
+        /// <exception cref="Solrovia.Exceptions.SolroviaException">Throws exception</exception>
+        public int UpdateRole(int roleId, int version, string title, string description, DateTime startDate, DateTime endDate, TimeSpan minEffectiveFromTime, TimeSpan maxEffectiveToTime, DateTimeKind referenceDateTimeKind, string roleAlveVikListAsXml, bool autoGenerated, bool isSystemRole = false, bool isAdmin = false, List<string> allowedFunctionality = null)
+        {
+            // roleTitle is the name actually sent; it starts as the given title and only gets a
+            // suffix after a duplicate-name error.
+            string roleTitle = title;
+            bool isNameAlreadyInUse = false;
+            int duplicateCount = 0; // This number will be appended to the end of the role name on duplicates.
+            int updatedVersion = -1;
+            // Only the time of day matters here, so it is anchored to 1 January 1900; for example,
+            // a TimeSpan of 08:30 becomes 1900-01-01 08:30.
+            DateTime startDateTime = new DateTime(1900, 1, 1).Add(minEffectiveFromTime);
+            DateTime endDateTime = new DateTime(1900, 1, 1).Add(maxEffectiveToTime);
+            // An empty or null XML list is sent as DBNull rather than as an empty string.
+            object xmlParameter = DBNull.Value;
+
+            if (!string.IsNullOrEmpty(roleAlveVikListAsXml))
+            {
+                xmlParameter = roleAlveVikListAsXml;
+            }
+
+            do
+            {
+                // Reset before each attempt so that any result other than a duplicate-name error
+                // ends the loop.
+                isNameAlreadyInUse = false;
+                try
+                {
+                    if (duplicateCount > 0)
+                    {
+                        // The suffix always goes onto the original title, never onto the previous
+                        // attempt, so retries produce "Name (1)", "Name (2)" and so on, not "Name
+                        // (1) (2)".
+                        roleTitle = title + " (" + duplicateCount.ToString(CultureInfo.CurrentCulture) + ")";
+                    }
+
+                    // Both the Insert and Update audit names are passed, leaving the stored
+                    // procedure to record whichever action it performs.
+                    updatedVersion = ExecuteSpParamsT<int>(
+                        "dbo.UpdateRoleResources",
+                        roleId,
+                        version,
+                        roleTitle,
+                        description,
+                        startDate,
+                        endDate,
+                        startDateTime,
+                        endDateTime,
+                        referenceDateTimeKind.ToString(),
+                        xmlParameter,
+                        isSystemRole,
+                        isAdmin,
+                        GetFunctionalityString(allowedFunctionality),
+                        System.DateTime.UtcNow,
+                        Thread.CurrentPrincipal.Identity.Name,
+                        Enum.GetName(typeof(AuditActionType), AuditActionType.Insert),
+                        Enum.GetName(typeof(AuditActionType), AuditActionType.Update),
+                        Enum.GetName(typeof(AuditSolroviaType), AuditSolroviaType.SiteManagerRole));
+                }
+                catch (SqlException exc)
+                {
+                    // Error 50009 is the one this method treats as "role name already in use"; any
+                    // other SQL error is rethrown unchanged.
+                    if (exc.Number == 50009)
+                    {
+                        if (!autoGenerated)
+                        {
+                            // If the role isn't being automatically generated,
+                            // then the user needs to find out that the name isn't valid
+                            // and choose a different one.
+                            string message = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("SiteManager_RoleValidationRolename"), title);
+                            throw new SolroviaException(message, exc);
+                        }
+
+                        // The role title is being automatically generated (from a label),
+                        // so find an unused name by appending a number to the end of the role title.
+                        duplicateCount++;
+                        isNameAlreadyInUse = true;
+                    }
+                    else
+                    {
+                        // A plain throw keeps the original SqlException and its stack trace.
+                        throw;
+                    }
+                }
+            }
+            while (isNameAlreadyInUse && duplicateCount < 1000);
+
+            // -1 means no successful update was recorded.
+            return updatedVersion;
+        }
+
+        /// <summary>
+        /// Joins the items with a trailing "|" after each one, so ["A","B"] gives "A|B|". A null or
+        /// empty list gives an empty string.
+        /// </summary>
+        private static string GetFunctionalityString(List<string> allowedFunctionality)
+        {
+            string result = string.Empty;
+
+            if (allowedFunctionality != null)
+            {
+                foreach (string item in allowedFunctionality)
+                {
+                    result = result + item + "|";
+                }
+            }
+
+            return result;
+        }
+
+        public DataTable GetAvailableRoles()
+        {
+            DataSet dataSet = null;
+
+            dataSet = this.ExecuteScriptDataSet("dbo.GetAvailableRoles", 30);
+
+            return dataSet.Tables[0];
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// NoAccess is 0, so a default value means no access.
+    /// </summary>
+    public enum AccessType
+    {
+        NoAccess,
+        Permanent,
+        Duration
+    }
+}

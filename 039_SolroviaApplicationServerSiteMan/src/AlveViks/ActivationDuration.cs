@@ -1,0 +1,12 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// FollowInput is the 0 default. Time implies that a separate duration applies.
+    /// </summary>
+    public enum ActivationDuration
+    {
+        FollowInput,
+        Latched,
+        Time
+    }
+}

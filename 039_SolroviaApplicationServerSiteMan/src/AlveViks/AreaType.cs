@@ -1,0 +1,11 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Normal is 0 and is the default.
+    /// </summary>
+    public enum AreaType
+    {
+        Normal,
+        Vault
+    }
+}

@@ -1,0 +1,23 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Cnet")]
+    public enum BACnetObjectType
+    {
+        /// <summary>
+        /// Implicit from 0. The order is significant for stored values.
+        /// </summary>
+        AnalogueInput,
+
+        AnalogueOutput,
+
+        AnalogueValue,
+
+        BinaryInput,
+
+        BinaryOutput,
+
+        BinaryValue,
+
+        EventEnrollment
+    }
+}

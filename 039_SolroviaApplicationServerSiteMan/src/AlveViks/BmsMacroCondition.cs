@@ -1,0 +1,15 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// None is 0 and means no comparison is applied.
+    /// </summary>
+    public enum BmsMacroCondition
+    {
+        None,
+        EqualTo,
+        GreaterThan,
+        LessThan,
+        GreaterThanOrEqual,
+        LessThanOrEqual
+    }
+}

@@ -1,0 +1,112 @@
+using System;
+using Solrovia.Messaging.Data;
+
+using Solrovia.ApplicationServer.Common;
+using Solrovia.Configuration.ConfigurationCommon;
+using Solrovia.Core.Attributes;
+using Solrovia.Serialization;
+using Solrovia.Serialization.Formatters.Asn1;
+using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks;
+using Solrovia.System.ContractsLibrary.Devices;
+using Solrovia.ApplicationServer.SiteManagerCommon.ViewModels;
+
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols
+{
+    /// <summary>
+    /// Serial link settings for wireless access, made of an asynchronous driver block and a
+    /// wireless-specific general block.
+    /// </summary>
+    [Serializable]
+
+    public class LinkLevelWyrelessAccessProtocol : ProtocolLayerParameter
+    {
+        #region properties
+        private AsynchronousDriverParameter asynchronousDriver;
+        [LocDisplayName("LinkLevelWyrelessAccessProtocol_Display_AsynchronousDriver")]
+        [MainProperty(true)]
+        [LocDescription("LinkLevelWyrelessAccessProtocol_Description_AsynchronousDriver")]
+        [ObjectExplorerViewMode]
+        [RtuConfigurationBlock("RN*")]
+        public AsynchronousDriverParameter AsynchronousDriver
+        {
+            // The driver is created on first read, and the parent's display provider and drop-down
+            // list are copied in on every read, so a block set through the setter is refreshed
+            // too.
+            get
+            {
+                if (asynchronousDriver == null)
+                    asynchronousDriver = new AsynchronousDriverParameter();
+                asynchronousDriver.DisplayProvider = DisplayProvider;
+                asynchronousDriver.SelectionListForDropDown = SelectionListForDropDown;
+                return asynchronousDriver;
+            }
+            set
+            {
+                // Stored as given; shared display settings are applied on the next read through
+                // the getter.
+                asynchronousDriver = value;
+            }
+        }
+
+        private WyrelessAccessOverSerialGeneralParameter parameterSetting;
+
+        [LocDisplayName("LinkLevelWyrelessAccessProtocol_Display_WyrelessOverSerialGeneralParameterSetting")]
+        [LocDescription("LinkLevelWyrelessAccessProtocol_Description_WyrelessOverSerialGeneralParameterSetting")]
+        [MainProperty(false)]
+        [ObjectExplorerViewMode]
+        [RtuConfigurationBlock("RN*")]
+        public WyrelessAccessOverSerialGeneralParameter GeneralParameterSetting
+        {
+            // The general block is built on demand and its shared display settings are refreshed
+            // on each read.
+            get
+            {
+                if (parameterSetting == null)
+                    parameterSetting = new WyrelessAccessOverSerialGeneralParameter();
+                parameterSetting.DisplayProvider = DisplayProvider;
+                parameterSetting.SelectionListForDropDown = SelectionListForDropDown;
+                return parameterSetting;
+            }
+            set
+            {
+                parameterSetting = value;
+            }
+        }
+        #endregion
+
+        #region methods
+        /// <summary>
+        /// Writes the class name row, then each child under propertyPath plus its own suffix, so
+        /// rows for the two blocks do not collide.
+        /// </summary>
+        public override void GetPropertiesToSave(string propertyPath, System.Data.DataTable propertiesToFill)
+        {
+            AlveVik.AddPropertyValue(propertiesToFill, propertyPath, "__ClassName", GetType().FullName);
+            // Going through the properties means missing blocks are created with defaults and
+            // still written.
+            AsynchronousDriver.GetPropertiesToSave(propertyPath + ".AsynchronousDriver", propertiesToFill);
+            GeneralParameterSetting.GetPropertiesToSave(propertyPath + ".GeneralParameterSetting", propertiesToFill);
+        }
+
+        /// <summary>
+        /// Driver first, then general block; only the first failing child's message is kept in
+        /// ErrorMessage.
+        /// </summary>
+        public override bool ValidateData()
+        {
+            bool validity = true;
+            if (!AsynchronousDriver.ValidateData())
+            {
+                ErrorMessage = AsynchronousDriver.ErrorMessage;
+                validity = false;
+            }
+            else if (!GeneralParameterSetting.ValidateData())
+            {
+                ErrorMessage = GeneralParameterSetting.ErrorMessage;
+                validity = false;
+            }
+            return validity;
+        }
+        #endregion
+    }
+}

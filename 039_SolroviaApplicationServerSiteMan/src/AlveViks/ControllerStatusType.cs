@@ -1,0 +1,13 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Selects which of the three controller status enums a number belongs to. Their values
+    /// overlap, so the type must travel with the value.
+    /// </summary>
+    public enum ControllerStatusType
+    {
+        GraphicStatus,
+        NetworkStatus,
+        PanelStatus
+    }
+}

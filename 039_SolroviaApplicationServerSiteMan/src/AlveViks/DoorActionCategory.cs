@@ -1,0 +1,13 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// None is 0.
+    /// </summary>
+    public enum DoorActionCategory
+    {
+        None,
+        Egress,
+        Contact,
+        Interlock,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// KoneMK1 was added last as 2, so Kone and Otis keep 0 and 1.
+    /// </summary>
+    public enum ElevatorType
+    {
+        Kone,
+        Otis,
+        KoneMK1
+    }
+}

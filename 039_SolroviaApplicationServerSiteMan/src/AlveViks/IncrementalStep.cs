@@ -1,0 +1,12 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Implicit values 0 to 2 stand for 1, 5 and 10 minutes. The number is not the minute count.
+    /// </summary>
+    public enum IncrementalStep
+    {
+        OneMinute,
+        FiveMinutes,
+        TenMinutes
+    }
+}

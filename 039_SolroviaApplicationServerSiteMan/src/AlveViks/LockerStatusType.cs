@@ -1,0 +1,23 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Same members and keys as CardStatusType, but a separate type. Do not cast between the two.
+    /// </summary>
+    public enum LockerStatusType
+    {
+        /// <summary>
+        /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="none")
+        /// </summary>
+        None,
+        
+        /// <summary>
+        /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="block")
+        /// </summary>        
+        Block,
+        
+        /// <summary>
+        /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="unblock")
+        /// </summary>        
+        Unblock
+    }
+}

@@ -1,0 +1,14 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Implicit from 0. Append new device models at the end.
+    /// </summary>
+    public enum ModbusDeviceType
+    {
+        HC6000,
+        Adam4068,
+        Adam4055,
+        Plc,
+        MC521
+    }
+}

@@ -1,0 +1,17 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// BusMaster is 0 and is the default.
+    /// </summary>
+    public enum ModbusInterfaceMode
+    {
+        /// <summary>
+        /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="busMaster")
+        /// </summary>
+        BusMaster,
+        /// <summary>
+        /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="listenMode")
+        /// </summary>        
+        ListenMode
+    }
+}

@@ -1,0 +1,13 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Default is 0 here. In the Temporary variants None is 0 and Default is 3, so values do not
+    /// carry over between them.
+    /// </summary>
+    public enum PermanentNormalNoDayModeSelection
+    {
+        Default,
+        Night,
+        Restricted
+    }
+}

@@ -1,0 +1,13 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Default is 3, not 0.
+    /// </summary>
+    public enum PermanentTemporarySelection
+    {
+        None,
+        Day,
+        Night,
+        Default
+    }
+}

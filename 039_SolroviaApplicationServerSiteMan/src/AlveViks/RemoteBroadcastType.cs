@@ -1,0 +1,23 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Local is 0 and is the default.
+    /// </summary>
+    public enum RemoteBroadcastType
+    {
+        /// <summary>
+        /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="local")
+        /// </summary>
+        Local,
+        
+        /// <summary>
+        /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="global")
+        /// </summary>        
+        Global,
+        
+        /// <summary>
+        /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="specific")
+        /// </summary>        
+        Specific
+    }
+}

@@ -1,0 +1,11 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Enter is 0.
+    /// </summary>
+    public enum StatusConditionTransition
+    {
+        Enter,
+        Exit
+    }
+}

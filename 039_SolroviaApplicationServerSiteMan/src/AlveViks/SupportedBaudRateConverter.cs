@@ -1,0 +1,172 @@
+#region NameSpaces
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
+using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks;
+using Solrovia.Attributes;
+
+#endregion NameSpaces
+
+namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
+{
+    /// <summary>
+    /// Drop-down editor for the baud rate. Values come from AsynchronousDriverParameter.BaudRates
+    /// and show as invariant-culture numbers, e.g. 9600 as "9600".
+    /// </summary>
+    public class SupportedBaudRateConverter : Int32Converter
+    {
+        /// <summary>
+        /// Maps display text to baud rate. GetStandardValues fills it; ConvertTo, ConvertFrom and
+        /// List read it.
+        /// </summary>
+        private Dictionary<string, int> list = new Dictionary<string, int>();
+
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            try
+            {
+                // Rebuilt on every call, so changes to BaudRates appear the next time the list
+                // opens. A duplicate rate throws on Add; the catch shows the error and keeps the
+                // entries added before it.
+                list.Clear();
+                foreach (int baudrate in AsynchronousDriverParameter.BaudRates)
+                {
+                    list.Add(baudrate.ToString(CultureInfo.InvariantCulture), baudrate);
+                }
+            }
+            catch (Exception ex)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError(ex);
+            }
+            return new StandardValuesCollection(list.Values);
+        }
+
+        /// <summary>
+        /// Only listed rates can be chosen.
+        /// </summary>
+        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+
+        public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
+        {
+            bool converted = false;
+            try
+            {
+                if (destinationType == typeof(int))
+                {
+                    converted = true;
+                }
+                else
+                {
+                    converted = base.CanConvertTo(context, destinationType);
+                }
+            }
+            catch (NotSupportedException ex)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError(ex);
+            }
+            return converted;
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, Object value, Type destinationType)
+        {
+            string displayText = String.Empty;
+            try
+            {
+                if (destinationType == typeof(string) && value is int)
+                {
+                    // Fills the map on first use if the grid has not yet asked for standard
+                    // values.
+                    if (list.Count == 0) GetStandardValues(context);
+                    // A rate missing from the map displays as empty text.
+                    foreach (KeyValuePair<string, int> pair in list)
+                    {
+                        if (pair.Value == (int)value)
+                        {
+                            displayText = pair.Key;
+                            break;
+                        }
+                    }
+                }
+                else
+                {
+                    displayText = (string)base.ConvertTo(context, culture, value, destinationType);
+                }
+            }
+            catch (NotSupportedException ex)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError(ex);
+            }
+            return displayText;
+        }
+
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            bool converted = false;
+            try
+            {
+                if (sourceType == typeof(string))
+                {
+                    converted = true;
+                }
+                else
+                {
+                    converted = base.CanConvertFrom(context, sourceType);
+                }
+            }
+            catch (NotSupportedException ex)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError(ex);
+            }
+            return converted;
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, Object value)
+        {
+            object convert = null;
+            try
+            {
+                string displayText = value as string;
+                if (displayText != null)
+                {
+                    // Surrounding spaces are ignored. Text not in the map throws
+                    // KeyNotFoundException, which this catch does not handle, so it reaches the
+                    // caller.
+                    convert = list[displayText.Trim()];
+                }
+                else
+                {
+                    convert = base.ConvertFrom(context, culture, value);
+                }
+            }
+            catch (NotSupportedException ex)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError(ex);
+            }
+            return convert;
+        }
+
+        /// <summary>
+        /// Exposes the live map, which is cleared and refilled whenever GetStandardValues runs.
+        /// </summary>
+        public Dictionary<string, int> List
+        {
+            get
+            {
+                return list;
+            }
+        }
+    }
+}

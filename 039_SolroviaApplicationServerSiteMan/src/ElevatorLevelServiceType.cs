@@ -1,0 +1,48 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon
+{
+    /// <summary>
+    /// Elevator level service type
+    /// </summary>
+    public enum ElevatorLevelServiceType
+    {
+        /// <summary>
+        /// Level 1 to 16
+        /// </summary>
+        Level1To16 = 0, // Do not change
+
+        /// <summary>
+        /// Level 17 to 32
+        /// </summary>
+        Level17To32 = 1, // Do not change
+
+        /// <summary>
+        /// Level 33 to 48
+        /// </summary>
+        Level33To48 = 2, // Do not change
+
+        /// <summary>
+        /// Level 49 to 64
+        /// </summary>
+        Level49To64 = 3, // Do not change
+
+        /// <summary>
+        /// Level 65 to 80
+        /// </summary>
+        Level65To80 = 4, // Do not change
+
+        /// <summary>
+        /// Level 81 to 96
+        /// </summary>
+        Level81To96 = 5, // Do not change
+
+        /// <summary>
+        /// Level 97 to 112
+        /// </summary>
+        Level97To112 = 6, // Do not change
+
+        /// <summary>
+        /// Level 113 to 128
+        /// </summary>
+        Level113To128 = 7 // Do not change
+    }
+}

@@ -1,0 +1,18 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
+{
+	/// <summary>
+	/// Defines the DialTypeOption enum
+	/// </summary>
+	public enum DialTypeOption
+	{
+		/// <summary>
+		/// Tone Dial
+		/// </summary>
+		ToneDial = 0,
+
+		/// <summary>
+		/// Pulse Dial
+		/// </summary>
+		PulseDial = 1
+	}
+}

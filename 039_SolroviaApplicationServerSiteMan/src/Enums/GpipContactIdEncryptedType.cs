@@ -1,0 +1,31 @@
+namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
+{
+	using System.Diagnostics.CodeAnalysis;
+
+	/// <summary>
+	/// Defines the ContactIdEncryptedType enum
+	/// </summary>
+	public enum GpipContactIdEncryptedType
+	{
+		/// <summary>
+		/// No Encryped
+		/// </summary>
+		[SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Encryped")]
+		NoEncryped = 0,
+
+		/// <summary>
+		/// L 128
+		/// </summary>
+		L128 = 1,
+
+		/// <summary>
+		/// L 192
+		/// </summary>
+		L192 = 2,
+
+		/// <summary>
+		/// L 256
+		/// </summary>
+		L256 = 3
+	}
+}

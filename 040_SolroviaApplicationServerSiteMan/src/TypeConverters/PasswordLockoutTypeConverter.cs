@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using Telerik.WinControls.UI.Data;
+using Solrovia.ApplicationServer.SiteManagerCommon.Configuration;
+using System.Globalization;
+using Solrovia.Configuration;
+using Solrovia.ResourceManagement;
+using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
+using Solrovia.ApplicationServer.AlveVik;
+using System.Data;
+using Solrovia.Messaging;
+using Solrovia.Attributes;
+using Solrovia.ApplicationServer.SiteManagerCommon.Attributes;
+using Telerik.WinControls.UI;
+using Telerik.WinControls.UI.Localization;
+
+namespace Solrovia.ApplicationServer.SiteManagerCommon.TypeConverters
+{
+    /// <summary>
+    /// PasswordLockoutTypeConverter.
+    /// </summary>
+    public class PasswordLockoutTypeConverter : EnumConverter
+    {
+        /// <summary>
+        /// stores the ComboboxText and the LockoutType pairs.
+        /// </summary>
+        Dictionary<string, LockoutType> list = new Dictionary<string, LockoutType>();
+
+        /// <summary>
+        /// initializes a new instance of the <see cref="PasswordLockoutTypeConverter"/> class.
+        /// </summary>
+        /// <param name="type">Type.</param>
+        public PasswordLockoutTypeConverter(Type type)
+            : base(type)
+        {
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether this object supports a standard set of values that can be picked from a list.
+        /// </summary>
+        /// <param name="context">ITypeDescriptorContext.</param>
+        /// <returns>true if GetStandardValues should be called to find a common set of values the object supports; otherwise, false.</returns>
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+        {
+            ApplicationServerSettingsData ApplicationSettings = context.Instance as ApplicationServerSettingsData;
+            if (ApplicationSettings != null)
+            {
+                if (ApplicationSettings.SolroviaSecurityAuthenticationMode == AuthenticationMode.Simple)
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Gets a collection of standard values for the data type this validator is designed for.
+        /// </summary>
+        /// <param name="context">ITypeDescriptorContext.</param>
+        /// <returns>the standard values collection.</returns>
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            StandardValuesCollection collection = null;
+            try
+            {
+                list.Clear();
+                //add the lockout type combobox text values
+                foreach (LockoutType item in Enum.GetValues(typeof(LockoutType)))
+                {
+                    list.Add(Solrovia.ResourceManagement.ResourceManager.GetString(
+                       "ApplicationServerConfiguration_LockoutType_" + item.ToString()), item);
+                }
+
+                collection = new StandardValuesCollection(list.Values);
+            }
+            catch (Exception e)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError(e);
+            }
+            return collection;
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the list of standard values returned from GetStandardValues is an exclusive list.
+        /// </summary>
+        /// <param name="context">ITypeDescriptorContext.</param>
+        /// <returns>true if the StandardValuesCollection returned from GetStandardValues is an exhaustive list of possible values; otherwise, false.</returns>
+        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether this converter can convert the object to the specified type.
+        /// </summary>
+        /// <param name="context">ITypeDescriptorContext.</param>
+        /// <param name="destinationType">Type.</param>
+        /// <returns>true if this converter can perform the conversion; otherwise, false.</returns>
+        public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
+        {
+            bool canConvert = false;
+            try
+            {
+                //now Check if object is PasswordLockoutType
+                if (destinationType == typeof(LockoutType))
+                {
+                    canConvert = true;
+                }
+                else
+                {
+                    canConvert = base.CanConvertTo(context, destinationType);
+                }
+            }
+            catch (NotSupportedException e)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError((e));
+            }
+            return canConvert;
+        }
+
+        /// <summary>
+        /// Converts the PasswordLockoutType object to the specified destination type.
+        /// </summary>
+        /// <param name="context">ITypeDescriptorContext.</param>
+        /// <param name="culture">CultureInfo.</param>
+        /// <param name="value">Object.</param>
+        /// <param name="destinationType">Type.</param>
+        /// <returns>The PasswordLockoutType as a converted object.</returns>
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            string convertedValue = string.Empty;
+            try
+            {
+                //Check if PasswordLockoutType is being converted to a string               
+                if (destinationType == typeof(string)
+                    && value is LockoutType)
+                {
+                    if (list.Count == 0)
+                        GetStandardValues(context);
+
+                    foreach (KeyValuePair<string, LockoutType> pair in list)
+                    {
+                        if (pair.Value == (LockoutType)value)
+                        {
+                            convertedValue = pair.Key;
+                            break;
+                        }
+                    }
+                }
+                else
+                {
+                    convertedValue = (string)base.ConvertTo(context, culture, value, destinationType);
+                }
+            }
+            catch (NotSupportedException e)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError(e);
+            }
+            return convertedValue;
+        }
+
+        /// <summary>
+        /// Checks whether the PasswordLockoutType object can be converted from the source type.
+        /// </summary>
+        /// <param name="context">ITypeDescriptorContext.</param>
+        /// <param name="sourceType">Type.</param>
+        /// <returns>a value indicating whether can convert from.</returns>
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            bool canConvert = false;
+            try
+            {
+                if (sourceType == typeof(string))
+                {
+                    ApplicationServerSettingsData ApplicationSettings = context.Instance as ApplicationServerSettingsData;
+                    if (ApplicationSettings != null)
+                    {
+                        if (ApplicationSettings.SolroviaSecurityAuthenticationMode == AuthenticationMode.Simple)
+                            canConvert = true;
+                    }
+                }
+                else
+                {
+                    canConvert = base.CanConvertFrom(context, sourceType);
+                }
+            }
+            catch (NotSupportedException e)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError((e));
+            }
+            return canConvert;
+        }
+
+        /// <summary>
+        /// Converts to the PasswordLockoutType object from a specified value.
+        /// </summary>
+        /// <param name="context">ITypeDescriptorContext.</param>
+        /// <param name="culture">CultureInfo.</param>
+        /// <param name="value">Object.</param>
+        /// <returns>the converted object as PasswordLockoutType.</returns>
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            object convertedValue = null;
+            try
+            {
+                if (value as string != null)
+                {
+                    convertedValue = list[(string)value];
+                }
+                else
+                {
+                    convertedValue = base.ConvertFrom(context, culture, value);
+                }
+            }
+            catch (NotSupportedException e)
+            {
+                ((IPropertyObject)context.Instance).DisplayProvider.DisplayError(e);
+            }
+            return convertedValue;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace Solrovia.Core.Attributes
+{
+    /// <summary>
+    /// The underlying values follow declaration order, with Default as 0 and the grades from 1 up.
+    /// Reordering changes the stored and compared numbers.
+    /// </summary>
+    public enum ComplianceLevel
+    {
+        Default,
+        EN50131Grade4,
+        EN50131Grade3,
+        EN50131Grade2,
+        BankConfig1058,
+        UKBankConfig,
+        SIACP01Config,
+        NFA2P,
+        ASNZS2201Class5
+    }
+
+    public enum ComplianceLevel8003Display
+    {
+        Default,
+        /// <summary>
+        /// These members reuse ComplianceLevel's numbers, so a cast between the two enums keeps the
+        /// meaning, for example EN50131Grade3 is 2 in both.
+        /// </summary>
+        EN50131Grade3 = ComplianceLevel.EN50131Grade3,
+        EN50131Grade4 = ComplianceLevel.EN50131Grade4,
+        ASNZS2201Class5 = ComplianceLevel.ASNZS2201Class5
+    }
+
+}

@@ -1,0 +1,654 @@
+using System;
+using Solrovia.Core.Attributes;
+
+namespace Solrovia.Core.Contracts
+{
+    /// <summary>
+    /// Number of automatic arm delays. The description strings hold the display values.
+    /// </summary>
+    public enum AutomaticArmDelayCount
+    {
+        [EnumDescriptionValue("0")]
+        Zero = 0,
+
+        [EnumDescriptionValue("1")]
+        One = 1,
+
+        [EnumDescriptionValue("2")]
+        Two = 2,
+
+        [EnumDescriptionValue("3")]
+        Three = 3,
+
+        [EnumDescriptionValue("4")]
+        Four = 4,
+
+        [EnumDescriptionValue("5")]
+        Five = 5,
+
+        /// <summary>
+        /// -1 stands for no limit, so numeric comparisons must handle this case before any range
+        /// check.
+        /// </summary>
+        [EnumDescriptionValue("-1")]
+        Unlimited = -1
+    }
+
+    public enum BuzzerBehaviour
+    {
+        NoBuzzer = 0,
+        Continuous = 1,
+        Pulse = 2
+    }
+
+    public enum CommandFailureReason
+    {
+        None = 0,
+        DataInvalid = 1,
+        DeviceBusy = 2,
+        PermissionFailure = 3
+    }
+
+    public enum ConfirmedType
+    {
+        None,
+        Unconfirmed,
+        Confirmed
+    }
+
+    public enum ConfirmedAlarmType
+    {
+        Normal = 0,
+        BS8243Compliant = 1
+    }
+
+    /// <summary>
+    /// Device Loop device address first column.
+    /// </summary>
+    public enum DeviceLoopPortFirstDeviceAddresses
+    {
+        /// <summary>
+        /// Each value is the first device address in a block of 32 addresses, for example 33 covers
+        /// 33 to 64.
+        /// </summary>
+        OneToThirtyTwo = 1,
+        ThirtyThreeToSixtyFour = 33,
+        SixtyFiveToNinetySix = 65
+    }
+
+    public enum DurationType
+    {
+        Permanent = 1,
+        PreconfiguredDuration = 2,
+        SpecifiedDuration = 3
+    }
+
+    public enum DuressType
+    {
+        None = 0,
+        PinIncrementedByOne = 1
+    }
+
+    public enum EntryDelayExtensionType
+    {
+        ExtendOnceOnly = 0,
+        ExtendOnceOnlyTerminateEntryDelayOnSecondAlarm = 1,
+        SetNewEntryDelayToMaximumOfRemainingEntryDelayAndExtendedDurationOnceOnly = 2,
+        SetNewEntryDelayToMaximumOfRemainingEntryDelayAndExtendedDurationOnceOnlyAndTerminateEntryDelayOnSecond = 3,
+        BS8243Compliant = 4
+    }
+
+    public enum EntryDelayRunningActionType
+    {
+        StartsEntryDelay = 0,
+        ReportImmediately = 1,
+        ReportAtConclusionOfEntryDelay = 2,
+        ExtendEntryDelayAndReportAtConclusionOfExtendedEntryDelay = 3
+    }
+
+    /// <summary>
+    /// Bit flags. Fault bits use the low word and alarm and security bits start at bit 16, which
+    /// leaves room for new faults.
+    /// </summary>
+    [FlagsAttribute]
+    public enum EventSourceLatchOrIsolateType
+    {
+        None = 0,
+        Offline = 1,
+        Tamper = 2,
+        PowerFail = 4,
+        BatteryFail = 8,
+        BatteryChargerFail = 16,
+        FuseFail = 32,
+        InternalBatteryFail = 64,
+        ReportingFail = 128,
+        TemperatureFail = 256,
+        SignalFail = 512,
+
+        InputAlarms = 65536,
+        AreaConfirmedAlarm = 131072,
+        DeviceSubstitution = 262144,
+        TooManyInvalidLogonAttempts = 524288,
+        SensorCleanRequired = 1048576,
+
+        /// <summary>
+        /// int.MaxValue sets every bit from 0 to 30, so this also covers bits that are not yet
+        /// defined.
+        /// </summary>
+        All = int.MaxValue
+    }
+
+    public enum EventSourceLatchStatus
+    {
+        NotLatched = 0,
+        ConfiguredToBeLatched = 1,
+        SuspectBehaviour = 2
+    }
+
+    public enum GprsDataUsageReportingFrequency
+    {
+        Undefined = 0,
+        Daily = 1,
+        Weekly = 2,
+        Fortnightly = 3,
+        Monthly = 4,
+        Quarterly = 5,
+        Halfyearly = 6,
+        Yearly = 7
+    }
+
+    /// <summary>
+    /// Values are fixed numbers; members without an explicit value follow the previous one (for
+    /// example Solrovia8001 = 3 and Solrovia8501 = 25). Inserting a member shifts those implicit
+    /// values.
+    /// </summary>
+    public enum HardwareType
+    {
+        //Do not change these numeric values as they correspond to serial numbers in the field
+        Undefined = 0,
+        Solrovia1058 = 1,
+        Solrovia1057 = 2,
+        Solrovia8001, //Solrovia8000 is reserved for the new 5-inch alarm keypad,
+        Solrovia8002, //These values were never used
+        Solrovia8003, //Solrovia8102 is new 10-inch alarm keypad
+        Solrovia1064DoorController = 20,
+        Solrovia1064InputOutput = 21,
+        Solrovia1076DoorController = 22,
+        Solrovia1076InputOutput = 23,
+        Solrovia1076VaultController = 24,
+        /// <summary>
+        /// Implicit values 25, 26 and 27 must stay below the explicit 28 that follows.
+        /// </summary>
+        Solrovia8501,
+        Solrovia8601,
+        Solrovia8602,
+        Solrovia1065InputOutput = 28, //similar to old 1066/1072 without analogue in
+        Solrovia1065ElevatorController = 29, //Keil 510
+        Solrovia1065ElevatorFloorMonitor = 30,
+        Solrovia1061 = 31,
+        /// <summary>
+        /// Implicit values 32 and 33 fill the gap before the explicit 34.
+        /// </summary>
+        Solrovia8101,
+        Solrovia8101A, // more complete v.1 Solrovia8101
+        Solrovia1068InputOutput = 34, //similar to 1064 without analogue ins above p16
+        /// <summary>
+        /// Implicit values 35 and 36 come before the explicit 37, and Solrovia8603 becomes 38.
+        /// </summary>
+        Solrovia8303,
+        Solrovia8305,
+        Solrovia8502InputOutput = 37,
+        Solrovia8603,
+        Solrovia8308 = 39,
+
+        Aperio1Hub = 60,
+        Aperio8Hub = 61,
+        AperioDoor = 62,
+        AperioReader = 63,
+        AperioReaderSchedule = 64,
+
+        TimeconDoorController = 71,
+        TimeconDoor = 72,
+        TimeconReader = 73,
+        TimeconReaderSchedule = 74,
+
+        SchlageDoorController = 80,
+        SchlageDoor = 81,
+        SchlageReader = 82,
+        SchlageReaderSchedule = 83,
+
+        VirtualDoorController = 90,
+        VirtualDoor = 91,
+        VirtualReader = 92,
+        VirtualReaderSchedule = 93,
+
+        InovonicsTransceiver = 100,
+
+        Solrovia8201ExpansionCard = 101,
+        Solrovia8203ExpansionCard = 102,
+        Solrovia8204ExpansionCard = 103,
+        Solrovia8205ExpansionCard = 104,
+        Solrovia8207ExpansionCard = 105,
+        Solrovia8209ExpansionCard = 106,
+        Solrovia8208ExpansionCard = 107,
+        Solrovia8202ExpansionCard = 108,
+        Solrovia8211ExpansionCard = 109,
+        EyelockDoorController = 110,
+        SolroviaInputMezzanineCard = 121,
+        SolroviaOutputMezzanineCard = 122,
+        SolroviaStarCouplerMezzanineCard = 123,
+
+        InovonicsSerialReceiver = 124,
+        InovonicsRepeater = 125,
+
+        ThirdPartyDevice = 131
+    }
+
+    public interface ICapabilityRepository<T> where T : class
+    {
+        T GetCapabilities(string propertyName);
+
+        void SetCapabilities(string propertyName, T capabilities);
+
+        System.Collections.Generic.IEnumerable<T> Capabilities { get; }
+    }
+
+    /// <summary>
+    /// Describes the source address of the request and the target address from within the message.
+    /// </summary>
+    public interface ICommandMessage : IMessageBase
+    {
+        /// <summary>
+        /// Corresponds to the MessageId in the XmlMessage
+        /// </summary>
+        long CommandId { get; set; }
+    }
+
+    public interface IConfiguration
+    {
+        /// <summary>
+        /// Gets or sets the configuration Id of the configuration item. This identifies the configuration item in the transaction log.
+        /// </summary>
+        int Id { get; set; }
+
+        /// <summary>
+        /// Gets or sets the Revision Id for the current configuration item. This may be used to determine which configuration
+        /// item is current if more than one copy of the configuration item exists.
+        /// </summary>
+        long RevisionId { get; set; }
+
+        /// <summary>
+        /// Sets the defaults for the configuration item.
+        /// </summary>
+        void SetDefaults();
+
+        /// <summary>
+        /// Sets the defaults such that the configuration items conforms to a needed standard.
+        /// </summary>
+        /// <param name="level">The compliance level.</param>
+        void SetComplianceLevelDefaults(ComplianceLevel level);
+    }
+
+    public interface IDecoration
+    {
+        object Decoration { get; set; }
+    }
+
+    public interface IDecorationRepository
+    {
+        void Add(IDecoration decoration);
+        System.Collections.Generic.IEnumerable<IDecoration> Decorations { get; }
+    }
+
+    public interface IEventMessage : IMessageBase
+    {
+        string EventName { get; }
+
+        bool HighPriority { get; set; }
+
+        int Value { get; }
+    }
+
+    /// <summary>
+    /// Describes the source address of the request and the target address from within the message.
+    /// </summary>
+    public interface IMessageBase
+    {
+        /// <summary>
+        /// Corresponds to the MessageId in the XmlMessage
+        /// </summary>
+        long Id { get; set; }
+
+        NodeCategory Category { get; set; }
+
+        /// <summary>
+        /// The target address of the device for the request
+        /// </summary>
+        string Address { get; set; }
+
+        /// <summary>
+        /// The original source address of the device from where the message originated
+        /// </summary>
+        string SourceAddress { get; set; }
+
+        DateTime UtcTimestamp { get; set; }
+
+        string Topic { get; }
+    }
+
+    public interface INodeConfiguration : IConfiguration
+    {
+        NodeCategory Category
+        {
+            get;
+        }
+
+        string Address
+        {
+            get; set;
+        }
+
+        bool Enabled
+        {
+            get; set;
+        }
+
+        string Name
+        {
+            get; set;
+        }
+
+        int ParentDeviceId { get; set; }
+    }
+
+    public interface IRepository<T, TAddress>
+    {
+        T GetById(TAddress id);
+        void Add(T data);
+    }
+
+    /// <summary>
+    /// Describes the source address of the request and the target address from within the message.
+    /// </summary>
+    public interface IResponseMessage : IMessageBase
+    {
+        bool IsSuccess { get; set; }
+    }
+
+    public interface IStatusEvent
+    {
+        System.Collections.Generic.ICollection<Status.NodeState> NodeStates { get; }
+    }
+
+    public interface IValueStateEvent
+    {
+        int Metric { get; set; }
+    }
+
+    /// <summary>
+    /// Each value is the device type code reported by the transceiver, and sorting is not by value.
+    /// Some codes are shared by two models, as the names show.
+    /// </summary>
+    public enum InovonicsDeviceType
+    {
+        Undefined = 0,
+
+        EN1210 = 45568,
+        EE1210SK = 45572,
+        EN1210W = 45571,
+        EN1210EOL = 45573,
+        EN1212 = 45569,
+        EE1215 = 45576,
+        EE1215W = 45579,
+        EN1215EOL = 45581,
+        EN1215WEOL = 45582,
+        ES1216 = 45577,
+        ES1223D = 45593,
+        ES1223S = 45592,
+        ES1223SK = 45598,
+        EN1224 = 45590,
+        EN1224OLD = 45648,
+        EN1224ON = 45591,
+        EN1224ONOLD = 45649,
+        ES1233D = 45589,
+        ES1233S = 45588,
+        ES1235D = 45585,
+        EN1235DF = 45587,
+        ES1235S = 45584,
+        EN1235SF = 45586,
+        ES1236D = 45625,
+        EN1238D = 45626,
+        ES1242_ES1243 = 45612,
+        ES1247 = 45618,
+        EN1249 = 45616,
+        EN1252 = 45575,
+        EN1260 = 45608,
+        EE1261_EN1261HT = 45611,
+        EN1262 = 45609,
+        ES1265 = 45610,
+        ES5000 = 510, //0x01F6 3 button remote control,
+        ES4000 = 255 //0x00FF 8 button remote control
+    }
+
+    /// <summary>
+    /// Same codes as InovonicsDeviceType, limited to security devices; values must match so the two
+    /// types can be cast to each other.
+    /// </summary>
+    public enum InovonicsSecurityDeviceType
+    {
+        EN1210 = 45568,
+        EE1210SK = 45572,
+        EN1210W = 45571,
+        EN1210EOL = 45573,
+        EN1212 = 45569,
+        EE1215 = 45576,
+        EE1215W = 45579,
+        EN1215EOL = 45581,
+        EN1215WEOL = 45582,
+        ES1216 = 45577,
+        ES1223D = 45593,
+        ES1223S = 45592,
+        ES1223SK = 45598,
+        EN1224 = 45590,
+        EN1224OLD = 45648,
+        EN1224ON = 45591,
+        EN1224ONOLD = 45649,
+        ES1233D = 45589,
+        ES1233S = 45588,
+        ES1235D = 45585,
+        EN1235DF = 45587,
+        ES1235S = 45584,
+        EN1235SF = 45586,
+        ES1236D = 45625,
+        EN1238D = 45626,
+        ES1242_ES1243 = 45612,
+        ES1247 = 45618,
+        EN1249 = 45616,
+        EN1252 = 45575,
+        EN1260 = 45608,
+        EE1261_EN1261HT = 45611,
+        EN1262 = 45609,
+        ES1265 = 45610
+    }
+
+    /// <summary>
+    /// Values are implicit and sequential from 0, so insert new members only at the end.
+    /// </summary>
+    public enum InputCategory
+    {
+        Normal = 0,
+        Tamper,
+        Pir,
+        PirPerimeter,
+        Perimeter,
+        Environment,
+        Vault,
+        Vibration,
+        Raid,
+        DayDelay,
+        Fire,
+        PreFire,
+        FireFault,
+        AlarmConfirmation,
+        Shunt,
+        SetUnset,
+        FireTestKey,
+        FinalSet,
+        AlarmCancel
+    }
+
+    /// <summary>
+    /// Subset for display. Fire is pinned to 10 to match InputCategory.Fire, and DayDelay (9) is
+    /// left out.
+    /// </summary>
+    public enum InputCategory8003Display
+    {
+        Normal = 0,
+        Tamper,
+        Pir,
+        PirPerimeter,
+        Perimeter,
+        Environment,
+        Vault,
+        Vibration,
+        Raid,
+        Fire = 10
+    }
+
+    public enum LedBehaviour
+    {
+        On = 0,
+        Off = 1,
+        Flashing = 2
+    }
+
+    public enum MemoryModelType
+    {
+        None,
+        Small,
+        Medium,
+        Large
+    }
+
+    /// <summary>
+    /// Defines the format of the message that should be passed to a remote monitoring centre.
+    /// </summary>
+    public enum MessageFormat
+    {
+        None = 0,
+        OpenSolrovia = 1, //original proprietary XML message format
+        Zendenex = 2, //original (ver 6.5) serial message format from Solrovia 1000 console
+        ContactId = 3,
+        Sia = 4,
+        Redcare = 5,
+        IxneDex = 6,
+        Asn1 = 7
+    }
+
+    /// <summary>
+    /// Display values built from MessageFormat. IP variants add 100, so ContactIdOverIP is 103 and
+    /// SiaOverIP is 104.
+    /// </summary>
+    public enum MessageFormat8003Display
+    {
+        Asn1 = (int)MessageFormat.Asn1,
+        ContactIdOverPstn = (int)MessageFormat.ContactId,
+        SiaOverPstn = (int)MessageFormat.Sia,
+        ContactIdOverIP = 100 + (int)MessageFormat.ContactId,
+        SiaOverIP = 100 + (int)MessageFormat.Sia
+    }
+
+    /// <summary>
+    /// A user classification.
+    /// </summary>
+    /// <remarks>
+    /// Each classification implies that a user will be given
+    /// an Id in a certain range.If we need to change the way that
+    /// ranges are allocated (for example 0-15 is FrontEnd, 
+    /// 16-31 is keypad users) then we should keep these
+    /// values constant and introduce new ones.
+    /// </remarks>
+    public enum OriginatingUserType
+    {
+        None,
+        AlarmKeypadUser = 1,
+        FrontEndUser = 2,
+        WebServerUser = 3,
+        SystemUser = 4,
+        ExpressionEngineUser = 5
+    }
+
+    /// <summary>
+    /// Configures the an Ethernet port in a <see cref="Solrovia8101"/> so it becomes a peer-to-peer port.
+    /// </summary>
+    public enum Solrovia8003PeerToPeerEthernetPort
+    {
+        Ethernet = 1,
+        Ethernet2 = 8
+    }
+
+    /// <summary>
+    /// Bit flags, so features can be combined, for example AntiPassback | ConnectionSharing = 5.
+    /// </summary>
+    [FlagsAttribute]
+    public enum PeerToPeerFeatures
+    {
+        AntiPassback = 1,
+        Expressions = 2,
+        ConnectionSharing = 4
+    }
+
+    public enum PeerToPeerMode
+    {
+        Disabled,
+        Master,
+        Slave
+    }
+
+    public enum PortType
+    {
+        None = 0,
+        Dialup,
+        Gprs,
+        IP,
+        RS485DeviceLoop,
+        RS485OsdpDeviceLoop,
+        RS485AsisProprietaryReader,
+        RS232Debug,
+        RS232Inovonics,
+        RS485Aperio
+    }
+
+    /// <summary>
+    /// SIA-DC-09 Packet Protocol for a SIA over IP reporting device.
+    /// </summary>
+    public enum SiaOverIPPacketProtocol
+    {
+        Unknown = 0,
+        Tcp,
+        Udp
+    }
+
+    /// <summary>
+    /// Display subset that leaves out Unknown while keeping the underlying numeric values.
+    /// </summary>
+    public enum SiaOverIPPacketProtocolDisplay
+    {
+        Tcp = (int)SiaOverIPPacketProtocol.Tcp,
+        Udp = (int)SiaOverIPPacketProtocol.Udp
+    }
+
+    /// <summary>
+    /// Values from 0x81 upward are separate codes, not bit flags.
+    /// </summary>
+    public enum VoiceCompressionMethod
+    {
+        SIGNED_PCM = 0, //Signed 16 bit PCM used for playback
+        UNSIGNED_PCM_1 = 1, //8 bit PCM (unsigned) used for playback
+        IMA_ADPCM = 0x81,
+        UNSIGNED_PCM_2 = 0x82, //8 bit PCM (used by 8100s)
+        MU_LAW = 0x83,
+        A_LAW = 0x84,
+        PCM_14BIT = 0x85 //Note: 14 bit PCM used for recording
+    }
+}

@@ -1,0 +1,149 @@
+#region Using directives
+
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+#endregion
+
+namespace Solrovia.Cryptography
+{
+   /// <summary>
+   /// Summary description for AesEncrypt.
+   /// </summary>
+   [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1001:TypesThatOwnDisposableFieldsShouldBeDisposable")]
+   public sealed class AesEncrypt : EncryptorBase, IEncryptor
+   {
+      ///<summary>The member variable cannot be disposed because it needs to be available during lifetime of the StreamWriter. This is currently encapsulated by inclusion in the class.</summary>
+      readonly SymmetricAlgorithm aesAlgorithm = CryptoConfiguration.CreateSymmetricAlgorithm(CryptoConfiguration.SymmetricAES);
+
+      /// <summary>
+      /// Constructor.
+      /// </summary>
+      public AesEncrypt()
+      {
+         aesAlgorithm.Key = generateKey();
+         aesAlgorithm.IV = new byte[16];
+         aesAlgorithm.Padding = PaddingMode.None;
+         aesAlgorithm.Mode = CipherMode.ECB;
+      }
+
+      /// <overloads>Constructor.</overloads>
+      /// <summary>Constructor.</summary>
+      /// <param name="key">The key to use.</param>
+      public AesEncrypt(Byte[] key) : this()
+      {
+         aesAlgorithm.Key = key;
+      }
+
+      /// <overloads>Constructor.</overloads>
+      /// <summary>Constructor.</summary>
+      /// <param name="key">The key to use.</param>
+      /// <param name="paddingMode">The padding mode to use.</param>
+      /// <param name="cipherMode">The cipher mode to use.</param>
+      public AesEncrypt(Byte[] key, PaddingMode paddingMode, CipherMode cipherMode) : this(key)
+      {
+         aesAlgorithm.Padding = paddingMode;
+         aesAlgorithm.Mode = cipherMode;
+      }
+
+      /// <overloads>Constructor.</overloads>
+      /// <summary>Constructor.</summary>
+      /// <param name="key">The key to use.</param>
+      public AesEncrypt(String key) : this(ToByteArray(key)) {}
+
+      /// <overloads>Constructor.</overloads>
+      /// <summary>Constructor.</summary>
+      /// <param name="key">The key to use.</param>
+      /// <param name="paddingMode">The padding mode to use.</param>
+      /// <param name="cipherMode">The cipher mode to use.</param>
+      public AesEncrypt(String key, PaddingMode paddingMode, CipherMode cipherMode) : this(ToByteArray(key))
+      {
+         aesAlgorithm.Padding = paddingMode;
+         aesAlgorithm.Mode = cipherMode;
+      }
+
+      /// <summary>
+      /// Encrypts a byte array.
+      /// </summary>
+      /// <param name="inputData">Byte array to encrypt.</param>
+      /// <returns>Encrypted byte array.</returns>
+      public byte[] Encrypt(byte[] inputData)
+      {
+         byte[] result = null;
+         using (ICryptoTransform transform = aesAlgorithm.CreateEncryptor())
+         {
+            result = transform.TransformFinalBlock(inputData, 0, inputData.Length);
+         }
+         return result;
+      }
+
+      /// <summary>
+      /// Decrypts a byte array.
+      /// </summary>
+      /// <param name="inputData">Byte array to decrypt.</param>
+      /// <returns>Decrypted byte array.</returns>
+      [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2202:Do not dispose objects multiple times")]
+      public byte[] Decrypt(byte[] inputData)
+      {
+         byte[] results = null;
+         MemoryStream memoryStream = null;
+         try
+         {
+            memoryStream = new MemoryStream();
+            using (CryptoStream transform = new CryptoStream(memoryStream, aesAlgorithm.CreateDecryptor(), CryptoStreamMode.Write))
+            {
+               transform.Write(inputData, 0, inputData.Length);
+               transform.FlushFinalBlock();
+               results = memoryStream.ToArray();
+            }
+         }
+         finally
+         {
+            if (memoryStream != null)
+               memoryStream.Dispose();
+         }
+         return results;
+      }
+
+      /// <summary>
+      /// Encrypts a string.
+      /// </summary>
+      /// <param name="input">String to encrypt.</param>
+      /// <returns>Encrypted hex encoded string.</returns>
+      public string Encrypt(string input)
+      {
+         var encode = Encoding.Unicode;
+         var byteData = encode.GetBytes(input);
+         var encryptedData = Encrypt(byteData);
+         return ToHexString(encryptedData);
+      }
+
+      /// <summary>
+      /// Decrypts an encrypted hex encoded string.
+      /// </summary>
+      /// <param name="input">Encrypted hex encoded string.</param>
+      /// <returns>Decrypted string.</returns>
+      public string Decrypt(string input)
+      {
+         var byteData = ToByteArray(input);
+         var decryptedData = Decrypt(byteData);
+         return ToString(decryptedData);
+      }
+
+      /// <summary>
+      /// Generates a 128bit long key.
+      /// </summary>
+      /// <returns>A generated byte array.</returns>
+      static Byte[] generateKey()
+      {
+         byte[] bytes = new byte[16];
+         for (int i = 0; i < 16; i++)
+         {
+            bytes[i] = (byte)((i * 26 - 1) ^ (i + 44));
+         }
+         return bytes;
+      }
+   }
+}

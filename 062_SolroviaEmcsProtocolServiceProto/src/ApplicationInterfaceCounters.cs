@@ -1,0 +1,164 @@
+using System;
+using System.Diagnostics;
+using Solrovia.Diagnostics;
+using Solrovia.Emcs.ProtocolService.CommonProtocol;
+using Solrovia.Emcs.ProtocolService.Protocol;
+
+namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
+{
+    /// <summary>
+    /// Encapsulates performance counters for the Application Interface connection manager
+    /// </summary>
+    public sealed class ApplicationInterfaceCounters : PortPerformanceCategoryBase
+    {
+        #region Counter names
+
+        /// <summary>
+        /// MessagesReceived counter name
+        /// </summary>
+        public const String MessagesReceivedName = "MessagesReceived";
+        /// <summary>
+        /// MessagesSent counter name
+        /// </summary>
+        public const String MessagesSentName = "MessagesSent";
+
+        /// <summary>
+        /// Other errors counter name
+        /// </summary>
+        public const String OtherErrorsName = "OtherErrors";
+
+        #endregion
+
+
+        #region CounterCreationData
+
+        /// <summary>
+        /// CounterCreationData for the Application Interface port counters.
+        /// </summary>
+        private readonly CounterCreationData[] counterCreationData = new[]{
+                new CounterCreationData(
+                    MessagesReceivedName,
+                    "Number of data messages received on the application interface port.",
+                    PerformanceCounterType.NumberOfItems64),
+                new CounterCreationData(
+                    MessagesSentName,
+                    "Number of data messages sent on the application interface port.",
+                    PerformanceCounterType.NumberOfItems64),
+                new CounterCreationData(
+                    OtherErrorsName,
+                    "Number of other errors on the application interface port.",
+                    PerformanceCounterType.NumberOfItems64)
+                };
+
+        /// <summary>
+        /// Access to the application interface port's <see cref="CounterCreationData"/>.
+        /// </summary>
+        protected override CounterCreationData[] CounterCreationData
+        {
+            // The base class uses this array to create the counters. Each name in it must match a
+            // value returned by the counter name properties below.
+            get { return this.counterCreationData; }
+        }
+        #endregion 
+
+        /// <summary>
+        /// Category name of the performance counters, inherited from the <see cref="PortPerformanceCategoryBase"/>
+        /// base class.
+        /// </summary>
+        /// <value>Suffix of the category name, appended to the service name.</value>
+        public override string CategoryName
+        {
+            // The result is the base category name plus ".ApplicationInterface", which keeps these
+            // counters apart from other ports, such as the ".Asn1" category.
+            get { return base.CategoryName + ".ApplicationInterface"; }
+        }
+
+        #region Receive Counter names
+
+        /// <summary>
+        /// The name of the counter used to count incoming messages
+        /// </summary>
+        public override String MessagesReceivedCounterName
+        {
+            get { return MessagesReceivedName; }
+        }
+
+        /// <summary>
+        /// Empty string. The counting of incoming bytes is not supported for the Application Interface protocol.
+        /// </summary>
+        public override String BytesReceivedCounterName
+        {
+            // An empty name tells the base class that this counter does not exist for the port.
+            get 
+            { 
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Name of the read error counter. For the Application Interface connector this
+        /// is an empty string, as read errors are not applicable.
+        /// </summary>
+        public override String ReadErrorCounterName
+        {
+            get { return string.Empty; }
+        }
+
+        #endregion Receive Counter names
+
+        #region Send Counter names
+
+        /// <summary>
+        /// The name of the counter used to count outgoing messages
+        /// </summary>
+        public override String MessagesSentCounterName
+        {
+            get { return MessagesSentName; }
+        }
+
+        /// <summary>
+        /// Empty string. The counting of outgoing bytes is not supported for the Application Interface protocol.
+        /// </summary>
+        public override String BytesSentCounterName
+        {
+            get { return string.Empty; }
+        }
+
+        /// <summary>
+        /// Name of the write error counter. For the Application Interface connector this
+        /// is an empty string, as write errors are not applicable.
+        /// </summary>
+        public override String WriteErrorCounterName
+        {
+            get { return string.Empty; }
+        }
+
+        #endregion Send Counter names
+
+        #region Other parts
+
+        /// <summary>
+        /// The name of the counter used to count the number of other errors
+        /// </summary>
+        public override string OtherErrorCounterName
+        {
+            get { return ApplicationInterfaceCounters.OtherErrorsName; }
+        }
+
+        /// <summary>
+        /// Initialises an instance of <see cref="ApplicationInterfaceCounters"/>.
+        /// </summary>
+        /// <exception cref="InvalidOperationException">Thrown when the performance
+        /// counter category can't be found (and was not automatically created).
+        /// </exception>
+        public ApplicationInterfaceCounters()
+            :base(true)
+        {
+            // Counters start from zero each time an instance is built, so values do not carry over
+            // from an earlier run of the category.
+            ResetAllCounters();
+        }
+
+        #endregion
+    }
+}

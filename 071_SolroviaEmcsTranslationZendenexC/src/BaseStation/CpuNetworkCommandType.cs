@@ -1,0 +1,48 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation {
+	/// <summary>
+	/// Commands addressed to the base station CPU card; codes run contiguously from 0x00 to 0x26,
+	/// so new commands append after 0x26 and none may be renumbered, since each byte is fixed by
+	/// the protocol shared with the card and RTUs.
+	/// </summary>
+	public enum CpuNetworkCommandType {
+		SoftwareReset = 0x00,
+		ClearQueueDirectoryStatistics = 0x01,
+		RequestSerialNumber = 0x02,
+		RequestSoftwareVersionNumbers = 0x03,
+		ResetErrorCounters = 0x04,
+		AcquireAccount = 0x05,
+		AcquireAllAccounts = 0x06,
+		LineCardClearAccountDatabase = 0x07,
+		LineCardRequestClearAccountDatabase = 0x08,
+		LineCardRequestClearAllAccountDatabase = 0x09,
+		RequestPortNumberConnectedTo = 0x0A,
+		RtuInitiateDialOut = 0x0B,
+		RtuConnectionCommands = 0x0C,
+		RequestTimeZoneParameters = 0x0D,
+		CommandToStopStartPollingCard = 0x0E,
+		CommandToPrimaryOperation = 0x0F,
+		CommandToBackupOperation = 0x10,
+		RestartAllRtusInLatestSoftwareVersion = 0x11,
+		CheckAllRtuSoftwareVersionNumbers = 0x12,
+		StoreNumberOfCardsToPoll = 0x13,
+		LogOnAcknowledgeFromCpuCard = 0x14,
+		BroadcastSoftwareDownloadControlCommands = 0x15,
+		RtuClearAllDialupStayOnlineTimes = 0x16,
+		ReportRtuSummaryStatusInformation = 0x17,
+		SendNetworkAddressesToRtus = 0x18,
+		RtuDeactivateDialupOnly = 0x19,
+		ParameterUpdateAcknowledgeFromCpuCard = 0x1A,
+		InvalidateSoftwareInOtherChip = 0x1B,
+		CopySoftwareToOtherChip = 0x1C,
+		RtuSetMinimumDialInTimeAfterLineFail = 0x1D,
+		ClearCardStoredParameters = 0x1E,
+		CutOutOrInRtuAlarmReporting = 0x1F,
+		PortOptionCommands = 0x20,
+		TextConfigurationCommand = 0x21,
+		StatusUpdateRequest = 0x22,
+		CommunicationsLogCommands = 0x23,
+		AdjustForDaylightSaving = 0x24,
+		UpdateAccountDetails = 0x25,
+		KillRtuSession = 0x26,
+	}
+}

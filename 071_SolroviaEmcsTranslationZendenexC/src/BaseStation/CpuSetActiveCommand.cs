@@ -1,0 +1,62 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation
+{
+    using System;
+    using System.Collections.ObjectModel;
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// This is the cpu set active command.
+    /// </summary>
+    [Serializable]
+    public sealed class CpuSetActiveCommand : CpuNetworkCommandBase
+    {
+        /// <summary>
+        /// The command tags.
+        /// </summary>
+        private static readonly string[] tags =
+        {
+            "command"
+        };
+
+        /// <summary>
+        /// Initializes a new instance of the CpuSetActiveCommand class.
+        /// This constructor is a deserialization constructor.
+        /// </summary>
+        /// <param name="info">The serialization information.</param>
+        /// <param name="context">The serialization information.</param>
+        private CpuSetActiveCommand(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the CpuSetActiveCommand class.
+        /// </summary>
+        public CpuSetActiveCommand()
+            : base(new[] { (byte)CpuNetworkCommandType.CommandToPrimaryOperation })
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the CpuSetActiveCommand class.
+        /// </summary>
+        /// <param name="data">The data to create the command from.</param>
+        public CpuSetActiveCommand(byte[] data)
+            : base(data)
+        {
+        }
+
+        /// <summary>
+        /// Gets the field tags.
+        /// </summary>
+        protected override ReadOnlyCollection<string> FieldTags
+        {
+            get
+            {
+                // Only the command byte is sent; GetCommandType maps CommandToPrimaryOperation to
+                // this class.
+                return new ReadOnlyCollection<string>(tags);
+            }
+        }
+    }
+}

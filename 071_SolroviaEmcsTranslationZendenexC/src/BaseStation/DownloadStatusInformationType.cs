@@ -1,0 +1,10 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation {
+	/// <summary>
+	/// Distinguishes single and duplicated card databases from a new master code report.
+	/// </summary>
+	public enum DownloadStatusInformationType {
+		SingleCardDatabase = 0,
+		DuplicatedCardDatabase = 1,
+		NewRtuMasterCodeReport = 2,
+	}
+}

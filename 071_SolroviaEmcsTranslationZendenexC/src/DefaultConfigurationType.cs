@@ -1,0 +1,15 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Commands {
+	/// <summary>
+	/// Numeric values are written to the panel as is; reordering members would select a different
+	/// default configuration.
+	/// </summary>
+	public enum DefaultConfigurationType {
+		StandardConfig = 0,
+		P1058BankConfig = 1,
+		EN50138Grade3 = 2,
+		UKBankConfig = 3,
+		CP01Config = 4,
+		EN50138Grade2 = 5,
+		EN50138Grade4 = 6,
+	}
+}

@@ -1,0 +1,12 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Commands {
+	/// <summary>
+	/// Class codes are contiguous from zero and go straight into the isolate group command.
+	/// </summary>
+	public enum IsolatePointClass {
+		Pirs = 0,
+		PerimeterPirs = 1,
+		PerimeterPoints = 2,
+		VibrationPoints = 3,
+		VaultPoints = 4,
+	}
+}

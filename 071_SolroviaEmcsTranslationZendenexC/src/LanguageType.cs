@@ -1,0 +1,16 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Commands {
+	/// <summary>
+	/// Index sent to the panel; appending new languages keeps existing indexes valid.
+	/// </summary>
+	public enum LanguageType {
+		English = 0,
+		Chinese = 1,
+		Swedish = 2,
+		German = 3,
+		Hebrew = 4,
+		French = 5,
+		Spanish = 6,
+		Finnish = 7,
+		Portuguese = 8,
+	}
+}

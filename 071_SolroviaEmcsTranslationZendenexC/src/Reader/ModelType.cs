@@ -1,0 +1,11 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Commands.Reader {
+	/// <summary>
+	/// Zero keeps legacy behaviour; 1 to 3 rise with memory size.
+	/// </summary>
+	public enum ModelType {
+		LegacyGmsMode = 0,
+		SmallMemoryModel = 1,
+		MediumMemoryModel = 2,
+		LargeMemoryModel = 3,
+	}
+}

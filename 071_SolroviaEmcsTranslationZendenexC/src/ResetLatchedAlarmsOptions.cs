@@ -1,0 +1,14 @@
+using System;
+
+namespace Solrovia.Emcs.Translation.Zendenex.Commands {
+	/// <summary>
+	/// Bits combine, for example ResetOutputs and ResetInputs together give 3.
+	/// </summary>
+	[Flags]
+	public enum ResetLatchedAlarmsOptions {
+		ResetOutputs = 1,
+		ResetInputs = 2,
+		ResetCamerasFromInput = 0x40,
+		ResetCamerasFromReader = 0x80,
+	}
+}

@@ -1,0 +1,10 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Commands {
+	/// <summary>
+	/// Sub-command codes used with the VaultControllerCommand system command.
+	/// </summary>
+	public enum VaultCommandType {
+		OpenVault = 0,
+		PerformSeismicDetectorTest = 1,
+		Isolate = 2,
+	}
+}

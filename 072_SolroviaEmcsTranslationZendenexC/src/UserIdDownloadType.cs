@@ -1,0 +1,12 @@
+namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
+{
+    /// <summary>
+    /// Values run 0 to 2 in order. ChangeUserPin is the default.
+    /// </summary>
+    public enum UserIdDownloadType
+    {
+        ChangeUserPin,
+        SetUserTypeAndAttributes,
+        SetUserAreas,
+    }
+}

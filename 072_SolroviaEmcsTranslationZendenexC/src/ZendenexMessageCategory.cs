@@ -1,0 +1,19 @@
+namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
+{
+    /// <summary>
+    /// Undefined is 0, so a default-initialised value reads as Undefined. The rest run 1 to 8 in
+    /// declaration order.
+    /// </summary>
+    public enum ZendenexMessageCategory
+    {
+        Undefined,
+        RtuAlarm,
+        BaseStationAlarm,
+        RtuCommand,
+        BaseStationCommand,
+        RtuResponse,
+        BaseStationResponse,
+        RtuInitiated,
+        Application,
+    }
+}

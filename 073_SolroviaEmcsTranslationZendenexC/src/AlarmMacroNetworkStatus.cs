@@ -1,0 +1,21 @@
+using System;
+
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// Bit mask; bit 0x10 has no member, so test single bits with HasFlag or a mask rather than
+    /// comparing the whole value.
+    /// </summary>
+    [Flags]
+    public enum AlarmMacroNetworkStatus
+    {
+        None = 0x00,
+        PhysicalLevelAlarm = 0x01,
+        DriverLevelAlarm = 0x02,
+        LinkLevelAlarm = 0x04,
+        SessionLevelAlarm = 0x08,
+        OnDialup = 0x20,
+        DialAlarm = 0x40,
+        SecondaryActive = 0x80,
+    }
+}

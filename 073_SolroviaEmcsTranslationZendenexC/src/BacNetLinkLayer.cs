@@ -1,0 +1,11 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// Undefined (0) is the value of a zeroed field.
+    /// </summary>
+    public enum BacNetLinkLayer
+    {
+        Undefined = 0x00,
+        BacNetIP = 0x01,
+    }
+}

@@ -1,0 +1,16 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// Object type codes stored as bytes starting at 0.
+    /// </summary>
+    public enum BacNetObject
+    {
+        AnalogueInput = 0x00,
+        AnalogueOutput = 0x01,
+        AnalogueValue = 0x02,
+        BinaryInput = 0x03,
+        BinaryOutput = 0x04,
+        BinaryValue = 0x05,
+        EventEnrollment = 0x06,
+    }
+}

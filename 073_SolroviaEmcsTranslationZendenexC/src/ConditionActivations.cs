@@ -1,0 +1,19 @@
+using System;
+
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// Bit mask; Lockout plus Ambush gives 0x30.
+    /// </summary>
+    [Flags]
+    public enum ConditionActivations
+    {
+        None = 0x00,
+        EntryDelay = 0x01,
+        ExitDelay = 0x02,
+        AntiFalse = 0x04,
+        ExitWarning = 0x08,
+        Lockout = 0x10,
+        Ambush = 0x20,
+    }
+}

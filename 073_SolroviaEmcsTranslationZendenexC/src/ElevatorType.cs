@@ -1,0 +1,12 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// KoneMK1 takes code 2 after Otis, not after Kone.
+    /// </summary>
+    public enum ElevatorType
+    {
+        Kone = 0,
+        Otis = 1,
+        KoneMK1 = 2
+    }
+}

@@ -1,0 +1,35 @@
+using System.ComponentModel;
+
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// The Description text is used where set; the other members carry no Description attribute.
+    /// </summary>
+    public enum MainCategory
+    {
+        Normal = 0,
+        Tamper = 1,
+        
+        [Description("PIR")]
+        Pir = 2,
+
+        [Description("PIR Perimeter")]
+        PirPerimeter = 3,
+                
+        Perimeter = 4,
+        Environmental = 5,
+        
+        [Description("Final Set")]
+        FinalSet = 6,
+        
+        AlarmCancel = 7,
+        Vault = 8,
+        Vibration = 9,
+        Shunt = 10,
+        LockSetUnset = 11,
+        Fire = 12,
+        Raid = 13,
+        DayPending = 14,
+        AlarmConfirmation = 15, // Added in v7.1
+    }
+}

@@ -1,0 +1,11 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// Controller is 0.
+    /// </summary>
+    public enum ModbusTransmissionMode
+    {
+        Controller = 0x00,
+        Ascii = 0x01,
+    }
+}

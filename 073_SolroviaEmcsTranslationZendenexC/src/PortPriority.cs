@@ -1,0 +1,14 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// None (0) means no priority is assigned; higher numbers rank lower, with Backup last.
+    /// </summary>
+    public enum PortPriority
+    {
+        None = 0,
+        Primary = 1,
+        Secondary = 2,
+        Tertiary = 3,
+        Backup = 4
+    }
+}

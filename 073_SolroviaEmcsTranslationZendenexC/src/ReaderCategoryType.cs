@@ -1,0 +1,16 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// InOutMaster and InOutSlave are separate codes, 2 and 3, for the two ends of a pairing.
+    /// </summary>
+    public enum ReaderCategoryType
+    {
+        None = 0,
+        AntiPassback = 1,
+        InOutMaster = 2,
+        InOutSlave = 3,
+        Muster = 4,
+        Enrolment = 5,
+        Queueing = 6,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// None (0) means the spare output is never activated automatically.
+    /// </summary>
+    public enum SpareOutputActivationType
+    {
+        None = 0,
+        OnShuntTimer = 1,
+        OnExtendedAccess = 2
+    }
+}

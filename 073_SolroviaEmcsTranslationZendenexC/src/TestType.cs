@@ -1,0 +1,13 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// None (0) means no self-test is configured.
+    /// </summary>
+    public enum TestType
+    {
+        None = 0,
+        SelfTestWhileInactive = 1,
+        SelfTestUsingOutput = 2,
+        SelfTestOnDay = 3,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
+{
+    /// <summary>
+    /// Mcm is the only member and also the default value.
+    /// </summary>
+    public enum VelveroType
+    {
+        Mcm = 0
+    }
+}

@@ -1,0 +1,228 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Events
+{
+    /// <summary>
+    /// The card access status type.
+    /// </summary>
+    public enum CardAccessStatusType
+    {
+        /// <summary>
+        /// The valid card transaction.
+        /// </summary>
+        ValidCardTransaction,
+        
+        /// <summary>
+        /// The card duress.
+        /// </summary>
+        CardDuress,
+        
+        /// <summary>
+        /// The invalid time zone.
+        /// </summary>
+        InvalidTimeZone,
+        
+        /// <summary>
+        /// The invalid area group.
+        /// </summary>
+        InvalidAreaGroup,
+        
+        /// <summary>
+        /// The card blocked.
+        /// </summary>
+        CardBlocked,
+        
+        /// <summary>
+        /// The expired card.
+        /// </summary>
+        ExpiredCard,
+        
+        /// <summary>
+        /// The passback.
+        /// </summary>
+        Passback,
+        
+        /// <summary>
+        /// The pin code error.
+        /// </summary>
+        PinCodeError,
+        
+        /// <summary>
+        /// The invalid day.
+        /// </summary>
+        InvalidDay,
+        
+        /// <summary>
+        /// The invalid system number.
+        /// </summary>
+        InvalidSystemNumber,
+        
+        /// <summary>
+        /// The card not programmed.
+        /// </summary>
+        CardNotProgrammed,
+        
+        /// <summary>
+        /// The card dual entry.
+        /// </summary>
+        CardDualEntry,
+        
+        /// <summary>
+        /// The invalid issue level.
+        /// </summary>
+        InvalidIssueLevel,
+        
+        /// <summary>
+        /// The invalid department.
+        /// </summary>
+        InvalidDepartment,
+        
+        /// <summary>
+        /// The card escort.
+        /// </summary>
+        CardEscort,
+        
+        /// <summary>
+        /// The card deleted.
+        /// </summary>
+        CardDeleted,
+
+        /// <summary>
+        /// The card enroll.
+        /// </summary>
+        CardEnroll,
+
+        /// <summary>
+        /// The card in or out error.
+        /// </summary>
+        CardInOutError,
+
+        /// <summary>
+        /// The reader interlocked.
+        /// </summary>
+        ReaderInterlocked,
+
+        /// <summary>
+        /// The card supervisor error.
+        /// </summary>
+        CardSupervisorError,
+
+        /// <summary>
+        /// The valid pin transaction.
+        /// </summary>
+        ValidPinTransaction,
+
+        /// <summary>
+        /// The card count used up.
+        /// </summary>
+        CardCountUsedUp,
+
+        /// <summary>
+        /// The time attendance entry.
+        /// </summary>
+        TimeAttendanceEntry,
+
+        /// <summary>
+        /// The time attendance exit.
+        /// </summary>
+        TimeAttendanceExit,
+
+        /// <summary>
+        /// The card queuing.
+        /// </summary>
+        CardQueuing,
+
+        /// <summary>
+        /// The invalid mode.
+        /// </summary>
+        InvalidMode,
+
+        /// <summary>
+        /// The card data full.
+        /// </summary>
+        CardDataFull,
+
+        /// <summary>
+        /// The card egress.
+        /// </summary>
+        CardEgress,
+
+        /// <summary>
+        /// The invalid pin.
+        /// </summary>
+        InvalidPin,
+
+        /// <summary>
+        /// The temporary access level deleted.
+        /// </summary>
+        TemporaryAccessLevelDeleted,
+
+        /// <summary>
+        /// The card invalid temporary schedule.
+        /// </summary>
+        CardInvalidTemporarySchedule,
+
+        /// <summary>
+        /// The guard tour transaction.
+        /// </summary>
+        GuardTourTransaction,
+
+        /// <summary>
+        /// The invalid mode change.
+        /// </summary>
+        InvalidModeChange,
+
+        /// <summary>
+        /// The card database warning 90 percent full.
+        /// </summary>
+        CardDatabaseWarning90PercentFull,
+
+        /// <summary>
+        /// The invalid security level.
+        /// </summary>
+        InvalidSecurityLevel,
+
+        /// <summary>
+        /// The card type blocked.
+        /// </summary>
+        CardTypeBlocked,
+
+        /// <summary>
+        /// The invalid dual entry.
+        /// </summary>
+        InvalidDualEntry,
+
+        /// <summary>
+        /// The card download status update.
+        /// </summary>
+        CardDownloadStatusUpdate,
+
+        /// <summary>
+        /// The tamper.
+        /// </summary>
+        Tamper,
+
+        /// <summary>
+        /// The card lost.
+        /// </summary>
+        CardLost,
+
+        /// <summary>
+        /// The card canceled.
+        /// </summary>
+        CardCanceled,
+
+        /// <summary>
+        /// The card valid command.
+        /// </summary>
+        CardValidCommand,
+
+        /// <summary>
+        /// The door blocked.
+        /// </summary>
+        DoorBlocked,
+
+        /// <summary>
+        /// The egress denied.
+        /// </summary>
+        EgressDenied
+    }
+}

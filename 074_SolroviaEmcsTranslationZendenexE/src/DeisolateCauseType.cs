@@ -1,0 +1,28 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Events
+{
+    /// <summary>
+    /// The deisolate cause type.
+    /// </summary>
+    public enum DeisolateCauseType
+    {
+        /// <summary>
+        /// The point remotely deisolated.
+        /// </summary>
+        PointRemotelyDeisolated,
+        
+        /// <summary>
+        /// The point locally deisolated.
+        /// </summary>
+        PointLocallyDeisolated,
+        
+        /// <summary>
+        /// The auto deisolate.
+        /// </summary>
+        AutoDeisolate,
+        
+        /// <summary>
+        /// The no reason specified.
+        /// </summary>
+        NoReasonSpecified
+    }
+}

@@ -1,0 +1,13 @@
+namespace Solrovia.Emcs.Translation.Zendenex.Responses
+{
+    /// <summary>
+    /// Implicit values 0 to 3. Order matters.
+    /// </summary>
+    public enum DoorState
+    {
+        ContactSecure,
+        Ajar,
+        Forced,
+        Trouble
+    }
+}

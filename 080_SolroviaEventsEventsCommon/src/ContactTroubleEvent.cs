@@ -1,0 +1,23 @@
+using Solrovia.Core.Attributes;
+using System.ComponentModel;
+
+namespace Solrovia.Events.EventsCommon
+{
+    /// <summary>
+    /// Restorable trouble event; DefaultValue(0) on AreaId matches the int default, so an unset
+    /// area reads 0.
+    /// </summary>
+    [Event]
+    public class ContactTroubleEvent : RestorableEventMessageBase, IEventContainsArea
+    {
+        public override string EventName => "ContactTrouble";
+
+        /// <summary>
+        /// Gets or sets the id of the area
+        /// </summary>
+        [DefaultValue(0)]
+        public int AreaId { get; set; }
+
+        public override EventLevel Level => EventLevel.Trouble;
+    }
+}

@@ -1,0 +1,13 @@
+namespace Solrovia.Events.EventsCommon.Enums
+{
+    /// <summary>
+    /// Members are numbered 0 to 3 in declared order. Reordering them changes the stored values.
+    /// </summary>
+    public enum GracePeriodState
+    {
+        NotInGrace,
+        InGrace,
+        InGraceWarning,
+        GraceExpired,
+    }
+}

@@ -1,0 +1,27 @@
+using Solrovia.Core.Attributes;
+using Solrovia.Core.Contracts;
+
+namespace Solrovia.Events.EventsCommon
+{
+    /// <summary>
+    /// Evnet class for InternalBattery failures
+    /// </summary>
+    [Event]
+    public class InternalBatteryFailEvent : RestorableDeviceEvent, IEventSourceLatched
+    {
+        /// <summary>
+        /// Gets the event name
+        /// </summary>
+        public override string EventName => "InternalBatteryFail";
+
+        /// <summary>
+        /// Gets or sets the latch status
+        /// </summary>
+        public EventSourceLatchStatus LatchStatus { get; set; }
+
+        /// <summary>
+        /// Gets the event level
+        /// </summary>
+        public override EventLevel Level => EventLevel.Trouble;
+    }
+}

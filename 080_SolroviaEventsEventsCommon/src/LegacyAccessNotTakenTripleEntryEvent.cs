@@ -1,0 +1,14 @@
+namespace Solrovia.Events.EventsCommon
+{
+    /// <summary>
+    /// Same shape as the dual variant, so consumers tell the two apart by name.
+    /// </summary>
+    public class LegacyAccessNotTakenTripleEntryEvent : LegacyMultiEntryBaseEvent
+    {
+        #region Public Properties
+
+        public override string EventName => "LegacyAccessNotTakenTripleEntry";
+
+        #endregion
+    }
+}

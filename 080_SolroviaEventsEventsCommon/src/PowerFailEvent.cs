@@ -1,0 +1,28 @@
+using Solrovia.Core.Attributes;
+using Solrovia.Core.Contracts;
+using Solrovia.Events.EventsCommon;
+
+namespace Solrovia.Events.EventsCommon
+{
+    /// <summary>
+    /// Evnet class for Power failures
+    /// </summary>
+    [Event]
+    public class PowerFailEvent : FlagsDeviceEvent< PowerFailState> , IEventSourceLatched
+    {
+        /// <summary>
+        /// Gets the event name
+        /// </summary>
+        public override string EventName => "PowerFail";
+
+        /// <summary>
+        /// Gets or sets the latch status
+        /// </summary>
+        public EventSourceLatchStatus LatchStatus { get; set; }
+
+        /// <summary>
+        /// Gets the event level
+        /// </summary>
+        public override EventLevel Level => EventLevel.Trouble;
+    }
+}

@@ -1,0 +1,46 @@
+namespace Solrovia.Events.EventsCommon
+{
+	using System.ComponentModel;
+
+	using Solrovia.Core.Attributes;
+	using Solrovia.Core.Contracts;
+
+	/// <summary>
+	/// Same shape as MaskEvent: latched, restorable, fault level, with the area's armed state.
+	/// </summary>
+	public class RangeReductionEvent : RestorableEventMessageBase, IEventContainsArea, IEventContainsInputType, IEventSourceLatched, IEventContainsAreaArmed
+	{
+		#region  IEventMessage Members
+
+		public override string EventName
+		{
+			get
+			{
+				return "RangeReduction";
+			}
+		}
+
+		[DefaultValue(0)]
+		public int AreaId { get; set; }
+
+		public override EventLevel Level
+		{
+			get
+			{
+				return EventLevel.FaultEvent;
+			}
+		}
+
+		#endregion
+
+		public InputCategory InputType { get; set; }
+
+        public EventSourceLatchStatus LatchStatus { get; set; }
+
+		/// <summary>
+		/// DefaultValue(true) documents a default the auto-property does not apply itself.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool AreaArmed { get; set; }
+	}
+}

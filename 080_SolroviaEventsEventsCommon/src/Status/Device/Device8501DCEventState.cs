@@ -1,0 +1,30 @@
+using System.ComponentModel;
+using Solrovia.Core.Attributes;
+using Solrovia.Core.Contracts;
+
+
+namespace Solrovia.Events.EventsCommon.Status.Device
+{
+    /// <summary>
+    /// Battery, power and charger state for an 8501.
+    /// </summary>
+    public sealed class Device8501DCEventState : DeviceEventState
+    {
+        public override HardwareType HardwareType => HardwareType.Device8501DC;
+
+
+        /// <summary>
+        /// No Category here, unlike BatteryChargerFail. Category grouping leaves out the Flags
+        /// enums of this class.
+        /// </summary>
+        [DefaultValue(BatteryFailState.None)]
+        public BatteryFailState BatteryFail { get; set; }
+
+        [DefaultValue(PowerFailState.None)]
+        public PowerFailState PowerFail { get; set; }
+
+        [Category("Fault")]
+        [DefaultValue(false)]
+        public bool BatteryChargerFail { get; set; }
+    }
+}

@@ -1,0 +1,135 @@
+namespace Solrovia.Messaging.Commands.Controller
+{
+    using System;
+    using System.Text;
+
+    using Solrovia.Attributes;
+    using Solrovia.Messaging.Enums;
+
+    /// <summary>
+    /// The FP card block command.
+    /// </summary>
+    [Serializable]
+    [SimulateMessage]
+    [FormatMessageDescriptionAttribute]
+    public sealed class ControllerLegacyCardBlockCommand : RestorableCommand
+    {
+        /// <summary>
+        /// The card tag.
+        /// </summary>
+        public const string CardsTag = "Cards";
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ControllerLegacyCardBlockCommand"/> class.
+        /// </summary>
+        public ControllerLegacyCardBlockCommand()
+            : base(OpenAlveVikType.Controller)
+        {
+            // These controller commands always address object id 1.
+            ObjectId = 1;
+        }
+
+        /// <summary>
+        /// Gets command to be handled locally by the controller.
+        /// LogicalAddress ObjectType determines the consumer.
+        /// </summary>
+        [DoNotLog]
+        public override Type WrappedType
+        {
+            // WrappedType should be used for the ActionManager look up.
+            get { return typeof(Solrovia.Commands.CommandsCommon.Legacy.LegacyCardBlockCommand); }
+        }
+
+        public Solrovia.Commands.CommandsCommon.Legacy.LegacyCardNumber[] Cards
+        {
+            get
+            {
+                // The cast assumes MessageBase holds a LegacyCardBlockCommand; any other type
+                // makes the property throw InvalidCastException.
+                return ((Solrovia.Commands.CommandsCommon.Legacy.LegacyCardBlockCommand)this.MessageBase).Cards;
+            }
+
+            set
+            {
+                ((Solrovia.Commands.CommandsCommon.Legacy.LegacyCardBlockCommand)this.MessageBase).Cards = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets the command id.
+        /// Used to indicate a command/response.
+        /// Values between 0x1 - 9e exclusive.
+        /// </summary>
+        [RequiredForLookup]
+        [DescriptionFormatProperty(false)]
+        public override OpenSolroviaCommandType CommandType
+        {
+            get { return OpenSolroviaCommandType.Others; }
+        }
+
+        /// <summary>
+        /// Gets the command type description.
+        /// </summary>
+        [DoNotLog]
+        public override string CommandTypeString
+        {
+            get { return getCommandType(); }
+        }
+
+        /// <summary>
+        /// Gets the default description.
+        /// </summary>
+        [DoNotLog]
+        public override string DefaultDescription
+        {
+            get
+            {
+                // The best way is to use LogBuilder and modify the format via configuration.
+                var sb = new StringBuilder();
+
+                sb.Append("Command: ");
+
+                sb.Append(getCommandType());
+
+                // An enum's ToString is never empty, so this branch always runs.
+                if (this.ObjectType.ToString().Length > 0)
+                {
+                    sb.Append(" - ");
+                    sb.Append(this.ObjectType);
+                }
+
+                sb.AppendFormat(" {0} ", this.ObjectId);
+
+                return sb.ToString();
+            }
+        }
+
+        /// <summary>
+        /// The get topic.
+        /// </summary>
+        /// <param name="builder">
+        /// The builder.
+        /// </param>
+        protected override void GetTopic(StringBuilder builder)
+        {
+            base.GetTopic(builder);
+
+            // The topic carries the class name even for unblock, so block and unblock share a
+            // topic. Only the description changes with Restore.
+            builder.Append("className=ControllerLegacyCardBlockCommand");
+
+            builder.Append(';');
+        }
+
+        /// <summary>
+        /// Gets the command type based on the object type and id.
+        /// </summary>
+        /// <returns>Returns the command type.</returns>
+        private string getCommandType()
+        {
+            // One class serves both directions: Restore selects the unblock name, otherwise the
+            // block name.
+            return Restore ? "TransactionProvider_ControllerLegacyCardUnblockCommand" : "TransactionProvider_ControllerLegacyCardBlockCommand";
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Solrovia.Messaging.Enums
+{
+    public enum ControllerBatteryTestType
+    {
+        /// <summary>
+        /// Single is zero, so an unset value selects a single test.
+        /// </summary>
+        Single = 0,
+        Cycle = 1
+    }
+}

@@ -1,0 +1,32 @@
+namespace Solrovia.Messaging.Enums
+{
+    /// <summary>
+    /// Enumeration of the protocols types used for communications between client and controller.
+    /// </summary>
+    public enum ControllerProtocolType
+    {
+        /// <summary>None.</summary>
+        None = 0,
+
+        /// <summary>Event protocol used to send/receive events.</summary>
+        Event = 1,
+
+        /// <summary>Command protocol used to send commands to the controller.</summary>
+        Command = 2,
+
+        /// <summary>Data transfer protocol used to transfer information to/from the controller.</summary>
+        DataTransfer = 3,
+
+        /// <summary>Epcp protocol.</summary>
+        Epcp = 4,
+
+        /// <summary>Digital receiver protocol.</summary>
+        DigitalReceiver = 5,
+
+        /// <summary>Redcare protocol.</summary>
+        Redcare = 6,
+
+        /// <summary>Ixnedex protocol.</summary>
+        IxneDex = 7
+    }
+}

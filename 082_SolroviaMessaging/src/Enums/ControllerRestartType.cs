@@ -1,0 +1,25 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Solrovia.Messaging.Enums
+{
+    /// <summary>
+    /// Enumeration that defines the different restart types.
+    /// </summary>
+    public enum ControllerRestartType
+    {
+        /// <summary>Restarts chip with specified version.</summary>
+        SpecifiedVersion = 0,
+
+        /// <summary>Restarts chip with latest version.</summary>
+        LatestVersion = -1,
+
+        /// <summary>Restarts chip with inactive version.</summary>
+        InactiveChip = -2,
+
+        /// <summary>Restarts chip 1.</summary>
+        Chip1 = 1,
+
+        /// <summary>Restarts chip 2.</summary>
+        Chip2 = 2
+    }
+}

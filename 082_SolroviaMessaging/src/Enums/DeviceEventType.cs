@@ -1,0 +1,189 @@
+using System;
+
+namespace Solrovia.Messaging.Enums
+{
+    /// <summary>
+    /// Values are explicit, so members can be reordered without changing numbers, but a number must
+    /// never be given to a second kind.
+    /// </summary>
+    [Serializable]
+    [UseInFilter]
+    [EventObjectType(OpenAlveVikType.Device)]
+    public enum DeviceEventType
+    {
+        /// <summary>
+        /// ShortStatus and Status here also carry EventAffectChildren, unlike the counter and
+        /// elevator enums.
+        /// </summary>
+        [EventLevel(EventLevelType.Info)]
+        [EventAffectChildren]
+        ShortStatus = 0,
+
+        [EventLevel(EventLevelType.Info)]
+        [EventAffectChildren]
+        Status = 1,
+
+        /// <summary>
+        /// Fail level with Restore: raised, and later cleared by a matching restore.
+        /// </summary>
+        [EventLevel(EventLevelType.Fail)]
+        [EventStatus(EventStatusType.Restore)]
+        [EventAffectChildren]
+        Offline = 2,
+
+        [EventLevel(EventLevelType.Warning)]
+        [EventStatus(EventStatusType.Restore)]
+        Isolate = 3,
+
+        [EventLevel(EventLevelType.Alarm)]
+        [EventStatus(EventStatusType.Restore)]
+        Tamper = 4,
+
+        [EventLevel(EventLevelType.Alarm)]
+        [EventStatus(EventStatusType.Restore)]
+        BatteryLow = 5,
+
+        [EventLevel(EventLevelType.Fail)]
+        [EventStatus(EventStatusType.Restore)]
+        FuseFail = 6,
+
+        [EventLevel(EventLevelType.Fail)]
+        [EventStatus(EventStatusType.Restore)]
+        PowerFail = 7,
+
+        [EventLevel(EventLevelType.Warning)]
+        [EventStatus(EventStatusType.Restore)]
+        SignalLow = 8,
+
+        [EventLevel(EventLevelType.Fail)]
+        [EventStatus(EventStatusType.Restore)]
+        SignalFail = 9,
+
+        /// <summary>
+        /// Has no Restore status, so it is a one-off event with no cleared state.
+        /// </summary>
+        [EventLevel(EventLevelType.Warning)]
+        Restart = 10,
+
+        [EventLevel(EventLevelType.Info)]
+        SoftwareDownload = 11,
+
+        [EventLevel(EventLevelType.Info)]
+        ConfigurationChange = 12,
+
+        [EventLevel(EventLevelType.Info)]
+        LogOn = 13,
+
+        [EventLevel(EventLevelType.Warning)]
+        [EventStatus(EventStatusType.Restore)]
+        TemperatureFail = 14,
+
+        [EventLevel(EventLevelType.Info)]
+        BatteryTestEnd = 15,
+
+        [EventLevel(EventLevelType.Fail)]
+        ConfigurationFail = 16,
+
+        [EventLevel(EventLevelType.Fail)]
+        [EventStatus(EventStatusType.Restore)]
+        ReportingFail = 17,
+
+        [EventLevel(EventLevelType.Info)]
+        MasterKeyUpdate = 18,
+
+        [EventLevel(EventLevelType.Fail)]
+        [EventStatus(EventStatusType.Restore)]
+        InternalBatteryFail = 19,
+
+        [EventLevel(EventLevelType.Warning)]
+        [EventStatus(EventStatusType.Restore)]
+        Lockout = 20,
+
+        /// <summary>
+        /// Both denial kinds are Alarm level here. The same names are Warning or Info on doors and
+        /// door controllers.
+        /// </summary>
+        [EventLevel(EventLevelType.Alarm)]
+        AccessDeniedInvalidPin = 21,
+
+        [EventLevel(EventLevelType.Alarm)]
+        AccessDeniedInactivityTimeout = 22,
+
+        [EventLevel(EventLevelType.Warning)]
+        [EventStatus(EventStatusType.Restore)]
+        SupplyLow = 23,
+
+        [EventLevel(EventLevelType.Warning)]
+        [EventStatus(EventStatusType.Restore)]
+        SupplyHigh = 24,
+
+        [EventLevel(EventLevelType.Alarm)]
+        [EventStatus(EventStatusType.Restore)]
+        BatteryHigh = 25,
+
+        [EventLevel(EventLevelType.Alarm)]
+        [EventStatus(EventStatusType.Restore)]
+        BatteryFail = 26,
+
+        [EventLevel(EventLevelType.Alarm)]
+        [EventStatus(EventStatusType.Restore)]
+        BatteryChargerFail = 27,
+
+        [EventLevel(EventLevelType.Warning)]
+        BatteryPreWarningTime = 28,
+
+        /// <summary>
+        /// Kept for its number 29. New code uses BatteryTestInProgress (31), which carries Restore.
+        /// </summary>
+        [EventLevel(EventLevelType.Info)]
+        [Obsolete("Use ControllerEventType.BatteryTestInProgress")]
+        BatteryLoadTestCommenced = 29,
+
+        /// <summary>
+        /// Info level, yet it carries Restore, so a disconnect stays open until it is cleared.
+        /// </summary>
+        [EventLevel(EventLevelType.Info)]
+        [EventStatus(EventStatusType.Restore)]
+        LanDisconnect = 30,
+
+        [EventLevel(EventLevelType.Info)]
+        [EventStatus(EventStatusType.Restore)]
+        BatteryTestInProgress = 31,
+
+        [EventLevel(EventLevelType.Fail)]
+        BatteryTestFail = 32,
+
+        [EventLevel(EventLevelType.Alarm)]
+        Duress = 33,
+
+        [EventLevel(EventLevelType.Alarm)]
+        AlarmQueueFull = 34,
+
+        [EventLevel(EventLevelType.Info)]
+        TimeChange = 35,
+
+        [EventLevel(EventLevelType.Alarm)]
+        [EventStatus(EventStatusType.Restore)]
+        Substitution = 36,
+
+        /// <summary>
+        /// The test result is split into two one-off kinds, 37 and 38, rather than one kind with a
+        /// restore.
+        /// </summary>
+        [EventLevel(EventLevelType.Fail)]
+        CommunicationTestFail = 37,
+
+        [EventLevel(EventLevelType.Info)]
+        CommunicationTestSuccess = 38,
+
+        [EventLevel(EventLevelType.Info)]
+        EngineerLogOn = 39,
+
+        /// <summary>
+        /// This is the last number in use. The next new kind takes 41.
+        /// </summary>
+        [EventLevel(EventLevelType.Alarm)]
+        [EventStatus(EventStatusType.Restore)]
+        TooManyInvalidLogonAttempts = 40,
+    }
+}

@@ -1,0 +1,20 @@
+namespace Solrovia.Messaging.Enums
+{
+    /// <summary>
+    /// Severity carried by an event through its EventLevel attribute; None is the default.
+    /// </summary>
+    public enum EventLevelType
+    {
+        None,
+
+        Good,
+
+        Info,
+
+        Warning,
+
+        Alarm,
+
+        Fail
+    }
+}

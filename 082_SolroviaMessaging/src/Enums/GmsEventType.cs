@@ -1,0 +1,62 @@
+namespace Solrovia.Messaging.Enums
+{
+    /// <summary>
+    /// Enum containing supported GMS event types.
+    /// </summary>
+    [EventObjectType(OpenAlveVikType.Gms)]
+    [UseInFilter]
+    public enum GmsEventType
+    {
+        /// <summary>
+        /// Event reported when the GMS has connection problems.
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Fail)]
+        [EventAffects(GmsEventType.Xoff)]
+        [EventAffects(GmsEventType.Standby)]
+        [EventAffects(GmsEventType.Connected)]
+        Offline,
+
+        /// <summary>
+        /// Event reported when a dial in connection was established successfully.
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Info)]
+        DialInConnect,
+
+        /// <summary>
+        /// Event reported when communications is up and running on the GMS.
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Info)]
+        Connected,
+
+        /// <summary>
+        /// Event reported when a GMS is isolated from the host.
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Info)]
+        Isolate,
+
+        /// <summary>
+        /// Event reported when a GMS is set to Xoff (for InPro / P2KApi).
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Fail)]
+        Xoff,
+
+        /// <summary>
+        /// Event reported when a GMS is set to standby (for InPro / P2KApi).
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Info)]
+        Standby,
+
+        /// <summary>
+        /// Event reported when a workstation which has this object selected, receives
+        /// data from the server.
+        /// </summary>
+        [EventLevel(EventLevelType.Good)]
+        WorkstationData
+    }
+}

@@ -1,0 +1,28 @@
+namespace Solrovia.Messaging.Enums
+{
+    /// <summary>
+    /// The type of algorithm to use when signing or encrypting messages.
+    /// </summary>
+    public enum KeyAlgorithmType
+    {
+        /// <summary>
+        /// No specific key algorithm type.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Diffie-Hellman key exchange algorithm.
+        /// </summary>
+        DiffieHellman,
+
+        /// <summary>
+        /// AES-Hash algorithm.
+        /// </summary>
+        AesHash,
+
+        /// <summary>
+        /// Exclusive Or algorithm.
+        /// </summary>
+        Xor
+    }
+}

@@ -1,0 +1,28 @@
+namespace Solrovia.Messaging.Enums
+{
+    /// <summary>
+    /// The type of MAC mechanism.
+    /// </summary>
+    public enum MacType
+    {
+        /// <summary>
+        /// No mac mechanism.
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// HMAC mechanism.
+        /// </summary>
+        Hmac,
+
+        /// <summary>
+        /// Encrypted mac mechanism.
+        /// </summary>
+        EncryptedMac,
+
+        /// <summary>
+        /// Encrypted hash mechanism.
+        /// </summary>
+        EncryptedHash
+    }
+}

@@ -1,0 +1,17 @@
+namespace Solrovia.Messaging.Enums
+{
+    /// <summary>
+    /// An enumeration that defines output hardware type.
+    /// </summary>
+    public enum OutputHardwareType
+    {
+        /// <summary>
+        /// Unknown output type.
+        /// </summary>
+        Undefined,
+        /// <summary>
+        /// Output is of type siren.
+        /// </summary>
+        Siren
+    }
+}

@@ -1,0 +1,48 @@
+#pragma warning disable 618
+namespace Solrovia.Messaging.Enums
+{
+    using Solrovia.Messaging.DataModel;
+
+    /// <summary>
+    /// Third party application event types
+    /// </summary>
+    [EventObjectType(OpenAlveVikType.ThirdPartyApplication)]
+    [UseInFilter]
+    public enum ThirdPartyApplicationEventType
+    {
+        /// <summary>
+        /// Third party applications short status
+        /// </summary>
+        [EventLevel(EventLevelType.Info)]
+        ShortStatus,
+
+        /// <summary>
+        /// Third party application status changed
+        /// </summary>
+        [EventLevel(EventLevelType.Info)]
+        Status,
+
+        /// <summary>
+        /// Third party application is offline
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Fail)]
+        [EventAffects(ThirdPartyApplicationEventType.Xoff)]
+        Offline,
+
+        /// <summary>
+        /// Third party application is XOFF
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Fail)]
+        Xoff,
+
+        /// <summary>
+        /// Third party application is selected and active for distribution.
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Info)]
+        ActiveConsumer
+    }
+}
+#pragma warning restore 618

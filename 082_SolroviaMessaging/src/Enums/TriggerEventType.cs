@@ -1,0 +1,30 @@
+#pragma warning disable 618
+namespace Solrovia.Messaging.Enums
+{
+    using Solrovia.Messaging.DataModel;
+
+    /// <summary>
+    /// Trigger event types
+    /// </summary>
+    [EventObjectType(OpenAlveVikType.Input)]
+    [UseInFilter]
+    public enum TriggerEventType
+    {
+        /// <summary>
+        /// Input change has occurred
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Info)]
+        [ExternalApplicationUse("Unison.P2")]
+        Active,
+
+        /// <summary>
+        /// Input has become isolated
+        /// </summary>
+        [EventStatus(EventStatusType.Restore)]
+        [EventLevel(EventLevelType.Warning)]
+        [ExternalApplicationUse("Unison.P2")]
+        Isolate
+    }
+}
+#pragma warning restore 618

@@ -1,0 +1,6 @@
+using BRARINIA.ZENRELIA.Resources;
+using BRARINIA.ZENRELIA.Types;
+
+namespace BRARINIA.ZENRELIA.Compiling
+{
+}

@@ -1,0 +1,13 @@
+using BRARINIA.ZENRELIA.Constants;
+using BRARINIA.ZENRELIA.Data.Units.Description;
+using BRARINIA.ZENRELIA.IO;
+using BRARINIA.ZENRELIA.Resources;
+using BRARINIA.ZENRELIA.Tasks;
+using BRARINIA.ZENRELIA.Types;
+
+namespace BRARINIA.ZENRELIA.Data
+{
+    public partial class G3DocumentSerializerV2_1_0
+    {
+    }
+}

@@ -1,0 +1,1080 @@
+using BRARINIA.ZENRELIA.Constants;
+using BRARINIA.ZENRELIA.Data.Units;
+using BRARINIA.ZENRELIA.Tasks;
+using BRARINIA.ZENRELIA.Types;
+using System;
+
+namespace BRARINIA.ZENRELIA.Data
+{
+	public partial class G3DocumentSerializerV2_6 : IDocumentSerializer
+	{
+		/// <summary>
+		/// Each unit reader follows the same scheme: a new object is filled from NAME/ID/... keys
+		/// until its own END tag, the end of input, or an empty line. Scratch variables are shared
+		/// between keys of the same type.
+		/// </summary>
+		private LoopUnit ReadLI4418()
+		{
+			string value = string.Empty;
+			uint value2 = 0u;
+			LI4418 lI = new LI4418();
+			// The loop stops on null or on an empty split line as well as on END LI4418, so a
+			// blank line ends the unit early.
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "LI4418"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)lI).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value2, array);
+					((EBLObject)lI).Id = value2;
+				}
+				else if (array[0] == "SERIAL")
+				{
+					Assign(ref value, array);
+					((LoopUnit)lI).SerialNumber.FromSaveString(value);
+				}
+				else if (array[0] == "START" && array[1] == "OUTPUTS")
+				{
+					ReadOutputs(((LoopUnit)lI).GetOutputs());
+				}
+			}
+			return lI;
+		}
+
+		private LoopUnit ReadVAD4480()
+		{
+			string value = string.Empty;
+			uint value2 = 0u;
+			bool value3 = false;
+			VisualAlarmDevice4480 visualAlarmDevice = new VisualAlarmDevice4480();
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "VAD4480"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)visualAlarmDevice).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value2, array);
+					((EBLObject)visualAlarmDevice).Id = value2;
+				}
+				else if (array[0] == "FREQ")
+				{
+					// FREQ and VOL are both booleans and reuse the same scratch variable.
+					Assign(ref value3, array);
+					visualAlarmDevice.Frequency = value3;
+				}
+				else if (array[0] == "VOL")
+				{
+					Assign(ref value3, array);
+					visualAlarmDevice.VolumeCoverage = value3;
+				}
+				else if (array[0] == "SEQUENCENUMBER")
+				{
+					Assign(ref value2, array);
+					visualAlarmDevice.SequenceNumber = value2;
+				}
+				else if (array[0] == "MLAR")
+				{
+					Assign(ref value3, array);
+					((LoopUnit)visualAlarmDevice).MLAR = value3;
+				}
+				else if (array[0] == "SERIAL")
+				{
+					Assign(ref value, array);
+					((LoopUnit)visualAlarmDevice).SerialNumber.FromSaveString(value);
+				}
+				else if (array[0] == "START" && array[1] == "OUTPUTS")
+				{
+					ReadOutputs(((LoopUnit)visualAlarmDevice).GetOutputs());
+				}
+			}
+			return visualAlarmDevice;
+		}
+
+		private LoopUnit ReadVAD4482()
+		{
+			string value = string.Empty;
+			int value2 = 0;
+			uint value3 = 0u;
+			bool value4 = false;
+			VisualAlarmDeviceWithSiren4482 visualAlarmDeviceWithSiren = new VisualAlarmDeviceWithSiren4482();
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "VAD4482"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)visualAlarmDeviceWithSiren).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value3, array);
+					((EBLObject)visualAlarmDeviceWithSiren).Id = value3;
+				}
+				else if (array[0] == "FREQ")
+				{
+					Assign(ref value4, array);
+					visualAlarmDeviceWithSiren.Frequency = value4;
+				}
+				else if (array[0] == "VOL")
+				{
+					Assign(ref value4, array);
+					visualAlarmDeviceWithSiren.VolumeCoverage = value4;
+				}
+				else if (array[0] == "SEQUENCENUMBER")
+				{
+					Assign(ref value3, array);
+					visualAlarmDeviceWithSiren.SequenceNumber = value3;
+				}
+				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
+				{
+					Assign(ref value2, array);
+					visualAlarmDeviceWithSiren.HighPrioritySoundType = value2;
+				}
+				else if (array[0] == "LOWPRIORITYSOUNDTYPE")
+				{
+					Assign(ref value2, array);
+					visualAlarmDeviceWithSiren.LowPrioritySoundType = value2;
+				}
+				else if (array[0] == "MEDPRIORITYSOUNDTYPE")
+				{
+					Assign(ref value2, array);
+					visualAlarmDeviceWithSiren.MediumPrioritySoundType = value2;
+				}
+				else if (array[0] == "MLAR")
+				{
+					Assign(ref value4, array);
+					((LoopUnit)visualAlarmDeviceWithSiren).MLAR = value4;
+				}
+				else if (array[0] == "SERIAL")
+				{
+					Assign(ref value, array);
+					((LoopUnit)visualAlarmDeviceWithSiren).SerialNumber.FromSaveString(value);
+				}
+				else
+				{
+					// Any key not matched above, other than START, is skipped, so later format
+					// keys are ignored by this reader.
+					if (array[0] != "START")
+					{
+						continue;
+					}
+					if (array[1] == "OUTPUTS")
+					{
+						ReadOutputs(((LoopUnit)visualAlarmDeviceWithSiren).GetOutputs());
+					}
+				}
+			}
+			return visualAlarmDeviceWithSiren;
+		}
+
+		private LoopUnit Read4487()
+		{
+			string value = string.Empty;
+			int value2 = 0;
+			uint value3 = 0u;
+			bool value4 = false;
+			SirenWithIsolator4487 sirenWithIsolator = new SirenWithIsolator4487();
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "4487"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)sirenWithIsolator).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value3, array);
+					((EBLObject)sirenWithIsolator).Id = value3;
+				}
+				else if (array[0] == "SEQUENCENUMBER")
+				{
+					Assign(ref value3, array);
+					sirenWithIsolator.SequenceNumber = value3;
+				}
+				else if (array[0] == "MLAR")
+				{
+					Assign(ref value4, array);
+					((LoopUnit)sirenWithIsolator).MLAR = value4;
+				}
+				else if (array[0] == "SERIAL")
+				{
+					Assign(ref value, array);
+					((LoopUnit)sirenWithIsolator).SerialNumber.FromSaveString(value);
+				}
+				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
+				{
+					Assign(ref value2, array);
+					sirenWithIsolator.HighPrioritySoundType = value2;
+				}
+				else if (array[0] == "LOWPRIORITYSOUNDTYPE")
+				{
+					Assign(ref value2, array);
+					sirenWithIsolator.LowPrioritySoundType = value2;
+				}
+				else if (array[0] == "MEDPRIORITYSOUNDTYPE")
+				{
+					Assign(ref value2, array);
+					sirenWithIsolator.MediumPrioritySoundType = value2;
+				}
+				else
+				{
+					if (array[0] != "START")
+					{
+						continue;
+					}
+					if (array[1] == "OUTPUTS")
+					{
+						ReadOutputs(((LoopUnit)sirenWithIsolator).GetOutputs());
+					}
+				}
+			}
+			return sirenWithIsolator;
+		}
+
+		/// <summary>
+		/// This unit has no MLAR, SERIAL or SEQUENCENUMBER keys, and the HIGHSOUND key sets
+		/// LowPowerMode.
+		/// </summary>
+		private LoopUnit Read4479()
+		{
+			string value = string.Empty;
+			int value2 = 0;
+			uint value3 = 0u;
+			bool value4 = false;
+			ASB4479 aSB = new ASB4479();
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "4479"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)aSB).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value3, array);
+					((EBLObject)aSB).Id = value3;
+				}
+				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
+				{
+					Assign(ref value2, array);
+					aSB.HighPrioritySoundType = value2;
+				}
+				else if (array[0] == "LOWPRIORITYSOUNDTYPE")
+				{
+					Assign(ref value2, array);
+					aSB.LowPrioritySoundType = value2;
+				}
+				else if (array[0] == "MEDPRIORITYSOUNDTYPE")
+				{
+					Assign(ref value2, array);
+					aSB.MediumPrioritySoundType = value2;
+				}
+				else if (array[0] == "START")
+				{
+					// The OUTPUTS check is nested under START, so any other START block is passed
+					// over line by line.
+					if (array[1] == "OUTPUTS")
+					{
+						ReadOutputs(((LoopUnit)aSB).GetOutputs());
+					}
+				}
+				else if (array[0] == "HIGHSOUND")
+				{
+					Assign(ref value4, array);
+					aSB.LowPowerMode = value4;
+				}
+			}
+			return aSB;
+		}
+
+		/// <summary>
+		/// The generic unit's children are read in file order and appended to Items, each parented
+		/// to the unit. A START tag that is not one of the four kinds is skipped, but its nested
+		/// lines are then read as keys of this unit.
+		/// </summary>
+		private LoopUnit ReadGeneric()
+		{
+			string value = string.Empty;
+			uint value2 = 0u;
+			GenericEightInEightOut genericEightInEightOut = new GenericEightInEightOut();
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "GENERIC"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)genericEightInEightOut).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value2, array);
+					((EBLObject)genericEightInEightOut).Id = value2;
+				}
+				else if (array[0] == "SEQUENCENUMBER")
+				{
+					Assign(ref value2, array);
+					genericEightInEightOut.SequenceNumber = value2;
+				}
+				else if (array[0] == "TEMPLATE")
+				{
+					Assign(ref value, array);
+					genericEightInEightOut.TemplateName = value;
+				}
+				else
+				{
+					if (array[0] != "START")
+					{
+						continue;
+					}
+					if (array[1] == "SUPINPUT")
+					{
+						SupervisedInput supervisedInput = new SupervisedInput();
+						// Generic units read inputs with isDET_EIGHT false, unlike the GFBP4583
+						// board.
+						ReadSupervisedInput(supervisedInput, isDET_EIGHT: false);
+						((EBLObject)supervisedInput).Parent = (EBLObject)genericEightInEightOut;
+						genericEightInEightOut.Items.Add((EBLObject)supervisedInput);
+					}
+					else if (array[1] == "INPUT")
+					{
+						Input input = new Input();
+						ReadInput(input, blnDET_EIGHT: false);
+						((EBLObject)input).Parent = (EBLObject)genericEightInEightOut;
+						genericEightInEightOut.Items.Add((EBLObject)input);
+					}
+					else if (array[1] == "RELAYOUTPUT")
+					{
+						RelayOutput relayOutput = new RelayOutput();
+						ReadOutput((Output)relayOutput);
+						((EBLObject)relayOutput).Parent = (EBLObject)genericEightInEightOut;
+						genericEightInEightOut.Items.Add((EBLObject)relayOutput);
+					}
+					else if (array[1] == "SUPERVISEDVOLTAGEOUTPUT")
+					{
+						SupervisedVoltageOutput supervisedVoltageOutput = new SupervisedVoltageOutput();
+						ReadOutput((Output)supervisedVoltageOutput);
+						((EBLObject)supervisedVoltageOutput).Parent = (EBLObject)genericEightInEightOut;
+						genericEightInEightOut.Items.Add((EBLObject)supervisedVoltageOutput);
+					}
+				}
+			}
+			return genericEightInEightOut;
+		}
+
+		/// <summary>
+		/// Reads units until END LOOPUNITS. Lines other than START are skipped, so stray keys
+		/// between units are ignored. A START tag that matches no reader leaves loopUnit null, and
+		/// that unit is not added.
+		/// </summary>
+		private void ReadLoopUnits(EBLObjectCollection<LoopUnit> LoopUnits, ILoop theLoop)
+		{
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "LOOPUNITS"); array = NextLine())
+			{
+				if (array[0] != "START")
+				{
+					continue;
+				}
+				LoopUnit loopUnit = null;
+				// The numeric Dalrinor types are matched through GetStartEndTag, so the same number
+				// must be used on both the tag and the reader call.
+				if (array[1] == GetStartEndTag(105u))
+				{
+					loopUnit = ReadDalrinorKeyLEDUnit(105u);
+				}
+				else if (array[1] == GetStartEndTag(106u))
+				{
+					loopUnit = ReadDalrinorKeyLEDUnit(106u);
+				}
+				else if (array[1] == GetStartEndTag(107u))
+				{
+					loopUnit = ReadDalrinorKeyLEDUnit(107u);
+				}
+				else if (array[1] == GetStartEndTag(108u))
+				{
+					loopUnit = ReadDalrinorKeyLEDUnit(108u);
+				}
+				else if (array[1] == GetStartEndTag(104u))
+				{
+					loopUnit = ReadDalrinorIOUnit(104u);
+				}
+				else if (array[1] == GetStartEndTag(103u))
+				{
+					loopUnit = ReadDalrinorIOUnit(103u);
+				}
+				else if (array[1] == GetStartEndTag(102u))
+				{
+					loopUnit = ReadDalrinorIOUnit(102u);
+				}
+				else if (array[1] == GetStartEndTag(101u))
+				{
+					loopUnit = ReadDalrinorIOUnit(101u);
+				}
+				else if (array[1] == "GENERIC")
+				{
+					loopUnit = ReadGeneric();
+				}
+				if (array[1] == "EXITLIGHT")
+				{
+					loopUnit = ReadExitLight();
+				}
+				else if (array[1] == "VAD4480")
+				{
+					loopUnit = ReadVAD4480();
+				}
+				else if (array[1] == "4487")
+				{
+					loopUnit = Read4487();
+				}
+				else if (array[1] == "4479")
+				{
+					loopUnit = Read4479();
+				}
+				else if (array[1] == "VAD4482")
+				{
+					loopUnit = ReadVAD4482();
+				}
+				else if (array[1] == "SU14471")
+				{
+					loopUnit = ReadSU14471();
+				}
+				else if (array[1] == "CODETECTOR")
+				{
+					loopUnit = ReadCODetector();
+				}
+				else if (array[1] == "AAFC")
+				{
+					loopUnit = ReadAAFC();
+				}
+				else if (array[1] == "OPT4301")
+				{
+					loopUnit = ReadOPT4301();
+				}
+				else if (array[1] == "AMD4400")
+				{
+					loopUnit = ReadAMD4400();
+				}
+				else if (array[1] == "AMD4400i")
+				{
+					loopUnit = ReadAMD4400i();
+				}
+				else if (array[1] == "OPT4401")
+				{
+					loopUnit = ReadOPT4401();
+				}
+				else if (array[1] == "OPT4401i")
+				{
+					loopUnit = ReadOPT4401i();
+				}
+				else if (array[1] == "ADB2330")
+				{
+					loopUnit = ReadADB2330();
+				}
+				else if (array[1] == "ION2300")
+				{
+					loopUnit = ReadION2300();
+				}
+				else if (array[1] == "OPT2304")
+				{
+					loopUnit = ReadOPT2304();
+				}
+				else if (array[1] == "AHD3308")
+				{
+					loopUnit = ReadAHD3308();
+				}
+				else if (array[1] == "AHD2340_2341")
+				{
+					loopUnit = ReadAHD2340_2341();
+				}
+				else if (array[1] == "AMD4300")
+				{
+					loopUnit = ReadAMD4300();
+				}
+				else if (array[1] == "MCP3333")
+				{
+					loopUnit = ReadMCP3333();
+				}
+				else if (array[1] == "MCP2333")
+				{
+					loopUnit = ReadMCP2333();
+				}
+				else if (array[1] == "MCP4333")
+				{
+					loopUnit = ReadMCP4333();
+				}
+				else if (array[1] == "ZI12821")
+				{
+					loopUnit = ReadZI12821();
+				}
+				else if (array[1] == "SCI4370")
+				{
+					loopUnit = ReadSCI4370();
+				}
+				else if (array[1] == "SCI4415")
+				{
+					loopUnit = ReadSCI4415();
+				}
+				else if (array[1] == "DALRINOR1204")
+				{
+					loopUnit = ReadDalrinor1204();
+				}
+				else if (array[1] == "EPS3366")
+				{
+					loopUnit = ReadEPS3366();
+				}
+				else if (array[1] == "EPS4466")
+				{
+					loopUnit = ReadEPS4466();
+				}
+				else if (array[1] == "SU23364")
+				{
+					loopUnit = ReadSU23364();
+				}
+				else if (array[1] == "SU24464")
+				{
+					loopUnit = ReadSU24464();
+				}
+				else if (array[1] == "ASI3377")
+				{
+					loopUnit = ReadASI3377();
+				}
+				else if (array[1] == "ASI4477")
+				{
+					loopUnit = ReadASI4477();
+				}
+				else if (array[1] == "ASB3378")
+				{
+					loopUnit = ReadASB3378();
+				}
+				else if (array[1] == "ASB3379")
+				{
+					loopUnit = ReadASB3379();
+				}
+				else if (array[1] == "MIO3361")
+				{
+					loopUnit = ReadMIO3361();
+				}
+				else if (array[1] == "IO4462")
+				{
+					loopUnit = ReadIO4462();
+				}
+				else if (array[1] == "MIO4461")
+				{
+					loopUnit = ReadMIO4461();
+				}
+				else if (array[1] == "MIO3361FORFANCONTROL")
+				{
+					loopUnit = ReadMIO3361ForFanControl();
+				}
+				else if (array[1] == "MIO4461FORFANCONTROL")
+				{
+					loopUnit = ReadMIO4461ForFanControl();
+				}
+				else if (array[1] == "AB4380")
+				{
+					loopUnit = ReadAddressableBeacon4380();
+				}
+				else if (array[1] == "LI4383")
+				{
+					loopUnit = ReadEnhancedLightIndicator4383();
+				}
+				else if (array[1] == "LI4418")
+				{
+					loopUnit = ReadLI4418();
+				}
+				else if (array[1] == "4601")
+				{
+					loopUnit = Read4601();
+				}
+				else if (array[1] == "4610")
+				{
+					loopUnit = Read4610();
+				}
+				else if (array[1] == "4614")
+				{
+					loopUnit = Read4614();
+				}
+				else if (array[1] == "ASPECTLAZEER")
+				{
+					loopUnit = ReadAspectLazeer();
+				}
+				else if (array[1] == "ASPECTNITROGRIZZLE")
+				{
+					loopUnit = ReadAspectNitroGrizzle();
+				}
+				else if (array[1] == "REPEATER4585")
+				{
+					loopUnit = ReadRepeater4585(theLoop);
+				}
+				// Every unit is parented to the loop passed in, which for a repeater's sub-loop is
+				// the repeater, and is registered with the document while loading.
+				if (loopUnit != null)
+				{
+					((EBLObject)loopUnit).Parent = (EBLObject)theLoop;
+					_Doc.AddSerializing((object)this, (EBLObject)loopUnit);
+				}
+			}
+		}
+
+		private LoopUnit ReadRepeater4585(ILoop loop)
+		{
+			string value = string.Empty;
+			uint value2 = 0u;
+			// The repeater gets its document at construction and its parent before its body is
+			// read, so the nested loop read below already sees where it sits.
+			Repeater4585 repeater = new Repeater4585(_Doc);
+			repeater.Parent = (EBLObject)loop;
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "REPEATER4585"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)repeater).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value2, array);
+					((EBLObject)repeater).Id = value2;
+				}
+				else if (array[0] == "SEQUENCENUMBER")
+				{
+					Assign(ref value2, array);
+				}
+				else if (array[0] == "SERIAL")
+				{
+					Assign(ref value, array);
+					((LoopUnit)repeater).SerialNumber.FromSaveString(value);
+				}
+				else if (array[0] == "SUBLOOPNUMBER")
+				{
+					Assign(ref value2, array);
+					repeater.SubLoopNumber = value2;
+				}
+				else if (array[0] == "START" && array[1] == "LOOP")
+				{
+					// The repeater acts as a loop itself: its units are read through the same
+					// ReadLoop path and end up parented to the repeater, not to the outer loop.
+					ReadLoop(repeater);
+				}
+			}
+			return repeater;
+		}
+
+		/// <summary>
+		/// Writes one LOOP block. The key order here does not matter to ReadLoop, which dispatches
+		/// on the key, but the unit list must come last inside the block.
+		/// </summary>
+		private void WriteLoop(ILoop L, string Indent)
+		{
+			WL(Indent + "START LOOP");
+			WL(Indent + "\tNAME " + L.Name);
+			WL(Indent + "\tID " + L.Id);
+			WL(Indent + "\tDISABLE " + L.DisableAtStartup);
+			// Cable and feeder resistance are written only when they differ from 24.5. When the
+			// key is absent, the reader leaves the loop's current value untouched.
+			if ((double)L.Consumption.CableResistance != 24.5)
+			{
+				WL(Indent + "\tCRESISTANCE " + L.Consumption.CableResistance);
+			}
+			// Lengths and the LED count are written only when positive. A zero value therefore
+			// round-trips as a missing key, not as an explicit 0.
+			if (L.Consumption.CableLengthUpperValue > 0f)
+			{
+				WL(Indent + "\tCLENGTHUPPER " + L.Consumption.CableLengthUpperValue);
+			}
+			if (L.Consumption.CableLengthLowerValue > 0f)
+			{
+				WL(Indent + "\tCLENGTHLOWER " + L.Consumption.CableLengthLowerValue);
+			}
+			if (L.Consumption.FeederLineResistance != 24.5f)
+			{
+				WL(Indent + "\tFLINERESISTANCE " + L.Consumption.FeederLineResistance);
+			}
+			if (L.Consumption.FeederLineLength > 0)
+			{
+				WL(Indent + "\tFLINELENGTH " + L.Consumption.FeederLineLength);
+			}
+			if (L.Consumption.NumberOf2218 > 0)
+			{
+				WL(Indent + "\tNUMBEROFEXTLEDS " + L.Consumption.NumberOf2218);
+			}
+			WriteLoopUnits(L.LoopUnits, Indent + "\t");
+			WL(Indent + "END LOOP");
+		}
+
+		/// <summary>
+		/// Loops are written in collection order; ReadLoops depends on that order when it fills
+		/// them back in.
+		/// </summary>
+		private void WriteLoops(EBLObjectCollection<Loop> Loops, string Indent)
+		{
+			WL(Indent + "START LOOPS");
+			foreach (Loop item in Loops)
+			{
+				WriteLoop(item, Indent + "\t");
+			}
+			WL(Indent + "END LOOPS");
+		}
+
+		/// <summary>
+		/// The IOM block repeats the loop's NAME and ID, and ReadIOM assigns them again on load.
+		/// </summary>
+		private void WriteIOM(ILoop L, string Indent)
+		{
+			WL(Indent + "START IOM");
+			WL(Indent + "\tNAME " + L.Name);
+			WL(Indent + "\tID " + L.Id);
+			WriteIOMatrixBoards(L.IOMatrixBoards, Indent + "\t");
+			WL(Indent + "END IOM");
+		}
+
+		private void WriteIOMS(EBLObjectCollection<Loop> Loops, string Indent)
+		{
+			WL(Indent + "START IOMS");
+			foreach (Loop item in Loops)
+			{
+				WriteIOM(item, Indent + "\t");
+			}
+			WL(Indent + "END IOMS");
+		}
+
+		/// <summary>
+		/// Reads the keys of one loop into an existing object until END LOOP. Keys the reader does
+		/// not recognise are skipped.
+		/// </summary>
+		private void ReadLoop(ILoop L)
+		{
+			string value = string.Empty;
+			uint value2 = 0u;
+			bool value3 = false;
+			float value4 = 0f;
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "LOOP"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					L.Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value2, array);
+					L.Id = value2;
+				}
+				else if (array[0] == "DISABLE")
+				{
+					Assign(ref value3, array);
+					L.DisableAtStartup = value3;
+				}
+				else if (array[0] == "CRESISTANCE")
+				{
+					Assign(ref value4, array);
+					L.Consumption.CableResistance = value4;
+				}
+				else if (array[0] == "CLENGTHUPPER")
+				{
+					Assign(ref value4, array);
+					L.Consumption.CableLengthUpperValue = value4;
+				}
+				else if (array[0] == "CLENGTHLOWER")
+				{
+					Assign(ref value4, array);
+					L.Consumption.CableLengthLowerValue = value4;
+				}
+				else if (array[0] == "FLINERESISTANCE")
+				{
+					Assign(ref value4, array);
+					L.Consumption.FeederLineResistance = value4;
+				}
+				else if (array[0] == "FLINELENGTH")
+				{
+					Assign(ref value2, array);
+					L.Consumption.FeederLineLength = value2;
+				}
+				else if (array[0] == "NUMBEROFEXTLEDS")
+				{
+					Assign(ref value2, array);
+					L.Consumption.NumberOf2218 = value2;
+				}
+				else if (array[0] == "START" && array[1] == "LOOPUNITS")
+				{
+					ReadLoopUnits(L.LoopUnits, L);
+				}
+			}
+		}
+
+		/// <summary>
+		/// There is no START check here: every line in the LOOPS block is taken as the opening line
+		/// of the next loop, and ReadLoop consumes everything up to its END LOOP. Loops must
+		/// already hold at least as many entries as the file has loop blocks; the entries are
+		/// filled in file order, not matched by ID.
+		/// </summary>
+		private void ReadLoops(EBLObjectCollection<Loop> Loops)
+		{
+			int num = 0;
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "LOOPS"); array = NextLine())
+			{
+				ReadLoop(Loops[num++]);
+			}
+		}
+
+		/// <summary>
+		/// Reads one IOM block into an already existing loop. NAME and ID here overwrite what the
+		/// LOOP block set for the same loop.
+		/// </summary>
+		private void ReadIOM(ILoop L)
+		{
+			string value = string.Empty;
+			uint value2 = 0u;
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "IOM"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					L.Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value2, array);
+					L.Id = value2;
+				}
+				else if (array[0] == "START" && array[1] == "IOMATRIXBOARDS")
+				{
+					ReadIOMatrixBoards(L.IOMatrixBoards, L);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Same scheme as ReadLoops: the n-th IOM block is applied to the n-th loop, so the IOMS
+		/// section must list its blocks in the same order as LOOPS.
+		/// </summary>
+		private void ReadIOMS(EBLObjectCollection<Loop> Loops)
+		{
+			int num = 0;
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "IOMS"); array = NextLine())
+			{
+				ReadIOM(Loops[num++]);
+			}
+		}
+
+		private DETLine ReadDETLine()
+		{
+			DETLine dETLine = new DETLine();
+			bool value = false;
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "DETLINE"); array = NextLine())
+			{
+				if (array[0] == "TYPE")
+				{
+					// Enum.Parse takes the name written by WriteDETLine's ToString. An unknown
+					// name throws instead of being skipped.
+					dETLine.LineType = (eDETLineType)Enum.Parse(typeof(eDETLineType), array[1]);
+				}
+				else if (array[0] == "ALARMWHENSHORTCIRCUIT")
+				{
+					Assign(ref value, array);
+					dETLine.AlarmWhenShortCircuit = value;
+				}
+				else if (array[0] == "START" && array[1] == "ZONELINEALARMPOINT")
+				{
+					// The alarm point is parented to the line before it is read, so the nested
+					// reader can reach the line.
+					dETLine.DETAlarmPoint = new ZoneLineAlarmPoint
+					{
+						Parent = (EBLObject)dETLine
+					};
+					ReadZoneLineAlarmPoint(dETLine.DETAlarmPoint);
+				}
+			}
+			return dETLine;
+		}
+
+		private void WriteDETLine(DETLine D, string Indent)
+		{
+			WL(Indent + "START DETLINE");
+			WL(Indent + "\tTYPE " + D.LineType);
+			WL(Indent + "\tALARMWHENSHORTCIRCUIT " + D.AlarmWhenShortCircuit);
+			// The alarm point is written only for a non-zero line type. ReadDETLine creates
+			// DETAlarmPoint only when a ZONELINEALARMPOINT block is present, so for type 0 it
+			// stays as the DETLine constructor left it.
+			if (D.LineType != 0)
+			{
+				WriteZoneLineAlarmPoint(D.DETAlarmPoint, Indent + "\t");
+			}
+			WL(Indent + "END DETLINE");
+		}
+
+		/// <summary>
+		/// Board created with the current control unit; _CurrentControlUnit must be set before the
+		/// EXPANSIONBOARDS section is read.
+		/// </summary>
+		private DET4580 ReadDET4580()
+		{
+			DET4580 dET = new DET4580(string.Empty, 0u, _CurrentControlUnit);
+			string value = string.Empty;
+			uint value2 = 0u;
+			int num = 0;
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "DET4580"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)dET).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value2, array);
+					((EBLObject)dET).Id = value2;
+				}
+				else if (array[0] == "START" && array[1] == "DETLINE")
+				{
+					// Lines are stored by their position in the file, and each line's Id is set to
+					// that index, so any ID for a line stored elsewhere is not used. More DETLINE
+					// blocks than DETLines has slots will fail on the index.
+					dET.DETLines[num] = ReadDETLine();
+					((EBLObject)dET.DETLines[num]).Id = (uint)num;
+					((EBLObject)dET.DETLines[num]).Parent = (EBLObject)dET;
+					// The parent link is set again here because ReadDETLine returns a line whose
+					// alarm point was parented before the line itself had a parent.
+					if (dET.DETLines[num].DETAlarmPoint != null)
+					{
+						((EBLObject)dET.DETLines[num].DETAlarmPoint).Parent = (EBLObject)dET.DETLines[num];
+					}
+					num++;
+				}
+			}
+			return dET;
+		}
+
+		/// <summary>
+		/// Every DETLines slot is written, and ReadDET4580 refills the slots in that same order.
+		/// </summary>
+		private void WriteDET4580(DET4580 D, string Indent)
+		{
+			WL(Indent + "START DET4580");
+			WL(Indent + "\tNAME " + ((EBLObject)D).Name);
+			WL(Indent + "\tID " + ((EBLObject)D).Id);
+			foreach (DETLine dETLine in D.DETLines)
+			{
+				WriteDETLine(dETLine, Indent + "\t");
+			}
+			WL(Indent + "END DET4580");
+		}
+
+		private RE4581 ReadRE4581()
+		{
+			RE4581 rE = new RE4581(string.Empty, 0u, _CurrentControlUnit);
+			string value = string.Empty;
+			uint value2 = 0u;
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "RE4581"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)rE).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value2, array);
+					((EBLObject)rE).Id = value2;
+				}
+				else if (array[0] == "START" && array[1] == "OUTPUTS")
+				{
+					// The output list is created only when an OUTPUTS block appears, so a board
+					// saved without one keeps whatever Outputs the constructor gave it.
+					rE.CreateOutputs();
+					ReadOutputs(rE.Outputs);
+				}
+			}
+			return rE;
+		}
+
+		private void WriteRE4581(RE4581 R, string Indent)
+		{
+			WL(Indent + "START RE4581");
+			WL(Indent + "\tNAME " + ((EBLObject)R).Name);
+			WL(Indent + "\tID " + ((EBLObject)R).Id);
+			WriteOutputs(R.Outputs, Indent + "\t");
+			WL(Indent + "END RE4581");
+		}
+
+		private GFBP4583 ReadGFBP4583()
+		{
+			GFBP4583 gFBP = new GFBP4583(string.Empty, 0u, _CurrentControlUnit);
+			string value = string.Empty;
+			uint value2 = 0u;
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "GFBP4583"); array = NextLine())
+			{
+				if (array[0] == "NAME")
+				{
+					Assign(ref value, array);
+					((EBLObject)gFBP).Name = value;
+				}
+				else if (array[0] == "ID")
+				{
+					Assign(ref value2, array);
+					((EBLObject)gFBP).Id = value2;
+				}
+				else if (array[0] == "START" && array[1] == "INPUTS")
+				{
+					// Inputs and outputs are each created only when their block is present. Inputs
+					// are read with isDET_EIGHT set to true, which the generic unit does not do.
+					gFBP.CreateInputs();
+					ReadInputs(gFBP.Inputs, isDET_EIGHT: true);
+				}
+				else if (array[0] == "START" && array[1] == "OUTPUTS")
+				{
+					gFBP.CreateOutputs();
+					ReadOutputs(gFBP.Outputs);
+				}
+			}
+			return gFBP;
+		}
+
+		private void WriteGFBP4583(GFBP4583 R, string Indent)
+		{
+			WL(Indent + "START GFBP4583");
+			WL(Indent + "\tNAME " + ((EBLObject)R).Name);
+			WL(Indent + "\tID " + ((EBLObject)R).Id);
+			WriteInputs(R.Inputs, Indent + "\t");
+			WriteOutputs(R.Outputs, Indent + "\t");
+			WL(Indent + "END GFBP4583");
+		}
+
+		/// <summary>
+		/// Each expansion board is parented to the current control unit's ExpansionBoards and
+		/// registered with the document. Unknown START tags and non-START lines are skipped.
+		/// </summary>
+		private void ReadExpansionBoards()
+		{
+			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "EXPANSIONBOARDS"); array = NextLine())
+			{
+				EBLObject doing = null;
+				if (array[0] == "START")
+				{
+					if (array[1] == "DET4580")
+					{
+						doing = ReadDET4580();
+						doing.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
+						_Doc.AddSerializing(this, doing);
+					}
+					else if (array[1] == "RE4581")
+					{
+						doing = ReadRE4581();
+						doing.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
+						_Doc.AddSerializing(this, doing);
+					}
+					else if (array[1] == "GFBP4583")
+					{
+						doing = ReadGFBP4583();
+						doing.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
+						_Doc.AddSerializing(this, doing);
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using BRARINIA.ZENRELIA.Data.Units;
+using BRARINIA.ZENRELIA.Resources;
+
+namespace BRARINIA.ZENRELIA.Data
+{
+    public interface IReportGenerator
+    {
+        void CreateReport(IDocument Document, string FilePath);
+    }
+}

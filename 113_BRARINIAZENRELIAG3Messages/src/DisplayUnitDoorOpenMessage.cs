@@ -1,0 +1,47 @@
+using BRARINIA.ZENRELIA.Common;
+using BRARINIA.ZENRELIA.G3.Messages.V1_1;
+using static BRARINIA.ZENRELIA.Common.Tools;
+using Texts = BRARINIA.ZENRELIA.ControlUnitTexts;
+
+namespace BRARINIA.ZENRELIA.G3.Messages
+{
+	/// <summary>
+	/// Reports that a display panel door was opened.
+	/// </summary>
+	public class DisplayUnitDoorOpenMessage : DisplayUnitMessage
+	{
+		public DisplayUnitDoorOpenMessage() : base(10908, 0, 0)
+		{			
+		}
+		
+		public DisplayUnitDoorOpenMessage(ByteArrayReader D) : base(D)
+		{
+		}
+		
+		/// <summary>
+		/// The arguments go in as (cu, du) but are passed on as (du, cu) to match the base
+		/// constructor order.
+		/// </summary>
+		public DisplayUnitDoorOpenMessage(byte cu, byte du) : base(10908, du, cu)
+		{						
+		}
+
+        public DisplayUnitDoorOpenMessage(byte origin, System.DateTime dt, bool isSyncMessage, byte theControlUnit, byte theDisplayUnit)
+            : base(origin, 10908, dt, isSyncMessage, theControlUnit, theDisplayUnit)
+        {
+        }
+
+		public override string EventDescription {
+			get {
+				return string.Format(Texts.Latest.Texts.FBPDoorOpenEventPattern, ControlUnit, DisplayUnit);
+			}
+		}
+
+		protected override string BuildString()
+		{			
+			string S = base.BuildString();
+			BuildStringHelper.SetEvent(ref S, "DOOR FBP OPENED");
+			return S;
+		}
+	}
+}

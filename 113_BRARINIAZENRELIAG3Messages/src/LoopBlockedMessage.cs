@@ -1,0 +1,40 @@
+using BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.ControlUnitTexts;
+using BRARINIA.ZENRELIA.G3.Messages.V1_1;
+
+namespace BRARINIA.ZENRELIA.G3.Messages
+{
+  /// <summary>
+  /// Reports that a loop was blocked on a control unit.
+  /// </summary>
+  public class LoopBlockedMessage : NMASTLoopMessage
+  {
+    /// <summary>
+    /// The parameterless form addresses control unit 0 and loop 0.
+    /// </summary>
+    public LoopBlockedMessage()
+      : base( (ushort) MessageIDs.NMASTLoopBlocked, 0, 0 ) { }
+
+    public LoopBlockedMessage(ByteArrayReader theData)
+      : base( theData ) { }
+
+    public LoopBlockedMessage(byte origin, System.DateTime dt, bool isSyncMessage, byte theControlUnit, byte theLoop)
+      : base( origin, (ushort) MessageIDs.NMASTLoopBlocked, dt, isSyncMessage, theControlUnit, theLoop ) { }
+
+    public override string EventDescription
+    {
+      // Arguments go in the order loop, control unit, so the pattern's placeholders must match
+      // that order.
+      get { return string.Format( Latest.Texts.NMASTLoopBlockedEventPattern, Loop, ControlUnit ); }
+    }
+
+    protected override string BuildString()
+    {
+      string result = base.BuildString();
+      BuildStringHelper.SetControlUnit( ref result, ControlUnit );
+      BuildStringHelper.SetLoop( ref result, Loop );
+      BuildStringHelper.SetEvent( ref result, "LOOP DISABLED" );
+      return result;
+    }
+  }
+}

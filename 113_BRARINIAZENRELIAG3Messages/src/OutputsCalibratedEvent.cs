@@ -1,0 +1,63 @@
+using System;
+using BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.ControlUnitTexts;
+
+namespace BRARINIA.ZENRELIA.G3.Messages
+{
+  /// <summary>
+  /// Reports the result of an output calibration.
+  /// </summary>
+  public class OutputsCalibratedEvent : Message
+  {
+    private uint _ExtendedOrigin;
+    private bool _NotAllSucceeded;
+
+    public uint ExtendedOrigin
+    {
+      get { return _ExtendedOrigin; }
+      set { _ExtendedOrigin = value; }
+    }
+
+    public bool NotAllSucceeded
+    {
+      get { return _NotAllSucceeded; }
+      set { _NotAllSucceeded = value; }
+    }
+
+    public OutputsCalibratedEvent() : base((ushort) MessageIDs.OutputsCalibratedEvent)
+    {
+      // Defaults mean "no extended origin" and "all outputs succeeded".
+      _ExtendedOrigin = 0;
+      _NotAllSucceeded = false;
+    }
+
+    public OutputsCalibratedEvent(ByteArrayReader theData) : base(theData)
+    {
+      // This reads a 32-bit origin and then one flag byte; any nonzero byte counts as true.
+      _ExtendedOrigin = theData.NextLongWord();
+      _NotAllSucceeded = theData.NextByte() > 0;
+    }
+
+    public OutputsCalibratedEvent(byte origin, DateTime dt, bool isSyncMessage, uint extendedorigin, bool notallsucceeded)
+      : base(origin, (ushort)MessageIDs.OutputsCalibratedEvent, dt, isSyncMessage)
+    {
+      _ExtendedOrigin = extendedorigin;
+      _NotAllSucceeded = notallsucceeded;
+    }
+    public override string EventDescription
+    {
+      get
+      {
+        // Picks a separate text when at least one output did not calibrate.
+        if (_NotAllSucceeded)
+        {
+          return Latest.Texts.OutputsCalibratedNotAllSucceededEventString;
+        }
+        else
+        {
+          return Latest.Texts.OutputsCalibratedEventString;
+        }
+      }
+    }
+  }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Runtime.InteropServices;
+using BRARINIA.ZENRELIA.SSD.ISSD;
+using V2 = BRARINIA.ZENRELIA.SSD.G3.V2;
+
+namespace BRARINIA.ZENRELIA.SSD.G3.V3
+{
+	/// <summary>
+	/// These member types are the unqualified names resolved from this namespace, not the G3.V2
+	/// structs. The V2 alias does not select them. All five overlay offset 0.
+	/// </summary>
+	[StructLayout(LayoutKind.Explicit)]
+	public struct AlgorithmUnion
+	{
+		[FieldOffset(0)]
+		public ClassicAlgorithm Classic;
+		[FieldOffset(0)]
+		public SmokeAlgorithm Smoke;
+		[FieldOffset(0)]
+		public FixedAlgorithm Fixed;
+		[FieldOffset(0)]
+		public DiffFixedAlgorithm DiffFixed;
+		[FieldOffset(0)]
+		public CombinedDecisionAlgorithm Combined;
+	}
+
+	/// <summary>
+	/// Entries are numbered by position: H1_PerformMonthlyTest 0, H6_FaultAcknowledge 25,
+	/// H6_FaultNoAcknowledge 41, A8_SSDInformation 43. Moving a line changes the stored number of
+	/// everything below it.
+	/// </summary>
+	[Flags]
+	enum MenuId : int
+	{
+		MenuId_H1_PerformMonthlyTest
+		,
+		MenuId_H2_DisableOrReenable
+		,
+		MenuId_B1_ZoneOrZoneAddress
+		,
+		MenuId_B2_Output
+		,
+		MenuId_B3_OutputType
+		,
+		MenuId_B4_AlarmDevices
+		,
+		MenuId_B5_RoutingEquipment
+		,
+		MenuId_B6_AlertAnnunciationFunction
+		,
+		MenuId_H3_SetCalendarAndClock
+		,
+		MenuId_H4_PresentSystemStatus
+		,
+		MenuId_U1_Disablement
+		,
+		MenuId_U2_DisablementByTimeChannel
+		,
+		MenuId_U3_OpenDoors
+		,
+		MenuId_U4_SensorValues
+		,
+		MenuId_U5_SensorsActivatingSERVICEsignal
+		,
+		MenuId_U7_EventLog
+		,
+		MenuId_U8_Information
+		,
+		MenuId_H5_Service
+		,
+		MenuId_A1_CalibrationOfSupervisedOutputs
+		,
+		MenuId_A2_SensitiveFaultDetectionMode
+		,
+		MenuId_A3_ServiceModeForCOMloop
+		,
+		MenuId_A4_DisplayCurrentConsumptionInControlUnit
+		,
+		MenuId_A5_DisplayCurrentConsumptionOnCOMloop
+		,
+		MenuId_A6_DisplayStatisticsForCommunication
+		,
+		MenuId_A7_ActivateAddressSettingModeForDU
+		,
+		MenuId_H6_FaultAcknowledge
+		,
+		MenuId_H7_PerformZoneTest
+		,
+		MenuId_H8_Maintenance
+		,
+		MenuId_S1_DisconnectLoopZoneLineInput
+		,
+		MenuId_S2_AcknowledgeServiceSignal
+		,
+		MenuId_S3_ClearWeeklyAverage
+		,
+		MenuId_S4_TestOfAlarmDevices
+		,
+		MenuId_S5_SafeShutDownOfControlUnit
+		,
+		MenuId_S6_ActivateAddressInAlarmMode
+		,
+		MenuId_S7_SynchronizeTheControlUnits
+		,
+		MenuId_S8_ActivateOutput
+		,
+		MenuId_H9_InterlockingOutputsAndInputs
+		,
+		MenuId_C1_ActivatedInterlockingOutputsInputs
+		,
+		MenuId_C2_ActivateInterlockingOutput
+		,
+		MenuId_C3_DisableInterlockingOutput
+		,
+		MenuId_H10_ChangeAccessCode
+		,
+		MenuId_H6_FaultNoAcknowledge
+		,
+		MenuId_U6_TechnicalWarning
+		,
+		MenuId_A8_SSDInformation
+	}
+}

@@ -1,0 +1,105 @@
+using System;
+using BRARINIA.ZENRELIA.SSD.ISSD;
+
+namespace BRARINIA.ZENRELIA.SSD.G3.V3_3_0
+{
+	/// <summary>
+	/// Entries take implicit values by declaration order: H1_PerformMonthlyTest 0 through
+	/// A8_SSDInformation 43. New members belong at the end so earlier numbers stay put.
+	/// </summary>
+	[Flags]
+	enum MenuId : int
+	{
+		MenuId_H1_PerformMonthlyTest
+		,
+		MenuId_H2_DisableOrReenable
+		,
+		MenuId_B1_ZoneOrZoneAddress
+		,
+		MenuId_B2_Output
+		,
+		MenuId_B3_OutputType
+		,
+		MenuId_B4_AlarmDevices
+		,
+		MenuId_B5_RoutingEquipment
+		,
+		MenuId_B6_AlertAnnunciationFunction
+		,
+		MenuId_H3_SetCalendarAndClock
+		,
+		MenuId_H4_PresentSystemStatus
+		,
+		MenuId_U1_Disablement
+		,
+		MenuId_U2_DisablementByTimeChannel
+		,
+		MenuId_U3_OpenDoors
+		,
+		MenuId_U4_SensorValues
+		,
+		MenuId_U5_SensorsActivatingSERVICEsignal
+		,
+		MenuId_U7_EventLog
+		,
+		MenuId_U8_Information
+		,
+		MenuId_H5_Service
+		,
+		MenuId_A1_CalibrationOfSupervisedOutputs
+		,
+		MenuId_A2_SensitiveFaultDetectionMode
+		,
+		MenuId_A3_ServiceModeForCOMloop
+		,
+		MenuId_A4_DisplayCurrentConsumptionInControlUnit
+		,
+		MenuId_A5_DisplayCurrentConsumptionOnCOMloop
+		,
+		MenuId_A6_DisplayStatisticsForCommunication
+		,
+		MenuId_A7_ActivateAddressSettingModeForDU
+		,
+		MenuId_H6_FaultAcknowledge
+		,
+		MenuId_H7_PerformZoneTest
+		,
+		MenuId_H8_Maintenance
+		,
+		MenuId_S1_DisconnectLoopZoneLineInput
+		,
+		MenuId_S2_AcknowledgeServiceSignal
+		,
+		MenuId_S3_ClearWeeklyAverage
+		,
+		MenuId_S4_TestOfAlarmDevices
+		,
+		MenuId_S5_SafeShutDownOfControlUnit
+		,
+		MenuId_S6_ActivateAddressInAlarmMode
+		,
+		MenuId_S7_SynchronizeTheControlUnits
+		,
+		MenuId_S8_ActivateOutput
+		,
+		MenuId_H9_InterlockingOutputsAndInputs
+		,
+		MenuId_C1_ActivatedInterlockingOutputsInputs
+		,
+		MenuId_C2_ActivateInterlockingOutput
+		,
+		MenuId_C3_DisableInterlockingOutput
+		,
+		MenuId_H10_ChangeAccessCode
+		,
+		/// <summary>
+		/// This H6 entry is 41, while H6_FaultAcknowledge is 25. Numbers follow list position, so
+		/// the shared label does not keep them adjacent.
+		/// </summary>
+		MenuId_H6_FaultNoAcknowledge
+		,
+		MenuId_U6_TechnicalWarning
+		,
+		MenuId_A8_SSDInformation
+	}
+}

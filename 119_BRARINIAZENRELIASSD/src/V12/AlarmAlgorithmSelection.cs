@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace BRARINIA.ZENRELIA.SSD.V12
+{
+    /// <summary>
+    /// Four bytes in field order; NotUsed still occupies offset 3.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AlarmAlgorithmSelection
+    {
+        public byte AlarmAlgorithm;
+        public byte AlternativeAlarmAlgorithm;
+        public byte TimeChannel;
+        public byte NotUsed;
+    }
+}

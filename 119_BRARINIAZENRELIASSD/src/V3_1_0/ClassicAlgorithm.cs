@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace BRARINIA.ZENRELIA.SSD.V3_1_0
+{
+    /// <summary>
+    /// Four bytes; in AlgorithmUnion they overlay other variants' first four bytes.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ClassicAlgorithm
+    {
+        public byte PreAlarmOffset;
+        public byte AlarmOffset;
+        public byte MuchSmokeAlarmOffset;
+        public byte SamplingsInterval;
+    }
+}

@@ -1,0 +1,22 @@
+using System.Runtime.InteropServices;
+
+namespace BRARINIA.ZENRELIA.SSD.V9
+{
+    /// <summary>
+    /// All members overlap at offset 0, so the size is five bytes, that of the largest view.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit)]
+    public struct AlgorithmUnion
+    {
+        [FieldOffset(0)]
+        public ClassicAlgorithm Classic;
+        [FieldOffset(0)]
+        public SmokeAlgorithm Smoke;
+        [FieldOffset(0)]
+        public FixedAlgorithm Fixed;
+        [FieldOffset(0)]
+        public DiffFixedAlgorithm DiffFixed;
+        [FieldOffset(0)]
+        public CombinedDecisionAlgorithm Combined;
+    };
+}

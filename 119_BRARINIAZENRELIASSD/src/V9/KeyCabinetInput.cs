@@ -1,0 +1,15 @@
+using BRARINIA.ZENRELIA.Types;
+using System.Runtime.InteropServices;
+
+namespace BRARINIA.ZENRELIA.SSD.V9
+{
+	/// <summary>
+	/// Two bytes: the control unit number followed by the key cabinet number.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 2)]
+	public unsafe struct KeyCabinetInput
+	{
+		public byte ControlUnitNumber;
+		public byte KeyCabinetNumber;
+	}
+}

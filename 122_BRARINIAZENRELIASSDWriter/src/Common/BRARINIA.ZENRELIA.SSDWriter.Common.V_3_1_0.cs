@@ -1,0 +1,439 @@
+using BRARINIA.ZENRELIA.Constants.SourceProjectCD.F_200;
+using BRARINIA.ZENRELIA.Constants.SystemParameter;
+using BRARINIA.ZENRELIA.Constants.UnitConstants;
+using BRARINIA.ZENRELIA.Data;
+using BRARINIA.ZENRELIA.Data.Unit;
+using BRARINIA.ZENRELIA.Data.Units;
+using BRARINIA.ZENRELIA.Debug.Tracer;
+using BRARINIA.ZENRELIA.SourceProject.Types;
+using BRARINIA.ZENRELIA.SSD;
+using BRARINIA.ZENRELIA.SSD.V3_1_0;
+using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using System;
+using Data = BRARINIA.ZENRELIA.Data;
+
+namespace BRARINIA.ZENRELIA.SSDWriter.Common
+{
+    public partial class V3_1_0 : BRARINIA.ZENRELIA.ISSDWriter.V3_1_0.ISSDWriter
+    {
+        /// <summary>
+        /// Writes one loop device into the loop's record table. The sub-loop is set before the
+        /// per-type writer runs. A type with no case below leaves the table untouched. The writers
+        /// index the table by the device's Id, so Id must already fit inside ssdloop.LoopUnits.
+        /// </summary>
+        protected void PutLoopUnit(BRARINIA.ZENRELIA.Data.Units.LoopUnit LU, 
+                ref BRARINIA.ZENRELIA.SSD.V3_1_0.Loop ssdloop)
+        {
+            // This runs for every device, even a type that no case below handles.
+            SetSubLoop(LU, ref ssdloop);
+            switch (LU.Type)
+            {
+                // Each case hands over LU converted to the class its writer expects. With "as", a
+                // device of another class arrives as null rather than failing here.
+                case LoopUnitConst.POWER_SUPPLY_1204 :                                   //  Power supply unit
+                    PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
+                    break;
+                // All four analogue/digital I/O variants share one writer. It is passed the type
+                // so it can choose the record layout.
+                case LoopUnitConst.IO_UNIT_AO :
+                    PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.IO_UNIT_DO :
+                    PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.IO_UNIT_AI :
+                    PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.IO_UNIT_DI :
+                    PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                    break;
+                // The controller, LED, key and key-LED variants all share the key/LED writer.
+                case LoopUnitConst.CONTROLLER :
+                    PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.LED_UNIT :
+                    PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.KEY_UNIT :
+                    PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.KEY_LED_UNIT :
+                    PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.GENERIC_MACRO :
+                    PutGeneric(LU as BRARINIA.ZENRELIA.Data.Units.GenericEightInEightOut, ref ssdloop.LoopUnits);
+                    break;
+
+                case LoopUnitConst.REPEATER_4585 :
+                    PutRepeater4585(LU as BRARINIA.ZENRELIA.Data.Units.Repeater4585, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.SIGNAL_UNIT :
+                    PutOutputUnit4471(LU as BRARINIA.ZENRELIA.Data.Units.SU1WithSCI4471, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.D_IO_WITH_SIREN_4460 :
+                    PutIOUnit4460(LU as BRARINIA.ZENRELIA.Data.Units.IO4460, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.EXIT_LIGHT :
+                    PutExitLight(LU as BRARINIA.ZENRELIA.Data.Units.ExitLight, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.OPT_D :                                      //  Fire Detector
+                    PutOPT4301(LU as BRARINIA.ZENRELIA.Data.Units.OPT4301, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.CO_DETECTOR :                                //  Fire Detector
+                    PutCODetector(LU as BRARINIA.ZENRELIA.Data.Units.MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.AMD_4400 :
+                    PutAMD4400(LU as BRARINIA.ZENRELIA.Data.Units.AMD4400, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.AMD_4400i :
+                    PutAMD4400i(LU as BRARINIA.ZENRELIA.Data.Units.AMD4400i, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.OPT_4401 :
+                    PutOPT4401(LU as BRARINIA.ZENRELIA.Data.Units.OPT4401, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.OPT_4401i :
+                    PutOPT4401i(LU as BRARINIA.ZENRELIA.Data.Units.OPT4401i, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.AMD_2330 :                                       //  Analogue Analogue multi-detector
+                    PutADB2330(LU as BRARINIA.ZENRELIA.Data.Units.ADB2330, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.AHD_3308 :                                       //  Analogue Hit Detector
+                    PutAHD3308(LU as BRARINIA.ZENRELIA.Data.Units.AHD3308, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.AMD_4300 :
+                    PutAMD4300(LU as BRARINIA.ZENRELIA.Data.Units.AMD4300, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.D_IO_UNIT_3333 :                                 //  MCU
+                    PutMCP3333(LU as BRARINIA.ZENRELIA.Data.Units.MCP3333, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ZI_UNIT_1282 :
+                    PutZI12821(LU as BRARINIA.ZENRELIA.Data.Units.ZI12821, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.D_IO_3361 :
+                    PutMIO3361(LU as BRARINIA.ZENRELIA.Data.Units.MIO3361, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.D_IO_4461 :
+                    PutMIO4461(LU as BRARINIA.ZENRELIA.Data.Units.MIO4461, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.IO_UNIT_4462 :
+                    PutIOUnit4462(LU as BRARINIA.ZENRELIA.Data.Units.IOUnit4462, ref ssdloop.LoopUnits);
+                    break;
+                // This case and the next use an explicit cast rather than "as". A device of
+                // another class throws InvalidCastException here instead of arriving as null.
+                case LoopUnitConst.IO_UNIT_FOR_FAN_CONTROL :
+                    PutIOUnit3361ForFanControl((BRARINIA.ZENRELIA.Data.Units.MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.IO_UNIT_FOR_FAN_CONTROL_4461 :
+                    PutIOUnit4461ForFanControl((BRARINIA.ZENRELIA.Data.Units.MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.SU_23364 :
+                    PutSU2_3364(LU as BRARINIA.ZENRELIA.Data.Units.SU23364, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.SU_24464 :
+                    PutSU2_4464(LU as BRARINIA.ZENRELIA.Data.Units.SU24464, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.EPS_3366 :
+                    PutEPS3366(LU as BRARINIA.ZENRELIA.Data.Units.EPS3366, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.PSI_4466 :
+                    PutEPS4466(LU as BRARINIA.ZENRELIA.Data.Units.PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ASI_3377 :
+                    PutASI3377(LU as BRARINIA.ZENRELIA.Data.Units.ASI3377, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ASI_4477 :
+                    PutASI4477(LU as BRARINIA.ZENRELIA.Data.Units.ASI4477, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.VAD_4480 :
+                    PutVisualAlarmDevice4480(LU as BRARINIA.ZENRELIA.Data.Units.VisualAlarmDevice4480, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.SAD_4482 :
+                    PutVisualAlarmDeviceWithSiren4482(LU as BRARINIA.ZENRELIA.Data.Units.VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.SI_4487 :
+                    PutSirenWithIsolator4487(LU as BRARINIA.ZENRELIA.Data.Units.SirenWithIsolator4487, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ASB_4479 :
+                    PutASB4479(LU as BRARINIA.ZENRELIA.Data.Units.ASB4479, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ASB_3378 :
+                    PutASB3378(LU as BRARINIA.ZENRELIA.Data.Units.ASB3378, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ASB_3379 :
+                    PutASB3379(LU as BRARINIA.ZENRELIA.Data.Units.ASB3379, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.SCI_4370 :
+                    PutSCI4370(LU as BRARINIA.ZENRELIA.Data.Units.SCI4370, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.SCI_4415 :
+                    PutSCI4415(LU as BRARINIA.ZENRELIA.Data.Units.SCI4415, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.AAFC :
+                    PutIOUnitAAFC(LU as BRARINIA.ZENRELIA.Data.Units.AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.AAFCW :
+                    PutWirelessLAAU(LU as BRARINIA.ZENRELIA.Data.Units.WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ABS_4610 :
+                    PutWirelessBaseStation(LU as BRARINIA.ZENRELIA.Data.Units.AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.OPT_4601 :
+                    PutWirelessSmokeDetector(LU as BRARINIA.ZENRELIA.Data.Units.WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ABN_4380 :
+                    PutAddressableBeacon4380(LU as BRARINIA.ZENRELIA.Data.Units.AddressableBeacon4380, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.VAD_4381 :
+                    PutVisualAlarmDevice4381(LU as BRARINIA.ZENRELIA.Data.Units.VisualAlarmDevice4381, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ILI_4383 :
+                    PutEnhancedLightIndicator4383(LU as BRARINIA.ZENRELIA.Data.Units.EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.LI_4418 :
+                    PutLI4418(LU as BRARINIA.ZENRELIA.Data.Units.LI4418, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.MCU_2333 :
+                    PutMCP2333(LU as BRARINIA.ZENRELIA.Data.Units.MCP2333, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.MCU_4333 :
+                    PutMCP4333(LU as BRARINIA.ZENRELIA.Data.Units.MCP4433, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.AHD_2340 :
+                    PutAHD2340(LU as BRARINIA.ZENRELIA.Data.Units.AHD2340_2341, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ION_2300 :
+                    PutION2300(LU as BRARINIA.ZENRELIA.Data.Units.ION2300, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.OPT_2304 :
+                    PutOPT2304(LU as BRARINIA.ZENRELIA.Data.Units.OPT2304, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ASPECT_LAZEER :
+                    PutAspectLazeer(LU as BRARINIA.ZENRELIA.Data.Units.AspectLazeer, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.ASPECT_NITRO_GRIZZLE :
+                    PutAspectNitroGrizzle(LU as BRARINIA.ZENRELIA.Data.Units.AspectNitroGrizzle, ref ssdloop.LoopUnits);
+                    break;
+                case LoopUnitConst.MCU_4614 :
+                    PutWirelessManualCallPoint(LU as BRARINIA.ZENRELIA.Data.Units.WirelessMCP4614, ref ssdloop.LoopUnits);
+                    break;
+
+                case LoopUnitConst.IO_UNIT_4463 :
+                    PutVAD4483(LU as BRARINIA.ZENRELIA.Data.Units.VAD4483, ref ssdloop.LoopUnits);
+                    break;
+
+            }
+        }
+        /// <summary>
+        /// Fills the record at ssdlu[LU.Id] for an I/O unit. Address is the same Id cast to ushort,
+        /// so the slot position and the written address always match. Each entry stores the
+        /// SSDIndex of a linked input or output, cast to ushort, so the low 16 bits of an index
+        /// above 65535 are kept. A type not listed here writes nothing.
+        /// </summary>
+        private void PutDalrinorIOUnit(uint type, 
+                BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase LU, 
+                ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
+        {
+            switch(type)
+            {
+                // The analogue output variant uses the plain eight-index layout and only three of
+                // its slots. Slot 1 holds the first input, slot 2 the first output, and slot 3 the
+                // sequence number instead of an index. At least one input and one output must
+                // exist.
+                case LoopUnitConst.IO_UNIT_AO :
+                    // This variant is written with the general IO_UNIT type code, not a code of
+                    // its own like the other variants.
+                    ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.IO_UNIT;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 
+                        = (ushort)((EBLObject)LU.Inputs[0]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 
+                        = (ushort)((EBLObject)LU.Outputs[0]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3
+                        =(ushort)(LU.SequenceNumber);
+                    break;
+                // The digital output variant uses the DalrinorIOUnit layout. Slots 1 to 4 take
+                // inputs 0 to 3 and slots 5 to 8 take outputs 0 to 3. Fewer than four of either
+                // throws ArgumentOutOfRangeException or IndexOutOfRangeException, depending on the
+                // collection type.
+                case LoopUnitConst.IO_UNIT_DO :
+                    ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.IO_UNIT_DO;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index 
+                        = (ushort)((EBLObject)LU.Inputs[0]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput2.Index 
+                        = (ushort)((EBLObject)LU.Inputs[1]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput3.Index 
+                        = (ushort)((EBLObject)LU.Inputs[2]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput4.Index 
+                        = (ushort)((EBLObject)LU.Inputs[3]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput5.Index 
+                        = (ushort)((EBLObject)LU.Outputs[0]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput6.Index 
+                        = (ushort)((EBLObject)LU.Outputs[1]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index 
+                        = (ushort)((EBLObject)LU.Outputs[2]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index 
+                        = (ushort)((EBLObject)LU.Outputs[3]).SSDIndex;
+                    break;
+                // The analogue input variant has the same split as digital output: four inputs,
+                // then four outputs.
+                case LoopUnitConst.IO_UNIT_AI :
+                    ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.IO_UNIT_AI;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index 
+                        = (ushort)((EBLObject)LU.Inputs[0]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput2.Index 
+                        = (ushort)((EBLObject)LU.Inputs[1]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput3.Index 
+                        = (ushort)((EBLObject)LU.Inputs[2]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput4.Index 
+                        = (ushort)((EBLObject)LU.Inputs[3]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput5.Index 
+                        = (ushort)((EBLObject)LU.Outputs[0]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput6.Index 
+                        = (ushort)((EBLObject)LU.Outputs[1]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index 
+                        = (ushort)((EBLObject)LU.Outputs[2]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index 
+                        = (ushort)((EBLObject)LU.Outputs[3]).SSDIndex;
+                    break;
+                // The digital input variant carries eight inputs and eight outputs, which do not
+                // fit in one record. All eight inputs fill this record. The eight outputs go to
+                // the eight-index layout of the next record, ssdlu[LU.Id + 1]. The table therefore
+                // needs a slot at Id + 1, and both collections need at least eight entries.
+                case LoopUnitConst.IO_UNIT_DI :
+                    ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.IO_UNIT_DI;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index 
+                        = (ushort)((EBLObject)LU.Inputs[0]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput2.Index 
+                        = (ushort)((EBLObject)LU.Inputs[1]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput3.Index 
+                        = (ushort)((EBLObject)LU.Inputs[2]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput4.Index 
+                        = (ushort)((EBLObject)LU.Inputs[3]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput5.Index 
+                        = (ushort)((EBLObject)LU.Inputs[4]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput6.Index 
+                        = (ushort)((EBLObject)LU.Inputs[5]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index 
+                        = (ushort)((EBLObject)LU.Inputs[6]).SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index 
+                        = (ushort)((EBLObject)LU.Inputs[7]).SSDIndex;
+                    // Only the union of the following record is written here. Its Type and Address
+                    // are left as they were, so that slot belongs to this unit and cannot hold a
+                    // separate device.
+                    ssdlu[LU.Id+1].LoopUnitUnion.EightIndex.Index1
+                        = (ushort)((EBLObject)LU.Outputs[0]).SSDIndex;
+                    ssdlu[LU.Id+1].LoopUnitUnion.EightIndex.Index2
+                        = (ushort)((EBLObject)LU.Outputs[1]).SSDIndex;
+                    ssdlu[LU.Id+1].LoopUnitUnion.EightIndex.Index3
+                        = (ushort)((EBLObject)LU.Outputs[2]).SSDIndex;
+                    ssdlu[LU.Id+1].LoopUnitUnion.EightIndex.Index4 
+                        = (ushort)((EBLObject)LU.Outputs[3]).SSDIndex;
+                    ssdlu[LU.Id+1].LoopUnitUnion.EightIndex.Index5 
+                        = (ushort)((EBLObject)LU.Outputs[4]).SSDIndex;
+                    ssdlu[LU.Id+1].LoopUnitUnion.EightIndex.Index6 
+                        = (ushort)((EBLObject)LU.Outputs[5]).SSDIndex;
+                    ssdlu[LU.Id+1].LoopUnitUnion.EightIndex.Index7 
+                        = (ushort)((EBLObject)LU.Outputs[6]).SSDIndex;
+                    ssdlu[LU.Id+1].LoopUnitUnion.EightIndex.Index8 
+                        = (ushort)((EBLObject)LU.Outputs[7]).SSDIndex;
+                    break;
+            }
+        }
+        /// <summary>
+        /// Writes a generic unit of up to sixteen input/output items across two records. Items 0 to
+        /// 7 go into ssdlu[LU.Id] and items 8 to 15 into ssdlu[LU.Id + 1]. Items past the sixteenth
+        /// are ignored. Consecutive entries form a chain through their Continue flags. The entry
+        /// before the first missing item has Continue cleared, which marks the end of the list. For
+        /// example, with 3 items, entries 1 to 3 are written and entry 3 gets Continue = false.
+        /// </summary>
+        private void PutGeneric(BRARINIA.ZENRELIA.Data.Units.GenericEightInEightOut LU, 
+                ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
+        {
+            // Type and Address are set on the first record only. The second record receives
+            // entries but no header of its own.
+            ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.GENERIC;
+            ssdlu[LU.Id].Address = (ushort)LU.Id;
+            ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
+            // No entry is written when Items is empty. The else branch of the next test still
+            // clears Continue on entry 1, so the chain reads as ending at once.
+            if(LU.Items.Count > 0)
+                PutInputOutput(LU.Items[0], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1);
+            // From here on, each test either writes item n or ends the chain on entry n - 1. It
+            // never does both, so exactly one entry is marked as last.
+            if(LU.Items.Count > 1)
+                PutInputOutput(LU.Items[1], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput2);
+            else
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1.Continue = false;
+            if(LU.Items.Count > 2)
+                PutInputOutput(LU.Items[2], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput3);
+            else
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput2.Continue = false;
+            if(LU.Items.Count > 3)
+                PutInputOutput(LU.Items[3], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput4);
+            else
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput3.Continue = false;
+            if(LU.Items.Count > 4)
+                PutInputOutput(LU.Items[4], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput5);
+            else
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput4.Continue = false;
+            if(LU.Items.Count > 5)
+                PutInputOutput(LU.Items[5], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput6);
+            else
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput5.Continue = false;
+            if(LU.Items.Count > 6)
+                PutInputOutput(LU.Items[6], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput7);
+            else
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput6.Continue = false;
+            if(LU.Items.Count > 7)
+                PutInputOutput(LU.Items[7], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8);
+            else
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput7.Continue = false;
+            // The ninth item crosses into the next record. With exactly eight items, the chain
+            // ends on entry 8 of the first record instead.
+            if(LU.Items.Count > 8)
+                PutInputOutput(LU.Items[8], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput1);
+            else
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8.Continue = false;
+            // Every count of nine or fewer reaches one of the else branches that write into
+            // ssdlu[LU.Id + 1]. The slot at Id + 1 must therefore exist for any generic unit, even
+            // one with a single item. Otherwise IndexOutOfRangeException is thrown.
+            if(LU.Items.Count > 9)
+                PutInputOutput(LU.Items[9], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput2);
+            else
+                ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
+            if(LU.Items.Count > 10)
+                PutInputOutput(LU.Items[10], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput3);
+            else
+                ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
+            if(LU.Items.Count > 11)
+                PutInputOutput(LU.Items[11], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput4);
+            else
+                ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
+            if(LU.Items.Count > 12)
+                PutInputOutput(LU.Items[12], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput5);
+            else
+                ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
+            if(LU.Items.Count > 13)
+                PutInputOutput(LU.Items[13], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput6);
+            else
+                ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
+            if(LU.Items.Count > 14)
+                PutInputOutput(LU.Items[14], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput7);
+            else
+                ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
+            // With sixteen items, the last one is written by PutInputOutput and no else branch
+            // here touches its Continue flag. Whatever PutInputOutput leaves in that flag is what
+            // gets stored.
+            if(LU.Items.Count > 15)
+                PutInputOutput(LU.Items[15], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput8);
+            else
+                ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
+        }
+    }
+}

@@ -1,0 +1,234 @@
+using System;
+using BRARINIA.ZENRELIA.Data.Units;
+namespace BRARINIA.ZENRELIA.SSDWriter
+{ 
+	public partial class EBL512G_V3_5_0 : ISSDWriter
+	{
+#region putter
+        
+        /// <summary>
+        /// Writes one loop device into its entry in ssdloop.LoopUnits. The entry index is the
+        /// device's Id, so each device owns the slot at its own address, and some device types also
+        /// use the slot after it.
+        /// </summary>
+        protected void PutLoopUnit(LoopUnit LU, ref BRARINIA.ZENRELIA.SSD.V3_5_0.Loop ssdloop)
+        {
+            // SetSubLoop runs before the type switch on every device, including types the switch
+            // does not list. An unlisted type gets this call but no entry of its own.
+            SetSubLoop(LU, ref ssdloop);
+            // The cases compare against LoopUnitType cast to uint, so LU.Type must hold one of
+            // those enum values. A device whose runtime class does not match its Type gets null
+            // from the "as" casts, and the writer then fails on its first member access.
+            switch (LU.Type)
+            {
+                case (uint)LoopUnitType.Dalrinor1204: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
+                // All four Dalrinor I/O types go through one writer, which takes the type code
+                // separately because the record layout depends on it.
+                case (uint)LoopUnitType.AmoIO: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.DigitalIO: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.RelayIO: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.UniversalIO: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.KeyLED: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.KeyLOK: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.KeyPad: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.KeySwitch: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.EightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.Repeater: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.SU1WithSCI4471: PutOutputUnit4471(LU as Data.Units.SU1WithSCI4471, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.IO4460: PutIOUnit4460(LU as Data.Units.IO4460, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.ExitLight: PutExitLight(LU as Data.Units.ExitLight, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.GE4301: PutOPT4301(LU as Data.Units.OPT4301, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.MultiDetectorWithCO: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AMD4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AMD4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.OPT4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.OPT4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.OPT5401i: PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.ADB2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AHD3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AMD4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.MCP3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.Ionization2082: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.MIO3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.MIO4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.MIO4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
+                // These two cases use a direct cast, so a class mismatch throws
+                // InvalidCastException here rather than passing null on.
+                case (uint)LoopUnitType.FanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.FanControl2: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.SU23364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.SU24464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.EPS3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.PowerSupplyWithIsolator4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.ASI3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.ASI4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.VisualAlarmDevice4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.VisualAlarmDeviceWithSiren4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.SirenWithIsolator4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.ASB4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.ASB3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.ASB3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.SCI4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.SCI4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AlarmAcknowledgeFacilityControl: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.WirelessLAAU: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AddressableBaseStationForWirelessUnits4610: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.WirelessSmokeDetector: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.VisualAlarmDevice4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.LI4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.MCP2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.MCP4333: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AHD2340: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.ION2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.OPT2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.WirelessManualCallPoint: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.VAD4483: PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AMD5400i: PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits); break;
+                case (uint)LoopUnitType.AddressableBaseStationForWirelessUnits4630: PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits);break;
+				case (uint)LoopUnitType.WirelessMultiDetector4621: PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits); break;
+            }
+        }
+
+        /// <summary>
+        /// The record layout depends on p. AmoIO needs at least 1 input and 1 output, DigitalIO and
+        /// RelayIO at least 4 of each, and UniversalIO at least 8 of each. Fewer entries make the
+        /// list indexing throw. Every SSDIndex is cast to ushort, so values above 65535 wrap.
+        /// </summary>
+        private void PutDalrinorIOUnit(uint p, Data.Units.Dalrinor.IOUnitBase LU, ref BRARINIA.ZENRELIA.SSD.V3_5_0.LoopUnit[] ssdlu)
+        {
+            switch (p)
+            {
+                case (uint)LoopUnitType.AmoIO:
+                    ssdlu[LU.Id].Type = 11;
+                    // The panel address is the same number as the array index, so Id must fit in a
+                    // ushort.
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Inputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[0].SSDIndex;
+                    // In the AmoIO layout the third index field holds the sequence number, not an
+                    // I/O index.
+                    ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber;
+                    break;
+                case (uint)LoopUnitType.DigitalIO:
+
+                    ssdlu[LU.Id].Type = 12;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
+                    // Inputs fill slots 1 to 4 and outputs fill slots 5 to 8. The panel tells them
+                    // apart only by their position in the record.
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput2.Index = (ushort)LU.Inputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput3.Index = (ushort)LU.Inputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput4.Index = (ushort)LU.Inputs[3].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput5.Index = (ushort)LU.Outputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput6.Index = (ushort)LU.Outputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
+
+                    break;
+                case (uint)LoopUnitType.RelayIO:
+
+                    ssdlu[LU.Id].Type = 13;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput2.Index = (ushort)LU.Inputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput3.Index = (ushort)LU.Inputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput4.Index = (ushort)LU.Inputs[3].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput5.Index = (ushort)LU.Outputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput6.Index = (ushort)LU.Outputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
+
+                    break;
+                // UniversalIO spans two consecutive entries, Id and Id + 1. The caller must not
+                // place another device at Id + 1, because it would be overwritten.
+                case (uint)LoopUnitType.UniversalIO:
+
+                    ssdlu[LU.Id].Type = 14;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput2.Index = (ushort)LU.Inputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput3.Index = (ushort)LU.Inputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput4.Index = (ushort)LU.Inputs[3].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput5.Index = (ushort)LU.Inputs[4].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput6.Index = (ushort)LU.Inputs[5].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Inputs[6].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Inputs[7].SSDIndex;
+                    // Only the eight output indexes are written into the second entry. Its Type
+                    // and Address are not set here, so it keeps whatever it held before.
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.Outputs[2].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index4 = (ushort)LU.Outputs[3].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index5 = (ushort)LU.Outputs[4].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index6 = (ushort)LU.Outputs[5].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
+                    break;
+            }
+        }
+        /// <summary>
+        /// Writes up to 16 items across two entries. Items 0 to 7 go in entry Id and items 8 to 15
+        /// go in entry Id + 1. Any item beyond the 16th is ignored.
+        /// </summary>
+        private void PutGeneric(Data.Units.GenericEightInEightOut LU, ref BRARINIA.ZENRELIA.SSD.V3_5_0.LoopUnit[] ssdlu)
+        {
+            // Only the first entry gets a type, address and sequence number. The second entry
+            // carries only the continuation of the item list.
+            ssdlu[LU.Id].Type = 57;
+            ssdlu[LU.Id].Address = (ushort)LU.Id;
+            ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
+
+
+            // The Continue flags form a chain: a slot's Continue is cleared when no item follows
+            // it. With 3 items, slots 1 to 3 are written and InputOutput3.Continue is cleared.
+            // Every later slot in both entries is also cleared, even though nothing is written
+            // into it. With 0 items, InputOutput1 is cleared, and so is every slot after it.
+            if (LU.Items.Count > 0) PutInputOutput(LU.Items[0], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1);
+            // This else branch clears the previous slot's flag, not the one named in the if. That
+            // offset is what makes the chain end at the last written slot.
+            if (LU.Items.Count > 1) PutInputOutput(LU.Items[1], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput2);
+            else ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1.Continue = false;
+            if (LU.Items.Count > 2)PutInputOutput(LU.Items[2], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput3);
+            else ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput2.Continue = false;
+            if (LU.Items.Count > 3) PutInputOutput(LU.Items[3], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput4);
+            else ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput3.Continue = false;
+            if (LU.Items.Count > 4) PutInputOutput(LU.Items[4], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput5);
+            else ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput4.Continue = false;
+            if (LU.Items.Count > 5) PutInputOutput(LU.Items[5], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput6);
+            else ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput5.Continue = false;
+            if (LU.Items.Count > 6) PutInputOutput(LU.Items[6], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput7);
+            else ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput6.Continue = false;
+            if (LU.Items.Count > 7) PutInputOutput(LU.Items[7], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8);
+            else ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput7.Continue = false;
+
+            // Item 8 is the first item in entry Id + 1. If it is absent, the chain ends at the
+            // last slot of entry Id.
+            if (LU.Items.Count > 8) PutInputOutput(LU.Items[8], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1);
+            else ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8.Continue = false;
+            if (LU.Items.Count > 9) PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
+            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
+            if (LU.Items.Count > 10) PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
+            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
+            if (LU.Items.Count > 11) PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
+            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
+            if (LU.Items.Count > 12) PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
+            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
+            if (LU.Items.Count > 13) PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
+            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
+            if (LU.Items.Count > 14) PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
+            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
+            // With 16 items every slot is written and no Continue flag is cleared here. Any flag
+            // the last slot carries is whatever PutInputOutput set for it.
+            if (LU.Items.Count > 15) PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
+            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
+        }
+        #endregion
+    }
+}

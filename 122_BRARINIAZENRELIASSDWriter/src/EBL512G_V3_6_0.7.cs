@@ -1,0 +1,493 @@
+using BRARINIA.ZENRELIA.SSD.V3_6_0;
+using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using System;
+
+using BRARINIA.ZENRELIA.Data.Units;
+using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
+using BRARINIA.ZENRELIA.SSD;
+using BRARINIA.ZENRELIA.Common;
+
+namespace BRARINIA.ZENRELIA.SSDWriter
+{
+    public partial class EBL512G_V3_6_0 : ISSDWriter
+    {
+        /// <summary>
+        /// Writes one configured loop unit into the firmware site data for this loop. SetSubLoop
+        /// runs for every unit, including types the switch below does not handle.
+        /// </summary>
+        protected void PutLoopUnit(ZENRELIA.Data.Units.LoopUnit LU, ref ZENRELIA.SSD.V3_6_0.Loop ssdloop)
+        {
+            //subloop is common to all loop unit
+            SetSubLoop(LU, ref ssdloop);
+
+            // Dispatch is on LU.Type, not on the runtime class of LU. The "as" casts give null
+            // when the object does not match its type code, so the Put method then receives null.
+            // Lines 117 and 120 use direct casts, which throw InvalidCastException on a mismatch
+            // instead.
+            switch (LU.Type)
+            {
+                #region Dalrinor
+                // Every Put method writes into ssdloop.LoopUnits at index LU.Id. The array must
+                // therefore be large enough for the highest unit Id, and for Id + 1 in the
+                // handlers that use two consecutive slots.
+                case (uint)TypeID.PowerSupply1204:// 109:
+                    PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
+                    break;
+                // All four IOPulse variants share one handler. That handler switches on the type
+                // code again, because each variant has a different firmware type and slot layout.
+                case (uint)TypeID.IOPulseM4:// 104:
+                    PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.IOPulseM3:// 103:
+                    PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.IOPulseM2:// 102:
+                    PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.IOPulseM1:// 101:
+                    PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
+                    break;
+                // The four KeyLED code ranges share one handler, which gets only the unit and not
+                // LU.Type. Any difference between the ranges must come from the KeyLEDUnit object
+                // itself.
+                case (uint)TypeID.KeyLED01_08:// 105:
+                    PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.KeyLED09_16:// 106:
+                    PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.KeyLED17_24:// 107:
+                    PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.KeyLED25_32:// 108:
+                    PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
+                    break;
+                #endregion
+                // The generic 8-in/8-out unit can hold up to 16 items and uses the slot at LU.Id +
+                // 1 as well as its own.
+                case (uint)TypeID.GenericEightInEightOut:// 92:
+                    PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.Repeater4585://88:
+                    PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.SU1WithSCI4471:// 87:
+                    PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.IO4460:// 115:
+                    PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.ExitLight:// 86:
+                    PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.OptionalModule4301el:// 2:
+                    PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.MultiDetectorWithCODetectorElementAndTemperatureSensor://85:
+                    PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AMD4100eDetector:// 78:
+                    PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AMD4400:// 96:
+                    PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.OPT4400DetectorElement:// 79:
+                    PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.OPT4400:// 112:
+                    PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.OPT5400:// 121:
+                    PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.ADB2330DetectorElement:// 80:
+                    // ADB 2330
+                    PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AHD3308DetectorElement:// 3:
+                    // AHD 3308
+                    PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AMD4300DetectorWithIntegralSounder://4:
+                    PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.MCP3333ManualCallPoint:// 5:
+                    PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.ZI12821DualIsolatorModuleType1:// 1:
+                    PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.MIO3361IOWithRelayOutput:// 6:
+                    PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.TalkbackModuleM: //97:
+                    PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AlarmAcknowledgedModuleM:// 100:
+                    PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits);
+                    break;
+                // This is a direct cast rather than "as", so a unit carrying this type code but
+                // another class throws here instead of passing null on.
+                case (uint)TypeID.MIO3361IOFanControlD://27:
+                    PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.TalkbackModuleMFanControl:// 110:
+                    PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.SU23364IsolatedSoundingUnit2a:// 8:
+                    // Sound unit module
+                    PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.SU24464IsolatedSoundingUnit:// 94:
+                    PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.EPS3366PowerSupply:// 9:
+                    PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.PowerSupplyWithIsolator4466:// 95:
+                    PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.ASI3377IntelligentSounderControlModule:// 10:
+                    PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.ASI4477IntelligentSounderControlModule:// 77:
+                    PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.VisualAlarmDeviceWithIsolator:// 89:
+                    PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.VisualAlarmDeviceWithSirenAndIsolator://90:
+                    PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.SirenWithIsolator:// 93:
+                    PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.ASB4479AddressableSoundBase: // 99:
+                    //ASB4479
+                    PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.ASB3378AddressableSoundBase:// 11:
+                    PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.ASB3379AddressableSoundBaseField:// 81:
+                    PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.SCI4370SerialCommunicationInput:// 12:
+                    PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.SCI4415SerialCommunicationInput:// 91:
+                    PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.RA1211AlarmAcknowledgeFacilityControl:// 28:
+                    //Alarm ack.
+                    PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.RA1812WirelessAlarmAcknowledgeFacilityControl://113:
+                    PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AddressableBaseStationWithWirelessRepeater://30:
+                    //Wireless base station
+                    PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.WirelessPhotoelectricSmokeDetector://31:
+                    //Wireless smoke detector
+                    PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AddressableBeacon4380: //70:
+                    PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.VisualAlarmDevice4381://114:
+                    PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.EnhancedLightIndicator://82:
+                    PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.LI4418DualInputModuleCardType10://98:
+                    PutLI4418(LU as LI4418, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.MCP2333ManualCallPoint:// 73:
+                    PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.MCP4333ManualCallPoint:// 72:
+                    PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.MultiOptDetector://74:
+                    PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.ION2300:// 75:
+                    PutION2300(LU as ION2300, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.OPT2304OpticalDetectorElement://76:
+                    PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AspectLazeer://83:
+                    PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AspectNitroGrizzle:// 84:
+                    PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.RA2701WirelessManualCallPoint:// 111:
+                    PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.VisualAlarmDeviceWithIsolator2:// 116:
+                    PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AMD5400i:// 117:
+                    PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.AddressableBaseStationWithWirelessRepeater2:// 120:
+                    PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits);
+                    break;
+                case (uint)TypeID.WirelessMultiSensor://119:
+                    PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits);
+                    break;
+                // Unknown type codes write nothing. Only the sub-loop data from SetSubLoop is
+                // kept, and the unit's slot keeps whatever values it already held.
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The first argument p is the type code used for the switch, and LU supplies the Id, the
+        /// sequence number and the input/output lists. Each SSDIndex and Id is cast to ushort, so
+        /// values above 65535 wrap silently.
+        /// </summary>
+        private void PutDalrinorIOUnit(uint p, IOUnitBase LU, ref ZENRELIA.SSD.V3_6_0.LoopUnit[] ssdlu)
+        {
+            switch (p)
+            {
+                // Type 11 uses the plain EightIndex layout with one input and one output. Index3
+                // holds the sequence number, not an input/output index. For example, sequence
+                // number 1 gives Index3 = 1.
+                case (uint)TypeID.IOPulseM4: //104:
+                    ssdlu[LU.Id].Type = (ushort)11; //  <type>11</type>
+                    ssdlu[LU.Id].Address = (ushort)LU.Id; // <address>4</address>
+                    //Type 11 only used by 104
+                    ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Inputs[0].SSDIndex;  //<in_out1_indexes>164</in_out1_indexes>                    
+                    ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[0].SSDIndex; // <in_out2_indexes>135</in_out2_indexes>
+                    ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber; //  <in_out3_indexes>1</in_out3_indexes>
+                    break;
+                // IOPulseM3 and IOPulseM2 use the same DalrinorIOUnit layout and differ only in
+                // their firmware type, 12 or 13. Slots 1-4 hold Inputs[0..3] and slots 5-8 hold
+                // Outputs[0..3], so each list needs at least four entries.
+                case (uint)TypeID.IOPulseM3: //103:
+                    ssdlu[LU.Id].Type = (ushort)12;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput2.Index = (ushort)LU.Inputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput3.Index = (ushort)LU.Inputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput4.Index = (ushort)LU.Inputs[3].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput5.Index = (ushort)LU.Outputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput6.Index = (ushort)LU.Outputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
+                    break;
+                case (uint)TypeID.IOPulseM2: //102:
+                    ssdlu[LU.Id].Type = (ushort)13;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput2.Index = (ushort)LU.Inputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput3.Index = (ushort)LU.Inputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput4.Index = (ushort)LU.Inputs[3].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput5.Index = (ushort)LU.Outputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput6.Index = (ushort)LU.Outputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
+                    break;
+                // IOPulseM1 has 8 inputs and 8 outputs, which do not fit in one slot. The inputs
+                // go in the unit's own slot and the outputs in the slot at LU.Id + 1.
+                case (uint)TypeID.IOPulseM1: //101:
+                    ssdlu[LU.Id].Type = (ushort)14;
+                    ssdlu[LU.Id].Address = (ushort)LU.Id;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput2.Index = (ushort)LU.Inputs[1].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput3.Index = (ushort)LU.Inputs[2].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput4.Index = (ushort)LU.Inputs[3].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput5.Index = (ushort)LU.Inputs[4].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput6.Index = (ushort)LU.Inputs[5].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Inputs[6].SSDIndex;
+                    ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Inputs[7].SSDIndex;
+
+                    // The slot at LU.Id + 1 receives only the eight output indexes. Its Type and
+                    // Address are not set here, so that address must not be given to another unit,
+                    // or one of the two writes overwrites the other. Outputs needs at least eight
+                    // entries.
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.Outputs[2].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index4 = (ushort)LU.Outputs[3].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index5 = (ushort)LU.Outputs[4].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index6 = (ushort)LU.Outputs[5].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
+                    ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
+
+
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Writes up to 16 items across two consecutive slots: items 0-7 go to this unit's slot and
+        /// items 8-15 go to the slot at LU.Id + 1. Items beyond 16 are ignored.
+        /// </summary>
+        private void PutGeneric(ZENRELIA.Data.Units.GenericEightInEightOut LU, ref ZENRELIA.SSD.V3_6_0.LoopUnit[] ssdlu)
+        {
+            // Type 57 marks the generic unit. Only the first slot gets a Type and Address here.
+            ssdlu[LU.Id].Type = (ushort)57;
+            ssdlu[LU.Id].Address = (ushort)LU.Id; // <address>4</address>
+            ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
+            // Continue rule: after the items are written, each InputOutput entry that has no
+            // following item gets Continue = false. This marks the end of the chain of used
+            // entries.
+            if (LU.Items.Count > 0)
+            {
+                PutInputOutput(LU.Items[0], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1);
+            }
+
+            // For each position, if the next item exists it is written to the next entry. If it
+            // does not, the previous entry's Continue is cleared.
+            if (LU.Items.Count > 1)
+            {
+                PutInputOutput(LU.Items[1], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput2);
+            }
+            else
+            {
+                // This branch also runs when the list is empty, so InputOutput1 gets Continue =
+                // false even though no item was written to it.
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1.Continue = false;
+            }
+
+            // Worked example with 3 items: InputOutput1-3 are filled. Then InputOutput3-8 of the
+            // first slot and InputOutput1-7 of the second slot all get Continue = false.
+            if (LU.Items.Count > 2)
+            {
+                PutInputOutput(LU.Items[2], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput3);
+            }
+            else
+            {
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput2.Continue = false;
+            }
+            if (LU.Items.Count > 3)
+            {
+                PutInputOutput(LU.Items[3], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput4);
+            }
+            else
+            {
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput3.Continue = false;
+            }
+            if (LU.Items.Count > 4)
+            {
+                PutInputOutput(LU.Items[4], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput5);
+            }
+            else
+            {
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput4.Continue = false;
+            }
+            if (LU.Items.Count > 5)
+            {
+                PutInputOutput(LU.Items[5], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput6);
+            }
+            else
+            {
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput5.Continue = false;
+            }
+            if (LU.Items.Count > 6)
+            {
+                PutInputOutput(LU.Items[6], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput7);
+            }
+            else
+            {
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput6.Continue = false;
+            }
+            if (LU.Items.Count > 7)
+            {
+                PutInputOutput(LU.Items[7], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8);
+            }
+            else
+            {
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput7.Continue = false;
+            }
+            // Item 8 is the first to go into the second slot. The slot at LU.Id + 1 is touched
+            // whenever the list has fewer than 16 items, which is why that array index must always
+            // exist.
+            if (LU.Items.Count > 8)
+            {
+                PutInputOutput(LU.Items[8], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1);
+            }
+            else
+            {
+                // With exactly 8 items, the last entry of the first slot is marked as ending the
+                // chain here.
+                ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8.Continue = false;
+            }
+            if (LU.Items.Count > 9)
+            {
+                PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
+            }
+            else
+            {
+                ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
+            }
+            if (LU.Items.Count > 10)
+            {
+                PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
+            }
+            else
+            {
+                ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
+            }
+            if (LU.Items.Count > 11)
+            {
+                PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
+            }
+            else
+            {
+                ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
+            }
+            if (LU.Items.Count > 12)
+            {
+                PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
+            }
+            else
+            {
+                ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
+            }
+            if (LU.Items.Count > 13)
+            {
+                PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
+            }
+            else
+            {
+                ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
+            }
+            if (LU.Items.Count > 14)
+            {
+                PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
+            }
+            else
+            {
+                ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
+            }
+            // With all 16 items present, none of the else branches run, so the Continue flags keep
+            // whatever values PutInputOutput gave them.
+            if (LU.Items.Count > 15)
+            {
+                PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
+            }
+            else
+            {
+                // InputOutput8 of the second slot never has Continue cleared in this method,
+                // because no seventeenth item is read.
+                ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
+            }
+        }
+    }
+
+}

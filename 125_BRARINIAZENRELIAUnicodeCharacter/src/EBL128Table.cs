@@ -1,0 +1,14 @@
+using BRARINIA.ZENRELIA.CharacterSetTablesMaster;
+
+namespace BRARINIA.ZENRELIA.UnicodeCharacterTable
+{
+    /// <summary>
+    /// Adds no members; all behaviour comes from CharacterRecordTables.
+    /// </summary>
+    public class EBL128Table : CharacterRecordTables
+    {
+        public EBL128Table() : base()
+        {
+        }
+    }
+}
