@@ -156,7 +156,7 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
 
             // The command timeout and the connect timeout are both 5 seconds.
             String connectionString = 
-                "Server=" + m_ipa + ";Database=" + m_DBName + ";Encoding=" + m_EncodeMode + ";Protocol=" + m_Protocol + ";User Id=" + m_UserName +
+                "Server=" + m_ipa + ";Database=" + m_DBName + ";Client Encoding=" + m_EncodeMode + ";User Id=" + m_UserName +
                 ";Password=" + m_Password + ";CommandTimeout=" + 5 + ";Timeout=" + 5;
 
             m_psql = new NpgsqlConnection(connectionString);
@@ -195,7 +195,7 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
         private long PostgreSQLConnect(out NpgsqlConnection l_psql, String l_ipa, String l_DBName, String l_EncodeMode, String l_Protocol , String l_UserName,  String l_Password)
         {
             String connectionString =
-                     "Server=" + l_ipa + ";Database=" + l_DBName + ";Encoding=" + l_EncodeMode + ";Protocol=" + l_Protocol + ";User Id=" + l_UserName +
+                     "Server=" + l_ipa + ";Database=" + l_DBName + ";Client Encoding=" + l_EncodeMode + ";User Id=" + l_UserName +
                      ";Password=" + l_Password + ";CommandTimeout=" + 5 + ";Timeout=" + 5;
 
             l_psql = new NpgsqlConnection(connectionString);

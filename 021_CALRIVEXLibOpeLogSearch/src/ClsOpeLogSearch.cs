@@ -44,7 +44,7 @@ namespace CALRIVEX.Lib.OpeLogSearch
 
         const string DBNAME = "ASC970DB";
         const string USER = "TLProcess";
-        const string PWD = "<DB_PASSWORD>";
+        const string PWD = "DB_PASSWORD_PLACEHOLDER";
 
         int _unit_id;
         string _mainipaddr;

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
@@ -44,11 +44,12 @@ namespace CALRIVEX.Lib.WriteLog
 
             string LogStartDatDirectory;    //ログ出力選択ファイル格納先ディレクトリ
 
-            if (ApplicationDeployment.IsNetworkDeployed) //System.Deploymentの参照を追加する必要があったからクリックワンスの場合は環境依存フォルダ
+            string deployDataDirectory = ClickOnceDataDirectory();
+            if (deployDataDirectory != null) //System.Deploymentの参照を追加する必要があったからクリックワンスの場合は環境依存フォルダ
             {
-                LogStartDatDirectory = ApplicationDeployment.CurrentDeployment.DataDirectory;
+                LogStartDatDirectory = deployDataDirectory;
                 LogStartDatDirectory += "\\";
-                logDirectory = ApplicationDeployment.CurrentDeployment.DataDirectory;
+                logDirectory = deployDataDirectory;
                 logDirectory += "\\";
             }
             else //NODeployの場合は一つ上の階層のフォルダ
@@ -116,6 +117,26 @@ namespace CALRIVEX.Lib.WriteLog
                 logDate = DateTime.Now.Day.ToString("00");
                 logFileFullName = logDirectory + _logFileName + logDate + ".log";
             }
+        }
+
+        // The ClickOnce data folder, or null when not network deployed. Mono ships an empty
+        // System.Deployment: the type fails to load there, which means not deployed.
+        private static string ClickOnceDataDirectory()
+        {
+            try
+            {
+                return NetworkDeployedDataDirectory();
+            }
+            catch (TypeLoadException)
+            {
+                return null;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string NetworkDeployedDataDirectory()
+        {
+            return ApplicationDeployment.IsNetworkDeployed ? ApplicationDeployment.CurrentDeployment.DataDirectory : null;
         }
 
         //ログ出力
@@ -296,5 +317,12 @@ namespace CALRIVEX.Lib.WriteLog
         NOMAL = 1,
         DETAIL = 2,
         DEVELOPER = 3,
+
+        // Names the later callers (controller, monitor) use, mapped onto the three levels of
+        // logstart.dat: written at every level, from level 1, from level 2, from level 3.
+        ALL = NONE,
+        ERROR = NOMAL, WARN = NOMAL, Fatal = NOMAL, System = NOMAL, LogLevel1 = NOMAL,
+        INFO = DETAIL, Information = DETAIL, FLOW = DETAIL,
+        DEBUG = DEVELOPER, Debug = DEVELOPER, TRACE = DEVELOPER, LogLevel3 = DEVELOPER,
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using System.Threading;
 
 namespace BRARINIA.ZENRELIA.Tasks

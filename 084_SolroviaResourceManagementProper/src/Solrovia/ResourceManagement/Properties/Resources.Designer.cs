@@ -1,4 +1,4 @@
-namespace Solrovia.ResourceManagement.Properties
+namespace Solrovia.ResourceManagement.Properties.Resources
 {
     public partial class Resources
     {
