@@ -4,7 +4,6 @@ namespace onvif.services {
     using System.Xml.Serialization;
     using System.Xml.Schema;
     using System.Diagnostics.CodeAnalysis;
-    using utils.xml;
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
