@@ -1657,7 +1657,7 @@ namespace Ixdalin.Vms.SDK
         public virtual IAlarmManager AlarmManager
             =>
                 alarmManager ??
-                (alarmManager = new Internal.ManagersServer.AlarmManager(serverSdkService, sdkLogger, new AlarmDispatcherEmulatingCreatedAlarmState((IAlarmManagerSdkService)serverSdkService, sdkLogger)));
+                (alarmManager = new Internal.ManagersServer.AlarmManager(serverSdkService, sdkLogger, alarmDispatcher = new AlarmDispatcherEmulatingCreatedAlarmState((IAlarmManagerSdkService)serverSdkService, sdkLogger)));
 
         #endregion
         #region public IAlarmConfigurationManager AlarmConfigurationManager

@@ -482,13 +482,13 @@ namespace Ixdalin.Vms.SDK
                 get { return new BigId { DeviceId = Guid.Empty, ServerId = Guid.Empty }; }
             }
 
-            internal static BigId BigIdWithoutServerId(Guid deviceId)
+            internal static BigId BigIdWithoutServerId(this Guid deviceId)
             {
                 // The server part is left empty, for callers that know only the device.
                 return new BigId { DeviceId = deviceId, ServerId = Guid.Empty };
             }
 
-            internal static BigId CreateBigId(Guid deviceId, Guid serverId)
+            internal static BigId CreateBigId(this Guid deviceId, Guid serverId)
             {
                 return new BigId { DeviceId = deviceId, ServerId = serverId };
             }

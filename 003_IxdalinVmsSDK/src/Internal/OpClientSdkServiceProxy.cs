@@ -268,7 +268,7 @@ namespace Ixdalin.Vms.SDK.Internal
         /// <summary>
         /// Initiates export of the given sequence to a file.
         /// </summary>
-        public Guid StartExport(ExportParameters exportParameters)
+        public Guid StartExport(OpClientSdkContracts.ExportParameters exportParameters)
         {
             // Export runs in two steps. This call returns the Guid that identifies the export, and
             // GetExportResult takes that Guid to read the outcome later.

@@ -97,7 +97,7 @@ namespace Ixdalin.Vms.SDK.Internal
                 serviceInstance = ChannelFactory.CreateChannel();
                 ((ICommunicationObject)(object)serviceInstance).Faulted += (sender, args) => ChannelClosed((ICommunicationObject)sender, true);
                 ((ICommunicationObject)(object)serviceInstance).Closed += (sender, args) => ChannelClosed((ICommunicationObject)sender, false);
-                serviceInstance.GetVersion();
+                GetVersionWithLogOn();
                 RaiseConnectedEvent();
                 pingTimer.Change(DefaultPollingTimeInMilliseconds, Timeout.Infinite);
             }
@@ -146,7 +146,7 @@ namespace Ixdalin.Vms.SDK.Internal
         protected ChannelFactory<TServiceInterface> CreateChannelFactory()
         {
             ContractDescription contractDescription = ContractDescription.GetContract(typeof(TServiceInterface));
-            var netTcpBinding = new NetTcpBinding(SecurityMode.TransportWithMessageCredential) { MaxReceivedMessageSize = maxReceivedMessageSize };
+            var netTcpBinding = new NetTcpBinding(NetTcpSecurityMode) { MaxReceivedMessageSize = maxReceivedMessageSize };
 
             if (authentify)
             {
@@ -184,6 +184,43 @@ namespace Ixdalin.Vms.SDK.Internal
             }
 
             return new ChannelFactory<TServiceInterface>(endpoint);
+        }
+
+        // The security mode of the net.tcp binding comes from the setting IXDALIN_VMS_NETTCP_SECURITY
+        // (a SecurityMode name, read from the environment); without it the binding uses
+        // TransportWithMessageCredential. "None" is for runtimes whose WCF has no message security
+        // over net.tcp (Mono).
+        internal static SecurityMode NetTcpSecurityMode
+        {
+            get
+            {
+                SecurityMode mode;
+                return Enum.TryParse(Environment.GetEnvironmentVariable("IXDALIN_VMS_NETTCP_SECURITY"), out mode)
+                    ? mode
+                    : SecurityMode.TransportWithMessageCredential;
+            }
+        }
+
+        internal const string LogOnHeaderNamespace = "http://www.vendor.example/Vms/SdkLogOn";
+
+        // Without message security the credentials cannot travel in the security header, so they
+        // go as message headers with the first call of the session, which logs the session on.
+        private void GetVersionWithLogOn()
+        {
+            var credentials = ChannelFactory.Endpoint.Behaviors.Find<ClientCredentials>();
+            if (!authentify || NetTcpSecurityMode != SecurityMode.None || credentials == null)
+            {
+                serviceInstance.GetVersion();
+                return;
+            }
+
+            using (new OperationContextScope((IContextChannel)serviceInstance))
+            {
+                var headers = OperationContext.Current.OutgoingMessageHeaders;
+                headers.Add(MessageHeader.CreateHeader("UserName", LogOnHeaderNamespace, credentials.UserName.UserName));
+                headers.Add(MessageHeader.CreateHeader("Password", LogOnHeaderNamespace, credentials.UserName.Password));
+                serviceInstance.GetVersion();
+            }
         }
 
         private void Ping()

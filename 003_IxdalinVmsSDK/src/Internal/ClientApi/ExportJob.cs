@@ -21,7 +21,7 @@ namespace Ixdalin.Vms.SDK.Internal.ClientApi
              {
                PerCamera = exportResult.PerCamera.Select(s => new ExportResultPerCamera()
                                                               {
-                                                                Camera = new Camera(s.Id.ServerId, s.Id.DeviceId),
+                                                                Camera = new Camera(s.Id.DeviceId, s.Id.ServerId),
                                                                 Error = (CameraExportError?)s.Error
                                                               }).ToArray()
              };

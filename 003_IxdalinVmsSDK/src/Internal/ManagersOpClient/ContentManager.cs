@@ -21,7 +21,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersOpClient
         {
             return Execute(() =>
             {
-                var imagePanePosition = service.GetParticularImagePane((int)ImagePaneType.Selected);
+                var imagePanePosition = service.GetParticularImagePane((int)OpClientSdkContracts.SelectedImagePane.SelectedPane);
                 return imagePanePosition == null ? null : imagePanePosition.ToImagePane();
             });
         }
@@ -30,7 +30,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersOpClient
         {
             return Execute(() =>
             {
-                var imagePanePosition = service.GetParticularImagePane((int)ImagePaneType.FreePlayback);
+                var imagePanePosition = service.GetParticularImagePane((int)OpClientSdkContracts.SelectedImagePane.NextFreeInPlayback);
                 return imagePanePosition == null ? null : imagePanePosition.ToImagePane();
             });
         }
@@ -39,7 +39,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersOpClient
         {
             return Execute(() =>
             {
-                var imagePanePosition = service.GetParticularImagePane((int)ImagePaneType.FreeLive);
+                var imagePanePosition = service.GetParticularImagePane((int)OpClientSdkContracts.SelectedImagePane.NextFreeInLive);
                 return imagePanePosition == null ? null : imagePanePosition.ToImagePane();
             });
         }
@@ -124,7 +124,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersOpClient
             {
                 var content = service.GetContentFromImagePane(pane.ToImagePanePos());
 
-                if (content != null && content.ContentType == CameoContent.TypeCamera)
+                if (content != null && content.ContentType == OpClientSdkContracts.CameoContent.TypeCamera)
                 {
                     return new Camera(content.ContentId.DeviceId, content.ContentId.ServerId);
                 }
@@ -139,7 +139,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersOpClient
             {
                 var content = service.GetContentFromImagePane(pane.ToImagePanePos());
 
-                if (content != null && content.ContentType == CameoContent.TypeMap)
+                if (content != null && content.ContentType == OpClientSdkContracts.CameoContent.TypeMap)
                 {
                     return new Document(content.ContentId.DeviceId, content.ContentId.ServerId);
                 }
@@ -168,7 +168,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersOpClient
             {
                 var content = service.GetContentFromImagePane(pane.ToImagePanePos());
 
-                if (content != null && content.ContentType == CameoContent.TypeSequence)
+                if (content != null && content.ContentType == OpClientSdkContracts.CameoContent.TypeSequence)
                 {
                     return new Sequence(content.ContentId.DeviceId, content.ContentId.ServerId);
                 }

@@ -21,18 +21,18 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersOpClient
         public void PlayStop()
         {
             // Each command is sent to the service as the integer value of its
-            // PlaybackWindowCommands member.
-            Execute(() => service.ExecuteCommandInTimeline((int) PlaybackWindowCommands.PLAY_STOP_CMD));
+            // TimelineCommand member.
+            Execute(() => service.ExecuteCommandInTimeline((int) TimelineCommand.PlayStop));
         }
 
         public void PlayBackward()
         {
-            Execute(() => service.ExecuteCommandInTimeline((int) PlaybackWindowCommands.BACKWARD_PLAY_CMD));
+            Execute(() => service.ExecuteCommandInTimeline((int) TimelineCommand.PlayBackward));
         }
 
         public void PlayForward()
         {
-            Execute(() => service.ExecuteCommandInTimeline((int) PlaybackWindowCommands.FORWARD_PLAY_CMD));
+            Execute(() => service.ExecuteCommandInTimeline((int) TimelineCommand.PlayForward));
         }
 
 
@@ -42,12 +42,12 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersOpClient
         /// </summary>
         public void PlayMoveToBegin()
         {
-            Execute(() => service.ExecuteCommandInTimeline((int) PlaybackWindowCommands.MOVE_TO_BEGIN_CMD));
+            Execute(() => service.ExecuteCommandInTimeline((int) TimelineCommand.PlayMoveToBegin));
         }
 
         public void PlayMoveToEnd()
         {
-            Execute(() => service.ExecuteCommandInTimeline((int) PlaybackWindowCommands.MOVE_TO_END_CMD));
+            Execute(() => service.ExecuteCommandInTimeline((int) TimelineCommand.PlayMoveToEnd));
         }
 
 
@@ -57,12 +57,12 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersOpClient
         /// </summary>
         public void PlaySingleBackward()
         {
-            Execute(() => service.ExecuteCommandInTimeline((int) PlaybackWindowCommands.SINGLE_BACKWARD_CMD));
+            Execute(() => service.ExecuteCommandInTimeline((int) TimelineCommand.PlaySingleBackward));
         }
 
         public void PlaySingleForward()
         {
-            Execute(() => service.ExecuteCommandInTimeline((int) PlaybackWindowCommands.SINGLE_FORWARD_CMD));
+            Execute(() => service.ExecuteCommandInTimeline((int) TimelineCommand.PlaySingleForward));
         }
 
 

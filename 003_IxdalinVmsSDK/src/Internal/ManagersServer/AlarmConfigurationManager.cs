@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Ixdalin.Vms.SDK.Internal.ServerSdkContracts;
-using Ixdalin.Vms.SDK.Internal.Types;
 
 namespace Ixdalin.Vms.SDK.Internal.ManagersServer
 {

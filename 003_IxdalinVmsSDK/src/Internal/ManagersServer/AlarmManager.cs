@@ -33,7 +33,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersServer
 
         public bool IsAlarmListEmpty()
         {
-            return Execute(() => !alarmManagerService.ContainsAlarms((int) ServerSdkContracts.AlarmExcludeFilter.NoFilter));
+            return Execute(() => !alarmManagerService.ContainsAlarms((int) ServerSdkContracts.AlarmListExcludeFilter.None));
         }
 
         public bool IsAlarmListEmpty(FilterAlarmType filter)

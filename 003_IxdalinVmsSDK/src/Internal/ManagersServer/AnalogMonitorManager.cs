@@ -35,7 +35,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersServer
             return Execute(() =>
             {
                 // Guid.Empty here passes no server id to the lookup.
-                var analogMonitorBigId = deviceManagerSdkService.GetDeviceIdByLogNumber(nr, (int) DeviceType.AnalogMonitor, Guid.Empty);
+                var analogMonitorBigId = deviceManagerSdkService.GetDeviceIdByLogNumber(nr, (int) DeviceType.Monitor, Guid.Empty);
                 // If nothing is found, the DeviceId comes back empty and the number is set to 0,
                 // so a bad number gives an empty monitor. For example, number 7 with no match
                 // gives a monitor numbered 0.

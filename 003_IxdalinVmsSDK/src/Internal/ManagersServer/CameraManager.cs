@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Ixdalin.Vms.SDK.Internal.Extensions;
 using Ixdalin.Vms.SDK.Internal.ManagerHelpers;
-using Ixdalin.Vms.SDK.Internal.ManagersClient;
 using Ixdalin.Vms.SDK.Internal.ServerSdkContracts;
 
 namespace Ixdalin.Vms.SDK.Internal.ManagersServer

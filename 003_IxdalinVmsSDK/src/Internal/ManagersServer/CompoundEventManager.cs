@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ixdalin.Vms.SDK.Internal.ManagerHelpers;
-using Ixdalin.Vms.SDK.Internal.ManagersClient;
 using Ixdalin.Vms.SDK.Internal.ServerSdkContracts;
 
 namespace Ixdalin.Vms.SDK.Internal.ManagersServer

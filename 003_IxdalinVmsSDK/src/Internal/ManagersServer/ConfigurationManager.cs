@@ -1,4 +1,3 @@
-using Ixdalin.Vms.SDK.Internal.ManagersClient;
 
 namespace Ixdalin.Vms.SDK.Internal.ManagersServer
 {

@@ -125,7 +125,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersServer
 			{
 				return;
 			}
-			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)PlayCommand.Pause));
+			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)SequencePlayCommand.Pause));
 		}
 
 		public void PlayBackward(Sequence sequence)
@@ -134,7 +134,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersServer
 			{
 				return;
 			}
-			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)PlayCommand.PlayBackward));
+			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)SequencePlayCommand.PlayBackward));
 		}
 
 		public void StepBackward(Sequence sequence)
@@ -143,7 +143,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersServer
 			{
 				return;
 			}
-			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)PlayCommand.StepBackward));
+			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)SequencePlayCommand.StepBackward));
 		}
 
 		public void PlayForward(Sequence sequence)
@@ -152,7 +152,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersServer
 			{
 				return;
 			}
-			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)PlayCommand.PlayForward));
+			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)SequencePlayCommand.PlayForward));
 		}
 
 		public void StepForward(Sequence sequence)
@@ -161,7 +161,7 @@ namespace Ixdalin.Vms.SDK.Internal.ManagersServer
 			{
 				return;
 			}
-			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)PlayCommand.StepForward));
+			Execute(() => sequenceManagerSdkService.ExecutePlayCommand(GetBigIdBySequence(sequence), (int)SequencePlayCommand.StepForward));
 		}
 
 		private SequenceSeed GetSequenceSeedByBigId(BigId id)

@@ -10,6 +10,11 @@ namespace Ixdalin.Vms.SDK.Internal.OpClientSdkContracts;
 [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.boschsecurity.com/Vms/OpClientSdkService/2018")]
 public class CameoContent
 {
+    // Values of ContentType.
+    public const int TypeCamera = (int)TypeOfContent.Camera;
+    public const int TypeMap = (int)TypeOfContent.Document;
+    public const int TypeSequence = (int)TypeOfContent.Sequence;
+
     [System.Runtime.Serialization.DataMemberAttribute()]
     public int ContentType
     {
