@@ -107,11 +107,22 @@ namespace Solrovia.Diagnostics
 
         SystemStateInfo = 81,
 
+        Generic = 82,
+        UploadError = 83,
+        Server_WCF_FaultException = 84,
+        ResubscribeSingle = 85,
+        ResubscribeMultiple = 86,
+        AAResubscribe = 87,
+        AAResubscribeError = 88,
+        FailoverManagerHeartbeatError = 89,
+        FailoverManagerToManyFailoverAttempts = 90,
+
         /// <summary>
         /// Protocol service codes start at 1004 and jump by hundreds, keeping them apart from the
         /// low range; 1004 to 1008, 1100, 1200 and 1300 to 1301 are taken.
         /// </summary>
         ProtocolServiceInvalidMac = 1004,
+        MacError = ProtocolServiceInvalidMac,
         ProtocolServiceIncomingQueueFull = 1005,
         ProtocolServiceTranslationError = 1006,
         ProtocolServiceInvalidPassword = 1007,

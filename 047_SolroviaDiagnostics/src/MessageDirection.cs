@@ -15,5 +15,11 @@ namespace Solrovia.Diagnostics
         FromProtocolService_ToApplication = 3,
 
         Unknown = 4,
+
+        Outgoing = FromProtocolService_ToDevice,
+
+        Incoming = FromDevice_ToProtocolService,
+
+        In = FromDevice_ToProtocolService,
     }
 }

@@ -14,6 +14,21 @@ namespace Solrovia.Diagnostics
         /// <summary>
         /// One performance counter instance per process
         /// </summary>
-        Process
+        Process,
+
+        /// <summary>
+        /// Names for the one instance per process
+        /// </summary>
+        Global = Process,
+        Total = Process,
+        Base = Process,
+        Single = Process,
+        SingleInstance = Process,
+
+        /// <summary>
+        /// Names for an instance per thread
+        /// </summary>
+        MultiInstance = Thread,
+        AggregateAndNamedInstance = Thread
     }
 }

@@ -316,6 +316,11 @@ namespace Solrovia.Diagnostics
             doLog(Level.Info, string.Format(format, args));
         }
 
+        public void InfoFormat(IFormatProvider provider, string format, params object[] args)
+        {
+            doLog(Level.Info, string.Format(provider, format, args));
+        }
+
         public void Info(EventId id, object message, Exception exception)
         {
             doLog(Level.Info, id, message, exception);
@@ -376,6 +381,11 @@ namespace Solrovia.Diagnostics
             doLog(Level.Warn, string.Format(format, args));
         }
 
+        public void WarnFormat(IFormatProvider provider, string format, params object[] args)
+        {
+            doLog(Level.Warn, string.Format(provider, format, args));
+        }
+
         public void Warn(EventId id, object message, Exception exception)
         {
             doLog(Level.Warn, id, message, exception);
@@ -384,6 +394,14 @@ namespace Solrovia.Diagnostics
         public void Warn(EventId id, object message)
         {
             doLog(Level.Warn, id, message);
+        }
+
+        /// <summary>
+        /// The id is an <see cref="EventId"/> value given as a number.
+        /// </summary>
+        public void Warn(int id, object message)
+        {
+            Warn((EventId)id, message);
         }
 
         public void WarnFormat(EventId id, string format, object arg0, object arg1, object arg2)

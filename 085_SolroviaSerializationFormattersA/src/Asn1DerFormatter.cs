@@ -7,9 +7,29 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
     using System.Reflection;
     using System.Runtime.Serialization;
 
-    public class Asn1DerFormatter
+    public class Asn1DerFormatter : IFormatter
     {
         #region Constructors
+
+        public Asn1DerFormatter(Type type)
+            : this(type, false, new StreamingContext())
+        {
+        }
+
+        public Asn1DerFormatter(Type type, bool explicitTags)
+            : this(type, explicitTags, new StreamingContext())
+        {
+        }
+
+        public Asn1DerFormatter(bool explicitTags)
+            : this(explicitTags, new StreamingContext())
+        {
+        }
+
+        public Asn1DerFormatter(ITypeLookup typeHashLookup, bool explicitTags)
+            : this(typeHashLookup, explicitTags, new StreamingContext())
+        {
+        }
 
         public Asn1DerFormatter(StreamingContext context)
             : this((Type)null, false, context)
@@ -615,6 +635,10 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
         }
 
         public StreamingContext Context { get; set; }
+
+        public SerializationBinder Binder { get; set; }
+
+        public ISurrogateSelector SurrogateSelector { get; set; }
 
 		#endregion
 		#region Implementation of interfaces

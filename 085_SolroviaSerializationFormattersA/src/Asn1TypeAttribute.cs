@@ -79,6 +79,12 @@ namespace Solrovia.Serialization.Formatters.Asn1
 		/// <param name="sequenceOrder">Sequential order, where applicable.</param>
 		public Asn1TypeAttribute(UniversalType asn1PropertyType, int sequenceOrder) : this(PropertyClass.Universal, TagType.Implicit, asn1PropertyType, -1L, sequenceOrder, null) { }
 
+		/// <summary>
+		/// Initializes a new instance with no sequence order.
+		/// </summary>
+		/// <param name="asn1PropertyType">Asn1PropertyType.</param>
+		public Asn1TypeAttribute(UniversalType asn1PropertyType) : this(asn1PropertyType, -1) { }
+
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="T:Solrovia.Serialization.Formatters.Asn1.Asn1TypeAttribute"/> class.

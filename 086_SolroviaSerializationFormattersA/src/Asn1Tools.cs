@@ -32,5 +32,10 @@ namespace Solrovia.Serialization.Formatters.Asn1
 			}
 		}
 
+		public static object FromByteArray(this Asn1DerFormatter asn1Formatter, byte[] bytes)
+		{
+			return FromByteArray<object>(asn1Formatter, bytes);
+		}
+
 	}
 }

@@ -259,7 +259,7 @@ namespace Solrovia.Threading.Collections
 			}
 			else
 			{
-				if (NumberOfQueuedItems > queueMaxSize)
+				if (NumberOfQueuedItems >= queueMaxSize)
 				{
 					if(log.IsWarnEnabled) log.Warn("Queue size cannot exceed " + queueMaxSize.ToString());
 					throw new LockFreeFifoStorageException(string.Format(CultureInfo.InvariantCulture,

@@ -173,7 +173,7 @@ namespace Solrovia.ResourceManagement
     /// <returns>String containing the specified resource string. If a resource cannot be located, a string
     /// containing the key is returned.
     /// </returns>
-    public static string GetString(string key, string[] substitutions)
+    public static string GetString(string key, params string[] substitutions)
     {
       // This starts empty and ends up holding the key when the lookup fails, so the same variable
       // serves as the fallback return value.

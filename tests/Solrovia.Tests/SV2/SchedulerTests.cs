@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Solrovia.Threading.Collections;
+using Xunit;
+
+namespace Solrovia.Tests
+{
+    public class SchedulerTests
+    {
+        [Fact]
+        public void FiresItemsWhenDueInTimeOrderAndNotOnceRemoved()
+        {
+            var fired = new List<string>();
+            using (var done = new ManualResetEvent(false))
+            using (var scheduler = new Scheduler<string>("sv2"))
+            {
+                scheduler.OnItemTimeout += (s, e) =>
+                {
+                    lock (fired) fired.Add(e.Item);
+                    if (e.Item == "last") done.Set();
+                };
+                var start = DateTime.UtcNow;
+                scheduler.Enqueue("last", TimeSpan.FromMilliseconds(600));
+                scheduler.Enqueue("removed", TimeSpan.FromMilliseconds(300));
+                scheduler.Enqueue("first", TimeSpan.FromMilliseconds(200));
+                scheduler.Remove("removed");
+
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(10)));
+                Assert.True(DateTime.UtcNow - start >= TimeSpan.FromMilliseconds(550));
+                lock (fired) Assert.Equal(new[] { "first", "last" }, fired);
+                Assert.Equal(0, scheduler.NumberOfEnqueuedItems);
+            }
+        }
+    }
+}
