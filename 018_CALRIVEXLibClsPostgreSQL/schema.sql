@@ -18,10 +18,3 @@ CREATE TABLE IF NOT EXISTS topelog (
     controller_id text, controller_name text, monitor text, camera text, recorder text, param text,
     msg_id text, msg_desc text);
 
--- GetRecordData lists the camera IDs unquoted (IN (0300042, ...)) against the text it builds from unit and lcam;
--- PostgreSQL 8.3 and later have no implicit cast for that, so the comparison is given as numeric.
-CREATE OR REPLACE FUNCTION text_eq_bigint(text, bigint) RETURNS boolean
-    AS 'SELECT $1::bigint = $2' LANGUAGE sql IMMUTABLE;
-DO $$ BEGIN
-    CREATE OPERATOR = (LEFTARG = text, RIGHTARG = bigint, FUNCTION = text_eq_bigint);
-EXCEPTION WHEN duplicate_function THEN NULL; END $$;

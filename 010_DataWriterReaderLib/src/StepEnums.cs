@@ -5,7 +5,17 @@ namespace DataWriterReaderLib {
         Canceled = 2,
         Failed = 3,
         NotAvailable = 4,
-        Unknown = 255
+        ErrorIgnored = 5,
+        Unknown = 255,
+        // Names the callers use for the states above.
+        Unset = NotProcessed,
+        Wait = NotProcessed,
+        Passed = Completed,
+        Ok = Completed,
+        Success = Completed,
+        End = Completed,
+        Error = Failed,
+        NotSupported = NotAvailable
     }
 
     /// <summary>
@@ -23,6 +33,25 @@ namespace DataWriterReaderLib {
         /// All is 31; a flag test against All is true if any single step bit is set.
         /// </summary>
         All = ReadId | Encode | Print | Hologram | Read,
-        PrintAndEncode = Encode | Print
+        PrintAndEncode = Encode | Print,
+        // Choices of the operator, not steps.
+        Auto = 64,
+        Proceed = 128,
+        ClientImplementation = 256,
+        Unknown = 512,
+        // Names the callers use for the steps above.
+        Unset = None,
+        none = None,
+        IdentifierRead = ReadId,
+        Second = ReadId,
+        Swipe = ReadId,
+        Encoding = Encode,
+        ReadRFIDTag = Encode,
+        First = Encode,
+        Printing = Print,
+        Third = Print,
+        HologramData = Hologram,
+        WriteHologram = Hologram,
+        CardLocation = Read
     }
 }

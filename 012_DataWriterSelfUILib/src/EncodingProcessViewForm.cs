@@ -10,7 +10,8 @@ namespace DataWriterSelfUILib {
     public enum EncodingMessageType : long {
         Error,
         Warning,
-        Info
+        Info,
+        Information = Info
     }
     /// <summary>
     /// Visual state that accompanies a message; None is the zero value and so the default.
@@ -20,7 +21,21 @@ namespace DataWriterSelfUILib {
         Idle,
         Processing,
         Success,
-        Failed
+        Failed,
+        Information,
+        Init,
+        Working,
+        Encoding,
+        Waiting,
+        WaitingInput,
+        WaitingProcessing,
+        Canceled,
+        // Names the callers use for the states above.
+        Default = None,
+        Unset = None,
+        Busy = Processing,
+        Successful = Success,
+        Error = Failed
     }
     public enum TaskState {
         Unknown,
@@ -34,7 +49,10 @@ namespace DataWriterSelfUILib {
         None,
         Retry,
         Cancel,
-        Skip
+        Skip,
+        Unknown,
+        Ok,
+        Unset = None
     }
     /// <summary>
     /// Form hosting an encoding process view, exposing its owner form for dialogs and taking the

@@ -15,6 +15,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Windows.Threading;
 using System.Globalization;
+using Common = CALRIVEX.Lib.Common;
 
 namespace n3rConverter
 {

@@ -9,7 +9,7 @@ namespace BRARINIA.ZENRELIA.Resource {
     /// A static class cannot be instantiated or derived from. Here it holds only the nested enum,
     /// so every use is written as OldResManager.TextIdentifiers.
     /// </summary>
-    public static class OldResManager {
+    public static partial class OldResManager {
         #region Nested type: TextIdentifiers
 
         /// <summary>

@@ -271,8 +271,8 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
                 }
                 return E_PARAMERR;
             }
-            // Only IDs that parse as whole numbers in the invariant culture reach the IN list,
-            // which is written into the SQL text unquoted.
+            // Only IDs that parse as whole numbers in the invariant culture, bare or quoted, reach
+            // the IN list, which is written into the SQL text as they are.
             if (!IsNumericList(cameraID))
             {
                 if (psql != null)
@@ -991,9 +991,11 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
             foreach (string s in ids)
             {
                 long n;
-                // Rejects an entry only when it is not a whole number, so an empty array passes.
+                // Rejects an entry only when it is not a whole number, bare or in one pair of
+                // single quotes as the panels send it, so an empty array passes.
                 // Callers check the length themselves.
-                if (!long.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
+                string id = s.Length > 1 && s[0] == '\'' && s[s.Length - 1] == '\'' ? s.Substring(1, s.Length - 2) : s;
+                if (!long.TryParse(id, NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
                 {
                     return false;
                 }

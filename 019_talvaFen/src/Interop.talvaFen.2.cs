@@ -1130,7 +1130,7 @@ namespace talvaFen
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            typeof(object).GetMethod("Finalize", global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             global::System.GC.SuppressFinalize((object)this);
         }
     }

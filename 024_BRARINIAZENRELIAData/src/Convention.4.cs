@@ -1,7 +1,7 @@
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Standard;
 using BRARINIA.ZENRELIA.Protocol.IProtocol;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using BRARINIA.ZENRELIA.Common;
 
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.UserSettings;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 
 using BRARINIA.ZENRELIA.Data.Units;

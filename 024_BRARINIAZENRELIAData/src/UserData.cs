@@ -2,7 +2,7 @@
 
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 #endregion
 

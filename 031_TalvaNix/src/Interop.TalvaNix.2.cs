@@ -542,6 +542,8 @@ namespace TalvaNix {
     [ComSourceInterfaces("TalvaNix._IatAlarm3Events\0\0")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class atAlarm3Class : IatAlarm3, atAlarm3, _IatAlarm3Events_Event {
+        public virtual extern event _IatAlarm3Events_OnAlarmEventHandler OnAlarm;
+        public virtual extern event _IatAlarm3Events_OnConnectionStatusEventHandler OnConnectionStatus;
         
         /// <summary>
         /// Like the availability class, this reports its result through an OnConnectionStatus event
@@ -590,6 +592,8 @@ namespace TalvaNix {
     [ComSourceInterfaces("TalvaNix._IatAvailabilityEvents\0\0")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class atAvailabilityClass : IatAvailability, atAvailability, _IatAvailabilityEvents_Event {
+        public virtual extern event _IatAvailabilityEvents_OnConnectionStatusEventHandler OnConnectionStatus;
+        public virtual extern event _IatAvailabilityEvents_OnAvailabilityEventHandler OnAvailability;
         
         /// <summary>
         /// The reply is an OnConnectionStatus event carrying an atConnectionStatus2 value, in which

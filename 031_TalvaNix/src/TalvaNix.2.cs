@@ -14,6 +14,9 @@ namespace TalvaNix
     [ComSourceInterfaces("TalvaNix._IatInteractiveMessagingEvents\0\0")]
     public class atInteractiveMessagingClass : IatInteractiveMessaging, atInteractiveMessaging, _IatInteractiveMessagingEvents_Event
     {
+        public virtual extern event _IatInteractiveMessagingEvents_OnConnectionStatusEventHandler OnConnectionStatus;
+        public virtual extern event _IatInteractiveMessagingEvents_OnResponseEventHandler OnResponse;
+        public virtual extern event _IatInteractiveMessagingEvents_OnTransmissionStatusEventHandler OnTransmissionStatus;
         /// <summary>
         /// Calls are forwarded to the COM object through the interface slot for this member, so the
         /// order and signatures of these externs must match the interop interface exactly.
@@ -67,6 +70,7 @@ namespace TalvaNix
     [ComSourceInterfaces("TalvaNix._IatLicensingEvents\0\0")]
     public class atLicensingClass : IatLicensing, atLicensing, _IatLicensingEvents_Event
     {
+        public virtual extern event _IatLicensingEvents_OnConnectionStatusEventHandler OnConnectionStatus;
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern void QueryConnectionStatus();
@@ -126,6 +130,9 @@ namespace TalvaNix
     [ComSourceInterfaces("TalvaNix._IatMessaging2Events\0\0")]
     public class atMessaging2Class : IatMessaging2, atMessaging2, _IatMessaging2Events_Event
     {
+        public virtual extern event _IatMessaging2Events_OnMessageStatusEventHandler OnMessageStatus;
+        public virtual extern event _IatMessaging2Events_OnAcknowledgeEventHandler OnAcknowledge;
+        public virtual extern event _IatMessaging2Events_OnConnectionStatusEventHandler OnConnectionStatus;
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         public virtual extern int Send([In] int RequestedMsgID);
@@ -157,6 +164,8 @@ namespace TalvaNix
     [ComSourceInterfaces("TalvaNix._IatMobileData2Events\0\0")]
     public class atMobileData2Class : IatMobileData2, atMobileData2, _IatMobileData2Events_Event
     {
+        public virtual extern event _IatMobileData2Events_OnMobileDataEventHandler OnMobileData;
+        public virtual extern event _IatMobileData2Events_OnConnectionStatusEventHandler OnConnectionStatus;
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(2)]
         public virtual extern void QueryConnectionStatus();
@@ -172,6 +181,8 @@ namespace TalvaNix
     [ComSourceInterfaces("TalvaNix._IatPagingSubscriptionEvents\0\0")]
     public class atPagingSubscriptionClass : IatPagingSubscription, atPagingSubscription, _IatPagingSubscriptionEvents_Event
     {
+        public virtual extern event _IatPagingSubscriptionEvents_OnConnectionStatusEventHandler OnConnectionStatus;
+        public virtual extern event _IatPagingSubscriptionEvents_OnPagingEventHandler OnPaging;
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern void QueryConnectionStatus();
@@ -217,6 +228,7 @@ namespace TalvaNix
     [ComSourceInterfaces("TalvaNix._IatSystemStatusEvents\0\0")]
     public class atSystemStatusClass : IatSystemStatus, atSystemStatus, _IatSystemStatusEvents_Event
     {
+        public virtual extern event _IatSystemStatusEvents_OnSystemStatusEventHandler OnSystemStatus;
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern void QueryConnectionStatus();

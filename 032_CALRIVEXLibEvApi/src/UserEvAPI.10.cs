@@ -7,7 +7,7 @@ using System.IO;
 using System.Diagnostics;
 using System.Security;
 using Microsoft.Win32;
-using CALRIVEX.Lib.EvApi.Properties;
+using UA = AsmASCIIUnmanagedAPI;
 
 namespace CALRIVEX.Lib.EvApi
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Linq;
+using UA = AsmASCIIUnmanagedAPI;
 
 namespace CALRIVEX.Lib.EvApi
 {
@@ -14,7 +15,6 @@ namespace CALRIVEX.Lib.EvApi
     /// </summary>
     public partial class UserEvAPI : UserControl
     {
-        private static readonly DateTime UNIX_EPOCH = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         
         # region 内部クラス
 
@@ -52,6 +52,7 @@ namespace CALRIVEX.Lib.EvApi
         /// </summary>
         public enum ErrorType
         {
+            Success = 0,
             ParameterError = -1,            /// 引数が正しくない
             DllNotFound = -2,               /// dllが見つからない
             OpenError = -3,                 /// EvAPIのオープン失敗
@@ -180,7 +181,9 @@ namespace CALRIVEX.Lib.EvApi
         private enum DirectionType
         {
             Normal = 0,
-            Reverse = 1
+            Reverse = 1,
+            FORWARD = Normal,
+            REVERSE = Reverse
         }
 
         /// <summary>

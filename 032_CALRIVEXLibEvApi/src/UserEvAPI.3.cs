@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 // for event function
 using System.Runtime.InteropServices;
+using UA = AsmASCIIUnmanagedAPI;
 
 namespace CALRIVEX.Lib.EvApi
 {
@@ -194,7 +195,7 @@ namespace CALRIVEX.Lib.EvApi
             TimerSelect.Start();
             //--------------------------------------------
 
-            Direction = (int)PTZDirection.EVAPI_PTZ_STOP;
+            Direction = (int)EVAPI_PTZControl.Stop;
             Speed = 1;
             return 0;
         }
@@ -280,7 +281,7 @@ namespace CALRIVEX.Lib.EvApi
                 for (int i = 0; i < MonitorInfoList.Count; i++)
                 {
                     // Revert re-subclassing
-                    Win32.SetWindowLong(MonitorInfoList[i].BaseInfo.WindowHandle, Win32.EncodeEnum.GWL_WNDPROC, MonitorInfoList[i].OriginalWndPorc);
+                    UA.SetWindowLong(MonitorInfoList[i].BaseInfo.WindowHandle, UA.GWL_WNDPROC, MonitorInfoList[i].OriginalWndPorc);
                 }
                 MonitorInfoList.Clear();
             }

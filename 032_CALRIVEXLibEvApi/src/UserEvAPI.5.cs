@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
+using UA = AsmASCIIUnmanagedAPI;
 
 namespace CALRIVEX.Lib.EvApi
 {
@@ -228,7 +229,7 @@ namespace CALRIVEX.Lib.EvApi
 
             this.PlayingIntervalEnterPoint = UserEvAPI.UNIX_EPOCH;
             this.PlayingIntervalFinishPoint = UserEvAPI.UNIX_EPOCH;
-            this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+            this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
             this.ImageResolutionGetFlag = true;
             this.RecordStatusFirstAction = true;
             this.RecordStatusSkipStartNotice = false;
@@ -295,7 +296,7 @@ namespace CALRIVEX.Lib.EvApi
 
             switch (CommandB)
             {
-                case (int)PlayCommand.STOP:
+                case (int)PlayControlType.StopPlay:
 
                     // STOP drops search results, the frame timer and audio output, then leaves
                     // playback.
@@ -308,7 +309,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.LIVE:
+                case (int)PlayControlType.StopLive:
 
 
                     // With no monitor cameras, only the single live camera and its audio are
@@ -364,7 +365,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.PAUSE:
+                case (int)PlayControlType.Pause:
 
                     // Pause is expressed as speed 0 and a zero frame ratio. Buffered audio is
                     // reset so it does not play on after the pause.
@@ -382,7 +383,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.HISPEED_PLAY:
+                case (int)PlayControlType.Play:
 
                     this.Direction = (int)DirectionType.FORWARD;
                     this.Speed = speed;
@@ -476,7 +477,7 @@ namespace CALRIVEX.Lib.EvApi
                             StoredTime = StoredTime.AddMilliseconds(uni_ms_utc);
                             this.PlayNow = StoredTime;
 
-                            this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+                            this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
                             this.RecordStatusFirstAction = true;
                             this.RecordStatusSkipStartNotice = false;
                             this.UseCachedFrame = true;
@@ -512,7 +513,7 @@ namespace CALRIVEX.Lib.EvApi
 
                             this.SetFrameSpeedRatio = 0;
 
-                            this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+                            this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
                             this.RecordStatusFirstAction = true;
                             this.RecordStatusSkipStartNotice = false;
                             this.UseCachedFrame = true;
@@ -543,7 +544,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.HISPEED_REV:
+                case (int)PlayControlType.RevPlay:
 
                     this.Direction = (int)DirectionType.REVERSE;
                     this.Speed = speed;
@@ -623,7 +624,7 @@ namespace CALRIVEX.Lib.EvApi
                             StoredTime = StoredTime.AddMilliseconds(uni_ms_utc);
                             this.PlayNow = StoredTime;
 
-                            this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+                            this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
                             this.RecordStatusFirstAction = true;
                             this.RecordStatusSkipStartNotice = false;
                             this.UseCachedFrame = true;
@@ -656,7 +657,7 @@ namespace CALRIVEX.Lib.EvApi
 
                             this.SetFrameSpeedRatio = 0;
 
-                            this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+                            this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
                             this.RecordStatusFirstAction = true;
                             this.RecordStatusSkipStartNotice = false;
                             this.UseCachedFrame = true;
@@ -687,7 +688,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.NEXT_FRAME:
+                case (int)PlayControlType.NFrame:
 
                     // A step is ignored while a search or previous-frame step is still being
                     // prepared.
@@ -764,7 +765,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.PREV_FRAME:
+                case (int)PlayControlType.PFrame:
 
                     if (myState == StateType.PLAY_READY || myState == StateType.PLAY_PREVFRAME_READY)
                     {
@@ -828,7 +829,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.SLOW_FASTER:
+                case (int)PlayControlType.HiSpeed:
 
                     // SLOW_FASTER acts only while playing forward. Speed rises by one, capped at
                     // 7, so from pause (speed 0) it goes to 1.
@@ -861,7 +862,7 @@ namespace CALRIVEX.Lib.EvApi
                         {
                             Trace.WriteLine("after MultiSyncPause process");
                             this.SetFrameSpeedRatio = 0;
-                            this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+                            this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
                             this.RecordStatusFirstAction = true;
                             this.RecordStatusSkipStartNotice = false;
                             this.UseCachedFrame = true;
@@ -911,7 +912,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.SLOW_FASTER_REV:
+                case (int)PlayControlType.HiSpeedRev:
 
                     // This is the mirror of SLOW_FASTER for reverse playback.
                     if (this.Direction != (int)DirectionType.FORWARD)
@@ -943,7 +944,7 @@ namespace CALRIVEX.Lib.EvApi
                         {
                             Trace.WriteLine("after MultiSyncPause process");
                             this.SetFrameSpeedRatio = 0;
-                            this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+                            this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
                             this.RecordStatusFirstAction = true;
                             this.RecordStatusSkipStartNotice = false;
                             this.UseCachedFrame = true;
@@ -988,7 +989,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.GOTO_END:
+                case (int)PlayControlType.NRecord:
 
                     // A jump is taken only from a state that already has playback data.
                     if (myState == StateType.PLAY_GOING
@@ -1010,7 +1011,7 @@ namespace CALRIVEX.Lib.EvApi
                         this.PlayingIntervalFinishPoint = UserEvAPI.UNIX_EPOCH;
                         this.ImageResolutionGetFlag = true;
 
-                        this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+                        this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
 
                         // GetNearbyRecordTime returns DateTime.MinValue when no recording is
                         // found. PlayNow then stays unchanged, but the message is still posted.
@@ -1048,7 +1049,7 @@ namespace CALRIVEX.Lib.EvApi
 
                     break;
 
-                case (int)PlayCommand.GOTO_BEGIN:
+                case (int)PlayControlType.PRecord:
 
                     if (myState == StateType.PLAY_GOING
                         || myState == StateType.PLAY_PAUSE
@@ -1069,7 +1070,7 @@ namespace CALRIVEX.Lib.EvApi
                         this.PlayingIntervalFinishPoint = UserEvAPI.UNIX_EPOCH;
                         this.ImageResolutionGetFlag = true;
 
-                        this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+                        this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
 
                         // The first record is found the same way as for GOTO_END, but searching
                         // backwards.
@@ -1155,7 +1156,7 @@ namespace CALRIVEX.Lib.EvApi
 
             // The image is cleared only when GapClearImage is 1 and the record status is
             // RecordFrameStart, before that status is reset below.
-            if (this.GapClearImage == 1 && this.InternalRecordStatus == (int)PlayStatusArgs.statusValue.RecordFrameStart)
+            if (this.GapClearImage == 1 && this.InternalRecordStatus == (int)RecordStatus.recTypeValue.start)
             {
                 Trace.WriteLine("ASM970.Lib.EvApi.UserEvAPI.PlayControlByTime,  Call ClearImageMain.");
                 ClearImageMain(this.Handle);
@@ -1165,7 +1166,7 @@ namespace CALRIVEX.Lib.EvApi
 
             this.PlayingIntervalEnterPoint = UserEvAPI.UNIX_EPOCH;
             this.PlayingIntervalFinishPoint = UserEvAPI.UNIX_EPOCH;
-            this.InternalRecordStatus = (int)PlayStatusArgs.statusValue.RecordFrameEnd;
+            this.InternalRecordStatus = (int)RecordStatus.recTypeValue.end;
             this.ImageResolutionGetFlag = true;
             this.RecordStatusFirstAction = true;
             this.RecordStatusSkipStartNotice = false;

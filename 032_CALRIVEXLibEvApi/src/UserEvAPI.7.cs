@@ -7,8 +7,7 @@ using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Threading;
-using CALRIVEX.Lib.Common;
-using Lib.EvApi;
+using UA = AsmASCIIUnmanagedAPI;
 
 #endregion
 
@@ -472,8 +471,8 @@ namespace CALRIVEX.Lib.EvApi
     {
        // Each public event only forwards subscribers to a private delegate field; raising happens
        // elsewhere through those fields.
-       add { bp += value; }
-       remove { bp -= value; }
+       add { onErrorEvent += value; }
+       remove { onErrorEvent -= value; }
     }
 
     // ///Mouse down event.
@@ -491,8 +490,8 @@ namespace CALRIVEX.Lib.EvApi
     //		e.AreaY : Area y[point].</param>
     public event EventHandler<MouseArgs> evMouseDown
     {
-       add { bq += value; }
-       remove { bq -= value; }
+       add { onMouseDownEvent += value; }
+       remove { onMouseDownEvent -= value; }
     }
 
     // ///Mouse up event.
@@ -500,8 +499,8 @@ namespace CALRIVEX.Lib.EvApi
     // <param name="e">[IN]See the parameter information 《evMouseDown》.</param>
     public event EventHandler<MouseArgs> evMouseUp
     {
-       add { br += value; }
-       remove { br -= value; }
+       add { onMouseUpEvent += value; }
+       remove { onMouseUpEvent -= value; }
     }
 
     // ///Mouse click event.
@@ -509,8 +508,8 @@ namespace CALRIVEX.Lib.EvApi
     // <param name="e">[IN]See the parameter information 《evMouseDown》.</param>
     public event EventHandler<MouseArgs> evMouseClick
     {
-       add { bs += value; }
-       remove { bs -= value; }
+       add { onClickEvent += value; }
+       remove { onClickEvent -= value; }
     }
 
     // ///Mouse double click event.
@@ -518,8 +517,8 @@ namespace CALRIVEX.Lib.EvApi
     // <param name="e">[IN]See the parameter information 《evMouseDown》.</param>
     public event EventHandler<MouseArgs> evMouseDblclick
     {
-       add { bt += value; }
-       remove { bt -= value; }
+       add { onDblclickEvent += value; }
+       remove { onDblclickEvent -= value; }
     }
 
     // ///Mouse wheel event.
@@ -527,8 +526,8 @@ namespace CALRIVEX.Lib.EvApi
     // <param name="e">[IN]See the parameter information 《evMouseDown》.</param>
     public event EventHandler<MouseArgs> evMouseWheel
     {
-       add { bu += value; }
-       remove { bu -= value; }
+       add { onMouseWheelEvent += value; }
+       remove { onMouseWheelEvent -= value; }
     }
 
     // ///Mouse move event.
@@ -536,8 +535,8 @@ namespace CALRIVEX.Lib.EvApi
     // <param name="e">[IN]See the parameter information 《evMouseDown》.</param>
     public event EventHandler<MouseArgs> evMouseMove
     {
-       add { bv += value; }
-       remove { bv -= value; }
+       add { onMouseMoveEvent += value; }
+       remove { onMouseMoveEvent -= value; }
     }
 
     // ///Playback status event.
@@ -548,8 +547,8 @@ namespace CALRIVEX.Lib.EvApi
     //		e.CurrentTime : Current time.</param>
     public event EventHandler<PlayStatusArgs> evPlayStatus
     {
-       add { bw += value; }
-       remove { bw -= value; }
+       add { onPlayStatusChangedEvent += value; }
+       remove { onPlayStatusChangedEvent -= value; }
     }
 
     // ///PSAPI disconnect event.
@@ -573,8 +572,8 @@ namespace CALRIVEX.Lib.EvApi
     //		e.CenterTime : Center time.</param>
     public event EventHandler<PSAPIPlayStatusArgs> evPSAPIPlayStatus
     {
-       add { bx += value; }
-       remove { bx -= value; }
+       add { onPSAPIPlayStatusChangedEvent += value; }
+       remove { onPSAPIPlayStatusChangedEvent -= value; }
     }
 
     // ///Record status event.
@@ -599,8 +598,8 @@ namespace CALRIVEX.Lib.EvApi
     //		e.DateTime : Incident date time.</param>
     public event EventHandler<RecordStatus> evRecordStatus
     {
-       add { bz += value; }
-       remove { bz -= value; }
+       add { onRecordStatusEvent += value; }
+       remove { onRecordStatusEvent -= value; }
     }
 
     // ///Alert status event.
@@ -611,8 +610,8 @@ namespace CALRIVEX.Lib.EvApi
     //			END		(2)	//End alert event.</param>
     public event EventHandler<DownloadStatus> evDownloadStatus
     {
-       add { ca += value; }
-       remove { ca -= value; }
+       add { onDownloadStatusEvent += value; }
+       remove { onDownloadStatusEvent -= value; }
     }
 
     // ///Alert status event.
@@ -635,8 +634,8 @@ namespace CALRIVEX.Lib.EvApi
     //		e.Y : The y coordinate where detected. (When MOTION_DETECTION)</param>
     public event EventHandler<AlarmType> evAlarm
     {
-       add { cc += value; }
-       remove { cc -= value; }
+       add { onAlarmStatusEvent += value; }
+       remove { onAlarmStatusEvent -= value; }
     }
 
     // ///Search event. (Alert appearance search event.)
@@ -650,8 +649,8 @@ namespace CALRIVEX.Lib.EvApi
     //		e.DateTime : Incident date time.</param>
     public event EventHandler<SearchStatus> evSearchStatus
     {
-       add { cd += value; }
-       remove { cd -= value; }
+       add { onSearchStatusEvent += value; }
+       remove { onSearchStatusEvent -= value; }
     }
 
     // ///Send one frame event.
@@ -661,8 +660,8 @@ namespace CALRIVEX.Lib.EvApi
     //		e.IsLastFrame : If that frame is last frame...</param>
     public event EventHandler<FrameStatus> evFrameStatus
     {
-       add { ce += value; }
-       remove { ce -= value; }
+       add { onFrameStatusChangedEvent += value; }
+       remove { onFrameStatusChangedEvent -= value; }
     }
 
     #endregion
@@ -694,25 +693,25 @@ namespace CALRIVEX.Lib.EvApi
 		{
 			switch (m.Msg)
 			{
-         case (int)User_WParam.SEARCH_COMPLETE_OK:
+         case WM_LEA_SEARCHCOMPLETE:
 				OnUserMessageSearchComplete();
             return;
-         case (int)User_WParam.DISPLAY_WINDOW:
+         case WM_LEA_DISPLAY:
             OnUserMessageDisplay(m);
             return;
-         case (int)User_WParam.CONFIG_CHANGE:
+         case WM_LEA_CONFIG:
 				OnUserMessageConfigNotice();
             return;
-			case (int) User_WParam.STORAGE_STATUS:
+			case WM_LEA_STORAGEALARM_1:
 				OnUserMessageStorageAlarm1();
 				return;
-			case (int) User_WParam.PLAY_EOF:
+			case WM_LEA_PLAYINGSEARCHRESULTCHECK:
 				OnUserMessagePlayingSearchResultCheck();
 				return;
-			case (int) User_WParam.AVAILABLE_MEDIA_SEARCH:
+			case WM_LEA_DOWNLOAD_COMPLETE:
 				OnUserMessageDownloadComplete();
 				return;
-			case (int) User_WParam.LIVE:
+			case WM_LEA_LIVE:
 				OnUserMessageLive();
 				return;
 			case (int) WM.PAINT:

@@ -1232,7 +1232,7 @@ namespace CALRIVEX.Lib.EvApi
 		/// Event output for error.
 		/// </summary>
 		/// <param name="err">error type.</param>
-		private int setEventError(ErrorType err, string str, uint[] CameraIDs=null, int[] CameraIndexes=null)
+		private int setEventError(ErrorType err, string str=null, uint[] CameraIDs=null, int[] CameraIndexes=null)
 		{
 			Trace.WriteLine("CALRIVEX.Lib.EvApi.UserEvAPI.setEventError");
 			if (null == str || 1 > str.Length)
@@ -1246,7 +1246,7 @@ namespace CALRIVEX.Lib.EvApi
 
 			// Errors are always traced, but an event is raised only when a handler exists and
 			// ErrorEnable is 1.
-			if (null != bp && 1 == ErrorEnable)
+			if (null != onErrorEvent && 1 == ErrorEnable)
 			{
 				string msg = err.ToString();
 
@@ -1287,7 +1287,7 @@ namespace CALRIVEX.Lib.EvApi
 					}
 				}
 				
-				bp.Invoke(
+				onErrorEvent.Invoke(
 					this,
 					new ErrorArgs((int)err, msg, IPAddr, CameraIDs, CameraIndexes)
 				);

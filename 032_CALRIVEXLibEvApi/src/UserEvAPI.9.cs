@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
+using UA = AsmASCIIUnmanagedAPI;
 
 namespace CALRIVEX.Lib.EvApi
 {
@@ -18,7 +19,7 @@ namespace CALRIVEX.Lib.EvApi
         {
             Trace.WriteLine("ASM970.Lib.EvApi.UserEvAPI.setEventMouseWheel");
 
-            if (MouseWheel == null)
+            if (onMouseWheelEvent == null)
             {
                 return;
             }
@@ -57,7 +58,7 @@ namespace CALRIVEX.Lib.EvApi
                             sNewwShift = 4;
                         }
 
-            MouseWheel(this, new MouseArgs(/*button*/sNewwShift, sbutton, sshift, x, y));
+            onMouseWheelEvent(this, new MouseArgs(/*button*/sNewwShift, sbutton, sshift, x, y));
         }
 
         // EVAPI_SetEventMouseMove
@@ -69,7 +70,7 @@ namespace CALRIVEX.Lib.EvApi
         /// <param name="lParam"></param>
         private void setEventMouseMove(int wParam, int lParam)
         {
-            if (MouseMove == null)
+            if (onMouseMoveEvent == null)
             {
                 return;
             }
@@ -105,7 +106,7 @@ namespace CALRIVEX.Lib.EvApi
                             sshift = 4;
                         }
 
-            MouseMove(this, new MouseArgs(sshift, sbutton, 0, x, y));
+            onMouseMoveEvent(this, new MouseArgs(sshift, sbutton, 0, x, y));
         }
 
         // EVAPI_SetEventMouseDown
@@ -136,7 +137,7 @@ namespace CALRIVEX.Lib.EvApi
             TimerSingleClick.Interval = SystemInformation.DoubleClickTime;
             TimerSingleClick.Start();
 
-            if (MouseDown == null)
+            if (onMouseDownEvent == null)
             {
                 return;
             }
@@ -145,7 +146,7 @@ namespace CALRIVEX.Lib.EvApi
                 return;
             }
 
-            MouseDown(this, new MouseArgs(sbutton, sshift, 0, x, y));
+            onMouseDownEvent(this, new MouseArgs(sbutton, sshift, 0, x, y));
         }
 
         // EVAPI_SetEventMouseUp
@@ -159,7 +160,7 @@ namespace CALRIVEX.Lib.EvApi
         {
             Trace.WriteLine("ASM970.Lib.EvApi.UserEvAPI.setEventMouseUp");
 
-            if (MouseUp == null)
+            if (onMouseUpEvent == null)
             {
                 return;
             }
@@ -173,7 +174,7 @@ namespace CALRIVEX.Lib.EvApi
             short sbutton = EventButton;
             short sshift = ToMouseEventShiftType(wParam);
 
-            MouseUp(this, new MouseArgs(sbutton, sshift, 0, x, y));
+            onMouseUpEvent(this, new MouseArgs(sbutton, sshift, 0, x, y));
         }
 
         /// <summary>
@@ -183,7 +184,7 @@ namespace CALRIVEX.Lib.EvApi
         {
             Trace.WriteLine("ASM970.Lib.EvApi.UserEvAPI.setEventClick");
 
-            if (Click == null)
+            if (onClickEvent == null)
             {
                 return;
             }
@@ -192,7 +193,7 @@ namespace CALRIVEX.Lib.EvApi
                 return;
             }
 
-            Click(this, new MouseArgs(button, shift, 0, x, y));
+            onClickEvent(this, new MouseArgs(button, shift, 0, x, y));
         }
 
         // EVAPI_SetEventDblClk
@@ -208,7 +209,7 @@ namespace CALRIVEX.Lib.EvApi
 
             TimerSingleClick.Stop();
 
-            if (DblClick == null)
+            if (onDblclickEvent == null)
             {
                 return;
             }
@@ -222,7 +223,7 @@ namespace CALRIVEX.Lib.EvApi
             short sbutton = EventButton;
             short sshift = ToMouseEventShiftType(wParam);
 
-            DblClick(this, new MouseArgs(sbutton, sshift, 0, x, y));
+            onDblclickEvent(this, new MouseArgs(sbutton, sshift, 0, x, y));
         }
 
         /// <summary>
@@ -319,7 +320,7 @@ namespace CALRIVEX.Lib.EvApi
             // when nobody listens.
             PlayStatus = (int)st;
 
-            if (PlayStatusChanged == null)
+            if (onPlayStatusChangedEvent == null)
             {
                 return;
             }
@@ -328,7 +329,7 @@ namespace CALRIVEX.Lib.EvApi
                 return;
             }
 
-            PlayStatusChanged(this, new PlayStatusArgs((int)st));
+            onPlayStatusChangedEvent(this, new PlayStatusArgs((int)st));
         }
 
         /// <summary>
@@ -340,7 +341,7 @@ namespace CALRIVEX.Lib.EvApi
             Trace.WriteLine("ASM970.Lib.EvApi.UserEvAPI.setEventPSAPIPlayStatus");
             PSAPIPlayStatus = (int)st;
 
-            if (PSAPIPlayStatusChanged == null)
+            if (onPSAPIPlayStatusChangedEvent == null)
             {
                 return;
             }
@@ -349,7 +350,7 @@ namespace CALRIVEX.Lib.EvApi
                 return;
             }
 
-            PSAPIPlayStatusChanged(this, new PSAPIPlayStatusArgs((int)st, idx));
+            onPSAPIPlayStatusChangedEvent(this, new PSAPIPlayStatusArgs((int)st, idx));
         }
 
         /// <summary>
@@ -358,7 +359,7 @@ namespace CALRIVEX.Lib.EvApi
         /// <param name="st"></param>
         /// <param name="recDT"></param>
         /// <param name="nextRecDT"></param>
-        private void setEventRecordStatus(RecordStatus.recTypeValue st, DateTime recDT, DateTime nextRecDT)
+        private void setEventRecordStatus(RecordStatus.recTypeValue st, DateTime recDT, DateTime nextRecDT = default(DateTime))
         {
             string szRecDT = "";
             string szNextRecDT = "";
@@ -392,7 +393,7 @@ namespace CALRIVEX.Lib.EvApi
             Trace.WriteLine("ASM970.Lib.EvApi.UserEvAPI.setEventRecordStatus  Status[" + st.ToString() + "] RecordTime[" + szRecDT + "] Next[" + szNextRecDT + "]");
             InternalRecordStatus = (int)st;
 
-            if (RecordStatusChanged == null)
+            if (onRecordStatusEvent == null)
             {
                 return;
             }
@@ -401,7 +402,7 @@ namespace CALRIVEX.Lib.EvApi
                 return;
             }
 
-            RecordStatusChanged(this, new RecordStatus((Int64)st, szRecDT, 0, szNextRecDT, 0));
+            onRecordStatusEvent(this, new RecordStatus((Int64)st, szRecDT, 0, szNextRecDT, 0));
         }
 
         /// <summary>
@@ -412,7 +413,7 @@ namespace CALRIVEX.Lib.EvApi
         {
             Trace.WriteLine("ASM970.Lib.EvApi.UserEvAPI.setEventDownloadStatus");
 
-            if (DownloadStatusChanged == null)
+            if (onDownloadStatusEvent == null)
             {
                 return;
             }
@@ -421,7 +422,7 @@ namespace CALRIVEX.Lib.EvApi
                 return;
             }
 
-            DownloadStatusChanged(this, new DownloadStatus((int)st, audio));
+            onDownloadStatusEvent(this, new DownloadStatus((int)st, audio));
         }
 
         /// <summary>
@@ -429,7 +430,7 @@ namespace CALRIVEX.Lib.EvApi
         /// </summary>
         private void setEventAlarm(int param, int value, uint length, uint[] camera, int time, ushort ms, byte type, byte flags, uint trigger, int time_end, ushort ms_end)
         {
-            if (Alarm == null)
+            if (onAlarmStatusEvent == null)
             {
                 return;
             }
@@ -450,7 +451,7 @@ namespace CALRIVEX.Lib.EvApi
             }
 
             AlarmType evType = new AlarmType(param, value, length, camera, time, ms, type, flags, trigger, time_end, ms_end, EVAPI_highspeed);
-            Alarm(this, evType);
+            onAlarmStatusEvent(this, evType);
             EVAPI_highspeed = null;
             evType = null;
 
@@ -464,7 +465,7 @@ namespace CALRIVEX.Lib.EvApi
         {
             Trace.WriteLine("ASM970.Lib.EvApi.UserEvAPI.setEventSearchStatus");
 
-            if (SearchStatusChanged == null)
+            if (onSearchStatusEvent == null)
             {
                 return;
             }
@@ -473,7 +474,7 @@ namespace CALRIVEX.Lib.EvApi
                 return;
             }
 
-            SearchStatusChanged(this, new SearchStatus((int)st));
+            onSearchStatusEvent(this, new SearchStatus((int)st));
         }
 
         /// <summary>
@@ -484,7 +485,7 @@ namespace CALRIVEX.Lib.EvApi
         {
             Trace.WriteLine("ASM970.Lib.EvApi.UserEvAPI.setEventFrameStatus");
 
-            if (FrameStatusChanged == null)
+            if (onFrameStatusChangedEvent == null)
             {
                 return;
             }
@@ -493,7 +494,7 @@ namespace CALRIVEX.Lib.EvApi
                 return;
             }
 
-            FrameStatusChanged(this, new FrameStatus((int)st, FrameTime));
+            onFrameStatusChangedEvent(this, new FrameStatus((int)st, FrameTime));
         }
 
         /// <summary>

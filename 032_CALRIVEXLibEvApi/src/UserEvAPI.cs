@@ -191,17 +191,6 @@ namespace CALRIVEX.Lib.EvApi
         private List<EVAPI_Payload> StoredPayload = new List<EVAPI_Payload>();
         private List<EVAPI_Payload> StoredAudioPayload = new List<EVAPI_Payload>();
         private bool LastRecordPlayMode;
-        private class SearchCameraInfo
-        {
-            public uint CameraID = 0;
-            public uint StreamType = 0;
-            public uint RecType = 0;
-            public DateTime StartDate = new DateTime();
-            public DateTime EndDate = new DateTime();
-            public int MaxCount = 0;
-            public DateTime SearchPostedDate = new DateTime();
-            public DateTime SearchAdditionalStartDate = new DateTime();
-        }
         private SearchCameraInfo SearchCameraExecutedInfo;
         private long LastLiveTime;
         private bool UseCachedFrame;
@@ -217,16 +206,6 @@ namespace CALRIVEX.Lib.EvApi
         private long LastDisplayedPlayingTime = -1;
         private int PlayingFrame = -1;
         private int PlayingAudioFrame = -1;
-        /// <summary>
-        /// Three-state search progress. BeingSearching is separate from Completed so a running
-        /// search is not reported as finished.
-        /// </summary>
-        private enum SearchCompleteType
-        {
-            NoCompleted = 0,
-            Completed = 1,
-            BeingSearching = 2
-        };
         private SearchCompleteType SearchCompleteFlag;
         /// <summary>
         /// These format strings use '/' and ':' as written. The custom format specifiers '/' and

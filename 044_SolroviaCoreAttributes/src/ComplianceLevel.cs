@@ -14,7 +14,62 @@ namespace Solrovia.Core.Attributes
         UKBankConfig,
         SIACP01Config,
         NFA2P,
-        ASNZS2201Class5
+        ASNZS2201Class5,
+
+        // Levels named by the configuration classes.
+        /// <summary> En </summary>
+        En,
+
+        /// <summary> Bsi </summary>
+        Bsi,
+
+        /// <summary> Type B </summary>
+        TypeB,
+
+        /// <summary> Not Applicable </summary>
+        NotApplicable,
+
+        /// <summary> Operational </summary>
+        Operational,
+
+        /// <summary> Level0 </summary>
+        Level0,
+
+        /// <summary> Level1 </summary>
+        Level1,
+
+        /// <summary> Level2 </summary>
+        Level2,
+
+        /// <summary> Level3 </summary>
+        Level3,
+
+        /// <summary> Level4 </summary>
+        Level4,
+
+        /// <summary> UL </summary>
+        UL,
+
+        /// <summary> None </summary>
+        None = Default,
+
+        /// <summary> CL None </summary>
+        CL_None = Default,
+
+        /// <summary> Compliance Level None </summary>
+        ComplianceLevelNone = Default,
+
+        /// <summary> Undefined </summary>
+        Undefined = Default,
+
+        /// <summary> Unknown </summary>
+        Unknown = Default,
+
+        /// <summary> Grade2 </summary>
+        Grade2 = EN50131Grade2,
+
+        /// <summary> Grade3 </summary>
+        Grade3 = EN50131Grade3,
     }
 
     public enum ComplianceLevel8003Display

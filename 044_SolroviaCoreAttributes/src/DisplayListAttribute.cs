@@ -19,6 +19,11 @@ namespace Solrovia.Core.Attributes
 
         #region Constructors
 
+        /// <summary> Creates the attribute with the list shown. </summary>
+        public DisplayListAttribute() : this(true)
+        {
+        }
+
         /// <summary>
         /// Constructor for DisplayListAttribute
         /// </summary>

@@ -14,6 +14,43 @@ namespace Solrovia.Core.Attributes
 		Info,
 		Warning,
 		Alarm,
-		Fail
+		Fail,
+
+		// Names used by the configuration, contract and event classes.
+		/// <summary> Activity </summary>
+		Activity,
+
+		/// <summary> Alarm Level2 </summary>
+		AlarmLevel2,
+
+		/// <summary> Alarm Level3 </summary>
+		AlarmLevel3,
+
+		/// <summary> Alarm Level4 </summary>
+		AlarmLevel4,
+
+		/// <summary> Basic Event </summary>
+		BasicEvent,
+
+		/// <summary> Diagnostic </summary>
+		Diagnostic,
+
+		/// <summary> Error Event </summary>
+		ErrorEvent,
+
+		/// <summary> Fault </summary>
+		Fault,
+
+		/// <summary> Fault Event </summary>
+		FaultEvent,
+
+		/// <summary> Information </summary>
+		Information,
+
+		/// <summary> Trouble </summary>
+		Trouble,
+
+		/// <summary> Warning Event </summary>
+		WarningEvent,
 	}
 }

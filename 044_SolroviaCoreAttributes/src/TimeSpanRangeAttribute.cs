@@ -5,7 +5,7 @@ namespace Solrovia.Core.Attributes
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
     public sealed class TimeSpanRangeAttribute : RangeAttribute
     {
-        public TimeSpanRangeAttribute(Int32 minimum, Int32 maximum) : base(minimum, maximum)
+        public TimeSpanRangeAttribute(Int32 min, Int32 max) : base(min, max)
         {
         }
 

@@ -79,5 +79,78 @@ namespace Solrovia.Core.Attributes
 		/// Parent Device and Port Number selection drop down
 		/// </summary>
 		ParentDeviceAndPort,
+
+		// Names used by the configuration, contract and event classes.
+		/// <summary> ASCII </summary>
+		ASCII,
+
+		/// <summary> Boolean </summary>
+		Boolean,
+
+		/// <summary> Button </summary>
+		Button,
+
+		/// <summary> Custom </summary>
+		Custom,
+
+		/// <summary> Encrypted String </summary>
+		EncryptedString,
+
+		/// <summary> Input Time </summary>
+		Input_Time,
+
+		/// <summary> Long Text Language3 </summary>
+		LongTextLanguage3,
+
+		/// <summary> Node Combo </summary>
+		NodeCombo,
+
+		/// <summary> Object Action </summary>
+		ObjectAction,
+
+		/// <summary> Override </summary>
+		Override,
+
+		/// <summary> Read Only </summary>
+		ReadOnly,
+
+		/// <summary> Select </summary>
+		Select,
+
+		/// <summary> Slide Switch </summary>
+		SlideSwitch,
+
+		/// <summary> String </summary>
+		String,
+
+		/// <summary> String Text Box </summary>
+		StringTextBox,
+
+		/// <summary> Switch </summary>
+		Switch,
+
+		/// <summary> TReader Message Table </summary>
+		TReaderMessageTable,
+
+		/// <summary> Text </summary>
+		Text,
+
+		/// <summary> Text Box </summary>
+		TextBox,
+
+		/// <summary> Text Box Numeric Up Down </summary>
+		TextBoxNumericUpDown,
+
+		/// <summary> Text Editor </summary>
+		TextEditor,
+
+		/// <summary> Textbox </summary>
+		Textbox,
+
+		/// <summary> Three Byte Combo </summary>
+		ThreeByteCombo,
+
+		/// <summary> Unsigned Int </summary>
+		UnsignedInt,
 	}
 }

@@ -7,5 +7,12 @@ namespace Solrovia.Core.Attributes
       ReaderIn = 0,
       /// <summary> Out Reader </summary>
       ReaderOut,
+
+      // Names used by the configuration classes.
+      /// <summary> In Reader </summary>
+      InReader = ReaderIn,
+
+      /// <summary> Out Reader </summary>
+      OutReader = ReaderOut,
 	}
 }

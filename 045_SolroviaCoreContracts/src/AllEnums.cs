@@ -31,14 +31,21 @@ namespace Solrovia.Core.Contracts
         /// check.
         /// </summary>
         [EnumDescriptionValue("-1")]
-        Unlimited = -1
+        Unlimited = -1,
+
+        // Names used by the configuration and message classes.
+        Count0 = Zero,
     }
 
     public enum BuzzerBehaviour
     {
         NoBuzzer = 0,
         Continuous = 1,
-        Pulse = 2
+        Pulse = 2,
+
+        // Names used by the configuration classes.
+        ConfigurationManagerControlled = 3,
+        Pulsed = Pulse,
     }
 
     public enum CommandFailureReason
@@ -53,13 +60,20 @@ namespace Solrovia.Core.Contracts
     {
         None,
         Unconfirmed,
-        Confirmed
+        Confirmed,
+
+        // Names used by the message classes.
+        NotSpecified,
+        ConfirmedCurrently,
     }
 
     public enum ConfirmedAlarmType
     {
         Normal = 0,
-        BS8243Compliant = 1
+        BS8243Compliant = 1,
+
+        // Names used by the configuration classes.
+        None = Normal,
     }
 
     /// <summary>
@@ -80,13 +94,22 @@ namespace Solrovia.Core.Contracts
     {
         Permanent = 1,
         PreconfiguredDuration = 2,
-        SpecifiedDuration = 3
+        SpecifiedDuration = 3,
+
+        // Names used by the command and message classes.
+        Momentary = 4,
+        Durated,
+        Fixed,
     }
 
     public enum DuressType
     {
         None = 0,
-        PinIncrementedByOne = 1
+        PinIncrementedByOne = 1,
+
+        // Names used by the configuration classes.
+        SpecialCode = 2,
+        Trigger,
     }
 
     public enum EntryDelayExtensionType
@@ -95,7 +118,11 @@ namespace Solrovia.Core.Contracts
         ExtendOnceOnlyTerminateEntryDelayOnSecondAlarm = 1,
         SetNewEntryDelayToMaximumOfRemainingEntryDelayAndExtendedDurationOnceOnly = 2,
         SetNewEntryDelayToMaximumOfRemainingEntryDelayAndExtendedDurationOnceOnlyAndTerminateEntryDelayOnSecond = 3,
-        BS8243Compliant = 4
+        BS8243Compliant = 4,
+
+        // Names used by the configuration classes.
+        Type0 = ExtendOnceOnly,
+        Type2 = SetNewEntryDelayToMaximumOfRemainingEntryDelayAndExtendedDurationOnceOnly,
     }
 
     public enum EntryDelayRunningActionType
@@ -103,7 +130,12 @@ namespace Solrovia.Core.Contracts
         StartsEntryDelay = 0,
         ReportImmediately = 1,
         ReportAtConclusionOfEntryDelay = 2,
-        ExtendEntryDelayAndReportAtConclusionOfExtendedEntryDelay = 3
+        ExtendEntryDelayAndReportAtConclusionOfExtendedEntryDelay = 3,
+
+        // Names used by the configuration classes.
+        ReportAlarm = 4,
+        DoNothing,
+        TriggerAgainWhilstEntryDelayIsRunning,
     }
 
     /// <summary>
@@ -135,14 +167,32 @@ namespace Solrovia.Core.Contracts
         /// int.MaxValue sets every bit from 0 to 30, so this also covers bits that are not yet
         /// defined.
         /// </summary>
-        All = int.MaxValue
+        All = int.MaxValue,
+
+        // Names used by the message classes.
+        Other = 1024,
+        Unknown = 2048,
+        Normal = None,
+        NoneOrInactive = None,
+        OfflineFailure = Offline,
+        OfflineServiceRequired = Offline,
+        TamperServiceRequired = Tamper,
+        InputTamper = Tamper,
+        ThermalFailure = TemperatureFail,
+        DCBatteryFailure = BatteryFail,
+        DCPrimaryPowerFailure = PowerFail,
+        PrimaryFuseFailure = FuseFail,
     }
 
     public enum EventSourceLatchStatus
     {
         NotLatched = 0,
         ConfiguredToBeLatched = 1,
-        SuspectBehaviour = 2
+        SuspectBehaviour = 2,
+
+        // Names used by the message classes.
+        NotSpecified = 3,
+        None = NotLatched,
     }
 
     public enum GprsDataUsageReportingFrequency
@@ -154,7 +204,10 @@ namespace Solrovia.Core.Contracts
         Monthly = 4,
         Quarterly = 5,
         Halfyearly = 6,
-        Yearly = 7
+        Yearly = 7,
+
+        // Names used by the configuration classes.
+        Never = 8,
     }
 
     /// <summary>
@@ -241,7 +294,94 @@ namespace Solrovia.Core.Contracts
         InovonicsSerialReceiver = 124,
         InovonicsRepeater = 125,
 
-        ThirdPartyDevice = 131
+        ThirdPartyDevice = 131,
+
+        // Device names used by the configuration, event and message classes; the first group has no serial number of its own yet.
+        Device8101KC = 200,
+        Device8501EC,
+        AperioHub,
+        AperioDriver,
+        DeviceInovonicsReceiver,
+        DeviceInovonicsReceiverPeripheral,
+        DeviceInovonicsRepeaterPeripheral,
+        DeviceInovonicsSecurityDevice,
+        Dpa4k,
+        Dpa4kEx,
+        DpaE,
+        DpaL,
+        Solrovia8003Keypad,
+        CabinetController,
+        CabinetControllerHardware,
+        CabinetControllerPim400,
+        CabinetControllerPim700,
+        CabinetControllerPim900,
+        MSP2000,
+        Omega,
+        P2002,
+        P2002Enh,
+        P2002e,
+        MultimediaController,
+
+        // The others name devices listed above.
+        Device8101Kc = Device8101KC,
+        InovonicsSecurity = DeviceInovonicsSecurityDevice,
+        Unknown = Undefined,
+        None = Undefined,
+        Device8001 = Solrovia8001,
+        Device8003 = Solrovia8003,
+        Device1064DC = Solrovia1064DoorController,
+        Device1064IO = Solrovia1064InputOutput,
+        Device1076DC = Solrovia1076DoorController,
+        Device1076IO = Solrovia1076InputOutput,
+        Device1076VC = Solrovia1076VaultController,
+        Device8501DC = Solrovia8501,
+        Device8501Dc = Solrovia8501,
+        Device8601DC = Solrovia8601,
+        Device8602DC = Solrovia8602,
+        Device8603DC = Solrovia8603,
+        Device8603Dc = Solrovia8603,
+        Device1065IO = Solrovia1065InputOutput,
+        Device1065Io = Solrovia1065InputOutput,
+        Device1065EC = Solrovia1065ElevatorController,
+        Device1065Ec = Solrovia1065ElevatorController,
+        Device1065EFM = Solrovia1065ElevatorFloorMonitor,
+        Device1065Efm = Solrovia1065ElevatorFloorMonitor,
+        Device1061DC = Solrovia1061,
+        Device8101DC = Solrovia8101,
+        Device8101Dc = Solrovia8101,
+        Device1068 = Solrovia1068InputOutput,
+        Device8303Power = Solrovia8303,
+        Device8303PowerSupply = Solrovia8303,
+        Solrovia8303PowerSupply = Solrovia8303,
+        Device8308Power = Solrovia8308,
+        Device8308PowerSupply = Solrovia8308,
+        Device8502 = Solrovia8502InputOutput,
+        Device8502Dc = Solrovia8502InputOutput,
+        DeviceEyelockDC = EyelockDoorController,
+        DeviceEyeLock8502 = EyelockDoorController,
+        Device8201Expansion = Solrovia8201ExpansionCard,
+        Device8202Expansion = Solrovia8202ExpansionCard,
+        Device8203Expansion = Solrovia8203ExpansionCard,
+        Device8204Expansion = Solrovia8204ExpansionCard,
+        Device8205Expansion = Solrovia8205ExpansionCard,
+        Device8207Expansion = Solrovia8207ExpansionCard,
+        Device8208Expansion = Solrovia8208ExpansionCard,
+        Device8209Expansion = Solrovia8209ExpansionCard,
+        Solrovia8201GprsCard = Solrovia8201ExpansionCard,
+        Solrovia8203OutputCard = Solrovia8203ExpansionCard,
+        Solrovia8204InputCard = Solrovia8204ExpansionCard,
+        Solrovia8205SerialCard = Solrovia8205ExpansionCard,
+        Solrovia8207StarCouplerCard = Solrovia8207ExpansionCard,
+        DeviceMezzanineInput = SolroviaInputMezzanineCard,
+        DeviceMezzanineOutput = SolroviaOutputMezzanineCard,
+        DeviceMezzanineStarCoupler = SolroviaStarCouplerMezzanineCard,
+        DeviceInovonicsSerialReceiver = InovonicsSerialReceiver,
+        DeviceInovonicsRepeater = InovonicsRepeater,
+        DeviceThirdParty = ThirdPartyDevice,
+        DeviceAperio1DoorHub = Aperio1Hub,
+        DeviceAperio8DoorHub = Aperio8Hub,
+        DeviceTimeConDC = TimeconDoorController,
+        DeviceSchlageDC = SchlageDoorController,
     }
 
     public interface ICapabilityRepository<T> where T : class
@@ -427,7 +567,40 @@ namespace Solrovia.Core.Contracts
         EN1262 = 45609,
         ES1265 = 45610,
         ES5000 = 510, //0x01F6 3 button remote control,
-        ES4000 = 255 //0x00FF 8 button remote control
+        ES4000 = 255, //0x00FF 8 button remote control
+
+        // Names used by the configuration classes.
+        BikeAlarmLight,
+        BikeAlarmLongLight,
+        CameraRecallRemote,
+        CmDoor,
+        DualCircuit5XUR,
+        FourInput,
+        FourInputWide,
+        GasSensor,
+        Glassbreak,
+        InovontGPSAlarm,
+        IntellinetCommsAdaptor,
+        IntellinetSecurityBattery,
+        IntellinetSecurityComms,
+        IntellinetSecurityRemote,
+        MercuryPro,
+        Panic,
+        Panic2,
+        Panic3,
+        Panic4,
+        Panic5,
+        PanicDeluxe,
+        ReedSensor,
+        Silent,
+        SpotButtonIntellinet6Buttons,
+        SpotButtonIntellinetAndroid,
+        SpotButtonIntellinetIOS,
+        SpotButtonStore6Buttons,
+        SpotButtonStoreAndroid,
+        SpotButtonStoreIOS,
+        SpotButtonStorePC,
+        TripleTec180,
     }
 
     /// <summary>
@@ -494,7 +667,11 @@ namespace Solrovia.Core.Contracts
         SetUnset,
         FireTestKey,
         FinalSet,
-        AlarmCancel
+        AlarmCancel,
+
+        // Names used by the configuration and message classes.
+        None,
+        NotSpecified,
     }
 
     /// <summary>
@@ -519,7 +696,12 @@ namespace Solrovia.Core.Contracts
     {
         On = 0,
         Off = 1,
-        Flashing = 2
+        Flashing = 2,
+
+        // Names used by the configuration classes.
+        ConfigurationManagerControlled = 3,
+        GreenToRed,
+        RedToGreen,
     }
 
     public enum MemoryModelType
@@ -529,7 +711,11 @@ namespace Solrovia.Core.Contracts
         Medium,
         Large
     }
+}
 
+// The message classes name this type from Solrovia.Messaging.Enums, so it is declared there.
+namespace Solrovia.Messaging.Enums
+{
     /// <summary>
     /// Defines the format of the message that should be passed to a remote monitoring centre.
     /// </summary>
@@ -544,6 +730,11 @@ namespace Solrovia.Core.Contracts
         IxneDex = 6,
         Asn1 = 7
     }
+}
+
+namespace Solrovia.Core.Contracts
+{
+    using Solrovia.Messaging.Enums;
 
     /// <summary>
     /// Display values built from MessageFormat. IP variants add 100, so ContactIdOverIP is 103 and
@@ -584,7 +775,10 @@ namespace Solrovia.Core.Contracts
     public enum Solrovia8003PeerToPeerEthernetPort
     {
         Ethernet = 1,
-        Ethernet2 = 8
+        Ethernet2 = 8,
+
+        // Names used by the configuration classes.
+        LAN = Ethernet,
     }
 
     /// <summary>
@@ -616,7 +810,15 @@ namespace Solrovia.Core.Contracts
         RS485AsisProprietaryReader,
         RS232Debug,
         RS232Inovonics,
-        RS485Aperio
+        RS485Aperio,
+
+        // Names used by the port configuration classes.
+        IpAddress = IP,
+        OsdpReader = RS485OsdpDeviceLoop,
+        AsisReader = RS485AsisProprietaryReader,
+        Rs232Debug = RS232Debug,
+        InovonicsEchoStream = RS232Inovonics,
+        SolriRexAperio = RS485Aperio,
     }
 
     /// <summary>
@@ -649,6 +851,9 @@ namespace Solrovia.Core.Contracts
         UNSIGNED_PCM_2 = 0x82, //8 bit PCM (used by 8100s)
         MU_LAW = 0x83,
         A_LAW = 0x84,
-        PCM_14BIT = 0x85 //Note: 14 bit PCM used for recording
+        PCM_14BIT = 0x85, //Note: 14 bit PCM used for recording
+
+        // Names used by the command classes.
+        Alaw = A_LAW,
     }
 }

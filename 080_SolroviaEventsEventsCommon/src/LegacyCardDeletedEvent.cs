@@ -1,3 +1,4 @@
+using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
 
 namespace Solrovia.Events.EventsCommon

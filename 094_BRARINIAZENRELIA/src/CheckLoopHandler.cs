@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Protocol;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using System.Diagnostics;
 using BRARINIA.ZENRELIA.Data.Units;
 

@@ -1,4 +1,4 @@
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Compiling

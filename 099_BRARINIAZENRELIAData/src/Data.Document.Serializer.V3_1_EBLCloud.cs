@@ -1,11 +1,11 @@
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Resources;
+using Debug = BRARINIA.ZENRELIA.Debug;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using System;
 using BRARINIA.ZENRELIA.Computation;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.UnitsConstants;
 using BRARINIA.ZENRELIA.EventsArgs;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using BRARINIA.ZENRELIA.Data.Units;
 
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Types;
 

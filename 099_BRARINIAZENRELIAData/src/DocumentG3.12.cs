@@ -8,9 +8,9 @@ using System.Collections.Generic;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Resources;
+using Debug = BRARINIA.ZENRELIA.Debug;
+using Constants = BRARINIA.ZENRELIA.Constants;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Collections;
 
 using BRARINIA.ZENRELIA.Data.Units;

@@ -1,8 +1,8 @@
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using System;
 using System.IO;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Compiling.G3;
 using Newtonsoft.Json;
 using BRARINIA.ZENRELIA.Tasks;

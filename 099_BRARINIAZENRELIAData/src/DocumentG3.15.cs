@@ -1,12 +1,12 @@
 using System.Net.Mail;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Exceptions;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Communication;
 using BRARINIA.ZENRELIA.Contracts;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.UserSettings;

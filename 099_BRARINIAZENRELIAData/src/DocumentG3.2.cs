@@ -1,7 +1,7 @@
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UserSettings;

@@ -2,9 +2,9 @@
 
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.CompileEngine;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Layouts;
 using BRARINIA.ZENRELIA.LXE;
 using BRARINIA.ZENRELIA.Types;

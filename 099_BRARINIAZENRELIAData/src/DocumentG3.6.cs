@@ -1,5 +1,5 @@
 using System;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.IO;
 using static BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
@@ -12,7 +12,7 @@ using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.DotNetResources;
 using BRARINIA.ZENRELIA.Data.SmokeAlgorithms;
 using BRARINIA.ZENRELIA.UserSettings.Documents;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using Newtonsoft.Json;
 

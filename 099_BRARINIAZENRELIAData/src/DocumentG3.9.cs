@@ -6,7 +6,7 @@ namespace BRARINIA.ZENRELIA.Data {
     using BRARINIA.ZENRELIA.Reporting.Aspects;
     using BRARINIA.ZENRELIA.IO;
     using BRARINIA.ZENRELIA.Exceptions;
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Collections;
     using BRARINIA.ZENRELIA.Compiling;
     using BRARINIA.ZENRELIA.DotNetResources;

@@ -1,7 +1,7 @@
 using System;
 
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 
 using BRARINIA.ZENRELIA.Data.Units;

@@ -4,11 +4,11 @@ using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor.Tcu;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Tasks;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Common.Enumerations;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 
 //**********************************************************************

@@ -1,7 +1,7 @@
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Collections;
-using BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Constants;
+using Resources = BRARINIA.ZENRELIA.Resources;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Common;
 using System;

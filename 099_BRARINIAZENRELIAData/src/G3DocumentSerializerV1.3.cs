@@ -4,12 +4,12 @@ using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
 
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Collections;
 
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Composite;
 using BRARINIA.ZENRELIA.Tasks;
 
@@ -18,7 +18,7 @@ using BRARINIA.ZENRELIA.Data.UnitTypes;
 
 using BRARINIA.ZENRELIA.Outlook;
 
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Generator;
 using UsrSettings = BRARINIA.ZENRELIA.UserSettings.UserSettings;
 using UsrSettingsData = BRARINIA.ZENRELIA.UserSettings.UserSettingsData;

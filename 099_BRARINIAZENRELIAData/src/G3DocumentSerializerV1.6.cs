@@ -6,8 +6,8 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Tasks;
 using System.Windows.Forms;
 using System.Diagnostics;
-using BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Debug;
+using Resources = BRARINIA.ZENRELIA.Resources;
+using Debug = BRARINIA.ZENRELIA.Debug;
 
 namespace BRARINIA.ZENRELIA.Data {
 	public partial class G3DocumentSerializerV1 : IDocumentSerializer {

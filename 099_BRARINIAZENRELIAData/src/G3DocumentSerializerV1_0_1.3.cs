@@ -4,7 +4,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 using BRARINIA.ZENRELIA.Data.Document;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 

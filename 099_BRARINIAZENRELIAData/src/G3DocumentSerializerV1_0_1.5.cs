@@ -4,13 +4,13 @@ using System.Windows.Forms;
 
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.UserSettings;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Tasks;
 

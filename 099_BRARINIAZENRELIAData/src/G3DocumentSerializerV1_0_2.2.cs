@@ -3,7 +3,7 @@ using BRARINIA.ZENRELIA.Types;
 using System;
 using System.IO;
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.IO.Common;
 

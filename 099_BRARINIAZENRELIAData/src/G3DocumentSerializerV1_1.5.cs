@@ -5,8 +5,8 @@ using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Debug;
+using Constants = BRARINIA.ZENRELIA.Constants;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Tasks;
 

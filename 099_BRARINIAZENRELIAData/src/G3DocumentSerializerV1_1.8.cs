@@ -5,7 +5,7 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common.Resources;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Collections;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Resources;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -3,7 +3,7 @@ using System.IO;
 
 using BRARINIA.ZENRELIA.Data.Units;
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using System.Windows.Forms;
 
 namespace BRARINIA.ZENRELIA.Data

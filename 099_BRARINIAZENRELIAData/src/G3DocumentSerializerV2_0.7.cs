@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Data.Units;

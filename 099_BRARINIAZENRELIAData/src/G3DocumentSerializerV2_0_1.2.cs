@@ -1,4 +1,4 @@
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -6,13 +6,13 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Interfaces;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Logging;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using Icarus = BRARINIA.ZENRELIA.Data.Units.Icarus;
 using static BRARINIA.ZENRELIA.Data.EBLObjectFactory;
 

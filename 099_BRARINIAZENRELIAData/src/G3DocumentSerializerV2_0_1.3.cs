@@ -2,10 +2,10 @@ using System;
 using System.Globalization;
 using System.IO.Compression;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data

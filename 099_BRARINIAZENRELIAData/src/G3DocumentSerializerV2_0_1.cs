@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.Data
 {

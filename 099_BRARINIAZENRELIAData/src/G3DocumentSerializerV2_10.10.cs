@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 using System.Text;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
 

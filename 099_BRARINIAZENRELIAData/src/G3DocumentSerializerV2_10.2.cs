@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;

@@ -1,7 +1,7 @@
 using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Compiling.TableCells;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Outputs;
 using BRARINIA.ZENRELIA.Data.Units.Outputs.NxE.BuildingAutomations;
@@ -10,7 +10,7 @@ using BRARINIA.ZENRELIA.Data.Units.Outputs.NxE.FireBrigade;
 using BRARINIA.ZENRELIA.Data.Units.Outputs.NxE.Miscallaneous;
 using BRARINIA.ZENRELIA.Data.Units.Outputs.NxE.StandardOutputs;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UserSettings;

@@ -1,7 +1,7 @@
 using System;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 
 namespace BRARINIA.ZENRELIA.Data

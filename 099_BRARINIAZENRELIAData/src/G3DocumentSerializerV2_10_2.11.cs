@@ -4,15 +4,15 @@ using System.Windows.Forms;
 
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UserSettings;
 using ICSharpCode.SharpZipLib.Zip;

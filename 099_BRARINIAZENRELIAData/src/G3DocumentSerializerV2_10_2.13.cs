@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 

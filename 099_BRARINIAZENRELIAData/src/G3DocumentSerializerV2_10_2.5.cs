@@ -6,10 +6,10 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Data.Tasks;
 using BRARINIA.ZENRELIA.Data.TaskInfo;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections.ObjectModel;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 namespace BRARINIA.ZENRELIA.Data {
 	public partial class G3DocumentSerializerV2_10_2 : IDocumentSerializer {

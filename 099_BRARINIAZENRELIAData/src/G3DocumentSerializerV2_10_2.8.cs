@@ -1,5 +1,5 @@
 using ICSharpCode.SharpZipLib.Zip;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.IO;
 using System.Windows.Forms;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -6,7 +6,7 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Data;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Common;
 
 namespace BRARINIA.ZENRELIA.Data

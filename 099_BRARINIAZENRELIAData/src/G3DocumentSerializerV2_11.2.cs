@@ -1,6 +1,6 @@
 namespace BRARINIA.ZENRELIA.Data
 {
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data;
     using BRARINIA.ZENRELIA.Data.Units;
     using BRARINIA.ZENRELIA.Data.Units.Dalrinor;

@@ -1,8 +1,8 @@
 using System;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Operations;
 using BRARINIA.ZENRELIA.ReferenceArrays;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Params;

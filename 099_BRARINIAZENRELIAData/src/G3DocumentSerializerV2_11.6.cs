@@ -2,11 +2,11 @@ using System;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Common;
 using ICSharpCode.SharpZipLib.Zip;
 

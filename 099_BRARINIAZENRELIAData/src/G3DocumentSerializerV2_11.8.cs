@@ -1,6 +1,6 @@
 using System;
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Labels;
 using BRARINIA.ZENRELIA.Types.Signals;
 using BRARINIA.Library;
@@ -17,7 +17,7 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Data.IDNetAnalog;
 using BRARINIA.ZENRELIA.DocumentVersion;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Common;
 
 namespace BRARINIA.ZENRELIA.Data

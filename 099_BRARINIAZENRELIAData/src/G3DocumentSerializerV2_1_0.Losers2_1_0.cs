@@ -1,7 +1,7 @@
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units.Description;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 

@@ -1,13 +1,13 @@
 using System;
 using BRARINIA.ZENRELIA.Data.Units;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using System.IO;
 using BRARINIA.ZENRELIA.Data.Centrals;
 using BRARINIA.ZENRELIA.Common.PCGraphics;
 using BRARINIA.ZENRELIA.Data.Resources;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 namespace BRARINIA.ZENRELIA.Data
 {

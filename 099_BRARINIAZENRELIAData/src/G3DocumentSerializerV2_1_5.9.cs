@@ -1,6 +1,6 @@
 using BRARINIA.ZENRELIA.Collections;
-using BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Debug;
+using Constants = BRARINIA.ZENRELIA.Constants;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types.Helper;
 using System;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Compiling;
 
 using BRARINIA.ZENRELIA.Data.Units;

@@ -1,5 +1,5 @@
 using System;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data.Units;
 using HID = BRARINIA.ZENRELIA.Constants.eHelpID;

@@ -1,7 +1,7 @@
 #region
 
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using System;
 using System.IO;
 using Formatting = Newtonsoft.Json.Formatting;

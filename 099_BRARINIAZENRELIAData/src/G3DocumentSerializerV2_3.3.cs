@@ -1,11 +1,11 @@
 using System;
 using System.Globalization;
 
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Tasks;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Data.Units;
 using FR = BRARINIA.ZENRELIA.Resources.ZENRELIAResources;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 
 namespace BRARINIA.ZENRELIA.Data {
 	public partial class G3DocumentSerializerV2_4 : IDocumentSerializer {

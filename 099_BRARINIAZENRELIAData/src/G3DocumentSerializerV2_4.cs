@@ -1,12 +1,12 @@
 using System;
 using BRARINIA.ZENRELIA.Data.Units;
 using System.IO;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.UserSettings;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Constants;
+using Resources = BRARINIA.ZENRELIA.Resources;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -5,7 +5,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 using BRARINIA.ZENRELIA.Common.Functions;
 using BRARINIA.ZENRELIA.Common.Interfaces;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UserSettings;

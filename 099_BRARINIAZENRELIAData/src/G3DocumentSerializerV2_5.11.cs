@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Check;

@@ -1,4 +1,4 @@
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.UserSettings;
@@ -6,7 +6,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Linq;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 
 namespace BRARINIA.ZENRELIA.Data
 {

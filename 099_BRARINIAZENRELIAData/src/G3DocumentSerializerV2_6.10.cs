@@ -4,7 +4,7 @@ using BRARINIA.ZENRELIA.IO;
 using Newtonsoft.Json;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using System;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Compiling;

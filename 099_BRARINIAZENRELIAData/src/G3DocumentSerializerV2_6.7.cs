@@ -1,9 +1,9 @@
 using System;
 using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Logging;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Common;
 using BRARINIA.ZENRELIA.Data.Logging;
 using BRARINIA.ZENRELIA.Data.Tasks.Common;

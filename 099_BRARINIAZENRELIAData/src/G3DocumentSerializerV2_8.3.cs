@@ -8,7 +8,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;

@@ -2,7 +2,7 @@ using System;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using ICSharpCode.SharpZipLib;
 using System.Windows.Forms;

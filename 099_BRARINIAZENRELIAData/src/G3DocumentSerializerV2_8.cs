@@ -3,9 +3,9 @@ using System;
 using System.Linq;
 using System.IO;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Common;
 
 namespace BRARINIA.ZENRELIA.Data

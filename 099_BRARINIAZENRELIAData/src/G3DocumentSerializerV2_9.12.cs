@@ -8,7 +8,7 @@ using BRARINIA.ZENRELIA.Tasks;
 
 using System.Windows.Forms;
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Mappings;
 using BRARINIA.ZENRELIA.Data.Diagnosis;

@@ -1,7 +1,7 @@
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Tables;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Data.LoopUnitTypeChecks;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;

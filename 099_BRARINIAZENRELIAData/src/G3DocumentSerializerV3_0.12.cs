@@ -3,7 +3,7 @@
 using ICSharpCode.SharpZipLib.GZip;
 using Newtonsoft.Json;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.CheckLoopUnitTask;
 using BRARINIA.ZENRELIA.Data.CheckLoopUnitTask.Outputs;
 using BRARINIA.ZENRELIA.Data.Exceptions;
@@ -11,7 +11,7 @@ using BRARINIA.ZENRELIA.Data.Resources;
 using BRARINIA.ZENRELIA.Data.Tasks;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.System;
 using BRARINIA.ZENRELIA.Types;
 using System;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data.Units;
@@ -9,7 +9,7 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System.Security.Cryptography;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Tasks;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.Data
 {

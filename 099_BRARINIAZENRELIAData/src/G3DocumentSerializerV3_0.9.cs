@@ -1,7 +1,7 @@
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data.LCL;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Collections.Generic;

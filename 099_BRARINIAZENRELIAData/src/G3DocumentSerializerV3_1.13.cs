@@ -1,7 +1,7 @@
 using System.IO;
 
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 using System;
 using BRARINIA.ZENRELIA.Tasks;

@@ -6,10 +6,10 @@ using System.Xml.Serialization;
 using System.Text;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.UserSettings;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -12,7 +12,7 @@ using BRARINIA.ZENRELIA.Data.Units.EMProBus;
 using BRARINIA.ZENRELIA.Data.Units.Analog.EMProBus;
 using BRARINIA.ZENRELIA.Data.Units.FAL;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 
 namespace BRARINIA.ZENRELIA.Data

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Common;
 using Newtonsoft.Json;

@@ -6,9 +6,9 @@ namespace BRARINIA.ZENRELIA.Data
     using BRARINIA.ZENRELIA.Compiling;
     using BRARINIA.ZENRELIA.Data.Units;
     using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-    using BRARINIA.ZENRELIA.Debug;
+    using Debug = BRARINIA.ZENRELIA.Debug;
     using BRARINIA.ZENRELIA.IO;
-    using BRARINIA.ZENRELIA.Resources;
+    using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.Tasks;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.UserSettings;

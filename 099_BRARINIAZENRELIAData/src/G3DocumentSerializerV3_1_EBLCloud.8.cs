@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.UserSettings;
-using BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Constants;
+using Resources = BRARINIA.ZENRELIA.Resources;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 

@@ -1,7 +1,7 @@
 using System;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.DataObject;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.LanguageResource;
 using BRARINIA.ZENRELIA.Types;
 using Microsoft.Office.Interop.Outlook;
@@ -15,7 +15,7 @@ using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System.Resources;
 using BRARINIA.ZENRELIA.Types.Display;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Debug.Data;
 using BRARINIA.ZENRELIA.IO.Data;

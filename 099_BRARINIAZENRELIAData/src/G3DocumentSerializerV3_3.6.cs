@@ -6,12 +6,12 @@ namespace BRARINIA.ZENRELIA.Data
     using BRARINIA.ZENRELIA.CheckLoopUnitTask;
     using BRARINIA.ZENRELIA.Collections;
     using BRARINIA.ZENRELIA.Compiling;
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data.Units;
     using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-    using BRARINIA.ZENRELIA.Debug;
+    using Debug = BRARINIA.ZENRELIA.Debug;
     using BRARINIA.ZENRELIA.IO;
-    using BRARINIA.ZENRELIA.Resources;
+    using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.Resources.Shared;
     using BRARINIA.ZENRELIA.Tasks;
     using BRARINIA.ZENRELIA.Types;

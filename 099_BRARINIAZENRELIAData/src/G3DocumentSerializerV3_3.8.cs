@@ -1,14 +1,14 @@
 using System;
 using BRARINIA.ZENRELIA.Data.DB;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using Newtonsoft.Json;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Debug;
+using Constants = BRARINIA.ZENRELIA.Constants;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Cause;
 using BRARINIA.ZENRELIA.Data.Effect;
 using System.Windows.Forms;

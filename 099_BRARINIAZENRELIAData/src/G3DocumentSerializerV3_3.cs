@@ -5,7 +5,7 @@ using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
 
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Constants.Exceptions;
 using BRARINIA.ZENRELIA.Resources.Strings;
 using BRARINIA.ZENRELIA.Tasks;

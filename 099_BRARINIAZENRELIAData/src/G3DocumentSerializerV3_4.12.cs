@@ -4,7 +4,7 @@ using System.Text;
 using BRARINIA.ZENRELIA.Data.Components;
 using BRARINIA.ZENRELIA.Data.Units;
 using System;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 namespace BRARINIA.ZENRELIA.Data
 {

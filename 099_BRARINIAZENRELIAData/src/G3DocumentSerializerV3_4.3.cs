@@ -5,7 +5,7 @@ using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;
 using System.IO;
 using Newtonsoft.Json;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using System.Text;
 
 namespace BRARINIA.ZENRELIA.Data

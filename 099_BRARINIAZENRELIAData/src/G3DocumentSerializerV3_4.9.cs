@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Types;
 using Newtonsoft.Json;

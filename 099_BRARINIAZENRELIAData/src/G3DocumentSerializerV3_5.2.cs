@@ -6,7 +6,7 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Compiling;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using System.Xml.Serialization;
 
 namespace BRARINIA.ZENRELIA.Data

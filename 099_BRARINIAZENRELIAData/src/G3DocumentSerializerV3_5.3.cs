@@ -1,6 +1,6 @@
 namespace BRARINIA.ZENRELIA.Data {
     using ICSharpCode.SharpZipLib.Zip;
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data.Units;
     using BRARINIA.ZENRELIA.IO;
     using System;
@@ -11,7 +11,7 @@ namespace BRARINIA.ZENRELIA.Data {
     using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
     using BRARINIA.ZENRELIA.Data.Units.NotifierG5;
     using BRARINIA.ZENRELIA.Data.Units.NotifierG3;
-    using BRARINIA.ZENRELIA.Resources;
+    using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.UserSettings;
 
     public partial class G3DocumentSerializerV3_5 : IDocumentSerializer {

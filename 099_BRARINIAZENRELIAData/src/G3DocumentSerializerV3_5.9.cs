@@ -6,9 +6,9 @@ using ICSharpCode.SharpZipLib.Zip;
 
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 
 using IOPath = System.IO.Path;
 

@@ -1,7 +1,7 @@
 using Newtonsoft.Json.Linq;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.IO;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using KVP = System.Collections.Generic.KeyValuePair<string, string>;
 using Tools = BRARINIA.ZENRELIA.Common.Tools;

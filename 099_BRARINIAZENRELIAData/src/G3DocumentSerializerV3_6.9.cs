@@ -6,13 +6,13 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Resources.Languages;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.CheckLoopUnitTask;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
 

@@ -4,13 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.GZip;
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Tasks;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Collections;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Data.Units;

@@ -8,7 +8,7 @@ using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Data.Units.FIRERITE;
 using BRARINIA.ZENRELIA.Data.Units.OBS4601Net;
 using BRARINIA.ZENRELIA.Data.Units.ObsCAN;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Errors;
 using BRARINIA.ZENRELIA.Resources.Errors;
 using BRARINIA.ZENRELIA.Resources.Formatting;

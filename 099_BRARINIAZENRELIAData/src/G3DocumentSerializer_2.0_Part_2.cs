@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data

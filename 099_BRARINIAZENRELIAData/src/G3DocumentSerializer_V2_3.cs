@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using BRARINIA.ZENRELIA.MixSensor;
 using BRARINIA.ZENRELIA.Analog;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data;

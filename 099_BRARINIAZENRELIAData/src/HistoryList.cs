@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Resource;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.Data
 {

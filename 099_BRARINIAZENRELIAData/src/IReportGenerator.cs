@@ -1,5 +1,5 @@
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -7,7 +7,7 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Compiling;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.IO;
@@ -12,8 +12,8 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Tasks;
-using BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Debug;
+using Constants = BRARINIA.ZENRELIA.Constants;
+using Debug = BRARINIA.ZENRELIA.Debug;
 
 
 namespace BRARINIA.ZENRELIA.Data

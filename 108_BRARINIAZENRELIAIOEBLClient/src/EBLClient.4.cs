@@ -16,14 +16,14 @@ using BRARINIA.ZENRELIA.BuildInformation;
 using BRARINIA.ZENRELIA.Data.Document;
 
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.MsgDevBridge;
 using BRARINIA.ZENRELIA.SSDWriter;
 using BRARINIA.ZENRELIA.MonitoringSystem.Protocol;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Protocol;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
 using BRARINIA.ZENRELIA.Data.Units;
 namespace BRARINIA.ZENRELIA.IO.EBLClient

@@ -18,7 +18,7 @@ using BRARINIA.ZENRELIA.LowLevelPort;
 using BRARINIA.ZENRELIA.MonitoringSystem.Protocol;
 using BRARINIA.ZENRELIA.Protocol;
 using BRARINIA.ZENRELIA.Protocol.SerialProtocol;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Sound;
 using BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSDDownloader;

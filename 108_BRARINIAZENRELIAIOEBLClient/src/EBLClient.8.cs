@@ -11,7 +11,7 @@ using BRARINIA.ZENRELIA.SSDDownloader;
 
 using BRARINIA.ZENRELIA.Common;
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
 
 using BRARINIA.ZENRELIA.Protocol;
@@ -21,7 +21,7 @@ using BRARINIA.ZENRELIA.G3.Messages;
 using BRARINIA.ZENRELIA.MonitoringSystem.Protocol;
 using BRARINIA.ZENRELIA.MonitoringSystem.Messages;
 
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.IO.LowLevelPort;
@@ -37,7 +37,7 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Document;
 using BRARINIA.ZENRELIA.Compiling;
 
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.UserSettings;
 
 using BRARINIA.ZENRELIA.Tasks;

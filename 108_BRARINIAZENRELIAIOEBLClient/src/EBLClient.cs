@@ -1,6 +1,6 @@
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.G3.Deviation;
 using BRARINIA.ZENRELIA.G3.Handlers;
 using BRARINIA.ZENRELIA.G3.Messages;

@@ -5,7 +5,7 @@ namespace BRARINIA.ZENRELIA.IO
 
 	using System.Net.Sockets;
 	using BRARINIA.ZENRELIA.IO;
-	using BRARINIA.ZENRELIA.Debug; // DEBUG
+	using Debug = BRARINIA.ZENRELIA.Debug; // DEBUG
 
 	
 	/// <summary>

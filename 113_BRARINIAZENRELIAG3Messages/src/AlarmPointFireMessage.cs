@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 using BRARINIA.ZENRELIA.G3.Messages.V1_1;
 using BRARINIA.ZENRELIA.IMsgDev;

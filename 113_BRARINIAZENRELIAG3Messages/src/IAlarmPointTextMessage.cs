@@ -1,8 +1,8 @@
 using System;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Constants;
+using Resources = BRARINIA.ZENRELIA.Resources;
+using Constants = BRARINIA.ZENRELIA.Constants;
 namespace BRARINIA.ZENRELIA.G3.Messages
 {
     /// <summary>

@@ -9,7 +9,7 @@ using BRARINIA.ZENRELIA.Protocol;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Tasks;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 
 using Log = log4net;
 

@@ -12,7 +12,7 @@ using BRARINIA.ZENRELIA.SSD;
 using System.Diagnostics;
 using BRARINIA.ZENRELIA.Common;
 using System.Threading;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;
 
 

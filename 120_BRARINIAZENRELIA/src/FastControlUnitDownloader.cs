@@ -8,7 +8,7 @@ using BRARINIA.ZENRELIA.Protocol;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 
 namespace BRARINIA.ZENRELIA
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.IO;
 using System.IO;
 using BRARINIA.ZENRELIA;

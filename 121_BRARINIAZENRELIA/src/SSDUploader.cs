@@ -9,7 +9,7 @@ using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Protocol;
 
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Messages;
 
 namespace BRARINIA.ZENRELIA

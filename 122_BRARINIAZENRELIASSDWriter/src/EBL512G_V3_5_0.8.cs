@@ -1,7 +1,7 @@
 using System;
 using BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.SSD.ISSD;

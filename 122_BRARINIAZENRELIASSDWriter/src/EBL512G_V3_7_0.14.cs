@@ -1,7 +1,7 @@
 using System;
 
 using BRARINIA.ZENRELIA.Data;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Interfeys.EBL;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_7_0;

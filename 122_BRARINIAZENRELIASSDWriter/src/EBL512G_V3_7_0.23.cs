@@ -5,14 +5,14 @@ using System.IO;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_7_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;

@@ -8,7 +8,7 @@ using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_7_0.LoopUnit;
 

@@ -8,7 +8,7 @@ using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

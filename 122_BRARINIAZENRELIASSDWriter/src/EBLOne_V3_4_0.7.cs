@@ -4,7 +4,7 @@ using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.StructConverter;
 using BRARINIA.ZENRELIA.SSDWriter;
 
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using SD = BRARINIA.ZENRELIA.SSD.V3_4_0;
 using System;
 using BRARINIA.ZENRELIA.Common;

@@ -8,7 +8,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 	using BRARINIA;
 	using BRARINIA.ZENRELIA;
     using BRARINIA.ZENRELIA.Data;
-    using BRARINIA.ZENRELIA.Debug;
+    using Debug = BRARINIA.ZENRELIA.Debug;
     using BRARINIA.ZENRELIA.Data.Units;
     using BRARINIA.ZENRELIA.Compiling;
     using BRARINIA.ZENRELIA.SSD.V3_4_0;

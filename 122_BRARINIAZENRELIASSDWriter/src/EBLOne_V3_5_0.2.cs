@@ -1,7 +1,7 @@
 namespace BRARINIA.ZENRELIA.SSDWriter
 {
     using BRARINIA.ZENRELIA.Compiling;
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data;
     using BRARINIA.ZENRELIA.Data.Units;
     using BRARINIA.ZENRELIA.SSD;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
@@ -10,7 +10,7 @@ using BRARINIA.ZENRELIA.Common;
 
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.SSD.V3_5_0;

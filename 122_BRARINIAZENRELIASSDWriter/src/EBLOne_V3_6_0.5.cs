@@ -4,9 +4,9 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 
 namespace BRARINIA.ZENRELIA.SSDWriter

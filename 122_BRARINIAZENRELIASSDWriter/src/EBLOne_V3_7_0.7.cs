@@ -3,7 +3,7 @@ using BRARINIA.ZENRELIA.SSD.V3_7_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.SSD;
 using System;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using ImageMagick;

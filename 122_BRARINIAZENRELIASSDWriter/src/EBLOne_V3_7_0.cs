@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.Formula.EBL512G3;
 using BRARINIA.ZENRELIA.SSD;

@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;

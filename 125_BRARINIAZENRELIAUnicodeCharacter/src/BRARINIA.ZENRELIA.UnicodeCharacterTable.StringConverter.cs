@@ -360,7 +360,7 @@ namespace BRARINIA.ZENRELIA.UnicodeCharacterTable
 		/// <returns>
 		///		為合法時回傳 true，否則回傳 false。
 		/// </returns>
-		public bool ValidString(string S)
+		public virtual bool ValidString(string S)
 		{
 			foreach (char c in S)
 			{

@@ -5,7 +5,7 @@ using JetBrains.Annotations;
 namespace BRARINIA.ZENRELIA.UnicodeCharacterTable
 {
     [PublicAPI]
-    public static class CharacterRecordTables
+    public class CharacterRecordTables
     {
         /// <summary>
         /// -1 can never be a valid index, so callers must test for it before indexing a table.

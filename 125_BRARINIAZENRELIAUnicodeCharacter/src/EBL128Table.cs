@@ -1,4 +1,4 @@
-using BRARINIA.ZENRELIA.CharacterSetTablesMaster;
+using CharacterSetTablesMaster = BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 namespace BRARINIA.ZENRELIA.UnicodeCharacterTable
 {

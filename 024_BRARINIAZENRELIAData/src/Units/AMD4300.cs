@@ -1,11 +1,11 @@
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Debug;
+using Constants = BRARINIA.ZENRELIA.Constants;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Exceptions;
 using BRARINIA.ZENRELIA.Protocol.IProtocol;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 using BRARINIA.ZENRELIA.UserSettings;

@@ -1,7 +1,7 @@
 namespace BRARINIA.ZENRELIA.Data.Units
 {
     using System.Windows.Forms;
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data.AlarmPoints;
     using BRARINIA.ZENRELIA.Data.Collections;
     using BRARINIA.ZENRELIA.Types;

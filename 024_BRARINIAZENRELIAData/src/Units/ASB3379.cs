@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Types;
 
 using System.Windows.Forms;

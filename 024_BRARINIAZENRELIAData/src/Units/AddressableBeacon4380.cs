@@ -1,5 +1,5 @@
-using BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Resources;
+using Constants = BRARINIA.ZENRELIA.Constants;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using IDocument = BRARINIA.ZENRELIA.Data.IDocument;
 using EBLObject = BRARINIA.ZENRELIA.Data.EBLObject;
 using ZENRELIA_SP = BRARINIA.ZENRELIA.Standard.Product;

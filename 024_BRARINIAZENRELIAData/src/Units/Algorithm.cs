@@ -1,6 +1,6 @@
 using System;
-using BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Constants;
+using Resources = BRARINIA.ZENRELIA.Resources;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using IDocument = BRARINIA.ZENRELIA.Data.IDocument;
 using EBLObject = BRARINIA.ZENRELIA.Data.EBLObject;
 

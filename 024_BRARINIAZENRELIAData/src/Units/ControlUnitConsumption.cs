@@ -1,4 +1,4 @@
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 

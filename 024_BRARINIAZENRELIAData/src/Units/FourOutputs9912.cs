@@ -1,5 +1,5 @@
-using BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Resources;
+using Debug = BRARINIA.ZENRELIA.Debug;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.UIToDataBridge;

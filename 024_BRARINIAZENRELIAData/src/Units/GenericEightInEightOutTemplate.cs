@@ -4,7 +4,7 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Diagnostics;
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data.Units

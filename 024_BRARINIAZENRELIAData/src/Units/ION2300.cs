@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Collections;
 
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IMsgDev;
 
 

@@ -2,7 +2,7 @@ using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Common.Extensions;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.DotNetResources;
 using BRARINIA.ZENRELIA.Types;
 using System.Windows.Forms;

@@ -1,13 +1,13 @@
 namespace BRARINIA.ZENRELIA.Data.Units
 {
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data;
     using BRARINIA.ZENRELIA.Data.AlarmPoints;
     using BRARINIA.ZENRELIA.Data.Collections;
     using BRARINIA.ZENRELIA.Data.Units.InputsOutputs;
     using BRARINIA.ZENRELIA.Protocol.EBLProtocol;
     using BRARINIA.ZENRELIA.Protocol.EBLProtocol.NetMessageDataBlockCompiling;
-    using BRARINIA.ZENRELIA.Resources;
+    using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.UIToDataBridge;
 

@@ -1,4 +1,4 @@
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 namespace BRARINIA.ZENRELIA.Data.Units

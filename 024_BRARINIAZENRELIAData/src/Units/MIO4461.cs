@@ -8,8 +8,8 @@ using System.Collections.Generic;
 namespace BRARINIA.ZENRELIA.Data.Units
 {
     using BRARINIA.ZENRELIA.Compiling;
-    using BRARINIA.ZENRELIA.Constants;
-    using BRARINIA.ZENRELIA.Debug;
+    using Constants = BRARINIA.ZENRELIA.Constants;
+    using Debug = BRARINIA.ZENRELIA.Debug;
     using StaticChannel = BRARINIA.ZENRELIA.Data.TimeChannels.StaticChannel;
     /// <summary>
     /// Input/output module with three inputs and two relay outputs; when input 0 is a zone-line

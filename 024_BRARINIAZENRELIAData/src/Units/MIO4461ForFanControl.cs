@@ -1,6 +1,6 @@
 namespace BRARINIA.ZENRELIA.Data.Units
 {
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data;
     using BRARINIA.ZENRELIA.Data.AlarmPoints;
     using BRARINIA.ZENRELIA.Data.Collections;
@@ -8,7 +8,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
     using BRARINIA.ZENRELIA.Protocol.EBLProtocol;
     using BRARINIA.ZENRELIA.Protocol.EBLProtocol.NetMessageDataBlockCompiling;
     using BRARINIA.ZENRELIA.Protocol.EBLProtocol.NetMessageDataBlockDecompiling;
-    using BRARINIA.ZENRELIA.Resources;
+    using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.UIToDataBridge;
     using System;

@@ -1,4 +1,4 @@
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IEventLog;
 using BRARINIA.ZENRELIA.Types;
 using System.Xml.Schema;

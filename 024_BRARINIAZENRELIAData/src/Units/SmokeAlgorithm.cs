@@ -1,6 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Collections;
 using DebugEvent = BRARINIA.ZENRELIA.IEventLog.DebugEvent;
 

@@ -1,6 +1,6 @@
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 

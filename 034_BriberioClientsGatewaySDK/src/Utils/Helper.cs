@@ -70,7 +70,7 @@ namespace Briberio.Clients.Gateway.SDK.Utils
         /// <typeparam name="T">An enumerated structure.</typeparam>
         /// <param name="aValue">A string value.</param>
         /// <returns>Enumerated value or default enumerate value of T structure.</returns>
-        public static T ToEnum<T>(string aValue) where T : struct, IConvertible
+        public static T ToEnum<T>(this string aValue) where T : struct, IConvertible
         {
             // Only enumerates are accepted
             if (!typeof(T).IsEnum)
@@ -97,7 +97,7 @@ namespace Briberio.Clients.Gateway.SDK.Utils
         /// <typeparam name="T">An enumerated structure.</typeparam>
         /// <param name="aValue">An integer value.</param>
         /// <returns>Enumerated value or default enumerate value of T structure.</returns>
-        public static T ToEnum<T>(int aValue) where T : struct, IConvertible
+        public static T ToEnum<T>(this int aValue) where T : struct, IConvertible
         {
             // Only enumerates are accepted
             if (!typeof(T).IsEnum)

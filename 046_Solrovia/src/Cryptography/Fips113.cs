@@ -91,7 +91,11 @@ namespace Solrovia.Cryptography
                   }
                   bufferBlockSize--;
                }
-               byte[] result = transform.TransformFinalBlock(buffer, 0, blockSize);
+               // Each block is encrypted from the zero IV (the chaining is done above). Mono keeps the
+               // CBC state after TransformFinalBlock, so every block gets a new transform.
+               byte[] result;
+               using (ICryptoTransform blockTransform = encryptionAlgorithm.CreateEncryptor(this.Key, encryptionIV))
+                  result = blockTransform.TransformFinalBlock(buffer, 0, blockSize);
                Buffer.BlockCopy(result, 0, buffer, 0, blockSize);
             }
          }

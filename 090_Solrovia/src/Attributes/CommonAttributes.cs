@@ -7,7 +7,7 @@ namespace Solrovia.Attributes
     /// exists.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property, AllowMultiple=false)]
-    public sealed class PropertyPrivateImplementer : Attribute
+    public sealed class PropertyPrivateImplementerAttribute : Attribute
     {
         private string privateMemberName;
 
@@ -17,7 +17,7 @@ namespace Solrovia.Attributes
             set { privateMemberName = value; }
         }
 
-        public PropertyPrivateImplementer(string privateMemberName)
+        public PropertyPrivateImplementerAttribute(string privateMemberName)
         {
             this.privateMemberName = privateMemberName;
         }
@@ -28,9 +28,9 @@ namespace Solrovia.Attributes
     /// Carries no data; its presence on a property is the whole signal.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = false)]
-    public sealed class DoNotLog : Attribute
+    public sealed class DoNotLogAttribute : Attribute
     {
-        public DoNotLog()
+        public DoNotLogAttribute()
         {
         }
     }
@@ -52,6 +52,16 @@ namespace Solrovia.Attributes
             this.isExtendedProperty = isExtendedProperty;
         }
 
+        /// <summary>
+        /// The form the message classes use: whether the property is one of the message's primary
+        /// properties, and whether its value is included in the description.
+        /// </summary>
+        public DescriptionFormatPropertyAttribute(bool isPrimary = true, bool isDescriptionValueIncluded = true)
+        {
+            IsPrimary = isPrimary;
+            IsDescriptionValueIncluded = isDescriptionValueIncluded;
+        }
+
         public bool IsExtendedProperty
         {
             get
@@ -59,5 +69,9 @@ namespace Solrovia.Attributes
                 return isExtendedProperty;
             }
         }
+
+        public bool IsPrimary { get; private set; }
+
+        public bool IsDescriptionValueIncluded { get; private set; }
     }
 }

@@ -1,7 +1,7 @@
 namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 {
     using BRARINIA.ZENRELIA.Common.Tools;
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.DotNetResources;
 
     /// <summary>

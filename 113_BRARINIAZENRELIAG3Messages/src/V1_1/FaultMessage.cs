@@ -2,7 +2,7 @@ using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.DotNetResources;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using System;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V1_1 

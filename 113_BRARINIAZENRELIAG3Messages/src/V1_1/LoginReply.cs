@@ -1,5 +1,5 @@
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.ControlUnitTexts.EBLG3;
 using BRARINIA.ZENRELIA.DotNetResources;
 

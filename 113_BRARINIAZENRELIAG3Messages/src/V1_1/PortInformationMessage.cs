@@ -1,6 +1,6 @@
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 {

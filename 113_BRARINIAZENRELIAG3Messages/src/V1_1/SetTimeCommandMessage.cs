@@ -1,7 +1,7 @@
 using System;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.ControlUnitTexts.EBL128;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V1_1

@@ -1,6 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.DotNetResources;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V1_1

@@ -5,7 +5,7 @@ using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V2_4
 {

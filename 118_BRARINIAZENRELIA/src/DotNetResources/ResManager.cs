@@ -774,7 +774,7 @@ namespace BRARINIA.ZENRELIA.DotNetResources
             get { return Resources.AddControlUnit; }
         }
 
-        public static string Properties
+        public static string PropertiesText
         {
             get { return Resources.Properties; }
         }

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 
 namespace BRARINIA.ZENRELIA.SSD.V3_4_0
 {

@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Common;
 
 namespace BRARINIA.ZENRELIA.SSD.V3_5_0

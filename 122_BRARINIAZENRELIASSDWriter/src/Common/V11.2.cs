@@ -6,14 +6,14 @@ using BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.SSD.V11;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Common.Extensions;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using SSDV11 = BRARINIA.ZENRELIA.SSD.V11;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common

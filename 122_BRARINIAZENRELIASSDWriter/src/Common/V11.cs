@@ -1,5 +1,5 @@
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;

@@ -1,6 +1,6 @@
 using System;
 
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;

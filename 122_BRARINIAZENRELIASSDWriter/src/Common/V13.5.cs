@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.SSD;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common

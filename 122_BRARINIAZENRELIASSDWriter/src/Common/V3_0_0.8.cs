@@ -2,7 +2,7 @@ using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Collections.Generic;

@@ -6,12 +6,12 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.ISSDWriter;
 using System;
 using System.Collections.Generic;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Types;
 using System.IO;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 

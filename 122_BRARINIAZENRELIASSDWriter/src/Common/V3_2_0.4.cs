@@ -4,7 +4,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
     using BRARINIA.ZENRELIA.SSD;
     using BRARINIA.ZENRELIA.SSD.ISSD;
     using System;
-    using BRARINIA.ZENRELIA.Constants;
+    using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Compiling;
 
     public partial class V3_2_0 : ISSDWriter

@@ -1,5 +1,5 @@
 using BRARINIA.ZENRELIA.Common.Services;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Debug.Services;
 using BRARINIA.ZENRELIA.Formula.Services;

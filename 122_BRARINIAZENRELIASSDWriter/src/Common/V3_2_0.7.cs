@@ -2,7 +2,7 @@ using System;
 using BRARINIA.ZENRELIA.Constants.Units;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.SSD.V3_2_0;
 using Enum = System.Enum;
 

@@ -1,8 +1,8 @@
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_3_0;

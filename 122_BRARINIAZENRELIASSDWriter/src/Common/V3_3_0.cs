@@ -4,13 +4,13 @@ using System.Linq;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Data;
 
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Formula;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common

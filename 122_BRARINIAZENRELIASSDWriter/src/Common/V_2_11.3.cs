@@ -1,6 +1,6 @@
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V_2_11;

@@ -5,7 +5,7 @@ using System.IO;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Compiling;

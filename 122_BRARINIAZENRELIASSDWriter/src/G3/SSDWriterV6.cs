@@ -1,6 +1,6 @@
 using V6 = BRARINIA.ZENRELIA.SSD.G3.V6;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 using System;
 using System.Collections;

@@ -149,7 +149,12 @@ namespace BRARINIA.ZENRELIA.Types
         ExinguishingSystem,
         Smoke,
         Multi,
-        OtherB // Only TE150-programming.
+        OtherB, // Only TE150-programming.
+        // Sources a control expression asks about when it checks whether an alarm affects it.
+        nullalarmsource,
+        remote,
+        zone,
+        remotezone
     }
 
     public enum eAlarmState

@@ -2,7 +2,7 @@ using BRARINIA.ZENRELIA.Types;
 using SCIE = BRARINIA.ZENRELIA.ControlUnitTexts.Latest.SCIError;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.Types
 {

@@ -2,7 +2,8 @@ using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using BRARINIA.ZENRELIA.Common;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using static BRARINIA.ZENRELIA.Common.Tools.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 
 namespace BRARINIA.ZENRELIA.Types
 {

@@ -1,7 +1,7 @@
 using System;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 
 namespace BRARINIA.ZENRELIA.Types

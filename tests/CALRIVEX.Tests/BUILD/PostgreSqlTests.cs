@@ -68,7 +68,7 @@ namespace CALRIVEX.Tests
             var done = new ManualResetEvent(false);
             pg.onRecordDataReturn += (result, ret, mode, ipa) => { code = result; rows = ret; done.Set(); };
             Assert.Equal(ClsPostgreSQLAcc.E_SUCCESS,
-                pg.GetRecordData(new[] { "0300042" }, RecorderDatabase.Host, RecorderDatabase.From, RecorderDatabase.To, ClsPostgreSQLAcc.SYNC_MODE, false));
+                pg.GetRecordData(new[] { "'0300042'" }, RecorderDatabase.Host, RecorderDatabase.From, RecorderDatabase.To, ClsPostgreSQLAcc.SYNC_MODE, false));
             Assert.True(done.WaitOne(10000));
             Assert.Equal(ClsPostgreSQLAcc.E_SUCCESS, code);
             var row = Assert.IsType<SearchResult>(Assert.Single(rows));
@@ -91,7 +91,7 @@ namespace CALRIVEX.Tests
             using (var pg = RecorderDatabase.Connected())
             {
                 ArrayList rows;
-                Assert.Equal(ClsPostgreSQLAcc.E_SUCCESS, pg.GetAlmData(new[] { "7" }, RecorderDatabase.From, RecorderDatabase.To, out rows));
+                Assert.Equal(ClsPostgreSQLAcc.E_SUCCESS, pg.GetAlmData(new[] { "'7'" }, RecorderDatabase.From, RecorderDatabase.To, out rows));
                 var row = Assert.IsType<AlmResult>(Assert.Single(rows));
                 Assert.Equal("by_movie", row.trigger);
                 Assert.Equal("2024-01-01T12:10:00", row.date);

@@ -1,7 +1,6 @@
 using System;
 using Briberio.Clients.Gateway.SDK.Core;
 using Briberio.Clients.Gateway.SDK.Events;
-using Briberio.Clients.Gateway.SDK.Interface;
 using Briberio.Clients.Gateway.SDK.Recorder.Common;
 using Briberio.Clients.Gateway.SDK.Recorder.Service.Communication;
 using Briberio.Clients.Gateway.SDK.Utils;

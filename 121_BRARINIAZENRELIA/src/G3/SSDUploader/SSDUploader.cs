@@ -6,7 +6,7 @@ using BRARINIA.ZENRELIA.Protocol;
 
 using BRARINIA.ZENRELIA.Types;
 
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using System.Windows.Forms;
 
 

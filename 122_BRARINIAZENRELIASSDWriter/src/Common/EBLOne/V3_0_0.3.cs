@@ -1,6 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSDWriter;

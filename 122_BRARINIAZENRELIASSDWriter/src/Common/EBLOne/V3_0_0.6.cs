@@ -3,14 +3,14 @@ using ImageMagick;
 using BRARINIA.ZENRELIA.Types;
 using System.Collections.Generic;
 
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.Common;
 using BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0;
 using BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_0_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Debug;
+using Debug = BRARINIA.ZENRELIA.Debug;
 
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Compiling;

@@ -4,8 +4,8 @@ using System.Linq;
 
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Debug;
+using Constants = BRARINIA.ZENRELIA.Constants;
+using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data;

@@ -1,7 +1,7 @@
 using System;
 
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Compiling;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne

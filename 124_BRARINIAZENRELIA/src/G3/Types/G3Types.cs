@@ -1,6 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 
 namespace BRARINIA.ZENRELIA.G3.Types

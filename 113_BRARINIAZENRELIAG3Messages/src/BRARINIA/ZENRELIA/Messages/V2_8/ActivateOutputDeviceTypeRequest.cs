@@ -1,6 +1,6 @@
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Messages;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.G3.Messages;
 

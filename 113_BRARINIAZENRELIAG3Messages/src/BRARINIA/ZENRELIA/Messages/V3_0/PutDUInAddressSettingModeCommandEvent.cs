@@ -1,11 +1,11 @@
 using BRARINIA.ZENRELIA.Common.Network.TcpServer;
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
 using BRARINIA.ZENRELIA.Messages;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.Constants;
+using Constants = BRARINIA.ZENRELIA.Constants;
 
 namespace BRARINIA.ZENRELIA.Messages.V3_0
 {

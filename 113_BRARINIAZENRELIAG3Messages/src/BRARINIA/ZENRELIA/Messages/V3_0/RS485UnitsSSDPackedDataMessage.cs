@@ -2,7 +2,7 @@ using BRARINIA.ZENRELIA.Common.Network.TcpServer;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Messages;
 using BRARINIA.ZENRELIA.Messages.V2_8;
-using BRARINIA.ZENRELIA.Resources;
+using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Messages.V3_0

@@ -1,0 +1,11 @@
+using System;
+namespace Solrovia.Core.Attributes
+{
+	/// <summary>
+	///   Marks a class as an event message.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+	public sealed class EventAttribute : Attribute
+	{
+	}
+}
