@@ -69,7 +69,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
 			StackFrame stackFrame = new StackFrame(1, true);
 			LOG(type, message, "File " + Path.GetFileName(stackFrame.GetFileName()), "Line " + stackFrame.GetFileLineNumber().ToString());
 		}
-		public static void LOG(LogType type, string[] messages)
+		public static void LOG(LogType type, params string[] messages)
 		{
 			StackFrame stackFrame = new StackFrame(1, true);
 			LOG(type, messages, "File " + Path.GetFileName(stackFrame.GetFileName()), "Line " + stackFrame.GetFileLineNumber().ToString());

@@ -19,7 +19,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
 
             bool recurse = true;
 
-            fastZip.CreateZip(_zipFileName, _sourceDirectory, recurse, null, null);
+            fastZip.CreateZip(_zipFileName, _sourceDirectory, recurse, (string)null, null);
         }
         public static void CreateZipFile(string _zipFileName, string[] _fileList)
         {
