@@ -5,6 +5,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using Solrovia.Core.Contracts;
     using Solrovia.Core.Attributes;
     using System.ComponentModel;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
     
     /// <summary>
     /// One report channel of an 8001 controller. Id runs from 1 to 4, so a controller has at most

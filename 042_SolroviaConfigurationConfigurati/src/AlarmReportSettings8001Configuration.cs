@@ -5,6 +5,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using System.Security;
     using Solrovia.Core.Contracts;
     using Solrovia.Core.Attributes;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
     
     /// <summary>
     /// Settings node for alarm reporting. The range on Id allows only the value 1, so each parent

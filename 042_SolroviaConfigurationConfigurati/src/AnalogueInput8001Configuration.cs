@@ -5,6 +5,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using Solrovia.Core.Contracts;
     using Solrovia.Core.Attributes;
     using System.ComponentModel;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
     
     public class AnalogueInput8001Configuration : AnalogueInputConfigurationBase
     {

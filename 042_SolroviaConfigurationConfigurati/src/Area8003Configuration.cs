@@ -6,6 +6,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
 	using Solrovia.Core;
+	using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>
     /// Configuration for area 8003.

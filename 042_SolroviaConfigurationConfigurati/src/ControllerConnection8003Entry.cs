@@ -3,6 +3,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
     using System.ComponentModel;
+    using Solrovia.Messaging.Enums;
 
     /// <summary>
     /// A connection entry in the table.

@@ -3,6 +3,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
     using System.ComponentModel;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>
     /// Configuration for controller connection table for 8003 controllers.

@@ -3,11 +3,13 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using System;
 
     /// <summary>
-    /// There is no zero member, so an empty mask has no name.
+    /// None (0) is the empty mask.
     /// </summary>
     [Flags]
     public enum DebugLoggingSubCategory
     {
+        None = 0,
+
         /// <summary>
         /// The subcategories use bits 0 to 20. Add new ones from bit 21.
         /// </summary>

@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
 	using Solrovia.Core.Attributes;
 	using Solrovia.Core.Contracts;
 	using Solrovia.Core;
+	using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
 	/// <summary>
 	/// 1064DC controller.

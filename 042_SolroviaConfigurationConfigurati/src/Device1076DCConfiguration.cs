@@ -3,6 +3,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
 	using System.ComponentModel;
 	using Solrovia.Core.Attributes;
 	using Solrovia.Core.Contracts;
+	using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
 	/// <summary>
 	/// 1076DC controller.

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
-using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
 namespace Solrovia.Configuration.ConfigurationCommon
 {

@@ -1,13 +1,10 @@
-using Solrovia.Core.Extensions;
 using Solrovia.Core.Attributes;
 using System.ComponentModel;
 using Solrovia.Serialization.Formatters.Asn1;
-using Solrovia.Serialization.Formatters.Asn1.Surface;
 using System.Xml.Serialization;
 using Solrovia.Core;
 using Solrovia.Core.Contracts;
 using System.Xml.Schema;
-using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
 
 

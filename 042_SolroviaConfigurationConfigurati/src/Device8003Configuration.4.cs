@@ -2,15 +2,8 @@ using PlatformNode = Solrovia.Core.Attributes.ControllerConfigurationManagerDisp
 using Solrovia.Core.Attributes;
 using System.ComponentModel;
 using Solrovia.Core.Contracts;
-using Solrovia.Core.Contracts.Contracts;
 using Solrovia.Core;
-using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 using CommonInputType = Solrovia.Configuration.ConfigurationCommon.InputType;
-using CommonInputCommand = Solrovia.Configuration.ConfigurationCommon.InputCommand;
-using CommonInputString = Solrovia.Configuration.ConfigurationCommon.InputString;
-using CommonInputAlgorithm = Solrovia.Configuration.ConfigurationCommon.InputAlgorithm;
-using CommonInputControlType = Solrovia.Configuration.ConfigurationCommon.InputControlType;
-using CommonARC4Key = Solrovia.Configuration.ConfigurationCommon.CryptoKeyARC4;
 
 namespace Solrovia.Configuration.ConfigurationCommon
 {

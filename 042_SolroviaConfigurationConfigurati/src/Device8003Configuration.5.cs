@@ -1,7 +1,6 @@
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
 using System.ComponentModel;
-using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
 namespace Solrovia.Configuration.ConfigurationCommon
 {

@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using Solrovia.Serialization.Formatters.Asn1.Attributes;
-using Solrovia.Serialization.Formatters.Asn1.Enums;
 using Solrovia.Core.Contracts;
 using Solrovia.Serialization.Formatters.Asn1;
 using Solrovia.Core.Attributes;

@@ -1,4 +1,3 @@
-using Solrovia.Configuration.ConfigurationCommon.Query;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
 using System.ComponentModel;

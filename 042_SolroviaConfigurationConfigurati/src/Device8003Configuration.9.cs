@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
-using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
 
 
@@ -13,6 +12,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     // 2 for inputs. Area8003, the RS485 Asis and OSDP ports, ControllerConnection8003Table, the
     // expansion modules and the Inovonics receiver have a ChildCountAttribute but no
     // MaximumNodesAttribute. Keep both lists in step when adding a node type.
+#if OTHER_VERSION // repeats the class attributes of Device8003Configuration.cs, which are built
     [UnisonDeviceInformationDisplay( HasMemory = true, HasActiveChip = true, HasSerialNumber = true, HasMACAddress = true, HasHardwareRevision = true, HasInactiveFirmwareVersion = true, HasDeviceAddress = false )]
     [MaximumNodesAttribute( typeof( Input8003Configuration ), 96 )]
     [MaximumNodesAttribute( typeof( Output8003Configuration ), 40 )]
@@ -44,6 +44,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     [ChildCountAttribute( typeof( Device8207ExpansionConfiguration ), 1, 0 )]
     [ChildCountAttribute( typeof( Device8209ExpansionConfiguration ), 1, 0 )]
     [ChildCountAttribute( typeof( InovonicsReceiverDeviceConfiguration ), 1, 0 )]
+#endif
     
     public partial class Device8003Configuration : DeviceConfigurationBase
     {

@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     
     using Solrovia.Core.Contracts;
     using Solrovia.Core.Attributes;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
     
     /// <summary>
     /// Exactly one input and one output are declared as children. The maximum node count of 1 keeps

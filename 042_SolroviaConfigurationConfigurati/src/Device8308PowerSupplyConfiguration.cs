@@ -5,6 +5,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using Solrovia.Core.Contracts;
     using Solrovia.Core.Attributes;
     using System.ComponentModel;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>
     /// Represents an Unison 8308 Power Supply device and can be childen by a Solrovia8000CbusController

@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
 
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>The device 8603 d c configuration.</summary>
     [ChildCount(typeof(Door8001Configuration), 2)]

@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
 
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>
     /// The device third party configuration.

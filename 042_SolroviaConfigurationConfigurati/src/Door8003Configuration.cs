@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using Solrovia.Configuration.ConfigurationCommon.Attributes;
-using Solrovia.Configuration.ConfigurationCommon.Validation;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
 

@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
+using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
   /// <summary>
   /// Each elevator has exactly one reader child; ReaderId below refers to that node type.

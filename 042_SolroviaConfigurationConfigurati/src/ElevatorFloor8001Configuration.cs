@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;  
+using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
   public class ElevatorFloor8001Configuration : FloorConfigurationBase
   {

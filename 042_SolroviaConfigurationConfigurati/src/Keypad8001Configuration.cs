@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
 
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>
     /// Keypad settings for module 8001. AreaIds and the eight LED lists all link to

@@ -2,6 +2,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
 {
   using System;
 
+#if OTHER_VERSION // another version of these enums; the copies in their own files are built
   /// <summary>
   /// Members have implicit values from 0 upward, so inserting or reordering one renumbers every
   /// later action.
@@ -59,6 +60,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     PulseKeypadOperationallyDisabled,
     PulseKeypadOperationallyEnabled,
   }  
+#endif
   
   /// <summary>
   /// Parameter is 64-bit, so it can carry a wider value than ActionPointId.
@@ -126,6 +128,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     On = 1
   }
 
+#if OTHER_VERSION // another version of these enums; the copies in their own files are built
   /// <summary>
   /// Values are explicit, so reordering members does not change stored numbers.
   /// </summary>
@@ -168,6 +171,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     GreaterThanEqualTo = 0,
     LessThanEqualTo = 1,
   }
+#endif
   
   /// <summary>
   /// Implicit values from 0; Generic must stay first to keep the value 0.

@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using System.ComponentModel;
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>
     /// Configure a Dialup port

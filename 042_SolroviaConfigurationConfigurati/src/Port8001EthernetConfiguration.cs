@@ -5,6 +5,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
     using Solrovia.Serialization.Formatters.Asn1;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>
     /// Configure a Ethernet type port

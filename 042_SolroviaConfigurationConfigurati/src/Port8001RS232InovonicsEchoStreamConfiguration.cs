@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using System.ComponentModel;
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>
     /// RS-232 EchoStream communication radio port configuration

@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
    using Solrovia.Core.Attributes;
    using Solrovia.Core.Contracts;
    using Solrovia.Serialization.Formatters.Asn1;
+   using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
    /// <summary>
    /// Mobile data port settings; PortType is fixed to Gprs and excluded from ASN.1 encoding.

@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
    using Solrovia.Core.Attributes;
    using Solrovia.Core.Contracts;
    using Solrovia.Serialization.Formatters.Asn1;
+   using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
    public class Port8003IPPortConfiguration : Port8003ConfigurationBase
    {

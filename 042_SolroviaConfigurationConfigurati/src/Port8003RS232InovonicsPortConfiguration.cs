@@ -6,6 +6,7 @@ using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
 using Solrovia.Serialization.Formatters.Asn1;
 using System;   
+using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
   
   public class Port8003RS232InovonicsPortConfiguration : Port8003RS232PortConfiguration
   {    

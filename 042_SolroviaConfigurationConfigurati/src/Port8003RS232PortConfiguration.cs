@@ -5,7 +5,9 @@ using System.ComponentModel;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
 using System;   
+using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
   
+#if OTHER_VERSION // another version of these enums; the copies in their own files are built
   /// <summary>
   /// Members hold implicit indices 0 to 8, not the rates themselves; Baud9600 is 3.
   /// </summary>
@@ -41,6 +43,7 @@ using System;
     One = 1,
     Two = 2
   }
+#endif
   
   /// <summary>
   /// Implicit values from 0; reordering renumbers them.

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
 using Solrovia.Serialization.Formatters.Asn1;
+using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
   public class Port8003RS485AperioPortConfiguration : Port8003RS485PortConfiguration
   {

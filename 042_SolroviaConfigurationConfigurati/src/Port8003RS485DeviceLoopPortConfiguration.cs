@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
    using Solrovia.Core.Attributes;
    using Solrovia.Core.Contracts;
    using Solrovia.Serialization.Formatters.Asn1;
+   using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
    /// <summary>
    /// Wired device loop port; the protocol is fixed to the device loop protocol and cannot be set.

@@ -5,6 +5,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using System.Diagnostics.CodeAnalysis;
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     [SuppressMessage("StyleCop.CSharp.OrderingRules", "SA1202:ElementsMustBeOrderedByAccess", Justification = "False.  Access is ordered.")]
     public class Reader8001Configuration : ReaderConfigurationBase

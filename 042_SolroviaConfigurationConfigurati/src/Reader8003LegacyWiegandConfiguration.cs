@@ -4,6 +4,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
     using System.Diagnostics.CodeAnalysis;
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
+    using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
     /// <summary>
     /// Controller Configuration manager support the Wiegand interface type.

@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
+using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
   public enum SolroviaHli8001SpecialTelegrams
   {
@@ -15,6 +16,7 @@ using Solrovia.Core.Contracts;
     Alarm
   }
 
+#if OTHER_VERSION // another version of these enums; the copies in their own files are built
   public enum SolroviaHli8001CommandLevel
   {
     None,
@@ -33,6 +35,7 @@ using Solrovia.Core.Contracts;
     AlarmsAndDiagnostics,
     All
   }  
+#endif
   
   public class SolroviaHli8001Configuration : ProtocolConfigurationBase
   {

@@ -728,7 +728,10 @@ namespace Solrovia.Messaging.Enums
         Sia = 4,
         Redcare = 5,
         IxneDex = 6,
-        Asn1 = 7
+        Asn1 = 7,
+
+        // The 8003 controller's own format (ControllerConnection8003Entry), which is ASN.1.
+        MessageFormat8003 = Asn1
     }
 }
 
