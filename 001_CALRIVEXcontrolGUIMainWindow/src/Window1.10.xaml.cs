@@ -9,10 +9,8 @@ using System.Threading;
 
 
 using CALRIVEX.control.GUI.RPanel;
-using CALRIVEX.Lib.AlarmData;
 using CALRIVEX.control.GUI.FRPanel;
 using CALRIVEX.Lib.WriteLog;
-using CALRIVEX.Lib.Common.Culture;
 using CALRIVEX.control.GUI.WriteLog;
 using CALRIVEX.Lib.Alarm;
 using CALRIVEX.control.GUI.FMPanel.FaceMatching;

@@ -1,5 +1,7 @@
 using System;
 using CALRIVEX.Lib.RegistryAccess;
+using CALRIVEX.Lib.Common;
+using SX850Lib;
 using CALRIVEX.control.GUI.PBPanel;
 
 namespace CALRIVEX.control.GUI.MainWindow {

@@ -7,17 +7,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-using eventType = CALRIVEX.Lib.Common.eventType;
 
 using Lib_XML = CALRIVEX.Lib.XML;            // --[20081106 XMLサーバ新開発対応]--
-using XMLServer_Structure = CALRIVEX.Lib.XML.XMLServerInfo.XMLServer_Structure;            // --[20090724 XMLサーバ新開発対応]--
 using iconSelect = CALRIVEX.Lib.Common.iconSelect;            // --[20090326]--
 using System.Runtime.Remoting.Messaging;
 using System.Security.AccessControl;
 using SX850Lib;
 
 //--[00010 20150417 Lib.人物照合 認識結果ブラフ優先処理]--
-using FMResult = ASC970ServerInfo.Structure.FMResult;
 
 
 namespace CALRIVEX.control.GUI.MainWindow

@@ -24,7 +24,6 @@ using CALRIVEX.control.GUI.MsgPanel;
 using CALRIVEX.control.GUI.LoginPanel;
 using CALRIVEX.control.GUI.MPanel;
 using CALRIVEX.Lib.Alarm;
-using Cu950;
 using SX850Lib;
 using System.Windows.Interop;
 using CALRIVEX.Lib.RemoteTransObject;
@@ -42,14 +41,11 @@ using CALRIVEX.control.GUI.FMPanel.FaceMatching;
 using CALRIVEX.control.GUI.ORPanel;
 
 using System.Windows.Threading;
-using CALRIVEX.Lib.GCom.Credential;
-using CALRIVEX.Lib.common;
 
 using CALRIVEX.Lib.OperationLog;
 using CALRIVEX.Lib.ipropsapi;
-using CALRIVEX.Lib.StdXML;
 
-using CALRIVEX.Lib.EvAPI;
+using CALRIVEX.Lib.EvApi;
 using CALRIVEX.control.GUI.MainWindow;
 
 namespace CALRIVEX.control.GUI.MainWindow

@@ -11,9 +11,7 @@ using System.Globalization;
 using System.Linq;
 using System.IO;
 
-using ClsLibRegistry;
-using WriteLog;
-using Controller.RemoteTransObject;
+using CALRIVEX.Lib.RegistryAccess;
 using System.Net.Sockets;
 
 #endregion

@@ -10,8 +10,6 @@ using System.Windows.Threading;
 using System.Xml.Linq;
 using CALRIVEX.Lib.Alarm;
 using CALRIVEX.Lib.Common;
-using CALRIVEX.Lib.DirSystem;
-using CALRIVEX.Lib.IPropsAPI;
 using CALRIVEX.Lib.OperationLog;
 using CALRIVEX.Lib.RemoteTransObject;
 using CALRIVEX.Lib.WriteLog;

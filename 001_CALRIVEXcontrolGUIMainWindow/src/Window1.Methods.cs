@@ -9,7 +9,6 @@ using CALRIVEX.control.GUI.SRPanel;
 using CALRIVEX.control.GUI.WriteLog;
 using CALRIVEX.Lib.RegistryAccess;
 using SRPanel = CALRIVEX.control.GUI.SRPanel;
-using CALRIVEX.Lib.LibRegistry;
 using System.Windows.Threading;
 using CALRIVEX.Lib.WriteLog;
 using CALRIVEX.control.GUI.RPanel;
@@ -17,7 +16,6 @@ using CALRIVEX.control.GUI.PBPanel;
 using CALRIVEX.control.GUI.ARPanel;
 using CALRIVEX.control.GUI.SPanel;
 using System.Data;
-using ThoseVariousCtrl;
 using CALRIVEX.Lib.Common;
 using CALRIVEX.Lib.XML;
 using CALRIVEX.Lib.Alarm;
@@ -26,11 +24,9 @@ using CALRIVEX.control.GUI.IPanel;
 using CALRIVEX.control.GUI.MonPanel;
 using System.Windows.Interop;
 using System.Windows.Forms;
-using SXCtrl2_LIB;
 using Form = System.Windows.Forms.Form;
 using DataTable = System.Data.DataTable;
 using MessageBox = System.Windows.MessageBox;
-using IMAPI2;
 
 namespace CALRIVEX.control.GUI.MainWindow
 {

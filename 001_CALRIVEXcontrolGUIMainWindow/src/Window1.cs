@@ -15,7 +15,6 @@ using CALRIVEX.Lib.Common;		//common clas
 using CALRIVEX.Lib.ipropsapi;		//Features
 using CALRIVEX.Lib.XML;			//XML
 using CALRIVEX.Lib.RegistryAccess;	//Registry
-using CALRIVEX.Lib.RSTPPackage;		//PackageList //Define
 using CALRIVEX.Lib.RemoteTransObject;	//Transobject
 using CALRIVEX.Lib.OpeLogSearch;		//OpelogSearch
 using CALRIVEX.Lib.OperationLog;		//OperationLog

@@ -107,7 +107,7 @@ namespace CALRIVEX.Lib.RegistryAccess
     /// <summary>
     /// レジストリキー管理クラス
     /// </summary>
-    public class ClsRegAccess
+    public class ClsRegAccess : IRegistryAccess
     {
         #region " 固定　パスキー "
         public const string STR_REG                  = "SOFTWARE\\Lorvolin\\ASM970"; //第1階層

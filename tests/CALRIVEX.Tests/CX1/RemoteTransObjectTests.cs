@@ -13,7 +13,7 @@ namespace CALRIVEX.Tests
         [Fact]
         public void ControllerMessageReachesTheMonitorServerOverItsIpcChannel()
         {
-            var server = new ClsServer();
+            var server = new CALRIVEX.monitor.RemoteTransObject.ClsServer();
             server.create_server_channel("1");
             try
             {

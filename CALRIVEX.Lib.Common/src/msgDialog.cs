@@ -3,14 +3,24 @@ using System.Windows.Controls;
 
 namespace CALRIVEX.Lib.Common
 {
-    // msgDialog and iconSelect belong to CALRIVEX.Lib.Common, the controller's shared library,
-    // which no part of the repository holds yet; this is the part of it that n3rConverter uses.
-
+    /// <summary>
+    /// Icon of a msgDialog. The names of the several program versions that call it stand for the
+    /// same few icons.
+    /// </summary>
     public enum iconSelect
     {
-        Warning,
-        Error,
-        Question
+        Warning = 0,
+        Error = 1,
+        Question = 2,
+        Information = 3,
+        Alarm = 4,
+        Engineer = 5,
+        NO = 6,
+
+        WARNING = Warning, ICON_WARN = Warning, msgWarn = Warning,
+        ERROR = Error, ICON_ERROR = Error, iconError1 = Error, msgErr = Error,
+        icon_q = Question,
+        msgInfo = Information, ASTERISK = Information,
     }
 
     /// <summary>
@@ -28,15 +38,20 @@ namespace CALRIVEX.Lib.Common
             WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
             DockPanel panel = new DockPanel { Margin = new Thickness(10) };
-            TextBlock symbol = new TextBlock
+            if (icon != iconSelect.NO)
             {
-                Text = icon == iconSelect.Question ? "?" : "!",
-                FontSize = 28,
-                FontWeight = FontWeights.Bold,
-                Foreground = icon == iconSelect.Error ? System.Windows.Media.Brushes.Red : System.Windows.Media.Brushes.DarkOrange,
-                Margin = new Thickness(0, 0, 10, 0)
-            };
-            DockPanel.SetDock(symbol, Dock.Left);
+                TextBlock symbol = new TextBlock
+                {
+                    Text = icon == iconSelect.Question ? "?" : icon == iconSelect.Information ? "i" : "!",
+                    FontSize = 28,
+                    FontWeight = FontWeights.Bold,
+                    Foreground = icon == iconSelect.Error || icon == iconSelect.Alarm ? System.Windows.Media.Brushes.Red
+                        : icon == iconSelect.Warning ? System.Windows.Media.Brushes.DarkOrange : System.Windows.Media.Brushes.SteelBlue,
+                    Margin = new Thickness(0, 0, 10, 0)
+                };
+                DockPanel.SetDock(symbol, Dock.Left);
+                panel.Children.Add(symbol);
+            }
             StackPanel buttons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Center, Margin = new Thickness(0, 10, 0, 0) };
             DockPanel.SetDock(buttons, Dock.Bottom);
             foreach (string label in new[] { leftButton, centerButton, rightButton })
@@ -48,7 +63,6 @@ namespace CALRIVEX.Lib.Common
                     buttons.Children.Add(button);
                 }
             }
-            panel.Children.Add(symbol);
             panel.Children.Add(buttons);
             panel.Children.Add(new TextBlock { Text = message, TextWrapping = TextWrapping.Wrap, VerticalAlignment = VerticalAlignment.Center });
             Content = panel;
