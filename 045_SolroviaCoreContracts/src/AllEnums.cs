@@ -731,7 +731,65 @@ namespace Solrovia.Messaging.Enums
         Asn1 = 7,
 
         // The 8003 controller's own format (ControllerConnection8003Entry), which is ASN.1.
-        MessageFormat8003 = Asn1
+        MessageFormat8003 = Asn1,
+
+        // Names the protocol service, translation and server parts use. Spellings that differ
+        // only in case name the same format.
+        ASN1 = Asn1,
+        ZENDENEX = Zendenex,
+        AdditionalDetailsAvailable = 8,
+        ApplicationInterface = 9,
+        ApplicationInterfaceV1 = 10,
+        Asn1DER = 11,
+        Binary = 12,
+        BINARY = Binary,
+        BinaryLogEventName = 13,
+        BinaryPelnoZo = 14,
+        Compressed = 15,
+        ControllerPrivateStandard = 16,
+        DigitalReceiver = 17,
+        DigitalReceiverExternalFormat = 18,
+        Dp12 = 19,
+        Emc = 20,
+        Emcs = 21,
+        Factory = 22,
+        Json = 23,
+        Legacy = 24,
+        Legacy4 = 25,
+        Length = 26,
+        Native = 27,
+        NoPayloadFormat = 28,
+        NonPersistent = 29,
+        Open = 30,
+        OpenZendenex = 31,
+        OperatorRequest = 32,
+        Pcl8000V2 = 33,
+        PlainText = 34,
+        Proprietary4 = 35,
+        ProtocolTranslationMessage = 36,
+        RedcareApplicationInterface = 37,
+        RedcareMessaging = 38,
+        Solrovia = 39,
+        Solrovia2000 = 40,
+        SolroviaBinary = 41,
+        SolroviaEmcsV2 = 42,
+        SolroviaXml = 43,
+        Text = 44,
+        Unchanged = 45,
+        Undefined = 46,
+        UnisonJson = 47,
+        UNKNOWN = 48,
+        Unspecified = 49,
+        Vector = 50,
+        Web = 51,
+        Xml = 52,
+        ZendenexInner = 53,
+        ZendenexNative = 54,
+
+        // The formats of a protocol service address entry (073 ProtocolServiceAddressEntry).
+        Compact = 55,
+        Extended = 56,
+        Long = 57
     }
 }
 

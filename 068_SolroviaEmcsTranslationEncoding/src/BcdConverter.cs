@@ -234,7 +234,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// <exception cref="ArgumentNullException"><paramref name="bcdData"/> is a null reference.</exception>
         /// <exception cref="ArgumentOutOfRangeException"><paramref name="startIndex"/> and <paramref name="length"/> do not specify a valid range in <paramref name="bcdData"/>.</exception>
         /// <exception cref="ArgumentOutOfRangeException"><paramref name="length"/> is less than 1.</exception>
-        public static string ToHexString(byte[] bcdData, int startIndex, int length)
+        public static string ToHexString(this byte[] bcdData, int startIndex, int length)
         {
             if (bcdData == null)
             {

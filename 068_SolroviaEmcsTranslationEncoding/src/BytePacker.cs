@@ -81,11 +81,22 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// <param name="value">The value to be checked.</param>
         /// <param name="bit">The bit position to check.</param>
         /// <returns>True if the bit is set. Otherwise false.</returns>
-        public static bool IsBitSet(byte value, Bitmasks bit)
+        public static bool IsBitSet(this byte value, Bitmasks bit)
         {
             // Bitmasks values are used as ready-made masks, not positions, so a value with several
             // bits set returns true if any of them is set.
             return (value & (byte)bit) != 0;
+        }
+
+        /// <summary>
+        /// Is any bit of a mask declared by the caller's own enumeration set in the value?
+        /// </summary>
+        /// <param name="value">The value to be checked.</param>
+        /// <param name="mask">The mask, a value of any enumeration.</param>
+        /// <returns>True if any masked bit is set. Otherwise false.</returns>
+        public static bool IsBitSet(byte value, Enum mask)
+        {
+            return IsBitSet(value, (Bitmasks)Convert.ToByte(mask, System.Globalization.CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -105,6 +116,18 @@ namespace Solrovia.Emcs.Translation.Encoding
             {
                 return ResetBit(value, bit);
             }
+        }
+
+        /// <summary>
+        /// Sets or resets the bits of a mask declared by the caller's own enumeration.
+        /// </summary>
+        /// <param name="set">True to set the bits, false to reset them.</param>
+        /// <param name="mask">The mask, a value of any enumeration.</param>
+        /// <param name="value">The data value to be modified.</param>
+        /// <returns>The new value of the data.</returns>
+        public static byte ChangeBit(bool set, Enum mask, byte value)
+        {
+            return ChangeBit(set, (Bitmasks)Convert.ToByte(mask, System.Globalization.CultureInfo.InvariantCulture), value);
         }
 
         /// <summary>
@@ -186,7 +209,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// <returns>A ushort that corresponds to the input data.</returns>
         /// <exception cref="ArgumentNullException"><paramref name="data"/> is null.</exception>
         /// <exception cref="ArgumentOutOfRangeException"><paramref name="index"/> is not in the range within <paramref name="data"/>.</exception>
-        public static ushort ToUInt16FromLittleEndian(byte[] data, int index)
+        public static ushort ToUInt16FromLittleEndian(this byte[] data, int index)
         {
             if (data == null)
             {
@@ -209,7 +232,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// <returns>A uint that corresponds to the input data.</returns>
         /// <exception cref="ArgumentNullException"><paramref name="data"/> is null.</exception>
         /// <exception cref="ArgumentOutOfRangeException"><paramref name="index"/> is not in the range within <paramref name="data"/>.</exception>
-        public static uint ToUInt32FromBigEndian(byte[] data, int index)
+        public static uint ToUInt32FromBigEndian(this byte[] data, int index)
         {
             if (data == null)
             {
@@ -235,7 +258,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// <returns>A uint that corresponds to the input data.</returns>
         /// <exception cref="ArgumentNullException"><paramref name="data"/> is null.</exception>
         /// <exception cref="ArgumentOutOfRangeException"><paramref name="index"/> is not in the range within <paramref name="data"/>.</exception>
-        public static uint ToUInt32FromLittleEndian(byte[] data, int index)
+        public static uint ToUInt32FromLittleEndian(this byte[] data, int index)
         {
             if (data == null)
             {
@@ -411,7 +434,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// </summary>
         /// <param name="input">The value from which the lower nibble is to be read.</param>
         /// <returns>The value of bits 0-3 of the supplied <paramref name="input"/> value.</returns>
-        public static byte GetLowerNibble(byte input)
+        public static byte GetLowerNibble(this byte input)
         {
             return (byte)(input & 0x0F);
         }
@@ -421,7 +444,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// </summary>
         /// <param name="input">The value from which the upper nibble is to be read.</param>
         /// <returns>The value of bits 4-7 of the <paramref name="input"/> value.</returns>
-        public static byte GetUpperNibble(byte input)
+        public static byte GetUpperNibble(this byte input)
         {
             // A byte shifted right by 4 is always in 0 to 15, so no mask is needed.
             return (byte)(input >> 4);
@@ -433,7 +456,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// <param name="input">The value to be modified.</param>
         /// <param name="value">The value of bits 0-3 to assign to the input value.</param>
         /// <returns>The modified input value.</returns>
-        public static byte SetLowerNibble(byte input, byte value)
+        public static byte SetLowerNibble(this byte input, byte value)
         {
             return (byte)((value & 0x0F) | (input & 0xF0));
         }
@@ -444,7 +467,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// <param name="input">The value to be modified.</param>
         /// <param name="value">The value of bits 4-7 to assign to the input value.</param>
         /// <returns>The modified input value.</returns>
-        public static byte SetUpperNibble(byte input, byte value)
+        public static byte SetUpperNibble(this byte input, byte value)
         {
             // value is not masked, so its bits 4 to 7 shift beyond the byte and are dropped by the
             // cast; only its low nibble takes effect.
@@ -483,7 +506,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// <param name="input">The value to be modified.</param>
         /// <param name="mask">A byte which masks that bits which are to be effected.</param>
         /// <returns>The masked data, shifted to start at bit 0.</returns>
-        public static byte GetMaskedData(byte input, byte mask)
+        public static byte GetMaskedData(this byte input, byte mask)
         {
             // GetMaskedData(0xB6, 0x30) gives 0x30 >> 4 = 3. A zero mask throws
             // ArgumentOutOfRangeException.
@@ -499,7 +522,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// <param name="data">The new value of the masked bits.</param>
         /// <param name="mask">A byte which masks that bits which are to be effected.</param>
         /// <returns>The new input value of the data.</returns>
-        public static byte SetMaskedData(byte input, byte data, byte mask)
+        public static byte SetMaskedData(this byte input, byte data, byte mask)
         {
             var shift = getMaskShift(mask);
             int local = input;
@@ -510,6 +533,21 @@ namespace Solrovia.Emcs.Translation.Encoding
             // gives 0x30.
             local |= (byte)((data << shift) & mask);
             return (byte)local;
+        }
+
+        /// <summary>
+        /// Combines two fields into one byte: the bits of <paramref name="input"/> under
+        /// <paramref name="inputMask"/>, and <paramref name="data"/> shifted into the bits under
+        /// <paramref name="mask"/>. All other bits are zero.
+        /// </summary>
+        /// <param name="input">The byte holding the first field, already in place.</param>
+        /// <param name="data">The value of the second field, starting at bit 0.</param>
+        /// <param name="mask">The bits of the second field.</param>
+        /// <param name="inputMask">The bits of the first field.</param>
+        /// <returns>The combined byte.</returns>
+        public static byte SetMaskedData(byte input, byte data, byte mask, byte inputMask)
+        {
+            return SetMaskedData((byte)(input & inputMask), data, mask);
         }
 
         /// <summary>
@@ -564,7 +602,7 @@ namespace Solrovia.Emcs.Translation.Encoding
         /// copied to the result.</returns>
         /// <exception cref="ArgumentNullException"><paramref name="input"/> parameter must not be null.</exception>
         /// <exception cref="ArgumentOutOfRangeException"><paramref name="outputLength"/> parameter must be greater than zero.</exception>
-        public static byte[] ConvertToSetLengthByteArray(byte[] input, int outputLength)
+        public static byte[] ConvertToSetLengthByteArray(this byte[] input, int outputLength)
         {
             if (input == null)
             {

@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using Solrovia.Emcs.Translation.Encoding;
 using Solrovia.Emcs.Translation.Zendenex.Commands.Access;
 using Solrovia.Emcs.Translation.Zendenex.CommonUse;
+using Solrovia.Emcs.Translation.Zendenex.Configuration;
 
 namespace Solrovia.Emcs.Translation.Zendenex.Commands
 {

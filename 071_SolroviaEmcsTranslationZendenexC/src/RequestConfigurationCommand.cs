@@ -1,5 +1,6 @@
 using Solrovia.Emcs.Translation.Encoding;
 using Solrovia.Emcs.Translation.Zendenex.CommonUse;
+using Solrovia.Emcs.Translation.Zendenex.Configuration;
 
 namespace Solrovia.Emcs.Translation.Zendenex.Commands
 {

@@ -56,5 +56,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		PerformRemoteMaintenanceTest = 60,
 		VaultControllerCommand = 61,
 		ConfigChangeNotify = 64,
+
+		// The names the command type dispatch uses.
+		AccessControl = AccessControlCommand,
+		Inovonics = ProgramInovonicsTX,
 	}
 }

@@ -11,5 +11,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         Fire,
         Supervisory,
         Environmental,
+
+        // Extra-parameter lengths and point classes from this value upward carry the door layout.
+        FirstCardAccessPoint,
+        NonAlarming,
+        Unknown = 0x7F,
     }
 }

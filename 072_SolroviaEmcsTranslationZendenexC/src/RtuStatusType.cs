@@ -184,5 +184,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         /// NotOpened is 165. New statuses belong after it so existing codes keep their values.
         /// </summary>
         NotOpened
+        ,
+        // Names the status report layouts use.
+        ExtendedData,
+        RtuRestart = Restart,
+        SystemStatus = RtuSystemStatus,
+        SystemUpdate = RtuSystemStatus,
     }
 }

@@ -14,5 +14,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         X25Protocol,
         IPProtocol,
         FepSnaProtocol,
+
+        // A protocol without a session layer.
+        SessionLess = Undefined,
     }
 }

@@ -111,5 +111,15 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         WebClient,
         LikonCardReader,
         Egress,
+
+        // Names the event and command layouts use.
+        CXX = 88,
+        CardElevator,
+        CardStation,
+        Station,
+        Reader,
+        ReaderTerminal,
+        MifareOutReader,
+        DOOR = Door,
     }
 }

@@ -33,5 +33,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         Pcp,
         EnhancedPcp,
         ContactId,
+
+        // Redcare events arrive on the BT DSP Redcare network.
+        Redcare = BTDspRedcare,
+        RedCareProcessControl = BTDspRedcare,
     }
 }

@@ -8,5 +8,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         ChangeUserPin,
         SetUserTypeAndAttributes,
         SetUserAreas,
+
+        // The PIN download is the change-user-PIN download.
+        Pin = ChangeUserPin,
     }
 }

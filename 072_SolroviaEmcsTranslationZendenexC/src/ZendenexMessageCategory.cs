@@ -15,5 +15,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         BaseStationResponse,
         RtuInitiated,
         Application,
+
+        // Function code 255.
+        InternalMessage,
+
+        // The category depends on the payload; see ZendenexMessage.Category.
+        Unknown = Undefined,
     }
 }

@@ -3,7 +3,7 @@
 using Solrovia.Emcs.Translation.Encoding;
 using System;
 using System.Collections;
-using MainCategory = Solrovia.Emcs.Translation.Zendenex.Configuration.InputCategory;
+using MainCategory = Solrovia.Emcs.Translation.Zendenex.Configuration.MainCategory;
 
 #endregion
 

@@ -105,5 +105,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// Codes run without gaps up to 0x54; a new block type takes the next code.
         /// </summary>
         ReaderDescriptions = 0x54,
+
+        /// <summary>
+        /// The card database downloads (configuration download commands; their record byte says
+        /// what is downloaded).
+        /// </summary>
+        DownloadCard = 0x55,
+        DownloadCardTrance = 0x56,
+        ArbitraryCardNumber = 0x57,
     }
 }

@@ -13,6 +13,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// </summary>
         public const int MaxEvents = 16;
 
+        /// <summary>The enhanced-mode record names the event count so.</summary>
+        public const int NumberOfEventDefinitions = MaxEvents;
+
         protected EventConfigurationBase(byte[] configurationData)
             : base(ConfigurationType.EventConfiguration, 0, configurationData)
         {

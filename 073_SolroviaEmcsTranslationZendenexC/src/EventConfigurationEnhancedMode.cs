@@ -1,6 +1,5 @@
 using System;
 
-using Solrovia.Emcs.Translation.Configuration;
 
 namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 {

@@ -42,5 +42,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         PermanentOpenForceExit = 0x06,
 
         UseProfileTimesForceExit = 0x07,
+        /// <summary>
+        /// The names the normal hours records give the two other codes that carry a profile.
+        /// </summary>
+        StaffEntryUseProfileTimes = UseProfileTimesForceEntry,
+        StaffExitUseProfileTimes = UseProfileTimesForceEntryAndExit,
+        UseProfileTimeForceToArmedState = UseProfileTimesForceEntry,
+        UseProfileTimesForceExitForceToArmedState = UseProfileTimesForceEntryAndExit,
     }
 }

@@ -4,6 +4,7 @@ using Solrovia.Emcs.Translation.Zendenex.Configuration.Enums;
 
 namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 {
+    using Encoding = System.Text.Encoding;
     /// <summary>
     /// Holds eight fixed-size password slots back to back, each sixteen bytes, giving a 128-byte
     /// block.

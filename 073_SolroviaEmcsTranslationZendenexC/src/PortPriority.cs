@@ -9,6 +9,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Primary = 1,
         Secondary = 2,
         Tertiary = 3,
-        Backup = 4
+        Backup = 4,
+
+        // The dialup parameters name the first three priorities so.
+        First = Primary,
+        Second = Secondary,
+        Third = Tertiary,
     }
 }

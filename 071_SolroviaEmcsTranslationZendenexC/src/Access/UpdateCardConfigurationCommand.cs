@@ -5,6 +5,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.Access
    using System.Runtime.Serialization;
 
    using Solrovia.Emcs.Translation.Zendenex.CommonUse;
+   using Solrovia.Emcs.Translation.Zendenex.Configuration;
 
    /// <summary>
    /// A command to download card access configuration to the local CPU.  This updates

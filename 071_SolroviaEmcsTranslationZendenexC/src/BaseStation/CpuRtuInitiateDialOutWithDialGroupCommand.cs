@@ -65,7 +65,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation
                         (byte)RtuGroupConverter.ConvertRtuNumberToGroup(rtuNumber),
                         (byte)RtuGroupConverter.ConvertRtuNumberToAddress(rtuNumber),
                         (byte)noAlarmTime,
-                        0xff,
+                        (byte)0xff,
                         (byte)dialGroup
                     })
         {
@@ -92,7 +92,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation
                                 (byte)RtuGroupConverter.ConvertRtuNumberToGroup(rtuNumber),
                                 (byte)RtuGroupConverter.ConvertRtuNumberToAddress(rtuNumber),
                                 (byte)noAlarmTime,
-                                0xff,
+                                (byte)0xff,
                                 (byte)dialGroup
                             },
                         BcdConverter.ToBytes(phoneNumber, PhoneNumberByteLength)))

@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 using Solrovia.Emcs.Translation.Zendenex.CommonUse;
+using Solrovia.Commands.CommandsCommon;
 
 namespace Solrovia.Emcs.Translation.Zendenex.Commands.Reader
 {
@@ -17,7 +18,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.Reader
         }
 
         public ResetUserInOutStatusCommand(UnisonCardNumber cardNumber) : base(AccessControlCommandType.ResetUserInOutStatus,
-            cardNumber.CardNumberBytes)
+            cardNumber.CardNumber)
         {
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace Solrovia.Dallavan.Translation.Zendenex.Configuration
+namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 {
 	/// <summary>
 	/// Console sensor programming record encapsulation.

@@ -1,0 +1,17 @@
+namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
+{
+    /// <summary>
+    /// What an output drives: the upper nibble of the output number byte of the output commands
+    /// (0 to 15).
+    /// </summary>
+    public enum OutputType
+    {
+        Output,
+        Controller = Output,
+        OutputTypeNormal = Output,
+        Cctv,
+        OutputTypeCCTV = Cctv,
+        Trigger,
+        OutputTypeTrigger = Trigger,
+    }
+}
