@@ -97,7 +97,7 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         public override void ValidateNumberOf_3377_3378_4477(IDocument Doc, System.Collections.Generic.List<ValidateResult> Result)
         {
-            if (Doc.DocumentType == DocumentType.Solution)
+            if (Doc.DocumentType == eDocumentType.Solution)
                 NewZealandConvention.NZ_AU_NumberOf3377PerLoop(Doc, Result);
             else
                 base.ValidateNumberOf_3377_3378_4477(Doc, Result);

@@ -14,8 +14,7 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Standard;
-using BRARINIA.ZENRELIA.XMLStoredObject;
-using BRARINIA.ZENRELIA.UserSettings;
+using XMLStoredObject = BRARINIA.ZENRELIA.XMLStoredObject;
 
 namespace BRARINIA.ZENRELIA.Data
 {

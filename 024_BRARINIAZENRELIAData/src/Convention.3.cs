@@ -3,12 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Types;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.CSEBLUnitConverter;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Standard;
 using BRARINIA.ZENRELIA.Collections;
 using System.Diagnostics;
-using BRARINIA.ZENRELIA.CommonCode;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -762,7 +760,7 @@ namespace BRARINIA.ZENRELIA.Data
                         }
                         else
                         {
-                            Trace.WriteLine("Check AAFZ, Index = " + aafOutputLineNumber.ToString());
+                            System.Diagnostics.Trace.WriteLine("Check AAFZ, Index = " + aafOutputLineNumber.ToString());
                         }
                         continue;
                     }

@@ -1,6 +1,6 @@
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Standard;
-using BRARINIA.ZENRELIA.Protocol.IProtocol;
+using IProtocol = BRARINIA.ZENRELIA.Protocol.IProtocol;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using System;
@@ -505,7 +505,7 @@ namespace BRARINIA.ZENRELIA.Data
                         if (!I.IsOperator && I.IdentifierString == "_018")
                         {
                             Result.Add(new AlarmTransmitterOutputWithFireBrigadeTxActivatedControlExpression(OU));
-                            Trace.WriteLine("ILLEGAL");
+                            System.Diagnostics.Trace.WriteLine("ILLEGAL");
                             // One result per output is enough, so the scan stops at the first
                             // match.
                             break;

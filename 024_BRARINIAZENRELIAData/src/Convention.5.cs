@@ -6,7 +6,6 @@ using BRARINIA.ZENRELIA.Compiling;
 
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Standard;
-using BRARINIA.ZENRELIA.Data.Collections;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -205,7 +204,7 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				// Always added when the manual value is used, whether or not the limit is
 				// exceeded, so the user sees the manual and calculated values side by side.
-				Result.Add(new UsingManualMaxCurrentConsumptionCalculation(obL, L.Consumption.ManualTotalMaxConsumption, L.Consumption.TotalMaxConsumption));
+				Result.Add(new UsingManualMaxCurrentConsumptionCalculation(obL, L.Consumption.ManualTotalMaxConsumption, (float)L.Consumption.TotalMaxConsumption));
 			}
 			else
 			{

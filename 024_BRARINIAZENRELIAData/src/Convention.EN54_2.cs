@@ -6,7 +6,6 @@ using BRARINIA.ZENRELIA.Common;
 
 
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.UserSettings;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 
@@ -220,7 +219,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if(!Doc.FireAlarmSystem.RedundantTLON)
 					Result.Add(new Standard.ValidateControlUnitsWithoutMMIAndNotRedundantTLON());
 			}
-			else if(Doc.DocumentType == eDocType.Breadboard)
+			else if(Doc.DocumentType == eDocumentType.Breadboard)
 			{
 				if(!Doc.FireAlarmSystem.RedundantTLON)
 					Result.Add(new Standard.ValidateResult(Doc.FireAlarmSystem, Standard.Standards.EN54_2, Standard.ValidateResult.eResult.StandardViolation, Resources.ValidateRedundantTLONNotUsed));

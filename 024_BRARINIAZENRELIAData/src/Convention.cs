@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Common;
+using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Data.Standard;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units;
@@ -712,12 +713,12 @@ namespace BRARINIA.ZENRELIA.Data
                     // On an SU23364, an output counts only when Activation is set as well.
                     if (o.Parent is SU23364)
                     {
-                        if (o.IsUsed && o.Type == (uint)eType.AlarmOut && o.Activation && !o.IsSupervised())
+                        if (o.IsUsed && o.Type == Output.TypeAlarmDevices && o.Activation && !o.IsSupervised())
                             L.Add(new OutputForAlarmDeviceNotSupervised(OutputOwner(o), o));
                     }
                     else
                     {
-                        if (o.IsUsed && o.Type == (uint)eType.AlarmOut && !o.IsSupervised())
+                        if (o.IsUsed && o.Type == Output.TypeAlarmDevices && !o.IsSupervised())
                             L.Add(new OutputForAlarmDeviceNotSupervised(OutputOwner(o), o));
                     }
                 }
@@ -749,7 +750,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (CU.Is5010)
                     L.Add(new ValidateResult(CU, Standards.None, ValidateResult.eResult.SystemError, Resources.NotSupported5010));
 
-                if (CU.WebserverUnit != null && CU.WebserverUnit.Type == eType.Webserver1598)
+                if (CU.WebserverUnit != null && CU.WebserverUnit.Type == WebserverUnit.UnitType.WebServer1598)
                     L.Add(new ValidateResult(CU.WebserverUnit, Standards.None, ValidateResult.eResult.SystemError, Resources.NotSupported1598));
                 
                 foreach (DisplayUnit DU in CU.DisplayUnits)

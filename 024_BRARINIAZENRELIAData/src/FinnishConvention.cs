@@ -1,6 +1,5 @@
 using BRARINIA.ZENRELIA.Data.Standard;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Data.Collections;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using BRARINIA.ZENRELIA.Compiling;
 
-using BRARINIA.ZENRELIA.Utilities;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Standard;
 

@@ -185,7 +185,7 @@ namespace BRARINIA.ZENRELIA.Data
     /// </summary>
     void AssignSequenceNumbersFromAutoAddressLoopUnitNodes(Loop loop, List<AutoAddressLoopUnitNode> records);
 
-    Constants.Constants Constants { get; }
+    BRARINIA.ZENRELIA.Constants Constants { get; }
     /// <summary>
     /// Download state is kept per control unit; the second form sets the same flag on all of them.
     /// </summary>

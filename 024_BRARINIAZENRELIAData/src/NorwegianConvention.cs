@@ -63,7 +63,7 @@ namespace BRARINIA.ZENRELIA.Data
                                     {
                                         // Only zone
                                         if (!Doc.ZoneExist(a.Zone))
-                                            Result.Add(new ValidateResult(aafc,
+                                            Result.Add(new ValidateResult((EBLObject)aafc,
                                                                           Standards.None,
                                                                           ValidateResult.eResult.Warning,
                                                                           String.Format(Resources.ValidateAAFAlarmZoneDoesNotExist,

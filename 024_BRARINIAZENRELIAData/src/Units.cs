@@ -39,7 +39,15 @@ namespace BRARINIA.ZENRELIA.Data
         /// <summary>
         /// The document data should be stored in the EBL One format
         /// </summary>
-        EBLOne = 3
+        EBLOne = 3,
+        /// <summary>
+        /// A test installation on the bench (the EN54-2 checks ask for redundant TLON on it)
+        /// </summary>
+        Breadboard = 4,
+        /// <summary>
+        /// A solution document (New Zealand and Australia count sounders per loop differently)
+        /// </summary>
+        Solution = 5
     }
 
     /// <summary>

@@ -92,15 +92,15 @@ namespace BRARINIA.ZENRELIA.Data
 				// fixed English string.
 				if (_AccessLevel == AccessType.BuildingOfficer)
 				{
-					return BRARINIA.ZENRELIA.Resources.Resources.BuildingOfficer;
+					return BRARINIA.ZENRELIA.Resources.BuildingOfficer;
 				}
 				else if (_AccessLevel == AccessType.InformationOnly)
 				{
-					return BRARINIA.ZENRELIA.Resources.Resources.InformationOnly;
+					return BRARINIA.ZENRELIA.Resources.InformationOnly;
 				}
 				else if (_AccessLevel == AccessType.ServicePersonnel)
 				{
-					return BRARINIA.ZENRELIA.Resources.Resources.ServicePersonnel;
+					return BRARINIA.ZENRELIA.Resources.ServicePersonnel;
 				}
 				else
 				{
@@ -112,11 +112,11 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				// Matches the localized names; any other text, including an empty one, becomes
 				// ServicePersonnel.
-				if (value == Resources.Resources.BuildingOfficer)
+				if (value == Resources.BuildingOfficer)
 				{
 					_AccessLevel = AccessType.BuildingOfficer;
 				}
-				else if (value == Resources.Resources.InformationOnly)
+				else if (value == Resources.InformationOnly)
 				{
 					_AccessLevel = AccessType.InformationOnly;
 				}

@@ -193,6 +193,8 @@ namespace Solrovia.Core.Contracts
         // Names used by the message classes.
         NotSpecified = 3,
         None = NotLatched,
+        Reset = NotLatched,
+        Latched = 4,
     }
 
     public enum GprsDataUsageReportingFrequency

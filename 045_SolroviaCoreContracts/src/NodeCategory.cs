@@ -10,18 +10,18 @@ namespace Solrovia.Core.Contracts
         Common = 0,
         Device = 1,
         Area = 2,
-        Door = 3,
-        Reader = 4,
+        Door = 4,
+        Reader = 3,
         Input = 5,
         Output = 6,
-        Port = 7,
+        Port = 14,
         Keypad = 8,
         Elevator = 9,
         Floor = 10,
-        Macro = 11,
+        Macro = 7,
         Trigger = 12,
         Interlock = 13,
-        Protocol = 14,
+        Protocol = 36,
         Server = 15,
         BaseStation = 16,
         Gms = 17,
@@ -42,6 +42,6 @@ namespace Solrovia.Core.Contracts
         OutputGroup = 32,
         IoGroups = 33,
         SystemControl = 34,
-        AlarmGroup = 35
+        AlarmGroup = 37
     }
 }

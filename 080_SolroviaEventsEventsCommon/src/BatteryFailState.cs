@@ -24,6 +24,7 @@ namespace Solrovia.Events.EventsCommon
         /// <summary>
         /// Each member is a distinct power of two, so it can be tested with HasFlag.
         /// </summary>
-        High = 0x04
+        High = 0x04,
+        NoChange = None
     }
 }

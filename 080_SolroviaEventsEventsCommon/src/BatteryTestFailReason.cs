@@ -9,5 +9,6 @@ namespace Solrovia.Events.EventsCommon
         NoBattery,
         ACFail,
         InvalidDuration,
+        Other,
     }
 }

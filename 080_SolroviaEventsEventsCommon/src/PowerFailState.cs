@@ -24,6 +24,8 @@ namespace Solrovia.Events.EventsCommon
         /// <summary>
         /// High power input
         /// </summary>
-        High = 0x04
+        High = 0x04,
+        NoChange = None,
+        Normal = None
     }
 }

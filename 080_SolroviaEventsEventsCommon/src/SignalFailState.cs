@@ -13,6 +13,7 @@ namespace Solrovia.Events.EventsCommon
 
         Fail = 0x01,
 
-        Low = 0x02
+        Low = 0x02,
+        Normal = None
     }
 }

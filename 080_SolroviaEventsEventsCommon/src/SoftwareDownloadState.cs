@@ -13,5 +13,13 @@ namespace Solrovia.Events.EventsCommon
         AllComplete,
         NotSupported,
         Failed,
+
+        // Names the download events use.
+        BeginDownload,
+        EndDownloadOk,
+        EndDownloadFail,
+        InProgress,
+        Started,
+        Success,
     }
 }

@@ -10,6 +10,7 @@ namespace Solrovia.Messaging
     using Solrovia.Core.Contracts;
     using Solrovia.Core.Contracts.Messages;
     using Solrovia.Core.Helpers;
+    using LatchState = Solrovia.Core.Contracts.EventSourceLatchStatus;
     using Solrovia.Events.EventsCommon;
     using Solrovia.Messaging.Enums;
 

@@ -4,7 +4,6 @@ using Solrovia.Messaging.Contracts;
 using Solrovia.Messaging.Enums;
 using Solrovia.Serialization;
 using Solrovia.Serialization.Formatters.Asn1;
-using Solrovia.Serialization.Formatters.Asn1Extended;
 
 namespace Solrovia.Messaging
 {

@@ -3,7 +3,6 @@ using System.Text;
 
 using Solrovia.Core;
 using Solrovia.Core.Contracts;
-using Solrovia.Core.Nodes;
 using Solrovia.Attributes;
 
 using Solrovia.Emcs.MessageBus;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using Solrovia.Core;
-using Solrovia.Core.Nodes;
 using Solrovia.Attributes;
 using Solrovia.Events.EventsCommon;
 using Solrovia.Emcs.MessageBus;

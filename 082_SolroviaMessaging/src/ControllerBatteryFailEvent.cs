@@ -5,6 +5,7 @@ using Solrovia.Core.Contracts;
 using Solrovia.Core.Contracts.Messages;
 using Solrovia.Events.EventsCommon;
 using Solrovia.Messaging.Enums;
+using LatchedEventSourceStatus = Solrovia.Core.Contracts.EventSourceLatchStatus;
 
 namespace Solrovia.Messaging
 {

@@ -1,5 +1,4 @@
 using Solrovia.Commands.CommandsCommon;
-using Solrovia.Messaging.Attributes;
 using Solrovia.Messaging.Enums;
 using System;
 using System.Text;

@@ -1,4 +1,3 @@
-using Solrovia.Messaging.Attributes;
 using Solrovia.Messaging.Enums;
 using System;
 using System.Text;

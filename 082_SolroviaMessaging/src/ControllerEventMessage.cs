@@ -4,7 +4,6 @@ namespace Solrovia.Messaging
     using System.Text;
 
     using Solrovia.Attributes;
-    using Solrovia.Common;
     using Solrovia.Messaging.Enums;
 
     /// <summary>

@@ -1,4 +1,4 @@
-using Solrovia.Messaging.Attributes;
+using Solrovia.Commands.CommandsCommon;
 using Solrovia.Messaging.Enums;
 using System;
 using System.Text;

@@ -3,7 +3,6 @@ namespace Solrovia.Messaging
     using System;
     using System.Text;
 
-    using Solrovia.Find;
     using Solrovia.Messaging.Enums;
     using Solrovia.Serialization;
     using Attributes;

@@ -3,7 +3,6 @@ namespace Solrovia.Messaging
     using System;
     using System.Text;
 
-    using Solrovia.Find;
     using Solrovia.Attributes;
     using Solrovia.Serialization;
     using Solrovia.Messaging.Enums;

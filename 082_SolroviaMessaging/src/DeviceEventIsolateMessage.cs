@@ -88,7 +88,7 @@ namespace Solrovia.Messaging
         {
             // Only a DeviceIsolateEvent supplies a state; otherwise the wrapped event keeps
             // whatever the base constructor set.
-            if (eventMessage is Events.EventsCommon.DeviceIsolateEvent deviceIsolateEvent)
+            if (eventMessage is Solrovia.Events.EventsCommon.DeviceIsolateEvent deviceIsolateEvent)
             {
                 this.EventIsolated = deviceIsolateEvent.StateValueChange;
             }
@@ -103,7 +103,7 @@ namespace Solrovia.Messaging
         [DoNotLog]
         public override Type WrappedType
         {
-            get { return typeof(Events.EventsCommon.DeviceIsolateEvent); }
+            get { return typeof(Solrovia.Events.EventsCommon.DeviceIsolateEvent); }
         }
 
         /// <summary>
@@ -114,12 +114,12 @@ namespace Solrovia.Messaging
         {
             // This property has no backing field: it reads and writes the wrapped event directly,
             // and the cast throws if EventMessageBase is any other type.
-            get { return ((Events.EventsCommon.DeviceIsolateEvent)this.EventMessageBase).StateValueChange; }
+            get { return ((Solrovia.Events.EventsCommon.DeviceIsolateEvent)this.EventMessageBase).StateValueChange; }
             // Null is stored as zero, so after setting null the getter returns the zero value
             // rather than null.
             set
             {
-                ((Events.EventsCommon.DeviceIsolateEvent)this.EventMessageBase).StateValueChange=value??0;
+                ((Solrovia.Events.EventsCommon.DeviceIsolateEvent)this.EventMessageBase).StateValueChange=value??0;
             }
         }
         #endregion

@@ -1,6 +1,5 @@
 using Solrovia.Attributes;
 using Solrovia.Messaging.Enums;
-using Solrovia.Serialization.Serializer;
 using System;
 using System.Text;
 using Solrovia.Core.Contracts.Messages;
@@ -183,7 +182,7 @@ namespace Solrovia.Messaging
 
                 if (this.EventMessageBase is IEventSourceLatched latched)
                 {
-                    if (latched.LatchStatus != Solrovia.Core.Contracts.LatchTypes.None)
+                    if (latched.LatchStatus != Solrovia.Core.Contracts.EventSourceLatchStatus.None)
                     {
                         messageBuilder.Append(';');
                         messageBuilder.Append("Latched");

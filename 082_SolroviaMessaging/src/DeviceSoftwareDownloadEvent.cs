@@ -1,6 +1,5 @@
 using Solrovia.Attributes;
 using Solrovia.Messaging.Enums;
-using Solrovia.Serialization.Serializer;
 using System;
 using System.Text;
 using Solrovia.Core.Contracts.Messages;

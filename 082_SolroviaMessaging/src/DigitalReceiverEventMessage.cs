@@ -7,12 +7,8 @@ using Solrovia.Core.Contracts.Messages;
 using Solrovia.Emcs.MessageBus;
 using Solrovia.Messaging.Contracts;
 using Solrovia.Messaging.Enums;
-using Solrovia.Native;
-using Solrovia.Resources.Keys;
 using Solrovia.Serialization;
 using Solrovia.Serialization.Formatters.Asn1;
-using Solrovia.Serialization.Surrogate;
-using Solrovia.System.Company;
 
 namespace Solrovia.Messaging
 {

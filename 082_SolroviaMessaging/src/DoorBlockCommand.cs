@@ -3,10 +3,7 @@ namespace Solrovia.Messaging
 	using System;
 
 	using Solrovia.Attributes;
-	using Solrovia.Links;
-	using Solrovia.Messaging.Attributes;
 	using Solrovia.Messaging.Enums;
-	using Solrovia.Messaging.Options;
 
 	/// <summary>
 	/// This is a P1 Command only supported by SOLROVIA Servers with version 4.112.1171 and higher.

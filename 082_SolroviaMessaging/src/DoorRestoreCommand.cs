@@ -3,10 +3,7 @@ using System.Text;
 
 using Solrovia.Attributes;
 using Solrovia.Commands.CommandsCommon;
-using Solrovia.Links;
-using Solrovia.Messaging.Attributes;
 using Solrovia.Messaging.Enums;
-using Solrovia.Messaging.Options;
 
 namespace Solrovia.Messaging
 {

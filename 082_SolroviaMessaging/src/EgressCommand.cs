@@ -1,7 +1,5 @@
 using System;
 using Solrovia.Attributes;
-using Solrovia.Links;
-using Solrovia.Messaging.Attributes;
 using Solrovia.Messaging.Enums;
 
 namespace Solrovia.Messaging

@@ -5,7 +5,6 @@ namespace Solrovia.Messaging
     using System.Text;
   
     using Solrovia.Attributes;
-    using Solrovia.Contracts;
     using Solrovia.Core.Contracts;
     using Solrovia.Core.Contracts.Messages;
     using Solrovia.Events.EventsCommon;

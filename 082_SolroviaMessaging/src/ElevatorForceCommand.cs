@@ -2,10 +2,7 @@ using System;
 using System.Text;
 
 using Solrovia.Attributes;
-using Solrovia.Links;
-using Solrovia.Messaging.Attributes;
 using Solrovia.Messaging.Enums;
-using Solrovia.Messaging.Options;
 
 namespace Solrovia.Messaging
 {

@@ -123,7 +123,7 @@ namespace Solrovia.Messaging
             {
                 // Stored in the base Id and cast to uint, so this differs from the int ObjectId of
                 // commands.
-                return (uint) base.MessageBase.Id;
+                return (uint) MessageBase.Id;
             }
             set
             {

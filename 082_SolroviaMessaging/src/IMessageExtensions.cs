@@ -53,7 +53,7 @@ namespace Solrovia.Messaging
         /// <returns>
         /// The <see cref="IMessage"/>.
         /// </returns>
-        public static IMessage DeserializeMessageUsingAsn1DerFormatter(byte[] messageAsBytes)
+        public static IMessage DeserializeMessageUsingAsn1DerFormatter(this byte[] messageAsBytes)
         {
             if (formatter == null)
             {
@@ -307,7 +307,7 @@ namespace Solrovia.Messaging
             if (address.NodeType == NodeType.Controller)
             {
                 // The Logical address nodeid is not less than 0 after being modified by the controller offset
-                LogicalAddress newAddress = address.AddControllerOffset(controllerOffset, ref overUnderFlow);
+                LogicalAddress newAddress = address.AddControllerOffset(controllerOffset, out overUnderFlow);
                 if (!overUnderFlow)
                 {
                     throw new ArgumentOutOfRangeException(

@@ -14,7 +14,7 @@ namespace Solrovia.Messaging
     [SimulateMessage]
     [FormatMessageDescription]
     [ExternalApplicationUse(PrimaryExternalApplications.Unison)]
-    [ResultingEvent(IODeviceEventType.Isolate)]
+    [ResultingEvent("IODeviceEventType.Isolate")]
     public class IODeviceIsolateCommand : BaseIsolateDeviceCommand
     {
         /// <summary>

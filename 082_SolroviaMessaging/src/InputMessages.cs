@@ -152,7 +152,7 @@ namespace Solrovia.Messaging
     [SimulateMessage]
     [FormatMessageDescription]
     [ExternalApplicationUse(PrimaryExternalApplications.Unison)]
-    [ResultingEvent(InputEventType.Soaked)]
+    [ResultingEvent("InputEventType.Soak")]
     public class InputSoakCommand : CommandMessage
     {
         /// <summary>

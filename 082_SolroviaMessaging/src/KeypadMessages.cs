@@ -87,7 +87,7 @@ namespace Solrovia.Messaging
     [SimulateMessage]
     [FormatMessageDescription]
     [ExternalApplicationUse(PrimaryExternalApplications.Unison)]
-    [ResultingEvent(KeypadEventType.Isolated)]
+    [ResultingEvent("KeypadEventType.Isolate")]
     public class KeypadIsolateCommand : BaseIsolateDeviceCommand
     {
         /// <summary>

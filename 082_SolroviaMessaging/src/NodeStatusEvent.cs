@@ -8,6 +8,7 @@ namespace Solrovia.Messaging
     using Solrovia.Core.Contracts.Status;
     using Solrovia.Core.Helpers;
     using Solrovia.Messaging.Contracts;
+    using Solrovia.Messaging.Enums;
 
     /// <summary>
     /// Base class for node status events. Name, location, linked events and cause are always empty

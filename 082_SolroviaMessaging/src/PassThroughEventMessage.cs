@@ -6,14 +6,11 @@ using Solrovia.Attributes;
 using Solrovia.Messaging.Contracts;
 using Solrovia.Core.Contracts;
 using Solrovia.Messaging.Enums;
-using Solrovia.Core.Contracts.Enums;
 using Solrovia.Events.EventsCommon;
 using Solrovia.Serialization;
-using Solrovia.Core.Contracts.Serialization;
 using Solrovia.Diagnostics;
 using Solrovia.Serialization.Formatters.Asn1;
 using Solrovia.Commands.CommandsCommon;
-using Solrovia.SystemContracts;
 
 
 

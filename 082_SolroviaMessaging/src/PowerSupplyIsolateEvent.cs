@@ -43,9 +43,9 @@ namespace Solrovia.Messaging
 
             // The isolate state values are set only when the base built a DeviceIsolateEvent. Any
             // other base message is left as it is.
-            if (EventMessageBase is Events.EventsCommon.DeviceIsolateEvent)
+            if (EventMessageBase is Solrovia.Events.EventsCommon.DeviceIsolateEvent)
             {
-                var isolate = EventMessageBase as Events.EventsCommon.DeviceIsolateEvent;
+                var isolate = EventMessageBase as Solrovia.Events.EventsCommon.DeviceIsolateEvent;
 
                 // A null EventIsolated is read as Status. Status has no case below, so it ends up
                 // as Other, the same as any unlisted type.

@@ -15,7 +15,7 @@ namespace Solrovia.Messaging
     /// </remarks>
     [global::System.Serializable]
     [SimulateMessage]
-    [Solrovia.Attributes.FormatMessageDescription]
+    [FormatMessageDescription]
     public class ReaderAccessCommand : ReaderCommand
     {
         /// <summary>

@@ -17,7 +17,7 @@ namespace Solrovia.Messaging
     /// </remarks>
     [global::System.Serializable]
     [SimulateMessage]
-    [Solrovia.Attributes.FormatMessageDescription]
+    [FormatMessageDescription]
     public class ReaderActivateInterlockCommand : ReaderCommand
     {
 

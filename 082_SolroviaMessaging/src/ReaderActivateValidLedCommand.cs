@@ -10,7 +10,7 @@ namespace Solrovia.Messaging
     /// </summary>
     [global::System.Serializable]
     [SimulateMessage]
-    [Solrovia.Attributes.FormatMessageDescription]
+    [FormatMessageDescription]
     [ExternalApplicationUse("Unison.P2")]
     public class ReaderActivateValidLedCommand : ReaderCommand
     {

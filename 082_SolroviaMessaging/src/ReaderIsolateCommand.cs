@@ -12,7 +12,7 @@ namespace Solrovia.Messaging
     /// </summary>
     [global::System.Serializable]
     [SimulateMessage]
-    [Solrovia.Attributes.FormatMessageDescription]
+    [FormatMessageDescription]
     [ExternalApplicationUse("Unison.P2")]
     [ResultingEvent("ReaderEventType.Isolated")]
     public class ReaderIsolateCommand : ReaderCommand

@@ -15,7 +15,7 @@ namespace Solrovia.Messaging
     /// </summary>
     [global::System.Serializable]
     [SimulateMessage]
-    [Solrovia.Attributes.FormatMessageDescription]
+    [FormatMessageDescription]
     public class ReaderRequestLoadFilterCommand : ReaderCommand
     {
         /// <summary>

@@ -5,7 +5,6 @@ namespace Solrovia.Messaging
 
     using Solrovia.Attributes;
     using Solrovia.Messaging.Enums;
-    using Solrovia.Messaging.Interfaces;
 
     /// <summary>
     /// Command to set the PinOperation of a <see cref="Reader"/>.

@@ -7,7 +7,6 @@ namespace Solrovia.Messaging
     using Solrovia.Attributes;
     using Solrovia.Core.Contracts;
     using Solrovia.Messaging.Enums;
-    using Solrovia.Messaging.Interfaces;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="ReaderUnforceCommand"/> class.

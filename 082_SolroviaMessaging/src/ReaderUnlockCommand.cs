@@ -8,7 +8,6 @@ namespace Solrovia.Messaging
     using Solrovia.Commands.CommandsCommon;
     using Solrovia.Core.Contracts;
     using Solrovia.Messaging.Enums;
-    using Solrovia.Messaging.Interfaces;
     using Solrovia.Serialization.Formatters.Asn1;
 
     /// <summary>

@@ -6,7 +6,6 @@ using Solrovia.Core.Contracts;
 
 using Solrovia.Messaging.Contracts;
 using Solrovia.Messaging.Enums;
-using Solrovia.Serialization.Surrogate;
 
 namespace Solrovia.Messaging
 {

@@ -7,7 +7,6 @@ namespace Solrovia.Messaging
     using Solrovia.Attributes;
     using Solrovia.Core.Contracts;
     using Solrovia.Messaging.Enums;
-    using Solrovia.Messaging.Interfaces;
 
     /// <summary>
     /// Command to Isolate or deisolate alarm.

@@ -6,7 +6,6 @@ namespace Solrovia.Messaging
     using Solrovia.Attributes;
     using Solrovia.Core.Contracts;
     using Solrovia.Messaging.Enums;
-    using Solrovia.Messaging.Interfaces;
 
     /// <summary>
     /// Command to run a seismic test on a vault.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Solrovia.Messaging;
-using Solrovia.Messaging.Common;
 
 namespace Solrovia.Messaging.Utilities
 {

@@ -3,6 +3,20 @@ namespace BRARINIA.ZENRELIA {
     public partial class Resources {
         
         /// <summary>
+        ///   Looks up a localized string similar to Building officer.
+        /// </summary>
+        public static string BuildingOfficer {
+            get => ResourceManager.GetString("BuildingOfficer", resourceCulture);
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to L{0}.
+        /// </summary>
+        public static string LoopShortName {
+            get => ResourceManager.GetString("LoopShortName", resourceCulture);
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to AAF zone exist already: {0}, {1}.
         /// </summary>
         public static string AAFZoneExistAlready {

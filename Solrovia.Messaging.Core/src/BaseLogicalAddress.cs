@@ -1,12 +1,14 @@
 using System;
 using System.Globalization;
+using Solrovia.Messaging;
 
-namespace Solrovia.Messaging
+namespace Solrovia.Emcs.MessageBus
 {
     /// <summary>
-    /// The address of a server component: system, node type and component (node) number. Its text
-    /// form is the three fields joined by commas, the type by name, e.g. "3,MessageBus,7". The
-    /// default value is the empty address, which writes as an empty text.
+    /// The address of a server component: system, component (node) type and component number. Its
+    /// text form is the three fields joined by commas, the type by name, e.g. "3,MessageBus,7", as
+    /// a logical address of the component starts. The default value is the empty address, which
+    /// writes as an empty text.
     /// </summary>
     [Serializable]
     [CLSCompliant(false)]
@@ -15,15 +17,15 @@ namespace Solrovia.Messaging
         private const char Separator = ',';
 
         private readonly ushort systemId;
-        private readonly NodeType nodeType;
-        private readonly uint nodeId;
+        private readonly NodeType componentType;
+        private readonly uint componentId;
         private readonly bool isSet;
 
-        public BaseLogicalAddress(ushort systemId, NodeType nodeType, uint nodeId)
+        public BaseLogicalAddress(ushort systemId, NodeType componentType, uint componentId)
         {
             this.systemId = systemId;
-            this.nodeType = nodeType;
-            this.nodeId = nodeId;
+            this.componentType = componentType;
+            this.componentId = componentId;
             isSet = true;
         }
 
@@ -32,14 +34,14 @@ namespace Solrovia.Messaging
             get { return systemId; }
         }
 
-        public NodeType NodeType
+        public NodeType ComponentType
         {
-            get { return nodeType; }
+            get { return componentType; }
         }
 
-        public uint NodeId
+        public uint ComponentId
         {
-            get { return nodeId; }
+            get { return componentId; }
         }
 
         /// <summary>True for the default value, which names no component.</summary>
@@ -61,16 +63,16 @@ namespace Solrovia.Messaging
 
             string[] fields = address.Split(Separator);
             ushort systemId;
-            NodeType nodeType;
-            uint nodeId;
+            NodeType componentType;
+            uint componentId;
             if ((fields.Length != 3 && fields.Length != 5)
                 || !ushort.TryParse(fields[0].Trim(), NumberStyles.None, CultureInfo.InvariantCulture, out systemId)
-                || !TryParseEnum(fields[1], out nodeType)
-                || !uint.TryParse(fields[2].Trim(), NumberStyles.None, CultureInfo.InvariantCulture, out nodeId))
+                || !TryParseEnum(fields[1], out componentType)
+                || !uint.TryParse(fields[2].Trim(), NumberStyles.None, CultureInfo.InvariantCulture, out componentId))
                 return default(BaseLogicalAddress);
 
             success = true;
-            return new BaseLogicalAddress(systemId, nodeType, nodeId);
+            return new BaseLogicalAddress(systemId, componentType, componentId);
         }
 
         /// <summary>Reads an enum member by its exact name or its number.</summary>
@@ -86,13 +88,13 @@ namespace Solrovia.Messaging
 
             return string.Join(Separator.ToString(),
                 systemId.ToString(CultureInfo.InvariantCulture),
-                nodeType.ToString(),
-                nodeId.ToString(CultureInfo.InvariantCulture));
+                componentType.ToString(),
+                componentId.ToString(CultureInfo.InvariantCulture));
         }
 
         public bool Equals(BaseLogicalAddress other)
         {
-            return isSet == other.isSet && systemId == other.systemId && nodeType == other.nodeType && nodeId == other.nodeId;
+            return isSet == other.isSet && systemId == other.systemId && componentType == other.componentType && componentId == other.componentId;
         }
 
         public override bool Equals(object obj)
@@ -104,7 +106,7 @@ namespace Solrovia.Messaging
         {
             unchecked
             {
-                return (systemId * 31 + (int)nodeType) * 31 + (int)nodeId;
+                return (systemId * 31 + (int)componentType) * 31 + (int)componentId;
             }
         }
 

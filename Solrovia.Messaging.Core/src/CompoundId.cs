@@ -67,6 +67,12 @@ namespace Solrovia.Emcs.MessageBus
 
         public int ObjectId { get; set; }
 
+        /// <summary>True for the id of nothing (system and object 0), which a new id holds.</summary>
+        public bool IsEmpty
+        {
+            get { return SystemId == 0 && ObjectId == 0; }
+        }
+
         public override string ToString()
         {
             return SystemId.ToString(CultureInfo.InvariantCulture) + Separator + ObjectId.ToString(CultureInfo.InvariantCulture);

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Solrovia.Emcs.MessageBus;
 
 namespace Solrovia.Messaging
 {
@@ -15,7 +16,7 @@ namespace Solrovia.Messaging
     /// </remarks>
     [Serializable]
     [CLSCompliant(false)]
-    public class LogicalAddress : IEquatable<LogicalAddress>
+    public class LogicalAddress : IEquatable<LogicalAddress>, IComparable<LogicalAddress>, IComparable
     {
         private const char Separator = ',';
 
@@ -44,11 +45,12 @@ namespace Solrovia.Messaging
         {
         }
 
-        public LogicalAddress(ushort systemId, NodeType nodeType, uint nodeId, OpenAlveVikType objectType, ushort objectId)
+        /// <param name="realmId">The node number (site, controller or component number).</param>
+        public LogicalAddress(ushort systemId, NodeType nodeType, uint realmId, OpenAlveVikType objectType, ushort objectId)
         {
             SystemId = systemId;
             NodeType = nodeType;
-            NodeId = nodeId;
+            NodeId = realmId;
             ObjectType = objectType;
             ObjectId = objectId;
         }
@@ -61,7 +63,7 @@ namespace Solrovia.Messaging
 
         /// <summary>The address of the component itself.</summary>
         public LogicalAddress(BaseLogicalAddress address)
-            : this(address.SystemId, address.NodeType, address.NodeId)
+            : this(address.SystemId, address.ComponentType, address.ComponentId)
         {
         }
 
@@ -89,6 +91,106 @@ namespace Solrovia.Messaging
         public OpenAlveVikType ObjectType { get; private set; }
 
         public ushort ObjectId { get; private set; }
+
+        /// <summary>
+        /// True for a component of the server itself (message bus, event and command services,
+        /// logger, rules engine ...). The protocol service is not one: callers test it apart.
+        /// </summary>
+        public bool IsInternalEmcsComponent
+        {
+            get
+            {
+                switch (NodeType)
+                {
+                    case NodeType.ApplicationServer:
+                    case NodeType.CommandService:
+                    case NodeType.EmcsComponent:
+                    case NodeType.EmcsServer:
+                    case NodeType.EventProcessor:
+                    case NodeType.EventService:
+                    case NodeType.InfraMessageBus:
+                    case NodeType.Internal:
+                    case NodeType.Logger:
+                    case NodeType.Logging3000Server:
+                    case NodeType.MessageBus:
+                    case NodeType.Messagebus:
+                    case NodeType.MessageBusMasterController:
+                    case NodeType.MessageBusServer:
+                    case NodeType.PublicationService:
+                    case NodeType.RulesEngine:
+                    case NodeType.Security:
+                    case NodeType.ServerPulse:
+                    case NodeType.Session:
+                    case NodeType.Solrovia:
+                        return true;
+                    default:
+                        return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// True for an application outside the server that connects to a protocol service port to
+        /// take events (the node types of the external connections, mirrors, publishers and
+        /// aggregators).
+        /// </summary>
+        public bool IsExternalApplication
+        {
+            get
+            {
+                switch (NodeType)
+                {
+                    case NodeType.CrossMatrix:
+                    case NodeType.DrGateway:
+                    case NodeType.emcsDataAggregator:
+                    case NodeType.emcsDataPublisher:
+                    case NodeType.emcsMirrorDevice:
+                    case NodeType.Enterprise:
+                    case NodeType.EpGateway:
+                    case NodeType.GprsTransactionServer:
+                    case NodeType.GsmModem:
+                    case NodeType.IxneDex:
+                    case NodeType.ThirdParty:
+                    case NodeType.ThirdPartyApplication:
+                    case NodeType.TransactionServerIP:
+                    case NodeType.TransactionServerSerial:
+                        return true;
+                    default:
+                        return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// True for a receiver whose events the protocol service publishes (base stations and
+        /// their gateways, digital, GMS, IxneDex and RIA receivers).
+        /// </summary>
+        public bool IsEventReceiverDevice
+        {
+            get
+            {
+                switch (NodeType)
+                {
+                    case NodeType.DigitalReceiver:
+                    case NodeType.emcsEventReceiver:
+                    case NodeType.GmsReceiver:
+                    case NodeType.IxneDexReceiver:
+                    case NodeType.RiaReceiver:
+                        return true;
+                    default:
+                        return IsBaseStationDevice;
+                }
+            }
+        }
+
+        /// <summary>
+        /// True for a base station (a Zendenex network node or its gateway), through which the
+        /// controllers of a ring are reached.
+        /// </summary>
+        public bool IsBaseStationDevice
+        {
+            get { return NodeType == NodeType.BaseStation || NodeType == NodeType.ZendenexN || NodeType == NodeType.Gateway; }
+        }
 
         /// <summary>
         /// Reads the text form that <see cref="ToString"/> writes (types by name or number; three
@@ -167,6 +269,27 @@ namespace Solrovia.Messaging
                 hash = hash * 31 + (int)ObjectType;
                 return hash * 31 + ObjectId;
             }
+        }
+
+        /// <summary>Orders by system, node type, node, object type and object.</summary>
+        public int CompareTo(LogicalAddress other)
+        {
+            if (ReferenceEquals(other, null))
+                return 1;
+
+            int result = SystemId.CompareTo(other.SystemId);
+            if (result == 0)
+                result = ((int)NodeType).CompareTo((int)other.NodeType);
+            if (result == 0)
+                result = NodeId.CompareTo(other.NodeId);
+            if (result == 0)
+                result = ((int)ObjectType).CompareTo((int)other.ObjectType);
+            return result != 0 ? result : ObjectId.CompareTo(other.ObjectId);
+        }
+
+        int IComparable.CompareTo(object obj)
+        {
+            return CompareTo(obj as LogicalAddress);
         }
 
         public static bool operator ==(LogicalAddress left, LogicalAddress right)

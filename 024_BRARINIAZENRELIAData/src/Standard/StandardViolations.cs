@@ -2,7 +2,6 @@ using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.UserSettings;
 
 namespace BRARINIA.ZENRELIA.Data.Standard
 {
@@ -127,7 +126,7 @@ namespace BRARINIA.ZENRELIA.Data.Standard
 	public class UserDefinableTextTooLong : ValidateResult
 	{
 		public UserDefinableTextTooLong(EBLSystem Offender)
-			: base(Offender, Standards.None, eResult.SystemError, Resources.Resources.ValidateUserDefinableTextTooLong)
+			: base(Offender, Standards.None, eResult.SystemError, Resources.ValidateUserDefinableTextTooLong)
 		{
 		}
 	}
@@ -174,7 +173,7 @@ namespace BRARINIA.ZENRELIA.Data.Standard
 	public class PrewarningAndAlarmPointNotOnSameControlUnit : ValidateResult
 	{
 		public PrewarningAndAlarmPointNotOnSameControlUnit(EBLObject Offender, Input I, uint Zone, uint Address)
-			: base(Offender, Standards.None, ValidateResult.eResult.SystemError, string.Format(Resources.Resources.ValidatePrewarningAndAlarmPointNotOnSameControlUnit, I, new ZoneAddress(Zone, Address)))
+			: base(Offender, Standards.None, ValidateResult.eResult.SystemError, string.Format(Resources.ValidatePrewarningAndAlarmPointNotOnSameControlUnit, I, new ZoneAddress(Zone, Address)))
 		{
 		}
 	}
@@ -185,7 +184,7 @@ namespace BRARINIA.ZENRELIA.Data.Standard
 		/// The zone is shown through a ZoneAddress with address 0.
 		/// </summary>
 		public TwoZoneDependentZoneDoesNotExist(uint Zone, uint Group)
-			: base(null, Standards.None, ValidateResult.eResult.SystemError, string.Format(Resources.Resources.ValidateTwoZoneDependentZoneDoesNotExist, new ZoneAddress(Zone, 0), Group))
+			: base(null, Standards.None, ValidateResult.eResult.SystemError, string.Format(Resources.ValidateTwoZoneDependentZoneDoesNotExist, new ZoneAddress(Zone, 0), Group))
 		{
 		}
 	}
@@ -201,7 +200,7 @@ namespace BRARINIA.ZENRELIA.Data.Standard
     public class WirelessSmokeDetectorsNotInConsecutiveOrder : ValidateResult
     {
         public WirelessSmokeDetectorsNotInConsecutiveOrder(EBLObject Offender)
-            : base(Offender, Standards.None, ValidateResult.eResult.SystemError, string.Format(Resources.Resources.ValidateWirelessSmokeDetectorsNotInConsecutiveOrder, Offender))
+            : base(Offender, Standards.None, ValidateResult.eResult.SystemError, string.Format(Resources.ValidateWirelessSmokeDetectorsNotInConsecutiveOrder, Offender))
         {
         }
     }

@@ -3,15 +3,11 @@ using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Exceptions;
-using BRARINIA.ZENRELIA.Protocol.IProtocol;
+using IProtocol = BRARINIA.ZENRELIA.Protocol.IProtocol;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UIToDataBridge;
-using BRARINIA.ZENRELIA.UserSettings;
 
-using Document = BRARINIA.ZENRELIA.Data.Units.Document;
-using Strings = BRARINIA.ZENRELIA.Resources.BRARINIA.ZENRELIA.ResourcesPublic.Strings;
 using Collection = BRARINIA.ZENRELIA.Collections.Collection;
 namespace BRARINIA.ZENRELIA.Data.Units
 {

@@ -2,8 +2,6 @@ namespace BRARINIA.ZENRELIA.Data.Units
 {
     using System.Windows.Forms;
     using Constants = BRARINIA.ZENRELIA.Constants;
-    using BRARINIA.ZENRELIA.Data.AlarmPoints;
-    using BRARINIA.ZENRELIA.Data.Collections;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.UIToDataBridge;
 
@@ -16,7 +14,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
     {
         public AlarmPoint AlarmPoint;
         public AdvancedAlgorithmData AlgorithmData;
-        public BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject SmokeDetectorDisableTimeChannel;
+        public EBLObject SmokeDetectorDisableTimeChannel;
         public bool OnlyHeatDetection;
         private LoopUnitDGVRecord DGVRecord;
 
@@ -32,7 +30,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             this.AlgorithmData.LearningMode = false;
         }
 
-        public AMD4400i(string theName, uint theId, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject theParent, uint Zone, uint Address, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject AlertAnnunciationTimeChannel, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject DisableTimeChannel, bool fDependent, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject DependentTimeChannel, string theFreeText, Algorithm theRegularAlgorithm, Algorithm theAlternativeAlgorithm, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject theAlternativeAlgorithmTimeChannel, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject theSmokeDetectorDisableTimeChannel) : base(theName, theId, theParent, 0x60, 0.325, 1.325)
+        public AMD4400i(string theName, uint theId, EBLObject theParent, uint Zone, uint Address, EBLObject AlertAnnunciationTimeChannel, EBLObject DisableTimeChannel, bool fDependent, EBLObject DependentTimeChannel, string theFreeText, Algorithm theRegularAlgorithm, Algorithm theAlternativeAlgorithm, EBLObject theAlternativeAlgorithmTimeChannel, EBLObject theSmokeDetectorDisableTimeChannel) : base(theName, theId, theParent, 0x60, 0.325, 1.325)
         {
             this.AlarmPoint = this.CreateAlarmPoint(Zone, Address, AlertAnnunciationTimeChannel, DisableTimeChannel, fDependent, DependentTimeChannel, false, eAlarmSource.AlarmSourceLoop, theFreeText);
             // The alarm point must point back to this unit so it can be traced to its device.
@@ -55,7 +53,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             return new AlgorithmData[] { this.AlgorithmData };
         }
 
-        public override bool EBLEquals(BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject obj)
+        public override bool EBLEquals(EBLObject obj)
         {
             AMD4400i ied = obj as AMD4400i;
             // SmokeDetectorDisableTimeChannel is dereferenced unguarded, so it must not be null on

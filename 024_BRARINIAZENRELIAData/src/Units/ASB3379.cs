@@ -218,7 +218,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         /// Checks the type first, then this class's fields, and only then the base comparison, so a
         /// different subclass never reaches base.EBLEquals.
         /// </summary>
-        public override bool EBLEquals(BRARINIA.ZENRELIA.Types.EBLObject obj)
+        public override bool EBLEquals(EBLObject obj)
         {
             ASB3379 OtherASB3379 = obj as ASB3379;
             if (OtherASB3379 == null) return false;

@@ -4,12 +4,6 @@ namespace BRARINIA.ZENRELIA.Data.Units
     using System.Windows.Forms;
     using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data;
-    using BRARINIA.ZENRELIA.Data.AlarmPoints;
-    using BRARINIA.ZENRELIA.Data.Collections;
-    using BRARINIA.ZENRELIA.Data.Units.InputsOutputs;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol.NetMessageDataBlockCompiling;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol.NetMessageDataBlockDecompiling;
     using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.UIToDataBridge;
     using BRARINIA.ZENRELIA.UnicodeCharacterTable;
@@ -34,7 +28,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             this.CreateOutputs();
         }
 
-        public ASB4479(string theName, uint theId, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject theParent) : base(theName, theId, theParent, 0x63, (double) 0.75, (double) 3.5)
+        public ASB4479(string theName, uint theId, EBLObject theParent) : base(theName, theId, theParent, 0x63, (double) 0.75, (double) 3.5)
         {
             this._LowPowerMode = false;
             this.CreateOutputs();
@@ -100,7 +94,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             return true;
         }
 
-        public override bool EBLEquals(BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject obj)
+        public override bool EBLEquals(EBLObject obj)
         {
             ASB4479 ied = obj as ASB4479;
             return ((ied != null) && ((this.LowPowerMode == ied.LowPowerMode) && (this.EqualSoundTypes(ied) && base.EBLEquals(obj))));

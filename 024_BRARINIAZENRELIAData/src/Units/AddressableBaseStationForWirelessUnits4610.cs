@@ -1,6 +1,4 @@
 using IDocument = BRARINIA.ZENRELIA.Data.IDocument;
-using EBLObject = BRARINIA.ZENRELIA.Data.EBLObject;
-using ZENRELIA_SP = BRARINIA.ZENRELIA.Standard.Product;
 
 namespace BRARINIA.ZENRELIA.Data.Units
 {
@@ -33,7 +31,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             }
         }
 
-        public override void EditProperties(IDocument Document, ZENRELIA_SP.IFormFactory F, FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
             F.CreateWirelessBaseStationPropertyForm(Document, this, Parameters).ShowDialog();
         }

@@ -25,7 +25,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
         public uint SequenceNumber { get; set; }
 
-        public override void EditProperties(BRARINIA.ZENRELIA.Types.IDocument Document, BRARINIA.ZENRELIA.UIToDataBridge.IFormFactory F, FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
             F.Create4630PropertyForm(Document, this, Parameters).ShowDialog();
         }

@@ -1,8 +1,6 @@
 using Constants = BRARINIA.ZENRELIA.Constants;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using IDocument = BRARINIA.ZENRELIA.Data.IDocument;
-using EBLObject = BRARINIA.ZENRELIA.Data.EBLObject;
-using ZENRELIA_SP = BRARINIA.ZENRELIA.Standard.Product;
 
 namespace BRARINIA.ZENRELIA.Data.Units
 {
@@ -56,7 +54,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             return temp;
         }
 
-        public override void EditProperties(IDocument Document, ZENRELIA_SP.IFormFactory F, FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
             F.CreateAddressableBeacon4380PropertyForm(Document, this, Parameters).ShowDialog();
         }

@@ -1,6 +1,4 @@
 using IDocument = BRARINIA.ZENRELIA.Data.IDocument;
-using EBLObject = BRARINIA.ZENRELIA.Data.EBLObject;
-using ZENRELIA_SP = BRARINIA.ZENRELIA.Standard.Product;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data.Units
@@ -50,7 +48,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             }
         }
 
-        public override void EditProperties(IDocument Document, ZENRELIA_SP.IFormFactory F, FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
             F.CreateAlarmAcknowledgeFacilityControlPropertyForm(Document, this, Parameters).ShowDialog();
         }

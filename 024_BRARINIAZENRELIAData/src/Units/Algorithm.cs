@@ -2,7 +2,6 @@ using System;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using IDocument = BRARINIA.ZENRELIA.Data.IDocument;
-using EBLObject = BRARINIA.ZENRELIA.Data.EBLObject;
 
 namespace BRARINIA.ZENRELIA.Data.Units
 {

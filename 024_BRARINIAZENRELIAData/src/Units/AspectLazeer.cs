@@ -100,7 +100,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
 		public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
 		{
-			AspectLazeerPropertyForm AspectLazeerForm = F.CreateAspectLazeerPropertyForm(Document, this, Parameters);
+			Form AspectLazeerForm = F.CreateAspectLazeerPropertyForm(Document, this, Parameters);
 			AspectLazeerForm.ShowDialog();
 		}
 

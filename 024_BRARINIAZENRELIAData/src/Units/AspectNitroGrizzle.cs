@@ -117,7 +117,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
         public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
 		{
-			AspectNitroGrizzlePropertyForm AspectNitroGrizzleForm = F.CreateAspectNitroGrizzlePropertyForm(Document, this, Parameters);
+			Form AspectNitroGrizzleForm = F.CreateAspectNitroGrizzlePropertyForm(Document, this, Parameters);
 			AspectNitroGrizzleForm.ShowDialog();
 		}
 

@@ -1,18 +1,14 @@
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Compiling.EBLRepeater;
-using BRARINIA.ZENRELIA.EBLCloud.Commands.SSD3000;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
-using BRARINIA.ZENRELIA.XMLStoredObject;
+using XMLStoredObject = BRARINIA.ZENRELIA.XMLStoredObject;
 using System.Collections.Generic;
-using static BRARINIA.ZENRELIA.Constants.Constants;
+using static BRARINIA.ZENRELIA.Constants;
 using System;
 using System.Runtime.CompilerServices;
-using BRARINIA.ZENRELIA.G2.EventLog;
 
 namespace BRARINIA.ZENRELIA.Data.Units
 {
@@ -219,7 +215,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             int count = 0;
             foreach (LoopUnit lu in loop.LoopUnits)
             {
-                if (lu is Compiling.IShortCircuitIsolator)
+                if (lu is IShortCircuitIsolator)
                 {
                     count++;
                 }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Common;
+using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.DotNetResources;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 using BRARINIA.ZENRELIA.Types;

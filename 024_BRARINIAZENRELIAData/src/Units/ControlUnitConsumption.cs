@@ -385,7 +385,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             // The System128 document type replaces the base, front and printer values and the name
             // built above. It also sets a different article number. The order matters: this
             // override must stay after those additions.
-            if (CU.Document.DocumentType == Data.Constants.eDocumentType.System128)
+            if (CU.Document.DocumentType == eDocumentType.System128)
             {
                 // 128 line version without printer and display
                 mainBoardQuiescentValue = _ConsumptionValues.Data.EBL128.QuiescentValue;

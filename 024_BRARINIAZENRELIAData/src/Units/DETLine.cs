@@ -59,7 +59,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 		{
             get
             {
-                return string.Format(Data.Units.Resources.IdNameInput, Id);
+                return string.Format(Resources.IdNameInput, Id);
 			}
 		}
 	}

@@ -6,7 +6,6 @@ using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.SSDUploader;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;

@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Protocol.IProtocol;
+using IProtocol = BRARINIA.ZENRELIA.Protocol.IProtocol;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 
 namespace BRARINIA.ZENRELIA.Data.Units
@@ -90,7 +90,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         /// </summary>
         public bool IsOutputGroupUsed(OutputGroup g, OutputGroup excludefromcheck = null)
         {
-            foreach (var subpanel in SubPanels) {
+            foreach (DU5054SubPanel subpanel in SubPanels) {
                 if (subpanel.SubPanelOutputGroup == g && subpanel.SubPanelOutputGroup != excludefromcheck) {
                     return true; 
                 }

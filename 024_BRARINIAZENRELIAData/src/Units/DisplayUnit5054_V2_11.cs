@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Protocol.IProtocol;
+using IProtocol = BRARINIA.ZENRELIA.Protocol.IProtocol;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 
 namespace BRARINIA.ZENRELIA.Data.Units

@@ -344,15 +344,15 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
         public void DumpToTrace()
         {
-            Trace.WriteLine("_____________________________________________________");
-            Trace.WriteLine(GetType().ToString());
-            Trace.WriteLine(Name + ": " + Id);
-            Trace.WriteLine("_____________________________________________________");
+            System.Diagnostics.Trace.WriteLine("_____________________________________________________");
+            System.Diagnostics.Trace.WriteLine(GetType().ToString());
+            System.Diagnostics.Trace.WriteLine(Name + ": " + Id);
+            System.Diagnostics.Trace.WriteLine("_____________________________________________________");
             foreach (T Ob in _Items)
-                Trace.WriteLine(Ob.ToString());
-            Trace.WriteLine("_____________________________________________________");
-            Trace.WriteLine("                                                     ");
-            Trace.WriteLine("                                                     ");
+                System.Diagnostics.Trace.WriteLine(Ob.ToString());
+            System.Diagnostics.Trace.WriteLine("_____________________________________________________");
+            System.Diagnostics.Trace.WriteLine("                                                     ");
+            System.Diagnostics.Trace.WriteLine("                                                     ");
         }
 
         /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Types;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.UserSettings;
-using BRARINIA.ZENRELIA.Resources.Lang;
 
 namespace BRARINIA.ZENRELIA.Data.Units
 {
@@ -66,7 +64,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         {
             this._Inputs = new Input[EBLOneControlUnit.NumberOfInputs];
             for (uint i = 0; i < EBLOneControlUnit.NumberOfInputs; i++)
-                this._Inputs[i] = new Input(string.Format(Resources.InputXPattern, i + Constants.Constants.Instance.AddToIdForLogicalNames), i, this);
+                this._Inputs[i] = new Input(string.Format(Resources.InputXPattern, i + Constants.Instance.AddToIdForLogicalNames), i, this);
         }
 
         protected override void CreateDisplayUnits()
@@ -81,11 +79,11 @@ namespace BRARINIA.ZENRELIA.Data.Units
         {
             this.relayOutputs = new RelayOutput[EBLOneControlUnit.NumberOfRelayOutputs];
             for (uint i = 0; i < EBLOneControlUnit.NumberOfRelayOutputs; i++)
-                this.relayOutputs[i] = new RelayOutput(string.Format(Resources.RelayOutputXPattern, i + Constants.Constants.Instance.AddToIdForLogicalNames), i, this);
+                this.relayOutputs[i] = new RelayOutput(string.Format(Resources.RelayOutputXPattern, i + Constants.Instance.AddToIdForLogicalNames), i, this);
 
             this.voltageOutputs = new SupervisedVoltageOutput[EBLOneControlUnit.NumberOfSupervisedOutputs];
             for (uint i = 0; i < EBLOneControlUnit.NumberOfSupervisedOutputs; i++)
-                this.voltageOutputs[i] = new SupervisedVoltageOutput(string.Format(Resources.VoltageOutputXPattern, i + Constants.Constants.Instance.AddToIdForLogicalNames), i + 1, this)
+                this.voltageOutputs[i] = new SupervisedVoltageOutput(string.Format(Resources.VoltageOutputXPattern, i + Constants.Instance.AddToIdForLogicalNames), i + 1, this)
                 {
                     Supervised = false,
                     SupervisionMode = eSupervisionMode.BiPolar,
@@ -93,9 +91,9 @@ namespace BRARINIA.ZENRELIA.Data.Units
                 };
         }
 
-        public override void EditProperties(BRARINIA.ZENRELIA.Types.IDocument Document, BRARINIA.ZENRELIA.ObjectModel.IFormFactory F, BRARINIA.ZENRELIA.UserSettings.FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
-            BRARINIA.ZENRELIA.Forms.HID.UnitForms.IEBLOneControlUnitForm form = F.CreateControlUnitEBLOneForm(Document, this, Parameters);
+            Form form = F.CreateControlUnitEBLOneForm(Document, this, Parameters);
             form.ShowDialog();
         }
 

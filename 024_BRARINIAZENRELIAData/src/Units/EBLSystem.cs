@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.G2.EventLog;
-using BRARINIA.ZENRELIA.SSDUploader;
 using System.IO;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.DotNetResources;
-using BRARINIA.ZENRELIA.ISSDUploader;
+using ISSDUploader = BRARINIA.ZENRELIA.ISSDUploader;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 
 namespace BRARINIA.ZENRELIA.Data.Units
@@ -461,7 +459,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
                     for (int i = 100; i > 0; i--)
                     {
                         Debug.WriteLine($"Trying JPG Quality {i}", "EBLSystem", "ValidateAndGetDUImage");
-                        image.Quality = i;
+                        image.Quality = (uint)i;
                         bytes = image.ToByteArray();
                         if (bytes.Length < EBLSystem.MaxDUImageSize)
                         {
@@ -523,7 +521,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
                     for (int i = 100; i > 0; i--)
                     {
                         Debug.WriteLine($"Trying JPG Quality {i}", "EBLSystem", "OldGetDUDefaultImageData");
-                        image.Quality = i;
+                        image.Quality = (uint)i;
                         byte[] bytes = image.ToByteArray();
                         if (bytes.Length < EBLSystem.MaxDUImageSize)
                         {

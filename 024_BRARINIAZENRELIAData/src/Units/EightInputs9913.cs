@@ -1,9 +1,8 @@
 using Debug = BRARINIA.ZENRELIA.Debug;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.UIToDataBridge;
+using BRARINIA.ZENRELIA.Types;
 
-using Document = BRARINIA.ZENRELIA.Data.Units.Document;
-using Strings = BRARINIA.ZENRELIA.Resources.BRARINIA.ZENRELIA.ResourcesPublic.Strings;
 namespace BRARINIA.ZENRELIA.Data.Units
 {
 	/// <summary>

@@ -88,7 +88,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             }
         }
 
-        public override void EditProperties(BRARINIA.ZENRELIA.Types.IDocument Document, BRARINIA.ZENRELIA.UIToDataBridge.IFormFactory F, FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
             F.CreateExitLightPropertyForm(Document, this, Parameters).ShowDialog();
         }

@@ -4,8 +4,6 @@ using BRARINIA.ZENRELIA.Types;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 
-using Document = BRARINIA.ZENRELIA.Data.Units.Document;
-using Strings = BRARINIA.ZENRELIA.Resources.BRARINIA.ZENRELIA.ResourcesPublic.Strings;
 namespace BRARINIA.ZENRELIA.Data.Units
 {
 	/// <summary>

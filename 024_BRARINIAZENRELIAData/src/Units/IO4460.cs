@@ -47,7 +47,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             get { return 40; }
         }
 
-        public override void EditProperties(BRARINIA.ZENRELIA.Types.IDocument Document, BRARINIA.ZENRELIA.UIToDataBridge.IFormFactory F, FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
             F.CreateIOUnit4460PropertyForm(Document, this, Parameters).ShowDialog();
         }

@@ -2,11 +2,6 @@ namespace BRARINIA.ZENRELIA.Data.Units
 {
     using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data;
-    using BRARINIA.ZENRELIA.Data.AlarmPoints;
-    using BRARINIA.ZENRELIA.Data.Collections;
-    using BRARINIA.ZENRELIA.Data.Units.InputsOutputs;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol.NetMessageDataBlockCompiling;
     using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.UIToDataBridge;
@@ -25,7 +20,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             this.CreateInputs();
         }
 
-        public IOUnit4462(string theName, uint theId, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject theParent) : base(theName, theId, theParent, 100, (double) 3f, (double) 3f)
+        public IOUnit4462(string theName, uint theId, EBLObject theParent) : base(theName, theId, theParent, 100, (double) 3f, (double) 3f)
         {
             this.CreateInputs();
         }
@@ -66,7 +61,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             return null;
         }
 
-        public override bool EBLEquals(BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject obj)
+        public override bool EBLEquals(EBLObject obj)
         {
             IOUnit4462 iunit = obj as IOUnit4462;
             return ((iunit != null) && ((this.SequenceNumber == iunit.SequenceNumber) && base.EBLEquals(obj)));

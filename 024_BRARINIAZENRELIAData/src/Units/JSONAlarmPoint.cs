@@ -1,6 +1,5 @@
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Common.Extensions;
 using BRARINIA.ZENRELIA.Compiling;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.DotNetResources;

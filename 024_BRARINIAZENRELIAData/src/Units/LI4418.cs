@@ -2,11 +2,6 @@ namespace BRARINIA.ZENRELIA.Data.Units
 {
     using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data;
-    using BRARINIA.ZENRELIA.Data.AlarmPoints;
-    using BRARINIA.ZENRELIA.Data.Collections;
-    using BRARINIA.ZENRELIA.Data.Units.InputsOutputs;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol.NetMessageDataBlockCompiling;
     using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.UIToDataBridge;
@@ -27,7 +22,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             this.CreateOutputs();
         }
 
-        public LI4418(string theName, uint theId, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject theParent) : base(theName, theId, theParent, 0x62, 1.6, (double) 5f)
+        public LI4418(string theName, uint theId, EBLObject theParent) : base(theName, theId, theParent, 0x62, 1.6, (double) 5f)
         {
             this.CreateOutputs();
         }

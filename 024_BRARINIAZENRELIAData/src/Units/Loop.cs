@@ -1,5 +1,6 @@
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
+using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 using System;
 using System.Collections;
@@ -70,8 +71,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
             _IOMatrixBoards = new EBLObjectCollection<IOMatrixBoard>("I/O Matrix Boards", 0, this,
                                                       Document.Constants.MinIOMatrixBoardId,
                                                       Document.Constants.MaxIOMatrixBoardId,
-                                                      true, BRARINIA.ZENRELIA.Constants.Resources.IdExistsIOMatrixBoardPattern,
-                                                      BRARINIA.ZENRELIA.Constants.Resources.IOMatrixBoardIdMustBeBetween);
+                                                      true, Resources.IdExistsIOMatrixBoardPattern,
+                                                      Resources.IOMatrixBoardIdMustBeBetween);
         }
 
         protected void CreateLoopUnitList(string theName, uint theId)
@@ -79,8 +80,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
             _LoopUnits = new LoopUnitCollection(theName, theId, this,
                                                 Document.Constants.MinLoopUnitId,
                                                 Document.Constants.MaxLoopUnitId,
-                                                true, BRARINIA.ZENRELIA.Constants.Resources.LoopUnitAddressExistAlready,
-                                                BRARINIA.ZENRELIA.Constants.Resources.LoopUnitAddressMustBeBetween);
+                                                true, Resources.LoopUnitAddressExistAlready,
+                                                Resources.LoopUnitAddressMustBeBetween);
         }
 
         /// <summary>
@@ -175,7 +176,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             }
         }
 
-        public override string ShortIdName { get { return string.Format(BRARINIA.ZENRELIA.Constants.Resources.LoopShortName, Id); } }
+        public override string ShortIdName { get { return string.Format(Resources.LoopShortName, Id); } }
 
         public override string EBLAddress { get { return _Parent.EBLAddress + "L" + Id.ToString(); } }
 

@@ -6,21 +6,20 @@ using System.Windows.Forms;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Common;
+using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.EBLWeb;
-using BRARINIA.ZENRELIA.ISSDUploader;
+using ISSDUploader = BRARINIA.ZENRELIA.ISSDUploader;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.Protocol.IProtocol;
+using IProtocol = BRARINIA.ZENRELIA.Protocol.IProtocol;
 using System.Diagnostics;
-using BRARINIA.ZENRELIA.G3.SSDConstants;
+using SSDConstants = BRARINIA.ZENRELIA.G3.SSDConstants;
+using static BRARINIA.ZENRELIA.G3.SSDConstants;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System.Windows.Forms.VisualStyles;
 using System.Runtime.CompilerServices;
-using BRARINIA.ZENRELIA.IG2EventLog;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.DotNetResources;
-using BRARINIA.ZENRELIA.EBLCloud.Rest;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 
 namespace BRARINIA.ZENRELIA.Data.Units
@@ -764,6 +763,14 @@ namespace BRARINIA.ZENRELIA.Data.Units
             this.SerialNumber = new LoopUnitSerialNumber();
             this.MLAR = false;
             this.MLARId = 0;
+        }
+
+        /// <summary>
+        /// For units whose type has no consumption figures: both draws are zero.
+        /// </summary>
+        public LoopUnit(string theName, uint theId, EBLObject theParent, uint theType)
+            : this(theName, theId, theParent, theType, 0, 0)
+        {
         }
 
         #endregion

@@ -1,3 +1,4 @@
+using System;
 using BRARINIA.ZENRELIA.Types;
 namespace BRARINIA.ZENRELIA.Data.Units
 {

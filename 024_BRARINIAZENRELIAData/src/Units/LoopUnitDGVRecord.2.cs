@@ -1388,7 +1388,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 		{
 			public UInt32 Value;
 
-			public UIntRecord(UInt32 value, bool visible, bool isreadonly, bool joined)
+			public UIntRecord(UInt32 value, bool visible = true, bool isreadonly = false, bool joined = false)
 				: base(visible, isreadonly, joined)
 			{
 				Value = value;
@@ -1535,7 +1535,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 		{
 			bool _Value;
 
-			public BoolRecord(bool value, bool visible, bool isreadonly, bool joined)
+			public BoolRecord(bool value, bool visible = true, bool isreadonly = false, bool joined = false)
 				: base(visible, isreadonly, joined)
 			{
 				_Value = value;
@@ -1568,7 +1568,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 		{
 			public string Value;
 
-			public StringRecord(string value, bool visible, bool isreadonly, bool joined)
+			public StringRecord(string value, bool visible = true, bool isreadonly = false, bool joined = false)
 				: base(visible, isreadonly, joined)
 			{
 				Value = value;
@@ -1656,7 +1656,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 		{
 			public EBLObject Value;
 
-			public EBLObjectRecord(EBLObject value, bool visible, bool isreadonly, bool joined)
+			public EBLObjectRecord(EBLObject value, bool visible = true, bool isreadonly = false, bool joined = false)
 				: base(visible, isreadonly, joined)
 			{
 				Value = value;

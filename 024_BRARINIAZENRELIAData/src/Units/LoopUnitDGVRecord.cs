@@ -1,5 +1,4 @@
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Log;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -147,7 +147,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             return F.GetLoopUnitWithLEDContextMenu(this);
         }
 
-        public override bool EBLEquals(BRARINIA.ZENRELIA.Types.EBLObject obj)
+        public override bool EBLEquals(EBLObject obj)
         {
             MCP4433 OtherMcp4433 = obj as MCP4433;
 

@@ -10,15 +10,14 @@ namespace BRARINIA.ZENRELIA.Data.Units
     using BRARINIA.ZENRELIA.Compiling;
     using Constants = BRARINIA.ZENRELIA.Constants;
     using Debug = BRARINIA.ZENRELIA.Debug;
-    using StaticChannel = BRARINIA.ZENRELIA.Data.TimeChannels.StaticChannel;
     /// <summary>
     /// Input/output module with three inputs and two relay outputs; when input 0 is a zone-line
     /// input its current draw and limited-active status change.
     /// </summary>
     public class MIO4461 : LoopUnit, IShortCircuitIsolator
     {
-        public BRARINIA.ZENRELIA.Data.Input[] Inputs;
-        public BRARINIA.ZENRELIA.Data.Output[] Outputs;
+        public Input[] Inputs;
+        public Output[] Outputs;
         public bool[] AlarmAtShortCircuit = new bool[2];
         private LoopUnitDGVRecord R;
 

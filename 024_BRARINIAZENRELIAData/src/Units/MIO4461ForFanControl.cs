@@ -2,12 +2,6 @@ namespace BRARINIA.ZENRELIA.Data.Units
 {
     using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Data;
-    using BRARINIA.ZENRELIA.Data.AlarmPoints;
-    using BRARINIA.ZENRELIA.Data.Collections;
-    using BRARINIA.ZENRELIA.Data.Units.InputsOutputs;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol.NetMessageDataBlockCompiling;
-    using BRARINIA.ZENRELIA.Protocol.EBLProtocol.NetMessageDataBlockDecompiling;
     using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.UIToDataBridge;
@@ -30,7 +24,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         {
         }
 
-        public MIO4461ForFanControl(string Name, uint Id, BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject theParent) : base(Name, Id, theParent, 110, 2.2, 2.2)
+        public MIO4461ForFanControl(string Name, uint Id, EBLObject theParent) : base(Name, Id, theParent, 110, 2.2, 2.2)
         {
             this.CreateInputs();
             this.CreateOutputs();
@@ -59,7 +53,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             F.CreateMIO4461ForFanControlPropertyForm(Document, this, Parameters).ShowDialog();
         }
 
-        public override bool EBLEquals(BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject obj)
+        public override bool EBLEquals(EBLObject obj)
         {
             MIO4461ForFanControl lfc = obj as MIO4461ForFanControl;
             // Only the sequence number is compared beyond the base; fan settings such as
@@ -216,7 +210,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
         public FanControl FanControl { get; set; }
 
-        public BRARINIA.ZENRELIA.Data.AlarmPoints.EBLObject FanPhaseFault { get; set; }
+        public EBLObject FanPhaseFault { get; set; }
 
         public Output[] Outputs
         {

@@ -119,7 +119,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
 		public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
 		{
-			COwithSmokeUnitForm COUnitForm = F.CreateCODetectorPropertyForm(Document, this, Parameters);
+			Form COUnitForm = F.CreateCODetectorPropertyForm(Document, this, Parameters);
 			COUnitForm.ShowDialog();
 		}
 

@@ -1,10 +1,8 @@
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.IEventLog;
 using BRARINIA.ZENRELIA.Types;
 using System.Xml.Schema;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Collections;
-using BRARINIA.ZENRELIA.User;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 
 namespace BRARINIA.ZENRELIA.Data.Units
@@ -13,7 +11,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
     /// Optical smoke detector with one alarm point and one set of advanced algorithm data; it
     /// always reports itself as a smoke detector and as limited active.
     /// </summary>
-    public class OPT4401i : BRARINIA.ZENRELIA.Data.LoopUnit, IShortCircuitIsolator
+    public class OPT4401i : LoopUnit, IShortCircuitIsolator
     {
         public AlarmPoint AlarmPoint;
 
@@ -44,8 +42,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
                         bool fDependent,
                         EBLObject DependentTimeChannel,
                         string theFreeText,
-                        BRARINIA.ZENRELIA.Data.Algorithm theRegularAlgorithm,
-                        BRARINIA.ZENRELIA.Data.Algorithm theAlternativeAlgorithm,
+                        Algorithm theRegularAlgorithm,
+                        Algorithm theAlternativeAlgorithm,
                         EBLObject theAlternativeAlgorithmTimeChannel)
            : base(theName, theId, theParent, 112, 0.325d, 1.325d)
         {
@@ -138,8 +136,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
                                               false,
                                               Rec.DependentTC,
                                               Rec.Text,
-                                              (BRARINIA.ZENRELIA.Data.Algorithm)Rec.Alg,
-                                              (BRARINIA.ZENRELIA.Data.Algorithm)Rec.AltAlg,
+                                              (Algorithm)Rec.Alg,
+                                              (Algorithm)Rec.AltAlg,
                                               Rec.AltAlgTC);
 
             // Quiet, house alarm and delayed are set after construction because the constructor

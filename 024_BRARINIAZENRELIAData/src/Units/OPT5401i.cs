@@ -136,7 +136,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             return U;
         }
 
-        public override void EditProperties(BRARINIA.ZENRELIA.Types.IDocument Document, BRARINIA.ZENRELIA.UIToDataBridge.IFormFactory F, FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
             F.CreateOPT5401iPropertyForm(Document, this, Parameters).ShowDialog();
         }

@@ -1,4 +1,3 @@
-using BRARINIA.ZENRELIA.Log;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 using System;
 using System.Windows.Forms;
@@ -93,6 +92,6 @@ namespace BRARINIA.ZENRELIA.Data.Units
 		/// Shared placeholder group with id 0, meaning no group. It has no parent.
 		/// </summary>
 		public static UInt32 NoOutputGroupId = 0;
-		public static OutputGroup None = new OutputGroup(Properties.Resources.INSTDOC_NotUsed, NoOutputGroupId, null);
+		public static OutputGroup None = new OutputGroup(Resources.INSTDOC_NotUsed, NoOutputGroupId, null);
 	}
 }

@@ -1,4 +1,3 @@
-using BRARINIA.ZENRELIA.Log;
 
 namespace BRARINIA.ZENRELIA.Data.Units
 {

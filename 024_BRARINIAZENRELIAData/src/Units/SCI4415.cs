@@ -1,4 +1,3 @@
-using BRARINIA.ZENRELIA.Properties;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Windows.Forms;

@@ -1,12 +1,9 @@
-using BRARINIA.ZENRELIA.Data.UnitFactories;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.Properties;
 using BRARINIA.ZENRELIA.Collections;
-using BRARINIA.ZENRELIA.IEventLog;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.UIToDataBridge;

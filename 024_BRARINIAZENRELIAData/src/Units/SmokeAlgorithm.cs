@@ -2,7 +2,6 @@ using System;
 using BRARINIA.ZENRELIA.Types;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Collections;
-using DebugEvent = BRARINIA.ZENRELIA.IEventLog.DebugEvent;
 
 namespace BRARINIA.ZENRELIA.Data.Units
 {

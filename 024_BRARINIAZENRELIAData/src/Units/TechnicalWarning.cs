@@ -1,4 +1,3 @@
-using BRARINIA.ZENRELIA.Log;
 using System;
 
 namespace BRARINIA.ZENRELIA.Data.Units

@@ -56,7 +56,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             return _Outputs;
         }
 
-        public override void EditProperties(BRARINIA.ZENRELIA.Types.IDocument Document, BRARINIA.ZENRELIA.UIToDataBridge.IFormFactory F, FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
             F.CreateVAD4483PropertyForm(Document, this, Parameters).ShowDialog();
         }

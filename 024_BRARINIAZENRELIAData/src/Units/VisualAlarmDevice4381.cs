@@ -47,7 +47,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             get { return 41; }
         }
 
-        public override void EditProperties(BRARINIA.ZENRELIA.Types.IDocument Document, BRARINIA.ZENRELIA.UIToDataBridge.IFormFactory F, FormParameters Parameters)
+        public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
         {
             F.CreateVisualAlarmDevice4381PropertyForm(Document, this, Parameters).ShowDialog();
         }

@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.EBLCloud.Rest;
 
 namespace BRARINIA.ZENRELIA.Data.Units
 {
@@ -61,6 +60,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
     {
       WebServer1598 = 0,
       Gateway5088 = 1,
+      SubBoard = 2,
     };
 
     /// <summary>

@@ -48,7 +48,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
 		public override void EditProperties(IDocument Document, IFormFactory F, FormParameters Parameters)
 		{
-			WirelessAlarmAcknowledgeFacilityControlPropertyForm WirelessAlarmAcknowledgeFacilityControlForm = F.CreateWirelessAlarmAcknowledgeFacilityControlPropertyForm(Document, this, Parameters);
+			Form WirelessAlarmAcknowledgeFacilityControlForm = F.CreateWirelessAlarmAcknowledgeFacilityControlPropertyForm(Document, this, Parameters);
 			WirelessAlarmAcknowledgeFacilityControlForm.ShowDialog();
 		}
 

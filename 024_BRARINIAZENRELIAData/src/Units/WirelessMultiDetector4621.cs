@@ -1,4 +1,3 @@
-using BRARINIA.ZENRELIA.Log;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UIToDataBridge;
 using System;

@@ -2,7 +2,6 @@ using System;
 using Solrovia.Diagnostics.Messages.Enums;
 using Solrovia.Serialization;
 using Solrovia.Serialization.Formatters.Asn1;
-using Solrovia.Status.Enums;
 
 namespace Solrovia.Messaging.Enums
 {

@@ -2,7 +2,6 @@
 namespace Solrovia.Messaging.Enums
 {
     using System.Diagnostics.CodeAnalysis;
-    using Solrovia.Messaging.DataModel;
 
     /// <summary>
     /// Third party device event types

@@ -11,6 +11,11 @@ namespace Solrovia.Messaging.Enums
         Unused,
 
         /// <summary>
+        /// No hardware type given (the default).
+        /// </summary>
+        None = Unused,
+
+        /// <summary>
         /// Controller device type
         /// </summary>
         Controller,

@@ -1,7 +1,6 @@
 #pragma warning disable 618
 namespace Solrovia.Messaging.Enums
 {
-    using Solrovia.Messaging.DataModel;
 
     /// <summary>
     /// Trigger event types

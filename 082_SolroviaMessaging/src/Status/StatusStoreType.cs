@@ -14,5 +14,11 @@ namespace Solrovia.Messaging.Status
         /// Status is a 192 bit value that is store in history data store
         /// </summary>
         Extended = 1,
+
+        /// <summary>
+        /// Status of the nodes of a component (a protocol service, its ports and devices), kept
+        /// without extended states.
+        /// </summary>
+        Node = 2,
     }
 }

@@ -55,5 +55,11 @@ namespace BRARINIA.ZENRELIA.Common.Tools
         {
             return Tools.ToHexString(_Data);
         }
+
+        /// <summary>Data as hex, for logs.</summary>
+        public static string ToHexString(byte[] Data)
+        {
+            return Tools.ToHexString(Data);
+        }
     }
 }

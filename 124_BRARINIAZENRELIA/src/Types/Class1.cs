@@ -30,7 +30,18 @@ namespace BRARINIA.ZENRELIA.Types
 	public enum NetworkType
 	{
 		Network5090,
-		Network5040
+		Network5040,
+		// Further names the callers use.
+		FSC5040 = 2,
+		NW5040 = 3,
+		Network = 4,
+		NetworkOf32Units = 5,
+		None = 6,
+		RING = 7,
+		Ring = 8,
+		Version5040 = 9,
+		Yes = 10,
+		_5040_1 = 11,
 	}
 
     public struct SmokeDetector4301SensorValueRecord
@@ -126,19 +137,67 @@ namespace BRARINIA.ZENRELIA.Types
 		EPUFault					= 6,
 		EPUCommFault				= 7,
 		EPUSSDFault					= 8,
+		// Further names the callers use.
+		AAUCommLoss = 9,
+		AAUShortCut = 10,
+		DUCommFault = 11,
+		DUFault = 12,
+		DUSSDFault = 13,
+		EPUCommLoss = 14,
+		EPUShortCut = 15,
+		FBPCommLoss = 16,
+		FBPShortCut = 17,
+		PDUCommFault = 18,
+		PDUFault = 19,
+		PDUSSDFault = 20,
 	}
 
     public enum eAAFCType
     {
         AAFC,
-        LAAU4445
+        LAAU4445,
+        // Further names the callers use.
+        A93020X0002 = 2,
+        AAFC4466 = 3,
+        Alarm = 4,
+        CGCW4105Slave_600 = 5,
+        Classic = 6,
+        Conventional = 7,
+        Hardwired = 8,
+        IOUnit = 9,
+        LAAU = 10,
+        LightningStrobe = 11,
+        Normal = 12,
+        OPT3361 = 13,
+        Ordinary = 14,
+        PercentageOfRemainingZones = 15,
+        Regular = 16,
+        Relay = 17,
+        StandardAAFC = 18,
+        WITHOUT_PHONE = 19,
     }
 
     public enum eAlarmResetMethod
     {
         All,
         Single,
-        SingleAutoDisable
+        SingleAutoDisable,
+        // Further names the callers use.
+        Multiple = 3,
+        Reset1Of4Physical = 4,
+        Reset1Of4Virtual = 5,
+        Reset2Of4Physical = 6,
+        ResetAll = 7,
+        ResetAllAlarms = 8,
+        ResetAtAlarmZone = 9,
+        ResetOnlyFaults = 10,
+        ResetSingle = 11,
+        ResetSingleAutoDisable = 12,
+        SingleEncapsulated = 13,
+        // Other names of the members above.
+        ALL = All,
+        SINGLE = Single,
+        SINGLEAUTODISABLE = SingleAutoDisable,
     }
 
     public enum eAlarmSource
@@ -154,7 +213,68 @@ namespace BRARINIA.ZENRELIA.Types
         nullalarmsource,
         remote,
         zone,
-        remotezone
+        remotezone,
+        // Further names the callers use.
+        ACTIVATED_FROM_MCP = 11,
+        Addressable = 12,
+        AlarmPoint = 13,
+        AlarmSourceLoop = 14,
+        All = 15,
+        AllInputsInExpansionBoard = 16,
+        AutomaticSmokeDetector = 17,
+        ConnectedDevice = 18,
+        Conventional = 19,
+        Default = 20,
+        Detector = 21,
+        EXTERNAL = 22,
+        EXTINGUISHING = 23,
+        Extinguishing = 24,
+        FIRE = 25,
+        FREE = 26,
+        Fire = 27,
+        Flared = 28,
+        G4 = 29,
+        GBO = 30,
+        GENERAL = 31,
+        HeatDetector = 32,
+        Internal = 33,
+        Line = 34,
+        LocalInput = 35,
+        LoopUnit = 36,
+        LoopUnitAD = 37,
+        MCPFireAlarm = 38,
+        Manual = 39,
+        MasterAlarm = 40,
+        ModuleInput = 41,
+        MultiSensor = 42,
+        MulticpurposeTerminal = 43,
+        NFI = 44,
+        NetworkInput = 45,
+        NoSearch = 46,
+        Non_Input_14426 = 47,
+        Optical = 48,
+        OutputSensor = 49,
+        Panel = 50,
+        PointInRepeater4585 = 51,
+        STATIONARY = 52,
+        Sensor = 53,
+        Techsubzone = 54,
+        Unknown = 55,
+        Unsupervised = 56,
+        Wireless = 57,
+        WirelessManualCallPoint = 58,
+        eAS_AlarmLoopUnit = 59,
+        eAS_FireAlarmBox = 60,
+        eAS_SmokeDetectorLoopUnit = 61,
+        eAdvancedV2 = 62,
+        eDetector = 63,
+        eDetectorHeat = 64,
+        // Other names of the members above.
+        HEAT = Heat,
+        MULTI = Multi,
+        SMOKE = Smoke,
+        Zone = zone,
+        eMCP = MCP,
     }
 
     public enum eAlarmState
@@ -172,7 +292,67 @@ namespace BRARINIA.ZENRELIA.Types
         Quiet                    = 10,
         Isolated                 = 11,
         QuietTest                = 12,
-        AVFAlarm                 = 13
+        AVFAlarm                 = 13,
+        // Further names the callers use.
+        ALARM_CONFIRM = 14,
+        ALARM_NOT_OVERRIDABLE = 15,
+        ALARM_QUIT_TEST = 16,
+        ALERT = 17,
+        ALERT_ACK = 18,
+        AVFOutput = 19,
+        AVFState = 20,
+        Alarm = 21,
+        AlarmModeIAL = 22,
+        AlarmState3 = 23,
+        AlertAnnunciated = 24,
+        COINCIDENCE = 25,
+        DELAY_ALARM = 26,
+        DelayedAlarm = 27,
+        DelayedFireAlarm = 28,
+        FIRE_1 = 29,
+        FireActive = 30,
+        FireAlarm = 31,
+        FireCounter = 32,
+        FirstKindNock = 33,
+        HighHeatAlarm = 34,
+        HighHeatState = 35,
+        ISOLATED_ALARM = 36,
+        InterlockingRelease = 37,
+        InterlockingStart = 38,
+        IsolatedAlarm = 39,
+        IsolatedFireAlarm = 40,
+        MuchFireAlarm = 41,
+        Normal = 42,
+        Operational = 43,
+        PREFIRE = 44,
+        PreFireAlarm = 45,
+        PreWarnActive = 46,
+        PreWarnBeep = 47,
+        PreWarnBoth = 48,
+        PreWarnCounter = 49,
+        PreWarnFire = 50,
+        QUIET_ALARM = 51,
+        QuietAlarm = 52,
+        QuietTestAlarm = 53,
+        QuietTestModeFireAlarm = 54,
+        SMOKE_1 = 55,
+        SecondKindNock = 56,
+        Security = 57,
+        Technical = 58,
+        TestModInitiating = 59,
+        TestModeFireAlarmWithReset = 60,
+        TestModeFireAlarmWithoutReset = 61,
+        ThirdKindNock = 62,
+        WaitForAcknowledge = 63,
+        WaitForAcknowledgeFireAlarm = 64,
+        WaitForDependency = 65,
+        WaitForDependencyFireAlarm = 66,
+        WaitForInvestigation = 67,
+        WaitForInvestigationFireAlarm = 68,
+        WaterFlowActive = 69,
+        WaterFlowCounter = 70,
+        // Other names of the members above.
+        AVF_ALARM = AVFAlarm,
     };
 
     public enum eAspectDetectionType
@@ -182,6 +362,9 @@ namespace BRARINIA.ZENRELIA.Types
         Nitro               = 2,
         Grizzle             = 3,
         AndWithPreWarning   = 4,
+        // Further names the callers use.
+        CommonDetectionFastAlarms = 5,
+        TypeOne = 6,
     }
 
     /// <summary>
@@ -201,7 +384,10 @@ namespace BRARINIA.ZENRELIA.Types
     {
         Unknown		= 0,
         Normal		= 1,
-        Reversed	= 2
+        Reversed	= 2,
+        // Further names the callers use.
+        None = 3,
+        OK = 4,
     }
 
     public enum eAutoAddressLoopUnitState
@@ -236,7 +422,24 @@ namespace BRARINIA.ZENRELIA.Types
         IllegalAddress							= (1 << 16) + 2,
         WrongSerialNumber						= (1 << 16) + 3,
         Timeout									= (1 << 16) + 4, // Ingen poll på tråd
-        DifferentParentLoop						= (1 << 16) + 5  // Rapportera om parentLoop är olika!
+        DifferentParentLoop						= (1 << 16) + 5,  // Rapportera om parentLoop är olika!
+        // Further names the callers use.
+        AddressMismatch = 65542,
+        AddressZero = 65543,
+        CabinetLoopCheckOk = 65544,
+        F_EXP_BOARD_ADDRESS_READ_OK = 65545,
+        F_LOOP_ADDRESS_READ_OK = 65546,
+        FinishedWithWarnings = 65547,
+        GeneralError = 65548,
+        LocationsIsDifferent = 65549,
+        NoCommunication = 65550,
+        NoReply = 65551,
+        NormalFinish = 65552,
+        OK = 65553,
+        OKInAlarm = 65554,
+        Online = 65555,
+        WrongConnectASideAndBSide = 65556,
+        WrongType = 65557,
     }
 	
 	public enum eAutoAddressState
@@ -248,7 +451,9 @@ namespace BRARINIA.ZENRELIA.Types
 		AddUnit				= 4,
 		ExtendLoop			= 5,	
 		SimpleCheckLoop		= 6,	
-		CheckLoop			= 7
+		CheckLoop			= 7,
+		// Further names the callers use.
+		AdressZero = 8,
 	}
 
     public enum eCableType
@@ -265,7 +470,9 @@ namespace BRARINIA.ZENRELIA.Types
 		OK				= 0,
 		OpenCircuit		= 1,
 		ShortCircuit	= 2,
-		CablesMixed		= 3
+		CablesMixed		= 3,
+		// Further names the callers use.
+		NoCheckLoopEndFound = 4,
 	}
 
 	public enum eControlPanelEBL512LoopFaultType
@@ -324,7 +531,54 @@ namespace BRARINIA.ZENRELIA.Types
         AlarmInputFault         = 43,
         ShortCircuitInternal    = 44,
         MultipleFaults          = 45,
-        G3ExpansionBoardInputFault = 46
+        G3ExpansionBoardInputFault = 46,
+        // Further names the callers use.
+        cpelDET8HighCurrent = 47,
+        cpelDET8LaXOnBoard = 48,
+        cpelGXOnBoard = 49,
+        cpelNMASTASFProblem0 = 50,
+        cpelNMASTASFProblem0CU0X0 = 51,
+        cpelNMASTASFProblem1 = 52,
+        cpelNMASTASFProblem2 = 53,
+        cpelNMASTLCXEventNoInformation = 54,
+        cpelNMASTMultipleFaults = 55,
+        cpelNMASTShortCircuitDirectionB = 56,
+        cpelNMASTShortCixrcuT2DirectionA = 57,
+        cpelOCNMASTCUZROC7FX1 = 58,
+        cpelOCNMASTCUZROC7FX13 = 59,
+        cpelOCNMASTCUZROC7FX2 = 60,
+        cpelOCNMASTCUZROC7FX3 = 61,
+        cpelOCNMASTCUZROC7FX4 = 62,
+        cpelOCNMASTCUZROC7FX5 = 63,
+        cpelOCNMASTCUZROC7FX6 = 64,
+        cpelOCNMASTCUZROC7FX7 = 65,
+        cpelOCNMASTCUZROC7FX8 = 66,
+        cpelOCNMASTCUZROC7FXA = 67,
+        cpelOCNMASTCUZROC7FXB = 68,
+        cpelOCNMASTCUZROC7FXC = 69,
+        cpelOCNMASTCUZROC7FXD = 70,
+        cpelOCNMASTCUZROC7FXE = 71,
+        cpelOCNMASTCUZROC7FXF = 72,
+        cpelOCNMASTCUZROCCCX0 = 73,
+        cpelOCNMASTFuseRemoved = 74,
+        cpelOCNMASTOpenOnBoard = 75,
+        cpelOCNMASTShortOnBoard = 76,
+        cpelSCNMASTCUZRISCCX0 = 77,
+        cpelSCNMASTCUZROC9BX1 = 78,
+        cpelSCNMASTCUZROC9BX2 = 79,
+        cpelSCNMASTCUZROC9BX3 = 80,
+        cpelSCNMASTCUZROC9BX4 = 81,
+        cpelSCNMASTCUZROC9BX5 = 82,
+        cpelSCNMASTCUZROC9BX6 = 83,
+        cpelSCNMASTCUZROC9BX7 = 84,
+        cpelSCNMASTCUZROC9BX8 = 85,
+        cpelSCNMASTCUZROC9DX13 = 86,
+        cpelSCNMASTCUZROC9DXA = 87,
+        cpelSCNMASTCUZROC9DXB = 88,
+        cpelSCNMASTCUZROC9DXC = 89,
+        cpelSCNMASTCUZROC9DXD = 90,
+        cpelSCNMASTCUZROC9DXE = 91,
+        cpelSCNMASTCUZROC9DXF = 92,
 	}
 
     public enum eControlUnitInputActivationType
@@ -372,7 +626,9 @@ namespace BRARINIA.ZENRELIA.Types
         Egyptian                = 21,
         NewZealand              = 22,
         Ukraine                 = 23,
-        Turkey                  = 24
+        Turkey                  = 24,
+        // Other names of the members above.
+        ENGLISH = English,
     }
 
     public enum eControlUnitType
@@ -388,6 +644,27 @@ namespace BRARINIA.ZENRELIA.Types
         EBL512G3_5018           = 8,
         EBLOne                  = 9,
         EBLOneTelnetra           = 10,
+        // Further names the callers use.
+        CU_HMI4K = 11,
+        G3_EBL_ONE_DUAL_PLUS = 12,
+        G3_EBL_ONE_SINGLE_PLUS = 13,
+        HI_FIRE_4000 = 14,
+        HI_FIRE_4100 = 15,
+        HI_FIRE_5012 = 16,
+        HRC_CXCx_ER = 17,
+        HRC_CXCx_S = 18,
+        HRC_CX_ER = 19,
+        HRC_CX_S = 20,
+        M9000V4_4 = 21,
+        MB5040 = 22,
+        MIO_3264 = 23,
+        MrifV2_0 = 24,
+        Unknown = 25,
+        _5010_ = 26,
+        _5010_WITH_FIRMWARE_1_27_to_1_91_SELECTED_ALARM_PRESENTATION_CABINET = 27,
+        _5012_ = 28,
+        _5015_ = 29,
+        _5512_ = 30,
     }
 
     public enum eDETLineType
@@ -396,7 +673,137 @@ namespace BRARINIA.ZENRELIA.Types
         Conventional            = 1,
         EX                      = 2,
         EOLResistor             = 3,
-        AlarmFromCU             = 4
+        AlarmFromCU             = 4,
+        // Further names the callers use.
+        AI = 5,
+        Alarm = 6,
+        AlarmCall = 7,
+        AlarmPoint = 8,
+        AlarmSynchronous = 9,
+        AlarmWithResistor = 10,
+        CL_2W = 11,
+        CL_4W = 12,
+        CallPoint = 13,
+        Checked = 14,
+        CheckedDoubleEOL = 15,
+        Class_B = 16,
+        Class_N = 17,
+        Coax = 18,
+        Coax_Hup = 19,
+        DB4592ELine = 20,
+        DB4592MSLine = 21,
+        DETAlarm = 22,
+        DETDependentSounder = 23,
+        DETEN54C1 = 24,
+        DETFault = 25,
+        DETIndependentSounder = 26,
+        DETNotUsed = 27,
+        DETQuietAlarm = 28,
+        DETRealProcess = 29,
+        DETSupervision = 30,
+        DISABLED = 31,
+        DUAL_INSTALLATION_EDGE_DET = 32,
+        DUAL_INSTALLATION_REFLECTIVE_DET = 33,
+        Delayed = 34,
+        DetectionLine = 35,
+        Disabled = 36,
+        Disconnected = 37,
+        DoorHolding = 38,
+        Dual8Pulse = 39,
+        ELV = 40,
+        EMERGENCY_LINE = 41,
+        End = 42,
+        ExEOLResistor = 43,
+        FanControl = 44,
+        FanFault = 45,
+        Fault = 46,
+        FaultLineNotSupervised = 47,
+        FaultLineSupervised = 48,
+        Fire = 49,
+        HIGH_VOLTAGE = 50,
+        Hard_R = 51,
+        HouseBell = 52,
+        IS_CL_2W = 53,
+        IS_CL_4W = 54,
+        IdcClassAB6144402 = 55,
+        IdcClassAB6144403 = 56,
+        IdcClassAB6144404 = 57,
+        IdcClassAB6144405 = 58,
+        Info = 59,
+        Input_Alarm_Line = 60,
+        Issued_once = 61,
+        LOW_VOLTAGE = 62,
+        ListeningSystem = 63,
+        Loop = 64,
+        ManualCallPoint = 65,
+        NACExtinguish = 66,
+        NACGas = 67,
+        NACSmoke = 68,
+        NEUTRAL_LINE = 69,
+        NOC = 70,
+        NONE = 71,
+        NORMAL_DET = 72,
+        NOT_USED = 73,
+        NoAlarmPoint = 74,
+        NoConnection = 75,
+        NoLine = 76,
+        NonTranspondingAddressable = 77,
+        None = 78,
+        Normal = 79,
+        NormalOpenInput = 80,
+        NotConfigured = 81,
+        NotInstalled = 82,
+        NotPresent = 83,
+        NotSupplied = 84,
+        NotUsed = 85,
+        Off = 86,
+        OpenInput = 87,
+        PR_Contact = 88,
+        RE4588Line = 89,
+        Redundant = 90,
+        ResetPushbutton = 91,
+        ResistorSupervised = 92,
+        RetriggerAlarm = 93,
+        SILENCING_LINE = 94,
+        SUPERVISED = 95,
+        ShortInput = 96,
+        Supervised = 97,
+        Supervisory = 98,
+        Switch = 99,
+        Technical = 100,
+        Testphone = 101,
+        TranspondingAddressable = 102,
+        TypeA = 103,
+        TypeC = 104,
+        TypeD = 105,
+        UNSUPERVISED = 106,
+        Unavailable = 107,
+        Unchecked = 108,
+        Undefined = 109,
+        Unspecified = 110,
+        Ventilation = 111,
+        ZONE_LINE = 112,
+        ZoneLine = 113,
+        a = 114,
+        b = 115,
+        c = 116,
+        eAlarm = 117,
+        eConfirmation = 118,
+        eDETLineConventionalLoop = 119,
+        eDETLineType2Wire = 120,
+        eDETLineType2WireEOL = 121,
+        eDETLineType4Wire = 122,
+        eDETLineTypeUnknown = 123,
+        eDETLineType_None = 124,
+        eFault = 125,
+        eGridFire = 126,
+        eMultiApplication = 127,
+        eNone = 128,
+        ePerimeter = 129,
+        eSupervisory = 130,
+        eSupply = 131,
+        notConnected = 132,
+        notUsed = 133,
     }
 
     public enum eDUFaultType
@@ -440,7 +847,75 @@ namespace BRARINIA.ZENRELIA.Types
         GCPSupplyPriFault       = 116,
         GCPSupplySecFault       = 117, 
         
-        GCPMismatchSSDFault     = 130   // Added for GCP Panel-Unit-Mismatch Fault.
+        GCPMismatchSSDFault     = 130,   // Added for GCP Panel-Unit-Mismatch Fault.
+        // Further names the callers use.
+        DUNotOK = 131,
+        MainTaskFailure = 132,
+        dufeBuildingProtection2Active = 133,
+        dufeBuildingProtection2Disconnected = 134,
+        dufeBuildingProtection2Failed = 135,
+        dufeBuildingProtection2Open = 136,
+        dufeBuildingProtection2Replaced = 137,
+        dufeBuildingProtection2Shorted = 138,
+        dufeBuildingProtectionActive = 139,
+        dufeBuildingProtectionDisconnected = 140,
+        dufeBuildingProtectionFailed = 141,
+        dufeBuildingProtectionOpen = 142,
+        dufeBuildingProtectionReplaced = 143,
+        dufeBuildingProtectionShorted = 144,
+        dufeOK = 145,
+        dufeRouterLinkedToBuildProtection = 146,
+        dufeRouterLinkedToBuildProtection2 = 147,
+        dufeSignalTransmitterLinkedToBuildProtection = 148,
+        dufeSignalTransmitterLinkedToBuildProtection2 = 149,
+        eFAULT_AAU_SUP_VOL_PRI = 150,
+        eFAULT_AAU_SUP_VOL_SEC = 151,
+        eFAULT_EPU_SUP_VOL_PRI = 152,
+        eFAULT_EPU_SUP_VOL_SEC = 153,
+        eFAULT_FBP_SUP_VOL_PRI = 154,
+        eFAULT_FBP_SUP_VOL_SEC = 155,
+        eFAULT_GCP_SUP_VOL_PRI = 156,
+        eFAULT_GCP_SUP_VOL_SEC = 157,
+        // Other names of the members above.
+        AAU = AAUFault,
+        AAUComm = AAUCommFault,
+        AAUSSD = AAUSSDFault,
+        EPU = EPUFault,
+        EPUComm = EPUCommFault,
+        EPUSSD = EPUSSDFault,
+        FBP = FBPFault,
+        FBPComm = FBPCommFault,
+        FBPSSD = FBPSSDFault,
+        eFAULT_AAU = AAUFault,
+        eFAULT_AAU_COMM = AAUCommFault,
+        eFAULT_AAU_COMM_PRI = AAUCommPriFault,
+        eFAULT_AAU_COMM_SEC = AAUCommSecFault,
+        eFAULT_AAU_SSD = AAUSSDFault,
+        eFAULT_EPU = EPUFault,
+        eFAULT_EPU_COMM = EPUCommFault,
+        eFAULT_EPU_COMM_PRI = EPUCommPriFault,
+        eFAULT_EPU_COMM_SEC = EPUCommSecFault,
+        eFAULT_EPU_SSD = EPUSSDFault,
+        eFAULT_FBP = FBPFault,
+        eFAULT_FBP_COMM = FBPCommFault,
+        eFAULT_FBP_COMM_PRI = FBPCommPriFault,
+        eFAULT_FBP_COMM_SEC = FBPCommSecFault,
+        eFAULT_FBP_SSD = FBPSSDFault,
+        eFAULT_GCP = GCPFault,
+        eFAULT_GCP_COMM = GCPCommFault,
+        eFAULT_GCP_COMM_PRI = GCPCommPriFault,
+        eFAULT_GCP_COMM_SEC = GCPCommSecFault,
+        eFAULT_GCP_MISMATCH_SSD = GCPMismatchSSDFault,
+        eFAULT_GCP_SSD = GCPSSDFault,
+        eFaultTypeAAU = AAUFault,
+        eFaultTypeAAUComm = AAUCommFault,
+        eFaultTypeAAUSSD = AAUSSDFault,
+        eFaultTypeEPU = EPUFault,
+        eFaultTypeEPUComm = EPUCommFault,
+        eFaultTypeEPUSSD = EPUSSDFault,
+        eFaultTypeFBP = FBPFault,
+        eFaultTypeFBPComm = FBPCommFault,
+        eFaultTypeFBPSSD = FBPSSDFault,
         // só adicionar ao final, pois é referenciado numericamente como int em soft 4070
     }
 
@@ -448,7 +923,23 @@ namespace BRARINIA.ZENRELIA.Types
     {
         Multi               = 0,
         Heat                = 1,
-        Smoke               = 2
+        Smoke               = 2,
+        // Further names the callers use.
+        ALT = 3,
+        Advanced = 4,
+        Algorithm = 5,
+        Algorithm1 = 6,
+        BRARINIA2SensorMode = 7,
+        Corroborative = 8,
+        DualAlgorithm = 9,
+        DualAlgorithms = 10,
+        HeatDetection = 11,
+        Maximiser = 12,
+        Normal = 13,
+        Smart = 14,
+        SmokeDetection = 15,
+        SmokeHeatDetection = 16,
+        eDetectionMode_SenseAir = 17,
     }
 
     public enum eDisableReason
@@ -462,6 +953,55 @@ namespace BRARINIA.ZENRELIA.Types
         MenuGlobal              = 6,
         KeyPressed              = 7,
         KeyPressedGlobalBlock   = 8,
+        // Further names the callers use.
+        AEPManual = 9,
+        AEPService = 10,
+        AccessLevelDoor = 11,
+        Blocked = 12,
+        BlockedByOperator = 13,
+        BlockedByTimeChannel = 14,
+        BlockedByUser = 15,
+        ClosedDoor = 16,
+        DisableReasonTimeChannel = 17,
+        DisableReasonUser = 18,
+        DisabledInterlockingInput = 19,
+        FBPPattern = 20,
+        Fbp = 21,
+        HostUncheck = 22,
+        Initial = 23,
+        Interlocking = 24,
+        InterlockingManualOperation = 25,
+        InterlockingOutput = 26,
+        Key = 27,
+        Key2 = 28,
+        KeyInterlocking = 29,
+        LocalBlock = 30,
+        Manual = 31,
+        Manual2 = 32,
+        ManualBlock = 33,
+        ManualInterlock = 34,
+        ManualInterlocking = 35,
+        ManualMode = 36,
+        ManualOperation = 37,
+        NoReason = 38,
+        NonSpecified = 39,
+        Offence = 40,
+        Old = 41,
+        OpenDoor = 42,
+        OpenDoorBlock = 43,
+        OpenDoorUnBlock = 44,
+        OpendoorATR = 45,
+        OpendoorFTR = 46,
+        Operator = 47,
+        ProCu = 48,
+        ProgrammingDoor = 49,
+        SYS = 50,
+        SimpleBlocked = 51,
+        TC = 52,
+        Time = 53,
+        TrendControl = 54,
+        Unable = 55,
+        Undefined = 56,
     }
 
     public enum eEBL512ExpansionBoardFaultType
@@ -478,7 +1018,34 @@ namespace BRARINIA.ZENRELIA.Types
         BS4FuseFault                    = 9,
         BS4HighVoltageFault             = 10,
         FBP1587BoardGeneralFault        = 11,
-        FBP1587BoardFuseFault           = 12
+        FBP1587BoardFuseFault           = 12,
+        // Further names the callers use.
+        AusgangsModul = 13,
+        BMA_Control = 14,
+        BMA_Loop = 15,
+        BS4 = 16,
+        DET8 = 17,
+        DU = 18,
+        DUFuse = 19,
+        DU_Board_Fuse = 20,
+        DU_Board_General = 21,
+        FBP = 22,
+        FBP_Control = 23,
+        OPU = 24,
+        P32_Fuse = 25,
+        P32_General = 26,
+        P32_HighVoltage = 27,
+        PRT = 28,
+        PRTFuse = 29,
+        PRT_SI4_Sich = 30,
+        XTG = 31,
+        XTWire = 32,
+        // Other names of the members above.
+        BS4Fuse = BS4FuseFault,
+        BS4HighVoltage = BS4HighVoltageFault,
+        DET8Fuse = DET8FuseFault,
+        DET_8_Fuse = DET8FuseFault,
+        DET_8_General = DET8GeneralFault,
     }
 
     public enum eEBL512LoopFaultType
@@ -516,7 +1083,15 @@ namespace BRARINIA.ZENRELIA.Types
 		LED					= 0x02,
 		Battery				= 0x04,
 		NoReply				= 0x08,
-		WrongType			= 0x10
+		WrongType			= 0x10,
+		// Further names the callers use.
+		BATTERY_DATA_WRONG = 32,
+		EMEXBattery = 64,
+		noEMEX = 128,
+		wrongSWVersion = 256,
+		// Other names of the members above.
+		NO_REPLY = NoReply,
+		WRONG_TYPE = WrongType,
 	}
 
 	public enum eEMEXTestResult
@@ -525,7 +1100,12 @@ namespace BRARINIA.ZENRELIA.Types
 		AnnualTestFailed		= 0x01	,
 		AnnualTestPassed		= 0x02,
 		MonthlyTestfailed		= 0x03,
-		MonthlyTestPassed		= 0x04
+		MonthlyTestPassed		= 0x04,
+		// Further names the callers use.
+		TestYear_Failed = 5,
+		TestYear_Passed = 6,
+		Test_Failed = 7,
+		Test_Passed = 8,
 	}
 
 	/// <summary>
@@ -538,13 +1118,34 @@ namespace BRARINIA.ZENRELIA.Types
 		Fault,
 		Interlocking,
 		Other,
+		// Further names the callers use.
+		ALARM_CATEGORY = 5,
+		CatActionByUser = 6,
+		InterlockingMessages = 7,
+		Query = 8,
+		Unknown = 9,
+		eElcInterlocking = 10,
 	};
 
 	public enum eExpansionBoardInputFaultType
 	{
 		ZoneLineInputFault = 0,
 		SupervisedInputFault,
-		AlarmFromCUInputFault
+		AlarmFromCUInputFault,
+		// Further names the callers use.
+		AlarmFromCU = 3,
+		AlarmInputOnMainCU = 4,
+		General = 5,
+		GeneralInputLoopUnitFault = 6,
+		InputFault = 7,
+		MonitoredInput = 8,
+		MonitoredInputOnOutputBoard = 9,
+		NMASTConfirmationFailed = 10,
+		None = 11,
+		OptionalAlarm = 12,
+		OptionalGeneral = 13,
+		OptionalMonitored = 14,
+		ReportAddress = 15,
 	}
 
 	public enum eFuses
@@ -569,7 +1170,23 @@ namespace BRARINIA.ZENRELIA.Types
 		/// <summary>
 		/// EXP2 is 0x70 (112), the last in the MB5012 range that runs up from 0x64.
 		/// </summary>
-		MB5012_Fuse_EXP2	= 0x070	// UPPMARK: Denna termen finns inte i base100, använd WWW för EXP2.
+		MB5012_Fuse_EXP2	= 0x070,	// UPPMARK: Denna termen finns inte i base100, använd WWW för EXP2.
+		// Further names the callers use.
+		AlarmDevicesOutput = 113,
+		FaultFusePWS1 = 114,
+		Fuse_485_way18 = 115,
+		Fuse_485_way19 = 116,
+		Fuse_EXP = 117,
+		Fuse_EXP_type2 = 118,
+		Fuse_MMI = 119,
+		Fuse_P0 = 120,
+		Fuse_P1 = 121,
+		Fuse_P2_4 = 122,
+		Fuse_S1 = 123,
+		Fuse_S2 = 124,
+		Fuse_S3 = 125,
+		Fuse_S4 = 126,
+		Fuse_WWW = 127,
 	}
 
 	public enum eG3LoopUnitType
@@ -660,14 +1277,23 @@ namespace BRARINIA.ZENRELIA.Types
 	public enum eGreenPollingLED
 	{
 		AlwaysOff		= 0,
-		FlashWhenPolled = 1
+		FlashWhenPolled = 1,
+		// Further names the callers use.
+		StaticOff = 2,
 	}
 
 	public enum eIOMatrixBoardFaultType
 	{
 		NoReply		= 0,
 		WrongType	= 1,
-		GeneralFault = 2
+		GeneralFault = 2,
+		// Further names the callers use.
+		AMCONotOK = 3,
+		RS232ControllerFailure = 4,
+		// Other names of the members above.
+		eFaultTypeGeneralFault = GeneralFault,
+		eFaultTypeNoReply = NoReply,
+		eFaultTypeWrongType = WrongType,
 	}
 
 	public enum eLogCategory2
@@ -679,7 +1305,13 @@ namespace BRARINIA.ZENRELIA.Types
 	public enum eLoopUnitOutputFaultType
 	{
 		SupervisedFault = 0,
-		FuseFault = 1
+		FuseFault = 1,
+		// Further names the callers use.
+		Common = 2,
+		FuseOutput = 3,
+		MonitoredOutput = 4,
+		None = 5,
+		Overcurrent = 6,
 	}
 
 
@@ -788,6 +1420,17 @@ namespace BRARINIA.ZENRELIA.Types
 		MultiDetector5400I = 97, // 5400I
 		SmokeDetector5400I = 98,// 5400I
 		HeatDetector5400I = 99,// 5400I
+		// Further names the callers use.
+		AAFC = 100,
+		LOOP_UNIT_TYPE_PHEAT = 101,
+		LU_8BIT_LATCHING_OUTPUT_UNIT = 102,
+		LU_DALRINOR_EIGHT_MUTE_CONTROL = 103,
+		LU_DALRINOR_EIGHT_SWITCH_MONITOR = 104,
+		LU_DALRINOR_KEY_LED = 105,
+		MULTI = 106,
+		Multi = 107,
+		R4305 = 108,
+		RAS = 109,
 	}
 
 	public enum eLoopUnitType8000
@@ -835,6 +1478,21 @@ namespace BRARINIA.ZENRELIA.Types
 		FourOutputs9912 = 40,
 		EightInputs9913 = 41,
 		IOUnitTwoInputsTwoOutputs9915 = 42,
+		// Further names the callers use.
+		AlarmDeviceUnit = 43,
+		DualOutputDualInputModule = 44,
+		FourRelayOutputs = 45,
+		HeatDetector = 46,
+		IORooting8000 = 47,
+		IsolatorForPowerSupply9907 = 48,
+		MIOFC = 49,
+		ManualCallPoint = 50,
+		OpticalSmokeDetector = 51,
+		SCI4370 = 52,
+		TwoOutputsTwoInputs9904 = 53,
+		ZoneInterface9903 = 54,
+		ZoneInterfaceFor4Zones9905 = 55,
+		EightSingleInputs = 56,
 	}
 	
 	public enum eMemoryType
@@ -852,7 +1510,23 @@ namespace BRARINIA.ZENRELIA.Types
 		UserSSDMemory		=	110,
 		EMEXLog				=	111,
 		EMEXLogEBLOne		=	112,
-		BackupData			=	200
+		BackupData			=	200,
+		// Further names the callers use.
+		Boot = 201,
+		Building = 202,
+		EBLOne = 203,
+		GENERIC = 204,
+		MEM_NONE = 205,
+		NONE = 206,
+		None = 207,
+		ReadEE = 208,
+		System = 209,
+		Undefined = 210,
+		b0_IRAM2 = 211,
+		b1_IRAM_NOBOOT = 212,
+		b1_ROM = 213,
+		b2_EEROM = 214,
+		mb_DIM_EEROM = 215,
 	}
 	
 	public enum eNMASTExpansionBoardFaultType
@@ -861,7 +1535,19 @@ namespace BRARINIA.ZENRELIA.Types
 		CommandFault		= 1,
 		GeneralFault		= 2,
 		WrongTypeFault		= 3,
-		NoReplyFault		= 4
+		NoReplyFault		= 4,
+		// Further names the callers use.
+		IO_COMM_FAILED = 5,
+		IO_INTERNAL_FAULT = 6,
+		LocalConfigFault = 7,
+		NMASTConfirmationFailed = 8,
+		None = 9,
+		// Other names of the members above.
+		NoReply = NoReplyFault,
+		WrongType = WrongTypeFault,
+		eFaultTypeGeneralFault = GeneralFault,
+		eFaultTypeNoReply = NoReplyFault,
+		eFaultTypeWrongType = WrongTypeFault,
 	}
 
 	public enum eOutputParentType
@@ -883,7 +1569,33 @@ namespace BRARINIA.ZENRELIA.Types
 		Neutral					= 5,
 		Interlocking			= 6,
 		FTR						= 7, // FTR (Should not be the first in list)
-		AlarmDeviceForEvacuation= 8
+		AlarmDeviceForEvacuation= 8,
+		// Further names the callers use.
+		ALARM_DEVICE = 9,
+		ALAS = 10,
+		AdditionalAlarm = 11,
+		Alarm = 12,
+		AlarmDevice = 13,
+		AlarmTransmitters = 14,
+		Closer = 15,
+		ControlOutputs = 16,
+		Device = 17,
+		ExtinguisherOutputs = 18,
+		Extinguishers = 19,
+		Extinguishing = 20,
+		FaultAlarmTransmitters = 21,
+		FireAlarmTransmitters = 22,
+		FireVentilation = 23,
+		GeneralAlarm = 24,
+		NoMatter = 25,
+		OPEN_TRANSISTOR = 26,
+		Opener = 27,
+		RELAY = 28,
+		SoundingPathway = 29,
+		SpecialGuard = 30,
+		Super = 31,
+		Undefined = 32,
+		VentilationOutputs = 33,
 	}
 
 	[global::System.Flags]
@@ -895,7 +1607,15 @@ namespace BRARINIA.ZENRELIA.Types
 		AlarmDevices			= 0x08,
 		ATR						= 0x10,
 		Interlocking			= 0x20,
-		AlarmDeviceForEvacuation= 0x40
+		AlarmDeviceForEvacuation= 0x40,
+		// Further names the callers use.
+		AlarmDevice = 128,
+		DOorER = 256,
+		E03_Undefined = 512,
+		GENERAL = 1024,
+		None = 0,
+		OutputDisabled = 2048,
+		eOutputTypeFlagNMAST = 4096,
 	}
 
 	public enum eRestartCause
@@ -933,21 +1653,47 @@ namespace BRARINIA.ZENRELIA.Types
 		MMI_IllegalExternalBusAccess						= 61,
 		MMI_ProgramMemoryAccessError						= 62,
 		MMI_SoftwareWatchdog								= 63,
-		MMI_OscillatorWatchdog								= 64
+		MMI_OscillatorWatchdog								= 64,
+		// Further names the callers use.
+		ErrorWrongValue = 65,
+		NONE = 66,
+		Restart = 67,
+		RestartFromUSART = 68,
 	}
 
 	public enum eRoutingEquipmentDoorBehaviour
 	{
         DoNotDisableByOpenDoor = 0,
         DisableByControlUnitDoor = 1,
-        DisableByAnyDoor = 2
+        DisableByAnyDoor = 2,
+        // Further names the callers use.
+        AlwaysActive = 3,
+        AnyControlUnitDoor = 4,
+        AnyDoor = 5,
+        DisableRoutingEquipmentByDoorSwitch = 6,
+        NoConnection = 7,
+        None = 8,
+        NotActive = 9,
+        NotAllowedToDisableEarlierThanAckTime = 10,
+        OnlyForStart = 11,
     }
 
     public enum eSoundType
     {
         Steady					= 0,
         Intermittent			= 1,
-        Alternating				= 2
+        Alternating				= 2,
+        // Further names the callers use.
+        FireAlarmTraditional = 3,
+        NFPAtemporal3 = 4,
+        SOUND_TYPE_ALTERNATING = 5,
+        SOUND_TYPE_INTERMITTENT = 6,
+        SOUND_TYPE_STEADY = 7,
+        Sounder_B = 8,
+        Temporal = 9,
+        Temporal1 = 10,
+        Temporal2 = 11,
+        Toner1 = 12,
     }
 
 
@@ -956,7 +1702,19 @@ namespace BRARINIA.ZENRELIA.Types
         NotSupervised		= 0,
         Supervised			= 1,
         SupervisedEOL		= 2,
-        Supervised10K		= 3
+        Supervised10K		= 3,
+        // Further names the callers use.
+        BiPolar = 4,
+        Both = 5,
+        EOL = 6,
+        External = 7,
+        FaultAndDisabledDetection = 8,
+        FeedbackError = 9,
+        NotPosAndMonitored = 10,
+        Short_Circuit = 11,
+        Voltage = 12,
+        max_f = 13,
+        torlauf_max_f = 14,
     }
 
 	public enum eTechnicalLoopNumberType
@@ -964,12 +1722,22 @@ namespace BRARINIA.ZENRELIA.Types
 		NMAST = 0,
 		DET8  = 1,
 		BS4   = 2,
-		LoopUnit = 3
+		LoopUnit = 3,
+		// Further names the callers use.
+		ExpansionBoard = 4,
+		ExpansionBoardZoneline = 5,
+		FIXED = 6,
+		etlnULMA = 7,
+		// Other names of the members above.
+		etlnLOOP = NMAST,
+		etlnCONVENTIONAL = DET8,
 	}
 
 	public enum eZoneLineDelayTime
 	{
 		ThirtySeconds = 0,
-		SixtySeconds
+		SixtySeconds,
+		// Further names the callers use.
+		ZoneLineInputDelayActive = 2,
 	}
 }

@@ -15,7 +15,9 @@ namespace BRARINIA.ZENRELIA.Types
 	{
 		Auto = 0,
 		ForcedOn = 1,
-		ForcedOff = 2
+		ForcedOff = 2,
+		// Further names the callers use.
+		Automatic = 3,
 	}
 
 	public enum ControlGroupStatus
@@ -25,7 +27,11 @@ namespace BRARINIA.ZENRELIA.Types
 		ForcedOff = 2,
 		OnByControlExpression = 3,
 		WaitingForAcknowledge = 4,
-		WaitingForInvestigation = 5
+		WaitingForInvestigation = 5,
+		// Further names the callers use.
+		Active = 6,
+		Delayed = 7,
+		WaitingInvestigation = 8,
 	}
 	#endregion ControlGroup
 

@@ -43,13 +43,13 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
     {
       switch (lutype)
       {
-        case LoopUnit.BO1200:
+        case LoopUnit.DalrinorIOUnit1200:
           return "1200 One Input / One Relay Output";
-        case LoopUnit.BO1201:
+        case LoopUnit.DalrinorIOUnit1201:
           return "1201 Four Input / Four Voltage Output";
-        case LoopUnit.BO1202:
+        case LoopUnit.DalrinorIOUnit1202:
           return "1202 Four Input / Four Relay Output";
-        case LoopUnit.BO1203:
+        case LoopUnit.DalrinorIOUnit1203:
           return "1203 Eight Input / Eight Relay Output";
         default:
           return "Unknown Dalrinor loop unit";
@@ -64,13 +64,13 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
     {
       switch (lutype)
       {
-        case LoopUnit.BO1200:
+        case LoopUnit.DalrinorIOUnit1200:
           return NumSupInput1200;
-        case LoopUnit.BO1201:
+        case LoopUnit.DalrinorIOUnit1201:
           return NumSupInput1201;
-        case LoopUnit.BO1202:
+        case LoopUnit.DalrinorIOUnit1202:
           return NumSupInput1202;
-        case LoopUnit.BO1203:
+        case LoopUnit.DalrinorIOUnit1203:
           return NumSupInput1203;
         default:
           return 0;
@@ -81,13 +81,13 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
     {
       switch (lutype)
       {
-        case LoopUnit.BO1200:
+        case LoopUnit.DalrinorIOUnit1200:
           return NumInput1200;
-        case LoopUnit.BO1201:
+        case LoopUnit.DalrinorIOUnit1201:
           return NumInput1201;
-        case LoopUnit.BO1202:
+        case LoopUnit.DalrinorIOUnit1202:
           return NumInput1202;
-        case LoopUnit.BO1203:
+        case LoopUnit.DalrinorIOUnit1203:
           return NumInput1203;
         default:
           return 0;
@@ -98,13 +98,13 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
     {
       switch (lutype)
       {
-        case LoopUnit.BO1200:
+        case LoopUnit.DalrinorIOUnit1200:
           return NumSupOutput1200;
-        case LoopUnit.BO1201:
+        case LoopUnit.DalrinorIOUnit1201:
           return NumSupOutput1201;
-        case LoopUnit.BO1202:
+        case LoopUnit.DalrinorIOUnit1202:
           return NumSupOutput1202;
-        case LoopUnit.BO1203:
+        case LoopUnit.DalrinorIOUnit1203:
           return NumSupOutput1203;
         default:
           return 0;
@@ -118,13 +118,13 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
     {
       switch (lutype)
       {
-        case LoopUnit.BO1200:
+        case LoopUnit.DalrinorIOUnit1200:
           return NumRelayOutput1200;
-        case LoopUnit.BO1201:
+        case LoopUnit.DalrinorIOUnit1201:
           return NumRelayOutput1201;
-        case LoopUnit.BO1202:
+        case LoopUnit.DalrinorIOUnit1202:
           return NumRelayOutput1202;
-        case LoopUnit.BO1203:
+        case LoopUnit.DalrinorIOUnit1203:
           return NumRelayOutput1203;
         default:
           return 0;
@@ -255,10 +255,10 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
       {
         switch (Type)
         {
-          case LoopUnit.BO1200: return ZENRELIATreeViewImageListIndexes.Dalrinor_1200;
-          case LoopUnit.BO1201: return ZENRELIATreeViewImageListIndexes.Dalrinor_1201;
-          case LoopUnit.BO1202: return ZENRELIATreeViewImageListIndexes.Dalrinor_1202;
-          case LoopUnit.BO1203: return ZENRELIATreeViewImageListIndexes.Dalrinor_1203;
+          case LoopUnit.DalrinorIOUnit1200: return ZENRELIATreeViewImageListIndexes.Dalrinor_1200;
+          case LoopUnit.DalrinorIOUnit1201: return ZENRELIATreeViewImageListIndexes.Dalrinor_1201;
+          case LoopUnit.DalrinorIOUnit1202: return ZENRELIATreeViewImageListIndexes.Dalrinor_1202;
+          case LoopUnit.DalrinorIOUnit1203: return ZENRELIATreeViewImageListIndexes.Dalrinor_1203;
           default: return ZENRELIATreeViewImageListIndexes.Default;
         }
       }
@@ -289,7 +289,7 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
     /// </summary>
     protected override uint[] GetAdresses()
     {
-      if (Type == LoopUnit.BO1203)
+      if (Type == LoopUnit.DalrinorIOUnit1203)
         return new uint[] { Id, Id + 1 };
 
       return base.GetAdresses();

@@ -18,7 +18,7 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
     }
 
     public PowerSupply1204(string theName, uint theId, EBLObject theParent)
-      : base(theName, theId, theParent, LoopUnit.BO1204)
+      : base(theName, theId, theParent, LoopUnit.DalrinorPowerSupply1204)
     {
     }
 

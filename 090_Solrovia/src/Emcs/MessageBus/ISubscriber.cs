@@ -17,5 +17,11 @@ namespace Solrovia.Emcs.MessageBus
         int LowerQueueThreshold { get; }
         string SubsystemTag { get; }
         LogicalAddress ConsumerAddress { get; }
+
+        /// <summary>
+        /// Hands the subscriber a message that matched the named subscriptions; the result tells
+        /// the bus whether it was delivered.
+        /// </summary>
+        UpdateResult Update(long messageUId, IMessage message, string[] subscriptionAttributeNames);
     }
 }
