@@ -92,5 +92,14 @@ namespace DataWriterLib
 		/// You can do everything
 		/// </summary>
 		All = 16383,
+
+		// Names the task screens use for the rights above.
+		EncodeTask = EncodeRecords,
+
+		ModifyTask = ManageTasks,
+
+		DeleteTask = ManageTasks,
+
+		ModifyRecords = ManageRecords,
 	}
 }

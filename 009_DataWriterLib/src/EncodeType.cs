@@ -19,5 +19,10 @@ namespace DataWriterLib
         /// Encode single mode
         /// </summary>
         EncodeSingleCard,
+
+        // Names the SDK uses for the types above.
+        EncodeMode = EncodeOnCard,
+
+        CardAssignMode = EncodeSingleCard,
     }
 }

@@ -19,8 +19,6 @@ using DataWriterReaderLib.Printing;
 using DataWriterLib.Chip;
 using DataWriterLib.DataSource;
 using DataWriterLib.Database;
-using DataWriterLib.Devices;
-using DataWriterLib.Printer;
 using DataWriterLib.Process;
 using DataWriterLib.Service;
 using DataWriterLib.Properties;

@@ -15,8 +15,6 @@ using CommonLib;
 
 using DataWriterLib.Chip;
 using DataWriterLib.Database;
-using DataWriterLib.IO;
-using DataWriterLib.Manager;
 using DataWriterLib.Properties;
 using DataWriterLib.Service;
 

@@ -1,5 +1,4 @@
 using DataWriter.DbLayer;
-using DataWriterReaderLib.Permission;
 
 namespace DataWriterLib
 {

@@ -12,7 +12,7 @@ namespace DataWriterLib
 		public static void Import(string xmlfile, bool withDataTemplate = true, bool withCryptoOperation = true)
 		{
 			var sample = new EnvSample();
-			Import(xmlfile, withDataTemplate, withCryptoOperation, false, ref sample);
+			Import(xmlfile, withDataTemplate, withCryptoOperation, true, ref sample);
 		}
 
 		public static void Import(string xmlfile, bool withDataTemplate, bool withCryptoOperation, bool advanced, ref EnvSample sample)

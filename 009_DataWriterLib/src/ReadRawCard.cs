@@ -3,19 +3,11 @@ using DataWriterReaderLib;
 using DataWriterSelfUILib;
 using DataWriterLib.DataSource;
 using System.Threading;
-using DataWriterReaderLib.Crypto;
 using log4net;
 using d3lwinformstools;
-using DataWriterReaderLib.Permission;
-using DataWriterLib.Permission;
 using CommonLib;
 using DataWriter.DbLayer;
 using DataWriter.Crypto;
-using DataWriter.DbLayer.EF;
-using DataWriter.DbLayer.EF.Contract;
-using DataWriter.CryptoEF.KeyStore;
-using DataWriter.CryptoEF;
-using DataWriter.CryptoEF.Tools;
 
 namespace DataWriterLib
 {

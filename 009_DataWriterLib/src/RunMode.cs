@@ -27,5 +27,16 @@ namespace DataWriterLib
         /// The application uses SDK
         /// </summary>
         SDK = 8,
+
+        Encoding = 16,
+
+        CommunicationLayerOnly = 32,
+
+        nonAdmin = 64,
+
+        // Names the callers use for the modes above.
+        EncodingStation = Client,
+
+        Station = Client,
     }
 }

@@ -12,7 +12,6 @@ using DataWriterReaderLib;
 using DataWriterLib.Process;
 using DataWriterLib.Identification;
 using DataWriterLib.Service;
-using DataWriter.DbLayer.EF;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using DataWriterLib.DataSource;

@@ -10,7 +10,6 @@ using DataWriterReaderLib;
 using DataWriterSelfUILib;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
-using DataWriter.DbLayer.EF;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -19,5 +19,10 @@ namespace DataWriterLib
         /// This state means the task has been processed (green key)
         /// </summary>
         Canceled,
+
+        /// <summary>
+        /// Name the screens use for a new record that waits to be encoded.
+        /// </summary>
+        ToEncode = New,
     }
 }

@@ -71,13 +71,19 @@ namespace CommonLib
             }
         }
 
+        /// <summary>The XML text declares UTF-8, the encoding it is saved in.</summary>
         public static string getXml(T parameters)
         {
-            using (var writer = new StringWriter())
+            using (var writer = new Utf8StringWriter())
             {
                 new XmlSerializer(typeof(T)).Serialize(writer, parameters);
                 return writer.ToString();
             }
+        }
+
+        private class Utf8StringWriter : StringWriter
+        {
+            public override Encoding Encoding { get { return Encoding.UTF8; } }
         }
     }
 

@@ -106,7 +106,7 @@ namespace SX850Lib
         void CameraSelect(short SelectMode, int UnitID, int CameraID);
         void CameraControl(short ControlMode, short Tilt, short Pan, short Focus, short Zoom, short Iris);
         void AlarmCameraControl(short ControlMode, short Tilt, short Pan, short Focus, short Zoom, short Iris);
-        void CameraPreset(short PresetMode, short PresetNumber, short PositionSet);
+        void CameraPreset(short PresetMode, short PresetNumber, bool PositionSet);
         void CameraMenu(short MenuCode);
         void CameraABF(short ControlType, short ControlCode);
         void CameraImageSetup(short ControlType, short ControlCode);
@@ -421,7 +421,7 @@ namespace SX850Lib
             Simple(REQ_CAMERA_CONTROL, "AlarmCameraControl", false);
         }
 
-        public void CameraPreset(short PresetMode, short PresetNumber, short PositionSet)
+        public void CameraPreset(short PresetMode, short PresetNumber, bool PositionSet)
         {
             Simple(REQ_CAMERA_PRESET, "CameraPreset", true);
         }

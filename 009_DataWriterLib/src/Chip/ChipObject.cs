@@ -7,7 +7,6 @@ using DataWriterLib.Service;
 using DataWriter.DbLayer;
 using log4net;
 using DataWriterLib.Properties;
-using DataWriterLib.Util;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -18,6 +17,8 @@ namespace DataWriterLib.Chip
     [DataContract]
     public abstract class ChipObject : DWObject<ChipObject>
     {
+        public const string CHIPOBJECT_TABLE = "ChipObjects";
+
         protected static readonly ILog log = LogManager.GetLogger(typeof(ChipObject));
 
         public abstract string Name { get; }

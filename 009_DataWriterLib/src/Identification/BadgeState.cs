@@ -20,5 +20,18 @@ namespace DataWriterLib.Identification
 		Failure,
 		Lost,
 		Destroyed,
+
+		ReadyToProduce,
+
+		Printed,
+
+		Returned,
+
+		// Names the badge screens use for the states above.
+		Reserved = Allocated,
+
+		Created = Produced,
+
+		Given = Delivered,
 	}
 }

@@ -9,7 +9,7 @@ using log4net;
 
 using DataWriter.DbLayer;
 
-using DataWriterLib.DataTemplate;
+using DataTemplate = DataWriterLib.DataTemplate;
 using DataWriterLib.Process;
 using DataWriterReaderLib;
 
@@ -135,7 +135,7 @@ namespace DataWriterLib.Process
                 }
                 // A pending manual UI response while no card is present aborts the step with an
                 // exception rather than continuing to wait.
-                if (!processRecord.Process.IsCanceled && device == null && processRecord.manualUIRequest != UserInteractionResponse.Unknown)
+                if (!processRecord.Process.IsCanceled && device == null && processRecord.manualUIRequest != UserInteractionResponse.Unset)
                 {
                     throw new Exception("Step changed by user.");
                 }

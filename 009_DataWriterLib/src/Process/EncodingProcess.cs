@@ -3,7 +3,6 @@ using DataWriterLib;
 using DataWriterLib.Database;
 using d3lwinformstools;
 using System.Linq;
-using DataWriterLib.Printing;
 using DataWriterReaderLib;
 using DataWriterReaderLib.Printing;
 using System.Collections.Generic;
@@ -13,10 +12,7 @@ using DataWriterLib.DataSource;
 using System.Collections;
 using DataWriter.Crypto.KeyStore;
 
-using DataWriterLib.Database.EntityFramework;
 using System.Diagnostics;
-using DataWriterLib.ShellScripting;
-using DataWriterReaderLib.Interop;
 using System.Xml.Serialization;
 
 namespace DataWriterLib.Process
@@ -579,7 +575,7 @@ namespace DataWriterLib.Process
             // record only for unlimited tasks with auto-creation.
             if (taskRecord == null && currentTask.HasUnlimitedRecords && currentTask.AutoCreateUnlimitedRecords)
             {
-                taskRecord = currentTask.CreateNewRecord(null, autoSave: true);
+                taskRecord = currentTask.CreateNewRecord(null, save: true);
             }
             return taskRecord;
         }
@@ -820,7 +816,7 @@ namespace DataWriterLib.Process
                             TaskRecord taskRecord2;
                             lock (processLock)
                             {
-                                taskRecord2 = currentTask.CreateNewRecord(null, autoSave: true);
+                                taskRecord2 = currentTask.CreateNewRecord(null, save: true);
                             }
                             DispatchRecord(taskRecord2, applyFieldValues, syncEntrySources: true, devices);
                             num++;

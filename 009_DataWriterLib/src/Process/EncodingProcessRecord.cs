@@ -1,4 +1,3 @@
-using DataWriter.Config;
 using DataWriter.DbLayer;
 using DataWriterLib.Database;
 using DataWriterLib.DataSource;
@@ -418,7 +417,7 @@ namespace DataWriterLib.Process
 					{
 						// Link errors are swallowed unless the link is set to Stop. Failed links
 						// are not counted.
-						if (workTrigger.StateBehavior == WorkControllerLinkStateBehavior.Stop)
+						if (workTrigger.StateBehavior == WorkControllerStateBehavior.Stop)
 						{
 							throw ex;
 						}
@@ -436,7 +435,7 @@ namespace DataWriterLib.Process
 			return (steps.Length > 0) ? (NextStepUserInteractionAsked?.Invoke(Context, steps) ?? steps[0]) : StepType.Unset;
 		}
 
-		public List<IEncodingDevice> GetEncodingDevices(string alias)
+		public List<IEncodingDevice> GetEncodingDevices(string alias = "")
 		{
 			List<IEncodingDevice> encodingDevices = new List<IEncodingDevice>();
 			// Locks the list itself, like AddDevice and RemoveDevice, so callers get a snapshot.

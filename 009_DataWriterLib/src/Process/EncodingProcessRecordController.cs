@@ -377,7 +377,8 @@ namespace DataWriterLib.Process
 
 			if (state == StepState.End)
 			{
-				var prefix = Enum.GetName(typeof(StepType), step) + "-";
+				// The step keeps its first declared name: the other names of its value would not match the fields.
+				var prefix = typeof(StepType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).First(f => (StepType)f.GetValue(null) == step).Name + "-";
 
 				lock (ProcessRecord.Process.processLock)
 				{

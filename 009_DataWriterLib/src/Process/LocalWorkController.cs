@@ -22,6 +22,8 @@ namespace DataWriterLib.Process
     [Table("LocalWorkControllers")]
     public class LocalWorkController : WorkController
     {
+        protected static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(LocalWorkController));
+
         /// <summary>
         /// Shared by every instance and reused by each Authenticate call; task listing filters on
         /// this user, not on AuthenticatedUser.
@@ -127,7 +129,7 @@ namespace DataWriterLib.Process
                 var sp = user.Name.Split('\\');
                 if (sp.Length == 1)
                 {
-                    isLocal = wDomain == "." || wDomain.ToUpper() == Environment.MachineName.ToUpper();
+                    isLocal = wDomain == "." || (wDomain != null && wDomain.ToUpper() == Environment.MachineName.ToUpper());
                     userName = sp[0].ToLower();
                 }
                 else if (sp.Length == 2)

@@ -1,7 +1,6 @@
 using System;
 using CommonLib.Queue;
 using DataWriter.DbLayer;
-using DataWriterLib.Management;
 using DataWriterReaderLib;
 using DataWriterSelfUILib;
 using System.ComponentModel.DataAnnotations.Schema;

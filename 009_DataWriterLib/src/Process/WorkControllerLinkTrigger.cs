@@ -19,5 +19,7 @@ namespace DataWriterLib.Process
 		/// called when encoding is a failure
 		/// </summary>
 		AfterRecordEncodeFailure,
+
+		ON_SUCCESS = AfterRecordEncodeSuccess,
 	}
 }

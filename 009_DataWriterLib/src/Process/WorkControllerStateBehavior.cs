@@ -16,5 +16,7 @@ namespace DataWriterLib.Process
 		/// used for scripted decision
 		/// </summary>
 		Ignore,
+
+		Stop,
 	}
 }

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DataWriterLib.Service;
-using DataWriterLib.Common;
 using System.Xml.Serialization;
 
 namespace DataWriterLib.Service

@@ -1,5 +1,4 @@
 using System;
-using DataWriterLib.Common;
 using DataWriterLib.Service;
 using CommonLib;
 using log4net;

@@ -8,7 +8,6 @@ using DataWriterReaderLib;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DataWriterLib.Chip;
-using DataWriterLib.Db;
 
 namespace DataWriterLib.Service
 {

@@ -1,5 +1,4 @@
 using DataWriterLib.Chip;
-using DataWriterLib.Db;
 using DataWriterLib;
 namespace DataWriterLib.Service
 {
