@@ -30,6 +30,11 @@ namespace Solrovia.Emcs.ConfigurationContracts
         Dialup = 3,
 
         /// <summary>
+        /// ICMP (ping) reachability of a connection.
+        /// </summary>
+        Icmp = 4,
+
+        /// <summary>
         /// Unit test protocol.
         /// </summary>
         UnitTest = 255

@@ -290,5 +290,21 @@ namespace Solrovia.Emcs.ConfigurationContracts
                 return portIds;
             }
         }
+
+        /// <summary>
+        /// The port settings of one remote protocol service, by port number.
+        /// </summary>
+        [Serializable]
+        public class PortConfigurationRemoteService : SerializableDictionary<int, ConfigurationDictionary>
+        {
+            public PortConfigurationRemoteService()
+            {
+            }
+
+            protected PortConfigurationRemoteService(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+                : base(info, context)
+            {
+            }
+        }
     }
 }

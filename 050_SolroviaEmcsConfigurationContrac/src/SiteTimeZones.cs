@@ -1,12 +1,9 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
-using Solrovia.Duress;
-using Solrovia.Itm;
 using System.Xml.Serialization;
 using Solrovia.Serialization;
 using Solrovia.Diagnostics;
-using Solrovia.Emcs.ConfigurationContracts.Item_Facades;
 using Solrovia.Utilities;
 using Solrovia.Messaging;
 

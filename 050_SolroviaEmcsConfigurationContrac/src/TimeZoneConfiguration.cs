@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using Solrovia.Duress;
-using Solrovia.Itm;
 using System.Xml.Serialization;
 using Solrovia.Serialization;
 using Solrovia.Diagnostics;
-using Solrovia.Emcs.ConfigurationContracts.Item_Facades;
 using Solrovia.Utilities;
 using Solrovia.Messaging;
 using System.Threading;
 using System.Timers;
-using Solrovia.Security.Cryptography;
 
 namespace Solrovia.Emcs.ConfigurationContracts
 {

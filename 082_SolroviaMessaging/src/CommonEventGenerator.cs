@@ -39,9 +39,9 @@ namespace Solrovia.Messaging
                         foreach (Type messageType in asm.GetTypes())
                         {
                             // UndefinedEvent is skipped, so it never claims a name. Every other
-                            // concrete type must have a parameterless constructor, or
-                            // CreateInstance throws.
-                            if (!messageType.IsAbstract && messageType.Name != "UndefinedEvent")
+                            // concrete event type must have a parameterless constructor, or
+                            // CreateInstance throws; types that are no event are passed over.
+                            if (!messageType.IsAbstract && messageType.Name != "UndefinedEvent" && typeof(IEventMessage).IsAssignableFrom(messageType))
                             {
                                 IEventMessage eventMessage = Activator.CreateInstance(messageType) as IEventMessage;
                                 if (eventMessage != null)

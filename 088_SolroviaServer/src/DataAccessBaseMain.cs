@@ -37,6 +37,7 @@ namespace Solrovia.Server
         protected DataAccessBaseMain(string connectionString)
         {
             this.ConnectionString = connectionString;
+            if (string.IsNullOrEmpty(connectionString)) this.dummy = new DummyDataAccess(); // no SQL Server configured
             var scb = new SqlConnectionStringBuilder();
             scb.ConnectionString = this.ConnectionString;
             this.DatabaseName = scb.InitialCatalog;
@@ -76,6 +77,8 @@ namespace Solrovia.Server
         public SqlTransaction Transaction { get; set; }
 
         public string DatabaseName { get; private set; }
+
+        private readonly DummyDataAccess dummy;
 
         /// <summary>
         /// Use in a using block: start logging is off until disposal, which sets it back to true
@@ -156,6 +159,7 @@ namespace Solrovia.Server
 
         public DataSet ExecuteSpParamsDataSetWithTimeout(string spName, int timeout, params object[] parameterValues)
         {
+            if (dummy != null) return dummy.ExecuteSpParamsDataSetWithTimeout(spName, timeout, parameterValues);
             using (var preparer = this.createSqlCommandPreparer(spName))
             {
                 return fillDatasetUsingParams(preparer, CommandType.StoredProcedure, parameterValues, timeout);
@@ -164,6 +168,7 @@ namespace Solrovia.Server
 
         public DataSet ExecuteSpSqlParametersDataSet(string spName, SqlParameter[] parameters, int timeout = 30)
         {
+            if (dummy != null) return dummy.ExecuteSpSqlParametersDataSet(spName, parameters, timeout);
             using (var preparer = createSqlCommandPreparer(spName))
             {
                 return fillDatasetUsingSqlParameters(preparer, CommandType.StoredProcedure, parameters, timeout);
@@ -176,6 +181,7 @@ namespace Solrovia.Server
         /// </summary>
         public DataSet ExecuteScriptDataSet(string sqlScript, int timeout = 30)
         {
+            if (dummy != null) return dummy.ExecuteScriptDataSet(sqlScript, timeout);
             using (var preparer = createSqlCommandPreparer(sqlScript))
             {
                 return fillDatasetUsingSqlParameters(preparer, CommandType.Text, null, timeout);
@@ -184,6 +190,7 @@ namespace Solrovia.Server
 
         public T ExecuteScriptT<T>(string sqlScript, SqlParameter[] parameters, int timeout = 30)
         {
+            if (dummy != null) return dummy.ExecuteScriptT<T>(sqlScript, parameters, timeout);
             using (var preparer = createSqlCommandPreparer(sqlScript))
             {
                 return executeTypedValue<T>(preparer, parameters, timeout);
@@ -197,6 +204,7 @@ namespace Solrovia.Server
 
         public void ExecuteSpParamsVoidWithTimeout(string spName, int timeout, params object[] parameterValues)
         {
+            if (dummy != null) { dummy.ExecuteSpParamsVoidWithTimeout(spName, timeout, parameterValues); return; }
             using (var preparer = this.createSqlCommandPreparer(spName))
             {
                 using (var cmd = preparer.BuildCommand(CommandType.StoredProcedure, timeout, parameterValues))
@@ -208,6 +216,7 @@ namespace Solrovia.Server
 
         public object ExecuteSpSqlParametersObject(string spName, SqlParameter[] parameters, int timeout = 30)
         {
+            if (dummy != null) return dummy.ExecuteSpSqlParametersObject(spName, parameters, timeout);
             using (var preparer = createSqlCommandPreparer(spName))
             {
                 using (var cmd = preparer.BuildCommand(CommandType.StoredProcedure, timeout, parameters))
@@ -223,6 +232,7 @@ namespace Solrovia.Server
         /// </summary>
         public T ExecuteSpParamsT<T>(string spName, params object[] parameterValues)
         {
+            if (dummy != null) return dummy.ExecuteSpParamsT<T>(spName, parameterValues);
             using (var preparer = this.createSqlCommandPreparer(spName))
             {
                 using (var cmd = preparer.BuildCommand(CommandType.StoredProcedure, 30, parameterValues))

@@ -62,6 +62,18 @@ namespace Solrovia.Diagnostics
         /// Nullable result lets the base class tell an unset config value apart from an explicit
         /// true or false.
         /// </summary>
+        /// <summary>Adds one to the counter's total.</summary>
+        public long Increment(string counterName)
+        {
+            return Increment(counterName, PerfCounterInstanceType.Total);
+        }
+
+        /// <summary>Takes one from the counter's total.</summary>
+        public long Decrement(string counterName)
+        {
+            return Decrement(counterName, PerfCounterInstanceType.Total);
+        }
+
         protected override bool? GetEnabled()
         {
             return Solrovia.Emcs.MessageBus.Configuration.MessageBusSection.Current.PerformanceCounterEnabled;

@@ -23,7 +23,7 @@ using Solrovia.Server.Configuration;
 using Solrovia.Serialization;
 using Solrovia.Threading;
 using Solrovia.Utilities;
-using WcfLib;
+using Solrovia.WcfLib;
 #endregion
 
 namespace Solrovia.Management
@@ -75,6 +75,19 @@ namespace Solrovia.Management
 		public void SetLiveLogLevel(log4net.Core.Level level)
 		{						
 			this.ComponentStateManager.SetLevel(ComponentIdentification.Current.Address(), level);
+		}
+
+		/// <summary>The level of the component's log (the root logger's).</summary>
+		public virtual log4net.Core.Level GetLogLevel()
+		{
+			return ((log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository()).Root.Level;
+		}
+
+		public virtual void SetLogLevel(log4net.Core.Level level)
+		{
+			var hierarchy = (log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository();
+			hierarchy.Root.Level = level;
+			hierarchy.RaiseConfigurationChanged(EventArgs.Empty);
 		}
 
         public event EventHandler ConfigurationChanged;

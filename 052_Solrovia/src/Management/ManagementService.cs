@@ -19,7 +19,6 @@ using Solrovia.Server.Configuration;
 using Solrovia.Serialization;
 using Solrovia.WcfLib;
 using Solrovia.ComponentState;
-using Solrovia.Emcs.MessageLogger.Client;
 
 #endregion
 

@@ -64,5 +64,9 @@ namespace Solrovia.Messaging.Enums
         /// Cause is time schedule.
         /// </summary>
         TimeSchedule = 11,
+
+        // Names the server parts use.
+        Unspecified = None,
+        External = 12,
     }
 }

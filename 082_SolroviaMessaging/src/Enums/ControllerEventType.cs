@@ -600,5 +600,11 @@ namespace Solrovia.Messaging.Enums
         [EventLevel(Solrovia.Diagnostics.Messages.Enums.EventLevelType.Info)]
         [ExternalApplicationUse("Unison.P3")]
         ConfigurationChangeInProgress,
+
+        // Names the heartbeat monitor uses.
+        CommsConnected,
+        CommsDisconnected,
+        SlaveRCUBypassed,
+        ProvisionedOnline,
     }
 }

@@ -59,6 +59,16 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// A connection to a direct communication using a Solrovia.Gateway or SIA reception library.
         /// </summary>
-        ApplicationInterface = 9
+        ApplicationInterface = 9,
+
+        // Names the protocol-service configuration uses.
+        Default = 10,
+        EpGateway = 11,
+        Gsm = 12,
+        Gdr = 13,
+        Mtu = 14,
+        Xc = 15,
+        CellPcMulti = 16,
+        CellPc = 17
     }
 }

@@ -35,5 +35,10 @@ namespace Solrovia.Messaging.Enums
         [EventLevel(EventLevelType.Fail)]
         [EventStatus(EventStatusType.Restore)]
         Xoff,
+
+        // Names the server monitors use.
+        Restarted,
+        Online,
+        ServiceOnline,
     }
 }

@@ -24,8 +24,6 @@ using Solrovia.Messaging.Enums;
 using Solrovia.ResourceManagement;
 using Solrovia.Server;
 using Solrovia.Server.Configuration;
-using Solrovia.Server.DataAccess;
-using Solrovia.Server.DataAccess.Company;
 using Solrovia.Threading;
 using Solrovia.Threading.Collections;
 using CauseType = Solrovia.Messaging.Enums.CauseType;

@@ -1,7 +1,6 @@
 namespace Solrovia.Emcs.MessageBus {
     using System;
     using log4net;
-    using Solrovia.Emcs.MessageBus.Diagnostics;
     using Solrovia.Emcs.MessageBus.Interfaces;
     using Solrovia.Messaging;
 

@@ -1,6 +1,5 @@
 namespace Solrovia.Emcs.MessageBus {
     using System;
-    using Solrovia.Emcs.MessageBus.BackwardsCompatability;
     using Solrovia.Messaging;
 
     [Serializable]

@@ -9,11 +9,11 @@ using System.Threading;
 using System.Globalization;
 
 using Solrovia.Diagnostics;
-using Solrovia.Dallavan.ConfigurationContracts;
+using Solrovia.Emcs.ConfigurationContracts;
 using Solrovia.Server;
 using Solrovia.Utilities;
 
-namespace Solrovia.Dallavan.Configuration
+namespace Solrovia.Emcs.Configuration
 {
     /// <summary>
     /// Holds one configuration table loaded from a stored procedure; derived types map it into
@@ -27,7 +27,7 @@ namespace Solrovia.Dallavan.Configuration
         private readonly ReaderWriterLock rwl = new ReaderWriterLock();
 
         private string dataProcedureName;
-        private DallavanConfigurationChangeTypes changeType;
+        private EmcsConfigurationChangeTypes changeType;
 
         protected abstract void UpdateDataFromTable(DataTable incomingData);
         
@@ -67,13 +67,13 @@ namespace Solrovia.Dallavan.Configuration
 
         public event EventHandler<DataUpdatedEventArgs> OnDataUpdated;
 
-        protected ConfigurationDatabase(string storedProcedureName, DallavanConfigurationChangeTypes changeType)
+        protected ConfigurationDatabase(string storedProcedureName, EmcsConfigurationChangeTypes changeType)
             : base(ConfigurationManager.ConnectionStrings["Config"].ConnectionString)
         {
             initialize(storedProcedureName, changeType);
         }
 
-        protected ConfigurationDatabase(string storedProcedureName, SqlTransaction transaction, DallavanConfigurationChangeTypes changeType)
+        protected ConfigurationDatabase(string storedProcedureName, SqlTransaction transaction, EmcsConfigurationChangeTypes changeType)
             : base(transaction)
         {
             initialize(storedProcedureName, changeType);
@@ -133,7 +133,7 @@ namespace Solrovia.Dallavan.Configuration
             }
         }
 
-        private void initialize(string storedProcedureName, DallavanConfigurationChangeTypes dallavanConfigurationChangeTypes)
+        private void initialize(string storedProcedureName, EmcsConfigurationChangeTypes dallavanConfigurationChangeTypes)
         {
             if (storedProcedureName == null) throw new ArgumentNullException("storedProcedureName");
             
@@ -150,7 +150,7 @@ namespace Solrovia.Dallavan.Configuration
         /// to implemented with additional logic, for example data is only loaded from the server in
         /// the restart context. This avoids resource contention problems.
         /// </summary>
-        public virtual void LoadConfiguration(DallavanConfigurationChangeTypes change)
+        public virtual void LoadConfiguration(EmcsConfigurationChangeTypes change)
         {
             // Change kinds are bit flags. A change with no bit in common with this store's kind,
             // including zero, returns without loading.

@@ -43,7 +43,7 @@ namespace Solrovia.Emcs.MessageBus.Client
 
         [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "encrypt")]
         public EventServiceClientProxy(IPrioritiser prioritiser,
-            bool encrypt,
+            bool encrypt = false,
             Func<ActiveActiveComponent, WcfObserverClient> clientCreator = null)
         {
             this.prioritiser = prioritiser;

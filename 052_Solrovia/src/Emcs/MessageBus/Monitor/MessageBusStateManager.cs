@@ -10,7 +10,6 @@ using _mgmnt = Solrovia.Management;
 using _state = Solrovia.ComponentState;
 using _cfgn = Solrovia.Server.Configuration;
 using _emcsr = Solrovia.Emcs.MessageBus.Configuration;
-using _emcsl = Solrovia.Emcs.MessageBus.Logic;
 using _msg = Solrovia.Messaging;
 using _diag = Solrovia.Diagnostics;
 using _apis = Solrovia.Emcs.MessageBus.Interfaces;

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using Solrovia.Core.Contracts.Timing;
 using Solrovia.Emcs.MessageBus.Interfaces;
 using Solrovia.Server.ActiveActive;
 using Solrovia.ComponentState;

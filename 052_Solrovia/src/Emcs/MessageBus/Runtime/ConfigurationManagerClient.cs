@@ -7,7 +7,7 @@ using Solrovia.Emcs.MessageBus.Interfaces;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
 using Solrovia.Server.ActiveActive;
-using WcfLib;
+using Solrovia.WcfLib;
 
 namespace Solrovia.Emcs.MessageBus.Runtime
 {

@@ -284,7 +284,7 @@ namespace Solrovia.Emcs.MessageBus.Subscriptions
             // or the unboxing cast throws.
             var availableSitesInCluster = configurationManager.GetAvailableSitesInOneNode(
                 "Cluster", ComponentIdentification.Current.SystemId);
-            var sortSiteIds = new SortedList<long>();
+            var sortSiteIds = new SortedList<long>(Comparer<long>.Default);
             foreach (var rSiteId in availableSitesInCluster.Select().Select(row => (long)row["SiteNumber"]))
                 sortSiteIds.Add(rSiteId);
             // With no sites, no site subscriptions are made, and only the two parent command

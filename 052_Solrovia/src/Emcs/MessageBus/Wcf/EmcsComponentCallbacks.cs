@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Solrovia.Diagnostics;
 using System.Reflection;
-using Solrovia.Emcs.MessageBus.Core;
 
 using System.Diagnostics.CodeAnalysis;
 

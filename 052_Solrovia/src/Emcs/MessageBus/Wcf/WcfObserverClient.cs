@@ -12,7 +12,7 @@ using Solrovia.Diagnostics;
 using Solrovia.Messaging;
 using Solrovia.Serialization;
 
-using WcfLib;
+using Solrovia.WcfLib;
 using Solrovia.Emcs.MessageBus.ActiveActive;
 using Solrovia.Server.Configuration;
 

@@ -11,7 +11,7 @@ using System.Reflection;
 using System.ServiceModel;
 using Solrovia.Messaging;
 using Solrovia.Serialization;
-using WcfLib;
+using Solrovia.WcfLib;
 
 namespace Solrovia.Emcs.MessageBus.Wcf
 {

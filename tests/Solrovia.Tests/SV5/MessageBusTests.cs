@@ -1,0 +1,127 @@
+using System;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Solrovia.Emcs.MessageBus;
+using Solrovia.Management;
+using Solrovia.Messaging;
+using Solrovia.Server;
+using Xunit;
+
+namespace Solrovia.Tests
+{
+    /// <summary>One message bus of this process, started on the shipped server configuration.</summary>
+    public sealed class Sv5BusFixture : IDisposable
+    {
+        public Sv5BusFixture()
+        {
+            Sv5Server.Configure();
+            Bus = new EventServiceImplementer();
+            Bus.Start();
+        }
+
+        public EventServiceImplementer Bus { get; private set; }
+
+        public void Dispose()
+        {
+            Bus.Dispose();
+        }
+    }
+
+    [CollectionDefinition("SV5 bus")]
+    public class Sv5BusCollection : ICollectionFixture<Sv5BusFixture>
+    {
+    }
+
+    [Collection("SV5 bus")]
+    public class MessageBusTests
+    {
+        private static readonly TimeSpan wait = TimeSpan.FromSeconds(15);
+        private readonly EventServiceImplementer bus;
+
+        public MessageBusTests(Sv5BusFixture fixture)
+        {
+            bus = fixture.Bus;
+        }
+
+        // A new subscriber loads its backlog on its own thread first; without a message log the
+        // messages published meanwhile carry no id and only the first is held, so the tests let
+        // the load end before they publish.
+        private void subscribe(RecordingSubscriber subscriber, SubscriptionAttributes attributes)
+        {
+            bus.Subscribe(subscriber, attributes);
+            Thread.Sleep(300);
+        }
+
+        private static SubscriptionAttributes eventsOf(ControllerConnectedEvent connected, string negative = null)
+        {
+            return new SubscriptionAttributes("sv5", "^messageType=Event;.*eventAddress=" + Regex.Escape(connected.EventAddress.ToString()) + ";", negativeSubscriptionAttribute: negative);
+        }
+
+        [Fact]
+        public void PublishedMessageReachesItsSubscriberOnly()
+        {
+            var mine = Sv5Server.ConnectedEvent(101, null);
+            var other = Sv5Server.ConnectedEvent(102, null);
+            var subscriber = new RecordingSubscriber("sv5-pubsub", new LogicalAddress(0, NodeType.Gms, 1));
+            subscribe(subscriber, eventsOf(mine));
+
+            var publisher = new Publisher(bus, "sv5-publisher");
+            publisher.Notify(other);
+            publisher.Notify(mine);
+
+            Assert.True(subscriber.WaitFor(1, wait));
+            Assert.Equal(mine.UniqueId, subscriber.Last.UniqueId);
+            Assert.False(subscriber.WaitFor(2, TimeSpan.FromMilliseconds(500)));
+            Assert.True(bus.IsPrimaryMessageBus);
+            bus.Unsubscribe(subscriber.SubscriberUId);
+        }
+
+        [Fact]
+        public void NegativeAttributeKeepsMatchingMessagesAway()
+        {
+            var connected = Sv5Server.ConnectedEvent(103, null);
+            var subscriber = new RecordingSubscriber("sv5-negative", new LogicalAddress(0, NodeType.Gms, 2));
+            subscribe(subscriber, eventsOf(connected, "className=ControllerEventMessage;"));
+
+            new Publisher(bus, "sv5-publisher").Notify(connected);
+
+            Assert.False(subscriber.WaitFor(1, TimeSpan.FromSeconds(1)));
+            bus.Unsubscribe(subscriber.SubscriberUId);
+        }
+
+        [Fact]
+        public void XoffHoldsMessagesUntilRestored()
+        {
+            var connected = Sv5Server.ConnectedEvent(104, null);
+            var consumer = new LogicalAddress(0, NodeType.Gms, 3);
+            var subscriber = new RecordingSubscriber("sv5-xoff", consumer);
+            subscribe(subscriber, eventsOf(connected));
+
+            bus.XoffSubscription(consumer, false);
+            new Publisher(bus, "sv5-publisher").Notify(connected);
+            Assert.False(subscriber.WaitFor(1, TimeSpan.FromSeconds(2)));
+
+            bus.XoffSubscription(consumer, true);
+            Assert.True(subscriber.WaitFor(1, wait));
+            Assert.Equal(connected.UniqueId, subscriber.Last.UniqueId);
+            bus.Unsubscribe(subscriber.SubscriberUId);
+        }
+
+        // The management service checks the licence on the primary bus's heartbeat; without a
+        // licence file it publishes that the licence is missing.
+        [Fact]
+        public void LicenceCheckRefusesWithoutLicence()
+        {
+            var subscriber = new RecordingSubscriber("sv5-licence", new LogicalAddress(0, NodeType.Gms, 4));
+            subscribe(subscriber, new SubscriptionAttributes("licence", ".*className=InvalidLicenseSystemMessage;"));
+            using (new ManagementService(bus))
+            {
+                Assert.True(subscriber.WaitFor(1, wait));
+            }
+
+            var refusal = Assert.IsType<InvalidLicenseSystemMessage>(subscriber.Last);
+            Assert.Equal(Solrovia.Configuration.InvalidLicenseType.MissingLicense, refusal.ReasonInvalid);
+            bus.Unsubscribe(subscriber.SubscriberUId);
+        }
+    }
+}
