@@ -182,6 +182,36 @@ namespace Solrovia.Core.Contracts
         DCBatteryFailure = BatteryFail,
         DCPrimaryPowerFailure = PowerFail,
         PrimaryFuseFailure = FuseFail,
+
+        // Names the Zendenex translators (077) use.
+        Alarm = 4096,
+        CardReader = 8192,
+        Controller = 16384,
+        Device = 32768,
+        ElevatorController = 2097152,
+        FaultNC = 4194304,
+        Latching = 6291456,
+        FaultNO = 8388608,
+        LowBattery = 10485760,
+        Test = 12582912,
+        Fire = 16777216,
+        Operator = 18874368,
+        Gas = 33554432,
+        PalmTalkFault = 35651584,
+        HardwareIntrusionSwitch = 67108864,
+        Peripheral = 69206016,
+        InputHandlingDevice = 134217728,
+        ProgrammingDevice = 136314880,
+        Isolate = 268435456,
+        SprayNO = 270532608,
+        Isolateable = 536870912,
+        Strobe = 538968064,
+        Latch = 1073741824,
+        SystemAutomatic = 1075838976,
+
+        // Names the operator commands (037) use.
+        None_NeedsUIConfiguration = 8192,
+        Spare1 = 4096,
     }
 
     public enum EventSourceLatchStatus
@@ -384,6 +414,78 @@ namespace Solrovia.Core.Contracts
         DeviceAperio8DoorHub = Aperio8Hub,
         DeviceTimeConDC = TimeconDoorController,
         DeviceSchlageDC = SchlageDoorController,
+
+        // Names the Zendenex translators (077) use.
+        AudioCommsModule = 224,
+        AudioCommsModule_L = 225,
+        AuxRelay = 226,
+        CameraIpAlarm = 227,
+        Contractor = 228,
+        Controller = 229,
+        DcScanner = 230,
+        DcScannerOld = 231,
+        DomeDriveController = 232,
+        DynamicIcPump = 233,
+        GasAlarm = 234,
+        IntegrationServer = 235,
+        IoModuleConfigReplacement = 236,
+        LoopSense = 237,
+        LoopSense16 = 238,
+        LoopSense4 = 239,
+        LoopSense8 = 240,
+        LoopSenseIP = 241,
+        Manet = 242,
+        Manet_MPLD = 243,
+        Manet_MPLD1212 = 244,
+        Manet_TMU1212 = 245,
+        MicSpeaker = 246,
+        MmmModule = 247,
+        MotorOperator = 248,
+        NetworkDevice = 249,
+        NetworkDevice_L = 250,
+        NetworkDevice_MPLD = 251,
+        NetworkDevice_MPLD1212 = 252,
+        NetworkDevice_TMU1212 = 253,
+        PTZCamera = 254,
+        PTZCamera_L = 255,
+        PTZCamera_NL = 256,
+        PTZMC15 = 257,
+        PTZMC16 = 258,
+        PTZSelfPower = 259,
+        Pm2000Module = 260,
+        PowerController = 261,
+        Ragnar = 262,
+        Ragnar_MPLD = 263,
+        Ragnar_MPLD1212 = 264,
+        Ragnar_TMU1212 = 265,
+        Satellite = 266,
+        SerialDevice = 267,
+        SolroviaCore = 268,
+        SolroviaCore_L = 269,
+        SolroviaHome = 270,
+        SolroviaMPLD = 271,
+        SolroviaMPLD1212 = 272,
+        SolroviaTPLD = 273,
+        SolroviaTPLD_L = 274,
+        SolroviaTcps = 275,
+        SpeakerMic_L = 276,
+        SpeakerMic_NL = 277,
+        StaticIcPump = 278,
+        TMU1212 = 279,
+        TcpServer = 280,
+        TcpToUdpMultiplexor = 281,
+        UnknownType = 282,
+        VideoInputSwitcher = 283,
+        VideoInputSwitcher_L = 284,
+        VirtualReceiver = 285,
+
+        // Names the site configuration objects (039) use.
+        Solrovia8008A = 286,
+        Solrovia8008B = 287,
+        Solrovia8008J = 288,
+        Device8503 = 289,
+        Device8504 = 290,
+        Device8507 = 291,
     }
 
     public interface ICapabilityRepository<T> where T : class
@@ -674,6 +776,17 @@ namespace Solrovia.Core.Contracts
         // Names used by the configuration and message classes.
         None,
         NotSpecified,
+
+        // Names the Zendenex translators (077) use.
+        Burgler = 21,
+        ExitDoor = 22,
+        Forced = 23,
+        LaTamper = 24,
+        PanicEmergency = 25,
+        PhysicalIntrusion = 26,
+        Security = 27,
+        TamperBellOrAuxTamper = 28,
+        TemperatureMonitoring = 29,
     }
 
     /// <summary>
@@ -742,7 +855,8 @@ namespace Solrovia.Messaging.Enums
         AdditionalDetailsAvailable = 8,
         ApplicationInterface = 9,
         ApplicationInterfaceV1 = 10,
-        Asn1DER = 11,
+        // The OpenSolrovia sessions (063) mark ASN.1 DER data so; the translation layer (062) reads it as ASN1.
+        Asn1DER = Asn1,
         Binary = 12,
         BINARY = Binary,
         BinaryLogEventName = 13,
@@ -882,6 +996,9 @@ namespace Solrovia.Core.Contracts
         Rs232Debug = RS232Debug,
         InovonicsEchoStream = RS232Inovonics,
         SolriRexAperio = RS485Aperio,
+
+        // Names the Zendenex translators (077) use.
+        Serial = 10,
     }
 
     /// <summary>

@@ -21,6 +21,18 @@ namespace Solrovia.Core.Contracts
         SchedSpare4 = 12,
         Holiday_Type1 = SchedHoliday,
         Holiday_Type2 = SchedSpare1,
-        Holiday_Type3 = SchedSpare2
+        Holiday_Type3 = SchedSpare2,
+
+        // Names the open macro calendar conditions use.
+        Monday = SchedMonday,
+        Tuesday = SchedTuesday,
+        Wednesday = SchedWednesday,
+        Thursday = SchedThursday,
+        Friday = SchedFriday,
+        Saturday = SchedSaturday,
+        Sunday = SchedSunday,
+        Normal = 13,
+        WorkDay = 14,
+        NonWorkDay = 15
     }
 }

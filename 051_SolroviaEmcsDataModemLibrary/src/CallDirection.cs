@@ -18,6 +18,10 @@ namespace Solrovia.Emcs.DataModemLibrary
         /// <summary>
         /// Not in a call.
         /// </summary>
-        NotInCall
+        NotInCall,
+
+        // Names the dial-up layer (060) uses.
+        Incoming = IncomingCall,
+        NoCall = NotInCall
     }
 }

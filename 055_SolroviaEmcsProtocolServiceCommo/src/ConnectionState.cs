@@ -8,6 +8,19 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
         Disconnected,
         Connecting,
         Connected,
-        Disconnecting
+        Disconnecting,
+
+        // Names the layers use (054-062).
+        CONNECTED = Connected,
+        PortConnected = Connected,
+        Up = Connected,
+        DISCONNECTED = Disconnected,
+        Closed = Disconnected,
+        ConnectionClosed = Disconnected,
+        ConnectingFailed = Disconnected,
+        Failed = Disconnected,
+        Rejected = Disconnected,
+        Closing = Disconnecting,
+        ClosingConnection = Disconnecting
     }
 }

@@ -84,6 +84,7 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
         }
     }
 
+#if OTHER_VERSION
     public interface IProtocolTranslator<T>
     {
         T ToMessage(System.IO.Stream reader);
@@ -91,5 +92,6 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
         byte[] ToStream(T message);
         byte[] GetStartOfText();
     }
+#endif
 
 }

@@ -7,6 +7,13 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
         /// </summary>
         Success,
         UnspecifiedFailure,
-        AddressInUse
+        AddressInUse,
+
+        // Names the physical layers use (060, 061).
+        OK = Success,
+        ResultOk = Success,
+        Failed = UnspecifiedFailure,
+        OtherError = UnspecifiedFailure,
+        PortInUse = AddressInUse
     }
 }

@@ -28,7 +28,7 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
 
         public void ResetAllCounters()
         {
-            foreach (CounterCreationData cd in base.CounterCreationData)
+            foreach (CounterCreationData cd in this.CounterCreationData)
             {
                 base.SetRawValue(cd.CounterName, PerfCounterInstanceType.SingleInstance, 0);
             }
@@ -36,7 +36,7 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
 
         public void ResetAllCounters(string instanceName)
         {
-            foreach (CounterCreationData cd in base.CounterCreationData)
+            foreach (CounterCreationData cd in this.CounterCreationData)
             {
                 base.SetRawValue(cd.CounterName, instanceName, 0);
             }

@@ -7,5 +7,7 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
         /// </summary>
         Single = 0,
         Dual,
+        TwoBytesPerPin,
+        BCD,
     }
 }

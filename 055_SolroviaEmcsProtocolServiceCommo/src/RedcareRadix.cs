@@ -7,5 +7,6 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
         /// </summary>
         Decimal = 0,
         Hexadecimal,
+        Octal,
     }
 }

@@ -5,6 +5,7 @@ using Solrovia.Diagnostics;
 
 namespace Solrovia.Emcs.ProtocolService.CommonProtocol
 {
+#if OTHER_VERSION
     /// <summary>
     /// EPCP Message Timeout Event arguments.
     /// </summary>
@@ -12,6 +13,7 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
     {
         public T ElapsedMessage { get; set; }
     }
+#endif
 
     /// <summary>
     /// Monitors the correctly received acknowledge of a message.

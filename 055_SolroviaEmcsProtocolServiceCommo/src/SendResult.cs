@@ -9,6 +9,34 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
         Success,
         Pending,
         UnableToProcess,
-        PendingWithFlush
+        PendingWithFlush,
+
+        // Names the layers use (056-063): each shares the value of the result it stands for.
+        OK = Success,
+        SendOk = Success,
+        SendSuccessful = Success,
+        MessageSent = Success,
+        DelayedSend = Pending,
+        More = Pending,
+        NotOnline = UnableToProcess,
+        UnableToSend = UnableToProcess,
+        Throttled = UnableToProcess,
+        Collision = UnableToProcess,
+        ErrorFlowControl = UnableToProcess,
+        ErrorNotConnected = UnableToProcess,
+        FailedOther = Failed,
+        FailedInternal = Failed,
+        InternalError = Failed,
+        SendError = Failed,
+        SendFailure = Failed,
+        ErrorOccured = Failed,
+        PermanentError = Failed,
+        DataError = Failed,
+        InvalidData = Failed,
+        InvalidInput = Failed,
+        ProtocolMessageError = Failed,
+        TooMuchData = Failed,
+        ConnectionError = Failed,
+        NoStatus = Failed
     }
 }

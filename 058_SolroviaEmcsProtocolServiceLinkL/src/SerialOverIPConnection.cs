@@ -50,7 +50,7 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer
         private uint remoteSequenceNumber;
 
         private RandomNumberGenerator random;
-        private ConnectData connectData = null;
+        private ConnectData connectData;
         private readonly bool isServer;
         private bool isConnected;
 

@@ -36,7 +36,7 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer
                 serialOverIPConfiguration, counters, isServer);
             // The serial protocol sees the adapter as its lower layer and gets only the nested
             // serial configuration.
-            return serialProtocolFactory.CreateConnection(serialOverIPConnection, serialOverIPConfiguration.SerialProtocolConfiguration);
+            return serialProtocolFactory.CreateConnection(serialOverIPConnection, (IConfiguration)serialOverIPConfiguration.SerialProtocolConfiguration);
         }
 
         private void Dispose(bool disposing)

@@ -5,7 +5,6 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol
     using Solrovia.Emcs.Translation.Zendenex.CommonUse;
     using Solrovia.Diagnostics;
     using System.Reflection;
-    using Solrovia.System.ContractsLibrary;
     using System.Threading;
     using System.Collections.Generic;
 

@@ -8,9 +8,7 @@ using Solrovia.Emcs.ProtocolService.Contracts.Authentication;
 using Solrovia.Emcs.ProtocolService.Contracts;
 using Solrovia.Messaging.Enums;
 using Solrovia.Emcs.Configuration;
-using Solrovia.Emcs.Configuration.Configuration.MessageTranslators;
 using Solrovia.Emcs.ConfigurationContracts;
-using Solrovia.Messaging.Services;
 
 namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
 {

@@ -12,6 +12,11 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
         ChallengeResponse,
         Data,
         Acknowledge,
-        End
+        End,
+
+        // Names the data transfer manager uses.
+        DataBlock = Data,
+        DataAcknowledge = Acknowledge,
+        LogOff = End
     }
 }

@@ -3,7 +3,7 @@ using Solrovia.Emcs.ProtocolService.CommonProtocol;
 using System.Collections.Generic;
 using Solrovia.Diagnostics;
 using System.Reflection;
-using Solrovia.Utilities.Extensions;
+using Extensions = Solrovia.Utilities.Extensions;
 
 namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
 {

@@ -399,7 +399,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
                 // For an event of this type we need to log that the data transfer has failed
                 case ControllerEventType.ControllerDataTransferFailure:
                 {
-                    message = new ControllerDataTransferFailEvent(remoteAddress, protocolServiceAddress, DateTime.UtcNow, (uint)remoteAddress.ObjectId, null, null, CauseType.NotApplicable, null, eventType, identifier, transferType);
+                    message = new ControllerDataTransferFailEvent(remoteAddress, protocolServiceAddress, DateTime.UtcNow, (uint)remoteAddress.ObjectId, null, null, CauseType.NotApplicable, null, eventType, identifier, transferType, false, MessageFormat.None, null);
                     break;
                 }
                 // For an event of this type we need to allow the unknown device if allowed
@@ -409,13 +409,13 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
                     // sent.
                     if (authenticatorFactory.DeviceConfigurationList.AllowUnknownDeviceConnection)
                     {
-                        message = new ControllerUnrecognizedDeviceConnectionEvent(remoteAddress, protocolServiceAddress, DateTime.UtcNow, (uint)remoteAddress.ObjectId, null, null, CauseType.NotApplicable, null, new CompoundId(0, 0), physicalAddress, serialNumber) { HardwareType = hardwareType, ProtocolType = protocolType };
+                        message = new ControllerUnrecognizedDeviceConnectionEvent(remoteAddress, protocolServiceAddress, DateTime.UtcNow, (uint)remoteAddress.ObjectId, null, null, CauseType.NotApplicable, null, new CompoundId(0, 0), physicalAddress, serialNumber, MessageFormat.None, null) { HardwareType = hardwareType, ProtocolType = protocolType };
                     }
                     break;
                 }
                 default:
                 {
-                    message = new ControllerEventMessage(remoteAddress, protocolServiceAddress, DateTime.UtcNow, (uint)remoteAddress.ObjectId, null, null, CauseType.NotApplicable, null, eventType);
+                    message = new ControllerEventMessage(remoteAddress, protocolServiceAddress, DateTime.UtcNow, (uint)remoteAddress.ObjectId, null, null, CauseType.NotApplicable, null, eventType, false, MessageFormat.None, null);
                     break;
                 }
             }

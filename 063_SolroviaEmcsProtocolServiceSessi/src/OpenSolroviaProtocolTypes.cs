@@ -29,6 +29,18 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
         /// Asn.1 DER Format (Encrypted)
         /// </summary>
         EncryptedAsn1Der = 5,
+        /// <summary>
+        /// Compressed text (data transfer).
+        /// </summary>
+        CompressedText = 6,
+        /// <summary>
+        /// Compressed binary (data transfer).
+        /// </summary>
+        CompressedBinary = 7,
+
+        // Names the data transfer log-on uses.
+        Text = Xml,
+        Binary = BinaryPelnoZo,
     }
 
     /// <summary>

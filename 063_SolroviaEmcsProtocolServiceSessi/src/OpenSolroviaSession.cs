@@ -8,8 +8,6 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
     using Solrovia.Emcs.ProtocolService.Contracts;
     using Solrovia.Emcs.ProtocolService.Contracts.Authentication;
     using Solrovia.Emcs.Translation.Encoding;
-    using Solrovia.Emcs.Translation.OpenSolrovia;
-    using Solrovia.Emcs.Translation.OpenSolrovia.Messages;
     using Solrovia.Messaging;
     using Solrovia.Messaging.Enums;
 

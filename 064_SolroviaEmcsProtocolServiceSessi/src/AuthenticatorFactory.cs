@@ -81,7 +81,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.Authentication
 		{
 			// Blacklist is checked before configuration, so a blacklisted controller is refused
 			// even when unknown devices are allowed.
-			if (deviceBlacklist.IsDeviceBlacklisted(controllerAddress))
+			if (deviceBlacklist.IsDeviceBlacklisted(controllerAddress, null, null))
 			{
 				// The out key must be assigned on every refusal path; callers get null for both
 				// the key and the authenticator.
@@ -89,7 +89,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.Authentication
 				log.Warn("Connection refused to blacklisted controller : " + controllerAddress);
 				return null;
 			}
-			if (deviceConfigurationList.IsDeviceKnown(controllerAddress) == false)
+			if (deviceConfigurationList.IsDeviceKnown(controllerAddress, null) == false)
 			{
 				// An unknown controller reaches the base logic only when
 				// AllowUnknownDeviceConnection is set; otherwise it is refused and logged.
@@ -108,7 +108,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.Authentication
 		/// </summary>
 		public override ISessionAuthenticator BuildSessionAuthenticator(ILogOnMessage logOnMessage, byte[] passwordSessionKey, out FailReason reason)
 		{
-			if (deviceBlacklist.IsDeviceBlacklisted(logOnMessage.ControllerAddress))
+			if (deviceBlacklist.IsDeviceBlacklisted(logOnMessage.ControllerAddress, null, null))
 			{
 				// Refusals here report a FailReason instead of logging, leaving the caller to
 				// decide how to report them.
@@ -117,7 +117,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.Authentication
 			}
 			// Unlike the server overload, this path ignores AllowUnknownDeviceConnection and
 			// always refuses unknown controllers.
-			if (deviceConfigurationList.IsDeviceKnown(logOnMessage.ControllerAddress) == false)
+			if (deviceConfigurationList.IsDeviceKnown(logOnMessage.ControllerAddress, null) == false)
 			{
 				reason = FailReason.UnknownDevice;
 				return null;

@@ -10,7 +10,6 @@ using Solrovia.Emcs.ProtocolService.Contracts.Authentication;
 using Solrovia.Exceptions;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
-using Solrovia.System;
 using Solrovia.Utilities;
 
 namespace Solrovia.Emcs.ProtocolService.SessionLayer.Authentication
@@ -125,7 +124,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.Authentication
      ~DeviceCommissioner()
      {
        this.Dispose(false);
-       DebuggingAsserter<DeviceCommissioner>.DisplayAlertIfDebuggee((object) this);
+       DebuggingAsserter<DeviceCommissioner>.DisplayAlertIfDebuggee(this);
      }
 
 

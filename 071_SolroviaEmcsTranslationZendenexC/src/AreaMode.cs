@@ -19,5 +19,22 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		GuardMode = 32,
 		Aux1Mode = 33,
 		Aux2Mode = 34,
+
+		// Names the Zendenex translators (077) use.
+		Day = 35,
+		Exit = 36,
+		Holiday = 37,
+		Night = 38,
+		NightArmed = 39,
+		Normal = 40,
+		Part = 41,
+		Perimeter = 42,
+		Sleep = 43,
+		Speed = 44,
+		Stay = 45,
+		StayArmed = 46,
+		Take = 47,
+		UnlockedSensitiveSet = 48,
+		VacationDay = 49,
 	}
 }

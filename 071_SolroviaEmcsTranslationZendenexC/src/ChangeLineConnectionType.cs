@@ -10,5 +10,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		BackupCardLine1 = 4,
 		BackupCardLine2 = 5,
 		CreateNewMasterCode = 0xC0,
+
+		// Names the Zendenex translators (077) use.
+		ChangePasswords = 193,
+		LineBasedMaintenance = 194,
+		RadioBasedMaintenance = 195,
+		StartConversationWithAlarm = 196,
+		ThreeWayIndependentSupport = 197,
 	}
 }

@@ -10,5 +10,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		Alarm2Number = 4,
 		Disaster1Number = 5,
 		Disaster2Number = 6,
+
+		// Names the Zendenex translators (077) use.
+		Controller = 7,
 	}
 }

@@ -11,7 +11,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands
     /// seconds, low byte first.
     /// </summary>
     [Serializable]
-    public sealed class IsolateExternalPointCommand : ZendenexMessageBase
+    public sealed class IsolateExternalPointCommand : IsolateSoakExternalPointCommand
     {
         private static readonly string[] tags = new string[] { "point", "timeLow", "timeHigh" };
 
@@ -48,7 +48,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands
 
     /// <summary>Deisolates an external point, stored zero-based.</summary>
     [Serializable]
-    public sealed class DeisolateExternalPointCommand : ZendenexMessageBase
+    public sealed class DeisolateExternalPointCommand : DeisolateDesoakExternalPointCommand
     {
         private static readonly string[] tags = new string[] { "point" };
 

@@ -8,5 +8,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		PerimeterPoints = 2,
 		VibrationPoints = 3,
 		VaultPoints = 4,
+
+		// Names the Zendenex translators (077) use.
+		Fire = 5,
+		IrpZone = 6,
+		LineMonitor = 7,
+		MicroDoorContact = 8,
+		Zone = 9,
 	}
 }

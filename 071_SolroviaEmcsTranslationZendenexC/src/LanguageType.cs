@@ -12,5 +12,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		Spanish = 6,
 		Finnish = 7,
 		Portuguese = 8,
+
+		// Names the Zendenex translators (077) use.
+		Dutch = 9,
+		Geman = 10,
+		Italian = 11,
+		Pharmacy = 12,
+		South_African = 13,
+		Stratavox = 14,
 	}
 }

@@ -16,5 +16,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		CurrentParameters = 0,
 		DefaultPortParameters = 1,
 		DefaultProtocolParameters = 2,
+
+		// Names the Zendenex translators (077) use.
+		ParameterBlock = 3,
 	}
 }

@@ -10,5 +10,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		ResetInputs = 2,
 		ResetCamerasFromInput = 0x40,
 		ResetCamerasFromReader = 0x80,
+
+		// Names the Zendenex translators (077) use.
+		None = 0,
+		AreaAlarm = 4,
+		InputDevice = 8,
 	}
 }

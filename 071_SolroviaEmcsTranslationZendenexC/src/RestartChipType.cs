@@ -7,5 +7,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		Chip1 = 1,
 		Chip2 = 2,
 		UseVersionNumber = 0xFF,
+
+		// Names the Zendenex translators (077) use.
+		LegacySystemChip = 3,
+		LegacySystemSecurityChip = 4,
+		MasterChip = 5,
 	}
 }

@@ -18,5 +18,21 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		GenericDvrInterface = 11,
 		EnhancedPapInterface = 12,
 		DisableAll = 16,
+
+		// Names the Zendenex translators (077) use.
+		AdvancedFunctionsLicense = 17,
+		AlarmPointLicense = 18,
+		BackupControllerLicense = 19,
+		CapabilitiesLicense = 20,
+		ControllerHardwareAlarmDetectionLicense = 21,
+		DepartmentOptionLicense = 22,
+		DialupLicense = 23,
+		ElevatorModeLicense = 24,
+		EmcsLicense = 25,
+		GlobalMimicLicense = 26,
+		SoftwareDownloadLicense = 27,
+		TimeZonesLicense = 28,
+		TimedExpiryLicense = 29,
+		YearOptionLicense = 30,
 	}
 }

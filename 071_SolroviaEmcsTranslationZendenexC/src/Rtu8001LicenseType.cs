@@ -21,5 +21,17 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		GenericDvrInterface = 11,
 		Spare4 = 12,
 		DisableAll = 16,
+
+		// Names the Zendenex translators (077) use.
+		BackupController10To15 = 17,
+		DisasterModeLicense = 18,
+		DownloadAllMemoryReadersLicense = 19,
+		ElevatorDestinationLicense = 20,
+		EmcsSecurityLicense = 21,
+		GlobalMimic2Ditto = 22,
+		MacroLicense = 23,
+		NonVolatileAlarmLoggingLicense = 24,
+		TelephoneExtensionLicense = 25,
+		TimeBasedLicense = 26,
 	}
 }

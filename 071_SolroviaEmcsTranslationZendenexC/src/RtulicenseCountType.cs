@@ -5,5 +5,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 	public enum RtuLicenseCountType {
 		IPCamera = 0,
 		CardReaderInterface = 1,
+
+		// Names the Zendenex translators (077) use.
+		NumberOfDevicesLicense = 2,
+		NumberOfTimedActionsLicense = 3,
 	}
 }

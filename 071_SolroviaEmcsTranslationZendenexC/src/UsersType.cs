@@ -5,5 +5,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 	public enum UsersType {
 		Users66 = 0,
 		Users99 = 1,
+
+		// Names the Zendenex translators (077) use.
+		Individual = 2,
+		UserGroup = 3,
 	}
 }

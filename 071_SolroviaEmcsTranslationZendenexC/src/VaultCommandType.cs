@@ -11,5 +11,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		// value all of them.
 		AccessSingle = OpenVault,
 		AccessAll = 3,
+
+		// Names the Zendenex translators (077) use.
+		SeismicTest = 4,
 	}
 }

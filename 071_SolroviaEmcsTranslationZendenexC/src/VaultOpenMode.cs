@@ -5,5 +5,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 	public enum VaultOpenMode {
 		ProgrammedMode = 0,
 		ImmediateOpenPermanentAccess = 1,
+
+		// Names the Zendenex translators (077) use.
+		Permanent = 2,
+		Temporary = 3,
 	}
 }

@@ -5,5 +5,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
     {
         None,
         Zendenex,
+
+        // Names the Zendenex translators (077) use.
+        SolroviaForEthernet = 2,
+        SolroviaForUDPInPPP = 3,
+        Undefined = 4,
     }
 }

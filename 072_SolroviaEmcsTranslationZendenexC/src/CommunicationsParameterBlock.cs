@@ -8,5 +8,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
     {
         Passwords = 27,
         ScratchpadData = 29,
+
+        // Names the Zendenex translators (077) use.
+        ControllerAccessControl = 30,
+        ControllerScratchArea = 31,
+        Port = 32,
+        RtcInterface = 33,
+        Scratchpad = 34,
     }
 }

@@ -16,5 +16,16 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         GroupSummaryStatus = CpuGroupDetails,
         RtuDialupBackupDetails = CpuRtuDialupDetails,
         RtuFullDetails = CpuRtuDetails,
+
+        // Names the Zendenex translators (077) use.
+        AreaXmit0 = 6,
+        GroupSummaryStatusTable = 7,
+        OutputXmit1 = 8,
+        PanelXmit0 = 9,
+        RequestRtuDialupBackupDetails = 10,
+        RequestRtuFullDetails = 11,
+        RequestSummaryStatus = 12,
+        RosterXmit2 = 13,
+        RtuDialupBackup = 14,
     }
 }

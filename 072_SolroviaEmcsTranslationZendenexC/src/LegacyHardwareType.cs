@@ -7,5 +7,25 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         CU1059_RAP,
         CU1059_Serial,
         CU1059_RAPorSerial,
+
+        // Names the Zendenex translators (077) use.
+        DmrAlarmSounder = 5,
+        IntegrationServer = 6,
+        LoopSense16 = 7,
+        LoopSense4 = 8,
+        LoopSense8 = 9,
+        PanTilt = 10,
+        PowerController = 11,
+        PtzCamera = 12,
+        PtzMc = 13,
+        SensorPerimeterLocal = 14,
+        SerialDevice = 15,
+        SlewDriver = 16,
+        SolroviaCoreWithController = 17,
+        SolroviaHome = 18,
+        SolroviaTcps = 19,
+        Tcp = 20,
+        Udp = 21,
+        VideoInputSwitcherLocal = 22,
     }
 }

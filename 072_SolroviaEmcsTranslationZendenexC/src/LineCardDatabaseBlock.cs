@@ -19,6 +19,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         NipActivateAccount = 2,
         NipInhibitAccount = 3,
         NipListActiveRtus = 4,
+
+        // Names the Zendenex translators (077) use.
+        IpDevice = 5,
+        Lcsn255Def = 6,
+        LcsnReferenceTable = 7,
+        OutputDefinitions = 8,
+        PanelLoads = 9,
     }
 
     /// <summary>The block codes of the database uploads in their general names.</summary>

@@ -24,5 +24,25 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         Likon,
         Modbus,
         TimeconAccessSerial,
+
+        // Names the Zendenex translators (077) use.
+        DTMFStandard = 21,
+        DeviceLoop = 22,
+        Dialup = 23,
+        ElevatorHighLevelInterface = 24,
+        EnhancedSolroviaCommunicationProtocol = 25,
+        EthernetUDP = 26,
+        GentechSystems = 27,
+        InovonicsBridge = 28,
+        IntercomIntegra = 29,
+        ModBUSRTU = 30,
+        Printer = 31,
+        RS232Raw = 32,
+        TimeconAccess = 33,
+        UDPInPPP = 34,
+        Undefined = 35,
+        VelveroRDA = 36,
+        VicosDVR = 37,
+        WyrelessAccess = 38,
     }
 }

@@ -13,5 +13,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         OutputTypeCCTV = Cctv,
         Trigger,
         OutputTypeTrigger = Trigger,
+
+        // Names the Zendenex translators (077) use.
+        Physical = 3,
+        Relay = 4,
+        TriggerAlarm = 5,
     }
 }

@@ -10,5 +10,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         CardBeforePin,
         CardAfterPin,
         PinOnlyAllowed,
+
+        // Names the Zendenex translators (077) use.
+        AlwaysAlarm = 5,
+        AlwaysBlock = 6,
+        AlwaysGrant = 7,
+        CancelOverride = 8,
+        NormalOperation = 9,
     }
 }

@@ -16,5 +16,15 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         FirstCardAccessPoint,
         NonAlarming,
         Unknown = 0x7F,
+
+        // Names the Zendenex translators (077) use.
+        AuxTamperInput = 128,
+        DiagnosticInput = 129,
+        FaultInput = 130,
+        IntrusionInput = 131,
+        LaTamperInput = 132,
+        Latched = 133,
+        None = 134,
+        UsePointMap = 135,
     }
 }

@@ -17,5 +17,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
 
         // A protocol without a session layer.
         SessionLess = Undefined,
+
+        // Names the Zendenex translators (077) use.
+        SolroviaForUDPInPPP = 84,
     }
 }

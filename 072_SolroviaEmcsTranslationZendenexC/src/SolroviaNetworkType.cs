@@ -37,5 +37,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         // Redcare events arrive on the BT DSP Redcare network.
         Redcare = BTDspRedcare,
         RedCareProcessControl = BTDspRedcare,
+
+        // Names the Zendenex translators (077) use.
+        BaseStationCommunication = 20,
+        CpuPort = 21,
+        DialupModuleSlot1 = 22,
+        Na = 23,
+        NetworkFailure = 24,
+        NetworkModuleSlot1 = 25,
+        NoNetworkMode = 26,
     }
 }

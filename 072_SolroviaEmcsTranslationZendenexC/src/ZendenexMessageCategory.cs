@@ -21,5 +21,17 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
 
         // The category depends on the payload; see ZendenexMessage.Category.
         Unknown = Undefined,
+
+        // Names the Zendenex translators (077) use.
+        ReplayedEvents = 10,
+        CommsMedium = BaseStationCommand,
+        Configuration = RtuCommand,
+        Database = BaseStationResponse,
+        Information = BaseStationAlarm,
+        InformationReport = RtuAlarm,
+        MACWriteAccessControl = Application,
+        Network = RtuInitiated,
+        NetworkElement = BaseStationAlarm,
+        Rtu = BaseStationCommand,
     }
 }

@@ -7,5 +7,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 	{
 		MD5 = 0x00,
 		Sha256 = 0x01,
+
+		// Names the Zendenex translators (077) use.
+		DefaultHashType = 2,
+		Region = 3,
 	}
 }

@@ -34,5 +34,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// The Network configuration
         /// </summary>
         NetworkConfiguration = 'N',
+
+        // Names the Zendenex translators (077) use.
+        Unspecified = 87,
     }
 }

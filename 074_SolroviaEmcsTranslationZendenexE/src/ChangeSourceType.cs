@@ -28,6 +28,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// <summary>
         /// The EMCS
         /// </summary>
-        Emcs
+        Emcs,
+
+        // Names the Zendenex translators (077) use.
+        Manual = 5,
+        UplinkManager = 6,
     }
 }

@@ -343,6 +343,20 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// <summary>
         /// The connected without encrypted MAC
         /// </summary>
-        ConnectedWithoutEncryptedMac
+        ConnectedWithoutEncryptedMac,
+
+        // Names the Zendenex translators (077) use.
+        AccountFailure = 68,
+        AccountLockedOut = 69,
+        BenignCommsFailure = 70,
+        InAlarm = 71,
+        LineFailure = 72,
+        MainsSupplyFailure = 73,
+        PingUnreachable = 74,
+        ReportingFailure = 75,
+        RestoreBatteryFailure = 76,
+        RestorePowerFailure = 77,
+        SeriousCommsFailure = 78,
+        SystemTampered = 79,
     }
 }

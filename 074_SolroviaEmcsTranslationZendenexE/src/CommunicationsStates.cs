@@ -44,6 +44,16 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// <summary>
         /// The account activated mask
         /// </summary>
-        AccountActivatedMask = 0x80
+        AccountActivatedMask = 0x80,
+
+        // Names the Zendenex translators (077) use.
+        Normal = 0,
+        ExistingAlarmCommsResend = 256,
+        LocalCommsFailure = 512,
+        LocalCommsOK = 1024,
+        LocalCommsTest = 2048,
+        RemoteCommsFailure = 4096,
+        RemoteCommsOK = 8192,
+        RemoteCommsTest = 16384,
     }
 }

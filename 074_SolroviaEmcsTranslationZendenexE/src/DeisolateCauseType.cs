@@ -23,6 +23,15 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// <summary>
         /// The no reason specified.
         /// </summary>
-        NoReasonSpecified
+        NoReasonSpecified,
+
+        // Names the Zendenex translators (077) use.
+        AutomaticReset = 4,
+        Invalid = 5,
+        ManuallyDeIsolated = 6,
+        Unknown = 7,
+        UsedInEmergencyEval = 8,
+        UsedInEval = 9,
+        UserActivated = 10,
     }
 }

@@ -53,6 +53,17 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// <summary>
         /// The bad boundary
         /// </summary>
-        BadBoundary = 17
+        BadBoundary = 17,
+
+        // Names the Zendenex translators (077) use.
+        CapacityLicenseViolationErrors = 18,
+        ConfigurationFault = 19,
+        InvalidSchemaVersion = 20,
+        MissingConfigurationBlocks = 21,
+        MissingOutputConfigurationBlocks = 22,
+        NoConfigurationBlocks = 23,
+        OutOfRangeDataConfigurationBlocks = 24,
+        Reserved = 25,
+        SpareConfigurationBlocks = 26,
     }
 }

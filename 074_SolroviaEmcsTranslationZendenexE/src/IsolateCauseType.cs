@@ -48,6 +48,25 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// <summary>
         /// The auto isolate time schedule or mode change.
         /// </summary>
-        AutoIsolateTimeScheduleOrModeChange
+        AutoIsolateTimeScheduleOrModeChange,
+
+        // Names the Zendenex translators (077) use.
+        AlarmValueExceeded = 9,
+        ControllerPollingFault = 10,
+        DefaultAlarmValueExceeded = 11,
+        EnteringCancelAuthorised = 12,
+        EnteringFieldEngineer = 13,
+        EnteringManager = 14,
+        EnteringOperator = 15,
+        EnteringResident = 16,
+        EnteringSecurityOfficer = 17,
+        EnteringWorkman = 18,
+        EvalGeneratedAlarm = 19,
+        ExceededMaximumThreshold = 20,
+        ModuleFailure = 21,
+        NotAcceptedByController = 22,
+        NotPresent = 23,
+        Unknown = 24,
+        UserActivated = 25,
     }
 }

@@ -29,5 +29,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// The remote operation
         /// </summary>
         RemoteOperation = 0xFF,
+
+        // Names the Zendenex translators (077) use.
+        AnonymousUserNumber = 1,
+        DeviceNumber = 2,
+        InvalidUserNumber = 3,
+        SystemNumber = 4,
+        UnknownUserNumber = 5,
     }
 }

@@ -52,6 +52,17 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         X25PacketLevelRestartConfirm = 0x28,
         SupervisorMessage = 0x29,
         TimeAndDateInformationCorrupted = 0x2A,
-        UserLogOn = 0x2B
+        UserLogOn = 0x2B,
+
+        // Names the Zendenex translators (077) use.
+        AuxContactOpen = 44,
+        BaseStationAuxBatteryChargerMalfunction = 45,
+        BaseStationAuxBatteryChargerOff = 46,
+        BaseStationCommunicationsFailure = 47,
+        ChassisIntrusion = 48,
+        CommunicationsActivity = 49,
+        LowBaseStationAuxBatteryVoltage = 50,
+        MidLevelCommunicationsFailure = 51,
+        OverCurrent = 52,
     }
 }

@@ -9,6 +9,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         Activated = 0x00,
         Deactivated = 0x01,
         Isolated = 0x02,
-        Deisolated = 0x03
+        Deisolated = 0x03,
+
+        // Names the Zendenex translators (077) use.
+        Off = 4,
+        OffFull = 5,
+        On = 6,
+        OnFull = 7,
+        Restored = 8,
     }
 }

@@ -8,6 +8,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         General,
         Alarm,
         CardReader,
-        Unused
+        Unused,
+
+        // Names the Zendenex translators (077) use.
+        Unknown = 4,
     }
 }

@@ -53,6 +53,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         NetworkParameters = 40,
         LicenseParameters = 41,
         UserNames = 42,
-        Vocabulary = 43
+        Vocabulary = 43,
+
+        // Names the Zendenex translators (077) use.
+        CDownload = 44,
+        DataUploaded = 45,
     }
 }

@@ -9,6 +9,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         SystemStatusMessage = 0x00,
         SystemStatus = 0x01,
         CommunicationsStatus = 0x02,
-        ConfigurationChangeReport = 0x03
+        ConfigurationChangeReport = 0x03,
+
+        // Names the Zendenex translators (077) use.
+        CommunicationStatus = 4,
+        ConfigurationStatus = 5,
+        GraphicStatus = 6,
     }
 }

@@ -10,6 +10,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         AllPointsDeisolated = 0x01,
         AllOutputsOff = 0x02,
         AllPowerNormal = 0x03,
-        FullSeal = 0x04
+        FullSeal = 0x04,
+
+        // Names the Zendenex translators (077) use.
+        AnyActive = 5,
+        FaultsActive = 6,
+        PointsInAlarm = 7,
+        PointsIsolated = 8,
+        TestingActive = 9,
     }
 }

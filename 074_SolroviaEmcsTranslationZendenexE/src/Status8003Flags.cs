@@ -8,6 +8,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
     public enum Status8003Flags 
     {
         None = 0x00,
-        LastStatusPacket = 1 << 0
+        LastStatusPacket = 1 << 0,
+
+        // Names the Zendenex translators (077) use.
+        LastPacket = 2,
     }
 }

@@ -14,6 +14,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         Port = 14,
         Area = 15,
         Elevator = 26,
-        Device = 100
+        Device = 100,
+
+        // Names the Zendenex translators (077) use.
+        OutputRelay = 101,
     }
 }

@@ -35,6 +35,21 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// <summary>Used to indicate that there are potentially more exception states not accounted for by this type.
         /// <para>i.e. the bithash is merely a generic type that can be exactly 8 discrete values at a time</para>
         /// </summary>
-        Undefined = 0xFF
+        Undefined = 0xFF,
+
+        // Names the Zendenex translators (077) use.
+        ActivityOccuring = 256,
+        AlarmAcknowledged = 512,
+        AlarmActive = 1024,
+        AlarmMemory = 2048,
+        AlarmUnacknowledged = 4096,
+        NoStatus = 8192,
+        NormalMonitoringConditions = 16384,
+        SetOperated = 32768,
+        SiteOnline = 65536,
+        SiteYesToYes = 131072,
+        SystemDisarmed = 262144,
+        SystemOk = 524288,
+        Unarmed = 1048576,
     }
 }

@@ -25,5 +25,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         List13 = 13,
         List14 = 14,
         List15 = 15,
+
+        // Names the Zendenex translators (077) use.
+        GreatBritain = 16,
     }
 }

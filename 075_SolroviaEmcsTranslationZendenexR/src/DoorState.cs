@@ -8,6 +8,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
         ContactSecure,
         Ajar,
         Forced,
-        Trouble
+        Trouble,
+
+        // Names the Zendenex translators (077) use.
+        Closed = 4,
+        Open = 5,
     }
 }

@@ -8,6 +8,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
         Secure,
         Active,
         Spare,
-        Trouble
+        Trouble,
+
+        // Names the Zendenex translators (077) use.
+        Locked = 4,
+        Unlocked = 5,
     }
 }

@@ -12,6 +12,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
         OpenCircuit,
         Trouble,
         Shunt,
-        BadMode
+        BadMode,
+
+        // Names the Zendenex translators (077) use.
+        Soak = 8,
+        Unsecure = 9,
     }
 }

@@ -8,6 +8,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
         Restored,
         Accessed,
         Unlocked,
-        Locked
+        Locked,
+
+        // Names the Zendenex translators (077) use.
+        Secure = 4,
+        Unsecure = 5,
     }
 }

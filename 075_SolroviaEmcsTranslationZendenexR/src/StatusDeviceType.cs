@@ -12,5 +12,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
         Dialler,
         CardDoorController, 
         InovonicsReceiver = 5,
+
+        // Names the Zendenex translators (077) use.
+        IoDevice = 6,
     }
 }

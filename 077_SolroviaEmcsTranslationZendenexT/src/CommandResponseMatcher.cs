@@ -79,7 +79,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                         // Rewrite the source to that of the device that the base station sent the command to 
                         responseMessage.LogicalSourceAddress = new LogicalAddress(
                             logicalSourceAddress.SystemId,
-                            value.RtuNumber,
+                            (uint)value.RtuNumber,
                             OpenAlveVikType.RTU,
                             (ushort)DeviceId.ApplicationService);
 

@@ -37,6 +37,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
         {
         }
 
+        protected CommandTranslatorBase(int controllerOffset, int systemId, SourcePortMap portLookup)
+            :this(controllerOffset, systemId, portLookup, null)
+        {
+        }
+
         protected CommandTranslatorBase(int controllerOffset, int systemId, SourcePortMap portLookup, LogicalAddress baseStationAddress)
             :base(controllerOffset, systemId)
         {

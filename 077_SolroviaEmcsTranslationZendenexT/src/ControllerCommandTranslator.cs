@@ -348,7 +348,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 					Issue = userCard.CardNumber.Issue,
 					Code = (long)userCard.CardNumber.CardNumber64,
 					UserPin = userCard.Pin,
-					GroupId = userCard.UserType,
+					GroupId = (int)userCard.UserType,
 					IsBlocked = userCard.Blocked,
 					IsExpired = userCard.Expired,
 					Access = accessLevels.ToArray()
@@ -377,6 +377,15 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 				cardNumbers.Add(cardRec);
 			}
 			return cardNumbers.ToArray();
+		}
+
+		/// <summary>
+		/// Controller commands are translated towards the panel only. An incoming one is not
+		/// handled here and is left to the untranslated-command fallback.
+		/// </summary>
+		public override ICollection<Message> ToOpenSolrovia(ZendenexMessage message, LogicalAddress sourceAddress, int sequenceId, bool sequenceIdReset)
+		{
+			return null;
 		}
 
 		/// <summary>
@@ -471,11 +480,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 					bool configurationMode = (cmd.NotifyType == ConfigurationChangeType.ConfigurationModeEntered);
 
 					payload = new ConfigChangeNotifyCommand(
-						downloadConfig: false,
-						configurationMode: configurationMode,
-						softwareDownload: false,
-						preventPassThru: false,
-						configurationIdentifier: cmd.Identifier);
+						upload: false,
+						eraseOnDownload: configurationMode,
+						uploadFromChip2: false,
+						preventConversions: false,
+						fileName: cmd.Identifier);
 				}
 			}
 
@@ -486,11 +495,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 				{
 					//notification of upload
 					payload = new ConfigChangeNotifyCommand(
-						downloadConfig: true,
-						configurationMode: false,
-						softwareDownload: false,
-						preventPassThru: cmd.PreventConversions,
-						configurationIdentifier: cmd.Identifier);
+						upload: true,
+						eraseOnDownload: false,
+						uploadFromChip2: false,
+						preventConversions: cmd.PreventConversions,
+						fileName: cmd.Identifier);
 				}
 			}
 
@@ -511,11 +520,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 							false,
 							true,
 							new ConfigChangeNotifyCommand(
-								downloadConfig: true,
-								configurationMode: false,
-								softwareDownload: false,
-								preventPassThru: false,
-								configurationIdentifier: "SHORT.STS"
+								upload: true,
+								eraseOnDownload: false,
+								uploadFromChip2: false,
+								preventConversions: false,
+								fileName: "SHORT.STS"
 							)
 						);
 					}
@@ -528,11 +537,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 							false,
 							true,
 							new ConfigChangeNotifyCommand(
-								downloadConfig: true,
-								configurationMode: false,
-								softwareDownload: false,
-								preventPassThru: false,
-								configurationIdentifier: "EXTENDED.STS"
+								upload: true,
+								eraseOnDownload: false,
+								uploadFromChip2: false,
+								preventConversions: false,
+								fileName: "EXTENDED.STS"
 							)
 						);
 					}
@@ -545,18 +554,18 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 							false,
 							true,
 							new ConfigChangeNotifyCommand(
-								downloadConfig: true,
-								configurationMode: false,
-								softwareDownload: false,
-								preventPassThru: false,
-								configurationIdentifier: "DEVTREE.STS"
+								upload: true,
+								eraseOnDownload: false,
+								uploadFromChip2: false,
+								preventConversions: false,
+								fileName: "DEVTREE.STS"
 							)
 						);
 					}
 					else
 					{
 						//request rtu status with streaming
-						bool forUpload = ((cmd.Options & RequestStatusOptions.ForUpload) != 0);
+						bool forUpload = ((cmd.Options & SiteStatusOptions.ForUpload) != 0);
 
 						// Any other status type asks for RTU status by streaming, with a new empty
 						// session.
@@ -585,7 +594,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 				if (card != null)
 				{
 					payload = new ResetUserInOutStatusCommand(
-						new UnisonCardNumber(card.Card)
+						new Solrovia.Commands.CommandsCommon.UnisonCardNumber(card.Card)
 					);
 				}
 			}
@@ -625,36 +634,36 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 						modernEntries[index] = cmd.GetProtocolServiceAddressEntry(index);
 						entries[index] = new ProtocolServiceAddressEntry(
 							addressFieldValid: modernEntries[index].AddressFieldValid,
-							alarmEventTransferMechanism: modernEntries[index].UseTcp,
-							enableReporting: modernEntries[index].EnableEventReporting,
-							enableDataTransferProtocol: modernEntries[index].EnableDtpTransfers,
-							fullEncryption: modernEntries[index].EnableFullDataEncryption,
-							alternativeRoute: modernEntries[index].AlternativeRouter,
-							lowPriority: modernEntries[index].LowPriorityConnection,
-							disasterMode: modernEntries[index].OperateInDisasterMode,
-							messageMacType: modernEntries[index].EncryptionMacType,
-							pdtProcessorType: modernEntries[index].ProtocolType,
+							useTcp: modernEntries[index].UseTcp,
+							enableEventReporting: modernEntries[index].EnableEventReporting,
+							enableDtpTransfers: modernEntries[index].EnableDtpTransfers,
+							enableFullDataEncryption: modernEntries[index].EnableFullDataEncryption,
+							alternativeRouter: modernEntries[index].AlternativeRouter,
+							lowPriorityConnection: modernEntries[index].LowPriorityConnection,
+							operateInDisasterMode: modernEntries[index].OperateInDisasterMode,
+							encryptionMacType: (MessageAuthenticationCodeType)modernEntries[index].EncryptionMacType,
+							protocolType: modernEntries[index].ProtocolType,
 							hashType: convertHashType(modernEntries[index].HashType),
 							protocolServiceAddress: modernEntries[index].ProtocolServiceAddress,
-							outputChannel: modernEntries[index].ControllerPhysicalPort,
-							heartBeatMode: modernEntries[index].ControllerHeartbeatType,
+							controllerPhysicalPort: modernEntries[index].ControllerPhysicalPort,
+							controllerHeartbeatType: modernEntries[index].ControllerHeartbeatType,
 							ipDestinationPort: modernEntries[index].IPDestinationPort,
 							ipAddress: modernEntries[index].IPAddress,
-							linkedSolroviaAddress: modernEntries[index].HighLevelAddress,
+							highLevelAddress: modernEntries[index].HighLevelAddress,
 							nonImportantCount: modernEntries[index].NonImportantCount
 						);
 					}
 
 					payload = new SetEmcsParametersCommand(
-						protocolServiceEntries: entries,
+						protocolServiceAddressEntries: entries,
 						openWaitTimer: cmd.OpenWaitTimer,
 						dtpIdleTimer: cmd.DtpIdleTimer,
 						eventIdleTimer: cmd.EventIdleTimer,
 						commandIdleTimer: cmd.CommandIdleTimer,
 						messageResponseTime: cmd.MessageResponseTime,
 						messageRetries: cmd.MessageRetries,
-						emcsSystemId: cmd.SystemId,
-						emcsOnlyInDisaster: cmd.EnableEmcsOnlyInDisaster
+						systemId: cmd.SystemId,
+						enableEmcsOnlyInDisaster: cmd.EnableEmcsOnlyInDisaster
 					);
 				}
 			}

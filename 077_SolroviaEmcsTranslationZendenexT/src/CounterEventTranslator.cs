@@ -150,14 +150,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
             {
                 // The isolate/deisolate event is known to be a vector event, so it is assumed that the open message contains the necessary isolated event data.
                 eventMessage = new CounterIsolateEvent(sourceEventAddress, sourceAddress, eventTime,
-                    deviceNumber, cause: cause, eventIsolated: isolate,
-                    retained: retained, format: MessageFormat.Vector, rawData: message.GetBytes());
+                    deviceNumber, null, null, cause, null, isolate,
+                    retained, MessageFormat.Vector, message.GetBytes());
             }
             else
             {
                 eventMessage = new CounterEventMessage(sourceEventAddress, sourceAddress, eventTime,
-                    deviceNumber, cause: cause, eventType: eventType,
-                    retained: retained, format: MessageFormat.Vector, rawData: message.GetBytes());
+                    deviceNumber, null, null, cause, null, eventType,
+                    retained, MessageFormat.Vector, message.GetBytes());
             }
             messages.Add(eventMessage);
 
@@ -252,10 +252,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 // Restore maps back to deisolate, mirroring how retained was set on the way in.
                 if (restore)
                     payload = new InternalPointDeisolateEvent(SolroviaDeviceType.RtuTypeFMSAdaptorCounters,
-                        causeIsolation, alarmType, deviceNumber, occurrenceTime: localTime);
+                        causeIsolation, alarmType, deviceNumber, time: localTime);
                 else
                     payload = new InternalPointIsolateEvent(SolroviaDeviceType.RtuTypeFMSAdaptorCounters,
-                        causeIsolation, alarmType, deviceNumber, occurrenceTime: localTime);
+                        causeIsolation, alarmType, deviceNumber, time: localTime);
             }
 
             if (payload == null)
@@ -263,7 +263,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 
             // The outgoing message is never marked retained; restore state is carried only by
             // which payload type was chosen.
-            return new ZendenexMessage(this.DetermineRtuNumber(eventMessage), format: 0, retained: false, isRequest: false, payload: payload);
+            return new ZendenexMessage(this.DetermineRtuNumber(eventMessage), portNumber: 0, internalMessage: false, streamingMessage: false, newMessage: payload);
         }
     }
 }

@@ -652,7 +652,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 return null;
             }
 
-            int rtuNumber = DetermineRtuNumber(evtMessage);
+            uint rtuNumber = DetermineRtuNumber(evtMessage);
             return new ZendenexMessage(rtuNumber, 0, false, false, reportMessage);
         }
 

@@ -800,7 +800,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                                                                  isOutReader,
                                                                  accessPointType, -1,
                                                                  localEventTime,
-                                                                 time24: true);
+                                                                 ignoreStatus: true);
                 }
                 else
                 {
@@ -818,7 +818,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                                                                isOutReader,
                                                                accessPointType, -1,
                                                                localEventTime,
-                                                               time24: true);
+                                                               ignoreStatus: true);
                 }
             }
             else

@@ -90,10 +90,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                                                 // A zero force time maps to a zero TimeSpan;
                                                 // otherwise the value is read as whole seconds, e.g.
                                                 // 90 becomes 00:01:30.
-                                                if (forceElevatorLevelAction.ForceTime == 0)
+                                                if (forceElevatorLevelAction.Time == 0)
                                                     timeSpan = new TimeSpan();
                                                 else
-                                                    timeSpan = new TimeSpan(0, 0, forceElevatorLevelAction.ForceTime);
+                                                    timeSpan = new TimeSpan(0, 0, (int)forceElevatorLevelAction.Time);
 
                                                 commandMessage = new ElevatorForceCommand(sourceAddress, destinationAddress,
                                                     DetermineCommandTimeToLive(message.FunctionCode),
@@ -111,9 +111,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 
                                             // Same zero-or-seconds rule as the level force above,
                                             // but the cast result is not null-checked here.
-                                            var forceTimeSpan = forceElevatorFloorLevelAction.ForceTime == 0
+                                            var forceTimeSpan = forceElevatorFloorLevelAction.Time == 0
                                                 ? new TimeSpan()
-                                                : new TimeSpan(0, 0, forceElevatorFloorLevelAction.ForceTime);
+                                                : new TimeSpan(0, 0, (int)forceElevatorFloorLevelAction.Time);
 
                                             commandMessage = new ElevatorFloorForceCommand(sourceAddress, destinationAddress,
                                                 DetermineCommandTimeToLive(message.FunctionCode),

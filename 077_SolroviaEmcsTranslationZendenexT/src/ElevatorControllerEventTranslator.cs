@@ -134,21 +134,21 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 case ElevatorControllerEventType.IsolationStatus:
                     // The isolate/deisolate event is known to be a vector event, so it is assumed that the open message is a vector message and contains the necessary isolated event data.
                     eventMessage = new ElevatorControllerIsolateEvent(sourceEventAddress, sourceAddress, eventTime,
-                        deviceNumber, cause: cause, eventIsolated: isolate,
-                        retained: retained, format: MessageFormat.Vector, rawData: message.GetBytes());
+                        deviceNumber, null, null, cause, null, isolate,
+                        retained, MessageFormat.Vector, message.GetBytes());
                     break;
                 // Power fail always reports the power-down state. The previous state is power up
                 // only for a cleared alarm. For example, an alarm gives previous state PowerDown,
                 // while an AlarmCleared event gives PowerUp.
                 case ElevatorControllerEventType.PowerFail:
                     eventMessage = new ElevatorControllerPowerFailEvent(sourceEventAddress, sourceAddress, eventTime,
-                        deviceNumber, cause: cause, eventType: PowerFailState.PowerDown, previousPowerState: retained ? PowerFailState.PowerUp : PowerFailState.PowerDown,
-                        retained: retained, format: MessageFormat.Vector, rawData: message.GetBytes());
+                        deviceNumber, null, null, cause, null, PowerFailState.PowerDown, retained ? PowerFailState.PowerUp : PowerFailState.PowerDown,
+                        retained, MessageFormat.Vector, message.GetBytes());
                     break;
                 default:
                     eventMessage = new ElevatorControllerEventMessage(sourceEventAddress, sourceAddress, eventTime,
-                        deviceNumber, cause: cause, eventType: eventType,
-                        retained: retained, format: MessageFormat.Vector, rawData: message.GetBytes());
+                        deviceNumber, null, null, cause, null, eventType,
+                        retained, MessageFormat.Vector, message.GetBytes());
                     break;
             }
             // This is set after construction, so it applies to all three message subclasses alike.
@@ -249,10 +249,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 // can be passed. The counter version leaves it out.
                 if (restore)
                     payload = new InternalPointDeisolateEvent(SolroviaDeviceType.RtuTypeElevatorAdaptor, 
-                        causeIsolation, alarmType, deviceNumber, 0, 0, 0, 0, eventMessage.DeviceId, localTime, multiPoint: true);
+                        causeIsolation, alarmType, deviceNumber, 0, 0, 0, 0, eventMessage.DeviceId, localTime, ignoreStatus: true);
                 else
                     payload = new InternalPointIsolateEvent(SolroviaDeviceType.RtuTypeElevatorAdaptor, 
-                        causeIsolation, alarmType, deviceNumber, 0, 0, 0, 0, eventMessage.DeviceId, localTime, multiPoint: true);
+                        causeIsolation, alarmType, deviceNumber, 0, 0, 0, 0, eventMessage.DeviceId, localTime, ignoreStatus: true);
             }
 
             if (payload == null)
@@ -260,7 +260,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 
             // The outgoing message is never marked retained; restore state is carried only by
             // which payload type was chosen.
-            return new ZendenexMessage(this.DetermineRtuNumber(eventMessage), format: 0, retained: false, isRequest: false, payload: payload);
+            return new ZendenexMessage(this.DetermineRtuNumber(eventMessage), portNumber: 0, internalMessage: false, streamingMessage: false, newMessage: payload);
         }
     }
 }

@@ -546,14 +546,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                     // and can be read back as HasExtraParameters.
                     if (pointClass == PointClassType.UsePointMap)
                     {
-                        return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new ExternalAlarmResetEvent(type: alarmType,
-                            number: inputNumber, point: pointNumber, area: (byte)area, vocabulary: VocabularyList.GreatBritain, japan: 0,
+                        return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new ExternalAlarmResetEvent(alarmEventType: alarmType,
+                            pointNumber: inputNumber, vocabularyNumber: pointNumber, area: (byte)area, vocabularyList: VocabularyList.GreatBritain, controllerNumber: 0,
                             time: dateTimeUtc));
                     }
                     else
                     {
-                        return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new ExternalAlarmResetEvent(type: alarmType,
-                            number: inputNumber, point: pointNumber, area: (byte)area, vocabulary: VocabularyList.GreatBritain, japan: 0,
+                        return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new ExternalAlarmResetEvent(alarmEventType: alarmType,
+                            pointNumber: inputNumber, vocabularyNumber: pointNumber, area: (byte)area, vocabularyList: VocabularyList.GreatBritain, controllerNumber: 0,
                              SystemStates.NormalMonitoringConditions, pointClass, 0, dateTimeUtc, true));
                     }
                 }
@@ -563,14 +563,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                     // extended constructor.
                     if (pointClass == PointClassType.UsePointMap)
                     {
-                        return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new ExternalAlarmSetEvent(type: alarmType,
-                            number: inputNumber, point: pointNumber, area: (byte)area, vocabulary: VocabularyList.GreatBritain, japan: 0,
+                        return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new ExternalAlarmSetEvent(alarmEventType: alarmType,
+                            pointNumber: inputNumber, vocabularyNumber: pointNumber, area: (byte)area, vocabularyList: VocabularyList.GreatBritain, controllerNumber: 0,
                             time: dateTimeUtc));
                     }
                     else
                     {
-                        return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new ExternalAlarmSetEvent(type: alarmType,
-                            number: inputNumber, point: pointNumber, area: (byte)area, vocabulary: VocabularyList.GreatBritain, japan: 0,
+                        return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new ExternalAlarmSetEvent(alarmEventType: alarmType,
+                            pointNumber: inputNumber, vocabularyNumber: pointNumber, area: (byte)area, vocabularyList: VocabularyList.GreatBritain, controllerNumber: 0,
                             SystemStates.NormalMonitoringConditions, pointClass, 0, dateTimeUtc, true));
                     }
                 }
@@ -581,15 +581,15 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 // sent for pending set or reset.
                 if (inputEvent.Restore)
                 {
-                    return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new PendingAlarmResetEvent(type: alarmType,
-                        number: inputNumber, point: pointNumber, area: (byte)area, vocabulary: VocabularyList.GreatBritain, japan: 0,
+                    return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new PendingAlarmResetEvent(alarmEventType: alarmType,
+                        pointNumber: inputNumber, vocabularyNumber: pointNumber, area: (byte)area, vocabularyList: VocabularyList.GreatBritain, controllerNumber: 0,
                         time: dateTimeUtc));
 
                 }
                 else
                 {
-                    return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new PendingAlarmSetEvent(type: alarmType, number: inputNumber,
-                        point: pointNumber, area: (byte)area, vocabulary: VocabularyList.GreatBritain, japan: 0, time: dateTimeUtc));
+                    return new ZendenexMessage(DetermineRtuNumber(inputEvent), 0, false, false, new PendingAlarmSetEvent(alarmEventType: alarmType, pointNumber: inputNumber,
+                        vocabularyNumber: pointNumber, area: (byte)area, vocabularyList: VocabularyList.GreatBritain, controllerNumber: 0, time: dateTimeUtc));
                 }
             }
 

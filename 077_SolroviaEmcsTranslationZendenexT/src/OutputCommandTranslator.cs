@@ -79,7 +79,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                     if (cmd.CommandType == ActivateIsolateOutputCommandType.Activate)
                         newMsg = new OutputActivateCommand(sourceAddress, logicalAddress, DetermineCommandTimeToLive(message.FunctionCode), cmd.OutputNumber, false, timeSpan, CauseType.Manual, MessageFormat.SolroviaEmcsV2, message.GetBytes());
                     else
-                        newMsg = new OutputIsolateCommand(sourceAddress, logicalAddress, DetermineCommandTimeToLive(message.FunctionCode), cmd.OutputNumber, false, timeSpan, CauseType.Manual, MessageFormat.SolroviaEmcsV2, message.GetBytes());
+                        newMsg = new OutputIsolateCommand(sourceAddress, logicalAddress, DetermineCommandTimeToLive(message.FunctionCode), (ushort)cmd.OutputNumber, false, timeSpan, CauseType.Manual, MessageFormat.SolroviaEmcsV2, message.GetBytes());
                     break;
 
                 // Deactivate or deisolate output command
@@ -92,7 +92,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                     if (cmd2.CommandType == DeactivateDeisolateOutputCommandType.Deactivate)
                         newMsg = new OutputActivateCommand(sourceAddress, logicalAddress, DetermineCommandTimeToLive(message.FunctionCode), cmd2.OutputNumber, true, null, CauseType.Manual, MessageFormat.SolroviaEmcsV2, message.GetBytes());
                     else
-                        newMsg = new OutputIsolateCommand(sourceAddress, logicalAddress, DetermineCommandTimeToLive(message.FunctionCode), cmd2.OutputNumber, true, null, CauseType.Manual, MessageFormat.SolroviaEmcsV2, message.GetBytes());
+                        newMsg = new OutputIsolateCommand(sourceAddress, logicalAddress, DetermineCommandTimeToLive(message.FunctionCode), (ushort)cmd2.OutputNumber, true, null, CauseType.Manual, MessageFormat.SolroviaEmcsV2, message.GetBytes());
                     break;
             }
 
@@ -129,9 +129,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                         return new ZendenexMessage(
                             this.DetermineRtuNumber(message), 
                             portNumber, 
-                            isAcknowledgement: false,
-                            isBroadcast: false, 
-                            payload: new TurnOffOutputCommand(activateCommand.ObjectId, OutputType.Physical));
+                            internalMessage: false,
+                            streamingMessage: false, 
+                            newMessage: new TurnOffOutputCommand(activateCommand.ObjectId, OutputType.Physical));
                     }
 
                     // With no duration, the turn-on is sent without a time value.
@@ -140,9 +140,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                         return new ZendenexMessage(
                             this.DetermineRtuNumber(message), 
                             portNumber,
-                            isAcknowledgement: false,
-                            isBroadcast: false,
-                            payload: new TurnOnOutputCommand(activateCommand.ObjectId, OutputType.Physical));
+                            internalMessage: false,
+                            streamingMessage: false,
+                            newMessage: new TurnOnOutputCommand(activateCommand.ObjectId, OutputType.Physical));
                     }
                     
                     // Rounds to the nearest whole second by adding 0.5 before truncating, so 2.4 s
@@ -159,9 +159,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                     return new ZendenexMessage(
                         this.DetermineRtuNumber(message),
                         portNumber,
-                        isAcknowledgement: false,
-                        isBroadcast: false,
-                        payload: new TurnOnOutputCommand((byte)activateCommand.ObjectId, OutputType.Physical, (ushort)activationTimeInSeconds));
+                        internalMessage: false,
+                        streamingMessage: false,
+                        newMessage: new TurnOnOutputCommand((byte)activateCommand.ObjectId, OutputType.Physical, (ushort)activationTimeInSeconds));
                 }
             }
             else if (message is OutputIsolateCommand)
@@ -174,9 +174,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                         return new ZendenexMessage(
                             this.DetermineRtuNumber(message),
                             portNumber,
-                            isAcknowledgement: false,
-                            isBroadcast: false,
-                            payload: new DeisolateOutputCommand(isolateCommand.ObjectId, OutputType.Physical));
+                            internalMessage: false,
+                            streamingMessage: false,
+                            newMessage: new DeisolateOutputCommand(isolateCommand.ObjectId, OutputType.Physical));
                     }
 
                     if (!isolateCommand.IsolateTime.HasValue)
@@ -184,9 +184,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                         return new ZendenexMessage(
                             this.DetermineRtuNumber(message), 
                             portNumber,
-                            isAcknowledgement: false,
-                            isBroadcast: false,
-                            payload: new IsolateOutputCommand(isolateCommand.ObjectId, OutputType.Physical));
+                            internalMessage: false,
+                            streamingMessage: false,
+                            newMessage: new IsolateOutputCommand(isolateCommand.ObjectId, OutputType.Physical));
                     }
 
                     // Applies the same rounding and 1..65535 clamp as the timed activation above,
@@ -199,9 +199,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                     return new ZendenexMessage(
                         this.DetermineRtuNumber(message), 
                         portNumber,
-                        isAcknowledgement: false,
-                        isBroadcast: false,
-                        payload: new IsolateOutputCommand(isolateCommand.ObjectId, OutputType.Physical, (ushort)activationTimeInSeconds));
+                        internalMessage: false,
+                        streamingMessage: false,
+                        newMessage: new IsolateOutputCommand(isolateCommand.ObjectId, OutputType.Physical, (ushort)activationTimeInSeconds));
                 }
             }
 

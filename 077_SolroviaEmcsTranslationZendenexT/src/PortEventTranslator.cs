@@ -69,7 +69,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
             {
                 case ZendenexFunctionCode.RawStatusReport:
                     var senderStatus = originalEvent as IZendenexStatusReport;
-                    deviceNumber = senderStatus.DeviceNumber; // 0 for a port
+                    deviceNumber = (ushort)senderStatus.DeviceNumber; // 0 for a port
                     switch (senderStatus.StatusType)
                     {
                         case RtuStatusType.PowerSupplyInternalBatteryFan:
@@ -103,7 +103,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 
                 case ZendenexFunctionCode.InternalPointDeIsolate:
                     var isolate = originalEvent as InternalPointIsolate;
-                    deviceNumber = isolate.DeviceNumber;
+                    deviceNumber = (ushort)isolate.DeviceNumber;
                     eventType = PortEventType.PointIsolate;
                     // The isolated input type is carried separately from the event type, because
                     // the event type is always PointIsolate for this branch.
@@ -149,7 +149,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 case ZendenexFunctionCode.InternalLatchedStateChanged:
                     var internalAlarm = originalEvent as InternalAlarmEvent;
 
-                    deviceNumber = internalAlarm.DeviceNumber;
+                    deviceNumber = (ushort)internalAlarm.DeviceNumber;
                     switch (internalAlarm.AlarmType)
                     {
                         case InternalAlarmType.AlarmInput:

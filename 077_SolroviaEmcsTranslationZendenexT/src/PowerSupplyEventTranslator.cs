@@ -453,7 +453,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                     break;
 
                 case PowerSupplyEventType.PowerSupplyLocalPowerLoss:
-                    deviceType = message.Restore ? RtuStatusType.LocalPowerLoss : RtuStatusType.LocalPowerReturn;
+                    deviceType = powerSupplyEventMessage.Restore ? RtuStatusType.LocalPowerLoss : RtuStatusType.LocalPowerReturn;
                     isLidTamper = true;
                     break;
 

@@ -11,6 +11,9 @@ using Solrovia.Emcs.Translation.Zendenex.Events;
 using Solrovia.Emcs.Translation.Zendenex.Responses;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
+using InputStatus = Solrovia.Messaging.InputStatus;
+using OutputStatus = Solrovia.Messaging.OutputStatus;
+using ReaderStatus = Solrovia.Messaging.ReaderStatus;
 
 #endregion
 

@@ -52,7 +52,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                             // and port and handed to the response translator.
                             var responseTranslator = new ResponseTranslator(SystemId, portLookup);
                             return responseTranslator.ToOpenSolrovia(
-                                new ZendenexMessage(message.RtuNumber, message.Port, message.IsInternalMessage, false, response),
+                                new ZendenexMessage((uint)message.RtuNumber, message.Port, message.IsInternalMessage, false, response),
                                 sourceAddress,
                                 sequenceId,
                                 sequenceIdReset);

@@ -167,7 +167,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                                 case RtuStatusType.ReadDateTime:
                                     // Only the time of day is taken from the event time; the date
                                     // comes from the restart report's year, month and day fields.
-                                    DateTime timeStamp1 = EventTranslatorBase.ConvertTimestampToDateTime(eventPayload.Time);
+                                    DateTime timeStamp1 = EventTranslatorBase.ConvertTimestampToDateTime(eventPayload.Time, null);
                                     var auiMessage = eventPayload as RtuStatusRestartEvent;
                                     timeStamp1 = new DateTime(auiMessage.Year, auiMessage.Month, auiMessage.Day, timeStamp1.Hour, timeStamp1.Minute, timeStamp1.Second);
                                     // This is the only branch that sets the timestamp; all others

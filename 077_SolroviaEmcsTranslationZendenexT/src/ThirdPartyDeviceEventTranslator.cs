@@ -339,13 +339,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 		            // scheduleId is lost.
 		            case ThirdPartyDeviceEventType.OutputScheduleOff:
                         eventMessage = new ThirdPartyDeviceScheduleEvent(eventAddress, sourceAddress, eventTime, deviceNumberOrArea,
-                            causeType: isolateCause, eventType: eventType, scheduleId: scheduleId, traceable: usesLegacyPayload,
-                            format: MessageFormat.BINARY, payload: message.GetBytes());
+                            null, null, isolateCause, null, eventType, scheduleId, usesLegacyPayload,
+                            MessageFormat.BINARY, message.GetBytes());
 		                break;
 		            default:
 		                eventMessage = new ThirdPartyDeviceAreaEvent(eventAddress, sourceAddress, eventTime, deviceNumberOrArea,
-		                    causeType: isolateCause, eventType: eventType, manNo: manNo, traceable: usesLegacyPayload,
-		                    format: MessageFormat.BINARY, payload: message.GetBytes());
+		                    null, null, isolateCause, null, eventType, manNo, usesLegacyPayload,
+		                    MessageFormat.BINARY, message.GetBytes());
 
 		                break;
 		        }
@@ -359,13 +359,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                         // branch (InputFinalAlarm or InputDetected). getIsolateType reads it back
                         // in ToZendenex.
                         eventMessage = new ThirdPartyDeviceIsolateEvent(eventAddress, sourceAddress, eventTime, deviceNumberOrArea,
-                            causeType: isolateCause, eventIsolated: eventTypeConverted, traceable: usesLegacyPayload,
-                            hardwareType: hardwareType, format: MessageFormat.BINARY, payload: message.GetBytes());
+                            null, null, isolateCause, null, eventTypeConverted, usesLegacyPayload,
+                            hardwareType, MessageFormat.BINARY, message.GetBytes());
 		                break;
 		            default:
                         eventMessage = new ThirdPartyDeviceEventMessage(eventAddress, sourceAddress, eventTime, deviceNumberOrArea,
-		                    causeType: isolateCause, eventType: eventType, traceable: usesLegacyPayload,
-		                    hardwareType: hardwareType, format: MessageFormat.BINARY, payload: message.GetBytes());
+		                    null, null, isolateCause, null, eventType, usesLegacyPayload,
+		                    hardwareType, MessageFormat.BINARY, message.GetBytes());
 		                break;
 		        }
 		    }
@@ -749,7 +749,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 
 		    // The first three constructor arguments are fixed at 0, false and false for every
 		    // event this method builds.
-		    int rtu = DetermineRtuNumber(eventMessage);
+		    uint rtu = DetermineRtuNumber(eventMessage);
             return new ZendenexMessage(rtu, 0, false, false, zendenexEvent);
 
 		}

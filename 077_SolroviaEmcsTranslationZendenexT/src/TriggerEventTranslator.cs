@@ -201,7 +201,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
             if (eventPayload == null)
                 return null;
 
-            int rtuNumber = DetermineRtuNumber(deviceEventMessage);
+            uint rtuNumber = DetermineRtuNumber(deviceEventMessage);
             // Events are always sent on port zero, not broadcast.
             return new ZendenexMessage(rtuNumber, 0, false, false, eventPayload);
         }

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Solrovia.Messaging;
+using Solrovia.Messaging.Enums;
+using Solrovia.Emcs.Translation.Zendenex.CommonUse;
 using Solrovia.Emcs.Translation.Zendenex.Commands.Utility;
 
 namespace Solrovia.Emcs.Translation.Zendenex.Translation

@@ -25,6 +25,21 @@ namespace Solrovia.Events.EventsCommon
         /// Each member is a distinct power of two, so it can be tested with HasFlag.
         /// </summary>
         High = 0x04,
-        NoChange = None
+        NoChange = None,
+
+        // Names the Zendenex translators (077) use.
+        BatteryActive = 8,
+        BatteryFail = 16,
+        BatteryFailed = 32,
+        BatteryFailure = 64,
+        BatteryLow = 128,
+        BatteryRestored = 256,
+        Charge = 512,
+        LowBattery = 1024,
+        Normal = 2048,
+        RestoreToNormal = 4096,
+        Restored = 8192,
+        SystemCheckBatteryOK = 16384,
+        Unknown = 32768,
     }
 }

@@ -26,6 +26,22 @@ namespace Solrovia.Events.EventsCommon
         /// </summary>
         High = 0x04,
         NoChange = None,
-        Normal = None
+        Normal = None,
+
+        // Names the Zendenex translators (077) use.
+        ACFailure = 8,
+        Coming = 16,
+        Failed = 32,
+        Medium = 64,
+        PowerActive = 128,
+        PowerDown = 256,
+        PowerFailed = 512,
+        PowerLow = 1024,
+        PowerOn = 2048,
+        PowerRestored = 4096,
+        PowerUp = 8192,
+        Restored = 16384,
+        RestoredToNormal = 32768,
+        Unknown = 65536,
     }
 }

@@ -14,6 +14,11 @@ namespace Solrovia.Events.EventsCommon
         Fail = 0x01,
 
         Low = 0x02,
-        Normal = None
+        Normal = None,
+
+        // Names the Zendenex translators (077) use.
+        Failed = 4,
+        Medium = 8,
+        Restored = 16,
     }
 }

@@ -21,5 +21,17 @@ namespace Solrovia.Events.EventsCommon
         InProgress,
         Started,
         Success,
+
+        // Names the Zendenex translators (077) use.
+        Complete = 13,
+        Completed = 14,
+        DownloadRestart = 15,
+        Pending = 16,
+        ReadyForReset = 17,
+        Rejected = 18,
+        Uninitialised = 19,
+        Unknown = 20,
+        UploadToRTU = 21,
+        ValidSoftwareDownloadEnded = 22,
     }
 }

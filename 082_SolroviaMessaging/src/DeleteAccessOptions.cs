@@ -34,6 +34,15 @@ namespace Solrovia.Messaging
         MalGroups = 64, 
 
         /// <summary>All the options.</summary>
-        All = Cards | TimeZones | FloorAccessGroups | ReaderAndAreaConfig | MasterPin | ElevatorGroups | MalGroups
+        All = Cards | TimeZones | FloorAccessGroups | ReaderAndAreaConfig | MasterPin | ElevatorGroups | MalGroups,
+
+        // Names the Zendenex translators (077) use.
+        ClearRealmTamperAlarms = 128,
+        ClearTamperAlarms = 256,
+        DeleteOffline = 512,
+        DoubleSwipeTest = 1024,
+        LocalTamperAlarms = 2048,
+        PowerUpAtStart = 4096,
+        RestrictDuress = 8192,
     }
 }

@@ -18,6 +18,13 @@ namespace Solrovia.Messaging
         /// <summary>
         /// Reader on the out side.
         /// </summary>
-        OutReader 
+        OutReader, 
+
+        // Names the Zendenex translators (077) use.
+        Entry = 3,
+        Exit = 4,
+        In = 5,
+        Out = 6,
+        Unknown = 7,
     }
 }

@@ -76,9 +76,9 @@ namespace Solrovia.Messaging
                 throw new FormatException("Not a logical address: " + address);
         }
 
-        public ushort SystemId { get; private set; }
+        public ushort SystemId { get; set; }
 
-        public NodeType NodeType { get; private set; }
+        public NodeType NodeType { get; set; }
 
         /// <summary>The node type under its other name.</summary>
         public NodeType Type
@@ -86,11 +86,11 @@ namespace Solrovia.Messaging
             get { return NodeType; }
         }
 
-        public uint NodeId { get; private set; }
+        public uint NodeId { get; set; }
 
-        public OpenAlveVikType ObjectType { get; private set; }
+        public OpenAlveVikType ObjectType { get; set; }
 
-        public ushort ObjectId { get; private set; }
+        public ushort ObjectId { get; set; }
 
         /// <summary>
         /// True for a component of the server itself (message bus, event and command services,

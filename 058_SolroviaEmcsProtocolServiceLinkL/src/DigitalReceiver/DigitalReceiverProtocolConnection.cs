@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Threading;
 using Solrovia.Emcs.ProtocolService.CommonProtocol;
 using Solrovia.Diagnostics;
-using Solrovia.Messaging.Core;
 using System.Text;
 using System.Collections.Generic;
 using Solrovia.Messaging.Enums;

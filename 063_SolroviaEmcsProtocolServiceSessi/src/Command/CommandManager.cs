@@ -368,7 +368,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.Command
                     if (!AcquireLogOnLock())
                     {
                         session.Reason = FailReason.Busy;
-                        log.Error(1301, "Already processing another command session login. Controller : " + logOn.ControllerAddress);
+                        log.Error((EventId)1301, "Already processing another command session login. Controller : " + logOn.ControllerAddress);
                         if (Counters != null) Counters.IncrementCounter("OtherErrors");
                     }
                     else

@@ -2,7 +2,6 @@ using System;
 using Solrovia.Serialization.Formatters.Asn1;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
-using Solrovia.Messaging.Services.Command;
 
 namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.Command
 {

@@ -2,7 +2,6 @@ using Solrovia.Emcs.ProtocolService.Contracts;
 using System.IO;
 using Solrovia.Serialization.Formatters.Asn1;
 using System.Runtime.Serialization;
-using Solrovia.Emcs.ProtocolService.CommonProtocol.Asn1.Command;
 
 namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.Command
 {

@@ -62,7 +62,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.DataTransfer
             int retries,
             int timeout,
             int controllerOffset)
-            : base(new Emcs.Translation.Encoding.DataTransfer.DataTransferTranslator(), OpenProtocolType.OpenDataTransfer, protocolServiceAddress, destinationAddress, sendConnection, counters, transferId, authenticator, retries, timeout, controllerOffset)
+            : base(new DataTransferTranslator(), OpenProtocolType.OpenDataTransfer, protocolServiceAddress, destinationAddress, sendConnection, counters, transferId, authenticator, retries, timeout, controllerOffset)
         {
             this.dataStore = dataStore;
             this.maximumBlockSize = maximumBlockSize;
@@ -119,7 +119,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.DataTransfer
                     outMessageType = ProtocolMessageType.None;
                     break;
             }
-            base.SendMessage(message, outMessageType, pingBackOnFailure);
+            base.SendMessage(message, outMessageType, pingBackOnFailure, null);
         }
 
         /// <summary>
@@ -134,18 +134,18 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.DataTransfer
                 sessionKey = Authenticator.GenerateEncryptedSessionKey();
             }
 
-            var response = new DataTransfer.DataTransferLogOnResponseMessage(ProtocolServiceAddress, RemoteAddress, this.SessionId, LogOnResult.Success, FailReason.None,
+            var response = new DataTransferLogOnResponseMessage(ProtocolServiceAddress, RemoteAddress, this.SessionId, LogOnResult.Success, FailReason.None,
                 nextSessionId, dataCrc, sessionKey, null, dataSize, base.EncryptNextSessionId(nextSessionId));
             log.Debug(() => string.Format("Logon Response={0} Address={1} CID={2} Next CID={3}", response.Result, RemoteAddress, SessionId, nextSessionId));
 
-            base.SendMessage(response);
+            SendMessage(response);
         }
 
         public override void SendEnd(EndReason reason)
         {
-            var outMessage = new DataTransfer.DataTransferEndMessage(ProtocolServiceAddress, RemoteAddress, this.SessionId, reason);
+            var outMessage = new DataTransferEndMessage(ProtocolServiceAddress, RemoteAddress, this.SessionId, reason);
             log.Debug(() => string.Format("Data Transfer End Send : {0}", outMessage.Reason));
-            base.SendMessage(outMessage);
+            SendMessage(outMessage);
         }
         #endregion
 

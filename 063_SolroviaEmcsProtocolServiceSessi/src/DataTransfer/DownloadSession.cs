@@ -5,7 +5,6 @@ using Solrovia.Serialization;
 using Solrovia.Emcs.ProtocolService.Contracts.Authentication;
 using Solrovia.Emcs.ProtocolService.CommonProtocol;
 using Solrovia.Emcs.Translation.Encoding;
-using Solrovia.Emcs.Translation.Encoding.OpenPelnoZo;
 
 namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.DataTransfer
 {

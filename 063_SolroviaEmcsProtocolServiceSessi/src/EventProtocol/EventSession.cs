@@ -93,7 +93,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.EventProtocol
                     break;
             }
 
-            SendMessage(message, type, expectsResponse);
+            SendMessage(message, type, expectsResponse, null);
         }
 
         public void SendLogOnResponse(long nextSessionId, LogOnResult result, FailReason reason)

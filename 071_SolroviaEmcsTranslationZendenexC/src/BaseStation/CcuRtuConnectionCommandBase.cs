@@ -35,14 +35,18 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation
         }
 
         /// <summary>
-        /// The class for a connection command's data. Every connection command has this one
-        /// layout, so the type does not depend on the sub-command.
+        /// The class for a connection command's data: the master-code update, a command that names
+        /// a line and an RTU, or this base class for the commands without parameters.
         /// </summary>
         public static Type GetCommandType(byte[] data)
         {
             if (data == null) throw new ArgumentNullException("data");
             if (data.Length < 2) throw new ArgumentOutOfRangeException("data");
 
+            if ((RtuConnectionCommandType)data[1] == RtuConnectionCommandType.CcuUpdateMasterCode && data.Length >= 4)
+                return typeof(CcuUpdateMasterCodeCommand);
+            if (data.Length >= 5)
+                return typeof(CcuRtuConnectionCommand);
             return typeof(CcuRtuConnectionCommandBase);
         }
     }

@@ -44,5 +44,15 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation {
 		AdjustForDaylightSaving = 0x24,
 		UpdateAccountDetails = 0x25,
 		KillRtuSession = 0x26,
+
+		// Names the Zendenex translators (077) use.
+		BasicRtuDialOut = 39,
+		Connection = 40,
+		DeactivateDialOnlyRtu = 41,
+		LineCardAcquireAccountDetails = 42,
+		NominateCpuSetActive = 43,
+		NominateCpuSetBackup = 44,
+		RequestControllerFirmwareSoftwareVersionNumbers = 45,
+		SendRtuNetworkAddress = 46,
 	}
 }

@@ -7,5 +7,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation {
 		StatusOfAllDialCards = 0x01,
 		StatusOfAllBackupCards = 0x02,
 		StatusOfAllCpuCardPorts = 0x03,
+
+		// Names the Zendenex translators (077) use.
+		CcuStatusInformation = 4,
+		ComPortStatusInformation = 5,
+		CpuStatusInformation = 6,
+		NipStatusInformation = 7,
 	}
 }

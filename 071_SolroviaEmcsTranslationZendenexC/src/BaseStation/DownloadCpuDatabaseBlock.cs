@@ -6,5 +6,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation {
 		None = 0,
 		GeneralDatabaseParameters = 1,
 		RtuDialStayOnlineTime = 2,
+
+		// Names the Zendenex translators (077) use.
+		RtuDialupStayOnline = 3,
 	}
 }

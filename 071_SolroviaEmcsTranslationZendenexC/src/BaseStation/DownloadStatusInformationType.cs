@@ -6,5 +6,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation {
 		SingleCardDatabase = 0,
 		DuplicatedCardDatabase = 1,
 		NewRtuMasterCodeReport = 2,
+
+		// Names the Zendenex translators (077) use.
+		RtuMasterCodeUpdate = 3,
 	}
 }

@@ -9,5 +9,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation {
 		ForceAllRtusToLine2 = 3,
 		ForceAllRtusToDuplicateLineCard = 4,
 		UpdateMasterCodeFromRtu = 5,
+
+		// Names the Zendenex translators (077) use.
+		CcuUpdateMasterCode = UpdateMasterCodeFromRtu,
 	}
 }

@@ -6,5 +6,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.BaseStation {
 		Broadcast = 0,
 		SingleRtu = 1,
 		BroadcastBackup = 2,
+
+		// Names the Zendenex translators (077) use.
+		ToRtu = 3,
 	}
 }

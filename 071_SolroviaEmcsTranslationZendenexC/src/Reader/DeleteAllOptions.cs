@@ -14,5 +14,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.Reader {
 		ElevatorGroups = 0x20,
 		MalGroups = 0x40,
 		Unused1 = 0x80,
+
+		// Names the Zendenex translators (077) use.
+		ClearRealmTamperAlarms = 256,
+		ClearTamperAlarms = 512,
+		DeleteOffline = 1024,
+		DoubleSwipeTest = 2048,
+		LocalTamperAlarms = 4096,
+		PowerUpAtStart = 8192,
+		RestrictDuress = 16384,
 	}
 }

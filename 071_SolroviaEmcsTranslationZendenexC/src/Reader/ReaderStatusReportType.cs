@@ -5,5 +5,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.Reader {
 	public enum ReaderStatusReportType {
 		AddReaders = 1,
 		DeleteReaders = 0,
+
+		// Names the Zendenex translators (077) use.
+		DoNotRequestLoadFilter = 2,
+		RequestLoadFilter = 3,
 	}
 }

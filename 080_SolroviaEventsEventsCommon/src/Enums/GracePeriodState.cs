@@ -9,5 +9,10 @@ namespace Solrovia.Events.EventsCommon.Enums
         InGrace,
         InGraceWarning,
         GraceExpired,
+
+        // Names the Zendenex translators (077) use.
+        GraceActive = 4,
+        GraceExpiring = 5,
+        Normal = 6,
     }
 }

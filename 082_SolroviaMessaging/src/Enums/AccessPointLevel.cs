@@ -45,6 +45,21 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Operator command required.
         /// </summary>
-        OperatorCommand = 0x80
+        OperatorCommand = 0x80,
+
+        // Names the Zendenex translators (077) use.
+        AddOnly = 32,
+        Authorised = 64,
+        Closed = 256,
+        Default = 512,
+        Exit = 1024,
+        Function5 = 2048,
+        Function6 = 4096,
+        Function7 = 8192,
+        Invalid = 16384,
+        Lockdown = 32768,
+        NoAccess = 65536,
+        Open = 131072,
+        Valid = 262144,
     }
 }

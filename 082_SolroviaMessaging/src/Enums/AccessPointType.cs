@@ -28,6 +28,12 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Defines an Access Point of Type Area.
         /// </summary>
-        Area = 4
+        Area = 4,
+
+        // Names the Zendenex translators (077) use.
+        Keypad = 5,
+        Lift = 6,
+        None = 7,
+        Room = 8,
     }
 }

@@ -22,5 +22,14 @@ namespace Solrovia.Messaging.Enums
         /// Used to restore area readers and doors.
         /// </summary>
         RestoreReadersAndDoors = 0x0004,
+
+        // Names the Zendenex translators (077) use.
+        None = 0,
+        Area = 8,
+        InputDevice = 16,
+        ResetAreaLatchedAlarms = 32,
+
+        // Names the operator commands (037) use.
+        Soak = 33,
     }
 }

@@ -28,6 +28,18 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Area is testing.
         /// </summary>
-        Test = 4
+        Test = 4,
+
+        // Names the Zendenex translators (077) use.
+        Day = 5,
+        Holiday = 6,
+        Night = 7,
+        Undefined = 8,
+        VacationDay = 9,
+
+        // Names the operator commands (037) use.
+        Soak = 10,
+        Unsoak = 11,
+        Uninitialised = 12,
     }
 }

@@ -58,6 +58,19 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Aux2 state.
         /// </summary>
-        Aux2 = 10
+        Aux2 = 10,
+
+        // Names the Zendenex translators (077) use.
+        Exit = 11,
+        NightArmed = 12,
+        Normal = 13,
+        Part = 14,
+        Perimeter = 15,
+        Sleep = 16,
+        Speed = 17,
+        Stay = 18,
+        StayArmed = 19,
+        Take = 20,
+        UnlockedSensitiveSet = 21,
     }
 }

@@ -83,6 +83,20 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// The area user is a controller triggered operator.
         /// </summary>
-        ControllerTriggered = 15
+        ControllerTriggered = 15,
+
+        // Names the Zendenex translators (077) use.
+        Device = 16,
+        Duress = 17,
+        Initial = 18,
+        PowerFail = 19,
+        Remote = 20,
+        SimpleDuress = 21,
+        System = 22,
+        User = 23,
+        VirtualEntry = 24,
+
+        // Names the IxneDex and Redcare translators (069, 078) use.
+        Area = 25,
     }
 }

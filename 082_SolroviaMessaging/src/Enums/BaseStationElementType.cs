@@ -64,5 +64,19 @@ namespace Solrovia.Messaging.Enums
         /// Base station element is an alarm monitoring computer.
         /// </summary>
         AlarmMonitoringComputer = 11,
+
+        // Names the Zendenex translators (077) use.
+        BaseStation = 12,
+        BaseStationCpu = 13,
+        DialerCard = 14,
+        LAN = 15,
+        PowerSupply1 = 16,
+        PowerSupply2 = 17,
+        RelayCard = 18,
+        SerialCard = 19,
+        SpeechSynthesisCard = 20,
+        UnknownBoard = 21,
+        WanPort1 = 22,
+        WanPort2 = 23,
     }
 }

@@ -187,5 +187,29 @@ namespace Solrovia.Messaging.Enums
         [EventLevel(EventLevelType.Info)]
         [EventStatus(EventStatusType.Restore)]
         ElementOffline,
+
+        // Names the Zendenex translators (077) use.
+        AcFailure = 26,
+        Activity = 27,
+        AuxiliaryOutput = 28,
+        BaseStationBatteryLow = 29,
+        BaseStationBatteryMalfunction = 30,
+        BaseStationBatteryOK = 31,
+        BaseStationCommOk = 32,
+        BaseStationFault = 33,
+        BaseStationPowerFault = 34,
+        BatteryCharger = 35,
+        BattesryOvercurrent = 36,
+        Board = 37,
+        ChassisIntrusion = 38,
+        CommunicationResumed = 39,
+        DialerFailure = 40,
+        MidLevelCommunications = 41,
+        PowerSupply1Failure = 42,
+        PowerSupply2Failure = 43,
+        RelayCardFailure = 44,
+        Reminder = 45,
+        WanPort1Failure = 46,
+        WanPort2Failure = 47,
     }
 }

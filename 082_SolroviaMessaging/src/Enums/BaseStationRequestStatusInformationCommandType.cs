@@ -23,6 +23,12 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Request all CPU card port statuses.
         /// </summary>
-        StatusOfAllCpuCardPorts = 3
+        StatusOfAllCpuCardPorts = 3,
+
+        // Names the Zendenex translators (077) use.
+        CcuStatusInformation = 4,
+        ComPortStatusInformation = 5,
+        CpuSatusInformation = 6,
+        NipStatusInformation = 7,
     }
 }

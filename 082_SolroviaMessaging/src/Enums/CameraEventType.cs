@@ -111,5 +111,18 @@ namespace Solrovia.Messaging.Enums
         /// </summary>
         [EventLevel(EventLevelType.Info)]
         EventCaptured = 13,
+
+        // Names the Zendenex translators (077) use.
+        DetectorActive = 14,
+        DetectorAlarmed = 15,
+        DetectorCleared = 16,
+        DetectorFault = 17,
+        DetectorFaulted = 18,
+        DetectorIsolated = 19,
+        DetectorOk = 20,
+        DetectorServerFault = 21,
+        DetectorServerFaultClear = 22,
+        DetectorTamperOrInformationalFault = 23,
+        DetectorTamperOrInformationalFaultRestore = 24,
     }
 }

@@ -33,6 +33,12 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// The communication path priority is backup.
         /// </summary>
-        Disaster = 4
+        Disaster = 4,
+
+        // Names the Zendenex translators (077) use.
+        Na = 5,
+        Slot1 = 6,
+        Slot2 = 7,
+        Slot4 = 8,
     }
 }

@@ -51,6 +51,16 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// The communications status type is account activated mask.
         /// </summary>
-        AccountActivatedMask = 1 << 7
+        AccountActivatedMask = 1 << 7,
+
+        // Names the Zendenex translators (077) use.
+        LocalAlarmResendFailureMask = 256,
+        LocalCommunicationsFailureMask = 512,
+        LocalCommunicationsOkMask = 1024,
+        LocalCommunicationsTestMask = 2048,
+        NormalMask = 4096,
+        RemoteCommunicationsFailureMask = 8192,
+        RemoteCommunicationsOkMask = 16384,
+        RemoteCommunicationsTestMask = 32768,
     }
 }

@@ -23,6 +23,9 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// A node was deleted.
         /// </summary>
-        NodeDelete = 3
+        NodeDelete = 3,
+
+        // Names the Zendenex translators (077) use.
+        ConfigurationModeEntered = 4,
     }
 }

@@ -15,5 +15,16 @@ namespace Solrovia.Messaging.Enums
         Full = 7,
         NotEnabled = 8,
         BadBoundary = 9,
+
+        // Names the Zendenex translators (077) use.
+        CapacityLicenseViolation = 10,
+        ConfigurationFault = 11,
+        GeneralError = 12,
+        InvalidSchemaVersion = 13,
+        MissingConfigurationBlocks = 14,
+        MissingOutputConfigurationBlocks = 15,
+        NoConfigurationBlocks = 16,
+        OutOfRangeDataConfigurationBlocks = 17,
+        SpareConfigurationBlocks = 18,
     }
 }

@@ -13,11 +13,18 @@ namespace Solrovia.Messaging.Enums
         Unknown = 3,
         Untrusted = 4,
         Trusted = 5,
-        MasterKey = 6,
+        // The security database marks a commissioned controller Trusted; the log-on reads it as MasterKey.
+        MasterKey = Trusted,
         DefaultPassword = 7,
         NoAuthentication = 8,
         Edes = 9,
         Default = 10,
-        RequireChallengeResponse = 11
+        RequireChallengeResponse = 11,
+
+        // Names the Zendenex translators (077) use.
+        Rtu = 12,
+
+        // Name the session authentication (064) uses for a controller not commissioned.
+        Standard = Untrusted,
     }
 }

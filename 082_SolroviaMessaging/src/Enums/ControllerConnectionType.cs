@@ -7,6 +7,10 @@ namespace Solrovia.Messaging.Enums
         /// </summary>
         Unspecified = 0,
         Network = 1,
-        Dialup = 2
+        Dialup = 2,
+
+        // Names the Zendenex translators (077) use.
+        Trigger = 3,
+        Unknown = 4,
     }
 }

@@ -21,6 +21,16 @@ namespace Solrovia.Messaging.Enums
         BackupCardLine1,
 
         /// <summary>Line 2 of the backup card.</summary>
-        BackupCardLine2
+        BackupCardLine2,
+
+        // Names the Zendenex translators (077) use.
+        ChangePasswords = 6,
+        LineBasedMaintenance = 7,
+        RadioBasedMaintenance = 8,
+        StartConversationWithAlarm = 9,
+        ThreeWayIndependentSupport = 10,
+
+        // Names the operator commands (037) use.
+        ControllerPort = 11,
     }
 }

@@ -104,5 +104,51 @@ namespace Solrovia.Messaging.Enums
         /// Used when all licenses need to be explicitly disabled.
         /// </summary>
         DisableAll = 255,
+
+        // Names the Zendenex translators (077) use.
+        AdvancedFunctions = 102,
+        AlarmPointLicense = 103,
+        BackupController = 104,
+        BackupController10To15 = 105,
+        Capabilities = 106,
+        ControllerHardwareAlarmDetection = 107,
+        DepartmentOption = 108,
+        DialupLicense = 109,
+        DisasterModeSupport = 110,
+        DownloadAllMemory = 111,
+        DownloadReadersMemoryLicense = 112,
+        EMCS = 113,
+        ElevatorMode = 114,
+        ElevatorOptionDestination = 115,
+        EmcsSecurity = 116,
+        GlobalMimic = 117,
+        GlobalMimic2 = 118,
+        LicenseTypeUndefined = 119,
+        MacroOption = 120,
+        NoOfDevices = 121,
+        NoOfTimedActions = 122,
+        NonVolatileAlarmLogging = 123,
+        TelephoneConfiguration = 124,
+        TimeBasedOption = 125,
+        TimeZones = 126,
+        TimedExpiryOption = 127,
+        YearOption = 128,
+
+        // Names the site configuration objects (039) use.
+        LargeMemory = MemoryModelLarge,
+        Irisys = IrisysProtocol,
+        Multicard = MulticardFormat,
+        EnhancedPap = EnhancedPapInterface,
+        LicenseElevator = ElevatorHli,
+        LicenseDualReporting = DualReporting,
+        LicenseInovonics = Inovonics,
+        LicenseHostOfflineProcessing = HostHli,
+        LicenceRemoteMaintainance = RemoteMaintenance,
+        LicenseGenericDvr = GenericDvrInterface,
+        LicenseCardReaderInterfaceCount = CardReaderInterfaceCount,
+
+        // Names the protocol-service settings (040) use.
+        MemoryLimitError = MemoryModelLarge,
+        MemoryLimitWarning = MemoryModelMedium,
     }
 }

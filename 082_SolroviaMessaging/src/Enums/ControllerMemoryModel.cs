@@ -18,6 +18,22 @@ namespace Solrovia.Messaging.Enums
         Medium = 2,
 
         /// <summary>Specifies a large memory model.</summary>
-        Large = 3
+        Large = 3,
+
+        // Names the Zendenex translators (077) use.
+        MemoryModel1K = 4,
+        MemoryModel2K = 5,
+        MemoryModel4K = 6,
+        MemoryModel8K = 7,
+
+        // Names the site configuration objects (039) use.
+        ExtraSmall = Small,
+        Standard = Medium,
+        ExtraLarge = Large,
+
+        // Names the protocol-service settings (040) use.
+        M1 = Small,
+        M2 = Medium,
+        M3 = Large,
     }
 }

@@ -8,6 +8,9 @@ namespace Solrovia.Messaging.Enums
         /// <summary>None.</summary>
         None = 0,
 
+        /// <summary>Not known yet (same value as None).</summary>
+        Unknown = None,
+
         /// <summary>Event protocol used to send/receive events.</summary>
         Event = 1,
 
@@ -26,7 +29,21 @@ namespace Solrovia.Messaging.Enums
         /// <summary>Redcare protocol.</summary>
         Redcare = 6,
 
+        /// <summary>Redcare protocol (the name the Redcare link uses).</summary>
+        RedCare = Redcare,
+
         /// <summary>Ixnedex protocol.</summary>
-        IxneDex = 7
+        IxneDex = 7,
+
+        // Names the Zendenex translators (077) use.
+        SystemConnectorGateway = 8,
+
+        /// <summary>Legacy Solrovia protocol.</summary>
+        Solrovia = 9,
+
+        // Names the OpenSolrovia session layer (063) uses for its three protocols.
+        RemoteEvents = Event,
+        OpenCommand = Command,
+        OpenSolrovia = DataTransfer,
     }
 }

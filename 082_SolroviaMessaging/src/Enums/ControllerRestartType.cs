@@ -20,6 +20,11 @@ namespace Solrovia.Messaging.Enums
         Chip1 = 1,
 
         /// <summary>Restarts chip 2.</summary>
-        Chip2 = 2
+        Chip2 = 2,
+
+        // Names the Zendenex translators (077) use.
+        HardResetGenericSystem = 3,
+        HardResetMasterSystem = 4,
+        Restart = 5,
     }
 }

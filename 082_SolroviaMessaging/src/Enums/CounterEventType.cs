@@ -53,5 +53,11 @@ namespace Solrovia.Messaging.Enums
         [EventLevel(EventLevelType.Info)]
         [ExternalApplicationUse("Unison.P2")]
         ValueChange = 7,//Do not change.
+
+        // Names the Zendenex translators (077) use.
+        AlarmTypeCounterAlarm = 8,
+        AlarmTypeCounterWarning = 9,
+        StatusTypeCounterReset = 10,
+        StatusTypePointControlActionFault = 11,
     }
 }

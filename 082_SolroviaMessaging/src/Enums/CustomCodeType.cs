@@ -12,7 +12,15 @@ namespace Solrovia.Messaging.Enums
         UKBankConfig = 3,
         CP01Config = 4,
         EN50138Grade2 = 5,
-		EN50138Grade4 = 6
+		EN50138Grade4 = 6,
 
+        // Names the Zendenex translators (077) use.
+        Cabs = 7,
+        Caravan = 8,
+        Custom = 9,
+        Independent = 10,
+        Pharmacy = 11,
+        Sasdu = 12,
+        Standard = 13,
     }
 }

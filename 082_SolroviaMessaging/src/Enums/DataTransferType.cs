@@ -7,6 +7,10 @@ namespace Solrovia.Messaging.Enums
     {
         Undefined = 0,
         Upload = 1,
-        Download = 2
+        Download = 2,
+
+        // Names the OpenSolrovia session layer (063) uses.
+        None = Undefined,
+        NotApplicable = Undefined
     }
 }

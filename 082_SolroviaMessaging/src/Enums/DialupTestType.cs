@@ -17,6 +17,9 @@ namespace Solrovia.Messaging.Enums
         AllBaseStationNumbers = 1,
         
         ///<summary>Use the base station line for the test</summary>
-        BaseStationLine = 2
+        BaseStationLine = 2,
+
+        // Names the Zendenex translators (077) use.
+        Controller = 3,
     }
 }

@@ -40,6 +40,10 @@ namespace Solrovia.Messaging.Enums
 
         [EventLevel(EventLevelType.Fail)]
         [EventStatus(EventStatusType.Restore)]
-        CommunicationLineFail
+        CommunicationLineFail,
+
+        // Names the Zendenex translators (077) use.
+        ClosedCircuitHostage = 7,
+        DigitalReceiverEvent = 8,
     }
 }

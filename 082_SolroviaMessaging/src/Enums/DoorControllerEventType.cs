@@ -76,6 +76,20 @@ namespace Solrovia.Messaging.Enums
 
         [EventLevel(EventLevelType.Fail)]
         [EventStatus(EventStatusType.Restore)]
-        GeneralFail
+        GeneralFail,
+
+        // Names the Zendenex translators (077) use.
+        CommunicationFailure = 15,
+        Download = 16,
+        EcsConsoleDisconnect = 17,
+        Hatch = 18,
+        Isolated = 19,
+        Masked = 20,
+        RtuDateLocked = 21,
+        TerminalTamper = 22,
+
+        // Names the operator commands (037) use.
+        DoorRexActivation = 23,
+        DoorRexDeactivation = 24,
     }
 }

@@ -9,6 +9,9 @@ namespace Solrovia.Messaging.Enums
     {
         Unspecified = 0,
         In,
-        Out
+        Out,
+
+        // Names the Zendenex translators (077) use.
+        Free = 3,
     }
 }

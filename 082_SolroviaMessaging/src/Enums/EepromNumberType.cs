@@ -19,6 +19,9 @@ namespace Solrovia.Messaging.Enums
         /// <summary> 
         /// The internal access control eeprom. 
         /// </summary> 
-        InternalAccessControl = 3
+        InternalAccessControl = 3,
+
+        // Names the operator commands (037) use.
+        Eeprom1 = 4,
     }
 }

@@ -60,5 +60,11 @@ namespace Solrovia.Messaging.Enums
 		[EventLevel(EventLevelType.Fail)]
 		[ExternalApplicationUse("Unison.P2")]
 		SoftwareVersionError = 9,//Do not change.
+
+		// Names the Zendenex translators (077) use.
+		AlarmTypeAlarm = 10,
+		AlarmTypeWarning = 11,
+		IsolationStatus = 12,
+		ServerStatusChange = 13,
 	}
 }

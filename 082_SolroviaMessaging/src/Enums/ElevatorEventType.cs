@@ -228,6 +228,34 @@ namespace Solrovia.Messaging.Enums
 	    /// Access denied: Reader blocked.
 	    /// </summary>
 	    [EventLevel(EventLevelType.Warning)]
-	    AccessDeniedReaderBlocked
+	    AccessDeniedReaderBlocked,
+
+        // Names the Zendenex translators (077) use.
+        ArmingContactIssue = 30,
+        DisarmContactResolved = 31,
+        DisarmSetContactResolved = 32,
+        DisarmUnsetContactResolved = 33,
+        EmergencyCardUnPowered = 34,
+        FloorLockInputAlignLost = 35,
+        FloorLockInputAlignMissed = 36,
+        IgnoredContactResolved = 37,
+        InputIsolate = 38,
+        KeyForcedOpenContactResolved = 39,
+        KeypadForcedOpenContactResolved = 40,
+        MultipleWrongAttemptLocked = 41,
+        UnlockCardOnlyOpenContactResolved = 42,
+        UnlockComboOpenContactResolved = 43,
+        UnlockHeldContactResolved = 44,
+        UnlockInterlockOpenContactResolved = 45,
+        UnlockOpenContactResolved = 46,
+        UnlockOversizeOpenContactResolved = 47,
+        UnlockRelocHeldOpen = 48,
+        UnlockRelocRemainHeldOpen = 49,
+        UnlockRelocRemainHeldOpenResolved = 50,
+        UserDisabled = 51,
+        UserDuress = 52,
+        UserNoCardOnFileContactResolved = 53,
+        WindowForcedOpenContactResolved = 54,
+        WrongSchedule = 55,
         }
 }

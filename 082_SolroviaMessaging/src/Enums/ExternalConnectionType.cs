@@ -69,6 +69,17 @@ namespace Solrovia.Messaging.Enums
         Mtu = 14,
         Xc = 15,
         CellPcMulti = 16,
-        CellPc = 17
+        CellPc = 17,
+
+        // Names the protocol-service settings (040) use.
+        SolroviaProtocol = 18,
+        OpenSolroviaProtocol = 19,
+        RedcareProtocol = 20,
+        IxneDexProtocol = 21,
+        Customer = 22,
+        SenetronReceiver = 23,
+        TCPClient = 24,
+        TCPServer = 25,
+        TycoSecureFlex = 26,
     }
 }

@@ -27,5 +27,9 @@ namespace Solrovia.Messaging.Enums
         [EventLevel(EventLevelType.Info)]
         [EventStatus(EventStatusType.Restore)]
         Lock,
+
+        // Names the Zendenex translators (077) use.
+        FloorNotAccessable = 3,
+        FloorNotRequested = 4,
     }
 }

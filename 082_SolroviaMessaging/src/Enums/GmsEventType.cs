@@ -57,6 +57,13 @@ namespace Solrovia.Messaging.Enums
         /// data from the server.
         /// </summary>
         [EventLevel(EventLevelType.Good)]
-        WorkstationData
+        WorkstationData,
+
+        // Names the Zendenex translators (077) use.
+        FactoryReset = 7,
+        IsolatedInputEvent = 8,
+        NetworkNormal = 9,
+        Reserved = 10,
+        Startup = 11,
     }
 }

@@ -23,6 +23,15 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// SHA256 hash algorithm.
         /// </summary>
-        Sha256
+        Sha256,
+
+        // Names the Zendenex translators (077) use.
+        Query = 4,
+        Response = 5,
+
+        // Names the session authentication (064) uses.
+        HashNone = None,
+        SHA1 = Sha1,
+        SHA256 = Sha256,
     }
 }

@@ -130,6 +130,15 @@ namespace Solrovia.Messaging.Enums
         /// </summary>
         [EventStatus(EventStatusType.Restore)]
         [EventLevel(EventLevelType.Fail)]
-        BatteryFail
+        BatteryFail,
+
+        // Names the Zendenex translators (077) use.
+        Configuration = 16,
+        ControllerReset = 17,
+        Fire = 18,
+        Isolated = 19,
+        KeypadFire = 20,
+        KeypadFire2 = 21,
+        SoftwareDownloadRetry = 22,
     }
 }

@@ -28,6 +28,14 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Input point is vault point is type.
         /// </summary>
-        VaultPoint = 5
+        VaultPoint = 5,
+
+        // Names the Zendenex translators (077) use.
+        Fire = 6,
+        IntrusionReporting = 7,
+        LineMonitor = 8,
+        MicroDoorContact = 9,
+        NotSet = 10,
+        Zone = 11,
     }
 }

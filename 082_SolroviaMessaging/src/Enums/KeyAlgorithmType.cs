@@ -23,6 +23,10 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Exclusive Or algorithm.
         /// </summary>
-        Xor
+        Xor,
+
+        // Names the session authentication (064) uses.
+        AES = AesHash,
+        Dummy = None
     }
 }

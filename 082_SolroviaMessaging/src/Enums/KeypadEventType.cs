@@ -144,6 +144,23 @@ namespace Solrovia.Messaging.Enums
         /// Event reported when a I/O delivers a Third Party Device instead.
         /// </summary>
         [EventLevel(EventLevelType.Alarm)]
-        Substitution
+        Substitution,
+
+        // Names the Zendenex translators (077) use.
+        WhenCommunicationsRestricted = 18,
+        WhenCommunicationsRestrictionRemoved = 19,
+        WhenDuress = 20,
+        WhenError = 21,
+        WhenHardwareIsolated = 22,
+        WhenInService = 23,
+        WhenInputOperated = 24,
+        WhenInputOperatedCancelled = 25,
+        WhenIntruder = 26,
+        WhenPreIntruder = 27,
+        WhenRemoved = 28,
+        WhenSoftwareDownloadRestricted = 29,
+
+        // Names the operator commands (037) use.
+        Latch = 30,
     }
 }

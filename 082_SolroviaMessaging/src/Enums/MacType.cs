@@ -23,6 +23,12 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Encrypted hash mechanism.
         /// </summary>
-        EncryptedHash
+        EncryptedHash,
+
+        // Names the session authentication (064) uses.
+        MacNone = None,
+        HMAC = Hmac,
+        Encrypted = EncryptedMac,
+        Fips113 = EncryptedMac
     }
 }

@@ -23,6 +23,9 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// System message type.
         /// </summary>
-        System = 3
+        System = 3,
+
+        // Names the Zendenex translators (077) use.
+        Alarm = 4,
     }
 }

@@ -103,6 +103,12 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Other type of command.
         /// </summary>
-        Others = 19
+        Others = 19,
+
+        // Names the operator commands (037) use.
+        Arm = 20,
+        Disarm = 21,
+        ReleaseDoor = 22,
+        SecureDoor = 23,
     }
 }

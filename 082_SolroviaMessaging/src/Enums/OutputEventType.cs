@@ -90,5 +90,19 @@ namespace Solrovia.Messaging.Enums
         [EventStatus(EventStatusType.Restore)]
         [EventLevel(EventLevelType.Info)]
         ActiveTest,
+
+        // Names the Zendenex translators (077) use.
+        Isolated = 11,
+        On = 12,
+        WhenIsolated = 13,
+        WhenOff = 14,
+        WhenOn = 15,
+        WhenPowerHasFailed = 16,
+        WhenPowerHasReturned = 17,
+
+        // Names the operator commands (037) use.
+        AreaActivationRestored = 18,
+        OffConfirmed = 19,
+        OnConfirmed = 20,
     }
 }

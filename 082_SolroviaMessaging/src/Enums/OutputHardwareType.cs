@@ -12,6 +12,9 @@ namespace Solrovia.Messaging.Enums
         /// <summary>
         /// Output is of type siren.
         /// </summary>
-        Siren
+        Siren,
+
+        // Names the Zendenex translators (077) use.
+        SystemOutput = 2,
     }
 }

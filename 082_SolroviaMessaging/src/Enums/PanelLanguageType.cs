@@ -16,6 +16,14 @@ namespace Solrovia.Messaging.Enums
         French,
         Spanish,
         Finnish,
-        Portuguese
+        Portuguese,
+
+        // Names the Zendenex translators (077) use.
+        Dutch = 9,
+        Geman = 10,
+        Italian = 11,
+        Pharmacy = 12,
+        South_African = 13,
+        Stratavox = 14,
     }
 }

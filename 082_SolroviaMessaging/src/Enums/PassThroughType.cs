@@ -62,6 +62,9 @@ namespace Solrovia.Messaging.Enums
         /// </summary>
         [EventStatus(EventStatusType.Restore)]
         [EventLevel(EventLevelType.Warning)]
-        RestorableWarning
+        RestorableWarning,
+
+        // Names the IxneDex and Redcare translators (069, 078) use.
+        Diagnostic = 9,
     }
 }

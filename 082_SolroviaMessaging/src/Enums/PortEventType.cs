@@ -135,5 +135,26 @@ namespace Solrovia.Messaging.Enums
         [EventLevel(EventLevelType.Fail)]
         [EventStatus(EventStatusType.Restore)]
         StartFail,
+
+        // Names the Zendenex translators (077) use.
+        ATRInputChanged = 24,
+        AlarmInputChanged = 25,
+        AuxASupplyDetail = 26,
+        AuxASupplyFanDetail = 27,
+        AuxBSupplyDetail = 28,
+        AuxBSupplyFanDetail = 29,
+        BatteryChargingChanged = 30,
+        BatteryOrVoltageChanged = 31,
+        BatterySupplyDetail = 32,
+        BatterySupplyFanDetail = 33,
+        ChargingFanChanged = 34,
+        DCOutputChanged = 35,
+        PointIsolate = 36,
+        PortOffline = 37,
+        TemperatureChanged = 38,
+
+        // Names the operator commands (037) use.
+        Down = 39,
+        Up = 40,
     }
 }

@@ -38,5 +38,26 @@ namespace Solrovia.Messaging.Enums
         ModbusOverSerialProtocol,
         WyrelessAccessOverSerialProtocol,
         TimeconAccessOverSerialProtocol,
+
+        // Names the Zendenex translators (077) use.
+        ControllerDialup = 20,
+        DeviceLoopBus = 21,
+        Dvr = 22,
+        ElevatorHighLevelInterface = 23,
+        EnhancedSolrovia = 24,
+        GeneralCarrier = 25,
+        GeneralCommunications = 26,
+        Gent = 27,
+        Inovonics = 28,
+        Modbus = 29,
+        Pager = 30,
+        Printer = 31,
+        Solrovia = 32,
+        TimeconAccess = 33,
+        UdpIpOnEthernet = 34,
+        UdpIpOnPpp = 35,
+        Undefined = 36,
+        Velvero = 37,
+        WyrelessAccess = 38,
     }
 }

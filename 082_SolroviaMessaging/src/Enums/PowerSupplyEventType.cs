@@ -178,5 +178,26 @@ namespace Solrovia.Messaging.Enums
         /// </summary>
         [EventLevel(EventLevelType.Warning)]
         BatteryPreWarningTime,
+
+        // Names the Zendenex translators (077) use.
+        PowerSupplyAuxPowerNPresent = 30,
+        PowerSupplyAuxPowerPresent = 31,
+        PowerSupplyBatteryFail = 32,
+        PowerSupplyBatteryTestFailed = 33,
+        PowerSupplyCabinetDoor = 34,
+        PowerSupplyConfigBlocked = 35,
+        PowerSupplyCoreFail = 36,
+        PowerSupplyExternalFail = 37,
+        PowerSupplyInputVoltageLow = 38,
+        PowerSupplyLidTamper = 39,
+        PowerSupplyLidTamperFailed = 40,
+        PowerSupplyLocalPowerLoss = 41,
+        PowerSupplyMainsFail = 42,
+        PowerSupplyPowerFail = 43,
+        PowerSupplyRestarted = 44,
+        PowerSupplySoftwareDownload = 45,
+
+        // Names the operator commands (037) use.
+        Latch = 46,
     }
 }

@@ -14,5 +14,8 @@ namespace Solrovia.Messaging.Enums
         Secondary = 2,
         Tertiary = 3,
         Backup = 4,
+
+        // Names the Zendenex translators (077) use.
+        A = 5,
     }
 }

@@ -326,5 +326,38 @@ namespace Solrovia.Messaging.Enums
 
         [EventLevel(EventLevelType.Info)]
         LegacyAccessTakenTripleEntry,
+
+        // Names the Zendenex translators (077) use.
+        APBOutTimeIsolate = 75,
+        APBPermanentIsolate = 76,
+        AccessShortOpen = 77,
+        AntiPassbackViolation = 78,
+        CardExpired = 79,
+        CardLost = 80,
+        CardSuspended = 81,
+        DoorContact = 82,
+        DoorForcedOpen = 83,
+        DoorLedTransition = 84,
+        DoorOpen = 85,
+        DoorStackIsolate = 86,
+        DoorTamper = 87,
+        DuressAccess = 88,
+        ForcedOpen = 89,
+        InvalidCard = 90,
+        InvalidPin = 91,
+        IsolateEvent = 92,
+        LessCashPending = 93,
+        LongOpen = 94,
+        NoCardGrant = 95,
+        OutOfSchedule = 96,
+        PermIsolate = 97,
+        RTU_Tamper = 98,
+        ReaderFault = 99,
+        ReaderOffline = 100,
+        ReaderOnline = 101,
+        RequestToExit = 102,
+        TamperAlarm = 103,
+        TempIsolate = 104,
+        WrongArea = 105,
     }
 }

@@ -13,5 +13,12 @@ namespace Solrovia.Messaging.Enums
         CardBeforePin = 2, // The pad can override and allow card to be presented first.
         CardAfterPin = 3, // The reader can override and allow card to be presented after pin.
         PinOnlyAllowed = 4, // The pad is allowed to make the reader allow pin without card.
+
+        // Names the Zendenex translators (077) use.
+        AlwaysAlarm = 5,
+        AlwaysBlock = 6,
+        AlwaysGrant = 7,
+        CancelPinOperation = 8,
+        NormalOperation = 9,
     }
 }

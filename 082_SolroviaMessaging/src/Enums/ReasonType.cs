@@ -25,5 +25,29 @@ namespace Solrovia.Messaging.Enums
         CommandSourceNotAllowedToSendToThisAddress,
         CommandNoTargetAddress,
         CommandExpired,
+
+        // Names the Zendenex translators (077) use.
+        CommandConflict = 20,
+        CommunicationsError = 21,
+        DeviceMessageBufferFull = 22,
+        EmcsBusy = 23,
+        InvalidData = 24,
+        InvalidDataContent = 25,
+        InvalidMessage = 26,
+        NotEnoughRam = 27,
+        NotFound = 28,
+        OptimisticLockFailed = 29,
+        OutputBankAuthenticationFailed = 30,
+        OutputBankDriveStatus = 31,
+        OutputBankNotAvailable = 32,
+        OutputBankServiceCheckRequired = 33,
+        OutputBankTooNearLimit = 34,
+        OutputBankUnknown = 35,
+        TimeNotSet = 36,
+
+        // Names the IxneDex and Redcare translators (069, 078) use.
+        Acknowledged = 37,
+        ErrorServerInternalError = 38,
+        Rejected = 39,
     }
 }

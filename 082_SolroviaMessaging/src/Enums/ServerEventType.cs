@@ -40,5 +40,14 @@ namespace Solrovia.Messaging.Enums
         Restarted,
         Online,
         ServiceOnline,
+
+        // Names the Zendenex translators (077) use.
+        Comms = 10,
+        RedundantToBackup = 11,
+
+        // Names the operator commands (037) use.
+        CannotRemoveModelObject = 12,
+        ModelModified = 13,
+        ModelObjectCreated = 14,
     }
 }

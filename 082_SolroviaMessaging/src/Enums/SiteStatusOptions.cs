@@ -30,5 +30,8 @@ namespace Solrovia.Messaging.Enums
         /// existing bits.
         /// </summary>
         MaskedStatus = 2, // 0000_0000_0000_0010
+
+        // Names the Zendenex translators (077) use.
+        ForUpload = 4, // 0000_0000_0000_0100
     }
 }

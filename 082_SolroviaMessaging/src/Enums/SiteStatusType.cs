@@ -17,5 +17,10 @@ namespace Solrovia.Messaging.Enums
         ExtendedStatus = 3, // Site extended status.
         VersionStatus = 4, // Data version numbers status (i.e. cache synchronization).
         DeviceTreeStatus = 5, // Device tree status.
+
+        // Names the Zendenex translators (077) use.
+        Universal1000Device = 6,
+        Universal1000Extended = 7,
+        Universal1000Short = 8,
     }
 }

@@ -71,5 +71,15 @@ namespace Solrovia.Messaging.Enums
         /// all the rest).
         /// </remarks>
         Undefined = 255,
+
+        // Names the Zendenex translators (077) use.
+        AlarmAcknowledgedMask = 256,
+        CurrentAlarmMask = 512,
+        CurrentlyOccurringActivityMask = 1024,
+        OpenDateMask = 2048,
+        PreviousAlarmMask = 4096,
+        SiteOnlineMask = 8192,
+        SystemDisarmedMask = 16384,
+        UnAcknowledgedAlarmMask = 32768,
     }
 }

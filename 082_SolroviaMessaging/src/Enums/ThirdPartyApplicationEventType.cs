@@ -41,7 +41,10 @@ namespace Solrovia.Messaging.Enums
         /// </summary>
         [EventStatus(EventStatusType.Restore)]
         [EventLevel(EventLevelType.Info)]
-        ActiveConsumer
+        ActiveConsumer,
+
+        // Names the Zendenex translators (077) use.
+        Fire = 5,
     }
 }
 #pragma warning restore 618

@@ -144,5 +144,36 @@ namespace Solrovia.Messaging.Enums
         /// Output device type
         /// </summary>
         Output,
+
+        // Names the Zendenex translators (077) use.
+        ACC = 27,
+        ACU = 28,
+        ACU_TYPE2 = 29,
+        ACU_TYPE3 = 30,
+        ANALOGUE = 31,
+        AUTO = 32,
+        CIN = 33,
+        CKT = 34,
+        COM = 35,
+        DO = 36,
+        EIN = 37,
+        FIN = 38,
+        IO = 39,
+        IP = 40,
+        IPG = 41,
+        IPI = 42,
+        JKT = 43,
+        LGR = 44,
+        LIB = 45,
+        LOU = 46,
+        LPA = 47,
+        NONE = 48,
+        PNT = 49,
+        PT = 50,
+        SPE = 51,
+        USER = 52,
+
+        // Names the IxneDex and Redcare translators (069, 078) use.
+        Panel = 53,
     }
 }

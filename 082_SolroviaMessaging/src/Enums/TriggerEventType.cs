@@ -23,7 +23,11 @@ namespace Solrovia.Messaging.Enums
         [EventStatus(EventStatusType.Restore)]
         [EventLevel(EventLevelType.Warning)]
         [ExternalApplicationUse("Unison.P2")]
-        Isolate
+        Isolate,
+
+        // Names the Zendenex translators (077) use.
+        Activated = 2,
+        Deactivated = 3,
     }
 }
 #pragma warning restore 618

@@ -10,6 +10,9 @@ namespace Solrovia.Messaging.Enums
         /// Untranslated event
         /// </summary>
         [EventLevel(EventLevelType.Info)]
-        None = 0
+        None = 0,
+
+        // Names the operator commands (037) use.
+        UncategorisedEvent = 1,
     }
 }

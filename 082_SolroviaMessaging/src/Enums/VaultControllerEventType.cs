@@ -72,6 +72,15 @@ namespace Solrovia.Messaging.Enums
         /// </summary>
         [EventLevel(EventLevelType.Alarm)]
         Substitution,
+
+        // Names the Zendenex translators (077) use.
+        Environmental = 9,
+        Firmware = 10,
+        HoldUp = 11,
+        None = 12,
+        Restart = 13,
+        Sabotage = 14,
+        WatchDog = 15,
     }
 }
 #pragma warning restore 618

@@ -239,6 +239,38 @@ namespace Solrovia.Messaging.Enums
         [EventLevel(EventLevelType.Info)]
         [ExternalApplicationUse("Unison.P2")]
         SeismicTestOk,
+
+        // Names the Zendenex translators (077) use.
+        AlarmIsolateIndication = 30,
+        Armed = 31,
+        ArmingFault = 32,
+        BatteryFail = 33,
+        BatteryTroubleFail = 34,
+        BatteryTroubleOk = 35,
+        ControllerBatteryFail = 36,
+        ControllerBatteryOk = 37,
+        ControllerInputAlarmActivated = 38,
+        ControllerInputAlarmDeleted = 39,
+        ControllerMainsFailed = 40,
+        ControllerMainsFailureRestored = 41,
+        ControllerMainsOk = 42,
+        ControllerMemoryFault = 43,
+        ControllerMemoryWarnings = 44,
+        ControllerNoMSGFromAttached = 45,
+        CoverClosedPoint = 46,
+        CoverOpened = 47,
+        Disarmed = 48,
+        HoldUp = 49,
+        InformationalEvent = 50,
+        IntruderAlarm = 51,
+        Isolated = 52,
+        ModuleError = 53,
+        None = 54,
+        NotAllowed = 55,
+        PersonalAlarm = 56,
+        Trouble = 57,
+        TroubleFail = 58,
+        TroubleOk = 59,
     }
 }
 #pragma warning restore 618

@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using Solrovia.Dallavan.ConfigurationContracts;
-using Solrovia.Dallavan.Translation.Zendenex.CommonUse;
-using Solrovia.Dallavan.Translation.Zendenex.Commands;
-using Solrovia.Dallavan.Translation.Zendenex.Responses;
-using Solrovia.Dallavan.Translation.Zendenex.Events;
+using Solrovia.Emcs.ConfigurationContracts;
+using Solrovia.Emcs.Translation.Zendenex.CommonUse;
+using Solrovia.Emcs.Translation.Zendenex.Commands;
+using Solrovia.Emcs.Translation.Zendenex.Responses;
+using Solrovia.Emcs.Translation.Zendenex.Events;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
 
-namespace Solrovia.Dallavan.Translation.Zendenex.Translation
+namespace Solrovia.Emcs.Translation.Zendenex.Translation
 {
     /// <summary>
     /// Translates reader and card-access events between panel frames and ReaderEventMessage and its
@@ -279,8 +279,8 @@ namespace Solrovia.Dallavan.Translation.Zendenex.Translation
             {
                 case ReaderEventType.IsolateEvent:
                     eventObject = new ReaderIsolateEvent(eventAddress, sourceAddress, eventTime, deviceNumber
-                        , causation: cause, eventIsolated: isolated, restore: isRestore
-                        , format: MessageFormat.Binary, content: message.GetBytes())
+                        , null, null, cause, null, isolated, isRestore
+                        , MessageFormat.Binary, message.GetBytes())
                     { AccessPointType = accessPointType, AccessPointId = accessPointId, ReaderType = readerType };
                     break;
                 case ReaderEventType.ForcedOpen:
@@ -295,14 +295,14 @@ namespace Solrovia.Dallavan.Translation.Zendenex.Translation
                 case ReaderEventType.APBPermanentIsolate:
                 case ReaderEventType.DoorStackIsolate:
                     eventObject = new ReaderEventMessage(eventAddress, sourceAddress, eventTime, deviceNumber,
-                        causation: cause, eventType: eventType, restore: isRestore, area: areaId
-                        , format: MessageFormat.Binary, content: message.GetBytes())
+                        null, null, cause, null, eventType, isRestore, areaId
+                        , MessageFormat.Binary, message.GetBytes())
                     { AccessPointType = accessPointType, AccessPointId = accessPointId, ReaderType = readerType };
                     break;
                 default:
                     eventObject = new ReaderCardEvent(eventAddress, sourceAddress, eventTime, deviceNumber,
-                        causation: cause, eventType: eventType, restore: isRestore, cardId: cardId, issueNumber: issueNumber
-                        , facilityCode: facilityCode, area: areaId, format: MessageFormat.Binary, content: message.GetBytes())
+                        null, null, cause, null, eventType, isRestore, cardId, issueNumber
+                        , facilityCode, areaId, MessageFormat.Binary, message.GetBytes())
                     { AccessPointType = accessPointType, AccessPointId = accessPointId, ReaderType = readerType, RawCardData = rawCardData};
                     break;
             }
@@ -555,7 +555,7 @@ namespace Solrovia.Dallavan.Translation.Zendenex.Translation
             int area = readerEvent.Area ?? 0;
             // Create reader event.
             return CreateRtuStatusEvent(SolroviaDeviceType.Reader, deviceNumber, statusType, area
-                , eventTime: localEventTime);
+                , localEventTime: localEventTime);
         }
 
         private static ZendenexEvent createCardAccessAlarmEvent(ReaderEventMessage eventMessage, DateTime localEventTime)
@@ -586,7 +586,7 @@ namespace Solrovia.Dallavan.Translation.Zendenex.Translation
             byte readerNumber = (byte)eventMessage.ObjectId;
 
             CardAccessAlarmEvent readerAlarmEvent = new CardAccessAlarmEvent(status, card, area,
-                (byte)readerNumber, eventTime: localEventTime);
+                (byte)readerNumber, time: localEventTime);
 
             return readerAlarmEvent;
         }

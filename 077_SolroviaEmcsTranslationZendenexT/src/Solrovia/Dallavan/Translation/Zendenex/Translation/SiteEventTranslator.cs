@@ -8,14 +8,14 @@ using Solrovia.Messaging.Enums;
 using Solrovia.Events.EventsCommon;
 using Solrovia.Events.EventsCommon.Status;
 using Solrovia.Events.EventsCommon.Status.Device;
-using Solrovia.Dallavan.ConfigurationContracts;
-using Solrovia.Dallavan.Translation.Encoding;
-using Solrovia.Dallavan.Translation.Zendenex.CommonUse;
-using Solrovia.Dallavan.Translation.Zendenex.Configuration;
-using Solrovia.Dallavan.Translation.Zendenex.Events;
-using Solrovia.Dallavan.Translation.Zendenex.Events.Status;
+using Solrovia.Emcs.ConfigurationContracts;
+using Solrovia.Emcs.Translation.Encoding;
+using Solrovia.Emcs.Translation.Zendenex.CommonUse;
+using Solrovia.Emcs.Translation.Zendenex.Configuration;
+using Solrovia.Emcs.Translation.Zendenex.Events;
+using Solrovia.Emcs.Translation.Zendenex.Events.Status;
 
-namespace Solrovia.Dallavan.Translation.Zendenex.Translation
+namespace Solrovia.Emcs.Translation.Zendenex.Translation
 {
     /// <summary>
     /// Translates site events into legacy status events.

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The SV9 tests play the controller's side of the OpenSolrovia session with the layer's own message classes.
+[assembly: InternalsVisibleTo("Solrovia.Tests")]
