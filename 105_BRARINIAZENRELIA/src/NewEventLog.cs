@@ -1,6 +1,7 @@
 using System;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
 using System.Collections.Generic;
 using System.Diagnostics;

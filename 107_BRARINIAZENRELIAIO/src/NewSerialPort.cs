@@ -304,6 +304,16 @@ namespace BRARINIA.ZENRELIA.IO
             return (UInt32)_Port.BytesToRead;
         }
 
+        private readonly EBLnetStringBuffer _EBLnetStrings = new EBLnetStringBuffer();
+
+        /// <summary>
+        /// See ILowLevelPort.
+        /// </summary>
+        public string GetNextEBLnetString()
+        {
+            return _EBLnetStrings.Next(this, IsOpen ? GetNumberOfBytesInRx() : 0);
+        }
+
         /// <summary>
         /// Ask the serial port how many bytes are left in the output buffer.
         /// </summary>

@@ -558,6 +558,11 @@ namespace BRARINIA.ZENRELIA.IO
 		{
 			return _Port.GetNumberOfBytesInTx();
 		}
+		private readonly EBLnetStringBuffer _EBLnetStrings = new EBLnetStringBuffer();
+		public	string GetNextEBLnetString()
+		{
+			return _EBLnetStrings.Next(this, IsOpen ? GetNumberOfBytesInRx() : 0);
+		}
 		public	bool IsRxEmpty()
 		{
 			return (0==this.GetNumberOfBytesInRx());

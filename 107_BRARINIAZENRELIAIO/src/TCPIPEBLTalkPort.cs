@@ -236,6 +236,13 @@ public class TCPIPEBLTalkPort : Component, ILowLevelPort
         return 0; // not supported
     }
 
+    private readonly EBLnetStringBuffer _EBLnetStrings = new EBLnetStringBuffer();
+
+    /// <summary>
+    /// Reads what the socket holds, so ReadBuffer does not block here.
+    /// </summary>
+    public string GetNextEBLnetString() => _EBLnetStrings.Next(this, IsOpen ? (uint)Client.Available : 0);
+
     public void PurgeRx() { }
     public void PurgeTx() { }
 

@@ -16,10 +16,11 @@ using BRARINIA.ZENRELIA.Protocol;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
 
 namespace BRARINIA.ZENRELIA.IO.EBLClient
 {
-	internal partial class EBLClient : IEBLClient, INotifyPropertyChanged
+	public partial class EBLClient : IEBLClient, INotifyPropertyChanged
 	{
 		#region V2.4-Dinge
 
@@ -898,7 +899,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 			{
 				return new BRARINIA.ZENRELIA.G3.Messages.V2_1.MessageFactory();
 			}
-			return new MessageFactoryV1_1();
+			return new BRARINIA.ZENRELIA.G3.Messages.MessageFactory();
 		}
 
 		/// <summary>

@@ -10,7 +10,7 @@ using BRARINIA.ZENRELIA.G3.Messages;
 
 namespace BRARINIA.ZENRELIA.IO.EBLClient
 {
-    internal partial class EBLClient : IEBLClient, INotifyPropertyChanged
+    public partial class EBLClient : IEBLClient, INotifyPropertyChanged
     {
         #region Private functionality
         /// <summary>
@@ -429,7 +429,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
         private void HandleMessageStateProtocolVersion(IMessage theMessage, bool fIncoming)
         {
             if (fIncoming)
-                if (theMessage is StringMessage msg)
+                if (theMessage is G3.Messages.StringMessage msg)
                 {
                     // V001 is rejected whatever version is configured.
                     if (msg.MessageString == "Protocol Version is [V001]")

@@ -3,32 +3,29 @@ using Convert = System.Convert;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
-using BRARINIA.ZENRELIA.IO.LowLevelPort;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Messages;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Deviation;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.BuildInformation;
-using BRARINIA.ZENRELIA.Data.Document;
 
 using BRARINIA.ZENRELIA.Types;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.MsgDevBridge;
 using BRARINIA.ZENRELIA.SSDWriter;
-using BRARINIA.ZENRELIA.MonitoringSystem.Protocol;
+using Protocol = BRARINIA.ZENRELIA.MonitoringSystem.Protocol;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Protocol;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
 using BRARINIA.ZENRELIA.Data.Units;
 namespace BRARINIA.ZENRELIA.IO.EBLClient
 {
-    internal partial class EBLClient : IEBLClient, INotifyPropertyChanged
+    public partial class EBLClient : IEBLClient, INotifyPropertyChanged
     {
         private void FireOnDisablement ( IMessage theMessage )
         {

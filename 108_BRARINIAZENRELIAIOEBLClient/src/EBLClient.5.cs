@@ -1,19 +1,17 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using BRARINIA.ZENRELIA.Collections.CU;
-using BRARINIA.ZENRELIA.Collections.Loop;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.G3.Handlers;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Messages;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 namespace BRARINIA.ZENRELIA.IO.EBLClient
 {
-	internal partial class EBLClient : IEBLClient, INotifyPropertyChanged
+	public partial class EBLClient : IEBLClient, INotifyPropertyChanged
 	{
 		public event InternalError OnInternalError
 		{

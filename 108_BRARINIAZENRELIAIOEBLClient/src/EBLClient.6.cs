@@ -21,7 +21,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
     {
         private void FireOnDisplayUnitDoorOpened(IMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnDisplayUnitDoorOpened ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnDisplayUnitDoorOpened ");
 
             if (_OnDisplayUnitDoorOpened != null)
             {
@@ -40,7 +40,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnDisplayUnitDoorClosed(IMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnDisplayUnitDoorClosed ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnDisplayUnitDoorClosed ");
 
             if (_OnDisplayUnitDoorClosed != null)
             {
@@ -67,7 +67,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnAlarmPointDisabled(IMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnAlarmPointDisabled");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnAlarmPointDisabled");
 
             if (_OnAlarmPointDisabled != null)
             {
@@ -77,7 +77,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnAlarmPointEnabled(IMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnAlarmPointEnabled");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnAlarmPointEnabled");
 
             if (_OnAlarmPointReEnabled != null)
             {
@@ -87,7 +87,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnAlarmZoneDisabled(IMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnAlarmZoneDisabled");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnAlarmZoneDisabled");
 
             if (_OnAlarmZoneDisabled != null)
             {
@@ -97,7 +97,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnAlarmZoneEnabled(IMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnAlarmZoneEnabled");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnAlarmZoneEnabled");
 
             if (_OnAlarmZoneReEnabled != null)
             {
@@ -107,7 +107,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnControlUnitRelayOutputDisabled(DateTime dt, bool sync, int controlunit, int output)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitRelayOutputDisabled ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitRelayOutputDisabled ");
 
             if (_OnControlUnitRelayOutputDisabled != null)
             {
@@ -117,7 +117,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnControlUnitRelayOutputEnabled(DateTime dt, int controlunit, int output)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitRelayOutputEnabled ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitRelayOutputEnabled ");
 
             if (_OnControlUnitRelayOutputEnabled != null)
             {
@@ -127,7 +127,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnControlUnitVoltageOutputDisabled(DateTime dt, bool sync, int controlunit, int output)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitVoltageOutputDisabled ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitVoltageOutputDisabled ");
 
             if (_OnControlUnitVoltageOutputDisabled != null)
             {
@@ -137,7 +137,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnControlUnitVoltageOutputEnabled(DateTime dt, int controlunit, int output)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitVoltageOutputEnabled ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitVoltageOutputEnabled ");
 
             if (_OnControlUnitVoltageOutputEnabled != null)
             {
@@ -147,7 +147,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnExpansionBoardOutputDisabled(DateTime dt, bool sync, int controlunit, int board, int output)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnExpansionBoardOutputDisabled ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnExpansionBoardOutputDisabled ");
 
             if (_OnExpansionBoardOutputDisabled != null)
             {
@@ -157,7 +157,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnExpansionBoardOutputEnabled(DateTime dt, int controlunit, int board, int output)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnExpansionBoardOutputEnabled ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnExpansionBoardOutputEnabled ");
 
             if (_OnExpansionBoardOutputEnabled != null)
             {
@@ -167,7 +167,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnLoopUnitOutputDisabled(DateTime dt, bool sync, int controlunit, int loop, int address, int output)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnLoopUnitOutputDisabled ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnLoopUnitOutputDisabled ");
 
             if (_OnLoopUnitOutputDisabled != null)
             {
@@ -181,7 +181,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnLoopUnitOutputEnabled(DateTime dt, int controlunit, int loop, int address, int output)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnLoopUnitOutputEnabled ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnLoopUnitOutputEnabled ");
 
             if (_OnLoopUnitOutputEnabled != null)
             {
@@ -193,7 +193,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnNMASTLoopFault(IFaultMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnNMASTLoopFault ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnNMASTLoopFault ");
 
             if (_OnNMASTLoopFault != null)
             {
@@ -203,7 +203,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnDisplayUnitFault(IFaultMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnDisplayUnitFault ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnDisplayUnitFault ");
 
             if (_OnDisplayUnitFault != null)
             {
@@ -213,7 +213,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnRestartFault(IFaultMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlResartedFault ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlResartedFault ");
 
             if (_OnRestartFault != null)
             {
@@ -223,7 +223,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnExpansionBoardFault(IFaultMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnExpansionBoardFault ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnExpansionBoardFault ");
 
             if (_OnExpansionBoardFault != null)
             {
@@ -233,7 +233,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnStringMessage(IMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient FireOnStringMessage ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient FireOnStringMessage ");
 
             if (_OnStringMessage != null)
             {
@@ -256,7 +256,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnControlUnitFault(IFaultMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitFault ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnControlUnitFault ");
 
             if (_OnControlUnitFault != null)
             {
@@ -266,7 +266,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnLoopUnitFault(IFaultMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnLoopUnitFault ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnLoopUnitFault ");
 
             if (_OnLoopUnitFault != null)
             {
@@ -304,7 +304,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnFireAlarmEx(IMessage M)
         {
-            Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnFireAlarm ");
+            System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnFireAlarm ");
 
             if (_OnFireAlarm != null)
             {
@@ -318,7 +318,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
             // other address raises the point event with zone and address.
             if ((M.GetAddressParameter() == 0) || (M.GetAddressParameter() == 100))
             {
-                Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnZoneFireAlarmReset ");
+                System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnZoneFireAlarmReset ");
                 if (_OnFireAlarmZoneReset != null)
                 {
                     _OnFireAlarmZoneReset(M.TimeStamp, M.GetZoneParameter());
@@ -326,7 +326,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
             }
             else
             {
-                Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnFireAlarmReset");
+                System.Diagnostics.Debug.WriteLine("** ZENRELIA_EBLClient::ZENRELIA_EBLClient OnFireAlarmReset");
                 if (_OnFireAlarmPointReset != null)
                 {
                     _OnFireAlarmPointReset(M.TimeStamp, M.GetZoneParameter(), M.GetAddressParameter());
@@ -336,7 +336,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnFireAlarmEncapsulatedReset(IMessage M)
         {
-            Debug.WriteLine("FireOnFireAlarmEncapsulatedReset() in EBLClient!!!!!!!!!!!!!!!!!!");
+            System.Diagnostics.Debug.WriteLine("FireOnFireAlarmEncapsulatedReset() in EBLClient!!!!!!!!!!!!!!!!!!");
             // Uses the same zone-versus-point split as FireOnFireAlarmReset: address 0 or 100
             // selects the zone handler, anything else the point handler.
             if (M.GetAddressParameter() == 0 || M.GetAddressParameter() == 100)
@@ -368,7 +368,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
             _Alarms = new FireAlarmCollection(EBLSystemName, new ushort[] { 1004, 1001 }, new ushort[] { 1003, 1002, 1005 }, new ushort[] { 1007 });
             _Doors = new Collection<IDeviation>(EBLSystemName, new ushort[] { 1200, 10908, 1202 }, new ushort[] { 1201, 10909, 1203 }, null);
             _Disablements = new Collection<IDisablement>(EBLSystemName, new ushort[] { 1010, 1013, 1031, 1842, 1056, 1872, 1882, 3022, 1174, 1038, 1802, 1042, 1040, 1182 }, new ushort[] { 1012, 1014, 1033, 1843, 1057, 1873, 1883, 3023, 1175, 1039, 1803, 1043, 1041, 1183 }, null);
-            _ServiceSignals = new Collection<ServiceSignal>(EBLSystemName, new ushort[] { 1902 }, new ushort[] { 1903 }, null);
+            _ServiceSignals = new Collection<Deviation.ServiceSignal>(EBLSystemName, new ushort[] { 1902 }, new ushort[] { 1903 }, null);
             _ActiveInterlockings = new InterlockingActiveCollection(EBLSystemName);
             _TechnicalWarnings = new Collection<TechnicalWarning>(EBLSystemName, new ushort[] { 2200, 2203 }, new ushort[] { 2201 }, null);
         }
@@ -393,7 +393,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
             get { return _Disablements; }
         }
 
-        public Collection<ServiceSignal> ServiceSignals
+        public Collection<Deviation.ServiceSignal> ServiceSignals
         {
             get { return _ServiceSignals; }
         }
@@ -451,7 +451,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
         protected FaultCollection _Faults = new FaultCollection("System");
         protected FireAlarmCollection _Alarms = new FireAlarmCollection("System", new ushort[] { 1004 }, new ushort[] { 1003, 1002, 1005 },new ushort[] { 1007 });
         protected Collection<IDisablement> _Disablements = new Collection<IDisablement>("System", new ushort[] { 1010, 1013, 1031, 1842, 1056, 1872, 1882, 3022, 1174, 1038, 1802, 1042, 1040 }, new ushort[] { 1012, 1014, 1033, 1843, 1057, 1873, 1883, 3023, 1175, 1039, 1803, 1043, 1041 }, null);
-        protected Collection<ServiceSignal> _ServiceSignals = new Collection<ServiceSignal>("System", new ushort[] { 1902 }, new ushort[] { 1903 }, null);
+        protected Collection<Deviation.ServiceSignal> _ServiceSignals = new Collection<Deviation.ServiceSignal>("System", new ushort[] { 1902 }, new ushort[] { 1903 }, null);
         protected InterlockingActiveCollection _ActiveInterlockings = new InterlockingActiveCollection("System");
         protected Collection<TechnicalWarning> _TechnicalWarnings = new Collection<TechnicalWarning>("System", new ushort[] { 2200, 2203 }, new ushort[] { 2201 }, null);
         /// <summary>

@@ -6,31 +6,25 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using BRARINIA.ZENRELIA.Data;
-using BRARINIA.ZENRELIA.Data.Document;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.G3.Deviation;
 using BRARINIA.ZENRELIA.G3.Handlers;
 using BRARINIA.ZENRELIA.G3.Messages;
 using BRARINIA.ZENRELIA.G3.Types;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.IO.LowLevelPort;
-using BRARINIA.ZENRELIA.LowLevelPort;
-using BRARINIA.ZENRELIA.MonitoringSystem.Protocol;
+using Protocol = BRARINIA.ZENRELIA.MonitoringSystem.Protocol;
 using BRARINIA.ZENRELIA.Protocol;
-using BRARINIA.ZENRELIA.Protocol.SerialProtocol;
+using SerialProtocol = BRARINIA.ZENRELIA.Protocol.SerialProtocol;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Sound;
-using BRARINIA.ZENRELIA.SSD.ISSD;
-using BRARINIA.ZENRELIA.SSDDownloader;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSDWriter.G3;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 
 namespace BRARINIA.ZENRELIA.IO.EBLClient
 {
-    internal partial class EBLClient: IEBLClient, INotifyPropertyChanged
+    public partial class EBLClient: IEBLClient, INotifyPropertyChanged
     {
 
         #region Validation routines
@@ -281,7 +275,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
                 // The work runs on a pool thread, so this method returns before the results exist.
                 // Exceptions thrown inside the task do not reach the catch below, which only
                 // covers setting the task up.
-                Task.Run(
+                System.Threading.Tasks.Task.Run(
                     () =>
                     {
                         // The handler is read from inside the task; if VerifySSD runs again
@@ -605,7 +599,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 			ValidateControlUnitParameter(controlunit);
 			if (_Protocol != null && _Protocol.Running)
 			{
-				RestartFault probe = _Faults.FindRestartFault(controlunit, cause);
+				G3.Deviation.RestartFault probe = _Faults.FindRestartFault(controlunit, cause);
 				// Sends the address of the matching stored restart fault, or 0 when none is found.
 				IMessage msg = MessageFactory.CreateAcknowledgeRestartFaultMessage(controlunit, cause, (uint)(probe != null ? probe.Address : 0));
 				_Protocol.PostMessage(msg);
@@ -621,7 +615,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
 			if (_Protocol != null && _Protocol.Running)
 			{
-				LoopUnitFault probe = _Faults.FindLoopUnitFault(technicalNumber, faultType);
+				G3.Deviation.LoopUnitFault probe = _Faults.FindLoopUnitFault(technicalNumber, faultType);
 
 				ushort zone = 0;
 				byte address = 0;

@@ -4,10 +4,9 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.IO;
 
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSDWriter;
-using BRARINIA.ZENRELIA.SSDDownloader;
 
 using BRARINIA.ZENRELIA.Common;
 
@@ -15,30 +14,26 @@ using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
 
 using BRARINIA.ZENRELIA.Protocol;
-using BRARINIA.ZENRELIA.Protocol.SerialProtocol;
+using SerialProtocol = BRARINIA.ZENRELIA.Protocol.SerialProtocol;
 using BRARINIA.ZENRELIA.Messages;
 using BRARINIA.ZENRELIA.G3.Messages;
-using BRARINIA.ZENRELIA.MonitoringSystem.Protocol;
+using Protocol = BRARINIA.ZENRELIA.MonitoringSystem.Protocol;
 using BRARINIA.ZENRELIA.MonitoringSystem.Messages;
 
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.IO.LowLevelPort;
-using BRARINIA.ZENRELIA.IO.TCPIPPort;
+using TCPIPPort = BRARINIA.ZENRELIA.IO.TCPIPPort;
 using BRARINIA.ZENRELIA.IO.EBLClient;
 
-using EBLIO;
 
 using BRARINIA.ZENRELIA.Collections;
 
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Document;
 using BRARINIA.ZENRELIA.Compiling;
 
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.UserSettings;
 
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
@@ -51,7 +46,7 @@ using BRARINIA.ZENRELIA.IMsgDev;
 
 namespace BRARINIA.ZENRELIA.IO.EBLClient
 {
-	internal partial class EBLClient : IEBLClient, INotifyPropertyChanged
+	public partial class EBLClient : IEBLClient, INotifyPropertyChanged
 	{
 		#region Shortcuts
 		public void AcknowledgeControlUnitExternalPWSFault(int controlunit, int pwsoutput)

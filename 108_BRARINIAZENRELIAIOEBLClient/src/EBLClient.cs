@@ -6,14 +6,12 @@ using BRARINIA.ZENRELIA.G3.Handlers;
 using BRARINIA.ZENRELIA.G3.Messages;
 using BRARINIA.ZENRELIA.G3.Types;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.ISSD;
 using BRARINIA.ZENRELIA.Messages.V3_0;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
-using BRARINIA.ZENRELIA.Data.Document;
 using BRARINIA.ZENRELIA.Protocol;
 using BRARINIA.ZENRELIA.Data.Units;
 using V2_4 = BRARINIA.ZENRELIA.G3.Messages.V2_4;
@@ -27,7 +25,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
     /// <summary>
     /// EBL Protocol access Class for the Controllers
     /// </summary>
-    internal partial class EBLClient : IEBLClient, System.ComponentModel.INotifyPropertyChanged
+    public partial class EBLClient : IEBLClient, System.ComponentModel.INotifyPropertyChanged
     {
         #region Fields
         private DateTime _LastEventTimeStamp;

@@ -3,9 +3,8 @@ using System.ComponentModel;
 using System.Text;
 
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.IO.IEBLClient;
 using BRARINIA.ZENRELIA.Messages;
-using BRARINIA.ZENRELIA.Protocol.IProtocol;
+using IProtocol = BRARINIA.ZENRELIA.Protocol.IProtocol;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 using EBT = BRARINIA.ZENRELIA.Types.eEBL512ExpansionBoardFaultType;
@@ -15,7 +14,7 @@ using BRARINIA.ZENRELIA.G3.Messages;
 
 namespace BRARINIA.ZENRELIA.IO.EBLClient
 {
-	internal partial class EBLClient : IEBLClient, INotifyPropertyChanged
+	public partial class EBLClient : IEBLClient, INotifyPropertyChanged
 	{
 		#region EBL512 messages
 		/// <summary>

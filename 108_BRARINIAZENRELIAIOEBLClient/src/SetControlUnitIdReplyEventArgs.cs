@@ -30,9 +30,9 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
             {
                 switch (Result)
                 {
-                    case Messages.V3_0.SetControlUnitIdReply.Reply.OK: return Resources.GENERAL_Ok;
-                    case Messages.V3_0.SetControlUnitIdReply.Reply.ERROR: return Resources.Error;
-                    case Messages.V3_0.SetControlUnitIdReply.Reply.PRODUCTION_SSD_FAULT: return Resources.ProductionSSDFault;
+                    case Messages.V3_0.SetControlUnitIdReply.Reply.Success: return Resources.GENERAL_Ok;
+                    case Messages.V3_0.SetControlUnitIdReply.Reply.Failure: return Resources.Error;
+                    case Messages.V3_0.SetControlUnitIdReply.Reply.ProductionSSDFault: return Resources.ProductionSSDFault;
                     // Any reply value not listed, including one added to the protocol later, is
                     // reported as a general error rather than left blank.
                     default:

@@ -9,10 +9,30 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
     /// Client for the plain TCP/IP link; it does not override GetProtocol, so the protocol comes
     /// from the base client.
     /// </summary>
-    internal class TCPIPEBLClient : EBLClient
+    public class TCPIPEBLClient : EBLClient
     {
-        private readonly String _Host;
-        private readonly Int32 _ServicePort;
+        private String _Host;
+        private Int32 _ServicePort;
+
+        /// <summary>
+        /// Without host and port; set HostName and Port before Start.
+        /// </summary>
+        public TCPIPEBLClient() : this(null, null, 0, null)
+        {
+        }
+
+        /// <summary>The control unit (its EBLnet web server) the client connects to on Start.</summary>
+        public String HostName
+        {
+            get { return _Host; }
+            set { _Host = value; }
+        }
+
+        public Int32 Port
+        {
+            get { return _ServicePort; }
+            set { _ServicePort = value; }
+        }
 
         /// <summary>
         /// Without an invoke control or application, both are passed to the base as null.

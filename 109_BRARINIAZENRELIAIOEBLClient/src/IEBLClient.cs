@@ -18,13 +18,13 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
     /// example AlarmPointReEnabled) do not, so a handler cannot tell from the arguments alone
     /// whether a re-enable arrived during a sync.
     /// </summary>
-    public delegate void AlarmPointDisabled(System.DateTime dt, bool sync, int zone, int address);
+    public delegate void AlarmPointDisabled(System.DateTime dt, bool sync, int zone, int address, Types.eDisableReason reason, bool autoReEnable, int autoReEnableHour, int autoReEnableMinute);
 
-    public delegate void AlarmZoneDisabled(System.DateTime dt, bool sync, int zone);
+    public delegate void AlarmZoneDisabled(System.DateTime dt, bool sync, int zone, Types.eDisableReason reason, bool autoReEnable, int autoReEnableHour, int autoReEnableMinute);
 
-    public delegate void AlarmPointReEnabled(System.DateTime dt, int zone, int address);
+    public delegate void AlarmPointReEnabled(System.DateTime dt, int zone, int address, Types.eDisableReason reason);
 
-    public delegate void AlarmZoneReEnabled(System.DateTime dt, int zone);
+    public delegate void AlarmZoneReEnabled(System.DateTime dt, int zone, Types.eDisableReason reason);
 
     /// <summary>
     /// Every fault delegate takes an IMsgDev.FaultState after dt and sync. The fields that follow
@@ -33,7 +33,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
     /// </summary>
     public delegate void ControlUnitExternalPWSFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int pwsoutput);
 
-    public delegate void ControlUnitFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, Types.eControlUnitFaultType faultType);
+    public delegate void ControlUnitFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, G3.Types.eControlUnitFaultType faultType);
 
     public delegate void ControlUnitInputFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int input);
 
@@ -44,10 +44,9 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
     public delegate void ControlUnitRelayOutputEnabled(System.DateTime dt, int controlunit, int output);
 
     /// <summary>
-    /// The restart type is a plain int here. RestartFault, by contrast, uses the
-    /// Types.eRestartCause enum.
+    /// Carries only the restarted control unit; the cause comes with the RestartFault.
     /// </summary>
-    public delegate void ControlUnitRestart(System.DateTime dt, bool sync, int controlunit, int type);
+    public delegate void ControlUnitRestart(System.DateTime dt, int controlunit);
 
     public delegate void ControlUnitVoltageOutputDisabled(System.DateTime dt, bool sync, int controlunit, int output);
 
@@ -57,7 +56,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
     public delegate void DisplayUnitFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int displayUnit, Types.eDUFaultType faultType);
 
-    public delegate void ExpansionBoardFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int board, Types.eNMASTExpansionBoardFaultType faultType);
+    public delegate void ExpansionBoardFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int board, Types.eOutputTypeFlags deviceTypeBits, Types.eNMASTExpansionBoardFaultType faultType);
 
     /// <summary>
     /// Identifies the input by control unit, board and input, and also by zone and address.
@@ -87,20 +86,20 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
     public delegate void FanControlFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, Types.TechnicalNumber technicalNumber, int fan);
 
     /// <summary>
-    /// The alarm delegate also carries a serial number and a dual-card flag, along with device type
-    /// flags, beyond zone and address.
+    /// The alarm delegate also carries the technical number of the alarm point, the alarm state and
+    /// source and the algorithm, beyond zone and address.
     /// </summary>
-    public delegate void FireAlarmEx(System.DateTime dt, bool sync, int zone, int address, bool dualcard, int serialnum, Types.eOutputTypeFlags deviceTypeFlags);
+    public delegate void FireAlarmEx(System.DateTime dt, bool sync, int zone, int address, Types.TechnicalNumber technicalNumber, Types.eAlarmState state, Types.eAlarmSource source, int algorithm);
 
-    public delegate void FireAlarmPointReset(System.DateTime dt, bool sync, int zone, int address, Types.eFireAlarmResetSource source);
+    public delegate void FireAlarmPointReset(System.DateTime dt, int zone, int address);
 
-    public delegate void FireAlarmZoneReset(System.DateTime dt, bool sync, int zone, Types.eFireAlarmResetSource source);
+    public delegate void FireAlarmZoneReset(System.DateTime dt, int zone);
 
-    public delegate void FireAlarmResetAll(System.DateTime dt, bool sync, Types.eFireAlarmResetSource source);
+    public delegate void FireAlarmResetAll(System.DateTime dt);
 
     /// <summary>
-    /// The ResetEnd delegates share their parameter list with the corresponding Reset delegates.
-    /// Only the type name tells them apart.
+    /// Unlike the Reset delegates, the ResetEnd delegates also carry the sync flag and the reset
+    /// source.
     /// </summary>
     public delegate void FireAlarmPointResetEnd(System.DateTime dt, bool sync, int zone, int address, Types.eFireAlarmResetSource source);
 
@@ -121,6 +120,28 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
         bool outputactive, System.DateTime outputactivetime);
 
     public delegate void InternalError(System.Exception X);
+
+    /// <summary>
+    /// The result of Start, once the protocol version and licence exchange is over or has failed;
+    /// resultdata carries the exception of a failed start, else null.
+    /// </summary>
+    public delegate void ClientStarted(eStartResult result, object resultdata);
+
+    public delegate void HeartBeatTimeout(System.DateTime dt);
+
+    public delegate void AlarmPointNormal(System.DateTime dt, int zone, int address, Types.TechnicalNumber technicalNumber);
+
+    public delegate void AlarmDevicesKey(System.DateTime dt);
+
+    public delegate void AlertAnnunciation(System.DateTime dt, bool sync, int controlunit);
+
+    public delegate void AlertAnnunciationAcknowledge(System.DateTime dt);
+
+    public delegate void ControlUnitOutputState(System.DateTime dt, int controlunit, int output);
+
+    public delegate void ExpansionBoardOutputState(System.DateTime dt, int controlunit, int board, int output);
+
+    public delegate void DisplayUnitFaultV2(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int displayUnit, int channel, Types.eDUFaultType faultType);
 
     public delegate void KeyCabinetFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int keycabinetnumber);
 
@@ -247,11 +268,9 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
     public delegate void LoopUnitLedActivated(System.DateTime dt, Types.TechnicalNumber techno, bool active);
 
     /// <summary>
-    /// Contains two timestamps: dt, as on every event, and a separate dateTime inside the message.
-    /// The head and body are already strings here, not raw panel bytes.
+    /// The fault text is already a string here, not raw panel bytes.
     /// </summary>
-    public delegate void ExternalProgrammableUnicodeFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState,int sequence, Types.TechnicalNumber technicalNumber,
-      int connectionNumber, DateTime dateTime, string unicodemessageHead, string unicodemessageBody);
+    public delegate void ExternalProgrammableUnicodeFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int faultnumber, string text);
 
     public delegate void ExpansionBoardZoneLineDisabled(System.DateTime dt, bool sync, int controlunit, int board, int input);
 
@@ -267,7 +286,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
     public delegate void DisplayUnit1587Fault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int board, int displayUnit, Types.e1587DUFaultType faultType);
 
-    public delegate void SensorData(Types.ISensorReplyData data);
+    public delegate void SensorData(Types.SensorReplyData data);
 
     public delegate void EBL512ExpansionBoardFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int board, Types.eEBL512ExpansionBoardFaultType faultType);
 
@@ -277,11 +296,11 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
     public delegate void EBL512ExternalFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int faultnumber);
 
-    public delegate void EBL512DisplayUnitDoor(System.DateTime dt, bool sync, int controlunit, int board, int DisplayUnitNumber);
+    public delegate void EBL512DisplayUnitDoor(System.DateTime dt, bool sync, int controlunit, int board, int DisplayUnitNumber, bool is1587DisplayUnit);
 
     public delegate void EBL512BS4LoopDisconnected(System.DateTime dt, bool sync, int controlunit, int board, int loop);
 
-    public delegate void EBL512BS4LoopReconnected(System.DateTime dt, int controlunit, int board);
+    public delegate void EBL512BS4LoopReconnected(System.DateTime dt, int controlunit, int board, int loop);
 
     public delegate void EBL512NMASTLoopFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int loop, int fromsci, int tosci, int zone, int address, Types.eEBL512LoopFaultType faulttype);
 
@@ -289,15 +308,14 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
     public delegate void EBL512ExpansionBoardZoneLineInputFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, int controlunit, int board, int input, int zone, int address, Types.eEBL512LoopFaultType faulttype);
 
-    public delegate void EBL512LoopUnitZoneLineInputFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, Types.TechnicalNumber techno, int input, int zone, int address, Types.eEBL512LoopFaultType faulttype);
+    public delegate void EBL512LoopUnitZoneLineInputFault(System.DateTime dt, bool sync, IMsgDev.FaultState faultState, Types.TechnicalNumber techno, int zone, int address, Types.eEBL512LoopFaultType faulttype);
 
     /// <summary>
-    /// The V2 disable event gives the moment of disablement as a DateTime. The V2 enable event
-    /// gives how long the type stayed disabled as a TimeSpan.
+    /// The V2 events also tell whether every control unit carried out the global command.
     /// </summary>
-    public delegate void GlobalOutputTypeDisabledV2(System.DateTime dt, bool sync, Types.eOutputType type, System.DateTime disabledTime);
+    public delegate void GlobalOutputTypeDisabledV2(System.DateTime dt, bool sync, Types.eOutputType type, bool fAllSucceeded);
 
-    public delegate void GlobalOutputTypeEnabledV2(System.DateTime dt, Types.eOutputType type, System.TimeSpan disabledTime);
+    public delegate void GlobalOutputTypeEnabledV2(System.DateTime dt, Types.eOutputType type, bool fAllSucceeded);
 
     public delegate void DisplayUnitDoorV2(System.DateTime dt, bool sync, int controlunit, int DisplayUnitNumber, bool opening);
 
@@ -313,11 +331,10 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
     public delegate void AlarmPointDisabledByTimeChannel(System.DateTime dt, bool sync, int zone, int address, DateTime reenableTime, int channelOffset);
 
     /// <summary>
-    /// One delegate covers both directions, and isDisable tells which. IEBLClient raises it through
-    /// two separate events, so the flag and the subscribed event should agree.
+    /// One delegate covers both directions; IEBLClient raises it through two separate events, so
+    /// the subscribed event tells which.
     /// </summary>
-    public delegate void AlarmPointDisabledOrEnabledByTimeChannel(DateTime dt, bool sync, int channel, int seqNo, bool isDisable, Types.eReedelayDeviceType type, Types.TechnicalNumber technicalNumber, int zone, int address,
-        DateTime activateDT, DateTime deactivateDT, int controlunit);
+    public delegate void AlarmPointDisabledOrEnabledByTimeChannel(DateTime dt, bool sync, ushort zone, byte address, Types.TechnicalNumber technicalNumber, string text);
 
     #endregion
 
@@ -331,6 +348,12 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
         InvalidLicense = 2,
         Timeout = 3,
         IncompatibleWebserver = 4,
+
+        // The names the client raises these results under.
+        Ok = StartedSucessfully,
+        Exception = Failed,
+        BadLicenseKey = InvalidLicense,
+        InvalidProtocolVersion = IncompatibleWebserver,
     }
 
     /// <summary>
@@ -362,6 +385,33 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
         V_3_5_X = 19,
         V_3_6_X = 20,
         V_3_7_X = 21,
+
+        // The names the client, the protocol version check and the callers use for these versions.
+        Version1_0 = V_1_0_X, G3_v10_V1 = V_1_0_X,
+        Version1_1 = V_1_1_X, G3_v10_V101 = V_1_1_X, G3_1_1 = V_1_1_X, v1_6 = V_1_1_X,
+        Version2_7 = V_United, G3_v20_V2 = V_United, United_2_7 = V_United, EBL_333_15_MSE_2_7 = V_United,
+        Version2_0 = V_2_0_X, G3_v20_V200 = V_2_0_X, G3_2_0 = V_2_0_X, v2_0 = V_2_0_X, EBL_333_15 = V_2_0_X,
+        Version2_1 = V_2_1_X, G3_v20_V2SCA22 = V_2_1_X, G3_2_1 = V_2_1_X,
+        Version2_2 = V_2_2_X, G3_v20_V2SCA26 = V_2_2_X, G3_2_2 = V_2_2_X,
+        Version2_3 = V_2_3_X, G3_v20_V2SCA210 = V_2_3_X, G3_2_3 = V_2_3_X, EBL_333_15_MSE = V_2_3_X,
+        Version2_4 = V_2_4_X, G3_v20_V2SCA211 = V_2_4_X, G3_2_4 = V_2_4_X, EBL_333_15_MSE_2_4 = V_2_4_X,
+        Version2_5 = V_2_5_X, G3_v20_V2SCA212 = V_2_5_X, G3_2_5 = V_2_5_X, EBL_333_15_MSE_2_5 = V_2_5_X,
+        Version2_6 = V_2_6_X, G3_v20_V2SCA213 = V_2_6_X, G3_2_6 = V_2_6_X, EBL_333_15_MSE_2_6 = V_2_6_X,
+        Version2_8 = V_2_8_X, G3_v20_V2SCA312 = V_2_8_X, G3_2_8 = V_2_8_X, EBL_333_15_MSE_2_8 = V_2_8_X,
+        Version2_9 = V_2_9_X, G3_v20_V2SCA313 = V_2_9_X, G3_2_9 = V_2_9_X, EBL_333_15_MSE_2_9 = V_2_9_X,
+        Version2_10 = V_2_10_X, G3_v20_V2SCA314 = V_2_10_X, G3_2_10 = V_2_10_X,
+        G3_v20_V2SCA315 = V_2_11_X, G3_2_11 = V_2_11_X,
+        Version3_0_0 = V_3_0_X, G3_v30_V3SCA330 = V_3_0_X, G3_3_0 = V_3_0_X, EBL_333_15_MSE_3_0 = V_3_0_X,
+        EBL_333_15_MSE_3_0_HS = V_3_0_X, EBL_333_16H_MSE_3_0 = V_3_0_X, EBL_333_18H_MSE_3_0 = V_3_0_X, EBL_333_18H_ZE_3_0 = V_3_0_X,
+        Version3_1_0 = V_3_1_X, G3_v30_V3SCA34 = V_3_1_X, G3_3_1 = V_3_1_X,
+        Version3_2_0 = V_3_2_X, G3_v30_V3SCA37 = V_3_2_X, G3_3_2 = V_3_2_X,
+        Version3_3_0 = V_3_3_X, G3_v30_V3SCA38 = V_3_3_X, G3_3_3 = V_3_3_X,
+        Version3_4_0 = V_3_4_X, G3_v30_V3SCA39 = V_3_4_X, G3_3_4 = V_3_4_X,
+        Version3_5_0 = V_3_5_X, G3_v30_V3SCA310 = V_3_5_X, G3_3_5 = V_3_5_X, EBL_333_15_MSE_15_2_0 = V_3_5_X,
+        Version3_6_0 = V_3_6_X, G3_v30_V3SCA311 = V_3_6_X, G3_3_6 = V_3_6_X, EBL_333_15_MSE_13_2_0 = V_3_6_X,
+        Version3_7_0 = V_3_7_X, G3_v30_V3SCA314 = V_3_7_X, G3_3_7 = V_3_7_X, EBL_333_15_MSE_15_3_0 = V_3_7_X,
+        // The newest version, which a client speaks unless told otherwise.
+        eBL512Version = V_3_7_X, G3EBL512 = V_3_7_X,
     }
 
     /// <summary>
@@ -396,8 +446,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
         void RequestNetworkRingStatus(byte controlunit);
         event NetworkRingStatusReply OnNetworkRingStatusReply;
         /// <summary>
-        /// This event and the next share one delegate type whose isDisable argument also states the
-        /// direction.
+        /// This event and the next share one delegate type; the event states the direction.
         /// </summary>
         event AlarmPointDisabledOrEnabledByTimeChannel OnAlarmPointDisabledByTimeChannel;
         event AlarmPointDisabledOrEnabledByTimeChannel OnAlarmPointEnabledByTimeChannel;
@@ -733,8 +782,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
         event EBL512DisplayUnitDoor OnEBL512DisplayUnitDoorClosed;
         event EBL512BS4LoopDisconnected OnEBL512BS4LoopDisconnected;
         /// <summary>
-        /// The reconnect event carries only control unit and board, while the disconnect event also
-        /// carries the loop.
+        /// The reconnect event carries no sync flag, unlike the disconnect event.
         /// </summary>
         event EBL512BS4LoopReconnected OnEBL512BS4LoopReconnected;
         void DisconnectEBL512BS4Loop(int controlunit, int board, int loop);

@@ -4,7 +4,6 @@ using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Types;
 
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.G3.Messages.G3UIController;
 using BRARINIA.ZENRELIA.Messages;
 using BRARINIA.ZENRELIA.G3.Messages.V1_1;
 

@@ -1,7 +1,7 @@
 using System;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.G3.Messages;
-using BRARINIA.ZENRELIA.G3.Constants;
+using Constants = BRARINIA.ZENRELIA.G3.Constants;
 using BRARINIA.ZENRELIA.DotNetResources;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
@@ -47,6 +47,11 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 		{
 			_ControlUnit = theControlUnit;
 		}
+
+        protected ControlUnitMessage(UInt16 Id)
+            : this(Id, 0)
+        {
+        }
 
         public ControlUnitMessage(
             byte origin

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.DotNetResources;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {

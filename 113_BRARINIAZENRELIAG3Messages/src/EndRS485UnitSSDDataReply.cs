@@ -1,6 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Common;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 using Texts = BRARINIA.ZENRELIA.ControlUnitTexts;
 
 namespace BRARINIA.ZENRELIA.G3.Messages

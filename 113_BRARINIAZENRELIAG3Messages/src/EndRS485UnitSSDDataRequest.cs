@@ -1,5 +1,5 @@
 using BRARINIA.ZENRELIA.Common;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 using Texts = BRARINIA.ZENRELIA.ControlUnitTexts;
 
 namespace BRARINIA.ZENRELIA.G3.Messages

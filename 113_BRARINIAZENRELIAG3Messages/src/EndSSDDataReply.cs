@@ -2,7 +2,7 @@ using System;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.DotNetResources;
 using BRARINIA.ZENRELIA.Types;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 using Texts = BRARINIA.ZENRELIA.ControlUnitTexts;
 
 namespace BRARINIA.ZENRELIA.G3.Messages

@@ -1,7 +1,7 @@
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.G3.Messages.V1_1;
 using BRARINIA.ZENRELIA.Types;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 using Texts = BRARINIA.ZENRELIA.ControlUnitTexts;
 
 namespace BRARINIA.ZENRELIA.G3.Messages

@@ -4,6 +4,7 @@ using BRARINIA.ZENRELIA.G3.Types;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {
+	using Constants = BRARINIA.ZENRELIA.Constants;
 	/// <summary>
 	/// Holds the latest free text for each control unit, one slot per unit, indexed by the unit
 	/// number.

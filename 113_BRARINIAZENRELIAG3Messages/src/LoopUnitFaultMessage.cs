@@ -9,6 +9,7 @@ using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {
+    using Debug = System.Diagnostics.Debug;
     /// <summary>
     /// A fault event raised by one unit on a detection loop, with the unit's technical number, the
     /// fault type, the device type flags and, if the unit has an alarm point, its zone and address.

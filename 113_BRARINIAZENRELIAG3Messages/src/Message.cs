@@ -7,8 +7,9 @@ using System.Text;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
 using System.ComponentModel;
-using BRARINIA.ZENRELIA.G3.Constants;
+using Constants = BRARINIA.ZENRELIA.G3.Constants;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
 using BRARINIA.ZENRELIA.DotNetResources;
 using BRARINIA.ZENRELIA.G3.Messages.V1_1;
 using BRARINIA.ZENRELIA.Types;
@@ -348,7 +349,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 			}
             byte[] aData = B.Data;
             aData[0] = (byte) ((byte) Length | ((byte) (SequenceNumber << 7)));
-            UInt16 CRC16 = BRARINIA.ZENRELIA.Common.Tools.CRC16(aData, 0, (int)Length + 3);
+            UInt16 CRC16 = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(aData, 0, (int)Length + 3);
 			
             // Here we manipulate the buffered data 
 			// Nextword appends at end of data
@@ -387,7 +388,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 
             // The CRC covers the length byte, the id and the data, that is, everything except the
             // two CRC bytes themselves, and is stored low byte first.
-            UInt16 CRC16 = BRARINIA.ZENRELIA.Common.Tools.CRC16(aData, 0, (int)(aData.Length - 2));
+            UInt16 CRC16 = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(aData, 0, (int)(aData.Length - 2));
             aData[aData.Length - 2] = (byte)CRC16;
             aData[aData.Length - 1] = (byte)(CRC16 >> 8);
             return aData;

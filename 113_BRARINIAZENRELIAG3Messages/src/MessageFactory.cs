@@ -9,6 +9,7 @@ using BRARINIA.ZENRELIA.IMsgDev;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {
+  using Types = BRARINIA.ZENRELIA.Types;
 /// <summary>
 /// Summary description for MessageFactory.
 /// </summary>

@@ -310,5 +310,22 @@ namespace BRARINIA.ZENRELIA.G3.Messages
     public const ushort ControlGroupDeActivateMessage = 2211;
     public const ushort AcknowledgeControlGroupDelayMessage = 2212;
     public const ushort SetControlGroupOperationModeMessage = 2213;
+    // The names the version 3.0 factory gives to ids above.
+    public const ushort EBL_SetControlUnitIdRequest = SetControlUnitIdRequest;
+    public const ushort EBL_SetControlUnitIdReply = SetControlUnitIdReply;
+    public const ushort NMS_DUFaultFault = DUFaultMessage;
+    public const ushort NMS_DUFaultRestoak = DUFaultMessage + 1;
+    public const ushort NMS_DUFaultAck = DUFaultMessage + 2;
+    public const ushort NMS_PrepareRS485DownloadRequest = PrepareDUSSDDownloadRequest;
+    public const ushort NMS_RS485ReadyForDownloadReply = DUReadyForDownloadMessage;
+    public const ushort NMS_RS485SSDData = DUSSDDataMessage;
+    public const ushort NMS_RS485SSDPackedData = DUSSDPackedDataMessage;
+    public const ushort NMS_RS485EndSSDData = EndDUSSDDataMessage;
+    public const ushort NMS_RS485EndSSDDataReply = EndDUSSDDataReplyMessage;
+    public const ushort NMS_PrepareRS485UploadRequest = PrepareDUSSDUploadRequest;
+    public const ushort NMS_DisplayUnitInformationRequest = DisplayUnitInformationRequest;
+    public const ushort NMS_DisplayUnitInformationReply = DisplayUnitInformationReply;
+    public const ushort NMS_GetNetworkRingStatusRequest = GetNetworkRingStatusRequest;
+    public const ushort NMS_GetNetworkRingStatusReply = GetNetworkRingStatusReply;
   }
 }

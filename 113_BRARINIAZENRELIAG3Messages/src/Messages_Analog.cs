@@ -3,6 +3,7 @@ using System;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
+using Texts = BRARINIA.ZENRELIA.ControlUnitTexts;
 using BRARINIA.ZENRELIA.G3.Messages.V1_1;
 
 namespace BRARINIA.ZENRELIA.G3.Messages

@@ -3,6 +3,7 @@ using System;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
+using Texts = BRARINIA.ZENRELIA.ControlUnitTexts;
 using BRARINIA.ZENRELIA.DotNetResources;
 
 namespace BRARINIA.ZENRELIA.G3.Messages

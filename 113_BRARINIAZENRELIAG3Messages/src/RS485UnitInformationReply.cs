@@ -99,7 +99,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 					ResManager.EventPatternDisplayUnitInformationReply,
                     DisplayUnit,
                     ControlUnit,
-					Common.Tools.BRARINIAVersionString( _MainVersion, _SubVersion, _SubSubVersion, _SpecialVersion ),
+					Common.Tools.Tools.BRARINIAVersionString( _MainVersion, _SubVersion, _SubSubVersion, _SpecialVersion ),
 					_SSDVersion,
 					_SSDChecksum,
 					_SSIVersion,

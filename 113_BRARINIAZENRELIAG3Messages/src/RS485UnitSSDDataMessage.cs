@@ -4,7 +4,7 @@ using System.Text;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.DotNetResources;
 using BRARINIA.ZENRELIA.Types;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.G3.Messages.G3UIController;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {
@@ -12,7 +11,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 	//Because Properties = Content = Event not supplied from g3.
 	//But from StandAloneSoftware.
 	//So no ID because no EventMessage
-	public class ResetSelectedAlarmsRequest : BRARINIA.ZENRELIA.Messages.Message
+	public class ResetSelectedAlarmsRequest : Message
 	{
 		#region Properties
 		/// <summary>

@@ -2,7 +2,7 @@ using System;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.G3.Messages.V1_1;
 using BRARINIA.ZENRELIA.Types;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {

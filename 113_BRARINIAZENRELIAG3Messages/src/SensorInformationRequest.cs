@@ -47,6 +47,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
             : base(D)
         {
             _ZoneAddress = new ZoneAddress();
+            _TechNo = new TechnicalNumber();
             // Wire order after the header: technical number, search direction byte, target unit,
             // source unit, zone address. Put writes the same order.
             _TechNo.FromByteArrayReader(D);

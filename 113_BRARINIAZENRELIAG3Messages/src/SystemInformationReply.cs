@@ -3,7 +3,7 @@ using System.ComponentModel;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.DotNetResources;
 using BRARINIA.ZENRELIA.Types;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {

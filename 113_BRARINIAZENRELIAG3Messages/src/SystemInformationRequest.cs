@@ -1,6 +1,6 @@
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.G3.Messages.V1_1;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.Common.Tools;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {

@@ -41,13 +41,10 @@ namespace BRARINIA.ZENRELIA.G3.Messages
             _TechLoopNumber = technicalLoopNumber;
         }
 
-        /// <summary>
-        /// Reads straight into the field declared above, so the result depends on how
-        /// TechnicalLoopNumber is declared.
-        /// </summary>
         public TechnicalLoopNumberMessage(ByteArrayReader theData) :
             base(theData)
         {
+            _TechLoopNumber = new TechnicalLoopNumber();
             _TechLoopNumber.FromByteArrayReader(theData);
         }
         /// <summary>
@@ -239,8 +236,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages
         public TechnicalLoopNumberFaultMessage(ByteArrayReader theData, FaultState theState) :
             base(theData, theState)
         {
-            // Fills the loop number already held in the field. The following reads must stay in
-            // the same order as Put.
+            // The following reads must stay in the same order as Put.
+            _TechLoopNo = new TechnicalLoopNumber();
             _TechLoopNo.FromByteArrayReader(theData);
             _FaultType = (eControlPanelEBL512LoopFaultType)theData.NextByte();
             // Zone is a 16-bit word, unlike the other fields, which are single bytes.

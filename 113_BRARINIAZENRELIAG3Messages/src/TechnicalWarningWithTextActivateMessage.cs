@@ -10,7 +10,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 	/// Technical warning whose description comes from an 82-byte UTF-16 little-endian text block
 	/// sent by the control unit.
 	/// </summary>
-	public class TechnicalWarningWithTextActivateMessage : TechnicalWarningActivateEvent
+	public class TechnicalWarningWithTextActivateMessage : V2_8.TechnicalWarningActivateEvent
 	{
 		public const ushort MessageId = 2203;
 

@@ -3,7 +3,6 @@ using System;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.G3.Messages.G3UIController;
 
 namespace BRARINIA.ZENRELIA.G3.Messages
 {
@@ -11,7 +10,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 	/// Base for messages that address a whole detection zone. It adds a 16-bit zone after the base
 	/// fields.
 	/// </summary>
-	public abstract class ZoneMessage : BRARINIA.ZENRELIA.Messages.Message
+	public abstract class ZoneMessage : Message
 	{
 		#region Properties
 

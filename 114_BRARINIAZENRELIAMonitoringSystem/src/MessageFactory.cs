@@ -9,7 +9,7 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem.Messages
     /// Maps between raw serial data and typed messages, and answers type and field questions for
     /// the link layer, so callers never inspect concrete message classes.
     /// </summary>
-    public class MessageFactory : IMessageFactory
+    public class MessageFactory : BRARINIA.ZENRELIA.G3.Messages.MessageFactory, IMessageFactory
     {
         #region IMessageFactory Members
 
@@ -328,7 +328,7 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem.Messages
             return Message.ReplySequenceNumber;
         }
         
-        public byte GetStatusFromCheckLoopReply(IMessage M)
+        public eCheckLoopReplyStatus GetStatusFromCheckLoopReply(IMessage M)
         {
             CheckLoopReply Message = (CheckLoopReply)M;
             

@@ -1,4 +1,5 @@
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.IO;

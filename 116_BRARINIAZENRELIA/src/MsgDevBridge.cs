@@ -8,6 +8,7 @@ namespace BRARINIA.ZENRELIA
         using BRARINIA.ZENRELIA.Deviation;
         using BRARINIA.ZENRELIA.Types;
         using Deviation = BRARINIA.ZENRELIA.Deviation;
+        using Types = BRARINIA.ZENRELIA.Types;
 
         using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 

@@ -29,9 +29,23 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
 
         public static string AAUCommFaultPattern => ResourceManager.GetString("AAUCommFaultPattern", Culture);
 
+        public static string AAUCommFaultWithChannelPattern => ResourceManager.GetString("AAUCommFaultWithChannelPattern", Culture);
+
+        public static string AAUCommPriFaultPattern => ResourceManager.GetString("AAUCommPriFaultPattern", Culture);
+
+        public static string AAUCommSecFaultPattern => ResourceManager.GetString("AAUCommSecFaultPattern", Culture);
+
         public static string AAUFaultPattern => ResourceManager.GetString("AAUFaultPattern", Culture);
 
+        public static string AAUFaultWithChannelPattern => ResourceManager.GetString("AAUFaultWithChannelPattern", Culture);
+
         public static string AAUSSDFaultPattern => ResourceManager.GetString("AAUSSDFaultPattern", Culture);
+
+        public static string AAUSSDFaultWithChannelPattern => ResourceManager.GetString("AAUSSDFaultWithChannelPattern", Culture);
+
+        public static string AAUSupplyPriFaultPattern => ResourceManager.GetString("AAUSupplyPriFaultPattern", Culture);
+
+        public static string AAUSupplySecFaultPattern => ResourceManager.GetString("AAUSupplySecFaultPattern", Culture);
 
         public static string ATRFuseFaultPattern => ResourceManager.GetString("ATRFuseFaultPattern", Culture);
 
@@ -40,6 +54,8 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
         public static string AbortSSDDownloadEventPattern => ResourceManager.GetString("AbortSSDDownloadEventPattern", Culture);
 
         public static string AcknowledgeAlarmCommandPattern => ResourceManager.GetString("AcknowledgeAlarmCommandPattern", Culture);
+
+        public static string AcknowledgeControlGroupDelayPattern => ResourceManager.GetString("AcknowledgeControlGroupDelayPattern", Culture);
 
         public static string AcknowledgedAlarmEventPattern => ResourceManager.GetString("AcknowledgedAlarmEventPattern", Culture);
 
@@ -72,6 +88,8 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
         public static string ActivatedInterlockingInputPattern => ResourceManager.GetString("ActivatedInterlockingInputPattern", Culture);
 
         public static string ActivatedInterlockingOutputPattern => ResourceManager.GetString("ActivatedInterlockingOutputPattern", Culture);
+
+        public static string ActivateEventString => ResourceManager.GetString("ActivateEventString", Culture);
 
         public static string AlarmDevicesBlockedCUEventString => ResourceManager.GetString("AlarmDevicesBlockedCUEventString", Culture);
 
@@ -225,6 +243,24 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
 
         public static string ControlBlockedCUEventString => ResourceManager.GetString("ControlBlockedCUEventString", Culture);
 
+        public static string ControlGroupAutoCommandPattern => ResourceManager.GetString("ControlGroupAutoCommandPattern", Culture);
+
+        public static string ControlGroupDeActivatedPattern => ResourceManager.GetString("ControlGroupDeActivatedPattern", Culture);
+
+        public static string ControlGroupForcedOffCommandPattern => ResourceManager.GetString("ControlGroupForcedOffCommandPattern", Culture);
+
+        public static string ControlGroupForcedOffPattern => ResourceManager.GetString("ControlGroupForcedOffPattern", Culture);
+
+        public static string ControlGroupForcedOnCommandPattern => ResourceManager.GetString("ControlGroupForcedOnCommandPattern", Culture);
+
+        public static string ControlGroupForcedOnPattern => ResourceManager.GetString("ControlGroupForcedOnPattern", Culture);
+
+        public static string ControlGroupOnByControlExpressionPattern => ResourceManager.GetString("ControlGroupOnByControlExpressionPattern", Culture);
+
+        public static string ControlGroupWaitingForAcknowledgePattern => ResourceManager.GetString("ControlGroupWaitingForAcknowledgePattern", Culture);
+
+        public static string ControlGroupWaitingForInvestigationPattern => ResourceManager.GetString("ControlGroupWaitingForInvestigationPattern", Culture);
+
         public static string ControlUnBlockedCUEventString => ResourceManager.GetString("ControlUnBlockedCUEventString", Culture);
 
         public static string DET8LoopBlockedEventPattern => ResourceManager.GetString("DET8LoopBlockedEventPattern", Culture);
@@ -343,6 +379,10 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
 
         public static string DisplayUnitCablesMixedFaultPattern => ResourceManager.GetString("DisplayUnitCablesMixedFaultPattern", Culture);
 
+        public static string DoorOpenFPBPattern => ResourceManager.GetString("DoorOpenFPBPattern", Culture);
+
+        public static string DUReadyForDownloadWithChannelEventPattern => ResourceManager.GetString("DUReadyForDownloadWithChannelEventPattern", Culture);
+
         public static string EPUCommFaultPattern => ResourceManager.GetString("EPUCommFaultPattern", Culture);
 
         public static string EPUFaultPattern => ResourceManager.GetString("EPUFaultPattern", Culture);
@@ -364,6 +404,20 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
         public static string EndDUSSDDataWithChannelEventPattern => ResourceManager.GetString("EndDUSSDDataWithChannelEventPattern", Culture);
 
         public static string EndSSDDataEventPattern => ResourceManager.GetString("EndSSDDataEventPattern", Culture);
+
+        public static string EPUCommFaultWithChannelPattern => ResourceManager.GetString("EPUCommFaultWithChannelPattern", Culture);
+
+        public static string EPUCommPriFaultPattern => ResourceManager.GetString("EPUCommPriFaultPattern", Culture);
+
+        public static string EPUCommSecFaultPattern => ResourceManager.GetString("EPUCommSecFaultPattern", Culture);
+
+        public static string EPUFaultWithChannelPattern => ResourceManager.GetString("EPUFaultWithChannelPattern", Culture);
+
+        public static string EPUSSDFaultWithChannelPattern => ResourceManager.GetString("EPUSSDFaultWithChannelPattern", Culture);
+
+        public static string EPUSupplyPriFaultPattern => ResourceManager.GetString("EPUSupplyPriFaultPattern", Culture);
+
+        public static string EPUSupplySecFaultPattern => ResourceManager.GetString("EPUSupplySecFaultPattern", Culture);
 
         public static string EvacuateInputOffPattern => ResourceManager.GetString("EvacuateInputOffPattern", Culture);
 
@@ -431,6 +485,20 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
 
         public static string FaultWarningRoutingEquipmentFaultPattern => ResourceManager.GetString("FaultWarningRoutingEquipmentFaultPattern", Culture);
 
+        public static string FBPCommFaultWithChannelPattern => ResourceManager.GetString("FBPCommFaultWithChannelPattern", Culture);
+
+        public static string FBPCommPriFaultPattern => ResourceManager.GetString("FBPCommPriFaultPattern", Culture);
+
+        public static string FBPCommSecFaultPattern => ResourceManager.GetString("FBPCommSecFaultPattern", Culture);
+
+        public static string FBPFaultWithChannelPattern => ResourceManager.GetString("FBPFaultWithChannelPattern", Culture);
+
+        public static string FBPSSDFaultWithChannelPattern => ResourceManager.GetString("FBPSSDFaultWithChannelPattern", Culture);
+
+        public static string FBPSupplyPriFaultPattern => ResourceManager.GetString("FBPSupplyPriFaultPattern", Culture);
+
+        public static string FBPSupplySecFaultPattern => ResourceManager.GetString("FBPSupplySecFaultPattern", Culture);
+
         public static string FireAlarmEventPattern => ResourceManager.GetString("FireAlarmEventPattern", Culture);
 
         public static string FireStatusAVFAlarm => ResourceManager.GetString("FireStatusAVFAlarm", Culture);
@@ -468,6 +536,30 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
         public static string FuseNMASTLoopFaultPattern => ResourceManager.GetString("FuseNMASTLoopFaultPattern", Culture);
 
         public static string FuseOutputLoopUnitFaultPattern => ResourceManager.GetString("FuseOutputLoopUnitFaultPattern", Culture);
+
+        public static string GCPCommFaultPattern => ResourceManager.GetString("GCPCommFaultPattern", Culture);
+
+        public static string GCPCommFaultWithChannelPattern => ResourceManager.GetString("GCPCommFaultWithChannelPattern", Culture);
+
+        public static string GCPCommPriFaultPattern => ResourceManager.GetString("GCPCommPriFaultPattern", Culture);
+
+        public static string GCPCommSecFaultPattern => ResourceManager.GetString("GCPCommSecFaultPattern", Culture);
+
+        public static string GCPFaultPattern => ResourceManager.GetString("GCPFaultPattern", Culture);
+
+        public static string GCPFaultWithChannelPattern => ResourceManager.GetString("GCPFaultWithChannelPattern", Culture);
+
+        public static string GCPMismatchSSDFaultPattern => ResourceManager.GetString("GCPMismatchSSDFaultPattern", Culture);
+
+        public static string GCPMismatchSSDFaultWithChannelPattern => ResourceManager.GetString("GCPMismatchSSDFaultWithChannelPattern", Culture);
+
+        public static string GCPSSDFaultPattern => ResourceManager.GetString("GCPSSDFaultPattern", Culture);
+
+        public static string GCPSSDFaultWithChannelPattern => ResourceManager.GetString("GCPSSDFaultWithChannelPattern", Culture);
+
+        public static string GCPSupplyPriFaultPattern => ResourceManager.GetString("GCPSupplyPriFaultPattern", Culture);
+
+        public static string GCPSupplySecFaultPattern => ResourceManager.GetString("GCPSupplySecFaultPattern", Culture);
 
         public static string GeneralAspectDoubleAddressFault => ResourceManager.GetString("GeneralAspectDoubleAddressFault", Culture);
 
@@ -593,7 +685,13 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
 
         public static string MainsLoopUnitFaultPattern => ResourceManager.GetString("MainsLoopUnitFaultPattern", Culture);
 
+        public static string ManualBlockString => ResourceManager.GetString("ManualBlockString", Culture);
+
+        public static string ManualInterlockingBlockString => ResourceManager.GetString("ManualInterlockingBlockString", Culture);
+
         public static string MonitoredInputExpansionBoardFaultPattern => ResourceManager.GetString("MonitoredInputExpansionBoardFaultPattern", Culture);
+
+        public static string MonitoredInputFaultPattern => ResourceManager.GetString("MonitoredInputFaultPattern", Culture);
 
         public static string MonitoredInputLoopUnitFaultPattern => ResourceManager.GetString("MonitoredInputLoopUnitFaultPattern", Culture);
 
@@ -623,13 +721,21 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
 
         public static string NoConnectionWithMMIFaultPattern => ResourceManager.GetString("NoConnectionWithMMIFaultPattern", Culture);
 
+        public static string NoReasonBlockString => ResourceManager.GetString("NoReasonBlockString", Culture);
+
         public static string NoReplyLoopUnitDoubleAddressFault => ResourceManager.GetString("NoReplyLoopUnitDoubleAddressFault", Culture);
 
         public static string NoReplyLoopUnitDoubleAddressOnlyZoneFault => ResourceManager.GetString("NoReplyLoopUnitDoubleAddressOnlyZoneFault", Culture);
 
         public static string NoReplyLoopUnitFaultPattern => ResourceManager.GetString("NoReplyLoopUnitFaultPattern", Culture);
 
+        public static string NotUsedMessageString => ResourceManager.GetString("NotUsedMessageString", Culture);
+
         public static string OC_0_1FaultPattern => ResourceManager.GetString("OC_0_1FaultPattern", Culture);
+
+        public static string OpenDoorBlockString => ResourceManager.GetString("OpenDoorBlockString", Culture);
+
+        public static string OpenDoorUnBlockString => ResourceManager.GetString("OpenDoorUnBlockString", Culture);
 
         public static string OutputsCalibratedEventString => ResourceManager.GetString("OutputsCalibratedEventString", Culture);
 
@@ -644,6 +750,8 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
         public static string PreFireAlarmEventPattern => ResourceManager.GetString("PreFireAlarmEventPattern", Culture);
 
         public static string PrepareDUSSDDownloadEventPattern => ResourceManager.GetString("PrepareDUSSDDownloadEventPattern", Culture);
+
+        public static string PrepareDUSSDDownloadWithChannelEventPattern => ResourceManager.GetString("PrepareDUSSDDownloadWithChannelEventPattern", Culture);
 
         public static string PrepareDUSSDUploadEventPattern => ResourceManager.GetString("PrepareDUSSDUploadEventPattern", Culture);
 
@@ -767,6 +875,10 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
 
         public static string SensitiveFaultDetectionDeactivatedString => ResourceManager.GetString("SensitiveFaultDetectionDeactivatedString", Culture);
 
+        public static string ServiceDoorCloseEventPattern => ResourceManager.GetString("ServiceDoorCloseEventPattern", Culture);
+
+        public static string ServiceDoorOpenEventPattern => ResourceManager.GetString("ServiceDoorOpenEventPattern", Culture);
+
         public static string ServiceModeForCOMLoopADirCommandString => ResourceManager.GetString("ServiceModeForCOMLoopADirCommandString", Culture);
 
         public static string ServiceModeForCOMLoopADirString => ResourceManager.GetString("ServiceModeForCOMLoopADirString", Culture);
@@ -832,6 +944,10 @@ namespace BRARINIA.ZENRELIA.ControlUnitTexts.Latest
         public static string TestModeAlarmZoneDeActivatedEventPattern => ResourceManager.GetString("TestModeAlarmZoneDeActivatedEventPattern", Culture);
 
         public static string TestModeFireAlarmEventPattern => ResourceManager.GetString("TestModeFireAlarmEventPattern", Culture);
+
+        public static string TimeChannelBlockString => ResourceManager.GetString("TimeChannelBlockString", Culture);
+
+        public static string UnableMessageString => ResourceManager.GetString("UnableMessageString", Culture);
 
         public static string UnBlockATRCommandEventString => ResourceManager.GetString("UnBlockATRCommandEventString", Culture);
 

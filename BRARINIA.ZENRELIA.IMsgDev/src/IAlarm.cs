@@ -13,7 +13,7 @@ namespace BRARINIA.ZENRELIA.IMsgDev
 
         int Address { get; }
 
-        string Text { get; }
+        string Text { get; set; }
 
         eAlarmSource Source { get; }
 

@@ -13,6 +13,12 @@ namespace BRARINIA.ZENRELIA.IMsgDev
         /// <summary>The EBL system (connection) the deviation came from.</summary>
         string EBLSystemName { get; set; }
 
+        /// <summary>The control unit the deviation came from; the lists drop a unit's deviations by it.</summary>
+        int Origin { get; }
+
+        /// <summary>Takes over the changing data (state ...) of a newer report of the same deviation.</summary>
+        void Assign(IDeviation newdeviation);
+
         /// <summary>The message that acknowledges this deviation on the control unit.</summary>
         IMessage CreateAcknowledgeMessage(IMsgDevBridge Bridge);
     }

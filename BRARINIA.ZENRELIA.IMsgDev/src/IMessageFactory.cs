@@ -26,6 +26,7 @@ namespace BRARINIA.ZENRELIA.IMsgDev
         IMessage CreateAcknowledgeLoopUnitFault(G3.Types.eLoopUnitFaultType faulttype, Types.TechnicalNumber tn, Types.eOutputTypeFlags flags, int zone1, int address1);
         IMessage CreateAcknowledgeLoopUnitInputFaultMessage(Types.TechnicalNumber techno, int input);
         IMessage CreateAcknowledgeLoopUnitOutputFaultMessage(Types.TechnicalNumber techno, int output, Types.eOutputType outputtype);
+        IMessage CreateAcknowledgeLoopUnitOutputFaultMessage(Types.TechnicalNumber techno, int output, Types.eOutputType outputtype, Types.eLoopUnitOutputFaultType fault);
         IMessage CreateAcknowledgeNMASTLoopFaultMessage(int controlunit, int loop, int fromSCI, int toSCI, G3.Types.eLoopFaultType faultType);
         IMessage CreateAcknowledgeNMASTLoopFaultMessageV2(int controlunit, int loop, int fromTechnicalAddress, int toTechnicalAddress, int subloop, G3.Types.eLoopFaultType faultType);
         IMessage CreateAcknowledgeNetworkCommunicationFaultMessage(int channel, int fromCU, int toCU, int controlunit);
@@ -42,6 +43,7 @@ namespace BRARINIA.ZENRELIA.IMsgDev
         IMessage CreateAlarmResetMessage(ushort Zone, byte Address, Types.TechnicalNumber tnr);
         IMessage CreateAutoAddressLoopRequestMessage(byte cu, byte loop, Types.eAutoAddressState mode);
         IMessage CreateCheckLoopRequest(byte CU, byte L, Types.CheckLoopUnitsData Data);
+        IMessage CreateCheckLoopRequest(byte CU, byte L);
         IMessage CreateCloseCommunicationRequest();
         IMessage CreateCommunicationFaultMessage();
         IMessage CreateDeActivateTestModeRequest(int zone);
@@ -81,6 +83,8 @@ namespace BRARINIA.ZENRELIA.IMsgDev
         IMessage CreateEnableOutputTypeRequest(int controlunit, Types.eOutputType type);
         IMessage CreateEnableSubLoopRequest(byte controlunit, byte loop, byte subloop);
         IMessage CreateEncapsulatedResetRequest(int zone, int address);
+        IMessage CreateGlobalDeviceTypeDisabledMessage(Types.eOutputType outputtype, uint extendedorigin, bool fAllSucceeded);
+        IMessage CreateGlobalDeviceTypeEnabledMessage(Types.eOutputType outputtype, uint extendedorigin, bool fAllSucceeded);
         IMessage CreateLicenseKeyMessage(string key);
         IMessage CreateLoopCurrentRequest(int controlunit, int loop);
         IMessage CreateMessage(byte[] MessageData);
@@ -97,6 +101,7 @@ namespace BRARINIA.ZENRELIA.IMsgDev
         IMessage CreateSerialNumberRequest(byte ControlUnit);
         IMessage CreateSetControlUnitIdRequest(uint sno, byte newid);
         IMessage CreateStringMessage(string s);
+        IMessage CreateStringMessage(byte[] MessageData);
         IMessage CreateSyncRequest(byte origin, DateTime dt, bool isSyncMessage, int code);
         IMessage CreateSystemInformationRequest(byte CU);
         #endregion
@@ -140,7 +145,9 @@ namespace BRARINIA.ZENRELIA.IMsgDev
         bool IsExternalFaultMessage(IMessage M);
         bool IsExternalUnicodeFaultMessage(IMessage M);
         bool IsFanControlFaultMessage(IMessage M);
+        bool IsGlobalDeviceTypeDisabledFeedbackMessage(IMessage M);
         bool IsGlobalDeviceTypeDisabledMessage(IMessage M);
+        bool IsGlobalDeviceTypeEnabledFeedbackMessage(IMessage M);
         bool IsGlobalDeviceTypeEnabledMessage(IMessage M);
         bool IsGlobalDisableEnableDeviceTypeRequest(IMessage M);
         bool IsIOMatrixBoardFaultMessage(IMessage M);
@@ -169,6 +176,7 @@ namespace BRARINIA.ZENRELIA.IMsgDev
         bool IsNMASTExpansionBoardFaultMessage(IMessage M);
         bool IsNMASTLoopFaultMessage(IMessage M);
         bool IsNMASTLoopFaultMessage_V25(IMessage M);
+        bool IsNetworkCommunicationFaultMessage(IMessage M);
         bool IsOutputDisabledMessage(IMessage M);
         bool IsOutputForcedActiveMessage(IMessage M);
         bool IsOutputNormalMessage(IMessage M);

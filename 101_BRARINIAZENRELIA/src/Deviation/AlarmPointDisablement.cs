@@ -67,10 +67,10 @@ namespace BRARINIA.ZENRELIA.Deviation
     {
       // The smoke-only note is appended in parentheses after the localized point text, before any
       // re-enable suffix.
-      string smokeText = this.SmokeOnly ? " (" + BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.SmokeOnlyPattern + ")" : "";
-      string text = string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.AlarmPointBlockedEventPattern, (object) this.Zone, (object) this.Address) + smokeText;
+      string smokeText = this.SmokeOnly ? " (" + BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.SmokeOnlyPattern + ")" : "";
+      string text = string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.AlarmPointBlockedEventPattern, (object) this.Zone, (object) this.Address) + smokeText;
       if (this.UseTimedReenable)
-        text = text + ", " + string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.AutomaticReEnablePattern, (object) this.ReenableHour, (object) this.ReenableMinute);
+        text = text + ", " + string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.AutomaticReEnablePattern, (object) this.ReenableHour, (object) this.ReenableMinute);
       return text;
     }
 

@@ -47,9 +47,9 @@ namespace BRARINIA.ZENRELIA.Deviation
 
     public override string ToString()
     {
-      string text = string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.AlarmZoneBlockedEventPattern, (object) this.Zone);
+      string text = string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.AlarmZoneBlockedEventPattern, (object) this.Zone);
       if (this.UseTimedReenable)
-        text = text + ", " + string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.AutomaticReEnablePattern, (object) this.ReenableHour, (object) this.ReenableMinute);
+        text = text + ", " + string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.AutomaticReEnablePattern, (object) this.ReenableHour, (object) this.ReenableMinute);
       return text;
     }
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.ControlUnitTexts.EBLG3;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
+using Texts = BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts;
 
 namespace BRARINIA.ZENRELIA.Deviation
 {

@@ -93,17 +93,17 @@ namespace BRARINIA.ZENRELIA.Deviation
       switch (this._FaultType)
       {
         case eExpansionBoardInputFaultType.OptionalGeneral:
-          string zoneText = string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.ZoneAddressPattern, (object) this._ZoneAddresses[0].Zone, (object) this._ZoneAddresses[0].Address);
-          string inputText = string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.ExpansionBoardInputPattern, (object) this._ControlUnit, (object) this._ExpansionBoard, (object) this.Input);
+          string zoneText = string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.ZoneAddressPattern, (object) this._ZoneAddresses[0].Zone, (object) this._ZoneAddresses[0].Address);
+          string inputText = string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.ExpansionBoardInputPattern, (object) this._ControlUnit, (object) this._ExpansionBoard, (object) this.Input);
           // The zone text and the input text are formatted first and then nested into the outer
           // pattern.
-          return string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.GeneralInputLoopUnitFaultPattern, (object) zoneText, (object) inputText).Trim();
+          return string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.GeneralInputLoopUnitFaultPattern, (object) zoneText, (object) inputText).Trim();
         case eExpansionBoardInputFaultType.OptionalMonitored:
           // The empty string fills a trailing placeholder in the pattern, and Trim drops the space
           // it leaves behind.
-          return string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.MonitoredInputExpansionBoardFaultPattern, (object) this.Input, (object) this._ExpansionBoard, (object) this._ControlUnit, (object) "").Trim();
+          return string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.MonitoredInputExpansionBoardFaultPattern, (object) this.Input, (object) this._ExpansionBoard, (object) this._ControlUnit, (object) "").Trim();
         case eExpansionBoardInputFaultType.OptionalAlarm:
-          return string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.AlarmFromCUInputFaultPattern, (object) this.Input, (object) this._ExpansionBoard, (object) this._ControlUnit, (object) "").Trim();
+          return string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.AlarmFromCUInputFaultPattern, (object) this.Input, (object) this._ExpansionBoard, (object) this._ControlUnit, (object) "").Trim();
         default:
           throw new NotImplementedException();
       }

@@ -173,6 +173,11 @@ namespace BRARINIA.ZENRELIA.Deviation
             get { return new ZoneAddress[0]; }
         }
 
+        /// Zone and address of the first of the ZoneAddresses, 0 when the fault has none.
+        public int Zone => ZoneAddresses.Length > 0 ? (int)ZoneAddresses[0].Zone : 0;
+
+        public int Address => ZoneAddresses.Length > 0 ? (int)ZoneAddresses[0].Address : 0;
+
         /// Description control unit
         public virtual string DescriptionControlUnit
         {

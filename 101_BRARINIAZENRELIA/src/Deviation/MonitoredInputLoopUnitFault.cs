@@ -73,6 +73,6 @@ namespace BRARINIA.ZENRELIA.Deviation
     /// The technical number is wrapped in its own pattern before being placed into the fault
     /// pattern; the last argument fills an optional slot with nothing.
     /// </summary>
-    public override string ToString() => string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.MonitoredInputLoopUnitFaultPattern, (object) this._Input, (object) string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.TechnicalNumberPattern, (object) ((object) this._TechNo).ToString()), (object) "");
+    public override string ToString() => string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.MonitoredInputLoopUnitFaultPattern, (object) this._Input, (object) string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.TechnicalNumberPattern, (object) ((object) this._TechNo).ToString()), (object) "");
   }
 }

@@ -30,7 +30,7 @@ namespace BRARINIA.ZENRELIA.Deviation
       this.Loop = loop;
     }
 
-    public override string ToString() => string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.ControlUnitTexts.Latest.Texts.NMASTLoopBlockedEventPattern, (object) this.Loop, (object) this.ControlUnit);
+    public override string ToString() => string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.NMASTLoopBlockedEventPattern, (object) this.Loop, (object) this.ControlUnit);
 
     public override bool Equals(object? obj)
     {

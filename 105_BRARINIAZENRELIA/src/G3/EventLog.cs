@@ -3,6 +3,7 @@ using System.Text;
 using BRARINIA.ZENRELIA;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
 using System.Diagnostics;
 using System.Collections;

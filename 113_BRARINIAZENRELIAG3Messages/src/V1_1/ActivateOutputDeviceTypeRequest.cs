@@ -72,7 +72,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         }
 
         public ActivateOutputDeviceTypeRequest()
-            : base((ushort)BRARINIA.ZENRELIA.Constants.MessageID.ACTIVATE_OUTPUT_DEVICE_TYPE_REQUEST)
+            : base((ushort)MessageID.ACTIVATE_OUTPUT_DEVICE_TYPE_REQUEST)
         {
             _ControlUnit = 0;
             mActivate = 0;

@@ -34,8 +34,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetZone(ref m, Zone);
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "TESTMODE ON");
+            BuildStringHelper.SetZone(ref m, Zone);
+            BuildStringHelper.SetEvent(ref m, "TESTMODE ON");
 
             return m;
         }
@@ -69,8 +69,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetZone(ref m, Zone);
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "TESTMODE OFF");
+            BuildStringHelper.SetZone(ref m, Zone);
+            BuildStringHelper.SetEvent(ref m, "TESTMODE OFF");
 
             return m;
         }
@@ -107,8 +107,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetZone(ref m, Zone);
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "TESTMODE ON");
+            BuildStringHelper.SetZone(ref m, Zone);
+            BuildStringHelper.SetEvent(ref m, "TESTMODE ON");
 
             return m;
         }
@@ -144,8 +144,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetZone(ref m, Zone);
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "TESTMODE OFF");
+            BuildStringHelper.SetZone(ref m, Zone);
+            BuildStringHelper.SetEvent(ref m, "TESTMODE OFF");
 
             return m;
         }

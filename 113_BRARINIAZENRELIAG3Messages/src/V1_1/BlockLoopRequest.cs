@@ -2,6 +2,7 @@ using System;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 {
+    using Types = BRARINIA.ZENRELIA.Types;
     /// <summary>
     /// Message carrying only a technical loop number after the base fields.
     /// </summary>
@@ -90,9 +91,9 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
-            ZENRELIA.Messages.BuildStringHelper.SetLoop(ref m, this.Loop);
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "LOOP DISABLE");
+            BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
+            BuildStringHelper.SetLoop(ref m, this.Loop);
+            BuildStringHelper.SetEvent(ref m, "LOOP DISABLE");
 
             return m;
         }
@@ -148,9 +149,9 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
-            ZENRELIA.Messages.BuildStringHelper.SetLoop(ref m, this.Loop);
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "LOOP ENABLE");
+            BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
+            BuildStringHelper.SetLoop(ref m, this.Loop);
+            BuildStringHelper.SetEvent(ref m, "LOOP ENABLE");
 
             return m;
         }
@@ -189,9 +190,9 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
-            ZENRELIA.Messages.BuildStringHelper.SetLoop(ref m, this.Loop);
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "LOOP DISABLED");
+            BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
+            BuildStringHelper.SetLoop(ref m, this.Loop);
+            BuildStringHelper.SetEvent(ref m, "LOOP DISABLED");
 
             return m;
         }
@@ -231,9 +232,9 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
-            ZENRELIA.Messages.BuildStringHelper.SetLoop(ref m, this.Loop);
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "LOOP ENABLED");
+            BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
+            BuildStringHelper.SetLoop(ref m, this.Loop);
+            BuildStringHelper.SetEvent(ref m, "LOOP ENABLED");
 
             return m;
         }

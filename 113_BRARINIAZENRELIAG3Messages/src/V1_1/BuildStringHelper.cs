@@ -62,8 +62,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         
         public static void SetZoneAddress(ref string S,ZoneAddress za)
         {
-            SetZone(ref S,za.Zone);
-            SetAddress(ref S,za.Address);
+            SetZone(ref S,(int)za.Zone);
+            SetAddress(ref S,(int)za.Address);
         }
         
         public static void SetControlUnit(ref string S,int cu)

@@ -35,7 +35,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         }
 
         public DisableDeviceTypeRequest()
-            : base((ushort)BRARINIA.ZENRELIA.Constants.MessageID.DISABLE_DEVICETYPE_REQUEST)
+            : base((ushort)MessageID.DISABLE_DEVICETYPE_REQUEST)
         {
             _ControlUnit = 0;
         }
@@ -49,13 +49,13 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         }
 
         public DisableDeviceTypeRequest(byte origin, DateTime dt, bool isSyncMessage, byte controlunit, byte devicetype)
-            : base(origin, (ushort)BRARINIA.ZENRELIA.Constants.MessageID.DISABLE_DEVICETYPE_REQUEST, dt, isSyncMessage, devicetype)
+            : base(origin, (ushort)MessageID.DISABLE_DEVICETYPE_REQUEST, dt, isSyncMessage, devicetype)
         {
             _ControlUnit = controlunit;
         }
 
         public DisableDeviceTypeRequest(byte controlunit, byte devicetype)
-            : base((ushort)BRARINIA.ZENRELIA.Constants.MessageID.DISABLE_DEVICETYPE_REQUEST, devicetype)
+            : base((ushort)MessageID.DISABLE_DEVICETYPE_REQUEST, devicetype)
         {
             _ControlUnit = controlunit;
         }

@@ -9,7 +9,6 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
     using BRARINIA.ZENRELIA.Messages;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.ControlUnitTexts.EBLG3;
-    using BRARINIA.ZENRELIA.Messages.Properties;
 
     #endregion
 

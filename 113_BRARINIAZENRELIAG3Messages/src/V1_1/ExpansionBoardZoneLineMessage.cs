@@ -85,8 +85,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetExpansionBoard(ref m, this._Board);
-            ZENRELIA.Messages.BuildStringHelper.SetInput(ref m, this._Input);
+            BuildStringHelper.SetExpansionBoard(ref m, this._Board);
+            BuildStringHelper.SetInput(ref m, this._Input);
 
             return m;
         }
@@ -144,7 +144,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "ZONELINEINPUT DISABLE");
+            BuildStringHelper.SetEvent(ref m, "ZONELINEINPUT DISABLE");
 
             return m;
         }
@@ -200,7 +200,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "ZONELINEINPUT ENABLE");
+            BuildStringHelper.SetEvent(ref m, "ZONELINEINPUT ENABLE");
 
             return m;
         }
@@ -257,7 +257,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "ZONELINEINPUT DISABLED");
+            BuildStringHelper.SetEvent(ref m, "ZONELINEINPUT DISABLED");
 
             return m;
         }
@@ -315,7 +315,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "ZONELINEINPUT ENABLED");
+            BuildStringHelper.SetEvent(ref m, "ZONELINEINPUT ENABLED");
 
             return m;
         }

@@ -5,7 +5,6 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
     using BRARINIA.ZENRELIA.Common.Tools;
     using System;
     using BRARINIA.ZENRELIA.Messages;
-    using BRARINIA.ZENRELIA.Messages.Properties;
     using BRARINIA.ZENRELIA.IMsgDev;
 
     using BRARINIA.ZENRELIA.ControlUnitTexts.EBL128;

@@ -46,8 +46,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 		/// <param name="theData">The byte array reader to read the information from</param>
 		public TechnicalNumberMessage(ByteArrayReader theData) : base(theData)
 	    {
-			// _TechNo has no initialiser and is not created here, so this call runs on a null
-			// field.
+			_TechNo = new TechnicalNumber();
 			_TechNo.FromByteArrayReader(theData);
 	    }
 

@@ -4,6 +4,7 @@ using BRARINIA.ZENRELIA.DotNetResources;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -267,7 +268,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
             // (_Length+3 bytes).
             res[0]=(byte)(_Length | (_SequenceNumber << 7));
 
-            ushort crc=Common.Tools.CRC16(res,0,_Length+3);
+            ushort crc=Common.Tools.Tools.CRC16(res,0,_Length+3);
             B.NextWord=crc;
             res=B.Data;
             // Data is fetched again after the CRC write, so the header is set again on the new

@@ -1,6 +1,7 @@
 using System;
 
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools;
 
 using BRARINIA.ZENRELIA.DotNetResources;
 

@@ -2,7 +2,6 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 {
     #region
 
-    using global::BRARINIA.ZENRELIA.Messages.Properties;
     using BRARINIA.ZENRELIA.Common.Tools;
     using System;
     using BRARINIA.ZENRELIA.ControlUnitTexts.EBL128;

@@ -10,7 +10,6 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
     using BRARINIA.ZENRELIA.Messages;
     using BRARINIA.ZENRELIA.Types;
     using System.ComponentModel;
-    using BRARINIA.ZENRELIA.Messages.Properties;
 
     #endregion
 

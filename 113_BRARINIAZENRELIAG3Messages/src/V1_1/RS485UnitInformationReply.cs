@@ -150,7 +150,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
     			// The version bytes are combined into one text first; the display unit and control
     			// unit lead the arguments, then SSD version, checksum, SSI version and text
     			// version.
-    			return string.Format(BRARINIA.ZENRELIA.DotNetResources.ResManager.EventPatternDisplayUnitInformationReply, this.DisplayUnit, this.ControlUnit, BRARINIA.ZENRELIA.Common.Tools.BRARINIAVersionString((int) this._MainVersion, (int) this._SubVersion, (int) this._SubSubVersion, (int) this._SpecialVersion), this._SSDVersion, this._SSDChecksum, this._SSIVersion, this._TextVersion);
+    			return string.Format(BRARINIA.ZENRELIA.DotNetResources.ResManager.EventPatternDisplayUnitInformationReply, this.DisplayUnit, this.ControlUnit, BRARINIA.ZENRELIA.Common.Tools.Tools.BRARINIAVersionString((int) this._MainVersion, (int) this._SubVersion, (int) this._SubSubVersion, (int) this._SpecialVersion), this._SSDVersion, this._SSDChecksum, this._SSIVersion, this._TextVersion);
 			}
         }
     }	

@@ -33,7 +33,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         }
 
         public ReenableDeviceTypeRequest()
-            : base((ushort)BRARINIA.ZENRELIA.Constants.MessageID.REENABLE_DEVICETYPE_REQUEST)
+            : base((ushort)MessageID.REENABLE_DEVICETYPE_REQUEST)
         {
             _ControlUnit = 0;
         }
@@ -46,13 +46,13 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         }
 
         public ReenableDeviceTypeRequest(byte origin, DateTime dt, bool isSyncMessage, byte controlunit, byte devicetype)
-            : base(origin, (ushort)BRARINIA.ZENRELIA.Constants.MessageID.REENABLE_DEVICETYPE_REQUEST, dt, isSyncMessage, devicetype)
+            : base(origin, (ushort)MessageID.REENABLE_DEVICETYPE_REQUEST, dt, isSyncMessage, devicetype)
         {
             _ControlUnit = controlunit;
         }
 
         public ReenableDeviceTypeRequest(byte controlunit, byte devicetype)
-            : base((ushort)BRARINIA.ZENRELIA.Constants.MessageID.REENABLE_DEVICETYPE_REQUEST, devicetype)
+            : base((ushort)MessageID.REENABLE_DEVICETYPE_REQUEST, devicetype)
         {
             _ControlUnit = controlunit;
         }

@@ -57,7 +57,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "SHUTDOWN");
+            BuildStringHelper.SetEvent(ref m, "SHUTDOWN");
 
             return m;
         }
@@ -116,10 +116,10 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             string m = base.BuildString();
 
-            ZENRELIA.Messages.BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
-            ZENRELIA.Messages.BuildStringHelper.SetGeneralCode(ref m, 0);
-            ZENRELIA.Messages.BuildStringHelper.SetRestartAddress(ref m, 0);
-            ZENRELIA.Messages.BuildStringHelper.SetEvent(ref m, "RESTART");
+            BuildStringHelper.SetControlUnit(ref m, this.ControlUnit);
+            BuildStringHelper.SetGeneralCode(ref m, 0);
+            BuildStringHelper.SetRestartAddress(ref m, 0);
+            BuildStringHelper.SetEvent(ref m, "RESTART");
 
             return m;
         }

@@ -5,7 +5,7 @@ using System;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V2_1
 {
-    public class MessageFactory : V2_0.MessageFactoryV2_0
+    public class MessageFactory : MessageFactoryV2_0
     {
         public MessageFactory() : base() { }
 

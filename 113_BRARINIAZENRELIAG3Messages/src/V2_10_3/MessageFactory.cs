@@ -1,7 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.G3.MsgDev;
 using BRARINIA.ZENRELIA.G3.Types;
 using BRARINIA.ZENRELIA.Types;
 

@@ -1,5 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V2_10_3

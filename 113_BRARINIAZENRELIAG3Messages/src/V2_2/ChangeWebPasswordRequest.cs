@@ -1,7 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Types.Common;
 
 using BRARINIA.ZENRELIA.ControlUnitTexts;
 

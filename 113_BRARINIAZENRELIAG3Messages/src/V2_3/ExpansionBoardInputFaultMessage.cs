@@ -2,7 +2,6 @@ using System;
 
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.G3.MsgDev;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 

@@ -1,5 +1,4 @@
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.G3.MsgDev;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 

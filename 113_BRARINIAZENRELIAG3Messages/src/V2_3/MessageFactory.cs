@@ -1,6 +1,5 @@
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.G3.MsgDev;
 using BRARINIA.ZENRELIA.G3.Types;
 using BRARINIA.ZENRELIA.Types;
 

@@ -1,7 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.G3.MsgDev;
 using BRARINIA.ZENRELIA.G3.Types;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V2_3

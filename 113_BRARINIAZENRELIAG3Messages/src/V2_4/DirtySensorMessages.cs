@@ -1,6 +1,5 @@
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
-using BRARINIA.ZENRELIA.Resources.v1_1;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V2_4

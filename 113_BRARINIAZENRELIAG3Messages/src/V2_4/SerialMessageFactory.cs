@@ -16,7 +16,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V2_4
             if (length == 0) return new Poll();
             if (length % 2 == 0) return new OddLengthMessage();
             // First check CRC
-            ushort theCalculatedCRC = BRARINIA.ZENRELIA.Common.Tools.CRC16(MessageData, 0, length + 3);
+            ushort theCalculatedCRC = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(MessageData, 0, length + 3);
             ushort theRCRC = System.BitConverter.ToUInt16(MessageData, length + 3);
             if (theCalculatedCRC != theRCRC) return new CRC16FaultMessage(MessageData, theCalculatedCRC, theRCRC);
 

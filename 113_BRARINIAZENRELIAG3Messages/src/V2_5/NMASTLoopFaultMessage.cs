@@ -4,8 +4,6 @@ using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.G3.Types;
-using BRARINIA.ZENRELIA.G3.MsgDev;
-using BRARINIA.ZENRELIA.G3.CU;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V2_5

@@ -1,6 +1,5 @@
 using System;
 using BRARINIA.ZENRELIA.Common.Tools;
-using BRARINIA.ZENRELIA.G3.MsgDev;
 using BRARINIA.ZENRELIA.IMsgDev;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V2_5

@@ -1,7 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
-using BRARINIA.ZENRELIA.G3.CU;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V2_5
 {

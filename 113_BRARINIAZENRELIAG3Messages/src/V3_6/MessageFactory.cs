@@ -1,5 +1,6 @@
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
+using BRARINIA.ZENRELIA.G3.Messages.V2_8;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V3_6
 {
@@ -15,7 +16,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V3_6
 
     public override bool IsExpansionBoardInputWithTextFaultMessage(IMessage M)
     {
-      return M is Messages.V3_6.ExpansionBoardInputWithTextFaultMessage;
+      return M is Messages.ExpansionBoardInputWithTextFaultMessage;
     }
 
     /// <summary>
@@ -30,25 +31,25 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V3_6
 
         switch (System.BitConverter.ToUInt16(MessageData, 1))
         {
-          case (ushort)Message_V2_10.eMessageId.LoopUnitWithTextFaultMessage: return new Messages.V3_6.LoopUnitWithTextFaultMessage(B, IMsgDev.FaultState.FAULT_ACTIVATE);
-          case (ushort)Message_V2_10.eMessageId.TwoAlarmPointsLoopUnitWithTextFaultMessage: return new Messages.V3_6.TwoAlarmPointsLoopUnitWithTextFaultMessage(B, IMsgDev.FaultState.FAULT_ACTIVATE);
+          case (ushort)Message_V2_10.eMessageId.LoopUnitWithTextFaultMessage: return new Messages.LoopUnitWithTextFaultMessage(B, IMsgDev.FaultState.FAULT_ACTIVATE);
+          case (ushort)Message_V2_10.eMessageId.TwoAlarmPointsLoopUnitWithTextFaultMessage: return new Messages.TwoAlarmPointsLoopUnitWithTextFaultMessage(B, IMsgDev.FaultState.FAULT_ACTIVATE);
 
           // The plain expansion board input fault id is decoded as the with-text variant at this
           // level.
-          case (ushort)Messages.V2_8.Message_V2_8.eMessageId.ExpansionBoardInputFaultMessage: return new Messages.V3_6.ExpansionBoardInputWithTextFaultMessage(B, IMsgDev.FaultState.FAULT_ACTIVATE);
+          case (ushort)Messages.V2_8.Message_V2_8.eMessageId.ExpansionBoardInputFaultMessage: return new Messages.ExpansionBoardInputWithTextFaultMessage(B, IMsgDev.FaultState.FAULT_ACTIVATE);
 
           case (ushort)Messages.V2_8.Message_V2_8.eMessageId.AlarmPointWithTextFireMessage:
-            return new Messages.V3_6.AlarmPointWithTextFireMessage(B);
+            return new Messages.AlarmPointWithTextFireMessage(B);
 
           case (ushort)Message_V2_8.eMessageId.TechnicalWarningActivateWithTextEvent:
-            return new Messages.V3_6.TechnicalWarningWithTextActivateMessage(B);
+            return new Messages.TechnicalWarningWithTextActivateMessage(B);
 
-          case (ushort)Message_V2_8.eMessageId.ActivateInterlockingInput: return new Messages.V3_6.InterlockingInputWithTextActivatedMessage(B);
-          case (ushort)Message_V2_8.eMessageId.ActivateInterlockingOutput: return new Messages.V3_6.InterlockingOutputWithTextActivatedMessage(B);
+          case (ushort)Message_V2_8.eMessageId.ActivateInterlockingInput: return new Messages.InterlockingInputWithTextActivatedMessage(B);
+          case (ushort)Message_V2_8.eMessageId.ActivateInterlockingOutput: return new Messages.InterlockingOutputWithTextActivatedMessage(B);
 
-          case (ushort)Message_V2_9.eMessageId.ActivateExtendedFreetextMessage: return new Messages.V3_6.ExtendedFreeTextMessage(B);
+          case (ushort)Message_V2_9.eMessageId.ActivateExtendedFreetextMessage: return new Messages.ExtendedFreeTextMessage(B);
 
-          case (ushort)Message_V2_8.eMessageId.ExternalFaultWithTextMessage: return new Messages.V3_6.ExternalFaultWithTextMessage(B, IMsgDev.FaultState.FAULT_ACTIVATE);
+          case (ushort)Message_V2_8.eMessageId.ExternalFaultWithTextMessage: return new Messages.ExternalFaultWithTextMessage(B, IMsgDev.FaultState.FAULT_ACTIVATE);
 
           default:
             return base.CreateMessageNoCheck(MessageData);

@@ -1,4 +1,5 @@
 using BRARINIA.ZENRELIA.Common.Tools;
+using static BRARINIA.ZENRELIA.Common.Tools.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V3_6

@@ -2,6 +2,7 @@ using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
 using BRARINIA.ZENRELIA.G3.Types;
 using BRARINIA.ZENRELIA.IMsgDev;
+using BRARINIA.ZENRELIA.G3.Messages.V2_8;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.ComponentModel;
@@ -74,7 +75,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V3_7
         /// zero, zone and address left at zero.
         /// </summary>
         public LoopUnitFaultMessage()
-            : base((ushort)Message_V2_8.eMessageId.LoopUnitFaultMessage, (byte)eFaultState.SET)
+            : base((ushort)Message_V2_8.eMessageId.LoopUnitFaultMessage, (byte)FaultState.Set)
         {
             TechNo = new TechnicalNumber();
             FaultType = eLoopUnitFaultType.NO_REPLY;

@@ -1,5 +1,6 @@
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.IMsgDev;
+using BRARINIA.ZENRELIA.G3.Messages.V2_8;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V3_7
 {

@@ -10,6 +10,10 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
     /// <summary>
     /// Ids 3000, 3001, 3004 and 3005 insert; 3002 and 3003 remove. There are no clear messages.
     /// </summary>
+    /// <summary>A plain list of active interlockings, not fed by messages.</summary>
+    public InterlockingActiveCollection()
+      : base() { }
+
     public InterlockingActiveCollection(string system)
       : base(system, new ushort[] { 3000, 3001, 3004, 3005 }, new ushort[] { 3002, 3003 }, null)
     { }

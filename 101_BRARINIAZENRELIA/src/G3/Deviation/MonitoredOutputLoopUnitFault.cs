@@ -1,6 +1,6 @@
 using System;
 
-using BRARINIA.ZENRELIA.Protocol.IProtocol;
+using IProtocol = BRARINIA.ZENRELIA.Protocol.IProtocol;
 using BRARINIA.ZENRELIA.Deviation;
 
 using BRARINIA.ZENRELIA.IMsgDev;
@@ -8,6 +8,8 @@ using BRARINIA.ZENRELIA.Messages;
 
 namespace BRARINIA.ZENRELIA.G3.Deviation
 {
+    using Types = BRARINIA.ZENRELIA.Types;
+
     #region "class MonitoredOutputLoopUnitFault"
 
     /// <summary>
@@ -137,7 +139,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
             // passed as an integer.
             if(FaultType == Types.eLoopUnitOutputFaultType.MonitoredOutput)
                 return string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.MonitoredOutputLoopUnitFaultPattern, Output, TechNo.ToInt(), "");
-            else if (FaultType == Types.eLoopUnitOutputFaultType.Fuse)
+            else if (FaultType == Types.eLoopUnitOutputFaultType.FuseFault)
                     return string.Format(BRARINIA.ZENRELIA.ControlUnitTexts.Latest.Texts.FuseOutputLoopUnitFaultPattern, Output, TechNo.ToInt(), "");
 
             // Fallback for any other fault type value; not localized, tech number padded to six

@@ -1,6 +1,7 @@
 using System;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
+using Latest = BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 
 namespace BRARINIA.ZENRELIA.G3.Deviation
 {

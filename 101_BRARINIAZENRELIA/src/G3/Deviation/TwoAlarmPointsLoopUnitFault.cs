@@ -3,6 +3,7 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.G3.Types;
 using BRARINIA.ZENRELIA.ControlUnitTexts;
+using Latest = BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.G3.Deviation

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
 using BRARINIA.ZENRELIA.Deviation;
 using BRARINIA.ZENRELIA.G3.Deviation;
 using BRARINIA.ZENRELIA.Types;

@@ -3,6 +3,7 @@ using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Deviation;
 using BRARINIA.ZENRELIA.G3.Messages;
 using BRARINIA.ZENRELIA.G3.Messages.V2_3;
+using ExpansionBoardInputFaultMessage = BRARINIA.ZENRELIA.G3.Messages.V2_3.ExpansionBoardInputFaultMessage;
 using BRARINIA.ZENRELIA.G3.Types;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;

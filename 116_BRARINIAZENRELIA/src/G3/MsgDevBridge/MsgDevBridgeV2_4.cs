@@ -3,6 +3,7 @@ using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Deviation;
 
 using BRARINIA.ZENRELIA.G3.Messages.V2_4;
+using UnBlockAlarmPointRequest = BRARINIA.ZENRELIA.G3.Messages.V2_4.UnBlockAlarmPointRequest;
 
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.G3.Messages;

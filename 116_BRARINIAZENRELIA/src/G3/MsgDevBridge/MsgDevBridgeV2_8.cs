@@ -4,6 +4,8 @@ using BRARINIA.ZENRELIA.Deviation;
 using BRARINIA.ZENRELIA.Deviation.V2_8;
 using BRARINIA.ZENRELIA.G3.Messages;
 using BRARINIA.ZENRELIA.G3.Messages.V2_8;
+using TechnicalWarningActivateEvent = BRARINIA.ZENRELIA.G3.Messages.V2_8.TechnicalWarningActivateEvent;
+using TechnicalWarningDeActivateEvent = BRARINIA.ZENRELIA.G3.Messages.V2_8.TechnicalWarningDeActivateEvent;
 using BRARINIA.ZENRELIA.G3.Types;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;

@@ -8,6 +8,8 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.G3.Deviation;
 using BRARINIA.ZENRELIA.G3.Messages.V3_7;
+using TechnicalWarningActivateEvent = BRARINIA.ZENRELIA.G3.Messages.V3_7.TechnicalWarningActivateEvent;
+using TechnicalWarningDeActivateEvent = BRARINIA.ZENRELIA.G3.Messages.V3_7.TechnicalWarningDeActivateEvent;
 
 namespace BRARINIA.ZENRELIA.G3.MsgDevBridge
 {

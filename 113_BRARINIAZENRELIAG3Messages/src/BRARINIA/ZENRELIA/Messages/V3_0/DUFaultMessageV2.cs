@@ -535,12 +535,12 @@ namespace BRARINIA.ZENRELIA.Messages.V3_0
         /// </summary>
         /// <returns></returns>
         public override string EventDescription => string.Format(Resources.EventPatternDisplayUnitInformationReply, DisplayUnit, ControlUnit, 
-            Common.Tools.BRARINIAVersionString(_MainVersion, _SubVersion, _SubSubVersion, _SpecialVersion), _SSDVersion, _SSDChecksum, _SSIVersion, _TextVersion);
+            Common.Tools.Tools.BRARINIAVersionString(_MainVersion, _SubVersion, _SubSubVersion, _SpecialVersion), _SSDVersion, _SSDChecksum, _SSIVersion, _TextVersion);
 
         /// <summary>
         /// Returns the program version of the control unit
         /// </summary>
-        public string ProgramVersion => Common.Tools.BRARINIAVersionString(_MainVersion, _SubVersion, _SubSubVersion, _SpecialVersion);
+        public string ProgramVersion => Common.Tools.Tools.BRARINIAVersionString(_MainVersion, _SubVersion, _SubSubVersion, _SpecialVersion);
 
         /// <summary>
         /// Returns the MajorVersion

@@ -1,4 +1,3 @@
-using BRARINIA.ZENRELIA.Common.Network.TcpServer;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Messages;
 using BRARINIA.ZENRELIA.IMsgDev;

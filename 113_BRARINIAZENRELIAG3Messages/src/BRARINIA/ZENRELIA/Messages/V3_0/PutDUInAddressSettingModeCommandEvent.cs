@@ -1,4 +1,3 @@
-using BRARINIA.ZENRELIA.Common.Network.TcpServer;
 using BRARINIA.ZENRELIA.Common.Tools;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.ControlUnitTexts;

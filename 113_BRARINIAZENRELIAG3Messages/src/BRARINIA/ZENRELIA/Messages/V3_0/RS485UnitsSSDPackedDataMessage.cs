@@ -1,4 +1,3 @@
-using BRARINIA.ZENRELIA.Common.Network.TcpServer;
 using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.Messages;
 using BRARINIA.ZENRELIA.Messages.V2_8;
@@ -66,7 +65,7 @@ namespace BRARINIA.ZENRELIA.Messages.V3_0
 
 		public override string  EventDescription {
 			get {
-                return string.Format(Resources.Resources.EventPatternDUPackedSSDMessage, this.DisplayUnit, this.ControlUnit, this.BlockId, this.NumberOfRepeatedBlocks, this.Data); 
+                return string.Format(Resources.EventPatternDUPackedSSDMessage, this.DisplayUnit, this.ControlUnit, this.BlockId, this.NumberOfRepeatedBlocks, this.Data); 
 			}
 		}
 		/// <summary>

@@ -24,13 +24,13 @@ namespace BRARINIA.ZENRELIA.Messages.V3_0
                 switch (this.Result)
                 {
                     case Reply.Success:
-                        return BRARINIA.ZENRELIA.Resources.Resources.GENERAL_Ok;
+                        return BRARINIA.ZENRELIA.Resources.GENERAL_Ok;
                     case Reply.Failure:
-                        return BRARINIA.ZENRELIA.Resources.Resources.Error;
+                        return BRARINIA.ZENRELIA.Resources.Error;
                     case Reply.ProductionSSDFault:
-                        return BRARINIA.ZENRELIA.Resources.Resources.ProductionSSDFault;
+                        return BRARINIA.ZENRELIA.Resources.ProductionSSDFault;
                     default:
-                        return BRARINIA.ZENRELIA.Resources.Resources.Error;
+                        return BRARINIA.ZENRELIA.Resources.Error;
                 }
             }
         }

@@ -1,0 +1,261 @@
+// Stand-in for an EBL fire-alarm control unit as its EBLnet server shows it on TCP/IP (the real
+// unit can't be had). It listens on 127.0.0.1, speaks the EBLnet text lines (hex frames, one a
+// line), states its protocol version, challenges the client for its licence key and checks the
+// answer (SHA-1 of key and challenge), answers the requests a client sends and raises the events a
+// caller asks for. The frames are built and read with the G3 message classes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.G3.Messages;
+using BRARINIA.ZENRELIA.IMsgDev;
+using BRARINIA.ZENRELIA.Types;
+
+namespace EBLControlUnit
+{
+    public class ControlUnitStandIn : IDisposable
+    {
+        private readonly TcpListener _Listener;
+        private readonly Thread _Thread;
+        private readonly IMessageFactory _Factory = new BRARINIA.ZENRELIA.G3.Messages.V3_7.MessageFactory();
+        private readonly List<IMessage> _Received = new List<IMessage>();
+        private readonly Random _Random = new Random();
+        private TcpClient _Client;
+        private string _Challenge;
+        private volatile bool _Stopping;
+
+        /// <summary>The licence key whose answers this unit accepts.</summary>
+        public string LicenseKey { get; set; }
+
+        /// <summary>The control unit number; it answers only requests for this unit.</summary>
+        public byte ControlUnit { get; set; } = 1;
+
+        /// <summary>The version the unit states first, e.g. "V3.7.0".</summary>
+        public string ProtocolVersion { get; set; } = "V3.7.0";
+
+        public byte MajorVersion { get; set; } = 3;
+
+        public byte MinorVersion { get; set; } = 7;
+
+        public uint SerialNumber { get; set; } = 4711;
+
+        public ushort MaxNoOfLoopUnits { get; set; } = 512;
+
+        /// <summary>
+        /// The units on each loop (key: loop number) as the check loop command reads them: byte n
+        /// is the type code of the unit at address n (0xFF: none), bytes 304 to 431 the serial
+        /// numbers of the short circuit isolators.
+        /// </summary>
+        public Dictionary<byte, byte[]> Loops { get; } = new Dictionary<byte, byte[]>();
+
+        public int Port => ((IPEndPoint)_Listener.LocalEndpoint).Port;
+
+        public bool LicenseAccepted { get; private set; }
+
+        /// <summary>The licence answers this unit has refused.</summary>
+        public int RefusedAnswers { get; private set; }
+
+        public event Action<IMessage> MessageReceived;
+
+        public ControlUnitStandIn(string licenseKey, int port = 0)
+        {
+            LicenseKey = licenseKey;
+            _Listener = new TcpListener(IPAddress.Loopback, port);
+            _Listener.Start();
+            _Thread = new Thread(Serve) { IsBackground = true, Name = "EBL control unit stand-in" };
+            _Thread.Start();
+        }
+
+        /// <summary>The messages received from the client, oldest first.</summary>
+        public List<IMessage> Received
+        {
+            get { lock (_Received) return _Received.ToList(); }
+        }
+
+        /// <summary>A fire alarm of the detector at zone/address (loop unit on loop, technical address).</summary>
+        public void RaiseFireAlarm(ushort zone, byte address, byte loop, byte technicalAddress)
+        {
+            Send(new AlarmPointFireMessage(ControlUnit, DateTime.Now, false, zone, address, ControlUnit, loop, technicalAddress, eAlarmSource.Detector, 0, 0));
+        }
+
+        /// <summary>
+        /// Sends a message to the connected client as a line of hex bytes: the frame without its
+        /// length byte and CRC, as an EBLnet server sends it.
+        /// </summary>
+        public void Send(IMessage M)
+        {
+            M.OriginId = ControlUnit;
+            WriteFrame(M.GetData());
+        }
+
+        private void WriteFrame(byte[] frame)
+        {
+            WriteLine(Tools.ToHexString(frame, 1, frame.Length - 2, true));
+        }
+
+        /// <summary>The message as a client reads the line this unit sends for it.</summary>
+        private IMessage AsRead(IMessage M)
+        {
+            byte[] frame = M.GetData();
+            byte[] line = new byte[frame.Length - 3];
+            Array.Copy(frame, 1, line, 0, line.Length);
+            return _Factory.CreateMessage(line);
+        }
+
+        private void WriteLine(string s)
+        {
+            byte[] data = Encoding.ASCII.GetBytes(s + "\r\n");
+            TcpClient client = _Client;
+            if (client != null)
+            {
+                lock (client)
+                {
+                    client.GetStream().Write(data, 0, data.Length);
+                }
+            }
+        }
+
+        private void Serve()
+        {
+            try
+            {
+                while (!_Stopping)
+                {
+                    _Client = _Listener.AcceptTcpClient();
+                    LicenseAccepted = false;
+                    try
+                    {
+                        WriteLine("Protocol Version is [" + ProtocolVersion + "]");
+                        SendChallenge();
+                        var reader = new System.IO.StreamReader(_Client.GetStream(), Encoding.ASCII);
+                        string line;
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            Handle(line.Trim());
+                        }
+                    }
+                    catch (System.IO.IOException)
+                    {
+                    }
+                    _Client.Close();
+                    _Client = null;
+                }
+            }
+            catch (SocketException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        private void SendChallenge()
+        {
+            _Challenge = _Random.Next(0x10000000, int.MaxValue).ToString("X8");
+            Send(_Factory.CreateLicenseKeyMessage(_Challenge));
+        }
+
+        /// <summary>
+        /// The answer a client with this unit's licence key gives: SHA-1 of the key followed by the
+        /// challenge as the client reads it from the challenge line, as hex.
+        /// </summary>
+        private string ExpectedAnswer()
+        {
+            IMessage challenge = AsRead(_Factory.CreateLicenseKeyMessage(_Challenge));
+            byte[] bytes = Encoding.ASCII.GetBytes(LicenseKey + _Factory.GetKeyFromLicenseKeyMessage(challenge));
+            using (var sha1 = SHA1.Create())
+            {
+                return BitConverter.ToString(sha1.ComputeHash(bytes)).Replace("-", "");
+            }
+        }
+
+        private void Handle(string line)
+        {
+            if (line.Length == 0)
+                return;
+            string hex = line.Replace(" ", "");
+            byte[] frame = new byte[hex.Length / 2];
+            for (int i = 0; i < frame.Length; i++)
+                frame[i] = Convert.ToByte(hex.Substring(2 * i, 2), 16);
+            // The client leaves out the CRC of its frames.
+            IMessage M = _Factory.CreateMessageNoCheck(frame);
+            if (M == null)
+                return;
+            lock (_Received)
+                _Received.Add(M);
+            MessageReceived?.Invoke(M);
+
+            if (_Factory.IsLicenseKeyMessage(M))
+            {
+                if (_Factory.GetKeyFromLicenseKeyMessage(M).Replace(" ", "") == ExpectedAnswer())
+                {
+                    LicenseAccepted = true;
+                    // A client starts the session with the unit's lists: the unit synchronises them.
+                    Send(new ReConnectStartMessage(ControlUnit));
+                    Send(new ReConnectEndMessage(ControlUnit));
+                }
+                else
+                {
+                    RefusedAnswers++;
+                    SendChallenge();
+                }
+                return;
+            }
+            if (!LicenseAccepted)
+                return;
+            Answer(M);
+        }
+
+        private void Answer(IMessage M)
+        {
+            if (M is PingRequest)
+            {
+                Send(new PingReply());
+            }
+            else if (M is SystemInformationRequest && M.GetControlUnitParameter() == ControlUnit)
+            {
+                Send(new SystemInformationReply(ControlUnit, DateTime.Now, false, ControlUnit, MajorVersion, MinorVersion, 0, 0, 0, 0, 0, MaxNoOfLoopUnits, 0, 0, 0));
+            }
+            else if (M is GetSerialNumberRequest && M.GetControlUnitParameter() == ControlUnit)
+            {
+                Send(new GetSerialNumberReplyMessage(ControlUnit) { SerialNumber = SerialNumber, MaxNoOfLoopUnits = MaxNoOfLoopUnits });
+            }
+            else if (M is CheckLoopRequest request && request.ControlUnit == ControlUnit && Loops.ContainsKey(request.Loop))
+            {
+                CheckLoop(request.Loop, Loops[request.Loop]);
+            }
+        }
+
+        /// <summary>
+        /// A check loop run: the loop is disabled while it is read, its 432 bytes go out in 27
+        /// replies of 16 bytes (sequence numbers 1 to 27), then the loop is enabled again.
+        /// </summary>
+        private void CheckLoop(byte loop, byte[] units)
+        {
+            Send(new LoopBlockedMessage(ControlUnit, DateTime.Now, false, ControlUnit, loop));
+            for (byte seq = 1; seq <= 27; seq++)
+            {
+                byte[] data = new byte[CheckLoopReply.ReplyLength];
+                Array.Copy(units, (seq - 1) * CheckLoopReply.ReplyLength, data, 0, data.Length);
+                var reply = new CheckLoopReply(ControlUnit, loop, data) { OriginId = ControlUnit };
+                // The sequence number follows control unit and loop in the frame.
+                byte[] frame = reply.GetData();
+                frame[3 + 8] = seq;
+                WriteFrame(frame);
+            }
+            Send(new LoopUnBlockedMessage(ControlUnit, DateTime.Now, false, ControlUnit, loop));
+        }
+
+        public void Dispose()
+        {
+            _Stopping = true;
+            _Listener.Stop();
+            _Client?.Close();
+        }
+    }
+}

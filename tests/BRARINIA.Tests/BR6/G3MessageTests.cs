@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using BRARINIA.ZENRELIA.Common.Tools;
+using BRARINIA.ZENRELIA.G3.Messages;
+using BRARINIA.ZENRELIA.Types;
+using FaultState = BRARINIA.ZENRELIA.IMsgDev.FaultState;
+using Xunit;
+
+namespace BRARINIA.Tests
+{
+    public class G3MessageTests
+    {
+        /// <summary>A frame: length/sequence byte, id (little endian), data, CRC16 of all before it.</summary>
+        internal static byte[] Frame(byte lengthAndSequence, ushort id, params byte[] data)
+        {
+            var b = new List<byte> { lengthAndSequence, (byte)id, (byte)(id >> 8) };
+            b.AddRange(data);
+            ushort crc = Tools.CRC16(b.ToArray(), 0, b.Count);
+            b.Add((byte)crc);
+            b.Add((byte)(crc >> 8));
+            return b.ToArray();
+        }
+
+        // Fire alarm from origin 5 at 2024-03-15 10:20:30, no user; zone 12 address 3, state 0 (fire),
+        // source 1, misc 0x10 (house alarm), technical number 1/2/7, algorithm 4, one pad byte.
+        internal static byte[] FireAlarmFrame()
+        {
+            uint ts = 24u << 26 | 3u << 22 | 15u << 17 | 10u << 12 | 20u << 6 | 30u;
+            return Frame(0x80 | 17, 1004, 5, (byte)ts, (byte)(ts >> 8), (byte)(ts >> 16), (byte)(ts >> 24), 0xFF,
+                12, 0, 3, 0, 1, 0x10, 1, 2, 7, 4, 0);
+        }
+
+        [Fact]
+        public void FireAlarmIsParsedFromItsBytesAndWrittenBackToThem()
+        {
+            byte[] frame = FireAlarmFrame();
+
+            var fire = Assert.IsType<AlarmPointFireMessage>(new BRARINIA.ZENRELIA.G3.Messages.V3_7.SerialMessageFactory().CreateMessage(frame));
+
+            Assert.Equal(1004, fire.ExtendedId);
+            Assert.Equal(1, fire.SequenceNumber);
+            Assert.Equal(5, fire.OriginId);
+            Assert.Equal(new DateTime(2024, 3, 15, 10, 20, 30), fire.TimeStamp);
+            Assert.Equal(12, fire.Zone);
+            Assert.Equal(3, fire.Address);
+            Assert.True(fire.HausAlarm);
+            Assert.False(fire.AcknowledgedAlarm);
+            Assert.Equal(eAlarmSource.MCP, fire.AlarmSource);
+            Assert.Equal(12007, fire.TechNo.ToInt());
+            Assert.Equal(4, fire.Algorithm);
+            Assert.Equal(frame, fire.GetData());
+        }
+
+        [Fact]
+        public void FactoryPicksTheClassByIdAndVersion()
+        {
+            // Technical warning 7 on (id 2200) with the flag, log category and EMEX bytes of the newer versions.
+            byte[] frame = Frame(11, 2200, 5, 0, 0, 0, 0, 0xFF, 7, 0, 0x05, 1, 2);
+
+            Assert.Equal(typeof(TechnicalWarningActivateEvent), new BRARINIA.ZENRELIA.G3.Messages.V2_5.SerialMessageFactory().CreateMessage(frame).GetType());
+            var v28 = new BRARINIA.ZENRELIA.G3.Messages.V2_8.SerialMessageFactory().CreateMessage(frame);
+            Assert.Equal(typeof(BRARINIA.ZENRELIA.G3.Messages.V2_8.TechnicalWarningActivateEvent), v28.GetType());
+            Assert.True(((BRARINIA.ZENRELIA.G3.Messages.V2_8.TechnicalWarningActivateEvent)v28).Buzzer);
+            Assert.Equal(typeof(BRARINIA.ZENRELIA.G3.Messages.V3_7.TechnicalWarningActivateEvent), new BRARINIA.ZENRELIA.G3.Messages.V3_7.SerialMessageFactory().CreateMessage(frame).GetType());
+
+            // Version 3.6 reads the with-text fire alarm (id 1001); an older version passes the id on as plain data.
+            Assert.IsType<DataMessage>(new BRARINIA.ZENRELIA.G3.Messages.V3_5.SerialMessageFactory().CreateMessage(Frame(7, 1001, 5, 0, 0, 0, 0, 0xFF, 0)));
+        }
+
+        [Fact]
+        public void DamagedFramesAreReportedAsMessages()
+        {
+            var factory = new BRARINIA.ZENRELIA.G3.Messages.V3_7.SerialMessageFactory();
+            byte[] frame = FireAlarmFrame();
+            frame[10] ^= 0x01;
+
+            Assert.IsType<CRC16FaultMessage>(factory.CreateMessage(frame));
+            Assert.IsType<OddLengthMessage>(factory.CreateMessage(Frame(2, 1004, 0, 0)));
+        }
+
+        [Fact]
+        public void FaultIdsGiveTheFaultState()
+        {
+            var factory = new BRARINIA.ZENRELIA.G3.Messages.V3_7.SerialMessageFactory();
+            // Two-alarm-points loop unit fault: ids 1720, 1721, 1722 are active, serviced, acknowledged.
+            byte[] data = { 5, 0, 0, 0, 0, 0xFF, 0, 1, 2, 7, 0, 12, 0, 3, 13, 0, 4 };
+            var states = new List<FaultState>();
+            for (ushort id = 1720; id <= 1722; id++)
+            {
+                states.Add(Assert.IsAssignableFrom<BRARINIA.ZENRELIA.IMsgDev.IFaultMessage>(factory.CreateMessage(Frame(17, id, data))).State);
+            }
+
+            Assert.Equal(new[] { FaultState.Activated, FaultState.Serviced, FaultState.Acknowledged }, states.ToArray());
+        }
+    }
+}
