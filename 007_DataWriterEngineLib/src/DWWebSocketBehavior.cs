@@ -162,7 +162,7 @@ namespace DataWriterEngineLib
 			}
 		}
 
-		public void CloseWSOfDWSession(string sessionId, ushort code = 500, string reason = "Communication error.")
+		public void CloseWSOfDWSession(string sessionId, ushort code = (ushort)CloseStatusCode.ServerError, string reason = "Communication error.")
 		{
 			var ws_ids = DWWebSocketBehavior.Sessions[WSName].Where(s => s.Value == sessionId).Select(s => s.Key).ToArray();
 			foreach (string id in ws_ids)
@@ -204,7 +204,7 @@ namespace DataWriterEngineLib
 				log.Error("OnMessage error.", ex);
 				if (!string.IsNullOrEmpty(ID))
 				{
-					Sessions.CloseSession(this.ID, (ushort)500, ex.Message);
+					Sessions.CloseSession(this.ID, (ushort)CloseStatusCode.ServerError, ex.Message);
 				}
 
 				// Called after this socket has been closed. If this ID is still mapped, OnClose

@@ -128,7 +128,7 @@ namespace DataWriterEngineLib
         {
             if (this.wsBehavior != null && !string.IsNullOrEmpty(this.sessionId))
             {
-                wsBehavior.CloseWSOfDWSession(this.sessionId, 500, "Communication error.");
+                wsBehavior.CloseWSOfDWSession(this.sessionId, 1011, "Communication error.");
             }
         }
         /// <summary>

@@ -28,7 +28,17 @@ namespace DataWriterEngineLib
 		protected void InitProxy(string uri, C callbacks, WebSocketSharp.Net.ClientSslConfiguration sslConfig = null)
 		{
 			client = new WebSocket(uri);
-			if (sslConfig != null) { client.SslConfiguration = sslConfig; }
+			if (sslConfig != null)
+			{
+				// This websocket-sharp build only hands out its own SSL settings, so they are copied in.
+				var ssl = client.SslConfiguration;
+				ssl.TargetHost = sslConfig.TargetHost;
+				ssl.ClientCertificates = sslConfig.ClientCertificates;
+				ssl.EnabledSslProtocols = sslConfig.EnabledSslProtocols;
+				ssl.CheckCertificateRevocation = sslConfig.CheckCertificateRevocation;
+				ssl.ClientCertificateSelectionCallback = sslConfig.ClientCertificateSelectionCallback;
+				ssl.ServerCertificateValidationCallback = sslConfig.ServerCertificateValidationCallback;
+			}
 			client.OnMessage += client_OnMessage;
 			client.OnOpen += client_OnOpen;
 			client.OnError += client_OnError;
@@ -58,6 +68,7 @@ namespace DataWriterEngineLib
 		private void client_OnClose(object sender, CloseEventArgs e)
 		{
 			log.Info(string.Format("WebSocket connection closed: {0}", e.Reason));
+			if (this.view != null) { this.view.NotifyConnectionClosed(typeof(T)); }
 		}
 
 		private void client_OnError(object sender, WebSocketSharp.ErrorEventArgs e)

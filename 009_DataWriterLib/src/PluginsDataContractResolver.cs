@@ -30,6 +30,14 @@ namespace DataWriterLib
             if (type != null)
                 return type;
 
+            // A class of the program named by its data contract (met under a base type before its own member).
+            const string DataContractNamespace = "http://schemas.datacontract.org/2004/07/";
+            if (typeNamespace.StartsWith(DataContractNamespace))
+            {
+                string fullName = typeNamespace.Substring(DataContractNamespace.Length) + "." + typeName;
+                return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(fullName)).FirstOrDefault(t => t != null);
+            }
+
             Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == typeNamespace);
             if (assembly == null)
             {

@@ -18,6 +18,8 @@ namespace DataWriterSelfUILib
     [DataContract]
     public abstract class WorkController : DWObject<WorkController>
     {
+        protected static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(WorkController));
+
         protected WorkController()
         {
             FieldContainer = new Dictionary<string, object>();

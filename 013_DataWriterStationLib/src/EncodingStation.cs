@@ -436,10 +436,10 @@ namespace DataWriterStationLib
                         // The URI host is the expected server certificate name. SslProtocols.Tls
                         // is the only enabled protocol, and the last argument turns on certificate
                         // revocation checking.
-                        sslConfig = new ClientSslConfiguration(uri.Host,
-                                                               certCollection,
-                                                               System.Security.Authentication.SslProtocols.Tls,
-                                                               true) {
+                        sslConfig = new ClientSslConfiguration(uri.Host) {
+                                        ClientCertificates = certCollection,
+                                        EnabledSslProtocols = System.Security.Authentication.SslProtocols.Tls,
+                                        CheckCertificateRevocation = true,
                                         ClientCertificateSelectionCallback = SelectLocalCertificate
                                     };
                     }

@@ -58,7 +58,7 @@ namespace DataWriterUILib
 
 		private void InitDataTemplateList()
 		{
-			DataTemplateQueryDb dataTemplateQueryDb = DataWriterLib.Database.DbLayerQueryFactory.GetSingletonInstance().CreateDataTemplateQueryDb();
+			IDataTemplateQueryDb dataTemplateQueryDb = DataWriterLib.Database.DbLayerQueryFactory.GetSingletonInstance().CreateDataTemplateQueryDb();
 			IEnumerable<DataTemplate> dataTemplates = dataTemplateQueryDb.GetAllDataTemplates();
 
 			// Cleared first so that entering the interface again does not duplicate rows.
@@ -195,7 +195,7 @@ namespace DataWriterUILib
 
 		protected void InitCryptoOperationList()
 		{
-			CryptoOperationQueryDb cryptoOperationQueryDb = DbLayerQueryFactory.GetSingletonInstance().CreateCryptoOperationQueryDb();
+			ICryptoOperationQueryDb cryptoOperationQueryDb = DbLayerQueryFactory.GetSingletonInstance().CreateCryptoOperationQueryDb();
 			IEnumerable<CryptoOperation> cryptoOperations = cryptoOperationQueryDb.GetAll();
 
 			// Both sub-menus are emptied and rebuilt from the database after every change. Each

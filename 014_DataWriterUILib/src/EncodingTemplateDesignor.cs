@@ -17,7 +17,6 @@ using DataWriterReaderLib;
 using DataWriterLib;
 using DataWriterLib.Chip;
 using DataWriterLib.Service;
-using DataWriterLib.Data;
 using DataWriterLib.ConfigurationStorage;
 
 using DataWriter.DbLayer;

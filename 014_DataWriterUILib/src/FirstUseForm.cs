@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using CommonLib;
-using DataWriterEntryPointLib.DataWriterLicenseHelper;
+using static DataWriterEntryPointLib.DataWriterLicenseHelper;
 using DataWriterLib;
 using DataWriterReaderLib;
 using DevExpress.Utils;

@@ -50,7 +50,7 @@ namespace DataWriterUILib
             lbAssociatedTemplates.Items.AddRange(group.TemplatePermissions.ToArray());
 
             var encodingDb = DbLayerQueryFactory.GetSingletonInstance().CreateEncodingTemplateQueryDb();
-			List<EncodingTemplate> allTemplates = encodingDb.GetAllTemplates();
+			List<EncodingTemplate> allTemplates = new List<EncodingTemplate>(encodingDb.GetAllTemplates());
 			
 			// A template already associated with the group is left out, so the two lists never
 			// hold the same template.

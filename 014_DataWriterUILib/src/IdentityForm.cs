@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DataWriter.DbLayer;
 using DataWriterLib.Database;
 using DataWriterLib.Identification;
-using DataWriterLib.Util;
 using DataWriterUILib.Properties;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -8,7 +8,6 @@ using DataWriterLib.DataSource;
 using DataWriter.DbLayer;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
-using DataWriter.DbLayer.UI;
 using DataWriterLib.Database;
 
 namespace DataWriterUILib

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using DataWriter.Printing.Manager;
 using DataWriterLib;
+using DWRunMode = DataWriterLib.RunMode;
 using DataWriterReaderLib;
 using DataWriterSelfUILib;
 using DataWriterStationLib;

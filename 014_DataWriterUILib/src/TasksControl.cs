@@ -34,6 +34,7 @@ using DataWriterStationLib;
 using DataWriterLib.Process;
 using DataBaseTools.GUI;
 using DataWriterLib.Database;
+using TaskState = DataWriterLib.TaskState;
 
 namespace DataWriterUILib
 {

@@ -154,7 +154,7 @@ namespace DevExpress.Utils
     public class ImageCollectionStreamer { }
 
     /// <summary>A list of images, filled by the designer with InsertImage.</summary>
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         private readonly ImageList list = new ImageList();
 
@@ -177,6 +177,11 @@ namespace DevExpress.Utils
             if (index >= list.Images.Count) list.Images.Add(name, image);
             else list.Images[index] = image;
         }
+
+        public void InsertImage(Image image, string name, Type resourceType, int index, string resourceName) { InsertImage(image, name, resourceType, index); }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         protected override void Dispose(bool disposing)
         {

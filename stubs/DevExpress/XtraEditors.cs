@@ -346,8 +346,11 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
-    public class SplitContainerControl : SplitContainer
+    public class SplitContainerControl : SplitContainer, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         public bool Horizontal
         {
             get { return Orientation == Orientation.Vertical; }
@@ -700,13 +703,23 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MinValue
         {
             get { return minValue; }
-            set { minValue = value; if (Spin != null) Spin.Minimum = value; }
+            set { minValue = value; ApplyRange(); }
         }
 
         public decimal MaxValue
         {
             get { return maxValue; }
-            set { maxValue = value; if (Spin != null) Spin.Maximum = value; }
+            set { maxValue = value; ApplyRange(); }
+        }
+
+        /// <summary>MinValue and MaxValue both 0 (the default) mean no limits; a MaxValue below MinValue leaves no upper limit.</summary>
+        private void ApplyRange()
+        {
+            if (Spin == null) return;
+            bool unlimited = minValue == 0 && maxValue == 0;
+            Spin.Maximum = decimal.MaxValue;
+            Spin.Minimum = unlimited ? decimal.MinValue : minValue;
+            if (!unlimited && maxValue >= minValue) Spin.Maximum = maxValue;
         }
 
         public bool IsFloatValue
@@ -715,11 +728,7 @@ namespace DevExpress.XtraEditors.Repository
             set { isFloatValue = value; if (Spin != null) Spin.DecimalPlaces = value ? 2 : 0; }
         }
 
-        protected override void OnAttached()
-        {
-            minValue = Spin.Minimum;
-            maxValue = Spin.Maximum;
-        }
+        protected override void OnAttached() { ApplyRange(); }
     }
 
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit { }

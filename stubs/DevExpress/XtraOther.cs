@@ -328,12 +328,14 @@ namespace DevExpress.XtraCharts
 
     public class Diagram { }
 
-    public class XYDiagram : Diagram
+    public class XYDiagram : Diagram, ISupportInitialize
     {
         public XYDiagram() { AxisX = new Axis(); AxisY = new Axis(); }
         public Axis AxisX { get; private set; }
         public Axis AxisY { get; private set; }
         public bool EnableAxisXScrolling { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     public class SeriesViewBase : ISupportInitialize

@@ -22,8 +22,6 @@ namespace DataWriterLib.Process
     [Table("LocalWorkControllers")]
     public class LocalWorkController : WorkController
     {
-        protected static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(LocalWorkController));
-
         /// <summary>
         /// Shared by every instance and reused by each Authenticate call; task listing filters on
         /// this user, not on AuthenticatedUser.
