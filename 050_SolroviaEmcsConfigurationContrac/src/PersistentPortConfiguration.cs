@@ -1,6 +1,7 @@
 namespace Solrovia.Emcs.ConfigurationContracts
 {
     using System;
+    using System.Collections.Generic;
     using System.Globalization;
 
     /// <summary>
@@ -15,7 +16,7 @@ namespace Solrovia.Emcs.ConfigurationContracts
 
         private static readonly string[] keys = { SendOfflineEventToMessageBusKey };
 
-        public PersistentPortConfiguration(ConfigurationDictionary data)
+        public PersistentPortConfiguration(IDictionary<string, object> data)
         {
             object value;
             if (data != null && data.TryGetValue(SendOfflineEventToMessageBusKey, out value) && value != null)

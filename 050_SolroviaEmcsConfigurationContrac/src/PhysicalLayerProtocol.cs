@@ -35,6 +35,16 @@ namespace Solrovia.Emcs.ConfigurationContracts
         Icmp = 4,
 
         /// <summary>
+        /// UDP/IP datagrams (no physical layer is written for it).
+        /// </summary>
+        UdpIP = 5,
+
+        /// <summary>
+        /// TCP/IP listener that the devices connect to.
+        /// </summary>
+        TcpIPListener = 6,
+
+        /// <summary>
         /// Unit test protocol.
         /// </summary>
         UnitTest = 255

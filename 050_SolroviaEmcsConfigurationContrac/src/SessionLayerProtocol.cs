@@ -22,6 +22,11 @@ namespace Solrovia.Emcs.ConfigurationContracts
         /// <summary>
         /// Solrovia 1000 session layer protocol.
         /// </summary>
-        Zendenex = 2
+        Zendenex = 2,
+
+        /// <summary>
+        /// Version 2 session layer protocol (no session layer is written for it).
+        /// </summary>
+        V2 = 3
     }
 }

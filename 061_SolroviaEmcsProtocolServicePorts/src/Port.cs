@@ -215,7 +215,7 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                     int dCounter = 0;
                     // Waits at most 20 polls of 100 ms, about 2 seconds, for the connection to
                     // reach NotConnected. After that it logs an error and continues without it.
-                    while (this.permanentConnection.ConnectionStatus != ConnectionStatus.NotConnected)
+                    while (this.permanentConnection.ConnectionStatus != ConnectionState.Disconnected)
                     {
                         System.Threading.Thread.Sleep(100);
                         dCounter++;

@@ -150,12 +150,12 @@ namespace Solrovia.Emcs.ProtocolService.Ports
 
             switch (this.linkProtocol)
             {
-                case LinkLayerProtocol.EPCP:
+                case LinkLayerProtocol.Epcp:
                     // The link configuration type depends on the physical protocol, which is why
                     // the physical protocol is read before this switch. This choice must mirror
                     // the EPCP case in the data constructor so the stored object is read back as
                     // the same type.
-                    if (this.PhysicalProtocol == PhysicalLayerProtocol.TCP_IP)
+                    if (this.PhysicalProtocol == PhysicalLayerProtocol.TcpIP)
                     {
                         this.linkConfiguration = (SerialOverIPConfiguration<EpcpConfiguration>)info.GetValue(linkConfigurationTag, typeof(SerialOverIPConfiguration<EpcpConfiguration>));
                     }
@@ -204,6 +204,15 @@ namespace Solrovia.Emcs.ProtocolService.Ports
             this.upperQueueThreshold = info.GetInt32(upperQueueThresholdTag);
             this.lowerQueueThreshold = info.GetInt32(lowerQueueThresholdTag);
             this.CustomSubscriptionTemplateXml = info.GetString(customSubscriptionTemplateXMLTag);
+        }
+
+        /// <summary>
+        /// The settings of a port as the protocol service's consumers read them (site ranges,
+        /// permanent address, queue and subscription settings); no protocol service id is given.
+        /// </summary>
+        public PortConfiguration(Dictionary<string, object> data, int port, ushort systemId)
+            : this(data, port, systemId, 0)
+        {
         }
 
         /// <summary>
@@ -432,7 +441,8 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                     this.physicalConfiguration = new SerialConfiguration(data);
                     break;
 
-                case PhysicalLayerProtocol.TCP_IP:
+                case PhysicalLayerProtocol.TcpIP:
+                case PhysicalLayerProtocol.TcpIPListener:
                     this.physicalConfiguration = new TcpIPConfiguration(data);
                     break;
 
@@ -446,10 +456,10 @@ namespace Solrovia.Emcs.ProtocolService.Ports
 
             switch (this.linkProtocol)
             {
-                case LinkLayerProtocol.EPCP:
+                case LinkLayerProtocol.Epcp:
                     // EPCP over TCP/IP wraps the EPCP settings in a serial-over-IP configuration.
                     // Any other physical protocol uses the EPCP settings directly.
-                    if (this.physicalProtocol == PhysicalLayerProtocol.TCP_IP)
+                    if (this.physicalProtocol == PhysicalLayerProtocol.TcpIP)
                     {
                         this.linkConfiguration = new SerialOverIPConfiguration<EpcpConfiguration>(data, new EpcpConfiguration(data));
                     }
@@ -493,7 +503,7 @@ namespace Solrovia.Emcs.ProtocolService.Ports
             // A message format without a case leaves messageFormatConfiguration null.
             switch (this.messageFormat)
             {
-                case MessageFormat.DigitalReceiverExternalFormat:
+                case MessageFormat.DigitalReceiver:
                     this.messageFormatConfiguration = new DigitalReceiverConfiguration(data);
                     break;
 
@@ -502,11 +512,11 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                     this.messageFormatConfiguration = new ZendenexConfiguration(data) { ProtocolServiceId = protocolServiceId };
                     break;
 
-                case MessageFormat.ApplicationInterface:
+                case MessageFormat.ApplicationInterfaceV1:
                     this.messageFormatConfiguration = new ApplicationInterfaceConfiguration(data);
                     break;
 
-                case MessageFormat.RedcareApplicationInterface:
+                case MessageFormat.Redcare:
                     this.messageFormatConfiguration = new RedcareConfiguration(data);
                     break;
 

@@ -430,7 +430,7 @@ namespace Solrovia.Emcs.ProtocolService.Ports
         {
             // HasSentCommand only ever becomes true; it is set before sending, so it stays true
             // even when the send fails or throws.
-            if (message.Message.Type == MessageType.PhysicalCommand)
+            if (message.Message.Type == MessageType.Command)
             {
                 HasSentCommand = true;
             }

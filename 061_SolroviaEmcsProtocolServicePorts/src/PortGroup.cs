@@ -195,13 +195,13 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                 // Determine whether this port is a TCP client based on link layer and external connection address
                 switch (portConfiguration.PhysicalProtocol)
                 {
-                    case PhysicalLayerProtocol.SerialOverTcpIP:
+                    case PhysicalLayerProtocol.TcpIP:
                         {
                             // Serial over TCP counts as a client port unless the link layer is
                             // Ack, Epcp or None and a non-empty external connection IP address is
                             // configured, in which case it is permanent.
                             isTcpClientPort = true;
-                            if (portConfiguration.LinkProtocol == LinkLayerProtocol.Ack ||
+                            if (portConfiguration.LinkProtocol == LinkLayerProtocol.DigitalReceiver ||
                                  portConfiguration.LinkProtocol == LinkLayerProtocol.Epcp ||
                                  portConfiguration.LinkProtocol == LinkLayerProtocol.None)
                             {
@@ -219,7 +219,7 @@ namespace Solrovia.Emcs.ProtocolService.Ports
 
                             break;
                         }
-                    case PhysicalLayerProtocol.SerialPort:
+                    case PhysicalLayerProtocol.Serial:
                         {
                             isTcpClientPort = false;
                             break;
@@ -231,7 +231,7 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                             break;
                         }
 
-                    case PhysicalLayerProtocol.PermanentConnection:
+                    case PhysicalLayerProtocol.None:
                         {
                             isTcpClientPort = false;
                             break;

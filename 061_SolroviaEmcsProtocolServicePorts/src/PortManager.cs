@@ -94,13 +94,13 @@ namespace Solrovia.Emcs.ProtocolService.Ports
             PortPerformanceCategoryBase counterCreator;
 
             counterCreator = new TransparentCounters();
-            sessionCounters.Add(SessionLayerProtocol.Transparent, counterCreator);
+            sessionCounters.Add(SessionLayerProtocol.None, counterCreator);
 
             counterCreator = new Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.OpenSolroviaCounters();
             sessionCounters.Add(SessionLayerProtocol.OpenSolrovia, counterCreator);
 
             counterCreator = new TransparentCounters();
-            linkCounters.Add(LinkLayerProtocol.Transparent, counterCreator);
+            linkCounters.Add(LinkLayerProtocol.None, counterCreator);
 
             counterCreator = new Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol.EpcpCounters();
             linkCounters.Add(LinkLayerProtocol.Epcp, counterCreator);
@@ -115,19 +115,19 @@ namespace Solrovia.Emcs.ProtocolService.Ports
             linkCounters.Add(LinkLayerProtocol.IxneDex, counterCreator);
 
             counterCreator = new TransparentCounters();
-            physicalCounters.Add(PhysicalLayerProtocol.Transparent, counterCreator);
+            physicalCounters.Add(PhysicalLayerProtocol.None, counterCreator);
 
             counterCreator = new Solrovia.Emcs.ProtocolService.PhysicalLayer.SerialCounters();
             physicalCounters.Add(PhysicalLayerProtocol.Serial, counterCreator);
 
             counterCreator = new Solrovia.Emcs.ProtocolService.PhysicalLayer.TcpIPCounters();
-            physicalCounters.Add(PhysicalLayerProtocol.TcpIp, counterCreator);
+            physicalCounters.Add(PhysicalLayerProtocol.TcpIP, counterCreator);
 
             counterCreator = new Solrovia.Emcs.ProtocolService.PhysicalLayer.DialupCounters();
             physicalCounters.Add(PhysicalLayerProtocol.Dialup, counterCreator);
 
             counterCreator = new Solrovia.Emcs.ProtocolService.CommonProtocol.TransparentCounters();
-            physicalCounters.Add(PhysicalLayerProtocol.Dummy, counterCreator);
+            physicalCounters.Add(PhysicalLayerProtocol.UnitTest, counterCreator);
 
 
             //translate
@@ -355,11 +355,11 @@ namespace Solrovia.Emcs.ProtocolService.Ports
             if (!configuration.Enabled)
                 return false;
             
-            if (configuration.PhysicalProtocol == PhysicalLayerProtocol.Transparent)
+            if (configuration.PhysicalProtocol == PhysicalLayerProtocol.None)
                 return false;
 
             // Must have a session layer or a link layer
-            if (configuration.SessionProtocol == SessionLayerProtocol.Transparent && configuration.LinkProtocol == LinkLayerProtocol.Transparent)
+            if (configuration.SessionProtocol == SessionLayerProtocol.None && configuration.LinkProtocol == LinkLayerProtocol.None)
                 return false;
 
             return true;
@@ -390,12 +390,12 @@ namespace Solrovia.Emcs.ProtocolService.Ports
             }
             // ApplicationInterfaceV1 ports are exempt from both layer checks. Any other format
             // needs a real physical layer and at least one of a session or link layer.
-            if (configuration.PhysicalProtocol == PhysicalLayerProtocol.Transparent && configuration.MessageFormat != MessageFormat.ApplicationInterfaceV1)
+            if (configuration.PhysicalProtocol == PhysicalLayerProtocol.None && configuration.MessageFormat != MessageFormat.ApplicationInterfaceV1)
             {
                 log.ErrorFormat("portId={0} PsId={1} Invalid port physical protocol configuration :{2} ", portId, protocolServiceId, configuration.PhysicalProtocol);
                 return null;
             }
-            if (configuration.SessionProtocol == SessionLayerProtocol.Transparent && configuration.LinkProtocol == LinkLayerProtocol.Transparent && configuration.MessageFormat != MessageFormat.ApplicationInterfaceV1)
+            if (configuration.SessionProtocol == SessionLayerProtocol.None && configuration.LinkProtocol == LinkLayerProtocol.None && configuration.MessageFormat != MessageFormat.ApplicationInterfaceV1)
             {
                 log.ErrorFormat("portId={0} PsId={1} Invalid port session/link protocol configuration : {2} , {3}", portId, protocolServiceId, configuration.SessionProtocol, configuration.LinkProtocol);
                 return null;
@@ -620,10 +620,10 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                     }
 
 
-                    if (linkCounters.ContainsKey(LinkLayerProtocol.Transparent))
+                    if (linkCounters.ContainsKey(LinkLayerProtocol.None))
                     {
-                        categoryForDispose = linkCounters[LinkLayerProtocol.Transparent];
-                        linkCounters.Remove(LinkLayerProtocol.Transparent);
+                        categoryForDispose = linkCounters[LinkLayerProtocol.None];
+                        linkCounters.Remove(LinkLayerProtocol.None);
                         if (categoryForDispose != null)
                             categoryForDispose.Dispose();
                     }
@@ -644,10 +644,10 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                             categoryForDispose.Dispose();
                     }
 
-                    if (physicalCounters.ContainsKey(PhysicalLayerProtocol.TcpIp))
+                    if (physicalCounters.ContainsKey(PhysicalLayerProtocol.TcpIP))
                     {
-                        categoryForDispose = physicalCounters[PhysicalLayerProtocol.TcpIp];
-                        physicalCounters.Remove(PhysicalLayerProtocol.TcpIp);
+                        categoryForDispose = physicalCounters[PhysicalLayerProtocol.TcpIP];
+                        physicalCounters.Remove(PhysicalLayerProtocol.TcpIP);
                         if (categoryForDispose != null)
                             categoryForDispose.Dispose();
                     }

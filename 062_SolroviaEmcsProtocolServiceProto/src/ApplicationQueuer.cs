@@ -209,8 +209,8 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
                         string.Empty,
                         string.Empty,
                         null,
-                        ServerEventType.FlowControl,
-                        false);
+                        ServerEventType.Xoff,
+                        false, MessageFormat.None, null);
 
                     // The flow-control event goes up through the data receiver immediately and is
                     // not queued, so it gets past the backlog it reports.
@@ -241,8 +241,8 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
                         string.Empty,
                         string.Empty,
                         null,
-                        ServerEventType.FlowControl,
-                        true);
+                        ServerEventType.Xoff,
+                        true, MessageFormat.None, null);
 
                     this.ReceiveMessage(xonMessage);
 

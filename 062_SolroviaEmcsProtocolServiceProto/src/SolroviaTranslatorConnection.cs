@@ -54,9 +54,9 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
 
             switch (configurationList.GetControllerType(destinationAddress))
             {
-                // Only R40C controllers use ASN.1; every other controller type defaults to the
+                // Only 8003 controllers use ASN.1; every other controller type defaults to the
                 // legacy format.
-                case Messaging.Enums.ControllerType.R40C:
+                case Messaging.Enums.ControllerType.Solrovia8003:
                     format = MessageFormat.ASN1;
                     break;
                 default:

@@ -93,10 +93,10 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
             // NotProcessed, and nothing is sent.
             switch (sendMessage.Type)
             {
-                case MessageType.Status:
+                case MessageType.Command:
                     sendType = ProtocolMessageType.StatusCommand;
                     break;
-                case MessageType.Normal:
+                case MessageType.Event:
                     sendType = ProtocolMessageType.StatusResponse;
                     break;
                 case MessageType.Response:
@@ -129,7 +129,7 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
 		            // With the UnisonJson encoding, a configuration change made by a user (UserId
 		            // other than -1) is preceded by a synthetic area logon event. This lets the
 		            // receiver attribute the change.
-		            if (Translator.Encoding == MessageFormat.UnisonJson && sendMessage.Type == MessageType.Normal)
+		            if (Translator.Encoding == MessageFormat.UnisonJson && sendMessage.Type == MessageType.Event)
 		            {
 		                ControllerConfigurationChangeEvent changeMessage = sendMessage as ControllerConfigurationChangeEvent;
 		                if (changeMessage != null && (changeMessage.UserId != -1))
@@ -206,8 +206,8 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
                 changeMessage.ObjectLocation,
                 changeMessage.Cause,
                 null,  // outputs
-                AreaEventType.AreaLogon,
-                false);
+                AreaEventType.UserLogOn,
+                false, MessageFormat.None, null);
 
             logonMessage.UserId = changeMessage.UserId;
             logonMessage.OriginUserType = changeMessage.OriginUserType;
@@ -438,7 +438,7 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
                 {
                     // Reverse lookup of the receiver's address. The site number is that address's
                     // NodeId.
-                    int siteNumber = connectList.First(l => l.Value == connection).Key.NodeId;
+                    uint siteNumber = connectList.First(l => l.Value == connection).Key.NodeId;
 
                     log.Fine(siteNumber, -1, MessageDirection.Incoming, () => string.Format("messageType={0}; customSubType={1}; Physical connection established, targetIP: {2}, site number: {3}", "Custom", "connected", data.PhysicalAddress, siteNumber));
                 }
@@ -487,7 +487,7 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
 		        case ProtocolMessageType.ControllerConnected:
 		            if (sessionLayerMessage != null)
                     {
-                        var receivedMessage = new ControllerEventMessage(sessionLayerMessage.RemoteAddress, sessionLayerMessage.RemoteAddress, DateTime.UtcNow, (uint)sessionLayerMessage.RemoteAddress.ObjectId, "", "", CauseType.NotSet, null, ControllerEventType.ControllerConnected);
+                        var receivedMessage = new ControllerEventMessage(sessionLayerMessage.RemoteAddress, sessionLayerMessage.RemoteAddress, DateTime.UtcNow, (uint)sessionLayerMessage.RemoteAddress.ObjectId, "", "", CauseType.NotSet, null, ControllerEventType.Connected, false, MessageFormat.None, null);
 		                // Synthetic connect event, kept out of the message log.
 		                receivedMessage.DoNotLog = true;
                         dataHandled = receiveMessage(new IncomingMessage(receivedMessage), false);
@@ -597,7 +597,7 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
                             {
                                 var statusResponse = new OutgoingMessage(
                                                         new ResponseMessage(new LogicalAddress(0, NodeType.Session, 1),
-                                                                            sessionLayerMessage.RemoteAddress, sessionLayerMessage.SequenceId, MessageType.Normal, null, string.Empty));
+                                                                            sessionLayerMessage.RemoteAddress, sessionLayerMessage.SequenceId, MessageType.Event, null, string.Empty), null, sessionLayerMessage.RemoteAddress);
                                 Send(statusResponse, false); 
                             }
                         }

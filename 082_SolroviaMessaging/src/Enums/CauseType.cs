@@ -173,5 +173,8 @@ namespace Solrovia.Messaging.Enums
 
         // Name the OpenSolrovia session layer (063) uses.
         NotApplicable = None,
+
+        // Name the application queuer (062) uses for its flow-control events.
+        Other = 113,
     }
 }

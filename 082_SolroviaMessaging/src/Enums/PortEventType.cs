@@ -156,5 +156,11 @@ namespace Solrovia.Messaging.Enums
         // Names the operator commands (037) use.
         Down = 39,
         Up = 40,
+
+        // Names the ports (061) report for the port events of their layers.
+        PortFailed = 41,
+        Standby = 42,
+        RemoteXoff = 43,
+        SoftwareReset = 44,
     }
 }

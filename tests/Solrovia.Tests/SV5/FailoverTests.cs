@@ -41,12 +41,12 @@ namespace Solrovia.Tests
                 // B has the better priority: it takes over and A falls back to stand-by.
                 b.StartHeartbeat("B");
                 Assert.True(waitUntil(() => b.ClusterRole == FailoverClusterRank.IsPrimaryRank && a.ClusterRole == FailoverClusterRank.Normal));
-                Assert.Equal(1, aStandby);
+                Assert.True(waitUntil(() => Volatile.Read(ref aStandby) == 1));
 
                 // B's heartbeats stop: after its time-out A is elected again.
                 b.StopHeartbeat();
                 Assert.True(waitUntil(() => a.ClusterRole == FailoverClusterRank.IsPrimaryRank));
-                Assert.Equal(2, aElected);
+                Assert.True(waitUntil(() => Volatile.Read(ref aElected) == 2));
             }
             finally
             {
