@@ -12,6 +12,8 @@ using DataWriterStationLib;
 using DataWriterLib;
 using DataWriterLib.Database;
 using DataWriterReaderLib;
+using DataWriterEntryPointLib;
+using EncodeRunMode = DataWriterLib.RunMode;
 
 namespace DataWriterSDK
 {

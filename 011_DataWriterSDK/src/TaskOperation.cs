@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using DataWriterLib;
-using DataWriterLib.ReaderDevice;
 
 using DataWriterLib.Database;
 using DataWriterEntryPointLib;

@@ -331,6 +331,18 @@ namespace DataWriter.Db.Entity.SQLCompact
                     return;
                 loaded.Remove(id);
                 deleted.Add(id);
+                // As cascading deletes: the objects of its lists that still point back to it go with it.
+                foreach (MappedProperty collection in EntityMap.Get(entity.GetType()).Of(MemberKind.Collection).Where(c => c.Inverse != null))
+                {
+                    var items = collection.Get(entity) as IEnumerable;
+                    if (items == null)
+                        continue;
+                    foreach (object item in items.Cast<object>().ToList())
+                    {
+                        if (item != null && collection.Inverse.Get(item) == entity && !deleted.Contains(EntityMap.GetId(item)))
+                            Delete(item, false);
+                    }
+                }
                 if (save)
                     Write(new List<object>());
             }
@@ -433,6 +445,7 @@ namespace DataWriter.Db.Entity.SQLCompact
                     }
                     loaded[id] = entity;
                     factory.BindLayer(entity, onlyIfMissing: true);
+                    FixUp(entity, map);
                 }
 
                 if (deleted.Count > 0)
@@ -447,6 +460,27 @@ namespace DataWriter.Db.Entity.SQLCompact
             }
             deleted.Clear();
             added.RemoveAll(set.Contains);
+        }
+
+        /// <summary>
+        /// As the entity framework fixes up relationships on a save: an object that refers to another one is put in
+        /// that one's list of the objects that refer to it.
+        /// </summary>
+        private static void FixUp(object entity, EntityMap map)
+        {
+            foreach (MappedProperty reference in map.Of(MemberKind.Reference))
+            {
+                object target = reference.Get(entity);
+                if (target == null)
+                    continue;
+                foreach (MappedProperty collection in EntityMap.Get(target.GetType()).Of(MemberKind.Collection))
+                {
+                    var list = collection.Get(target) as IList;
+                    if (list != null && collection.Inverse != null && collection.Inverse.Name == reference.Name
+                        && collection.ElementType.IsInstanceOfType(entity) && !list.Contains(entity))
+                        list.Add(entity);
+                }
+            }
         }
 
         /// <summary>The stored objects the entity refers to and lists.</summary>

@@ -5,6 +5,7 @@ using DataWriterLib;
 using DataWriterSelfUILib;
 using DevExpress.XtraEditors.Repository;
 using System.Collections.Generic;
+using DWRunMode = DataWriterLib.RunMode;
 
 namespace DataWriterSDK.UI
 {
