@@ -29,5 +29,22 @@ namespace Solrovia.ApplicationServer.Common
         ReportingLicenseExceeded,
         Approved,
         Unapproved,
+
+        // Names the data access (038) writes into audit rows.
+        Add = 23,
+        Change = 24,
+        ClientInsert = 25,
+        ClientUpdate = 26,
+        Created = 27,
+        Del = 28,
+        Deleted = 29,
+        DiscoBlockItem = 30,
+        DiscoSaveComplete = 31,
+        DiscoUnblockItem = 32,
+        Insert = 33,
+        InsertUpdate = 34,
+        Saved = 35,
+        Update = 36,
+        Updated = 37,
     }
 }

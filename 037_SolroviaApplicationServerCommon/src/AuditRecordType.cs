@@ -28,5 +28,8 @@ namespace Solrovia.ApplicationServer.Common
         Configuration = 16,
 
         License = 17,
+
+        // Record type the dashboard audit query (038) names.
+        ALARMRECORD = 18,
     }
 }

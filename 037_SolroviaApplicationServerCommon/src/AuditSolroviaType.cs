@@ -32,5 +32,17 @@ namespace Solrovia.ApplicationServer.Common
         Configuration,
         License,
         UserGroup,
+
+        // Names the data access (038) writes into audit rows.
+        BackEnd = 26,
+        Controller = 27,
+        ExternalConnection = 28,
+        ProtocolService = 29,
+        SiteManagerRole = 30,
+        SiteManagerSiteGroup = 31,
+        SiteManagerUser = 32,
+        SoftwarePackageEntry = 33,
+        SoftwarePackageHeader = 34,
+        User = 35,
     }
 }

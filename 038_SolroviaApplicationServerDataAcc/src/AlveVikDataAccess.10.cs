@@ -8,13 +8,8 @@ using System.Linq;
 using System.Reflection;
 using Solrovia.Messaging;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.AlveVik;
-using Solrovia.ApplicationServer.SiteManagerCommon.LogAction;
-using Solrovia.ApplicationServer.SiteManagerCommon.LogSenderObject;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
 using Solrovia.Core;
-using Solrovia.Core.DefaultInitialize;
-using Solrovia.Resources;
 using Solrovia.Server;
 using Solrovia.Utilities;
 
@@ -540,7 +535,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                     controllerAction.Macro = macro;
                     if (controllerAction.RemoteAlveVikType != OpenAlveVikType.None)
                     {
-                        if (controllerAction.BroadcastType == RemoteBroadcastType.Site)
+                        if (controllerAction.BroadcastType == RemoteBroadcastType.Specific)
                         {
                             Int64 siteNumber = controllerAction.RemoteSite;
                             // RemoteSite changes from a site number to the stored site id here.

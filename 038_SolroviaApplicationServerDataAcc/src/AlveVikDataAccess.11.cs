@@ -204,7 +204,7 @@ namespace Solrovia.ApplicationServer.DataAccess
             uploadErrors.AcceptChanges();
             return uploadErrors;
         }
-        private static void logValidationError(DataTable table, ICollection<object> unsavedAlveViks, AlveVik obj)
+        private void logValidationError(DataTable table, ICollection<object> unsavedAlveViks, AlveVik obj)
         {
             var newRow = table.NewRow();
             newRow["DisplayAlveVik"] = ResourceManager.GetString("OpenAlveVikType_" + obj.AlveVikType.ToString());
@@ -264,7 +264,7 @@ namespace Solrovia.ApplicationServer.DataAccess
 	        }
 	    }
 
-	    private static void logComplianceLevelWarning(DataTable table, Controller obj)
+	    private void logComplianceLevelWarning(DataTable table, Controller obj)
 	    {
 	        var newRow = table.NewRow();
 	        newRow["DisplayAlveVik"] = ResourceManager.GetString("OpenAlveVikType_" + obj.AlveVikType.ToString());
@@ -283,14 +283,14 @@ namespace Solrovia.ApplicationServer.DataAccess
         /// found in the given assembly. If the type, the property or the attribute is missing, this
         /// throws instead of logging.
         /// </summary>
-        private static void addPropertyReferenceError(DataTable table, AlveVik obj, string propertyName, int logicalId, Assembly assembly)
+        private void addPropertyReferenceError(DataTable table, AlveVik obj, string propertyName, int logicalId, Assembly assembly)
         {
             var objType = assembly.GetType(obj.GetType().ToString());
             var propName = ((LocDisplayNameAttribute)objType.GetProperty(propertyName).GetCustomAttributes(typeof(LocDisplayNameAttribute), true)[0]).DisplayName;
             var errStr = string.Format(CultureInfo.InvariantCulture, ResourceManager.GetString("AlveVikDataAccess_Error_PropertyReference"), propName, logicalId);
             logMissingReference(table, obj, errStr);
         }
-        private static void logCalendarConflict(DataTable table, AlveVik obj, string propertyName, Assembly assembly)
+        private void logCalendarConflict(DataTable table, AlveVik obj, string propertyName, Assembly assembly)
         {
             var objType = assembly.GetType(obj.GetType().ToString());
             var propName = ((LocDisplayNameAttribute)objType.GetProperty(propertyName).GetCustomAttributes(typeof(LocDisplayNameAttribute), true)[0]).DisplayName;
@@ -331,7 +331,7 @@ namespace Solrovia.ApplicationServer.DataAccess
         /// The property is read from obj, which can be a nested part, but the row is filed under
         /// solroviaObj so it can be matched to a stored object.
         /// </summary>
-        private static void logReferenceError(DataTable table, AlveVik solroviaObj, object obj, string propertyName, int logicalId, Assembly assembly)
+        private void logReferenceError(DataTable table, AlveVik solroviaObj, object obj, string propertyName, int logicalId, Assembly assembly)
         {
             var objType = assembly.GetType(obj.GetType().ToString());
             var propName = ((LocDisplayNameAttribute)objType.GetProperty(propertyName).GetCustomAttributes(typeof(LocDisplayNameAttribute), true)[0]).DisplayName;
@@ -346,7 +346,7 @@ namespace Solrovia.ApplicationServer.DataAccess
         /// Runs after the upload is saved, so every row points at its object's database Id. A null
         /// site leaves every Id empty.
         /// </summary>
-        private static void updateUploadErrors(DataTable table, LogicalSite site)
+        private void updateUploadErrors(DataTable table, LogicalSite site)
         {
             if (site != null)
             {
@@ -441,7 +441,7 @@ namespace Solrovia.ApplicationServer.DataAccess
         /// that last case the non-positive Id is returned as it is. The identifier is cast to int
         /// for the message, so values above int range are reported wrapped.
         /// </summary>
-        private static long getReferenceDatabaseId<T>(long identifier, AlveVik currentObject, string currentPropertyName,
+        private long getReferenceDatabaseId<T>(long identifier, AlveVik currentObject, string currentPropertyName,
             IDictionary<long, T> lookup, DataTable table, Assembly assembly) where T : AlveVik
         {
             var databaseId = (long)0;

@@ -20,6 +20,7 @@ using System.Globalization;
 using Solrovia.Configuration.ConfigurationCommon;
 using System.Threading;
 using System.Collections;
+using HardwareType = Solrovia.ApplicationServer.SiteManagerCommon.HardwareType;
 
 namespace Solrovia.ApplicationServer.DataAccess
 {
@@ -49,19 +50,19 @@ namespace Solrovia.ApplicationServer.DataAccess
 					if (door1061 != null) { address = door1061.Address; }
 					break;
 
-				case DoorControllerType.Solrovia1062:
-				case DoorControllerType.Solrovia1062FIO:
+				case DoorControllerType.Solrovia1062Cri:
+				case DoorControllerType.Solrovia1062Keypad:
 					var door1062 = doorController.DeviceHardware as DeviceSolrovia1062;
 					if (door1062 != null) { address = door1062.Address; }
 					break;
 
-				case DoorControllerType.Solrovia1068:
-					// The Solrovia1068 type reads its address from DeviceSolrovia1064Cri settings.
+				case DoorControllerType.Solrovia1064Cri:
+					// The Solrovia1064Cri type reads its address from DeviceSolrovia1064Cri settings.
 					var door1064Cri = doorController.DeviceHardware as DeviceSolrovia1064Cri;
 					if (door1064Cri != null) { address = door1064Cri.Address; }
 					break;
 
-				case DoorControllerType.Solrovia1067:
+				case DoorControllerType.Solrovia1067Cri:
 					var door1067 = doorController.DeviceHardware as DeviceSolrovia1067;
 					if (door1067 != null) { address = door1067.Address; }
 					break;
@@ -71,13 +72,13 @@ namespace Solrovia.ApplicationServer.DataAccess
 					if (door1076Cri != null) { address = door1076Cri.Address; }
 					break;
 
-				case DoorControllerType.Solrovia1110Cri:
-					// The Solrovia1110Cri type reads its address from WyrelessSettings.
+				case DoorControllerType.Wyreless:
+					// The Wyreless type reads its address from WyrelessSettings.
 					var door1110Cri = doorController.DeviceHardware as WyrelessSettings;
 					if (door1110Cri != null) { address = door1110Cri.Address; }
 					break;
 
-				case DoorControllerType.SolroviaAperio:
+				case DoorControllerType.Aperio:
 					var aperio = doorController.DeviceHardware as DeviceSolroviaAperio;
 					if (aperio != null) { address = aperio.Address; }
 					break;
@@ -87,7 +88,7 @@ namespace Solrovia.ApplicationServer.DataAccess
 					if (door8601Cri != null) { address = door8601Cri.Address; }
 					break;
 
-				case DoorControllerType.SolroviaLikon:
+				case DoorControllerType.Likon:
 					var like = doorController.DeviceHardware as DeviceSolroviaLikon;
 					if (like != null) { address = like.Address; }
 					break;
@@ -102,7 +103,7 @@ namespace Solrovia.ApplicationServer.DataAccess
 					if (alarmAreas != null) { address = alarmAreas.Address; }
 					break;
 
-				case DoorControllerType.Eyelock:
+				case DoorControllerType.EyelockAccess:
 					var eyelock = doorController.DeviceHardware as EyelockAccessSettings;
 					if (eyelock != null) { address = eyelock.Address; }
 					break;
@@ -120,12 +121,12 @@ namespace Solrovia.ApplicationServer.DataAccess
 
 			switch (keypad.HardwareType)
 			{
-				case HardwareType.Solrovia1061Keypad:
+				case HardwareType.Solrovia1061:
 					var keypad1061 = keypad.DeviceHardware as DeviceSolrovia1061;
 					if (keypad1061 != null) { address = keypad1061.Address; }
 					break;
 
-				case HardwareType.Solrovia1062Keypad:
+				case HardwareType.Solrovia1062:
 					var keypad1062 = keypad.DeviceHardware as DeviceSolrovia1062;
 					if (keypad1062 != null) { address = keypad1062.Address; }
 					break;

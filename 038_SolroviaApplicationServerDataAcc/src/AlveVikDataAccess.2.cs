@@ -9,8 +9,6 @@ namespace Solrovia.ApplicationServer.DataAccess
     using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
     using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
     using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols;
-    using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.EventActions;
-    using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.UserManagement;
     using Solrovia.Configuration.ConfigurationCommon;
     using Solrovia.Diagnostics;
     using Solrovia.Exceptions;
@@ -459,13 +457,13 @@ namespace Solrovia.ApplicationServer.DataAccess
                                 // The port is saved through this same method, so it also gets
                                 // cached, queues pending config unless that is disabled, and
                                 // raises its own change notification. Slot1 maps to physical
-                                // Port2, and any other slot maps to Port3.
+                                // ExpansionSlot1, and any other slot maps to ExpansionSlot2.
                                 AlveVikGeneric comport = (AlveVikGeneric)CreateAlveVik((long)dr[0]["Id"]);
                                 if (comport != null)
                                 {
                                     comport.GetUpdatedDataObject();
-                                    (comport.DataObject as Port8003ConfigurationBase).PortNumberOnParent = SlotAfterChange.Value == Slot8003.Slot1 ?
-                                        Solrovia8003PhysicalPort.Port2 : Solrovia8003PhysicalPort.Port3;
+                                    (comport.DataObject as Port8003ConfigurationBase).PortNumberOnParent = SlotAfterChange.Value == Slot8003.ExpansionSlot1 ?
+                                        Solrovia8003PhysicalPort.ExpansionSlot1 : Solrovia8003PhysicalPort.ExpansionSlot2;
                                     comport.InitUserDefinedProperties();
                                     SaveAlveVik(comport, disableSavePendingConfigBlock);
                                 }
@@ -802,7 +800,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                     // A parallel Inovonics receiver takes its general parameters from the link
                     // level of the controller port it uses, so that port is loaded and its
                     // protocol cast to InovonicsProtocol.
-                    if (((Device)alveVik).HardwareType == HardwareType.SolroviaInovonic
+                    if (((Device)alveVik).HardwareType == HardwareType.SolroviaInovonics
                         && ((DeviceSolroviaInovonic)((Device)alveVik).DeviceHardware).ReceiverType == InovonicReceiverType.Parallel)
                     {
                         SolroviaPort port = (SolroviaPort)CreateAlveVik(((DeviceSolroviaInovonic)((Device)alveVik).DeviceHardware).ControllerPortUsed);

@@ -22,7 +22,7 @@ namespace Solrovia.ApplicationServer.DataAccess
 
          // The cast throws InvalidCastException when siteId does not resolve to a Site. SiteNumber
          // from this object keys every query below.
-         logicalSite = new LogicalSite((Site)base.CreateAlveVik(siteId));
+         logicalSite = new LogicalSite((Site)this.CreateAlveVik(siteId));
 
          #region Details
 
@@ -62,7 +62,7 @@ namespace Solrovia.ApplicationServer.DataAccess
          {
             // Only SOLROVIA1065EC devices get the device's SiteId copied onto their hardware
             // object. The cast throws if such a device carries hardware of another type.
-            if (deviceItem.HardwareType == HardwareType.SOLROVIA1065EC)
+            if (deviceItem.HardwareType == HardwareType.Solrovia1065EC)
             {
                device = deviceItem;
                dpc1065EC = (DeviceSolrovia1065EC)device.DeviceHardware;

@@ -14,13 +14,13 @@ using Solrovia.Emcs.Configuration;
 using Solrovia.Emcs.Translation.Zendenex.Configuration;
 using Solrovia.Messaging;
 using Solrovia.Server;
-using Solrovia.Server.DataAccess;
 using System.Data;
 using Solrovia.ResourceManagement;
 using Emcs_Configuration = Solrovia.Configuration.ConfigurationCommon;
 using ZendenexConfiguration = Solrovia.Emcs.Translation.Zendenex.Configuration;
 using System.Configuration;
 using System.Globalization;
+using HardwareType = Solrovia.Core.Contracts.HardwareType;
 
 namespace Solrovia.ApplicationServer.DataAccess
 {
@@ -84,10 +84,10 @@ namespace Solrovia.ApplicationServer.DataAccess
                 // even an empty list.
                 if (saveBlock)
                 {
-                    // Controller_8003 blocks are addressed by path, for example "/Schedules/5" for
+                    // Solrovia8003 controller blocks are addressed by path, for example "/Schedules/5" for
                     // a schedule whose LogicalId is 5; all other hardware uses numbered .DAT block
                     // names.
-                    if (hardwareType == HardwareType.Controller_8003)
+                    if (hardwareType == HardwareType.Solrovia8003)
                     {
                         if (objectType == OpenAlveVikType.PortGroup)
                         {
@@ -136,7 +136,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                         }
                         else if (objectType == OpenAlveVikType.Schedule)
                         {
-                            if (alarmPanelOperatingMode == AlarmPanelOperatingMode.CardReaderLane)
+                            if (alarmPanelOperatingMode == AlarmPanelOperatingMode.StandardMode)
                                 items.Add("RA114.DAT");
                             else
                                 items.Add("RA14.DAT");
@@ -144,7 +144,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                         }
                         else if (objectType == OpenAlveVikType.Calendar)
                         {
-                            if (alarmPanelOperatingMode == AlarmPanelOperatingMode.CardReaderLane)
+                            if (alarmPanelOperatingMode == AlarmPanelOperatingMode.StandardMode)
                                 items.Add("RA109.DAT");
                             else
                                 items.Add("RA9.DAT");
@@ -168,22 +168,23 @@ namespace Solrovia.ApplicationServer.DataAccess
                                 if (!items.Contains(string.Format(CultureInfo.InvariantCulture, "{0}.DAT", rnId))) items.Add(string.Format(CultureInfo.InvariantCulture, "{0}.DAT", rnId));
 
                                 // A port with a priority also needs that priority's block queued;
-                                // a priority outside the listed cases adds nothing.
+                                // a priority outside the listed cases adds nothing. The records are
+                                // those RtuConfigurationBlockHelper (040) gives each priority.
                                 if (portGroup.PortPriority != ZendenexConfiguration.PortPriority.None)
                                 {
                                     var priorityRnPort = string.Empty;
                                     switch (portGroup.PortPriority)
                                     {
-                                        case ZendenexConfiguration.PortPriority.Medium:
+                                        case ZendenexConfiguration.PortPriority.High:
                                             priorityRnPort = "RN18";
                                             break;
-                                        case ZendenexConfiguration.PortPriority.High:
+                                        case ZendenexConfiguration.PortPriority.Medium:
                                             priorityRnPort = "RN19";
                                             break;
-                                        case ZendenexConfiguration.PortPriority.Critical:
+                                        case ZendenexConfiguration.PortPriority.Normal:
                                             priorityRnPort = "RN20";
                                             break;
-                                        case ZendenexConfiguration.PortPriority.PrioritySpecial:
+                                        case ZendenexConfiguration.PortPriority.Low:
                                             priorityRnPort = "RN23";
                                             break;
                                     }
@@ -233,9 +234,9 @@ namespace Solrovia.ApplicationServer.DataAccess
                 var hardwareType = (HardwareType)Enum.Parse(typeof(HardwareType), controllerRow.Field<string>("HardwareType"));
                 if (saveBlock)
                 {
-                    if (hardwareType == HardwareType.Controller_8003)
+                    if (hardwareType == HardwareType.Solrovia8003)
                     {
-                        // Only Controller_8003 sites get a template block; for other hardware an
+                        // Only Solrovia8003 controller sites get a template block; for other hardware an
                         // empty list is still passed on.
                         if (objectType == OpenAlveVikType.OpenSolroviaToDigitalReceiverTemplate)
                         {

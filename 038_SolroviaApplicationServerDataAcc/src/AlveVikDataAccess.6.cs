@@ -9,14 +9,12 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Microsoft.ApplicationBlocks.Data;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.AlveVik;
 using Solrovia.ApplicationServer.SiteManagerCommon;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
 using Solrovia.Configuration.ConfigurationCommon;
 using Solrovia.Core;
 using Solrovia.Core.Attributes;
-using Solrovia.Data;
 using Solrovia.Diagnostics;
 using Solrovia.Messaging;
 using Solrovia.Server;
@@ -172,7 +170,7 @@ namespace Solrovia.ApplicationServer.DataAccess
         /// <summary>
         /// Zeroing the keys and version makes the object be treated as not yet stored.
         /// </summary>
-        private static void MarkedAsNewAlveVik(SiteManagerCommon.AlveViks.AlveVik solroviaObj)
+        private void MarkedAsNewAlveVik(SiteManagerCommon.AlveViks.AlveVik solroviaObj)
         {
             solroviaObj.Id = 0;
             solroviaObj.SiteId = 0;

@@ -29,7 +29,7 @@ namespace Solrovia.ApplicationServer.DataAccess
         [System.Diagnostics.CodeAnalysis.SuppressMessage(
             "Microsoft.Performance",
             "CA1809:AvoidExcessiveLocals")]
-        private long SaveSite(LogicalSite logicalSiteToSave, bool saveAsNew, bool fromHardware, bool disableSavePendingConfigBlock, SolroviaSiteTemplateConfiguration templateConfiguration)
+        private long SaveSite(LogicalSite logicalSiteToSave, bool saveAsNew, bool fromHardware, bool disableSavePendingConfigBlock, SolroviaSiteTemplateConfiguration templateConfiguration = null)
         {
             // Returned as the site id even when the site fails validation and is never saved, so
             // callers can see -1 as the result of a failed site save.
@@ -45,7 +45,7 @@ namespace Solrovia.ApplicationServer.DataAccess
 
             // Every validation, reference and compliance problem found below goes into this table.
             // One bad object is logged and skipped; it does not abort the whole save.
-            System.Data.DataTable uploadErrors = this.createUploadErrorsTable();
+            System.Data.DataTable uploadErrors = createUploadErrorsTable();
             System.Collections.ObjectModel.Collection<object> unsavedAlveViks = new System.Collections.ObjectModel.Collection<object>();
             // Passed to the error helpers together with each failing object, so they can describe
             // the failing property from the object's type.
@@ -350,7 +350,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                     // uploaded one; empty values keep the uploaded setting.
                     if (templateConfiguration != null)
                     {
-                        if (port.PortType == SolroviaPortType.TcpIp)
+                        if (port.PortType == SolroviaPortType.Ethernet)
                         {
                             UdpTcpOverIPProtocol tcpip = port.PortProtocolSetting as UdpTcpOverIPProtocol;
                             if (tcpip != null && templateConfiguration.SiteNumber > 0)
@@ -384,37 +384,37 @@ namespace Solrovia.ApplicationServer.DataAccess
                                 // so the stored type matches the address the template supplies.
                                 if (!string.IsNullOrEmpty(templateConfiguration.LinecardAIpAddress1))
                                 {
-                                    tcpip.BaseStationLevel.LinecardSetting.LinecardA.Line1AddressType = AddressType.IpAddress;
+                                    tcpip.BaseStationLevel.LinecardSetting.LinecardA.Line1AddressType = AddressType.IPAddress;
                                     tcpip.BaseStationLevel.LinecardSetting.LinecardA.Line1Address = templateConfiguration.LinecardAIpAddress1;
                                 }
 
                                 if (!string.IsNullOrEmpty(templateConfiguration.LinecardAIpAddress2))
                                 {
-                                    tcpip.BaseStationLevel.LinecardSetting.LinecardA.Line2AddressType = AddressType.IpAddress;
+                                    tcpip.BaseStationLevel.LinecardSetting.LinecardA.Line2AddressType = AddressType.IPAddress;
                                     tcpip.BaseStationLevel.LinecardSetting.LinecardA.Line2Address = templateConfiguration.LinecardAIpAddress2;
                                 }
 
                                 if (!string.IsNullOrEmpty(templateConfiguration.LinecardBIpAddress1))
                                 {
-                                    tcpip.BaseStationLevel.LinecardSetting.LinecardB.Line1AddressType = AddressType.IpAddress;
+                                    tcpip.BaseStationLevel.LinecardSetting.LinecardB.Line1AddressType = AddressType.IPAddress;
                                     tcpip.BaseStationLevel.LinecardSetting.LinecardB.Line1Address = templateConfiguration.LinecardBIpAddress1;
                                 }
 
                                 if (!string.IsNullOrEmpty(templateConfiguration.LinecardBIpAddress2))
                                 {
-                                    tcpip.BaseStationLevel.LinecardSetting.LinecardB.Line2AddressType = AddressType.IpAddress;
+                                    tcpip.BaseStationLevel.LinecardSetting.LinecardB.Line2AddressType = AddressType.IPAddress;
                                     tcpip.BaseStationLevel.LinecardSetting.LinecardB.Line2Address = templateConfiguration.LinecardBIpAddress2;
                                 }
 
                                 if (!string.IsNullOrEmpty(templateConfiguration.BackupLinecardIpAddress1))
                                 {
-                                    tcpip.BaseStationLevel.LinecardSetting.BackupLinecard.Line1AddressType = AddressType.IpAddress;
+                                    tcpip.BaseStationLevel.LinecardSetting.BackupLinecard.Line1AddressType = AddressType.IPAddress;
                                     tcpip.BaseStationLevel.LinecardSetting.BackupLinecard.Line1Address = templateConfiguration.BackupLinecardIpAddress1;
                                 }
 
                                 if (!string.IsNullOrEmpty(templateConfiguration.BackupLinecardIpAddress2))
                                 {
-                                    tcpip.BaseStationLevel.LinecardSetting.BackupLinecard.Line2AddressType = AddressType.IpAddress;
+                                    tcpip.BaseStationLevel.LinecardSetting.BackupLinecard.Line2AddressType = AddressType.IPAddress;
                                     tcpip.BaseStationLevel.LinecardSetting.BackupLinecard.Line2Address = templateConfiguration.BackupLinecardIpAddress2;
                                 }
                             }
@@ -500,13 +500,13 @@ namespace Solrovia.ApplicationServer.DataAccess
 
                                 switch (port.PortType)
                                 {
-                                    case SolroviaPortType.TcpIp:
+                                    case SolroviaPortType.Ethernet:
                                         // The primary Ethernet group is chosen only for physical
                                         // port 1 on Rtu1 or Rtu3, or physical port 11 on Rtu2. Any
                                         // other TCP/IP port, or a missing primary group, falls
                                         // back to the secondary Ethernet group.
-                                        if (((port.PhysicalId == 1 && (controller.RtuType == HardwareType.Pac1500Rtu1 || controller.RtuType == HardwareType.Pac1500Rtu3)) ||
-                                            (port.PhysicalId == 11 && controller.RtuType == HardwareType.Pac1500Rtu2)) && ethernetPortGroupId > 0)
+                                        if (((port.PhysicalId == 1 && (controller.RtuType == HardwareType.Solrovia1057 || controller.RtuType == HardwareType.Solrovia1058)) ||
+                                            (port.PhysicalId == 11 && (controller.RtuType == HardwareType.Solrovia8001 || controller.RtuType == HardwareType.Solrovia8002))) && ethernetPortGroupId > 0)
                                         {
                                             port.ControllerPortGroupId = ethernetPortGroupId;
                                         }
@@ -517,23 +517,22 @@ namespace Solrovia.ApplicationServer.DataAccess
 
                                         break;
                                     case SolroviaPortType.Modem:
-                                        if (modemPortGroupId > 0)
-                                        {
-                                            port.ControllerPortGroupId = modemPortGroupId;
-                                        }
-
-                                        break;
-                                    case SolroviaPortType.DialUp:
-                                        // A dial-up RTU port joins the GPRS group only when its
-                                        // modem name, compared without regard to case, contains
-                                        // "GPRS". The name is known only if the lookup above found
-                                        // a modem row on this upload.
-                                        if (port.PortProtocolName == PortProtocol.Rtu && !string.IsNullOrEmpty(modemString) && modemString.ToUpper(CultureInfo.InvariantCulture).Contains("GPRS"))
+                                        // The modem and dial-up port types are one type (Modem) in
+                                        // the site objects: a dial-up RTU port joins the GPRS group
+                                        // only when its modem name, compared without regard to case,
+                                        // contains "GPRS" (the name is known only if the lookup above
+                                        // found a modem row on this upload); other modem ports join
+                                        // the modem group.
+                                        if (port.PortProtocolName == PortProtocol.RtuDialupProtocol && !string.IsNullOrEmpty(modemString) && modemString.ToUpper(CultureInfo.InvariantCulture).Contains("GPRS"))
                                         {
                                             if (gprsPortGroupId > 0)
                                             {
                                                 port.ControllerPortGroupId = gprsPortGroupId;
                                             }
+                                        }
+                                        else if (modemPortGroupId > 0)
+                                        {
+                                            port.ControllerPortGroupId = modemPortGroupId;
                                         }
 
                                         break;
@@ -714,25 +713,25 @@ namespace Solrovia.ApplicationServer.DataAccess
                     // referenced port is converted to a dial-up Inovonics port and updated right
                     // away. The hardware id is replaced by the port's database id only for serial
                     // receivers.
-                    if (device.HardwareType == HardwareType.Pac1500Inov)
+                    if (device.HardwareType == HardwareType.SolroviaInovonics)
                     {
                         DeviceSolroviaInovonic inov = (DeviceSolroviaInovonic)device.DeviceHardware;
                         long port = inov.ControllerPortUsed;
                         if (logicalSite.Ports.ContainsKey(port))
                         {
-                            if (inov.ReceiverType == InovonicReceiverType.SerialPort)
+                            if (inov.ReceiverType == InovonicReceiverType.Controller)
                             {
                                 inov.ControllerPortUsed = logicalSite.Ports[port].Id;
                             }
 
                             SolroviaPort tempPort = logicalSite.Ports[port];
-                            tempPort.PortType = SolroviaPortType.DialUp;
-                            tempPort.PortProtocolName = PortProtocol.Inovonics;
+                            tempPort.PortType = SolroviaPortType.Modem;
+                            tempPort.PortProtocolName = PortProtocol.InovonicsProtocol;
                             ((InovonicsProtocol)tempPort.PortProtocolSetting).LinkLevel.InovonicsGeneralParameterSetting = ((DeviceSolroviaInovonic)device.DeviceHardware).InovonicsGeneralParameterSetting;
                             this.updateInovonicPort(tempPort);
                         }
                     }
-                    else if (device.HardwareType == HardwareType.Pac1065EC)
+                    else if (device.HardwareType == HardwareType.Solrovia1065EC)
                     {
                         DeviceSolrovia1065EC device1065EC = (DeviceSolrovia1065EC)device.DeviceHardware;
                         device1065EC.SiteId = device.SiteId;
@@ -831,7 +830,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                         // device's bus address; other sources match on the device's old id.
                         if (logicalSite.Elevators != null && logicalSite.Elevators.Count > 0)
                         {
-                            if (device.HardwareType == HardwareType.Pac1064EFM)
+                            if (device.HardwareType == HardwareType.Solrovia1064Efm)
                             {
                                 DeviceSolrovia1064Efm device1064EFM = (DeviceSolrovia1064Efm)device.DeviceHardware;
                                 Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Elevator elevator = null;
@@ -850,7 +849,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                                     this.SaveAlveVik(elevator, disableSavePendingConfigBlock);
                                 }
                             }
-                            else if (device.HardwareType == HardwareType.Pac1065EFM)
+                            else if (device.HardwareType == HardwareType.Solrovia1065Efm)
                             {
                                 DeviceSolrovia1065Efm device1065EFM = (DeviceSolrovia1065Efm)device.DeviceHardware;
                                 Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Elevator elevator = null;
@@ -1324,7 +1323,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                             // the same interface type as the reader's own door controller. If none
                             // matches, the raw address is kept and a reference error is logged.
                             var remoteInterface = legacyInterfaceUnits.Where(dc =>
-                                this.getLegacyPhysicalAddress(dc) == reader.Door.IORemoteInterfaceAddress &&
+                                getLegacyPhysicalAddress(dc) == reader.Door.IORemoteInterfaceAddress &&
                                 dc.InterfaceType == reader.DoorController.InterfaceType).SingleOrDefault();
 
                             if (remoteInterface != null)
@@ -1616,7 +1615,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                     // Device counters point to a device or an I/O-enabled door controller.
                     // Hardware uploads match the door controller by logical id; other sources
                     // match by its already assigned Id. Other counters point to a trigger.
-                    if (counter.Category != CounterCategory.Device)
+                    if (counter.Category != CounterCategory.NormalPulseCounter)
                     {
                         if (counter.Trigger > 0 && logicalSite.Triggers != null && logicalSite.Triggers.Count > 0)
                         {
@@ -1748,13 +1747,13 @@ namespace Solrovia.ApplicationServer.DataAccess
                     {
                         switch (cardType.WarningOutputType)
                         {
-                            case ActivationType.Output:
+                            case ActivationType.GeneralPurposeOutput:
                                 cardType.WarningOutputNumber = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Output>(cardType.WarningOutputNumber, cardType, "WarningOutputNumber", logicalSite.Outputs, uploadErrors, alveVikAssembly);
                                 break;
                             case ActivationType.Trigger:
                                 cardType.WarningOutputNumber = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Trigger>(cardType.WarningOutputNumber, cardType, "WarningOutputNumber", logicalSite.Triggers, uploadErrors, alveVikAssembly);
                                 break;
-                            case ActivationType.Camera:
+                            case ActivationType.Cctv:
                                 cardType.WarningOutputNumber = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Camera>(cardType.WarningOutputNumber, cardType, "WarningOutputNumber", logicalSite.Cameras, uploadErrors, alveVikAssembly);
                                 break;
                         }
@@ -1764,13 +1763,13 @@ namespace Solrovia.ApplicationServer.DataAccess
                     {
                         switch (cardType.MaxControlOutputType)
                         {
-                            case ActivationType.Output:
+                            case ActivationType.GeneralPurposeOutput:
                                 cardType.MaxControlOutputNumber = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Output>(cardType.MaxControlOutputNumber, cardType, "MaxControlOutputNumber", logicalSite.Outputs, uploadErrors, alveVikAssembly);
                                 break;
                             case ActivationType.Trigger:
                                 cardType.MaxControlOutputNumber = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Trigger>(cardType.MaxControlOutputNumber, cardType, "MaxControlOutputNumber", logicalSite.Triggers, uploadErrors, alveVikAssembly);
                                 break;
-                            case ActivationType.Camera:
+                            case ActivationType.Cctv:
                                 cardType.MaxControlOutputNumber = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Camera>(cardType.MaxControlOutputNumber, cardType, "MaxControlOutputNumber", logicalSite.Cameras, uploadErrors, alveVikAssembly);
                                 break;
                         }
@@ -1858,7 +1857,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                                 Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Keypad keypad = null;
                                 if (fromHardware)
                                 {
-                                    keypad = logicalSite.Keypads.Values.Where(k => this.getLegacyPhysicalAddress(k) == outputObject.ObjectId).SingleOrDefault();
+                                    keypad = logicalSite.Keypads.Values.Where(k => getLegacyPhysicalAddress(k) == outputObject.ObjectId).SingleOrDefault();
                                 }
                                 else
                                 {
@@ -1982,10 +1981,10 @@ namespace Solrovia.ApplicationServer.DataAccess
                 // GPIP's new id once GPIPs exist; an unknown key is left unchanged.
                 if (logicalSite.Devices != null && logicalSite.Devices.Values.Count > 0)
                 {
-                    IEnumerable<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Device> devices = logicalSite.Devices.Values.Where(d => d.HardwareType == HardwareType.OnSafe || d.HardwareType == HardwareType.Pac1000RIS);
+                    IEnumerable<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Device> devices = logicalSite.Devices.Values.Where(d => d.HardwareType == HardwareType.SolroviaOnSafe || d.HardwareType == HardwareType.SolroviaSpiderLock);
                     foreach (Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Device device in devices)
                     {
-                        if (device.HardwareType == HardwareType.OnSafe)
+                        if (device.HardwareType == HardwareType.SolroviaOnSafe)
                         {
                             DeviceOnSafe onSafe = device.DeviceHardware as DeviceOnSafe;
                             if (onSafe != null && onSafe.GpipUsedByOnSafe > 0)
@@ -1997,7 +1996,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                                 }
                             }
                         }
-                        else if (device.HardwareType == HardwareType.Pac1000RIS)
+                        else if (device.HardwareType == HardwareType.SolroviaSpiderLock)
                         {
                             DeviceSpiderLock spiderLock = device.DeviceHardware as DeviceSpiderLock;
                             if (spiderLock != null && spiderLock.GpipUsedBySpiderLock > 0)
@@ -2136,7 +2135,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                         input.ParentId = logicalSite.BmsDevices[input.ParentId].Id;
                     }
 
-                    if (input.InputType == BmsInputType.BAcnetInput)
+                    if (input.InputType == BmsInputType.BACnetInput)
                     {
                         BACnetInput settings = (BACnetInput)input.Settings;
                         if (settings.PointNumber > 0)
@@ -2259,13 +2258,13 @@ namespace Solrovia.ApplicationServer.DataAccess
                     // other type leaves the number untranslated.
                     switch (macro.OutputType)
                     {
-                        case ActivationType.Output:
+                        case ActivationType.GeneralPurposeOutput:
                             macro.OutputNumber = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Output>(macro.OutputNumber, macro, "OutputNumber", logicalSite.Outputs, uploadErrors, alveVikAssembly);
                             break;
                         case ActivationType.Trigger:
                             macro.OutputNumber = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Trigger>(macro.OutputNumber, macro, "OutputNumber", logicalSite.Triggers, uploadErrors, alveVikAssembly);
                             break;
-                        case ActivationType.Camera:
+                        case ActivationType.Cctv:
                             macro.OutputNumber = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Camera>(macro.OutputNumber, macro, "OutputNumber", logicalSite.Cameras, uploadErrors, alveVikAssembly);
                             break;
                     }

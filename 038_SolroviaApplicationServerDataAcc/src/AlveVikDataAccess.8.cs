@@ -11,7 +11,6 @@ using System.Threading;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
-using Solrovia.ApplicationServer.SiteManagerCommon.SupportClasses;
 using Solrovia.Diagnostics;
 using Solrovia.Exceptions;
 using Solrovia.Messaging;
@@ -70,14 +69,18 @@ namespace Solrovia.ApplicationServer.DataAccess
             bool hasCommonProperties, DataTable commonPropertiesToSave, bool replaceAllProperties)
         {
             long newObjectId = -1;
-            string directoryDn;
-            string parentDn;
-            string dn;
-            long parentId;
-            int objectIdType;
-            int? parentControllerId;
+            long alveVikId;
+            string nodeType;
+            long? nodeId;
+            string name;
+            long? idOfParent;
+            int id;
+            int? regionId;
 
-            solroviaObj.GetAlveVikSaveParameters(out directoryDn, out parentDn, out parentId, out dn, out objectIdType, out int alveVikType, out parentControllerId);
+            // The site objects (039) give their id, node type and node id (a Site: "Site" and its
+            // site number), a name, the parent's id, the logical id and the region. They go to
+            // the procedure in the order this method always passed its save parameters.
+            solroviaObj.GetAlveVikSaveParameters(out alveVikId, out nodeType, out nodeId, out name, out idOfParent, out id, out regionId);
 
             //Initialise these variables.
             int? portGroupId = null;
@@ -138,13 +141,13 @@ namespace Solrovia.ApplicationServer.DataAccess
                 using (DataAccessBaseMain.DisableLoggingSpStart())
                 {
                     newObjectId = ExecuteSpParamsT<long>("dbo.SaveAlveVik",
-                                                         directoryDn,
-                                                         dn,
-                                                         parentId,
-                                                         parentDn,
-                                                         objectIdType,
-                                                         alveVikType,
-                                                         parentControllerId > 0 ? (object)parentControllerId : null,
+                                                         alveVikId,
+                                                         name,
+                                                         nodeId.HasValue ? (object)nodeId.Value : DBNull.Value,
+                                                         nodeType,
+                                                         id,
+                                                         idOfParent.HasValue ? (object)idOfParent.Value : DBNull.Value,
+                                                         regionId > 0 ? (object)regionId : null,
                                                          portGroupId,
                                                          DateTime.UtcNow,
                                                          Thread.CurrentPrincipal.Identity.Name.ToLower(CultureInfo.InvariantCulture),
@@ -165,29 +168,29 @@ namespace Solrovia.ApplicationServer.DataAccess
             catch (SqlException ex)
             {
                 // Error 50002 means a duplicate. The message is chosen by exact runtime type, so a
-                // subclass of any listed type gets a null message. A Site reports parentId, while
-                // every other type reports objectIdType.
+                // subclass of any listed type gets a null message. A Site reports its node id (the site
+                // number), while every other type reports its logical id.
                 if (ex.Number == 50002)
                 {
                     string errorMessage = null;
                     if (solroviaObj.GetType() == typeof(Site))
-                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateSite"), parentId);
+                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateSite"), nodeId);
                     else if (solroviaObj.GetType() == typeof(Controller))
-                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateController"), objectIdType);
+                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateController"), id);
                     else if (solroviaObj.GetType() == typeof(Device))
-                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateDevice"), objectIdType);
+                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateDevice"), id);
                     else if (solroviaObj.GetType() == typeof(Output))
-                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateOutput"), objectIdType);
+                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateOutput"), id);
                     else if (solroviaObj.GetType() == typeof(DoorController))
-                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateDoorController"), objectIdType);
+                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateDoorController"), id);
                     else if (solroviaObj.GetType() == typeof(LegacyReader))
-                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateReader"), objectIdType);
+                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateReader"), id);
                     else if (solroviaObj.GetType() == typeof(Door))
-                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateDoor"), objectIdType);
+                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateDoor"), id);
                     else if (solroviaObj.GetType() == typeof(Area))
-                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateArea"), objectIdType);
+                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateArea"), id);
                     else if (solroviaObj.GetType() == typeof(Input))
-                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateInput"), objectIdType);
+                        errorMessage = string.Format(CultureInfo.CurrentCulture, ResourceManager.GetString("AlveVikDataAccess_Error_DuplicateInput"), id);
                     throw new SolroviaException(errorMessage, ex);
                 }
 
@@ -297,14 +300,14 @@ namespace Solrovia.ApplicationServer.DataAccess
                              hasCommonProperties, commonPropertiesToSave, replaceAllProperties);
             // Inovonic devices with an ARD receiver update the controller port they use
            
-            if (newObj is Device && ((Device)newObj).HardwareType == HardwareType.SolroviaInovonic && ((DeviceSolroviaInovonic)((Device)newObj).DeviceHardware).ReceiverType == InovonicReceiverType.ARD)
+            if (newObj is Device && ((Device)newObj).HardwareType == HardwareType.SolroviaInovonics && ((DeviceSolroviaInovonic)((Device)newObj).DeviceHardware).ReceiverType == InovonicReceiverType.Controller)
             {
                var devicePort =
                (SolroviaPort)CreateAlveVik(((DeviceSolroviaInovonic)((Device)newObj).DeviceHardware).ControllerPortUsed);
                 if (devicePort != null)
                 {
-                    devicePort.PortType = SiteManagerCommon.Enums.SolroviaPortType.Inovonics;
-                    devicePort.PortProtocolName = SiteManagerCommon.Enums.PortProtocol.Inovonics;
+                    devicePort.PortType = SiteManagerCommon.Enums.SolroviaPortType.SerialRS232;
+                    devicePort.PortProtocolName = SiteManagerCommon.Enums.PortProtocol.InovonicsProtocol;
                     ((SiteManagerCommon.AlveViks.CommunicationProtocols.InovonicsProtocol)devicePort.PortProtocolSetting).LinkLevel.InovonicsGeneralParameterSetting =
                                                          ((DeviceSolroviaInovonic)((Device)newObj).DeviceHardware).InovonicsGeneralParameterSetting;
                     updateInovonicPort(devicePort);

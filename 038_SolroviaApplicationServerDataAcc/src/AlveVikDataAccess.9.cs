@@ -12,10 +12,8 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.DataAccess.Interface;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
-using Solrovia.Configuration.Configuration;
 using Solrovia.Configuration.ConfigurationCommon;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
@@ -23,7 +21,6 @@ using Solrovia.Diagnostics;
 using Solrovia.Exceptions;
 using Solrovia.Messaging;
 using Solrovia.ResourceManagement;
-using Solrovia.Server.Data;
 using Solrovia.Utilities;
 
 namespace Solrovia.ApplicationServer.DataAccess
@@ -112,7 +109,7 @@ namespace Solrovia.ApplicationServer.DataAccess
         /// Binds a loaded object to its single area by logical id. If that id matches no area in
         /// the set, an upload error is recorded and the object is left without an area.
         /// </summary>
-        private static void setAlveVikAreaInfo(AlveVik solroviaObj, ICollection<Area> areas, System.Data.DataTable uploadErrors, Assembly assembly)
+        private void setAlveVikAreaInfo(AlveVik solroviaObj, ICollection<Area> areas, System.Data.DataTable uploadErrors, Assembly assembly)
         {
             if (CommonUtilities.CheckAreaSet(solroviaObj.Areas) && areas != null && areas.Count > 0 && solroviaObj.AlveVikAreaInfo != null)
             {

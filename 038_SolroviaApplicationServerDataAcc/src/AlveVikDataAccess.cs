@@ -1,15 +1,13 @@
-using Solrovia.Application.ObjectModel.Device.RuleAndGpip;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols;
 using Solrovia.Configuration.ConfigurationCommon;
-using Solrovia.Core.AssemblyInfo;
 using Solrovia.Diagnostics;
 using Solrovia.Exceptions;
 using Solrovia.Messaging;
 using Solrovia.ResourceManagement;
-using Solrovia.Server.DataAccess;
+using Solrovia.Server;
 using Solrovia.Utilities;
 using System;
 using System.Collections.Generic;
@@ -57,6 +55,15 @@ namespace Solrovia.ApplicationServer.DataAccess
             // The base class reads the "Config" connection string. If that entry is missing,
             // ConnectionStrings returns null and construction throws before this line runs.
             this.alveVikChange = alveVikChange;
+        }
+
+        /// <summary>
+        /// Uses the "Config" connection string and reports changes to no one; the object
+        /// controller (AlveVikDataController) creates its data access so.
+        /// </summary>
+        public AlveVikDataAccess()
+            : this((IAlveVikChange)null)
+        {
         }
 
         /// <summary>
@@ -549,8 +556,8 @@ namespace Solrovia.ApplicationServer.DataAccess
                         // Only Inovonic devices with a controller-port receiver are handled here.
                         // The casts assume DeviceHardware is a DeviceSolroviaInovonic and that the
                         // port's protocol setting is an InovonicsProtocol.
-                        if (device.HardwareType == HardwareType.SolroviaInovonic
-                            && ((DeviceSolroviaInovonic)device.DeviceHardware).ReceiverType == InovonicReceiverType.ControllerPort)
+                        if (device.HardwareType == HardwareType.SolroviaInovonics
+                            && ((DeviceSolroviaInovonic)device.DeviceHardware).ReceiverType == InovonicReceiverType.Controller)
                         {
                             // take the general parameters from the protocol of the controller port the receiver uses
                             DeviceSolroviaInovonic inovonicHardware = (DeviceSolroviaInovonic)device.DeviceHardware;
@@ -881,7 +888,7 @@ namespace Solrovia.ApplicationServer.DataAccess
         {
             // The procedure takes its parameters by position, so the counter category name must
             // stay between the site id and the device id.
-            return this.ExecuteSpParamsDataSet("dbo.GetPulseCountersConnectedToDevice", siteId, CounterCategory.PulseCounter.ToString(), deviceId).Tables[0];
+            return this.ExecuteSpParamsDataSet("dbo.GetPulseCountersConnectedToDevice", siteId, CounterCategory.NormalPulseCounter.ToString(), deviceId).Tables[0];
         }
         #endregion
 

@@ -2,7 +2,6 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
-using Solrovia.ApplicationServer.AlveVik;
 using Solrovia.ResourceManagement;
 using Solrovia.Server;
 

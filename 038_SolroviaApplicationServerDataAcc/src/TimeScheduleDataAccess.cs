@@ -8,8 +8,6 @@ using Solrovia.ApplicationServer.Common.TimeScheduling;
 using Solrovia.Exceptions;
 using Solrovia.ResourceManagement;
 using Solrovia.Server;
-using Solrovia.Server.DataAccess;
-using Solrovia.System.ContractsLibrary;
 using System.Configuration;
 
 namespace Solrovia.ApplicationServer.DataAccess

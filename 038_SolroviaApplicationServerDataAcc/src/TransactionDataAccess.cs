@@ -6,7 +6,6 @@ using Solrovia.ApplicationServer.Common;
 using Solrovia.Exceptions;
 using Solrovia.ResourceManagement;
 using Solrovia.Server;
-using Solrovia.Server.DataAccess;
 using System.Configuration;
 
 namespace Solrovia.ApplicationServer.DataAccess

@@ -28,6 +28,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         /// <summary>
         /// New Surguard Compatible Receiver Type
         /// </summary>
-        SurguardV2 = 4 // Do not change this value
+        SurguardV2 = 4, // Do not change this value
+
+        // Names the protocol-service settings (040) use.
+        PEARL = 5,
     }
 }

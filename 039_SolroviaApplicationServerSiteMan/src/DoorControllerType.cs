@@ -84,6 +84,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         /// <summary>
         /// Solrovia 8501
         /// </summary>
-        Solrovia8501 = 15 // Do not change this value
+        Solrovia8501 = 15, // Do not change this value
+        RelockVariable = 16,
+
+        // Reader interfaces the data access (038) keys by physical id on uploads.
+        Reader = 17,
+        ReaderFactoryMode = 18,
+        Interface9600Baud = 19,
+        Pac451Extender = 20,
     }
 }

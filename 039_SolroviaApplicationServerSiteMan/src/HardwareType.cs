@@ -203,6 +203,27 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
 		/// <summary>
 		/// Solrovia 8502 I-Series controller.
 		/// </summary>
-		Solrovia8502 = 37 // Do not change
+		Solrovia8502 = 37, // Do not change
+
+		// Legacy controllers and 1064 variants the site objects name.
+		DCP800 = 38,
+		Jaguar = 39,
+		Leopard = 40,
+		Serval = 41,
+		Solrovia1064B = 42,
+		Solrovia1064Oem = 43,
+
+		// Names the protocol-service settings (040) use.
+		RB100 = 44,
+		RB2000 = 45,
+		InfairvisionAccessControll = 46,
+		VSRack = 47,
+
+		// Names the status cache (048) uses.
+		Codan_8002 = 48,
+		LPlus = 49,
+		LPlus_5k = 50,
+		PXCL = 51,
+		XIC = 52,
 	}
 }

@@ -13,6 +13,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
 		/// <summary>
 		/// FA400
 		/// </summary>
-		FA400 = 1
+		FA400 = 1,
+
+		// Receiver wired to a controller port, and one read in parallel through a port.
+		Controller = 2,
+		Parallel = 3
 	}
 }

@@ -20,6 +20,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         /// <summary>
         /// View type that includes Protocol Port Groups as roots.
         /// </summary>
-        ControllerPortGroupView
+        ControllerPortGroupView,
+
+        // Names the protocol-service settings (040) use.
+        All = 3,
     }
 }

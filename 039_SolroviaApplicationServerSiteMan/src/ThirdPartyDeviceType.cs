@@ -30,6 +30,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         /// <summary>
         /// Building management system that does not use any protocol to interface to the outside world.
         /// </summary>
-        Virtual = 3 // Do not change value
+        Virtual = 3, // Do not change value
+
+        // Names the data access (038) checks on hardware uploads.
+        HidonAut = 4,
+        Ipac4700 = 5,
     }
 }

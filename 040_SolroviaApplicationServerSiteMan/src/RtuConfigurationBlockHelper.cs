@@ -383,7 +383,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                                                 "RA23.DAT", "RA24.DAT", "RA25.DAT"};
             // In full mode the RA names are sent as they stand. In any other mode every one is
             // shifted up by 100.
-            if (controller.AlarmPanelOperatingMode == AlarmPanelOperatingMode.Full)
+            if (controller.AlarmPanelOperatingMode == AlarmPanelOperatingMode.EnhancedMode)
             {
                 blocks.AddRange(alarmPanelBlocks);
             }
@@ -556,7 +556,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                 // The same plus-100 rule as the full record list, applied to attribute records,
                 // which carry no extension yet. For example RA12 becomes RA112. Any record
                 // starting with RA must have only digits after it, or Int32.Parse throws.
-                if (operatingMode == AlarmPanelOperatingMode.Reduced) 
+                if (operatingMode == AlarmPanelOperatingMode.StandardMode) 
                 {
                     if (record.StartsWith("RA"))
                     {

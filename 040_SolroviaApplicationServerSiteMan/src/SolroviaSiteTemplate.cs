@@ -87,54 +87,54 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       ((UdpTcpOverIPProtocol)p.PortProtocolSetting).SessionLevel.UdpIPSetting.IPAddressOfLocalNode !=
                       "0.0.0.0").Count();
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       ((UdpTcpOverIPProtocol)p.PortProtocolSetting).SessionLevel.UdpIPSetting.SubnetMaskOfLocalNode !=
                       "0.0.0.0").Count();
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       ((UdpTcpOverIPProtocol)p.PortProtocolSetting).SessionLevel.UdpIPSetting.IPAddressOfRouter != "0.0.0.0").Count();
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       ((UdpTcpOverIPProtocol)p.PortProtocolSetting).SessionLevel.UdpIPSetting.IPAddressOfAnotherRouter != "0.0.0.0").Count();
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       !string.IsNullOrEmpty(((UdpTcpOverIPProtocol)p.PortProtocolSetting).BaseStationLevel.LinecardSetting.LinecardA.Line1Address)).Count();
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       !string.IsNullOrEmpty(((UdpTcpOverIPProtocol)p.PortProtocolSetting).BaseStationLevel.LinecardSetting.LinecardA.Line2Address)).Count();
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       !string.IsNullOrEmpty(((UdpTcpOverIPProtocol)p.PortProtocolSetting).BaseStationLevel.LinecardSetting.LinecardB.Line1Address)).Count();
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       !string.IsNullOrEmpty(((UdpTcpOverIPProtocol)p.PortProtocolSetting).BaseStationLevel.LinecardSetting.LinecardB.Line2Address)).Count();
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       !string.IsNullOrEmpty(((UdpTcpOverIPProtocol)p.PortProtocolSetting).BaseStationLevel.LinecardSetting.BackupLinecard.Line1Address)).Count();
                 wrongConfig +=
                   LogicalSiteTemplate.Ports.Values.Where(
                       p =>
-                      p.PortType == SolroviaPortType.UdpTcp &&
+                      p.PortType == SolroviaPortType.Ethernet &&
                       !string.IsNullOrEmpty(((UdpTcpOverIPProtocol)p.PortProtocolSetting).BaseStationLevel.LinecardSetting.BackupLinecard.Line2Address)).Count();
             }
             if (LogicalSiteTemplate.Keypads != null)
@@ -163,10 +163,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                     throw new InvalidOperationException("Invalid template");
                 string filePath = fileName;
                 string temp = Path.GetTempPath();
-                string temporaryDAT = Regex.Replace(fileName.Split('\\').Last(), "\\.[^.]*$", ".dat");
-                string temporaryCSV = Regex.Replace(fileName.Split('\\').Last(), "\\.[^.]*$", ".csv");
-                var dataPathFinal = temp + temporaryDAT;
-                var dataPathFinalCsv = temp + temporaryCSV;
+                string temporaryDAT = Regex.Replace(Path.GetFileName(fileName), "\\.[^.]*$", ".dat");
+                string temporaryCSV = Regex.Replace(Path.GetFileName(fileName), "\\.[^.]*$", ".csv");
+                var dataPathFinal = Path.Combine(temp, temporaryDAT);
+                var dataPathFinalCsv = Path.Combine(temp, temporaryCSV);
                 // Save Datafile
                 File.WriteAllBytes(dataPathFinal, SerializationUtil.SerializeToByteArrayUsingBinaryFormatter(template));
                 // Create Headers
@@ -227,10 +227,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                     zip = new ZipFile(fileName);
                 else
                     throw new FileLoadException("Invalid File");
-                string temporaryDAT = Regex.Replace(fileName.Split('\\').Last(), "\\.[^.]*$", ".dat");
+                string temporaryDAT = Regex.Replace(Path.GetFileName(fileName), "\\.[^.]*$", ".dat");
                 zip[temporaryDAT].Extract(temp, ExtractExistingFileAction.OverwriteSilently);
-                SolroviaSiteTemplate template = SerializationUtil.DeserializeFromFileUsingBinaryFormatter<SolroviaSiteTemplate>(temp + "\\" + temporaryDAT);
-                File.Delete(temp + "\\" + temporaryDAT);
+                SolroviaSiteTemplate template = SerializationUtil.DeserializeFromFileUsingBinaryFormatter<SolroviaSiteTemplate>(Path.Combine(temp, temporaryDAT));
+                File.Delete(Path.Combine(temp, temporaryDAT));
                 return template;
             }
             return null;
@@ -254,9 +254,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                 zip = new ZipFile(fileName);
             else
                 throw new FileLoadException("Invalid File");
-            string temporaryCSV = Regex.Replace(fileName.Split('\\').Last(), "\\.[^.]*$", ".csv");
+            string temporaryCSV = Regex.Replace(Path.GetFileName(fileName), "\\.[^.]*$", ".csv");
             zip[temporaryCSV].Extract(temp, ExtractExistingFileAction.OverwriteSilently);
-            TextReader tr = new StreamReader(temp + "\\" + temporaryCSV);
+            TextReader tr = new StreamReader(Path.Combine(temp, temporaryCSV));
             tr.ReadLine(); // Header
             string line;
             int iterationline = 1;
@@ -422,7 +422,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                 foreach (var port in LogicalSiteTemplate.Ports.Values)
                 {
                     port.Areas = string.Empty;
-                    if (port.PortType == SolroviaPortType.UdpTcp)
+                    if (port.PortType == SolroviaPortType.Ethernet)
                     {
                         var tcpudp = port.PortProtocolSetting as UdpTcpOverIPProtocol;
                         if (tcpudp != null)
@@ -437,19 +437,19 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
 
                             tcpudp.SessionLevel.UdpIPSetting.PublicIPAddress = "0.0.0.0";
 
-                            tcpudp.BaseStationLevel.LinecardSetting.LinecardA.Line1AddressType = AddressType.Primary;
+                            tcpudp.BaseStationLevel.LinecardSetting.LinecardA.Line1AddressType = AddressType.IPAddress;
                             tcpudp.BaseStationLevel.LinecardSetting.LinecardA.Line1Address = string.Empty;
-                            tcpudp.BaseStationLevel.LinecardSetting.LinecardA.Line2AddressType = AddressType.Primary;
+                            tcpudp.BaseStationLevel.LinecardSetting.LinecardA.Line2AddressType = AddressType.IPAddress;
                             tcpudp.BaseStationLevel.LinecardSetting.LinecardA.Line2Address = string.Empty;
 
-                            tcpudp.BaseStationLevel.LinecardSetting.LinecardB.Line1AddressType = AddressType.Primary;
+                            tcpudp.BaseStationLevel.LinecardSetting.LinecardB.Line1AddressType = AddressType.IPAddress;
                             tcpudp.BaseStationLevel.LinecardSetting.LinecardB.Line1Address = string.Empty;
-                            tcpudp.BaseStationLevel.LinecardSetting.LinecardB.Line2AddressType = AddressType.Primary;
+                            tcpudp.BaseStationLevel.LinecardSetting.LinecardB.Line2AddressType = AddressType.IPAddress;
                             tcpudp.BaseStationLevel.LinecardSetting.LinecardB.Line2Address = string.Empty;
 
-                            tcpudp.BaseStationLevel.LinecardSetting.BackupLinecard.Line1AddressType = AddressType.Primary;
+                            tcpudp.BaseStationLevel.LinecardSetting.BackupLinecard.Line1AddressType = AddressType.IPAddress;
                             tcpudp.BaseStationLevel.LinecardSetting.BackupLinecard.Line1Address = string.Empty;
-                            tcpudp.BaseStationLevel.LinecardSetting.BackupLinecard.Line2AddressType = AddressType.Primary;
+                            tcpudp.BaseStationLevel.LinecardSetting.BackupLinecard.Line2AddressType = AddressType.IPAddress;
                             tcpudp.BaseStationLevel.LinecardSetting.BackupLinecard.Line2Address = string.Empty;
                         }
                     }

@@ -70,6 +70,9 @@ namespace Solrovia.Core.Attributes
 
         /// <summary> Grade3 </summary>
         Grade3 = EN50131Grade3,
+
+        /// <summary> NONE </summary>
+        NONE = Default,
     }
 
     public enum ComplianceLevel8003Display

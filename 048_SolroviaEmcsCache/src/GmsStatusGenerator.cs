@@ -114,7 +114,9 @@ namespace Solrovia.Emcs.Cache
                     CauseType.Unknown,
                     null,
                     batchStates.ToArray(),
-                    areas?.ToArray()
+                    areas?.ToArray(),
+                    MessageFormat.None,
+                    null
                 ));
         }
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using Solrovia.Core;
 using Solrovia.Messaging;
+using Solrovia.Emcs.MessageBus;
 using Solrovia.Emcs.Configuration;
 
 namespace Solrovia.Emcs.Cache

@@ -56,11 +56,11 @@ namespace Solrovia.Emcs.Cache
             {
                 // A connected event that is not a ControllerConnectedEvent becomes null here and
                 // yields no messages.
-                case ControllerEventType.ControllerConnected:
+                case ControllerEventType.Connected:
                     var connectEvent = controllerEvent as ControllerConnectedEvent;
                     return processControllerConnectedEvent(connectEvent);
 
-                case ControllerEventType.ControllerOffline:
+                case ControllerEventType.Offline:
                     // Offline restores produce no legacy events.
                     if (!controllerEvent.Restore)
                         return processControllerOfflineEvent(controllerEvent);

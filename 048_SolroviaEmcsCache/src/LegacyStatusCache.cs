@@ -217,7 +217,7 @@ namespace Solrovia.Emcs.Cache
                         var eventSender = eventMessage.EventAddress;
                         // The notification carries the event's own sender address and is addressed
                         // to this system's event processor.
-                        var notificationEvent = new ControllerLegacyGraphicStatusEvent(eventSender, new LogicalAddress(ComponentIdentification.Current.SystemId, NodeType.EventProcessor), DateTime.UtcNow, 1, null, null, CauseType.None, null, systemGraphicStatus);
+                        var notificationEvent = new ControllerLegacyGraphicStatusEvent(eventSender, new LogicalAddress(ComponentIdentification.Current.SystemId, NodeType.EventProcessor), DateTime.UtcNow, 1, null, null, CauseType.None, null, systemGraphicStatus, MessageFormat.None, null);
                         resultEvents.Add(notificationEvent);
                     }
                 }

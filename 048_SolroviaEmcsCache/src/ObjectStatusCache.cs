@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Solrovia.Emcs.MessageBus.Model;
+using Solrovia.Emcs.MessageBus;
 using Solrovia.Messaging;
 
 namespace Solrovia.Emcs.Cache

@@ -18,6 +18,11 @@ namespace Solrovia.Emcs.Cache
         {
         }
 
+        public ShortStatus(long dbId, LogicalAddress address, DateTime timeStamp, ulong status, AlveVikState state)
+            : this(dbId, address, timeStamp, status, state, null)
+        {
+        }
+
         public ShortStatus(long dbId, LogicalAddress address, DateTime timeStamp, ulong status, AlveVikState state, Dictionary<int, string> rtuPointAddresses)
         {
             this.dbId = dbId;

@@ -55,7 +55,7 @@ namespace Solrovia.Emcs.Cache
       // A route is returned only when the site cache knows the controller, a status is stored for
       // it and its connected bit is set; otherwise null.
       if (controllerShortStatus != null && connectionState != null && 
-          ((controllerShortStatus.Status & SolroviaStatusManager.GetStatusBit(ControllerEventType.ControllerConnected)) != 0))
+          ((controllerShortStatus.Status & SolroviaStatusManager.GetStatusBit(ControllerEventType.Connected)) != 0))
       {
         retVal = new RoutingAddress(connectionState.ConnectionProtocolServiceId, connectionState.ConnectionPortGroupId);
       }
@@ -164,7 +164,7 @@ namespace Solrovia.Emcs.Cache
     {
       var disconnectEvents = new List<IMessage>();
       ulong controllerEventMask =
-          SolroviaStatusManager.GetStatusBit(ControllerEventType.ControllerConnected);
+          SolroviaStatusManager.GetStatusBit(ControllerEventType.Connected);
 
       objectLock.EnterReadLock();
       try
@@ -212,7 +212,7 @@ namespace Solrovia.Emcs.Cache
           if (controller.Value != null)
           {
             if ((controller.Value.Status &
-                SolroviaStatusManager.GetStatusBit(ControllerEventType.ControllerConnected)) != 0)
+                SolroviaStatusManager.GetStatusBit(ControllerEventType.Connected)) != 0)
             {
               var connection = GetConnectionStatus(controller.Value.Address);
 
@@ -336,7 +336,9 @@ namespace Solrovia.Emcs.Cache
       // from the address object id.
       return new ControllerConnectedEvent(eventAddress, consumerAddress,
         DateTime.UtcNow, (uint)eventAddress.ObjectId, string.Empty, string.Empty, CauseType.Unknown,
-        null, true, nextConnection, new CompoundId((int)eventAddress.SystemId));
+        null, true, nextConnection, new CompoundId((int)eventAddress.SystemId),
+        ControllerAuthenticationMode.None, 0, ControllerType.Unknown, null, ControllerAuthenticationMode.None, null,
+        0, false, ControllerProtocolType.None, null, MessageFormat.None, null);
     }
 
     private void markConnection(LogicalAddress controllerAddress, ControllerProtocolType connectionType,

@@ -801,6 +801,41 @@ namespace Solrovia.Emcs.Cache
             }
         }
 
+        /// <summary>
+        /// Routes an event of a site to the handler of its message kind. Point events (door,
+        /// input, output, reader, door controller, egress, area, keypad) update the status bit of
+        /// their event type; other events are not cached per object.
+        /// </summary>
+        public void ProcessEventMessage(EventMessage message)
+        {
+            if (message is ControllerEventMessage)
+                processControllerEvent((ControllerEventMessage)message);
+            else if (message is IODeviceEventMessage)
+                processIODeviceEvent((IODeviceEventMessage)message);
+            else if (message is PortEventMessage)
+                processPortEvent((PortEventMessage)message);
+            else if (message is SiteShortStatusEvent)
+                processSiteShortStatus((SiteShortStatusEvent)message);
+            else if (message is SiteStatusEvent)
+                processNodeStatus((SiteStatusEvent)message);
+            else if (message is DoorEventMessage)
+                processEvent<DoorEventType, DoorStatus>(message);
+            else if (message is InputEventMessage)
+                processEvent<InputEventType, InputStatus>(message);
+            else if (message is OutputEventMessage)
+                processEvent<OutputEventType, OutputStatus>(message);
+            else if (message is ReaderEventMessage)
+                processEvent<ReaderEventType, ReaderStatus>(message);
+            else if (message is DoorControllerEventMessage)
+                processEvent<DoorControllerEventType, DoorControllerStatus>(message);
+            else if (message is EgressEventMessage)
+                processEvent<EgressEventType, EgressStatus>(message);
+            else if (message is AreaEventMessage)
+                processEvent<AreaEventType, AreaStatus>(message);
+            else if (message is KeypadEventMessage)
+                processEvent<KeypadEventType, KeypadStatus>(message);
+        }
+
         private void processIODeviceEvent(IODeviceEventMessage message)
         {
             if (message.EventType == IODeviceEventType.OnlineStatus) //this is a status event as oppsed to a minidevice tripped event
@@ -1558,7 +1593,7 @@ namespace Solrovia.Emcs.Cache
             // Warning, then Information. A status with none of these bits, including 0, is Good.
             if (alveVikType == OpenAlveVikType.Controller)
             {
-                if ((SolroviaStatusManager.GetStatusBit(ControllerEventType.Blacklist) & s) != 0)
+                if ((SolroviaStatusManager.GetStatusBit(ControllerEventType.Blacklisted) & s) != 0)
                 {
                     return AlveVikState.Blacklisted;
                 }

@@ -1509,7 +1509,7 @@ namespace Solrovia.Emcs.Cache
                     (OpenAlveVikType.SiteController),
                     DateTime.UtcNow,
                     message.Restore,
-                    SolroviaStatusManager.GetStatusBit(ControllerEventType.ControllerBlacklisted));
+                    SolroviaStatusManager.GetStatusBit(ControllerEventType.Blacklisted));
         }
 
         /// <summary>
@@ -1994,19 +1994,23 @@ namespace Solrovia.Emcs.Cache
                         i,
                         new ControllerProtocolServiceAddressEntry(
                             addressFieldValid: false,
-                            enableLegacyIdentification: true,
-                            disableSecureIdentification: true,
-                            disableSecureReplies: true,
+                            useTcp: false,
+                            enableEventReporting: false,
+                            enableFullDataEncryption: false,
+                            operateInDisasterMode: false,
                             lowPriorityConnection: false,
                             protocolServiceAddress: 0,
                             enableDtpTransfers: true,
-                            alternativeRouter: false,
+                            alternativeRouter: 0,
                             encryptionMacType: ControllerAuthenticationType.AuthenticateOnly,
-                            encryptionHashType: HashType.None,
-                            messageFormat: MessageFormat.Pcl8000V2,
+                            hashType: HashType.None,
+                            protocolType: MessageFormat.Pcl8000V2,
                             ipDestinationPort: 3435,
                             controllerHeartbeatType: 0,
-                            controllerPhysicalPort: 0
+                            controllerPhysicalPort: 0,
+                            ipAddress: string.Empty,
+                            highLevelAddress: string.Empty,
+                            nonImportantCount: 0
                             ));
                 }
             }
@@ -2121,7 +2125,9 @@ namespace Solrovia.Emcs.Cache
                         CauseType.NoCause,
                         null,
                         controllerEventType,
-                        restore);
+                        restore,
+                        MessageFormat.None,
+                        null);
 
                 this.publishMessage(message);
             }

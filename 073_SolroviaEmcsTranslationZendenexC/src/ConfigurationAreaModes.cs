@@ -18,5 +18,17 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Aux1 = 0x40,
         Aux2 = 0x80,
         All = 0xFF,
+
+        // Names the site manager (039) uses.
+        Emergency = 0x100,
+        FreeFlow = 0x200,
+        Engineer = 0x400,
+        Secure = 0x800,
+        Shutdown = 0x1000,
+        OnUnsealed = 0x2000,
+        OnSealed = 0x4000,
+        OffSealed = 0x8000,
+        NotConfigured = 0x10000,
+        Custom = 0x20000,
     }
 }

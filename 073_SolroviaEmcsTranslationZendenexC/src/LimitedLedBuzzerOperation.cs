@@ -7,5 +7,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         On = 0x00,
         Pulse = 0x01,
+
+        // Names the site manager (039) uses.
+        PossiblyLit = 0x02,
+        LowForReadDelay = 0x03,
+        Sound = 0x04,
     }
 }

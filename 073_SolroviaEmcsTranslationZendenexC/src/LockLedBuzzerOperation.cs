@@ -8,5 +8,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Off = 0x00,
         On = 0x01,
         Pulse = 0x02,
+
+        // Names the site manager (039) uses.
+        Sound = 0x03,
     }
 }

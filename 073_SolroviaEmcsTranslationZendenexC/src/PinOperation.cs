@@ -9,5 +9,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         CardBeforePin = 1,
         CardAfterPin = 2,
         CardOrPin = 3,
+
+        // Names the site manager (039) uses.
+        Disabled = 4,
+        NotUsed = 5,
+        OpGate = 6,
+        SenseF1 = 7,
     }
 }

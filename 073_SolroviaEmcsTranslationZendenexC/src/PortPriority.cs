@@ -15,5 +15,15 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         First = Primary,
         Second = Secondary,
         Third = Tertiary,
+
+        // Names the site manager (039, 040) uses.
+        Standard = 5,
+        Background = 6,
+        HighPerformance = 7,
+        Mux = 8,
+        High = 9,
+        Medium = 10,
+        Normal = 11,
+        Low = 12,
     }
 }

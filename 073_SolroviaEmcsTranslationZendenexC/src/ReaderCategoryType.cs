@@ -12,5 +12,17 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Muster = 4,
         Enrolment = 5,
         Queueing = 6,
+
+        // Names the site manager (039) uses.
+        Stand_Alone = 7,
+        CardReader = 8,
+        KeyPad = 9,
+        BiometricsReader = 10,
+        CardReaderPlusBiometricsReader = 11,
+        RequestToExit = 12,
+        TamperDetector = 13,
+        Safelock = 14,
+        InArea = 15,
+        InOutArea = 16,
     }
 }

@@ -7,6 +7,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         None = 0,
         OnShuntTimer = 1,
-        OnExtendedAccess = 2
+        OnExtendedAccess = 2,
+
+        // Names the site manager (039) uses.
+        ActivateOnFirstSwipe = 3,
+        Momentary = 4,
+        OffWhenOpen = 5,
+        OffWhenClosed = 6,
     }
 }

@@ -9,5 +9,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         SelfTestWhileInactive = 1,
         SelfTestUsingOutput = 2,
         SelfTestOnDay = 3,
+
+        // Names the site manager (039) uses.
+        TimedTamperTest = 4,
+        ToggleUsingOutput = 5,
     }
 }

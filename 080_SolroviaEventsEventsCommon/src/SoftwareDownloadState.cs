@@ -33,5 +33,9 @@ namespace Solrovia.Events.EventsCommon
         Unknown = 20,
         UploadToRTU = 21,
         ValidSoftwareDownloadEnded = 22,
+
+        // Names the status cache (048) uses.
+        DownloadSuccessful = 23,
+        VerificationFailed = 24,
     }
 }

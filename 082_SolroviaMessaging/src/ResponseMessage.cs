@@ -184,6 +184,14 @@ namespace Solrovia.Messaging
         /// <param name="logicalSourceAddress">The logical source address.</param>
         /// <param name="ack">if set to <c>true</c> [ack].</param>
         /// <param name="nakReason">The nak reason.</param>
+        public ResponseMessage(Message message, LogicalAddress logicalSourceAddress)
+            : this(message, logicalSourceAddress, true, null)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ResponseMessage"/> class.
+        /// </summary>
         public ResponseMessage(Message message, LogicalAddress logicalSourceAddress, bool ack, ReasonType? nakReason)
             : base(logicalSourceAddress, message.LogicalSourceAddress, DateTime.UtcNow, MessageFormat.None, null)
         {

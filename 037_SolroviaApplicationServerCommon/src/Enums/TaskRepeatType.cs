@@ -39,6 +39,15 @@ namespace Solrovia.ApplicationServer.Common.Enums
         /// <summary>
         /// Task will only run on specified timespan
         /// </summary>
-        TimeSpan = 6
+        TimeSpan = 6,
+
+        // Names the tasks (040) use.
+        None = OnceOnly,
+        MonthlyByDate = Monthly,
+        DayOfMonth = Monthly,
+        WeeklyByDayOfWeek = Weekly,
+        DayTypes = DayType,
+        HourLy = 7,
+        Hour = HourLy,
     }
 }

@@ -29,6 +29,15 @@ namespace Solrovia.ApplicationServer.Common.Enums
         /// The job has been cancelled by the user from the gui or from a command to the ac
         /// supplying the task uniqueId
         /// </summary>
-        Canceled = 4
+        Canceled = 4,
+
+        // Names the tasks (040) use.
+        NeverRun = None,
+        Normal = None,
+        InProgress = Running,
+        Complete = Successful,
+        Incomplete = Failed,
+        Pending = 5,
+        Waiting = 6,
     }
 }

@@ -24,5 +24,10 @@ namespace Solrovia.ApplicationServer.Common.Enums
         /// Task is a windows task.
         /// </summary>
         Windows = 3,
+
+        // Names the tasks (040) use.
+        None = 4,
+        SingleTask = Database,
+        WindowsTask = Windows,
     }
 }

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Solrovia.Attributes;
 using Solrovia.ApplicationServer.Common;
 using System.Data;
-using Solrovia.ApplicationServer.Common.Definitions;
 using System.Globalization;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;

@@ -511,6 +511,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks {
         }
 
         /// <summary>
+        /// Every single value passes; the objects check their data as a whole in ValidateData().
+        /// </summary>
+        public override bool ValidateData(string propName, object newValue) {
+            return true;
+        }
+
+        /// <summary>
         /// Names come back bare at the top level and as "Parent.Child" for properties found through
         /// recursion. Only attributes whose exact type is CommonPropertyAttribute match; subclasses
         /// of it do not.

@@ -12,12 +12,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     using System.Xml;
     using System.Xml.Serialization;
     using Solrovia.ApplicationServer.Common;
-    using Solrovia.ApplicationServer.Common.Constants;
     using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
     using Solrovia.Configuration.ConfigurationCommon;
     using Solrovia.Core.Attributes;
     using Solrovia.Core.Contracts;
-    using Solrovia.Core.Extensions;
     using Solrovia.ResourceManagement;
     using Solrovia.Serialization;
     using Solrovia.Messaging;
@@ -25,7 +23,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     using System.Runtime.Serialization;
     using Solrovia.Messaging.Enums;
     using System.Globalization;
-    using HardwareType = Solrovia.Configuration.ConfigurationCommon.HardwareType;
+    using HardwareType = Solrovia.Core.Contracts.HardwareType;
 
     /// <summary>
     /// This class is a container for Open protocol configuration objects
@@ -133,7 +131,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             AlveVikAreaInfo = (DataTable)info.GetValue("AlveVikAreaInfo", typeof(DataTable));
             Id = info.GetInt64("Id");
             ParentId = info.GetInt64("ParentId");
-            RtuType = (Solrovia.Configuration.ConfigurationCommon.HardwareType)info.GetValue("RtuType", typeof(Solrovia.Configuration.ConfigurationCommon.HardwareType));
+            RtuType = (Solrovia.ApplicationServer.SiteManagerCommon.HardwareType)info.GetValue("RtuType", typeof(Solrovia.ApplicationServer.SiteManagerCommon.HardwareType));
             IsTranslatedObject = info.GetBoolean("IsTranslatedObject");
             UserDefined = (DataTable)info.GetValue("UserDefined", typeof(DataTable));
             SortByImportance = info.GetBoolean("SortByImportance");

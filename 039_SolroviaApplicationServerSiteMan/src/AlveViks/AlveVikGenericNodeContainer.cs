@@ -1,6 +1,4 @@
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.SiteManagerCommon.Converters;
-using Solrovia.ApplicationServer.SiteManagerCommon.SystemObjects;
 using Solrovia.Configuration.ConfigurationCommon;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
@@ -27,7 +25,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [NonSerialized] 
         private string gprsPassword;
         private int initializationStrings;
-        private PortProtocol portProtocol = PortProtocol.NonMultiDrop;
+        private PortProtocol portProtocol = PortProtocol.SolroviaDeviceLoopProtocol;
 
         public AlveVikGenericNodeContainer()
         {
@@ -344,7 +342,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         public bool ApplyComplianceLevelDefaults { get; set; }
 
         [TypeConverter(typeof(SolroviaResourceEnumConverter))]
-        [SolroviaResourceEnum("AlveVikGeneric_Enum_InputCategory_{0}", AllowedValues = new object[] { InputCategory.None, InputCategory.NormalClosed, InputCategory.NormalOpen, InputCategory.DelayedNormalClosed, InputCategory.DelayedNormalOpen, InputCategory.UK_3, InputCategory.TwoZoneA, InputCategory.TwoZoneB, InputCategory.NormalClosed4K7, InputCategory.UK_1 })]
+        [SolroviaResourceEnum("AlveVikGeneric_Enum_InputCategory_{0}", AllowedValues = new object[] { InputCategory.Normal, InputCategory.Tamper, InputCategory.Pir, InputCategory.PirPerimeter, InputCategory.Perimeter, InputCategory.Environment, InputCategory.Vault, InputCategory.Vibration, InputCategory.Raid, InputCategory.DayDelay, InputCategory.Fire, InputCategory.PreFire, InputCategory.FireFault, InputCategory.AlarmConfirmation, InputCategory.Shunt, InputCategory.SetUnset, InputCategory.FireTestKey, InputCategory.FinalSet, InputCategory.AlarmCancel })]
         public InputCategory InputCategory
         {
             get { return getProperty<InputCategory>("InputCategory"); }
@@ -475,7 +473,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
         [LocDisplayName("AlveVikGeneric_Display_PortProtocol")]
         [TypeConverter(typeof(SolroviaResourceEnumConverter))]
-        [SolroviaResourceEnum("AlveVikGeneric_Enum_PortProtocol_{0}", AllowedValues = new object[] { PortProtocol.NonMultiDrop, PortProtocol.MultiDrop, PortProtocol.Ineo })]
+        [SolroviaResourceEnum("AlveVikGeneric_Enum_PortProtocol_{0}", AllowedValues = new object[] { PortProtocol.SolroviaDeviceLoopProtocol, PortProtocol.OpenSupervisedDeviceProtocol, PortProtocol.AsisProprietaryReaderProtocol })]
         public PortProtocol PortProtocol
         {
             get { return portProtocol; }
@@ -745,13 +743,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                 var pointNumberOnParent = doorDoorTable.Field<int>("PointNumberOnParent");
 
-                var hardwareType = HardwareType.Unknown;
+                var hardwareType = Solrovia.Core.Contracts.HardwareType.Undefined;
                 var parentObject = ParentObject.Controller.GetAlveVik(doorDoorTable.Field<long>("ParentId")) as AlveVikGeneric;
                 if (parentObject != null && parentObject.HardwareType.HasValue)
                     hardwareType = parentObject.HardwareType.Value;
 
                 // If the point is a 8003 device
-                if (hardwareType == HardwareType.Solrovia8003)
+                if (hardwareType == Solrovia.Core.Contracts.HardwareType.Solrovia8003)
                 {
                     // If it is 1 or 3, it is 1. If it is not, it is 2
                     if (pointNumberOnParent == 1 || pointNumberOnParent == 3)

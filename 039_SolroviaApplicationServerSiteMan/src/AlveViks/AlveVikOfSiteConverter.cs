@@ -8,7 +8,6 @@ using System.Text;
 using Solrovia.Messaging;
 using Solrovia.Serialization;
 
-using Solrovia.ApplicationServer.SiteManagerCommon.Contracts;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 {

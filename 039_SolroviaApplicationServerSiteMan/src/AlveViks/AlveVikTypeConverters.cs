@@ -13,7 +13,6 @@ using System.Text;
 using System.Windows.Forms.Design;
 using Solrovia.ResourceManagement;
 using Solrovia.Configuration.ConfigurationCommon;
-using Solrovia.System.ContractsLibrary.SiteManager;
 using Solrovia.Attributes;
 using Solrovia.Diagnostics;
 

@@ -10,7 +10,6 @@ using Solrovia.Serialization;
 using Solrovia.Emcs.Configuration;
 using Solrovia.Cryptography;
 using Solrovia.Diagnostics;
-using Solrovia.ResourceCommon;
 using Solrovia.Core.Attributes;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks

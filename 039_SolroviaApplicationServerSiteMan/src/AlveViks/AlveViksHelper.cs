@@ -16,14 +16,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     using System.Windows.Forms.Design;
     using Solrovia.Attributes;
     using Solrovia.ApplicationServer.Common;
-    using Solrovia.ApplicationServer.SiteManagerCommon.Design;
     using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
     using Solrovia.Diagnostics;
     using Solrovia.Messaging;
     using Solrovia.ResourceManagement;
     using Solrovia.Serialization;
-    using Solrovia.ApplicationServer.SharedLibrary.Validation;
-    using Solrovia.Validation;
     
     /// <summary>
     /// SpareOutputActivationTypeConverter

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Globalization;
 
 using Solrovia.Messaging;
-using Solrovia.Core.Objects;
 using Solrovia.Attributes;
 using Solrovia.ResourceManagement;
 using Solrovia.ApplicationServer.Common;

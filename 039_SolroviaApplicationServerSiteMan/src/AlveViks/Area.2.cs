@@ -10,12 +10,10 @@ using System.Windows.Forms;
 using Solrovia.Attributes;
 using Solrovia.Messaging;
 using System.Data;
-using Solrovia.System.ControlsLibrary;
 using System.Globalization;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ResourceManagement;
 using Solrovia.Diagnostics;
-using Solrovia.ApplicationServer.Controllers;
 using Solrovia.Serialization;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks

@@ -2124,13 +2124,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             set
             {
                 if (((value.TotalMinutes > 0) && (value.TotalMinutes < 255))
-                    || (value.TotalMinutes == 0 && this.OutsideHourDurationType == AccessType.Unlimited)
+                    || (value.TotalMinutes == 0 && this.OutsideHourDurationType == AccessType.NoAccess)
                     || (value.TotalMinutes == 255 && this.OutsideHourDurationType == AccessType.Permanent))
                 {
                     bool updated = outsideHourDuration != value;
                     this.outsideHourDuration = value;
                     if (updated && (value.TotalMinutes != 15 || this.OutsideHourDurationType != AccessType.Duration)
-                        && (value.TotalMinutes != 0 || this.OutsideHourDurationType != AccessType.Unlimited)
+                        && (value.TotalMinutes != 0 || this.OutsideHourDurationType != AccessType.NoAccess)
                         && (value.TotalMinutes != 255 || this.OutsideHourDurationType != AccessType.Permanent))
                         this.displayCommonProperty();
                 }
@@ -2591,7 +2591,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     bool updated = briefcaseWindowDuration != value;
                     this.briefcaseWindowDuration = value;
                     if (updated && (value.TotalMinutes != 5 || this.BriefcaseWindowType != BriefcaseType.Duration)
-                        && (value.TotalMinutes != 255 || this.BriefcaseWindowType != BriefcaseType.Infinity))
+                        && (value.TotalMinutes != 255 || this.BriefcaseWindowType != BriefcaseType.Unlimited))
                         this.displayCommonProperty();
                 }
                 else

@@ -8,7 +8,6 @@ using Solrovia.ApplicationServer.Common;
 using Solrovia.Messaging;
 using Solrovia.Serialization;
 using Solrovia.ResourceManagement;
-using Solrovia.ApplicationServer.SiteManager.PropertyTreeView;
 
 using VisualHint.SmartPropertyGrid;
 
@@ -162,7 +161,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
             // Unarmed counts as "no security change", the same way None does for Mode. The check
             // in ValidateData uses the same rule.
-            if (SecurityLevel != AreaSecurityLevel.Unarmed)
+            if (SecurityLevel != AreaSecurityLevel.None)
             {
                 var level = GetPropertyString("SecurityLevel");
 
@@ -218,7 +217,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
             // At least one of the four changes must be chosen. An action with areas but nothing to
             // do is rejected.
-            if (!ResetAllIO && Mode == AreaMode.None && SecurityLevel == AreaSecurityLevel.Unarmed && !ResetAreaCount)
+            if (!ResetAllIO && Mode == AreaMode.None && SecurityLevel == AreaSecurityLevel.None && !ResetAreaCount)
             {
                 this.Macro.ErrorMessage += ResourceManager.GetString("Macro_Error_OneStateRequired", type, order,
                         macroObject) + Environment.NewLine;

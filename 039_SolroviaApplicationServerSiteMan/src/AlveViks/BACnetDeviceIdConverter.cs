@@ -10,7 +10,6 @@ using Solrovia.Messaging;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ResourceManagement;
 using Solrovia.Serialization;
-using Solrovia.ApplicationServer.SiteManagerCommon.Actions;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 {

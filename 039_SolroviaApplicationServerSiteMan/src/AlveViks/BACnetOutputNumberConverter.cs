@@ -6,7 +6,6 @@ using System.Linq;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.Attributes;
 using Solrovia.Messaging;
-using Solrovia.Messaging.Sudp;
 using Solrovia.Serialization;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks

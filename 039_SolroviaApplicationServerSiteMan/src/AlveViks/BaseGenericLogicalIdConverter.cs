@@ -6,13 +6,11 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
-using Solrovia.Core.Infrastructure.ObjectDisplay;
 using Solrovia.Messaging;
 using Solrovia.ResourceManagement;
 using Solrovia.Serialization;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using Solrovia.ApplicationServer.Emcs.Translation.Zendenex.Configuration;
 
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks

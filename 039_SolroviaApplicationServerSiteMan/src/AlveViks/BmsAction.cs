@@ -68,7 +68,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 actionType = value;
                 switch (actionType)
                 {
-                    case BmsActionType.BACnet:
+                    case BmsActionType.BACnetAction:
                         if (Settings == null || Settings.GetType() != typeof(BACnetAction))
                             newSettings = new BACnetAction();
                         break;
@@ -295,7 +295,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             {
                 valid = false;
             }
-            else if (ActionType == BmsActionType.BACnet && !checkBACnet())
+            else if (ActionType == BmsActionType.BACnetAction && !checkBACnet())
             {
                 valid = false;
             }

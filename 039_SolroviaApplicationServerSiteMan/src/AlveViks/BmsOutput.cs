@@ -10,7 +10,6 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     using System.ComponentModel;
 
     using Solrovia.ApplicationServer.Common;
-    using Solrovia.ApplicationServer.EmcsLogic.EditorRules;
     using Solrovia.Attributes;
     using Solrovia.Core;
     using Solrovia.Messaging;
@@ -62,7 +61,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 BmsOutputSettings newSetting = null;
                 switch (this.outputType)
                 {
-                    case BmsOutputType.Modbus:
+                    case BmsOutputType.ModbusOutput:
                         if (this.Settings == null || this.Settings.GetType() != typeof(ModbusOutput))
                             newSetting = new ModbusOutput();
                         break;
@@ -417,7 +416,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
             switch (this.OutputType)
             {
-                case BmsOutputType.Modbus:
+                case BmsOutputType.ModbusOutput:
                     ModbusOutput settings = this.settings as ModbusOutput;
                     if (settings != null)
                     {
@@ -511,7 +510,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                     List.Clear();
 
-                    string bmsType = (selectedBmsOutput.OutputType == BmsOutputType.Modbus) ? BmsType.Modbus.ToString() : "";
+                    string bmsType = (selectedBmsOutput.OutputType == BmsOutputType.ModbusOutput) ? BmsType.Modbus.ToString() : "";
 
                     foreach (DataRow dataRow in from f in dataTable.AsEnumerable() where f.Field<string>("BmsType") == bmsType select f)
                     {

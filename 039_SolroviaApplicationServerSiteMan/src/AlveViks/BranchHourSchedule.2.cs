@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.Attributes;
-using Solrovia.Core.Serialization;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks {
     /// <summary>

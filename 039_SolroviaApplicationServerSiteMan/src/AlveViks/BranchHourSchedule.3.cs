@@ -8,10 +8,8 @@ using System.Collections.Generic;
 
 using Solrovia.ResourceManagement;
 using Solrovia.Attributes;
-using Solrovia.Guid;
 using Solrovia.Serialization;
 
-using Solrovia.ApplicationServer.Configuration;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 {

@@ -8,11 +8,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Solrovia.Diagnostics;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Common.Client;
-using Solrovia.ApplicationServer.Common.DbConnections;
-using Solrovia.ApplicationServer.Common.Database.SqlDatabase;
-using Solrovia.ApplicationServer.Common.Database;
-using Solrovia.ApplicationServer.Common.PropertyGridCommon;
 using ResourceManager= Solrovia.ResourceManagement.ResourceManager;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks

@@ -13,6 +13,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     using VisualHint.SmartPropertyGrid;
     using ResourceManager = Solrovia.ResourceManagement.ResourceManager;
     using Serialization = Solrovia.Serialization;
+    // Utilities stands in the SiteManagerCommon namespace; this file calls it as Helpers.Utilities.
+    using Helpers = Solrovia.ApplicationServer.SiteManagerCommon;
 
     [Serializable]
     [DefaultProperty("LogicalId")]
@@ -262,7 +264,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                         this.originalHardwareType = this.hardwareType;
                     }
 
-                    if (!this.isHardwareTypeChangedWarned && this.hardwareType != HardwareType.Undefined)
+                    if (!this.isHardwareTypeChangedWarned && this.hardwareType != HardwareType.Unknown)
                     {
                         this.hardwareType = value;
                         this.isPortCreated = false;
@@ -2046,7 +2048,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 this.ErrorMessage = ResourceManager.GetString("Controller_Error_NoParentIdOrSiteId");
                 isDataValid = false;
             }
-            else if (this.HardwareType == HardwareType.Unknown || this.HardwareType == HardwareType.Undefined)
+            else if (this.HardwareType == HardwareType.Unknown || this.HardwareType == HardwareType.Unknown)
             {
                 this.ErrorMessage = ResourceManager.GetString("Device_Error_NoHardwareType");
                 isDataValid = false;

@@ -1,11 +1,6 @@
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.SiteManagerCommon.ControllerOwners;
 using Solrovia.ApplicationServer.SiteManagerCommon.Helpers;
-using Solrovia.ApplicationServer.SiteManagerCommon.Nodes;
-using Solrovia.ApplicationServer.SiteManagerCommon.Nodes.ControllerNodes;
-using Solrovia.ApplicationServer.SiteManagerCommon.Resources;
 using Solrovia.Configuration;
-using Solrovia.Messaging.Configuration.SolroviaMessage8001;
 using System;
 using System.Collections;
 using System.Collections.Generic;

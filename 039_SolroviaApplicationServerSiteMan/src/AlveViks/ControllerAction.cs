@@ -315,7 +315,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 ControllerAction controllerAction = context.Instance as ControllerAction;
                 if (controllerAction != null)
                 {
-                    bool selected = controllerAction.ControllerCategory != ControllerActionCategory.Unknown ? true : false;
+                    bool selected = controllerAction.ControllerCategory != ControllerActionCategory.None ? true : false;
                     return selected;
                 }
                 return false;
@@ -435,7 +435,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             string formatString = MacroRule.GetResourceStringWithMarkupParameters(resourceId, startMarkup, endMarkup, objectData);
             text.Append(formatString);
 
-            if (ControllerCategory != ControllerActionCategory.Unknown)
+            if (ControllerCategory != ControllerActionCategory.None)
             {
                 resourceId = "MacroRule_Text_ControllerAction_Category";
                 string category = GetPropertyString("ControllerCategory");
@@ -478,7 +478,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
 
             // At least one of a controller category or a remote action type is required.
-            if (ControllerCategory == ControllerActionCategory.Unknown && RemoteAlveVikType == OpenAlveVikType.undefined)
+            if (ControllerCategory == ControllerActionCategory.None && RemoteAlveVikType == OpenAlveVikType.undefined)
             {
                 Macro.ErrorMessage += ResourceManagement.ResourceManager.GetString("Macro_Error_OneStateRequired", type, order, objectType)
                                       + Environment.NewLine;

@@ -10,7 +10,6 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     using Solrovia.Serialization;
     using Messaging = Solrovia.Messaging;
     using System.ComponentModel;
-    using Solrovia.ApplicationServer.SiteManagerCommon.Properties;
     using System.Diagnostics.CodeAnalysis;
     using Solrovia;
 

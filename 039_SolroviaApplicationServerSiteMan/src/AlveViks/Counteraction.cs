@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Common.CommandLibrary;
 using Solrovia.Messaging;
 using System;
 using System.ComponentModel;

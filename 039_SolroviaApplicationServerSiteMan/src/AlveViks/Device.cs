@@ -10,13 +10,12 @@ using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 
 using Solrovia.Configuration.ConfigurationCommon;
-using Solrovia.Machine;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Contracts;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Common.Contracts;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
+using PortProtocol = Solrovia.ApplicationServer.SiteManagerCommon.Enums.PortProtocol;
 #endregion  // Using Statements
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Common.Core;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.Attributes;

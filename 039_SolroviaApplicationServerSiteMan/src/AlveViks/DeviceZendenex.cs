@@ -6,12 +6,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.ComponentModel.Design.Serialization;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Configuration;
 using Solrovia.Attributes;
 using Solrovia.Configuration.ConfigurationCommon;
 using Solrovia.Diagnostics;
-using Solrovia.Resources;
-using Solrovia.Site;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing.Design;
 
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.SiteManagerCommon.ApplicationServices;
 using Solrovia.Messaging;
 using Solrovia.Emcs.Translation.Zendenex.Configuration;
 using Solrovia.ResourceManagement;
@@ -124,7 +123,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// Registers the object with the base class as the Door type.
         /// </summary>
         public Door()
-            : base((OpenAlveVikType)AlveVikType.Door)
+            : base(OpenAlveVikType.Door)
         {
 
         }

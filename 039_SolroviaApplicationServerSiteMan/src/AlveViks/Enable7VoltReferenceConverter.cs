@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Solrovia.Attributes;
 using Solrovia.ResourceManagement;
-using SmartPropertyGrid;
 using System.Collections.Generic;
 using System.Globalization;
 

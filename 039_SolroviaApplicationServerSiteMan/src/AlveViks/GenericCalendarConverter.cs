@@ -1,10 +1,8 @@
 #region using directives
 using Solrovia.Attributes;
 using System.Diagnostics.CodeAnalysis;
-using Solrovia.Configuration.Peripheral;
 using System.ComponentModel;
 using Solrovia.ResourceManagement;
-using Solrovia.Peripheral.Common;
 #endregion
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks

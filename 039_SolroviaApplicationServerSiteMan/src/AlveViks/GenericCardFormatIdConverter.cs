@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Solrovia.Configuration.CommonConfiguration;
 using System.Globalization;
 using System.ComponentModel;
 

@@ -2,7 +2,6 @@
 using System;
 using Solrovia.Attributes;
 using Solrovia.ResourceManagement;
-using Solrovia.Peripheral.Common;
 using Solrovia.Configuration.ConfigurationCommon;
 using System.ComponentModel;
 using System.ComponentModel.Design;

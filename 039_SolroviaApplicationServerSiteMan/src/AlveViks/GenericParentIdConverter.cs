@@ -13,6 +13,9 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 {
+    // The device nodes carry the contracts' hardware type.
+    using HardwareType = Solrovia.Core.Contracts.HardwareType;
+
     /// <summary>
     /// This converted is used to assist with the enumeration of all the parent devices, in a select few
     /// device control lists.

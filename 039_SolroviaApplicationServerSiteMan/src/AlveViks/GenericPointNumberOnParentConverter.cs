@@ -144,12 +144,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 usedNumbers.AddRange(getListOfExpansionCards(alveVik).Where(v => v.Value == nodeType).Select(k => (int)k.Key));
             }
             else if (nodeType == typeof(Port8003IPPortConfiguration)) {
-                usedNumbers.Add((int)PortId8003.Ethernet);
+                usedNumbers.Add((int)PortId8003.EthernetPort);
             }
             else if (nodeType == typeof(Port8003RS485DeviceLoopPortConfiguration)) {
                 // The RS485 device loop is always offered as the built-in loop, plus any slots
                 // holding a loop card.
-                usedNumbers.Add((int)PortId8003.DeviceLoop);
+                usedNumbers.Add((int)PortId8003.RS485Port);
                 usedNumbers.AddRange(getListOfExpansionCards(alveVik).Where(v => v.Value == nodeType).Select(k => (int)k.Key));
             }
 

@@ -1,5 +1,3 @@
-using Solrovia.ApplicationServer.Emcs.Translation.Zendenex.Configuration;
-using Solrovia.Core.Infrastructure.ObjectDisplay;
 using Solrovia.Messaging;
 
 

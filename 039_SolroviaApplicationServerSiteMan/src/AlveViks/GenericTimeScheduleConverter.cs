@@ -3,7 +3,6 @@ using System;
 using Solrovia.Attributes;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
-using Solrovia.Configuration.Peripheral;
 using System.ComponentModel;
 using System.Text;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Solrovia.ApplicationServer.AlveVik;
 using System;
 using System.Text;
 using System.Data;
@@ -8,7 +7,6 @@ using System.Diagnostics.CodeAnalysis;
 using Solrovia.Diagnostics;
 using Solrovia.Attributes;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Common.PropertyGridEditorHelper;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks

@@ -33,7 +33,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 if (normalSchedule != null)
                 {
                     //display is dependent if it is none or restricted so the user can select
-                    if (normalSchedule.PermanentSelection == PermanentNormalNoDayModeSelection.None ||
+                    if (normalSchedule.PermanentSelection == PermanentNormalNoDayModeSelection.Default ||
                         normalSchedule.PermanentSelection == PermanentNormalNoDayModeSelection.Restricted)
                         dependent = true;
                 }
@@ -122,7 +122,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 if (normal != null)
                 {
                     //display is dependent if it is none or open so the user can select
-                    if (normal.PermanentSelection == PermanentNormalVaultSelection.None ||
+                    if (normal.PermanentSelection == PermanentNormalVaultSelection.Default ||
                         normal.PermanentSelection == PermanentNormalVaultSelection.Open)
                         dependent = true;
                 }
@@ -169,7 +169,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 if (normal != null)
                 {
                     //display is dependent if it is none or close so the user can select
-                    if (normal.PermanentSelection == PermanentNormalVaultSelection.None ||
+                    if (normal.PermanentSelection == PermanentNormalVaultSelection.Default ||
                         normal.PermanentSelection == PermanentNormalVaultSelection.Close)
                         dependent = true;
                 }

@@ -1,16 +1,11 @@
 using log4net;
 using Solrovia.Attributes;
-using Solrovia.Communications.Server;
-using Solrovia.Communications.Server.ClientInterface;
 using Solrovia.Configuration;
 using Solrovia.Emcs.Configuration;
-using Solrovia.Emcs.Translation.Common;
 using Solrovia.Emcs.Translation.Zendenex;
 using Solrovia.Emcs.Translation.Zendenex.Configuration;
 using Solrovia.ResourceManagement;
 using Solrovia.Serialization;
-using Solrovia.System;
-using SmartPropertyGrid;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,7 +33,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 				Input input = context.Instance as Input;
 				if (input != null)
 				{
-					if (!(input.SelfTestType == TestType.DayDependent))
+					if (!(input.SelfTestType == TestType.SelfTestOnDay))
 					{
 						result = false;
 					}
@@ -66,7 +61,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 				Input input = context.Instance as Input;
 				if (input != null)
 				{
-					if (input.SelfTestType == TestType.OutputDependent)
+					if (input.SelfTestType == TestType.SelfTestUsingOutput)
 					{
 						result = true;
 					}
@@ -89,7 +84,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 				// converter only restricts editing when it can inspect the Input.
 				if (input != null)
 				{
-					if (!(input.SelfTestType == TestType.OutputDependent))
+					if (!(input.SelfTestType == TestType.SelfTestUsingOutput))
 					{
 						result = false;
 					}

@@ -9,12 +9,8 @@ using System.Linq;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.Core.Attributes;
-using Solrovia.Emcs.Configuration.v1_3;
 using Solrovia.Emcs.Translation.Zendenex.Configuration;
 using Solrovia.Exceptions;
-using Solrovia.Exceptions.Serialization;
-using Solrovia.Exceptions.Serialization.v1_3;
-using Solrovia.Exceptions.v1_3;
 using Solrovia.Messaging;
 using Solrovia.Serialization;
 using Solrovia.Serialization.Formatters.Asn1;
@@ -56,15 +52,15 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         private string vocab = string.Empty;
         private HardwareType hardwareType;
         private long controllerId;
-        private string isolationMode = ConfigurationAreaModes.Disarm.ToString();
+        private string isolationMode = ConfigurationAreaModes.Day.ToString();
         private MainCategory inputCategory = MainCategory.BurglarInput;
-        private FireSubcategory subCategoryFire = FireSubcategory.FireAlarm;
+        private FireSubcategory subCategoryFire = FireSubcategory.None;
         private bool latched = true;
         private bool reportTroubleAsNormal = false;
-        private TestType selfTestType = TestType.NoSelfTest;
+        private TestType selfTestType = TestType.None;
         private int selfTestOnDay = 0;
         private long selfTestUsingOutput = default(long);
-        private InputEntryDelay entryDelay = InputEntryDelay.NoEntryDelay;
+        private InputEntryDelay entryDelay = InputEntryDelay.None;
         private bool enableAlarmReporting = true;
         private InputDebounceTime debounceTime = InputDebounceTime.ZeroSeconds;
         private bool enableAbortWindow = false;
@@ -118,7 +114,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             : base(OpenAlveVikType.Input)
         {
             // The constructor looks up the NoMode resource string, and the result is not kept.
-            ResourceManager.GetString("Input_Enum_ConfigurationAreaMode_" + ConfigurationAreaModes.NoMode.ToString());
+            ResourceManager.GetString("Input_Enum_ConfigurationAreaMode_" + ConfigurationAreaModes.None.ToString());
         }
         #endregion Constructors
 
@@ -286,28 +282,28 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 if (!this.isolationModes.HasValue)
                 {
                     // An empty or null IsolationMode yields NoMode.
-                    this.isolationModes = ConfigurationAreaModes.NoMode;
+                    this.isolationModes = ConfigurationAreaModes.None;
 
                     if (!string.IsNullOrEmpty(IsolationMode))
                     {
                         // NoModesSelected takes precedence. If its name appears anywhere in the
                         // text, no other mode is added.
-                        if (IsolationMode.Contains(ConfigurationAreaModes.NoModesSelected.ToString()))
+                        if (IsolationMode.Contains(ConfigurationAreaModes.None.ToString()))
                         {
-                            this.isolationModes = ConfigurationAreaModes.NoModesSelected;
+                            this.isolationModes = ConfigurationAreaModes.None;
                         }
                         else
                         {
                             // Modes are matched as case-sensitive substrings of the stored text.
                             // For example, "Disarm, Restricted" gives Disarm | Restricted. Any
                             // separator works, and unknown words are ignored.
-                            if (IsolationMode.Contains(ConfigurationAreaModes.Disarm.ToString()))
+                            if (IsolationMode.Contains(ConfigurationAreaModes.Day.ToString()))
                             {
-                                this.isolationModes |= ConfigurationAreaModes.Disarm;
+                                this.isolationModes |= ConfigurationAreaModes.Day;
                             }
-                            if (IsolationMode.Contains(ConfigurationAreaModes.Arm.ToString()))
+                            if (IsolationMode.Contains(ConfigurationAreaModes.Night.ToString()))
                             {
-                                this.isolationModes |= ConfigurationAreaModes.Arm;
+                                this.isolationModes |= ConfigurationAreaModes.Night;
                             }
                             if (IsolationMode.Contains(ConfigurationAreaModes.Restricted.ToString()))
                             {
@@ -345,19 +341,19 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// Gets whether isolated in disarm mode.
         /// </summary>
         [Browsable(false)]
-        public bool IsolatedInDisarmMode { get { return (IsolationModes & ConfigurationAreaModes.Disarm) != ConfigurationAreaModes.NoMode; } }
+        public bool IsolatedInDisarmMode { get { return (IsolationModes & ConfigurationAreaModes.Day) != ConfigurationAreaModes.None; } }
 
         /// <summary>
         /// Gets whether isolated in arm mode.
         /// </summary>
         [Browsable(false)]
-        public bool IsolatedInArmMode { get { return (IsolationModes & ConfigurationAreaModes.Arm) != ConfigurationAreaModes.NoMode; } }
+        public bool IsolatedInArmMode { get { return (IsolationModes & ConfigurationAreaModes.Night) != ConfigurationAreaModes.None; } }
 
         /// <summary>
         /// Gets whether isolated in restricted mode.
         /// </summary>
         [Browsable(false)]
-        public bool IsolatedInRestrictedMode { get { return (IsolationModes & ConfigurationAreaModes.Restricted) != ConfigurationAreaModes.NoMode; } }
+        public bool IsolatedInRestrictedMode { get { return (IsolationModes & ConfigurationAreaModes.Restricted) != ConfigurationAreaModes.None; } }
 
         /// <summary>
         /// Gets or sets Solrovia input category.
@@ -383,11 +379,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 // forces the fire subcategory back to FireAlarm.
                 if (inputCategory == MainCategory.Tamper)
                 {
-                    SelfTestType = TestType.NoSelfTest;
+                    SelfTestType = TestType.None;
                 }
                 else
                 {
-                    SubcategoryFire = FireSubcategory.FireAlarm;
+                    SubcategoryFire = FireSubcategory.None;
                 }
             }
         }
@@ -399,7 +395,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [LocCategory("Input_Category_Settings", 3)]
         [PropertyOrder(3)]
         [MainProperty(true)]
-        [DefaultValue(FireSubcategory.FireAlarm)]
+        [DefaultValue(FireSubcategory.None)]
         [LocDescription("Input_Description_SubcategoryFire")]
         [TypeConverter(typeof(FireSubcategoryEnumConverter))]
         [SolroviaResourceEnum("Input_Enum_FireSubCategory_{0}")]
@@ -548,7 +544,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [LocCategory("Input_Category_Delay", 5)]
         [PropertyOrder(1)]
         [MainProperty(true)]
-        [DefaultValue(InputEntryDelay.NoEntryDelay)]
+        [DefaultValue(InputEntryDelay.None)]
         [LocDescription("Input_Description_EntryDelay")]
         [TypeConverter(typeof(SolroviaResourceEnumConverter))]
         [SolroviaResourceEnum("Input_Enum_InputEntryDelay_{0}")]
@@ -648,7 +644,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [LocDisplayName("Input_Display_SelfTestType")]
         [LocCategory("Input_Category_SelfTest", 7)]
         [PropertyOrder(1)]
-        [DefaultValue(TestType.NoSelfTest)]
+        [DefaultValue(TestType.None)]
         [RefreshProperties(RefreshProperties.All)]
         [LocDescription("Input_Description_SelfTestType")]
         [TypeConverter(typeof(InputTestTypeEnumConverter))]
@@ -1840,13 +1836,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 if (input == null) return false;
 
                 // This is the only combination that keeps the field editable.
-                if (input.InputCategory == MainCategory.Tamper && input.SelfTestType == TestType.NoSelfTest)
+                if (input.InputCategory == MainCategory.Tamper && input.SelfTestType == TestType.None)
                 {
                     return true;
                 }
                 // When the field is disabled, the subcategory is also forced to FireAlarm, so this
                 // query changes the instance each time the grid asks.
-                input.SubcategoryFire = FireSubcategory.FireAlarm;
+                input.SubcategoryFire = FireSubcategory.None;
                 return false;
             }
         }

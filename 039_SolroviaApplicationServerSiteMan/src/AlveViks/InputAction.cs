@@ -8,9 +8,8 @@ using Solrovia.Core;
 using Solrovia.Messaging;
 using Solrovia.ResourceManagement;
 using Solrovia.Serialization;
-using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.AlveVikOperations;
-using ApplicationServer.SiteManagerCommon.AlveViks.AlveVikOperations;
 using Solrovia.Emcs.Translation.Zendenex.Configuration;
+using VisualHint.SmartPropertyGrid;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 {

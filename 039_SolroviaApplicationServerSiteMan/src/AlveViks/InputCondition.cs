@@ -235,7 +235,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             string alarmKey;
             // The alarm sub-condition is shown only when it narrows Alarm; with None, or a
             // non-Alarm status, the plain status name is used.
-            if (StatusCondition == StatusCondition.Alarm && StatusAlarmCondition != StatusAlarmCondition.None)
+            if (StatusCondition == StatusCondition.Alarm && StatusAlarmCondition != StatusAlarmCondition.All)
             {
                 alarmKey = "StatusAlarmCondition";
             }

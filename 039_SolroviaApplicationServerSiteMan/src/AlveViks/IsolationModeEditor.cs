@@ -102,7 +102,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             {
                 ConfigurationAreaModes configAreaMode = (ConfigurationAreaModes)Enum.Parse(typeof(ConfigurationAreaModes), s);
 
-                if (configAreaMode != ConfigurationAreaModes.ALL && configAreaMode != ConfigurationAreaModes.NONE)
+                if (configAreaMode != ConfigurationAreaModes.All && configAreaMode != ConfigurationAreaModes.None)
                 {
                     DataRow dataRow = table.NewRow();
                     dataRow["Id"] = (int)configAreaMode;
@@ -128,7 +128,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 {
                     ConfigurationAreaModes configAreaMode = (ConfigurationAreaModes)Enum.Parse(typeof(ConfigurationAreaModes), s.Trim());
 
-                    if (configAreaMode == ConfigurationAreaModes.ALL)
+                    if (configAreaMode == ConfigurationAreaModes.All)
                     {
                         // Activates all items checked value.
                         foreach (DataRow row in table.Rows)
@@ -138,7 +138,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                         break;
                     }
-                    else if (configAreaMode == ConfigurationAreaModes.NONE)
+                    else if (configAreaMode == ConfigurationAreaModes.None)
                     {
                         // Means none of the items should be activated.
                         foreach (DataRow rowToReturn in table.Rows)
@@ -180,11 +180,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
             if (selectedItemCount == 0)
             {
-                returnValue = ConfigurationAreaModes.NONE.ToString();
+                returnValue = ConfigurationAreaModes.None.ToString();
             }
             else if (selectedItemCount == table.Rows.Count)
             {
-                returnValue = ConfigurationAreaModes.ALL.ToString();
+                returnValue = ConfigurationAreaModes.All.ToString();
             }
             else
             {

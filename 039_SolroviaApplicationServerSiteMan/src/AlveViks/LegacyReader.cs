@@ -316,7 +316,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [MainProperty]
         [TypeConverter(typeof(ReaderModelTypeConverter))]
         [RefreshProperties(RefreshProperties.All)]
-        [DefaultValue(ReaderModelType.NONE)]
+        [DefaultValue(ReaderModelType.Undefined)]
         [LocDescription("LegacyReader_Description_Model")]
         [RtuConfigurationBlock("RC0", 6, 1, BinaryBlockLength = 44)]
         public ReaderModelType Model
@@ -355,7 +355,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             {
                 // Any category other than Slave is stored at once. Slave is stored only when
                 // checkToSetAsSlave agrees; otherwise the previous category stays.
-                if (value != ReaderCategoryType.Slave)
+                if (value != ReaderCategoryType.InOutSlave)
                 {
                     this.reader.Category = value;
                     // The category decides whether AreaLeaving follows the area, so it is
@@ -449,7 +449,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [PropertyOrder(3)]
         [MainProperty]
         [TypeConverter(typeof(LockLedBuzzerOperationConverter))]
-        [DefaultValue(LockLedBuzzerOperation.Flash)]
+        [DefaultValue(LockLedBuzzerOperation.Pulse)]
         [LocDescription("LegacyReader_Description_GreenLedUnlockOperation")]
         [RtuConfigurationBlock("RC0", 9, 1, BinaryBlockLength = 44)]
         public LockLedBuzzerOperation GreenLedUnlockOperation
@@ -587,7 +587,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [PropertyOrder(3)]
         [MainProperty]
         [TypeConverter(typeof(LockLedBuzzerOperationConverter))]
-        [DefaultValue(LockLedBuzzerOperation.Flash)]
+        [DefaultValue(LockLedBuzzerOperation.Pulse)]
         [LocDescription("LegacyReader_Description_RedLedLockOperation")]
         [RtuConfigurationBlock("RC0", 10, 1, BinaryBlockLength = 44)]
         public LockLedBuzzerOperation RedLedLockOperation
@@ -674,7 +674,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [PropertyOrder(6)]
         [MainProperty]
         [TypeConverter(typeof(LimitedLedBuzzerOperationConverter))]
-        [DefaultValue(LimitedLedBuzzerOperation.Flash)]
+        [DefaultValue(LimitedLedBuzzerOperation.Pulse)]
         [LocDescription("LegacyReader_Description_RedLedReadErrorOperation")]
         [RtuConfigurationBlock("RC0", 12, 1, BinaryBlockLength = 44)]
         public LimitedLedBuzzerOperation RedLedReadErrorOperation
@@ -722,7 +722,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [PropertyOrder(2)]
         [MainProperty]
         [TypeConverter(typeof(LockLedBuzzerOperationConverter))]
-        [DefaultValue(LockLedBuzzerOperation.Flash)]
+        [DefaultValue(LockLedBuzzerOperation.Pulse)]
         [LocDescription("LegacyReader_Description_BuzzerInvalidCardOperation")]
         [RtuConfigurationBlock("RC0", 11, 1, BinaryBlockLength = 44)]
         public LockLedBuzzerOperation BuzzerInvalidCardOperation
@@ -1883,16 +1883,16 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             // Default times are written straight into the block in milliseconds: 5 s becomes 5000
             // and 3 s becomes 3000. This bypasses the range checks in the setters.
             this.reader.GreenLedValidCardActivationTime = defaultValidCardActivationTime * 1000;
-            this.reader.GreenLedUnlockOperation = LockLedBuzzerOperation.Flash;
+            this.reader.GreenLedUnlockOperation = LockLedBuzzerOperation.Pulse;
 
             this.reader.RedLedInvalidCardActivationTime = defaultInvalidCardActivationTime * 1000;
-            this.reader.RedLedLockOperation = LockLedBuzzerOperation.Flash;
+            this.reader.RedLedLockOperation = LockLedBuzzerOperation.Pulse;
             this.reader.RedLedEmbarrassmentOperation = LedOperation.On;
 
             this.reader.RedLedReadErrorActivationTime = defaultReadErrorActivationTime * 1000;
-            this.reader.RedLedReadErrorOperation = LimitedLedBuzzerOperation.Flash;
+            this.reader.RedLedReadErrorOperation = LimitedLedBuzzerOperation.Pulse;
 
-            this.reader.BuzzerInvalidCardOperation = LockLedBuzzerOperation.Flash;
+            this.reader.BuzzerInvalidCardOperation = LockLedBuzzerOperation.Pulse;
             this.reader.BuzzerEmbarrassmentOperation = BuzzerOperation.Off;
 
             // These strike, egress and extended-time values are block fields not exposed by this
@@ -2092,7 +2092,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             // When no model is chosen and the parent id no longer matches the cached controller,
             // the controller is reloaded. This happens before the model check below, which reads
             // the controller's interface type.
-            if (this.Model == ReaderModelType.NONE && this.ParentId > 0 && this.DoorController.Id != this.ParentId)
+            if (this.Model == ReaderModelType.Undefined && this.ParentId > 0 && this.DoorController.Id != this.ParentId)
             {
                 // This needs a controller; the cast assumes that the parent id refers to a
                 // DoorController.
@@ -2121,7 +2121,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 this.ErrorMessage = ResourceManager.GetString("LegacyReader_Error_NoDoorControllerId");
                 returnValue = false;
             }
-            else if (this.Model == ReaderModelType.NONE
+            else if (this.Model == ReaderModelType.Undefined
                      && (this.doorController.InterfaceType != DoorControllerType.Solrovia8601Cri
                          && this.doorController.InterfaceType != DoorControllerType.Likon
                          && this.doorController.InterfaceType != DoorControllerType.Aperio
@@ -2145,7 +2145,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 this.ErrorMessage = ResourceManager.GetString("LegacyReader_Error_AntiPassbackTimeMinOnly");
                 returnValue = false;
             }
-            else if ((this.Category == ReaderCategoryType.Master || this.Category == ReaderCategoryType.Slave) && !(this.AreaEntering > 0))
+            else if ((this.Category == ReaderCategoryType.InOutMaster || this.Category == ReaderCategoryType.InOutSlave) && !(this.AreaEntering > 0))
             {
                 this.ErrorMessage = ResourceManager.GetString("LegacyReader_Error_NoAreaEnteringSet");
                 returnValue = false;
@@ -2316,7 +2316,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     LegacyReader previousReader = (LegacyReader)this.Controller.GetAlveVik(previousReaderKey);
                     // A Slave is accepted only directly after a Master. A previous reader that is
                     // itself a Slave or Stand_Alone is refused.
-                    if (previousReader.Category != ReaderCategoryType.Master)
+                    if (previousReader.Category != ReaderCategoryType.InOutMaster)
                     {
                         returnValue = false;
                         this.ErrorMessage = ResourceManager.GetString("LegacyReader_Error_PreviousReaderNotMaster");
@@ -2338,8 +2338,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         {
             // Only Master and Slave readers take their leaving area from the reader's own area.
             // Other categories leave AreaLeaving untouched.
-            if (this.reader.Category == ReaderCategoryType.Master
-                || this.reader.Category == ReaderCategoryType.Slave)
+            if (this.reader.Category == ReaderCategoryType.InOutMaster
+                || this.reader.Category == ReaderCategoryType.InOutSlave)
             {
                 // Without a controller, the area number cannot be turned into an object id, so the
                 // step is skipped rather than writing a wrong id.

@@ -16,7 +16,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                 if (obj != null)
                 {
-                    if (obj.Category != ReaderCategoryType.Antipassback)
+                    if (obj.Category != ReaderCategoryType.AntiPassback)
                         result = false;
                 }
                               
@@ -48,7 +48,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                 if (obj != null)
                 {
-                    if (obj.Category != ReaderCategoryType.Antipassback)
+                    if (obj.Category != ReaderCategoryType.AntiPassback)
                     {
                         result = false;
                     }
@@ -81,7 +81,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                 if (obj != null)
                 {
-                    if (obj.Category != ReaderCategoryType.Antipassback)
+                    if (obj.Category != ReaderCategoryType.AntiPassback)
                     {
                         result = false;
                     }

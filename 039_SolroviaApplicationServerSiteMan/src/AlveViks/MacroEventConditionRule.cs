@@ -6,10 +6,8 @@ using System.Data;
 using Solrovia.Messaging;
 using Solrovia.Serialization;
 using Solrovia.Attributes;
-using Solrovia.Core.Objects;
 using Solrovia.ApplicationServer.Common;
 using VisualHint.SmartPropertyGrid;
-using Solrovia.ApplicationServer.AlveVik;
 
 using System.Linq;
 
@@ -97,7 +95,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 {
                     ret = timeScheduleCondition.AlarmEvent
                         && (timeScheduleCondition.AlarmEventType == AlarmEventType.AreaCondition)
-                        && (timeScheduleCondition.AreaCondition == AreaCondition.AreaAlarm)
+                        && (timeScheduleCondition.AreaCondition == rules.Conditions[1].Order)
                         && (rules.Conditions[1] as AreaCondition != null);
                 }
                 else
@@ -107,7 +105,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     {
                         ret = timeScheduleCondition.AlarmEvent
                             && (timeScheduleCondition.AlarmEventType == AlarmEventType.AreaCondition)
-                            && (timeScheduleCondition.AreaCondition == AreaCondition.AreaCondition)
+                            && (timeScheduleCondition.AreaCondition == rules.Conditions[0].Order)
                             && (rules.Conditions[0] as AreaCondition != null);
                     }
                 }

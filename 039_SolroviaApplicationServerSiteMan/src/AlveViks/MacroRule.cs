@@ -6,7 +6,6 @@ using System.ComponentModel;
 using Solrovia.ApplicationServer.Common;
 using System.Globalization;
 using Solrovia.Messaging;
-using Solrovia.Core.Objects;
 using Solrovia.ResourceManagement;
 using VisualHint.SmartPropertyGrid;
 using Solrovia.Attributes;
@@ -221,7 +220,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             return result;
         }
 
-        protected static string GetResourceStringWithMarkupParameters(string key, string startMarkup, string endMarkup, string[] substitutions)
+        protected static string GetResourceStringWithMarkupParameters(string key, string startMarkup, string endMarkup, params string[] substitutions)
         {
             string[] parameters = new string[substitutions.Length];
             int i = 0;

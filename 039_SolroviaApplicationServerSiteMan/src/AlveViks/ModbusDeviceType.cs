@@ -9,6 +9,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         Adam4068,
         Adam4055,
         Plc,
-        MC521
+        MC521,
+
+        M2000,
+        M6000,
+        HCci6000
     }
 }

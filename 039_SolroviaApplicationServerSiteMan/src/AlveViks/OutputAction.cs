@@ -61,7 +61,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             {
                 // If not isolated and not disabled and StateValue is Active then the action occurs if
                 // indefinite or 5 seconds or less.  Otherwise the action does not occur.
-                if ((isolated == IsolatedStatus.NotIsolated) && (disabled == DisabledStatus.NotDisabled) && (StateValue == StatusCondition.Activated))
+                if ((isolated == IsolatedStatus.None) && (disabled == DisabledStatus.None) && (StateValue == StatusCondition.Activated))
                 {
                     if (stateDurationType == DurationType.Indefinite) return true;
                     if (stateTime.TotalSeconds <= 5) return true;
@@ -265,7 +265,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
 
             // The rule must do at least one thing: isolate, disable, or set a state.
-            if (isolated == IsolatedStatus.NotIsolated && disabled == DisabledStatus.NotDisabled && stateValue == StatusCondition.None)
+            if (isolated == IsolatedStatus.None && disabled == DisabledStatus.None && stateValue == StatusCondition.None)
             {
                 this.Macro.ErrorMessage +=
                     ResourceManager.GetString("Macro_Error_OneStateRequired",

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using Solrovia.Attributes;
-using Solrovia.Messaging.LegacyProtocol.Commands;
-using Solrovia.Messaging.LegacyProtocol.Commands.Configuration;
 using Solrovia.ResourceManagement;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks

@@ -5,23 +5,17 @@ using System.Data;
 using System.Drawing.Design;
 using System.Linq.Expressions;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Common.ErrorHandling;
-using Solrovia.ApplicationServer.SiteManagerCommon.Properties;
 using Solrovia.Core;
 using Solrovia.Emcs.Configuration;
-using Solrovia.ApplicationClient.SiteManagerCommon.Val.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Helpers;
 using Solrovia.Configuration;
-using Solrovia.Interfaces.NetworkMonitorCommon;
-using Solrovia.IP.Dnp3;
 using Solrovia.ResourceManagement;
-using Solrovia.System.Contracts;
-using Solrovia.Template;
-using Solrovia.ApplicationServer.SiteManagerCommon.Common.Utilities;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 {
+    // Utilities stands in the SiteManagerCommon namespace; this file calls it as Helpers.Utilities.
+    using Helpers = Solrovia.ApplicationServer.SiteManagerCommon;
     /// <summary>
     /// TFTPDownload Parameter Class
     /// </summary>

@@ -10,12 +10,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.Resources;
 
 using Solrovia.Attributes;
-using Solrovia.Core.GetTextClass;
 using Solrovia.Emcs;
 using Solrovia.Emcs.Translation.Zendenex.Configuration;
 using Solrovia.ResourceManagement;
+using ResourceManager = Solrovia.ResourceManagement.ResourceManager;
 using System.Data;
-using Solrovia.Core.General;
 using TextBox = System.Windows.Forms.TextBox;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
@@ -313,7 +312,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             try
             {
                 list.Clear();
-                list.Add(ResourceManager.GetString("LegacyReader_Enum_LimitedLedBuzzerOperation_" + LimitedLedBuzzerOperation.Flash.ToString()), LimitedLedBuzzerOperation.Flash);
+                list.Add(ResourceManager.GetString("LegacyReader_Enum_LimitedLedBuzzerOperation_" + LimitedLedBuzzerOperation.Pulse.ToString()), LimitedLedBuzzerOperation.Pulse);
                 list.Add(ResourceManager.GetString("LegacyReader_Enum_LimitedLedBuzzerOperation_" + LimitedLedBuzzerOperation.Sound.ToString()), LimitedLedBuzzerOperation.Sound);
                 svc = new StandardValuesCollection(list.Values);
             }
@@ -418,8 +417,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             try
             {
                 list.Clear();
-                list.Add(ResourceManager.GetString("LegacyReader_Enum_LockLedBuzzerOperation_" + LockLedBuzzerOperation.Flash.ToString()), LockLedBuzzerOperation.Flash);
-                list.Add(ResourceManager.GetString("LegacyReader_Enum_LockLedBuzzerOperation_" + LockLedBuzzerOperation.None.ToString()), LockLedBuzzerOperation.None);
+                list.Add(ResourceManager.GetString("LegacyReader_Enum_LockLedBuzzerOperation_" + LockLedBuzzerOperation.Pulse.ToString()), LockLedBuzzerOperation.Pulse);
+                list.Add(ResourceManager.GetString("LegacyReader_Enum_LockLedBuzzerOperation_" + LockLedBuzzerOperation.Off.ToString()), LockLedBuzzerOperation.Off);
                 list.Add(ResourceManager.GetString("LegacyReader_Enum_LockLedBuzzerOperation_" + LockLedBuzzerOperation.Sound.ToString()), LockLedBuzzerOperation.Sound);
 
                 svc = new StandardValuesCollection(list.Values);

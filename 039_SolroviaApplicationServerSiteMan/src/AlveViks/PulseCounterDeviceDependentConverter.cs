@@ -36,7 +36,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 Counter counter = context.Instance as Counter;
                 if (counter != null)
                 {
-                    supported = counter.Category == CounterCategory.Hardware && counter.DeviceId > 0;
+                    supported = counter.Category == CounterCategory.NormalPulseCounter && counter.DeviceId > 0;
                 }
             }
             catch (Exception e)
@@ -81,7 +81,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                         }
                         else if (type == HardwareType.ThirdPartyDevice)
                         {
-                            IAlveVik alveVik = counter.Controller.GetAlveVik(counter.DeviceId);
+                            AlveVik alveVik = counter.Controller.GetAlveVik(counter.DeviceId);
 
                             if (alveVik is Device)
                             {

@@ -35,6 +35,14 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             this.validValues = "";
         }
 
+        /// <summary>
+        /// Some schedules give the offset as an unsigned number.
+        /// </summary>
+        public RtuConfigurationBlockAttribute(string record, uint offset, int length)
+            : this(record, (int)offset, length)
+        {
+        }
+
         public RtuConfigurationBlockAttribute(string record)
         {
             this.record = record;

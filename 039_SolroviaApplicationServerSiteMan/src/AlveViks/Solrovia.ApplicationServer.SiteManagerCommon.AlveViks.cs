@@ -291,7 +291,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 				ConfigurationAreaModes modeID = (ConfigurationAreaModes)Enum.Parse(typeof(ConfigurationAreaModes), enumName);
 				// Both None and all are left out, so neither can be ticked or saved; a stored all
 				// has no row and fails like an unknown mode.
-				if ((modeID != ConfigurationAreaModes.None) && (modeID != ConfigurationAreaModes.all))
+				if ((modeID != ConfigurationAreaModes.None) && (modeID != ConfigurationAreaModes.All))
 				{
 					DataRow dataRow = table.NewRow();
 					dataRow["Id"] = (int)modeID;

@@ -10,7 +10,6 @@ using Solrovia.Serialization;
 using Solrovia.Serialization.Formatters.Asn1;
 using Solrovia.ApplicationServer;
 using Solrovia.ResourceManagement;
-using Solrovia.ApplicationServer.SiteManagerCommon.Messages;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 {

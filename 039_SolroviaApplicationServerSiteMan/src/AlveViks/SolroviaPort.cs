@@ -9,7 +9,6 @@ using Solrovia.Emcs.Translation.Zendenex.Configuration;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
 using Solrovia.Messaging;
 using Solrovia.Serialization;
-using Solrovia.Serialization.Formatters.Asn1Extended;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.Serialization.Formatters;
 using Solrovia.Diagnostics;

@@ -6,6 +6,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     public enum StatusConditionTransition
     {
         Enter,
-        Exit
+        Exit,
+
+        // Activated for a time, then deactivated.
+        ActivatedDeactivated
     }
 }

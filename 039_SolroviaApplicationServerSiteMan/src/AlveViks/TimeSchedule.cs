@@ -103,7 +103,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                         // Only schedules whose hardware type is Any or Reader8001 are offered.
                         // Rows whose object cannot be loaded as a time schedule are skipped.
-                        if (solroviaOpenTimeSchedule != null && (solroviaOpenTimeSchedule.TimeScheduleHardwareType == TimeScheduleHardwareType.Any || solroviaOpenTimeSchedule.TimeScheduleHardwareType == TimeScheduleHardwareType.Reader8001))
+                        if (solroviaOpenTimeSchedule != null && (solroviaOpenTimeSchedule.TimeScheduleHardwareType == TimeScheduleHardwareType.None || solroviaOpenTimeSchedule.TimeScheduleHardwareType == TimeScheduleHardwareType.Reader8001))
                         {
                             StringBuilder sb = new StringBuilder();
                             // For example, LogicalId 5 and ObjectName "Office" give the key "5.

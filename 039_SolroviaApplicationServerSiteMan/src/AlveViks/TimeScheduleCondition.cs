@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.Messaging;
 using Solrovia.ResourceManagement;
+using ResourceManager = Solrovia.ResourceManagement.ResourceManager;
 using VisualHint.SmartPropertyGrid;
 using System.Windows.Forms;
 using System.Drawing.Design;

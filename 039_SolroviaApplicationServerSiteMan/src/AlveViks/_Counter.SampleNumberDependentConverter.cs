@@ -39,7 +39,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 Counter counter = context.Instance as Counter;
                 if (counter != null)
                 {
-                    supported = counter.Category == CounterCategory.Hardware && counter.DeviceId > 0;
+                    supported = counter.Category == CounterCategory.NormalPulseCounter && counter.DeviceId > 0;
                 }
             }
             catch (Exception e)

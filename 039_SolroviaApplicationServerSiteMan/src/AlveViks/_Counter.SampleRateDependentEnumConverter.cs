@@ -37,7 +37,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                 if (counter != null)
                 {
-                    isEnabled = counter.Category == CounterCategory.Hardware && counter.DeviceId > 0;
+                    isEnabled = counter.Category == CounterCategory.NormalPulseCounter && counter.DeviceId > 0;
                 }
             }
             catch (Exception e)

@@ -118,6 +118,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
 		/// <summary>
 		/// Likon access over serial protocol
 		/// </summary>
-		LikonOverSerialProtocol = 22
+		LikonOverSerialProtocol = 22,
+
+		// Names the data access (038) checks on hardware uploads.
+		Aut2000 = 23,
 	}
 }

@@ -38,6 +38,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
 		/// <summary>
 		/// IOExpansion
 		/// </summary>
-		IOExpansion = 5
+		IOExpansion = 5,
+
+		// Names the status cache (048) uses.
+		EthernetPort = 6,
+		SerialModemPort = 7,
 	}
 }

@@ -1078,7 +1078,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Configuration
             // Directory authentication needs a context name. The directory user count is queried
             // through the controller only when a name is set, so this branch needs a non-null
             // Controller.
-            if (authenticationMode == AuthenticationMode.ActiveDirectory)
+            if (authenticationMode == AuthenticationMode.Active)
             {
                 if (String.IsNullOrEmpty(contextName))
                 {

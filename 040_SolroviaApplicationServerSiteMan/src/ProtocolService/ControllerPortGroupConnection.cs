@@ -177,7 +177,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         [PropertyOrder(5)]
         [MainProperty(true)]
         [LocDescription("ControllerPortGroupConnection_Description_DeliveryType")]
-        [SolroviaResourceEnum("ProtocolServiceConfig_{1}_{0}", AllowedValues = new object[] { Delivery.Unspecified, Delivery.Reliable })]
+        [SolroviaResourceEnum("ProtocolServiceConfig_{1}_{0}", AllowedValues = new object[] { Delivery.ImmediateConnect, Delivery.CanQueue })]
         [TypeConverter(typeof(DeliveryTypeEnumConverter))]
         public Delivery DeliveryType
         {

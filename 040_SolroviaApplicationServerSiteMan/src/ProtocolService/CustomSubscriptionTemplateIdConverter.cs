@@ -36,7 +36,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             {
                 try
                 {
-                    IExternalConnectionController externalConnectionController = externalConnection.Controller;
+                    IProtocolServiceController externalConnectionController = externalConnection.Controller;
 
                     DataTable templates = externalConnectionController.ListDigitalReceiverTemplates();
                     this.list.Clear();

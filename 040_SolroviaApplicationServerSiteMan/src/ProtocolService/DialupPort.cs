@@ -609,11 +609,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
         #region Version
         /// <summary>
-        /// This member is write-only through IPort and forwards to the inherited Version, which
+        /// Through IPort this reads and writes the inherited Version, which
         /// Save() also increments.
         /// </summary>
         int IPort.Version
         {
+            get { return Version; }
             set { Version = value; }
         }
         #endregion

@@ -14,7 +14,7 @@ using System.Text;
 
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.Common.TimeScheduling;
-using Solrovia.ApplicationServer.SiteManagerCommon.Dialogs;
+using Region = Solrovia.ApplicationServer.Common.TimeScheduling.Region;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.Core;
 using Solrovia.Cryptography;
@@ -91,7 +91,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             description = "";
             enabled = true;
             externalConnectionType = ExternalConnectionType.SolroviaProtocol;
-            connectionType = PhysicalLayerProtocol.Tcpip;
+            connectionType = PhysicalLayerProtocol.TcpIP;
             canSendCommands = true;
             canReceiveEvents = true;
 
@@ -701,8 +701,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                         protocolServiceLink = new ExternalConnectionProtocolServicePortLink(this);
                     }
                     break;
-                case PhysicalLayerProtocol.Tcpip:
-                case PhysicalLayerProtocol.UDP:
+                case PhysicalLayerProtocol.TcpIP:
+                case PhysicalLayerProtocol.UdpIP:
                     if (externalConnectionType == ExternalConnectionType.OpenSolroviaProtocol)
                     {
                         portSettings = null;
@@ -713,7 +713,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                     }
                     else
                     {
-                        if (connectionType == PhysicalLayerProtocol.Tcpip)
+                        if (connectionType == PhysicalLayerProtocol.TcpIP)
                         {
                             if (!(portSettings is ExternalConnectionTcpIPSettings))
                             {

@@ -2,9 +2,7 @@ using System;
 using System.Text;
 using System.Data;
 
-using Solrovia.Configuration.ConfigurationCommon.DataTransferObjects;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.AlveVik;
 using Solrovia.Emcs.Configuration;
 using Solrovia.Emcs.ConfigurationContracts;
 using Solrovia.Emcs.Translation.Zendenex.CommonUse;
@@ -239,7 +237,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         public override string GetPropertiesXml()
         {
             return "<Property PropertyName=\"LinkProtocol\""
-                        + " PropertyValue=\"" + LinkLayerProtocol.DigitalRX.ToString() + "\""
+                        + " PropertyValue=\"" + LinkLayerProtocol.DigitalReceiver.ToString() + "\""
                             + " ChildProperty=\"True\" />" +
             "<Property PropertyName=\"DigitalReceiverFormat\""
                         + " PropertyValue=\"" + this.DigitalReceiverFormat.ToString() + "\""
@@ -363,14 +361,14 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         {
             switch (this.DigitalReceiverFormat)
             {
-                case(DigitalReceiverFormat.ADEMCO685):
+                case(DigitalReceiverFormat.Ademco):
                     this.SendHeartbeat = isApplication ? ademcoSendHeartBeatApplication : ademcoSendHeartBeatHardware;
                     heartbeatMessage = ademcoHeartBeat;
                     this.heartbeatResponseMessage = ademcoHeartBeatResponse;
                     acknowledgeHeartbeatResponse = false;
                     break;
                 case(DigitalReceiverFormat.PEARL):
-                case(DigitalReceiverFormat.SURGARD_MLR2DV2):
+                case(DigitalReceiverFormat.SurguardV2):
                     this.SendHeartbeat = isApplication ? surguardSendHeartBeatApplication : surguardSendHeartBeatHardware;
                     // PEARL uses the first Surguard heartbeat message, and SURGARD_MLR2DV2 uses
                     // the V2 message.

@@ -195,7 +195,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 			propStr.Append(
 				string.Format(CultureInfo.InvariantCulture,
 					FormatXmlString,
-					LinkProtocolTag, LinkLayerProtocol.EnterpriseCasinoPerformanceControlProtocol.ToString()));
+					LinkProtocolTag, LinkLayerProtocol.Epcp.ToString()));
 
 			// The device type is a fixed value written on every save; SetProperties has no case
 			// for it, so it is not read back into this object.

@@ -46,7 +46,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             messageFieldDelimiter = "|";
             pinStatusDelimiter = ":";
             radix = RedcareRadix.Decimal;
-            pinEncoding = RedcarePinEncoding.Plain;
+            pinEncoding = RedcarePinEncoding.Single;
         }
 
         #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.AlveVik;
 using Solrovia.Emcs.Configuration;
 using Solrovia.Emcs.Translation.Zendenex.CommonUse;
 using Solrovia.Core.Contracts;

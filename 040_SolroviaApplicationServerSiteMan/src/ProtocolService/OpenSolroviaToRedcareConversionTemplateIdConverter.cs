@@ -36,7 +36,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             {
                 try
                 {
-                    IExternalConnectionController dpConfigurationController = dpConfiguration.Parent.Controller;
+                    IProtocolServiceController dpConfigurationController = dpConfiguration.Parent.Controller;
 
                     DataTable templates = dpConfigurationController.ListDigitalReceiverTemplates();
                     this.list.Clear();

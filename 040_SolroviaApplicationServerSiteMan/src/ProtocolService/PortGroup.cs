@@ -3,7 +3,6 @@ using System.Diagnostics;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.ResourceManagement;
-using Solrovia.ApplicationServer.AlveVik;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 {

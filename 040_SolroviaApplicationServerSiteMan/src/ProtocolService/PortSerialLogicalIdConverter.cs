@@ -39,7 +39,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 try
                 {
                     byte[] serialPorts = null;
-                    if (externalConnectionProtocolServiceLink.Parent.ConnectionType == PhysicalLayerProtocol.Tcpip)
+                    if (externalConnectionProtocolServiceLink.Parent.ConnectionType == PhysicalLayerProtocol.TcpIP)
                         serialPorts = externalConnectionProtocolServiceLink.Parent.Controller.GetTcpIPPorts();
                     else
                         serialPorts = externalConnectionProtocolServiceLink.Parent.Controller.GetSerialPorts();

@@ -98,7 +98,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         public SerialPort()
         {
             // PHY
-            this.physicalProtocol = PhysicalLayerProtocol.RS232;
+            this.physicalProtocol = PhysicalLayerProtocol.Serial;
 
             // Serial configuration defaults
             this.serialPortName = @"Com1";
@@ -488,6 +488,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
         int IPort.Version
         {
+            get
+            {
+                return this.Version;
+            }
+
             set
             {
                 this.Version = value;

@@ -31,7 +31,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 // Conversion is allowed only when the edited object is a TcpIPPort using the TcpIp
                 // physical protocol. For any other instance, or none, the port number cannot be
                 // converted from text.
-                if (port == null || port.PhysicalProtocol != PhysicalLayerProtocol.TcpIp)
+                if (port == null || port.PhysicalProtocol != PhysicalLayerProtocol.TcpIP)
                 {
                     canConvert = false;
                 }

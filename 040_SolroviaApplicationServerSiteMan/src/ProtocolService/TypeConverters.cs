@@ -56,7 +56,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 {
                     // None and NA are left out, so the grid never offers them and ConvertTo gives
                     // the empty string for them.
-                    if (item != PhysicalLayerProtocol.None && item != PhysicalLayerProtocol.NA)
+                    if (item != PhysicalLayerProtocol.None)
                         list.Add (ResourceManager.GetString("ProtocolServiceConfig_PhysicalLayerProtocol_" + item), item);
                 }
                 res = new TypeConverter.StandardValuesCollection(list.Values);

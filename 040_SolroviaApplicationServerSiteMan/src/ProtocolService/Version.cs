@@ -1,4 +1,3 @@
-using Solrovia.ApplicationServer.AlveVik;
 using Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService;
 using System;
 using System.Collections.Generic;
@@ -22,7 +21,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
             // Standard values are offered only for RS-232C ports, and no drop-down is shown for
             // any other physical protocol. context.Instance is expected to be an IPort.
-            if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Rs232C)
+            if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Serial)
                 return false;
 
             return true;
@@ -79,7 +78,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
                 // For a port that is not RS-232C this reports false for every destination type,
                 // string included.
-                if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Rs232C)
+                if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Serial)
                 {
                     canConvert = false;
                 }
@@ -220,7 +219,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         {
             Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort port = context.Instance as Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort;
 
-            if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Rs232C)
+            if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Serial)
                 return false;
 
             return true;
@@ -272,7 +271,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             {
                 Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort port = context.Instance as Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort;
 
-                if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Rs232C)
+                if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Serial)
                 {
                     canConvert = false;
                 }
@@ -388,7 +387,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         {
             Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort port = context.Instance as Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort;
 
-            if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Rs232C)
+            if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Serial)
                 return false;
 
             return true;
@@ -430,7 +429,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             {
                 Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort port = context.Instance as Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort;
 
-                if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Rs232C)
+                if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Serial)
                 {
                     canConvert = false;
                 }
@@ -552,7 +551,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         {
             Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort port = context.Instance as Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort;
 
-            if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Rs232C)
+            if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Serial)
                 return false;
 
             return true;
@@ -599,7 +598,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             {
                 Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort port = context.Instance as Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IPort;
 
-                if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Rs232C)
+                if (port.PhysicalProtocol != Solrovia.Emcs.ConfigurationContracts.PhysicalLayerProtocol.Serial)
                 {
                     canConvert = false;
                 }
@@ -737,7 +736,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 {
                     // NotAssigned is never offered, so it cannot be chosen. ConvertTo on
                     // NotAssigned finds no entry and returns String.Empty.
-                    if (value != DigitalReceiverFormat.NotAssigned)
+                    if (value != DigitalReceiverFormat.None)
                         this.list.Add(Solrovia.ResourceManagement.ResourceManager.GetString("DigitalReceiverFormat_" + value),
                                     value);
                 }

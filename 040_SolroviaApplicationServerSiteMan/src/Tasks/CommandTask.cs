@@ -6,6 +6,7 @@ using Solrovia.ApplicationServer.Common.Enums;
 using Solrovia.ApplicationServer.Common.Interfaces;
 using Solrovia.ResourceManagement;
 using Solrovia.Serialization;
+using Solrovia.Exceptions;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.Tasks
 {
@@ -81,6 +82,31 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Tasks
         #endregion
 
         #region Private methods
+        /// <summary>
+        /// Creates the command the task runs from its full type name, looked up among the command
+        /// classes; the Subtype is the command's base type name, as for a loaded command task.
+        /// </summary>
+        private void createParameterSource(string fullTypeName)
+        {
+            if (fullTypeName.Length > 0)
+            {
+                Type t = null;
+                foreach (Assembly assembly in typeAssemblies)
+                {
+                    t = t ?? assembly.GetType(fullTypeName);
+                }
+
+                t = t ?? Type.GetType(fullTypeName);
+                if (t == null)
+                {
+                    throw new SolroviaException("Unknown parameter source Type [" + fullTypeName + "] for Command Task.");
+                }
+
+                Subtype = t.BaseType.Name;
+                ParameterSource = (IParameterSource)Activator.CreateInstance(t);
+            }
+        }
+
         private void commonInit()
         {
             // A RegionId of 0 counts as unset and is replaced by the region with the lowest id;

@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.Common.Interfaces;
+using Solrovia.ApplicationServer.Common.Enums;
 using Solrovia.Attributes;
 using Solrovia.Exceptions;
 

@@ -6,7 +6,6 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using Solrovia.Attributes;
-using Solrovia.ApplicationServer.AlveVik;
 using Solrovia.ApplicationServer.SiteManagerCommon.Configuration;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
 using Solrovia.Messaging;

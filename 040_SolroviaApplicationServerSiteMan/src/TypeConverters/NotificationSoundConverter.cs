@@ -5,7 +5,6 @@ using Solrovia.Configuration;
 using Solrovia.ApplicationServer.SiteManagerCommon.Configuration;
 using System.Globalization;
 using Solrovia.Attributes;
-using Solrovia.ApplicationServer.SiteManagerCommon.UI.Configurations.ApplicationServerSettings;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.TypeConverters
 {

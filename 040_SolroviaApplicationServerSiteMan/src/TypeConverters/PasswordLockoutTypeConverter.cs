@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using Telerik.WinControls.UI.Data;
 using Solrovia.ApplicationServer.SiteManagerCommon.Configuration;
 using System.Globalization;
 using Solrovia.Configuration;
 using Solrovia.ResourceManagement;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
-using Solrovia.ApplicationServer.AlveVik;
 using System.Data;
 using Solrovia.Messaging;
 using Solrovia.Attributes;
-using Solrovia.ApplicationServer.SiteManagerCommon.Attributes;
-using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Localization;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.TypeConverters
 {

@@ -1,15 +1,10 @@
 using System;
 using System.ComponentModel;
-using Telerik.WinControls.UI.Data;
 using Solrovia.ApplicationServer.SiteManagerCommon.Configuration;
 using Solrovia.Configuration;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
-using Solrovia.ApplicationServer.AlveVik;
 using Solrovia.Messaging;
 using Solrovia.Attributes;
-using Solrovia.ApplicationServer.SiteManagerCommon.Attributes;
-using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Localization;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.TypeConverters
 {

@@ -426,5 +426,10 @@ namespace Solrovia.Messaging.Enums
         // Names the IxneDex and Redcare translators (069, 078) use.
         InAlarm = 89,
         NormalOperation = 90,
+
+        // Names the status cache (048) uses.
+        DuressModeOn = 91,
+        NightModeOn = 92,
+        TestModeOn = 93,
     }
 }

@@ -211,5 +211,14 @@ namespace Solrovia.Messaging.Enums
         Reminder = 45,
         WanPort1Failure = 46,
         WanPort2Failure = 47,
+
+        // Names the status cache (048) uses.
+        CommunicationFailure = 48,
+        Disabled = 49,
+        SystemStatus = 50,
+
+        // Names the rules engine (065) uses.
+        PortIdAdded = 51,
+        Online = 52,
     }
 }

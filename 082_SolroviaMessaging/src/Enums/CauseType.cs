@@ -176,5 +176,10 @@ namespace Solrovia.Messaging.Enums
 
         // Name the application queuer (062) uses for its flow-control events.
         Other = 113,
+
+        // Name the rules engine (065) uses.
+        Undefined = None,
+        // Name the protocol service (054) uses.
+        Normal = None,
     }
 }

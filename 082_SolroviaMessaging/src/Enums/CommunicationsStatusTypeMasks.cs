@@ -62,5 +62,16 @@ namespace Solrovia.Messaging.Enums
         RemoteCommunicationsFailureMask = 8192,
         RemoteCommunicationsOkMask = 16384,
         RemoteCommunicationsTestMask = 32768,
+
+        // Names the status cache (048) uses.
+        Backup = 65536,
+        CommunicationFail = 131072,
+        DataCommsFail = 262144,
+        Dial = 524288,
+        Dialup = 1048576,
+        Heartbeat = 2097152,
+        RemoteCommunicationFail = 4194304,
+        RemoteSiteLogon = 8388608,
+        SiteLogon = 16777216,
     }
 }

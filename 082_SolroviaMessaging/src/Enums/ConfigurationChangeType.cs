@@ -27,5 +27,8 @@ namespace Solrovia.Messaging.Enums
 
         // Names the Zendenex translators (077) use.
         ConfigurationModeEntered = 4,
+
+        // Names the status cache (048) uses.
+        ConnectionChanged = 5,
     }
 }

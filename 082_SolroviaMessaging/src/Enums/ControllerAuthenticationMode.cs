@@ -26,5 +26,12 @@ namespace Solrovia.Messaging.Enums
 
         // Name the session authentication (064) uses for a controller not commissioned.
         Standard = Untrusted,
+
+        // Names the status cache (048) uses.
+        Encrypted = 13,
+        ProtectedReply = 14,
+        // Names the rules engine (065) uses.
+        NoneAllowCommission = 15,
+        MacDynamicKey = 16,
     }
 }

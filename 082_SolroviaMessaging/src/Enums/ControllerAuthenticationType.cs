@@ -8,6 +8,9 @@ namespace Solrovia.Messaging.Enums
         None = 0,
         Hmac = 1,
         AesEncryptedMac = 2,
-        AesEncryptedHash = 3
+        AesEncryptedHash = 3,
+
+        // Names the status cache (048) uses.
+        AuthenticateOnly = 4,
     }
 }

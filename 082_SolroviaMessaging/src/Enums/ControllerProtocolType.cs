@@ -45,5 +45,15 @@ namespace Solrovia.Messaging.Enums
         RemoteEvents = Event,
         OpenCommand = Command,
         OpenSolrovia = DataTransfer,
+
+        // Names the status cache (048) uses.
+        CardholderDataProtocol = 10,
+        Connection = 11,
+        Modem = 12,
+        Pcl8001 = 13,
+        // Name the rules engine (065) uses.
+        MacLegacy = 14,
+        // Name the protocol service (054) uses.
+        ControllerProtocol = 15,
     }
 }

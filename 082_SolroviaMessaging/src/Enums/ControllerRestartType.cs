@@ -26,5 +26,9 @@ namespace Solrovia.Messaging.Enums
         HardResetGenericSystem = 3,
         HardResetMasterSystem = 4,
         Restart = 5,
+
+        // Names the status cache (048) uses.
+        PrimaryChip = 6,
+        SecondaryChip = 7,
     }
 }

@@ -45,5 +45,13 @@ namespace Solrovia.Messaging.Enums
         // Names the Zendenex translators (077) use.
         ClosedCircuitHostage = 7,
         DigitalReceiverEvent = 8,
+
+        // Names the status cache (048) uses.
+        CommunicationFailure = 9,
+        Disabled = 10,
+        SystemStatus = 11,
+        // Names the rules engine (065) uses.
+        PortIdAdded = 12,
+        Online = 13,
     }
 }

@@ -508,5 +508,10 @@ namespace Solrovia.Messaging.Enums
 		ExitStatus = 191,
 		RtuStatus = 192,
 		WholeDoor = 193,
+
+		// Names the status cache (048) uses.
+		FloatingAlarm = 194,
+		ForceEntry = 195,
+		Lockdown = 196,
 	}
 }

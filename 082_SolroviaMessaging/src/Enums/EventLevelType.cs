@@ -15,6 +15,11 @@ namespace Solrovia.Messaging.Enums
 
         Alarm,
 
-        Fail
+        Fail,
+
+        // Names the status cache (048) uses.
+        Error = Alarm,
+        Fatal = Fail,
+        Information = Info,
     }
 }

@@ -65,5 +65,16 @@ namespace Solrovia.Messaging.Enums
         NetworkNormal = 9,
         Reserved = 10,
         Startup = 11,
+
+        // Names the status cache (048) uses.
+        FlowControl = 12,
+        SystemStatusChanged = 13,
+
+        // Name the rules engine (065) uses.
+        Undefined = 14,
+        // The connection event (Restore set while connected): the rules engine (065) names it Validate,
+        // the protocol service (054) GMS_COMMS_STATUS.
+        Validate = 15,
+        GMS_COMMS_STATUS = Validate,
     }
 }

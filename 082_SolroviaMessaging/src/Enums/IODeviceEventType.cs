@@ -140,5 +140,8 @@ namespace Solrovia.Messaging.Enums
         KeypadFire = 20,
         KeypadFire2 = 21,
         SoftwareDownloadRetry = 22,
+
+        // Names the status cache (048) uses.
+        OnlineStatus = 23,
     }
 }

@@ -480,5 +480,9 @@ namespace Solrovia.Messaging.Enums
         CircuitOpen = 99,
         CircuitShort = 100,
         StateRestored = 101,
+
+        // Names the status cache (048) uses.
+        HoldUp = 102,
+        LockdownOpen = 103,
     }
 }

@@ -27,6 +27,8 @@ namespace Solrovia.Messaging.Enums
 
         // Names the session authentication (064) uses.
         AES = AesHash,
-        Dummy = None
+        Dummy = None,
+        // Name the rules engine (065) uses.
+        Aes256 = 4
     }
 }

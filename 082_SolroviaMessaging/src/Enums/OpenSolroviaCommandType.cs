@@ -110,5 +110,8 @@ namespace Solrovia.Messaging.Enums
         Disarm = 21,
         ReleaseDoor = 22,
         SecureDoor = 23,
+        // Names the protocol service (054) uses.
+        ProtocolServiceLoadConfigurationCommand = 24,
+        ProtocolServiceXoffCommand = 25,
     }
 }

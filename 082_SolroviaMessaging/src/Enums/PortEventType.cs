@@ -162,5 +162,8 @@ namespace Solrovia.Messaging.Enums
         Standby = 42,
         RemoteXoff = 43,
         SoftwareReset = 44,
+        // Names the protocol service (054) uses.
+        ConfigurationChanged = 45,
+        DestinationUnreachable = 46,
     }
 }

@@ -49,5 +49,12 @@ namespace Solrovia.Messaging.Enums
         Acknowledged = 37,
         ErrorServerInternalError = 38,
         Rejected = 39,
+
+        // Names the rules engine (065) uses.
+        Unknown = 40,
+        HardwareFailure = 41,
+        // Names the protocol service (054) uses.
+        Ok = None,
+        DestinationNotAvailable = 42,
     }
 }

@@ -12,5 +12,14 @@ namespace Solrovia.Messaging.Enums
         ProtocolServicePort,
         SiteGroup,
         Region,
+
+        // Names the status cache (048) uses.
+        CommunicationHardwareChanged = 7,
+        PortChanged = 8,
+        PortGroupChanged = 9,
+        ProtocolServiceChanged = 10,
+        SiteGroupHardwareMapChanged = 11,
+        // Name the protocol service (054) uses.
+        Updated = 12,
     }
 }

@@ -49,5 +49,11 @@ namespace Solrovia.Messaging.Enums
         CannotRemoveModelObject = 12,
         ModelModified = 13,
         ModelObjectCreated = 14,
+
+        // Names the status cache (048) uses.
+        ServiceStatus = 15,
+        // Names the protocol service (054) uses.
+        ServiceInitialized = 16,
+        DiskUsage = 17,
     }
 }

@@ -33,5 +33,8 @@ namespace Solrovia.Messaging.Enums
 
         // Names the Zendenex translators (077) use.
         ForUpload = 4, // 0000_0000_0000_0100
+
+        // Names the status cache (048) uses.
+        NoControllerTest = 8,
     }
 }

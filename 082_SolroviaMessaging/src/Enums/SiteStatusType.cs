@@ -22,5 +22,8 @@ namespace Solrovia.Messaging.Enums
         Universal1000Device = 6,
         Universal1000Extended = 7,
         Universal1000Short = 8,
+
+        // Names the status cache (048) uses.
+        Short = 9,
     }
 }

@@ -81,5 +81,16 @@ namespace Solrovia.Messaging.Enums
         SiteOnlineMask = 8192,
         SystemDisarmedMask = 16384,
         UnAcknowledgedAlarmMask = 32768,
+
+        // Names the status cache (048) uses.
+        Alarm = 65536,
+        DuressMode = 131072,
+        Isolate = 262144,
+        NetworkFail = 524288,
+        NightMode = 1048576,
+        Noraml = 2097152,
+        PowerFail = 4194304,
+        TestMode = 8388608,
+        Uninitialized = 16777216,
     }
 }

@@ -45,6 +45,13 @@ namespace Solrovia.Messaging.Enums
 
         // Names the Zendenex translators (077) use.
         Fire = 5,
+
+        // Names the status cache (048) uses.
+        FlowControl = 6,
+        // The connection event (Restore set while connected): the rules engine (065) names it
+        // ConnectionIDChanged, the protocol service (054) TPA_COMMS_STATUS.
+        ConnectionIDChanged = 7,
+        TPA_COMMS_STATUS = ConnectionIDChanged,
     }
 }
 #pragma warning restore 618

@@ -10,6 +10,7 @@ namespace Solrovia.ApplicationServer.Common.CommandManagement.Attributes
     public sealed class CommandAttribute : Attribute
     {
         readonly bool isContextCommand;
+        readonly bool publishable;
 
         /// <summary>
         /// The parameterless form means the command is not a context command.
@@ -19,14 +20,23 @@ namespace Solrovia.ApplicationServer.Common.CommandManagement.Attributes
             isContextCommand = false;
         }
 
-        public CommandAttribute(bool isContextCommand)
+        /// <summary>
+        /// Publishable commands are also handed on to the other parts of the system when run.
+        /// </summary>
+        public CommandAttribute(bool isContextCommand = false, bool publishable = false)
         {
             this.isContextCommand = isContextCommand;
+            this.publishable = publishable;
         }
 
         public bool IsContextCommand
         {
             get { return isContextCommand; }
+        }
+
+        public bool Publishable
+        {
+            get { return publishable; }
         }
     }
 }

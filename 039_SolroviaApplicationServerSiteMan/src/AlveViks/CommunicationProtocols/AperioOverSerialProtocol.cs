@@ -15,7 +15,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationPro
         [Solrovia.ApplicationServer.Common.MainProperty(true)]
         [Solrovia.ApplicationServer.Common.LocDescription("AperioOverSerialProtocol_Description_LinkLevel")]
         [Solrovia.ApplicationServer.Common.ObjectExplorerViewMode()]
-        [Solrovia.ApplicationServer.SiteManagerCommon.Common.RtuConfigurationBlock("RN*")]
+        [Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.RtuConfigurationBlock("RN*")]
         public LinkLevelAperioProtocol LinkLevel
         {
             get

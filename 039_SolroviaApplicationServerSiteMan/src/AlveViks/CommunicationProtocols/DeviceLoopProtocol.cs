@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Messages;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
-using Solrovia.ApplicationServer.SiteManagerCommon.Resources;
 using Solrovia.ResourceManagement;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols

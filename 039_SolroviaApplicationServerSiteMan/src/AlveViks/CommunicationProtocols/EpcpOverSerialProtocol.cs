@@ -1,8 +1,6 @@
 using System;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Messages;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
-using Solrovia.ApplicationServer.SiteManagerCommon.Resources;
 using Solrovia.ResourceManagement;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols

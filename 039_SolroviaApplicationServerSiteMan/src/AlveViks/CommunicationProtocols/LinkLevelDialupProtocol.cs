@@ -17,7 +17,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationPro
         [Solrovia.ApplicationServer.Common.MainProperty(true)]
         [Solrovia.ApplicationServer.Common.LocDescription("LinkLevelDialupProtocol_Description_DialupParmSetting")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Parm")]
-        [Solrovia.ApplicationServer.SiteManagerCommon.Common.RtuConfigurationBlock("RN*")]
+        [Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.RtuConfigurationBlock("RN*")]
         public Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks.DialupParameter DialupParmSetting
         {
             get
@@ -40,7 +40,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationPro
         [Solrovia.ApplicationServer.Common.MainProperty(true)]
         [Solrovia.ApplicationServer.Common.LocDescription("LinkLevelDialupProtocol_Description_ModemDriver")]
         [Solrovia.ApplicationServer.Common.ObjectExplorerViewMode()]
-        [Solrovia.ApplicationServer.SiteManagerCommon.Common.RtuConfigurationBlock("RN*")]
+        [Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.RtuConfigurationBlock("RN*")]
         public Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks.ModemDriverParameter ModemDriver
         {
             get

@@ -18,7 +18,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationPro
         [Solrovia.ApplicationServer.Common.LocDescription("LinkLevelLanMacProtocol_Description_LanMacLevel")]
         [Solrovia.ApplicationServer.Common.MainProperty(false)]
         [Solrovia.ApplicationServer.Common.ObjectExplorerViewMode()]
-        [Solrovia.ApplicationServer.SiteManagerCommon.Common.RtuConfigurationBlock("RN*")]
+        [Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.RtuConfigurationBlock("RN*")]
         public Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks.LanMacParameter LanMacLevel
         {
             get
@@ -43,7 +43,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationPro
         [Solrovia.ApplicationServer.Common.LocDescription("LinkLevelLanMacProtocol_Description_EthernetDriver")]
         [Solrovia.ApplicationServer.Common.MainProperty(false)]
         [Solrovia.ApplicationServer.Common.ObjectExplorerViewMode()]
-        [Solrovia.ApplicationServer.SiteManagerCommon.Common.RtuConfigurationBlock("RN*")]
+        [Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.RtuConfigurationBlock("RN*")]
         public Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks.EthernetDriverParameter EthernetDriver
         {
             get

@@ -1,5 +1,4 @@
 using System;
-using Solrovia.Messaging.Data;
 
 using Solrovia.ApplicationServer.Common;
 using Solrovia.Configuration.ConfigurationCommon;
@@ -7,8 +6,6 @@ using Solrovia.Core.Attributes;
 using Solrovia.Serialization;
 using Solrovia.Serialization.Formatters.Asn1;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks;
-using Solrovia.System.ContractsLibrary.Devices;
-using Solrovia.ApplicationServer.SiteManagerCommon.ViewModels;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols
 {

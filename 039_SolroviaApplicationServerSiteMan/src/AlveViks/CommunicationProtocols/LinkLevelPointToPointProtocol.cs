@@ -16,7 +16,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationPro
         [Solrovia.ApplicationServer.Common.LocDisplayName("LinkLevelPointToPointProtocol_Display_AsynchronousDriverParameter")]
         [Solrovia.ApplicationServer.Common.MainProperty(true)]
         [Solrovia.ApplicationServer.Common.LocDescription("LinkLevelPointToPointProtocol_Description_AsynchronousDriverParameter")]
-        [Solrovia.ApplicationServer.SiteManagerCommon.Common.RtuConfigurationBlock("RN*")]
+        [Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.RtuConfigurationBlock("RN*")]
         public Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks.AsynchronousDriverParameter AsynchronousDriver
         {
             get
@@ -38,7 +38,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationPro
         [Solrovia.ApplicationServer.Common.LocDisplayName("LinkLevelPointToPointProtocol_Display_PppGeneralParameter")]
         [Solrovia.ApplicationServer.Common.MainProperty(true)]
         [Solrovia.ApplicationServer.Common.LocDescription("LinkLevelPointToPointProtocol_Description_PppGeneralParameter")]
-        [Solrovia.ApplicationServer.SiteManagerCommon.Common.RtuConfigurationBlock("RN*")]
+        [Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.RtuConfigurationBlock("RN*")]
         public Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks.PointToPointGeneralParameter PppGeneralParameter
         {
             get

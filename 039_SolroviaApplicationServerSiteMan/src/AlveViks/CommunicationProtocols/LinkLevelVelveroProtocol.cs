@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Solrovia.Messaging.Data;
 
 using Solrovia.ApplicationServer.Common;
 using Solrovia.Configuration.ConfigurationCommon;
@@ -9,8 +8,6 @@ using Solrovia.Serialization;
 using Solrovia.Serialization.Formatters.Asn1;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks;
 using Solrovia.ResourceManagement;
-using Solrovia.System.ContractsLibrary.Devices;
-using Solrovia.ApplicationServer.SiteManagerCommon.ViewModels;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols
 {

@@ -4,12 +4,10 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Solrovia.Attributes;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.DataSystem.Interface;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks;
 using Solrovia.Emcs.Translation.Zendenex.Configuration;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
-using Solrovia.ApplicationServer.Common.Definitions;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols
 {

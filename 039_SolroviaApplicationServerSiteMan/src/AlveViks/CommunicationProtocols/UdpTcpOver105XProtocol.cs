@@ -1,12 +1,8 @@
 using System;
-using SolroviaSchema;
-using AlveViksCommon;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
-using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.RtuConfigurationBlocks;
-using Solrovia.Peripheral.Constants;
 using System.Data;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols
@@ -22,6 +18,18 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationPro
         /// </summary>
         public override void GetPropertiesToSave(string propertyPath, DataTable propertiesToFill)
         {
+        }
+
+        /// <summary>
+        /// The protocol has no settings of its own.
+        /// </summary>
+        public override void DefaultSetting()
+        {
+        }
+
+        public override bool ValidateData()
+        {
+            return true;
         }
     }
 }

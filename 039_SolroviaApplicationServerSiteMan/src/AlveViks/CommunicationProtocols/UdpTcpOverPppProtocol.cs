@@ -1,13 +1,9 @@
 using System;
 using System.Data;
-using SolroviaSchema;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks;
-using AlveViksCommon;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
-using Solrovia.ApplicationServer.SiteManagerCommon.Infrastructure;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
-using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.RtuConfigurationBlocks;
 using System.ComponentModel;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols

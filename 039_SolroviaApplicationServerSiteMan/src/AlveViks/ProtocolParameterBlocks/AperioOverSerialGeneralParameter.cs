@@ -4,9 +4,7 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.SiteManagerCommon.Ui.PropertyGrid;
 using Solrovia.Attributes;
-using Solrovia.Peripheral.Common;
 using Solrovia.ResourceManagement;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks {

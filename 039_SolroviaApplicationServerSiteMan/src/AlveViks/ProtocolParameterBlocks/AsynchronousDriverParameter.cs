@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols;
-using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.EnumConverter;
 using Solrovia.ResourceManagement;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks {

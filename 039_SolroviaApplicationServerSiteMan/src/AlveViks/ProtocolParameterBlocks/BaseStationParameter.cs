@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.Exceptions;
-using Solrovia.AlveViks;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks
 {

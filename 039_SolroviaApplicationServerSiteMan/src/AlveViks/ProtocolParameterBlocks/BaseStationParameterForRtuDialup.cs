@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.AlveViks;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks
 {

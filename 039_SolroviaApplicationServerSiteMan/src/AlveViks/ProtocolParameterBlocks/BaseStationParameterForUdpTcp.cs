@@ -5,7 +5,6 @@ using System.Data;
 using System.Text;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
-using Solrovia.AlveViks;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks
 {

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Ports;
-using Solrovia.ApplicationServer.SiteManagerCommon.ControlRegister;
 using System.Data;
 using System.Text.RegularExpressions;
 

@@ -2,7 +2,6 @@ using System;
 using Solrovia.ApplicationServer.Common;
 using System.Windows.Forms;
 using System.Data;
-using Solrovia.ApplicationServer.Common.TypeConverters;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks
 {

@@ -5,9 +5,7 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.SiteManagerCommon.Ui.PropertyGrid;
 using Solrovia.Attributes;
-using Solrovia.Peripheral.Common;
 using Solrovia.ResourceManagement;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks {

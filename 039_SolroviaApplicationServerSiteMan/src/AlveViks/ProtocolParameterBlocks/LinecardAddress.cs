@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Globalization;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Protocols.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols;
-using Solrovia.ApplicationServer.SiteManagerCommon.ProtocolComponentInterface;
 using Solrovia.ResourceManagement;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks

@@ -1,13 +1,9 @@
 using System;
 using System.Data;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Configuration;
-using Solrovia.ApplicationServer.AlveViks;
 using Solrovia.Exceptions;
 using Solrovia.ResourceManagement;
-using Solrovia.System.ContractsLibrary;
 using System.ComponentModel;
-using Solrovia.Security.Policy.Permissions.ApplicationServer;
 using Solrovia.Emcs.Configuration;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols;
-using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.EnumConverter;
 using Solrovia.Messaging;
 using Solrovia.ResourceManagement;
 using Solrovia.Serialization;

@@ -3,8 +3,6 @@ using System.Text;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Ports;
-using Solrovia.ApplicationServer.SiteManagerCommon.ControlRegister;
 using System.Data;
 using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
 

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Drawing.Design;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
-using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.EnumConverter;
 using Solrovia.ResourceManagement;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks {

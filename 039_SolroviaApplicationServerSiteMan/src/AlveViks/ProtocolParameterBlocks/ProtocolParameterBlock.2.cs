@@ -7,8 +7,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Solrovia.ResourceManagement;
 using System.Drawing.Design;
-using Solrovia.ApplicationServer.SiteManagerCommon.Ui.PropertyGrid;
-using Solrovia.Security.ApplicationServer.Common;
 using Solrovia.Attributes;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks

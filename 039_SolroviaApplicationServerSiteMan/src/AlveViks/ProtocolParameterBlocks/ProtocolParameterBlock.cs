@@ -2,12 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using Solrovia.ApplicationServer.Common;
-using Solrovia.ApplicationServer.Configuration;
-using Solrovia.ApplicationServer.AlveViks;
 using Solrovia.ApplicationServer.SiteManagerCommon.Interfaces;
 using Solrovia.Attributes;
 using Solrovia.Core.Attributes;
-using Solrovia.Security.Policy.Permissions.ApplicationServer;
 using Solrovia.Emcs.Configuration;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks

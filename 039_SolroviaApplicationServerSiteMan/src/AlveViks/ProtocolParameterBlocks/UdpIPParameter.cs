@@ -6,7 +6,6 @@ using System.Data;
 using System.Text;
 using Solrovia.ApplicationServer.Common;
 using Solrovia.Exceptions;
-using Solrovia.Serialization.Meta;
 
 namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks
 {

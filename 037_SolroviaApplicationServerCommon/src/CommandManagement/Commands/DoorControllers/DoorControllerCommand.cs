@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Solrovia.ApplicationServer.Common.CommandManagement.Enums;
-using Solrovia.ApplicationServer.ResourceManagement;
 using Solrovia.Utilities;
 
 namespace Solrovia.ApplicationServer.Common.CommandManagement.Commands.DoorControllers

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Solrovia.ApplicationServer.Common.CommandManagement.Attributes;
 using Solrovia.ApplicationServer.Common.CommandManagement.Enums;
-using Solrovia.ApplicationServer.ResourceManagement;
 using Solrovia.Core.Contracts;
 using Solrovia.ResourceManagement;
 using Solrovia.Utilities;

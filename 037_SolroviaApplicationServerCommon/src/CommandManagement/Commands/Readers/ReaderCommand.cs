@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Solrovia.ApplicationServer.Common.CommandManagement.Enums;
-using Solrovia.ApplicationServer.ResourceManagement;
 using Solrovia.Utilities;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;

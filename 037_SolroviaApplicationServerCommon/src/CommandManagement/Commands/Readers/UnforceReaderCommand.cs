@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Solrovia.ApplicationServer.Common.CommandManagement.Enums;
 using Solrovia.ApplicationServer.Common.CommandManagement.Attributes;
-using Solrovia.Resources;
 
 namespace Solrovia.ApplicationServer.Common.CommandManagement.Commands.Readers
 {

@@ -567,7 +567,7 @@ namespace Solrovia.ApplicationServer.AdminDataAccess
                 // of -1 therefore cannot reach the database.
                 int tcpIPPortNumber = -1;
 
-                if (port.PhysicalProtocol == PhysicalLayerProtocol.TcpIp)
+                if (port.PhysicalProtocol == PhysicalLayerProtocol.TcpIP)
                 {
                     var tcpIpPort = port as ProtocolService.TcpIPPort;
                     if (tcpIpPort != null)
@@ -691,7 +691,7 @@ namespace Solrovia.ApplicationServer.AdminDataAccess
                     }
                     return newSerialPort;
                 }
-                else if (row[0]["PropertyValue"].ToString() == Enum.GetName( typeof( Emcs.ConfigurationContracts.PhysicalLayerProtocol ), Emcs.ConfigurationContracts.PhysicalLayerProtocol.TcpIp ))
+                else if (row[0]["PropertyValue"].ToString() == Enum.GetName( typeof( Emcs.ConfigurationContracts.PhysicalLayerProtocol ), Emcs.ConfigurationContracts.PhysicalLayerProtocol.TcpIP ))
                 {
                     ProtocolService.TcpIPPort newTcpIPPort = new ProtocolService.TcpIPPort();
                     // these fields are provided by stored procedure - base port properties
@@ -704,7 +704,7 @@ namespace Solrovia.ApplicationServer.AdminDataAccess
 
                     for (int i = 0; i < objectProperties.Rows.Count; i++)
                     {
-                        setPropertyValue( (string)(objectProperties.Rows[i]["PropertyName"]), objectProperties.Rows[i]["PropertyValue"], newTcpIPPort, PhysicalLayerProtocol.TcpIp );
+                        setPropertyValue( (string)(objectProperties.Rows[i]["PropertyName"]), objectProperties.Rows[i]["PropertyValue"], newTcpIPPort, PhysicalLayerProtocol.TcpIP );
                     }
                     return newTcpIPPort;
                 }
@@ -766,7 +766,7 @@ namespace Solrovia.ApplicationServer.AdminDataAccess
                     }
                 }
             }
-            else if (protocol == PhysicalLayerProtocol.TcpIp)
+            else if (protocol == PhysicalLayerProtocol.TcpIP)
             {
                 var tcpIpPort = port as ProtocolService.TcpIPPort;
                 if (value == DBNull.Value)
@@ -830,7 +830,7 @@ namespace Solrovia.ApplicationServer.AdminDataAccess
                     else if (propInfo.PropertyType.IsValueType)
                         propInfo.SetValue(serialPort, default(int), null);
                 }
-                else if (protocol == PhysicalLayerProtocol.TcpIp)
+                else if (protocol == PhysicalLayerProtocol.TcpIP)
                 {
                     var tcpIpPort = port as ProtocolService.TcpIPPort;
                     if (propInfo.PropertyType == typeof(string))

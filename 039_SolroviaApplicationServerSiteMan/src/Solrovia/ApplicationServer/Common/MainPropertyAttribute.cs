@@ -24,6 +24,13 @@ namespace Solrovia.ApplicationServer.Common
         /// The flag must be given explicitly; there is no parameterless form, so marking a property
         /// with false is how a non-main property is recorded.
         /// </summary>
+        /// <summary>
+        /// A bare [MainProperty] marks a main property.
+        /// </summary>
+        public MainPropertyAttribute() : this(true)
+        {
+        }
+
         public MainPropertyAttribute(bool mainField)
         {
             this.mainField = mainField;

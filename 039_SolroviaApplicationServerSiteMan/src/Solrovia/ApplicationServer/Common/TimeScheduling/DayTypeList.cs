@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Data;
-using Solrovia.Common;
 using Solrovia.ApplicationServer.Common.Interfaces;
 
 

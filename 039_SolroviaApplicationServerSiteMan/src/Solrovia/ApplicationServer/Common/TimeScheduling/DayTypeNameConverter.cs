@@ -12,7 +12,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security;
 using System.Security.Permissions;
 using Solrovia.Attributes;
-using Solrovia.UI.Controls;
 using System.Windows.Forms.Design;
 using Solrovia.ApplicationServer.Common.Interfaces;
 

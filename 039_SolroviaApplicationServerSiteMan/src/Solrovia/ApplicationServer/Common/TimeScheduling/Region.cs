@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Data;
-using Solrovia.Common;
 using Solrovia.ApplicationServer.Common.Interfaces;
 
 namespace Solrovia.ApplicationServer.Common.TimeScheduling

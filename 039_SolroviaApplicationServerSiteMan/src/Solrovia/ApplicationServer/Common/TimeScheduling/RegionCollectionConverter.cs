@@ -6,9 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 
-using Solrovia.Base.Exceptions;
-using Solrovia.ApplicationServer.Common.Exceptions;
-using SmartPropertyGrid.UITypeEditors;
 using Solrovia.Attributes;
 
 namespace Solrovia.ApplicationServer.Common.TimeScheduling

@@ -8,8 +8,6 @@ using System.Data;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Permissions;
 
-using Solrovia.Base.Exceptions;
-using SmartPropertyGrid.UITypeEditors;
 using Solrovia.Attributes;
 
 namespace Solrovia.ApplicationServer.Common.TimeScheduling

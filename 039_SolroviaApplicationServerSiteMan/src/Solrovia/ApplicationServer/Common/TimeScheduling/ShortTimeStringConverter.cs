@@ -1,10 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
-using Solrovia.Base.Exceptions;
-using Solrovia.ApplicationServer.Common.Exceptions;
 using System.Diagnostics.CodeAnalysis;
-using SmartPropertyGrid.UITypeEditors;
 using Solrovia.Attributes;
 
 namespace Solrovia.ApplicationServer.Common.TimeScheduling

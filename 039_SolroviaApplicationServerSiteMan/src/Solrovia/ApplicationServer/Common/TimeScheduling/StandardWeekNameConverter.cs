@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using Solrovia.Attributes;
-using Solrovia.Common;
 using Solrovia.ApplicationServer.Common.Interfaces;
 
 namespace Solrovia.ApplicationServer.Common.TimeScheduling

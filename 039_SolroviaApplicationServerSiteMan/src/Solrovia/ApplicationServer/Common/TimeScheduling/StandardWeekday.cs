@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Text;
 using Solrovia.ApplicationServer.Common.Interfaces;
 using System.Globalization;
-using Solrovia.ApplicationServer.Common.Exceptions;
-using SmartPropertyGrid.UITypeEditors;
 using Solrovia.ResourceManagement;
 
 namespace Solrovia.ApplicationServer.Common.TimeScheduling

@@ -5,9 +5,8 @@ using System.Threading;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
-using Solrovia.ApplicationServer.Common.Exceptions;
 using Solrovia.ResourceManagement;
-using SmartPropertyGrid.UITypeEditors;
+using Solrovia.ApplicationServer.Common.Interfaces;
 
 namespace Solrovia.ApplicationServer.Common.TimeScheduling
 {

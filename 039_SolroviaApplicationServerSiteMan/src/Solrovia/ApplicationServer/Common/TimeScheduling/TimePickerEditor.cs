@@ -10,7 +10,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security;
 using System.Security.Permissions;
 using Solrovia.Attributes;
-using Solrovia.UI.Controls;
 using System.Windows.Forms.Design;
 using Solrovia.ApplicationServer.Common.Interfaces;
 namespace Solrovia.ApplicationServer.Common.TimeScheduling

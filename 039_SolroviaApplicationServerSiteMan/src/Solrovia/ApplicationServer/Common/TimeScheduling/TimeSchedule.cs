@@ -5,13 +5,9 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
-using Solrovia.Peripheral.Common;
 using Solrovia.ApplicationServer.Common.Interfaces;
-using Solrovia.ApplicationServer.Common.Exceptions;
-using Solrovia.Base.Exceptions;
 using Solrovia.ResourceManagement;
 using Solrovia.Attributes;
-using SmartPropertyGrid.UITypeEditors;
 
 namespace Solrovia.ApplicationServer.Common.TimeScheduling
 {

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using Solrovia.ApplicationServer.Common.Interfaces;
-using Solrovia.ApplicationServer.Common.Exceptions;
-using Solrovia.Base.Exceptions;
 using System.Diagnostics.CodeAnalysis;
 using Solrovia.Attributes;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Solrovia.Attributes;
-using Solrovia.Common;
 using Solrovia.ApplicationServer.Common.Interfaces;
 
 namespace Solrovia.ApplicationServer.Common.TimeScheduling
