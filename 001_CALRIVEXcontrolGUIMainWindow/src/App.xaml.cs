@@ -31,10 +31,9 @@ namespace CALRIVEX.control.GUI.MainWindow
         private void Application_Startup(object sender, StartupEventArgs e) {
             // Launch settings come only from a ClickOnce activation link. A local start, or one
             // with no activation URI, skips straight to the stored language.
-            if(ApplicationDeployment.IsNetworkDeployed
-                 && ApplicationDeployment.CurrentDeployment.ActivationUri != null) {
+            string activationUri = ClickOnceActivationUri();
+            if(activationUri != null) {
                 // クリックワンスアプリケーションの場合
-                string activationUri = ApplicationDeployment.CurrentDeployment.ActivationUri.AbsoluteUri;
                 Uri myUri = new Uri(activationUri);
                 string query = myUri.Query;
                 string m = null;

@@ -42,6 +42,7 @@ using CALRIVEX.control.GUI.ARPanel;
 using CALRIVEX.control.GUI.ORPanel;
 using CALRIVEX.control.GUI.IPanel;
 using CALRIVEX.control.GUI.LPanel;
+using CALRIVEX.control.GUI.LoginPanel;
 using CALRIVEX.control.GUI.MapCtrl;
 using CALRIVEX.control.GUI.FMPanel.FaceMatching.UserControls;
 using CALRIVEX.control.GUI.WriteLog;
@@ -195,10 +196,10 @@ using CALRIVEX.control.GUI.WriteLog;
         private DataTable nowLatestRecorder = null;
         private DataTable nowRecorderHistory = null;
         private DataTable nowASR500Recorder = null;
-		private Queue<FireLorvolinAlarmItem> _queueFirePanaAlarm = null;
-		private SyncEvents _syncEventsPanaAlm = null;
-		private PanaAlmSender _sendPanaAlm = null;
-		private System.Threading.Thread _sendPanaAlmTread = null;
+		private Queue<FireLorvolinAlarmItem> _queueFireMelbetecAlarm = null;
+		private SyncEvents _syncEventsMelbetecAlm = null;
+		private MelbetecAlmSender _sendMelbetecAlm = null;
+		private System.Threading.Thread _sendMelbetecAlmTread = null;
 		
 
         
@@ -257,11 +258,10 @@ using CALRIVEX.control.GUI.WriteLog;
 				// The model defaults to "E" when the application is not network deployed or has no
 				// activation URI.
 				m_model = "E";
-				if (System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed)
+				if (App.ClickOnceActivationUri() is string uri)
 				{
-					if (System.Deployment.Application.ApplicationDeployment.CurrentDeployment.ActivationUri != null)
+					if (uri != null)
 					{
-						string uri = System.Deployment.Application.ApplicationDeployment.CurrentDeployment.ActivationUri.AbsoluteUri;
 
 						Uri uriResult = new Uri(uri);
 						string str = uriResult.Query;
@@ -395,7 +395,7 @@ using CALRIVEX.control.GUI.WriteLog;
                 nowASR500Recorder.Columns.Add("IPA", typeof(string));
                 nowASR500Recorder.Columns.Add("ASCCamLID", typeof(string));
 
-				SetupFirePanaAlarm();
+				SetupFireMelbetecAlarm();
 				
                 //Face Matching		
                 if (this.m_blnFaceWindow)
@@ -417,6 +417,7 @@ using CALRIVEX.control.GUI.WriteLog;
 
                 // Panel events are wired after all data objects exist, and login starts only after
                 // the events are wired.
+                m_Ipanel = Ipanel;
                 SetupEvent();
 
 				LoginCall();

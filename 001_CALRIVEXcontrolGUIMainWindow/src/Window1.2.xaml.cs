@@ -9,19 +9,14 @@ using System.Xml.Linq;
 using SX850Lib;
 using System.Windows;
 using System.Windows.Controls;
-using CALRIVEX.control.GUI.AnalogRecord;
-using CALRIVEX.control.GUI.AudioRecord;
-using CALRIVEX.control.GUI.DigitalRecord;
 using CALRIVEX.control.GUI.FMPanel.FaceMatching;
 using CALRIVEX.Lib.RemoteTransObject;
 using CALRIVEX.control.GUI.IPanel;
 using CALRIVEX.control.GUI.LPanel;
-using CALRIVEX.control.GUI.MessagePanel;
-using CALRIVEX.control.GUI.MPanel;
+using CALRIVEX.control.GUI.LoginPanel;
 using CALRIVEX.control.GUI.PBPanel;
 using CALRIVEX.control.GUI.RPanel;
 using CALRIVEX.Lib.Alarm;
-using CALRIVEX.control.GUI.SetupPanel;
 using CALRIVEX.control.GUI.SPanel;
 using CALRIVEX.control.GUI.TimeLapsePlayback;
 using CALRIVEX.control.GUI.ORPanel;
@@ -29,7 +24,6 @@ using CALRIVEX.Lib.Common;
 using CALRIVEX.Lib.XML;
 using CALRIVEX.Lib.WriteLog;
 using CALRIVEX.Lib.RegistryAccess;
-using CALRIVEX.control.GUI.FMPlayback;
 using CALRIVEX.Lib.OperationLog;
 using System.Threading;
 
@@ -117,7 +111,7 @@ namespace CALRIVEX.control.GUI.MainWindow {
                     int w_UserID = UserID;
                     string w_strUserID = w_UserID.ToString(CultureInfo.InvariantCulture);
 
-                    int w_PassWD = PassWD;
+                    int w_PassWD = (int)PassWD;
                     string w_strPassWD = w_PassWD.ToString(CultureInfo.InvariantCulture);
 
                     // 自動ログインIDとXMLから読み込んだ値と一致する場合、
@@ -740,7 +734,7 @@ namespace CALRIVEX.control.GUI.MainWindow {
             // Logout is refused while a download is running or a search is in progress.
             OutputLog.OutputLog("[EVENT]m_Ipanel_onLogoutClick", LogLevel.INFO);
 
-            if (m_DownloadOccer != (int)DownLoadOccer.NoHappen)
+            if (m_DownloadOccer != (int)DownloadOccer.None)
             {
                 ShowDialogMSG(iconSelect.Engineer, null, Properties.Resources.msg5062, null, Properties.Resources.msg5063);
                 return;
@@ -778,7 +772,7 @@ namespace CALRIVEX.control.GUI.MainWindow {
                     ShowMSG(iconSelect.Engineer, null, Properties.Resources.msg5062, null, Properties.Resources.msg5150);
                     return;
                 }
-                if (m_DownloadOccer != (int)DownLoadOccer.NoHappen)
+                if (m_DownloadOccer != (int)DownloadOccer.None)
                 {
                     ShowMSG(iconSelect.Engineer, null, Properties.Resources.msg5062, null, Properties.Resources.msg5080);
                     return;

@@ -289,7 +289,7 @@ namespace CALRIVEX.control.GUI.MainWindow
 			m_XMLs.IpAddr = m_mpu.IPRemoteAddress;
 			m_XMLs.PortNo = 9090;
 			// --[アカウント不正過剰試行防止対応]--
-			m_XMLs.UserID = UserID;
+			m_XMLs.UserID = UserID.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			m_XMLs.ControllerID = m_mpu.ControllerID;
 			m_XMLs.makePathXMLFiles();
 			m_XMLs.onDBupdate += new EventHandler(m_XMLs_onDBupdate);

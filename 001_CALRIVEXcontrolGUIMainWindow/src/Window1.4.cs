@@ -11,6 +11,7 @@ using CALRIVEX.control.GUI.MapCtrl;
 using CALRIVEX.control.GUI.RPanel;
 using CALRIVEX.control.GUI.SRPanel;
 using CALRIVEX.control.GUI.FRPanel;
+using CALRIVEX.control.GUI.ARPanel.AlarmDetailsWindow;
 using CALRIVEX.control.GUI.FMPanel.FaceMatching;
 using CALRIVEX.control.GUI.WriteLog;
 using System.Diagnostics;
@@ -1121,7 +1122,7 @@ namespace CALRIVEX.control.GUI.MainWindow
                         al.mpuPort = 1818;
                         al.mpuMainIPA = ipa0;
                         al.mpuBackIPA = ipa1;
-                        EnqueuePanaAlm(ref al);
+                        EnqueueMelbetecAlm(ref al);
                     }
                 }
             }
@@ -1153,10 +1154,10 @@ namespace CALRIVEX.control.GUI.MainWindow
             // Any control value other than select or playback is ignored.
             switch (e.control)
             {
-                case CALRIVEX.control.GUI.FRPanel.eVideoControls.eVC_CameraSelect:
+                case CALRIVEX.control.GUI.FRPanel.eVideoControls.SelLive:
                     FR_CameraSelect(sender, e);
                     break;
-                case CALRIVEX.control.GUI.FRPanel.eVideoControls.eVC_CameraPlayback:
+                case CALRIVEX.control.GUI.FRPanel.eVideoControls.PlayRec:
                     FR_CameraPlayback(sender, e);
                     break;
             }

@@ -984,7 +984,7 @@ namespace CALRIVEX.control.GUI.MainWindow
                             if (this.IsVisible && String.IsNullOrEmpty(mainInitEvent.eventType))
                             {
                                 //★2012/12/06 カメラまたはサーバーデータのダウンロード処理中
-                                if (m_DownloadOccer != (int)DownloadOccer.END)
+                                if (m_DownloadOccer != (int)DownloadOccer.None)
                                 {
                                     if (this.Dispatcher.CheckAccess())
                                     {

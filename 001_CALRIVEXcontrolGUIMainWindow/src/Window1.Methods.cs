@@ -21,7 +21,6 @@ using CALRIVEX.Lib.XML;
 using CALRIVEX.Lib.Alarm;
 using CALRIVEX.control.GUI.LPanel;
 using CALRIVEX.control.GUI.IPanel;
-using CALRIVEX.control.GUI.MonPanel;
 using System.Windows.Interop;
 using System.Windows.Forms;
 using Form = System.Windows.Forms.Form;

@@ -13,16 +13,12 @@ using CALRIVEX.control.GUI.CPanel;
 using CALRIVEX.control.GUI.PBPanel;
 using CALRIVEX.control.GUI.MsgPanel;
 using CALRIVEX.control.GUI.RPanel;
-using CALRIVEX.control.GUI.LogSearch;
-using CALRIVEX.control.GUI.UploadWindow;
 using CALRIVEX.control.GUI.WriteLog;
 using CALRIVEX.Lib.RegistryAccess;
 using CALRIVEX.Lib.Alarm;
 using CALRIVEX.Lib.ClsPostgreSQL;
 using System.Threading;
 using CALRIVEX.Lib.Common;
-using CALRIVEX.control.GUI.AReconnect;
-using CALRIVEX.control.GUI.ASC970Info;
 
 namespace CALRIVEX.control.GUI.MainWindow
 {

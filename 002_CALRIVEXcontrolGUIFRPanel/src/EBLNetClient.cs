@@ -7,6 +7,23 @@ using System.ComponentModel;
 using BRARINIA.ZENRELIA.G3.Deviation;
 using BRARINIA.ZENRELIA.G3.Types;
 using BRARINIA.ZENRELIA.Deviation;
+// The client delegates of these names, not the deviation classes.
+using ControlUnitExternalPWSFault = BRARINIA.ZENRELIA.IO.EBLClient.ControlUnitExternalPWSFault;
+using ControlUnitFault = BRARINIA.ZENRELIA.IO.EBLClient.ControlUnitFault;
+using DisplayUnit1587Fault = BRARINIA.ZENRELIA.IO.EBLClient.DisplayUnit1587Fault;
+using DisplayUnitDoor = BRARINIA.ZENRELIA.IO.EBLClient.DisplayUnitDoor;
+using EBL512ExpansionBoardFault = BRARINIA.ZENRELIA.IO.EBLClient.EBL512ExpansionBoardFault;
+using EBL512FanControlFault = BRARINIA.ZENRELIA.IO.EBLClient.EBL512FanControlFault;
+using ExpansionBoardInputFault = BRARINIA.ZENRELIA.IO.EBLClient.ExpansionBoardInputFault;
+using ExpansionBoardOutputFault = BRARINIA.ZENRELIA.IO.EBLClient.ExpansionBoardOutputFault;
+using FanControlFault = BRARINIA.ZENRELIA.IO.EBLClient.FanControlFault;
+using IOMatrixBoardFault = BRARINIA.ZENRELIA.IO.EBLClient.IOMatrixBoardFault;
+using KeyCabinetFault = BRARINIA.ZENRELIA.IO.EBLClient.KeyCabinetFault;
+using LoopUnitFault = BRARINIA.ZENRELIA.IO.EBLClient.LoopUnitFault;
+using NMASTLoopFault = BRARINIA.ZENRELIA.IO.EBLClient.NMASTLoopFault;
+using RestartFault = BRARINIA.ZENRELIA.IO.EBLClient.RestartFault;
+using SystemCommunicationFault = BRARINIA.ZENRELIA.IO.EBLClient.SystemCommunicationFault;
+using TestMode = BRARINIA.ZENRELIA.IO.EBLClient.TestMode;
 namespace CALRIVEX.control.GUI.FRPanel
 {
     /// <summary>
@@ -756,7 +773,7 @@ namespace CALRIVEX.control.GUI.FRPanel
         private void EC_OnExpansionBoardOutputEnabled(DateTime dt, int controlunit, int board, int output) { }
         private void EC_OnExpansionBoardOutputDisabled(DateTime dt, bool sync, int controlunit, int board, int output) { }
         private void EC_OnExpansionBoardOutputActivated(DateTime dt, int controlunit, int board, int output) { }
-        private void EC_OnExpansionBoardInputFault(DateTime dt, bool sync, FaultState faultState, int controlunit, int board, int input, int zone, int address) { }
+        private void EC_OnExpansionBoardInputFault(DateTime dt, bool sync, FaultState faultState, int controlunit, int board, int input, int zone, int address, eExpansionBoardInputFaultType faultType) { }
         private void EC_OnExpansionBoardFault(DateTime dt, bool sync, FaultState faultState, int controlunit, int board, eOutputTypeFlags deviceTypeBits, eNMASTExpansionBoardFaultType faultType) { }
         private void EC_OnEncapsulatedAlarmChanged(DateTime dt, bool newstatus) { }
         private void EC_OnEBL512NMASTLoopFault(DateTime dt, bool sync, FaultState faultState, int controlunit, int loop, int fromsci, int tosci, int zone, int address, eEBL512LoopFaultType faulttype) { }
@@ -803,7 +820,7 @@ namespace CALRIVEX.control.GUI.FRPanel
         private void EC_OnRestartFault(DateTime dt, bool sync, FaultState faultState, int controlunit, eRestartCause cause, uint address) { }
         private void EC_OnControlUnitRestart(DateTime dt, int controlunit) { }
         private void EC_OnControlUnitFault(DateTime dt, bool sync, FaultState faultState, int controlunit, eControlUnitFaultType faultType) { }
-        private void EC_OnSensorData(SensorReplyData data) { }
+        private void EC_OnSensorData(ISensorReplyData data) { }
         private void ServiceSignals_ListChanged(object sender, ListChangedEventArgs e) { }
 
         /// <summary>

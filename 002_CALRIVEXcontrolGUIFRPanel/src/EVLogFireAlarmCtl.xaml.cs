@@ -10,8 +10,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Input;
 using System.Xml.Linq;
 
-using ASM970.common;
-using ASM970.Common;
 using CALRIVEX.Lib.XML;
 
 namespace CALRIVEX.control.GUI.FRPanel
@@ -624,7 +622,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             System.Data.DataRow[] rows = dtEvLogCamerasDL.Select(strFilter);
 
             FRDownloadParamEventArgs args = new FRDownloadParamEventArgs();
-            args.logkind = (int)logKind.LOG_FIREALARM;
+            args.logkind = (int)eFRDownloadLogKind.Fire;
 
             string cmbVal = cmbDownloadDuration.Text;
             int iTmp = 10;

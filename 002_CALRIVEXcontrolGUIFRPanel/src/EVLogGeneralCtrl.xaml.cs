@@ -530,7 +530,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             DataRow[] downdr = dtEvLogCamerasDL.Select(byStr);
 
             FRDownloadParamEventArgs ee = new FRDownloadParamEventArgs(); ;
-            ee.logkind = (int)EnumRIsLogTypeKind.LogTypeKind.LogGeneral;
+            ee.logkind = (int)eFRDownloadLogKind.General;
             String strDLDuration = cmbDownloadDuration.Text;
             int iDLMin = 10;     //ダウンロード時間
             Int32.TryParse(strDLDuration, out iDLMin);
@@ -1241,7 +1241,7 @@ namespace CALRIVEX.control.GUI.FRPanel
         {
             // Column 4 of the event grid is the message column. It is kept as wide as its header
             // border, which takes the star width of the header row.
-            dataGrid1.Columns[4].Width = (Microsoft.Windows.Controls.DataGridLength)border3.ActualWidth;
+            dataGrid1.Columns[4].Width = (DataGridLength)border3.ActualWidth;
         }
     }
 }

@@ -1,15 +1,8 @@
-using BRARINIA.ZENRELIA.CommNode;
-using BRARINIA.ZENRELIA.Config;
-using asmTypes;
-using asmTypes.Log;
-using asmTypes.IO.Log;
 using System.Windows;
 using System.Windows.Controls;
 
 
-using asmTypes.IAP;
 using BRARINIA.ZENRELIA.Types;
-using asmTypes.GUI;
 
 // UTF-8N
 

@@ -17,6 +17,7 @@ using UserControl = System.Windows.Controls.UserControl;
 
 namespace CALRIVEX.control.GUI.FRPanel
 {
+#if false // older copies: FRSAlarmlogEventArg.cs and FRSErrorEventArg.cs are built
     /// <summary>
     /// Search request passed to the host: a start and end time to the minute, plus the zone and
     /// address text.
@@ -35,6 +36,7 @@ namespace CALRIVEX.control.GUI.FRPanel
     {
         public int errType;
     }
+#endif
     /// <summary>
     /// Interaction logic for FRSearchPanel.xaml
     /// </summary>

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using BRARINIA.ZENRELIA.Deviation;
 
-using asmTypes;
 using System.Resources;
 using System.Data;
 using System.Windows.Media.Imaging;

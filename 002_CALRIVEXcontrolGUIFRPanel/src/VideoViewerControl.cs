@@ -1,17 +1,10 @@
 using System;
 
-using BRARINIA.ZENRELIA.CommNode;
-using BRARINIA.ZENRELIA.Config;
-using asmTypes;
-using asmTypes.Log;
-using asmTypes.IO.Log;
 using System.Windows.Data;
 using System.Windows;
 using System.Windows.Controls;
 
 
-using asmTypes.IAP;
-using asmTypes.GUI.VideoViewer;
 using BRARINIA.ZENRELIA.Types;
 
 namespace CALRIVEX.control.GUI.FRPanel

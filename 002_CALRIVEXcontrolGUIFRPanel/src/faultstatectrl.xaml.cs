@@ -12,7 +12,6 @@ using System.Globalization;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Xml.Linq;
-using Microsoft.Windows.Controls;
 using CALRIVEX.Lib.XML;
 
 namespace CALRIVEX.control.GUI.FRPanel

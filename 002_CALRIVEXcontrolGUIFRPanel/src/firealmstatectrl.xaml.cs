@@ -16,7 +16,6 @@ using BRARINIA.ZENRELIA.Types;
 using System.Globalization;
 using System.Xml.Linq;
 using System.Windows.Controls.Primitives;
-using Microsoft.Windows.Controls;
 
 
 namespace CALRIVEX.control.GUI.FRPanel
@@ -735,9 +734,7 @@ namespace CALRIVEX.control.GUI.FRPanel
                 case eAlarmState.PreWarnBeep:
                     sRet = imgPreWarn;
                     break;
-                case eAlarmState.FireActive:
-                    sRet = imgFire;
-                    break;
+                // FireActive is the value of FireAlarm in BRARINIA.ZENRELIA.Types: the case above shows it.
                 case eAlarmState.WaterFlowActive:
                     sRet = imgFire;
                     break;

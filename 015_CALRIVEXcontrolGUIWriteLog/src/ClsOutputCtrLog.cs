@@ -30,6 +30,14 @@ namespace CALRIVEX.control.GUI.WriteLog
 			libWriteLog = null;
 		}
 
+		/// <summary>
+		/// A line without a level of its own is written as INFO.
+		/// </summary>
+		public void OutputLog(string strLog)
+		{
+			OutputLog(strLog, CALRIVEX.Lib.WriteLog.LogLevel.INFO);
+		}
+
 		public string getToolLogDir()
 		{
 			return this.tool_LogDir;

@@ -14,6 +14,16 @@ namespace BRARINIA.ZENRELIA.G3
             set => this._AskToSetClockInControlUnit = value;
         }
 
+        /// <summary>
+        /// Starts true: the sequence numbers of short-circuit isolators on a loop are renumbered
+        /// when one is added or removed.
+        /// </summary>
+        public bool AutoArrangeSequenceNumbers
+        {
+            get => this._AutoArrangeSequenceNumbers;
+            set => this._AutoArrangeSequenceNumbers = value;
+        }
+
         public string BootFileName
         {
             get => this._BootFileName;
@@ -226,6 +236,7 @@ namespace BRARINIA.ZENRELIA.G3
             // so starts at 0, unlike the FBP download port.
             this._Port = 1;
             this._AskToSetClockInControlUnit = true;
+            this._AutoArrangeSequenceNumbers = true;
             this._BootFileName = "";
             this._ProgramFileName = "";
             this._DownloadProgram = true;

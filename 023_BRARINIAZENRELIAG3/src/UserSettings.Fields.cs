@@ -7,6 +7,7 @@ namespace BRARINIA.ZENRELIA.G3
     {
         // Backing fields of the properties in UserSettings.2.cs; defaults are set by its constructor.
         private bool _AskToSetClockInControlUnit;
+        private bool _AutoArrangeSequenceNumbers;
         private string _BootFileName;
         private string _Culture;
         private int _DefaultConventionId;

@@ -116,6 +116,12 @@ namespace BRARINIA.ZENRELIA.Data
             OpenSaveDialogFilter = Resources.DocumentFilterG3;
         }
 
+        protected Application(UserSettings settings)
+            : this()
+        {
+            UsrSettings = settings;
+        }
+
         private static bool IsZoneLine(uint Id)
         {
             return Id == Input.TypeZoneLineInput || Id == Input.TypeZoneLineInputEN54_13;
@@ -178,7 +184,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         public string LocalAppDataFolder { get; set; }
 
-        public string Title { get; set; }
+        public virtual string Title { get; set; }
 
         public string ReportFooter { get; set; }
 

@@ -28,7 +28,7 @@ namespace BRARINIA.ZENRELIA.Data
 			}
 		}
 
-		public virtual TriggerActivateOutput CreateTriggerActivateOutput(Output O)
+		public virtual TriggerActivateOutput CreateTriggerActivateOutput(Output O = null)
 		{
 			return new TriggerActivateOutput(O, null);
 		}
@@ -132,7 +132,7 @@ namespace BRARINIA.ZENRELIA.Data
 			return new Parser();
 		}
 
-		public virtual EBLObject CreateFanControlHolder(FanControl c)
+		public virtual EBLObject CreateFanControlHolder(FanControl c = null)
 		{
 			// Wraps the fan control in a plain object through Tag, so it can sit in object lists.
 			return new EBLObject { Tag = c };

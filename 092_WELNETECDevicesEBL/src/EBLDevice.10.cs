@@ -1,8 +1,6 @@
 using System;
 using System.Resources;
 using WELNETEC.Devices.EBL;
-using WELNETEC.MethodData;
-using WELNETEC.MethodData.Specialized;
 using WELNETEC.Devices.EBL.Protocol;
 using WELNETEC.Devices.Reserved;
 

@@ -4,25 +4,14 @@ using System.Linq;
 
 using Solrovia.Unison.Abstractions;
 using Solrovia.Unison.Abstractions.Enums;
-using Solrovia.Unison.EventLog;
-using Solrovia.Unison.EventLog.Abstractions;
-using Solrovia.Unison.Support;
-using Solrovia.Unison.Drivers.EBLG3.Protocol;
-using Solrovia.Unison.Drivers.EBLG3.Protocol.Frames;
-using Solrovia.Unison.Drivers.EBLG3.Protocol.Frames.Output;
-using Solrovia.Unison.Drivers.EBLG3.Protocol.Frames.DisplayUnit;
+using WELNETEC.Devices.EBL.Protocol;
 using WELNETEC.DataAccessLayer;
-using WELNETEC.Interaction;
 using WELNETEC.Devices;
-using WELNETEC.Devices.EBLG3;
 using WELNETEC.Devices.Reserved;
-using WELNETEC.Devices.Walk;
 using WELNETEC.Threading;
-using NeoLinq;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.Util;
 
 namespace WELNETEC.Devices.EBL
 {

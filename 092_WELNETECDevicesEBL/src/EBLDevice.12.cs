@@ -9,6 +9,7 @@ namespace WELNETEC.Devices.EBL
     using BRARINIA.ZENRELIA.Types;
     using Solrovia.Unison.Abstractions.Enums;
     using Reserved = WELNETEC.Devices.Reserved.ReservedEvent;
+    using Version = System.Version;
     
 
     public partial class EBLDevice : BaseDevice<EBLNodeType, EBLEvent, EBLMethod, EBLIcon>

@@ -1,7 +1,6 @@
 using WELNETEC.DataAccessLayer;
 using WELNETEC.Devices.EBL.Properties;
 using WELNETEC.Devices.Reserved;
-using NeoLinq;
 using System;
 using System.Linq;
 using WELNETEC.Threading;

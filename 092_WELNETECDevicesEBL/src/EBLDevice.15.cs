@@ -2,16 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 
-using NeoLinq;
 
 using BRARINIA.ZENRELIA.IO.EBLClient;
-using BRARINIA.ZENRELIA.IO.IEBLClient;
 using BRARINIA.ZENRELIA.Types;
 
 using Solrovia.Unison;
 using Solrovia.Unison.Abstractions;
 using Solrovia.Unison.Abstractions.Enums;
-using Solrovia.Unison.Support;
 
 using WELNETEC.DataAccessLayer;
 using WELNETEC.Devices.EBL.Protocol;
@@ -102,7 +99,7 @@ namespace WELNETEC.Devices.EBL
                 var inputs = FindAlarmInputs(zone, address);
                 foreach (var input in inputs)
                 {
-                    InputProperties inputProperty = input.GetPropertyPageData<InputProperties>(MainDB);
+                    PPageData<InputProperties> inputProperty = input.GetPropertyPageData<InputProperties>(MainDB);
 
                     var type = (EBLInputType)inputProperty[InputProperties.Type];
                     // pEvent is an enum, so this compares against the member whose value is zero;

@@ -1,18 +1,11 @@
 using Solrovia.Unison.Abstractions;
-using Solrovia.Unison.Abstractions.Entity;
 using Solrovia.Unison.Abstractions.Enums;
 
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;
 
-using EBLClient;
-using EBLClient.Extensions;
-using EBLClient.Structures;
-using EBLClient.Structures.IODescriptors;
 using WELNETEC.Devices.EBL;
 using Properties = WELNETEC.Devices.EBL.Properties;
-using WELNETEC.Devices.EBL.Resources;
-using WELNETEC.Devices.EBL.Types;
 
 namespace WELNETEC.Devices.EBL
 {

@@ -1,34 +1,11 @@
 namespace WELNETEC.Devices.EBL
 {
-    using Enums;
-    using Types;
     using Solrovia.Unison.Abstractions;
-    using Solrovia.Unison.Abstractions.Components;
-    using Solrovia.Unison.Abstractions.Device;
-    using Solrovia.Unison.Abstractions.Device.Nodes;
     using Solrovia.Unison.Abstractions.Enums;
-    using Solrovia.Unison.Abstractions.Extensions;
-    using Solrovia.Unison.Abstractions.Message;
-    using Solrovia.Unison.Abstractions.Model.Entities;
-    using Solrovia.Unison.Abstractions.Services.Logging;
     using WELNETEC.DataAccessLayer;
     using WELNETEC.Support;
-    using WELNETEC.RuleEngine;
-    using WELNETEC.RuleEngine.Actions;
-    using WELNETEC.RuleEngine.Interfaces;
-    using WELNETEC.RuleEngine.Inputs;
-    using WELNETEC.RuleEngine.Support;
-    using WELNETEC.RuleEngine.Support.Interfaces;
     using BRARINIA.ZENRELIA.Data.Units;
-    using BRARINIA.ZENRELIA.Data.Units.Enums;
-    using BRARINIA.ZENRELIA.IO.EBLClient.Requests;
     using BRARINIA.ZENRELIA.IO.EBLClient;    
-    using BRARINIA.ZENRELIA.Types.Linq;
-    using BRARINIA.ZENRELIA.Types.SensorValueTypes;
-    using BRARINIA.ZENRELIA.Types.CAB;
-    using WELNETEC.Devices.EBL.Extensions;
-    using WELNETEC.Devices.EBL.Messages;
-    using BRARINIA.ZENRELIA.IO.EBLClient.Messages;
 
     public partial class EBLDevice : BaseDevice<EBLNodeType, EBLEvent, EBLMethod, EBLIcon>
     {

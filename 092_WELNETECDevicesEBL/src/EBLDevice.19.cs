@@ -1,6 +1,5 @@
 using Solrovia.Unison.Abstractions.Enums;
 using WELNETEC.Devices.EBL.Properties;
-using WELNETEC.Devices.General.Templates;
 using WELNETEC.Devices.Reserved;
 using System;
 

@@ -435,7 +435,7 @@ namespace WELNETEC.Devices.EBL {
             return ResultTextCauseText(pEvent, strings, blockList, foundMoreInfo);
         }
 
-        private void SetHWBlock(Node pNode, bool bBlock, string strCauseText, DateTime? dtReEnableTime)
+        private void SetHWBlock(Node pNode, bool bBlock, string strCauseText, DateTime? dtReEnableTime = null)
         {
             if (bBlock)
             {
@@ -793,7 +793,7 @@ namespace WELNETEC.Devices.EBL {
         [RunInLocalThread]
         private void m_pProt_OnGlobalOutputTypeEnabled(DateTime dt, EBLOutputType type)
         {
-            BlockDeviceTypeOnSystem(false, EBLDisableReason.Operator, type);
+            BlockDeviceTypeOnSystem(false, EBLDisableReason.Operator, (EBLG3OutputType)type);
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace WELNETEC.Devices.EBL {
         [RunInLocalThread]
         private void m_pProt_OnGlobalOutputTypeDisabled(DateTime dt, bool bSync, EBLOutputType type)
         {
-            BlockDeviceTypeOnSystem(true, EBLDisableReason.Operator, type);
+            BlockDeviceTypeOnSystem(true, EBLDisableReason.Operator, (EBLG3OutputType)type);
         }
 
         [RunInLocalThread]
@@ -813,13 +813,13 @@ namespace WELNETEC.Devices.EBL {
         {
             // fAllSucceeded is passed on, so the device-type block can reflect that only part of
             // the change took effect.
-            BlockDeviceTypeOnSystem(false, EBLDisableReason.Operator, type, fAllSucceeded);
+            BlockDeviceTypeOnSystem(false, EBLDisableReason.Operator, (EBLG3OutputType)type, fAllSucceeded);
         }
 
         [RunInLocalThread]
         private void m_pProt_OnGlobalOutputTypeDisabledV2(DateTime dt, bool sync, EBLOutputType type, bool fAllSucceeded)
         {
-            BlockDeviceTypeOnSystem(true, EBLDisableReason.Operator, type, fAllSucceeded);  
+            BlockDeviceTypeOnSystem(true, EBLDisableReason.Operator, (EBLG3OutputType)type, fAllSucceeded);  
         }
 
 

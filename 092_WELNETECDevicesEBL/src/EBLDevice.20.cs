@@ -1,7 +1,3 @@
-using Solrovia.Framework;
-using Solrovia.Framework.Data;
-using WELNETEC.BaseClasses;
-using WELNETEC.BusinessClasses;
 using WELNETEC.DataAccessLayer;
 using WELNETEC.Devices;
 using WELNETEC.Devices.EBL.G3Import;
@@ -200,6 +196,7 @@ namespace WELNETEC.Devices.EBL
             bpTimeChannelSmoke = 3,
             bpSmoke = 4,
             bpLoop = 5,
+            Level_Top_Blocked = bpReservedBlock
         }
 
         /// <summary>

@@ -2,24 +2,18 @@ using System;
 using System.Linq;
 
 using WELNETEC;
-using WELNETEC.PluggableProtocol;
-using WELNETEC.Events;
-using WELNETEC.Processing;
 
 using Solrovia.Unison.Abstractions.Enums;
 
 using WELNETEC.DataAccessLayer;
-using WELNETEC.DataAccessLayer.KnownConfigurationTypes;
 
 using WELNETEC.Devices.Reserved;
 using WELNETEC.Devices.EBL.Protocol;
 
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.IO.IEBLClient;
 
 using WELNETEC.Devices.EBL.Properties;
-using Solrovia.Unison.Drivers.EBL512.Driver;
 using WELNETEC.Threading;
 
 namespace WELNETEC.Devices.EBL

@@ -13,14 +13,8 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.IO;
 using WELNETEC.Support;
 using BRARINIA.ZENRELIA.IO.EBLClient;
-using BRARINIA.ZENRELIA.IO.EBLClient.Helpers;
 using Solrovia.Unison.Abstractions.Enums;
-using Solrovia.Unison.Abstractions.Primitives;
-using Solrovia.Unison.Abstractions.Services;
-using Solrovia.Unison.Abstractions.Structs;
-using Solrovia.Unison.Support;
 using Solrovia.Unison;
-using Solrovia.Unison.Abstractions.Interfaces;
 
 namespace WELNETEC.Devices.EBL
 {

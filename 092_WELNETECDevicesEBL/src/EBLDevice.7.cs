@@ -1,17 +1,13 @@
-using NeoLinq;
 using Solrovia.Unison.Abstractions;
 using Solrovia.Unison.Abstractions.Enums;
-using Solrovia.Unison.Support;
 using BRARINIA.ZENRELIA.IO.EBLClient;
 using BRARINIA.ZENRELIA.Types;
 using WELNETEC.DataAccessLayer;
 using WELNETEC.Devices.EBL.Protocol;
 using WELNETEC.Support;
-using WELNETEC.Types;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BRARINIA.ZENRELIA.Types.Enum;
 
 namespace WELNETEC.Devices.EBL
 {

@@ -4,7 +4,6 @@ using WELNETEC.DataAccessLayer;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using WELNETEC.Support.CommandCauseText;
 using WELNETEC.Support.Logging;
 using WELNETEC.Support.Logging.EventTypeIds;
 using WELNETEC.Devices.EBL.Protocol;

@@ -4,7 +4,6 @@ using WELNETEC.Support;
 using WELNETEC.Threading;
 using Solrovia.Unison.Abstractions.Enums;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.IO.EBLClient;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Collections.Generic;
@@ -249,13 +248,13 @@ namespace WELNETEC.Devices.EBL
 		{
 			// The panel sends no reason with output-type reports, so UserDefined is always used as
 			// the reason for the block name shown.
-			BlockDeviceTypeOnControlUnit(false, EBLDisableReason.UserDefined, type, controlunit);
+			BlockDeviceTypeOnControlUnit(false, EBLDisableReason.UserDefined, (EBLG3OutputType)type, controlunit);
 		}
 
 		[RunInLocalThread]
 		private void m_pProt_OnOutputTypeDisabled(DateTime dt, bool bSync, int controlunit, EBLOutputType type)
 		{
-			BlockDeviceTypeOnControlUnit(true, EBLDisableReason.UserDefined, type, controlunit);
+			BlockDeviceTypeOnControlUnit(true, EBLDisableReason.UserDefined, (EBLG3OutputType)type, controlunit);
 		}
 
 		/// <summary>

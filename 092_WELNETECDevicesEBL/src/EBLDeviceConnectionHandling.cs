@@ -268,7 +268,7 @@ namespace WELNETEC.Devices.EBL
             }
         }
 
-        private void SetStatusForAMDSlaveDisabled(Node pNodeParent, Event pEvent, bool bBlock, DateTime? dtReenableTime)
+        private void SetStatusForAMDSlaveDisabled(Node pNodeParent, Event pEvent, bool bBlock, DateTime? dtReenableTime = null)
         {
             // Time channel blocks are not passed on to the AMD slave.
             switch (pEvent.EventID)

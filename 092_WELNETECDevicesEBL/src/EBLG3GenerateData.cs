@@ -1,4 +1,3 @@
-using WELNETEC.Control;
 using WELNETEC.DataAccessLayer;
 using WELNETEC.Devices;
 using WELNETEC.Devices.EBL.G3Import;

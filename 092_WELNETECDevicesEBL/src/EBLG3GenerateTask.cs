@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using WELNETEC.Devices.EBL.G3Import;
 using WELNETEC.Support;
-using NeoLinq;
-using WELNETEC.Common;
 using Solrovia.Unison.Abstractions.Enums;
 
 using BRARINIA.ZENRELIA.Data.Units;

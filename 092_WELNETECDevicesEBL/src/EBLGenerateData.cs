@@ -11,7 +11,7 @@ namespace WELNETEC.Devices.EBL
         /// <summary>Creates a new <see cref="EBLGenerateData"/> instance.</summary>
         /// <param name="pItem">Object containing data for a single item of the node which is being created.</param>
         /// <param name="bAddId">Whether the id of the item is appended to its name.</param>
-        public EBLGenerateData( NodeType pNodeType, IdNameBase pItem, bool bAddId = false ) : base( pNodeType, string.Empty )
+        public EBLGenerateData( NodeType pNodeType, IdNameBase pItem = null, bool bAddId = false ) : base( pNodeType, string.Empty )
         {
             Item = pItem;
             // With a null item the name stays the empty string passed to the base constructor;

@@ -219,7 +219,13 @@ namespace WELNETEC.Devices.EBL
         ControlUnitLowPerformancePrimaryNetwork = 224,
         ControlUnitLowPerformanceSecondaryNetwork = 225,
         ControlUnitWrongPrimaryNetworkConnections = 226,
-        ControlUnitWrongSecondaryNetworkConnections = 227
+        ControlUnitWrongSecondaryNetworkConnections = 227,
+        // The last of the alarm events above, and the name the connection handling uses for the
+        // lost link to the (master) control unit.
+        Last = AlarmAlertAnnouniciation,
+        CommunicationError = MasterControlUnitComError,
+        // Events of other panel generations that this handler does not register.
+        AlarmFire1 = 1000, AlarmFire2, AlarmFireWarning1, AlarmFireWarning2, ItemBlockedByTCAndEncapsl
 
     }
 
@@ -428,6 +434,12 @@ namespace WELNETEC.Devices.EBL
         EBLNET_G3_3_7 = 21,
 
         EBLNET_United_2_7 = 1000,
+        // Versions of other panel generations, which this handler compares against.
+        EBLNET_United_2_0 = 999,
+        GardTech = 2000,
+        V7 = 2001,
+        EBLNET_VERSION_G4 = 2002,
+        EBLNET_VERSION_MX2 = 2003
     }
 
     /// <summary>
@@ -535,7 +547,18 @@ namespace WELNETEC.Devices.EBL
         LoopUnitExitLight_MXL=120,
         LoopUnitVisualAlarmDevice4381=121,
         LoopUnitIO_4460=122,
-        LoopUnitAMD_4400_4300_3316_Slave_Disabled=66
+        LoopUnitAMD_4400_4300_3316_Slave_Disabled=66,
+        // Names other parts of the handler use for the node types above.
+        RootNode = Root,
+        NMASTLoop = LoopNMast,
+        Section = Zone,
+        LoopUnitIO_4461_FAN = LoopUnitIO_3361_4461_FAN,
+        ExpansionBoardDET8 = ExpBoardDET8_1580,
+        // Node types of other panel generations that this handler does not register.
+        WELNETECNodeTypesSTART = 1000,
+        Ebl512System, ExpansionBoard, ExpansionBoardAUT, Repeater8Sub, DisplayUnitLoop1, DisplayUnitLoop2,
+        LoopA, LoopB, LoopC, LoopAdrUnit, LoopUnit, LoopUnitOptical, LoopUnitPIR, LoopUnitExitSign1N_MXE, LoopUnitExitSign2N_MXE,
+        LoopUnitCrex_2432, LoopUnitSTex_2433, LoopUnitMTex_2434, LoopUnitAMD_4400_4300_3316_Loop, EBLLIU, EBLLIUSolo, EBLLUOutLIU
     }
 
     public enum EBLG3OutputType

@@ -25,7 +25,14 @@ namespace WELNETEC.Devices.EBL
         SendResetFireWarning = 17,
         SendResetDependent = 18,
         EBLNETVersion = 19,
-        ExportFileName = 20
+        ExportFileName = 20,
+        // The names the node configuration handling uses for the panel address, and settings of
+        // other panel generations that this handler does not register.
+        IPAddress = IP,
+        IPPort = Port,
+        MLIPaddress = 100,
+        MLIPport = 101,
+        UseDetectorLabel = 102
     }
 
     /// <summary>
@@ -161,6 +168,7 @@ namespace WELNETEC.Devices.EBL
     {
         None = 0,
         Normal = 1,
-        WithEncapsulation = 2
+        WithEncapsulation = 2,
+        ManualOnly = 3
     }
 }

@@ -1,8 +1,8 @@
 using System;
 
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.G3.SSDConstants;
-using BRARINIA.ZENRELIA.Protocol.IProtocol;
+using static BRARINIA.ZENRELIA.G3.SSDConstants;
+using IProtocol = BRARINIA.ZENRELIA.Protocol.IProtocol;
 using BRARINIA.ZENRELIA.Types;
 
 using System.Windows.Forms;
@@ -349,14 +349,14 @@ namespace BRARINIA.ZENRELIA
                 // GetExpansionBoardCheckLoopTypeCode relies on BoardType to map them back to their
                 // codes.
                 case ((byte)eExpansionBoardSSDType.IOMB2):
-                    eblOb = new IOMatrixBoard() { BoardType = IOMatrixBoard.eBoardType.IOMatrixTwo };
+                    eblOb = new IOMatrixBoard() { BoardType = IOMatrixBoard.eBoardType.FanControl };
                     // The pattern is filled with an empty string, leaving only its fixed text as
                     // the default name.
                     eblOb.Name = string.Format(ResManager.DefaultNamePatternIOMatrixBoard, String.Empty);
                     break;
                     
                 case ((byte)eExpansionBoardSSDType.IOMB1):
-                    eblOb = new IOMatrixBoard() { BoardType = IOMatrixBoard.eBoardType.IOMatrix };
+                    eblOb = new IOMatrixBoard() { BoardType = IOMatrixBoard.eBoardType.Generic };
                     eblOb.Name = string.Format(ResManager.DefaultNamePatternIOMatrixBoard, String.Empty);
                     break;
 
@@ -378,7 +378,7 @@ namespace BRARINIA.ZENRELIA
                     break;
 
                 case ((byte)eExpansionBoardSSDType.IOMC):
-                    eblOb = new IOMatrixBoard() { BoardType = IOMatrixBoard.eBoardType.IOMatrixZone };
+                    eblOb = new IOMatrixBoard() { BoardType = IOMatrixBoard.eBoardType.ZoneControl };
                     eblOb.Name = string.Format(ResManager.DefaultNamePatternIOMatrixBoard, String.Empty);
                     break;
 
@@ -403,11 +403,11 @@ namespace BRARINIA.ZENRELIA
             {
                 switch (((IOMatrixBoard)EBLOb).BoardType)
                 {
-                    case IOMatrixBoard.eBoardType.IOMatrix:
+                    case IOMatrixBoard.eBoardType.Generic:
                         return ((byte)eExpansionBoardSSDType.IOMB1);
-                    case IOMatrixBoard.eBoardType.IOMatrixTwo:
+                    case IOMatrixBoard.eBoardType.FanControl:
                         return ((byte)eExpansionBoardSSDType.IOMB2);
-                    case IOMatrixBoard.eBoardType.IOMatrixZone:
+                    case IOMatrixBoard.eBoardType.ZoneControl:
                         return ((byte)eExpansionBoardSSDType.IOMC);
                     default:
                         return ((byte)eExpansionBoardSSDType.None);

@@ -7,8 +7,6 @@ using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 
-using Conv = BRARINIA.ZENRELIA.Data.DocumentConvention;
-using UT = BRARINIA.ZENRELIA.Types.UnitTypes;
 
 
 namespace BRARINIA.ZENRELIA.Data
@@ -120,14 +118,14 @@ namespace BRARINIA.ZENRELIA.Data
 			// Types not listed keep whatever type the conversion itself produced.
 			switch (du.Type) 
 			{
-				case (int)UnitTypes.eDisplayUnitType.Mimic:
-					dnew.Type = (int)UnitTypes.eDisplayUnitType.Mimic5054V2_11; 
+				case DisplayUnit.FBP:
+					dnew.Type = DisplayUnit.FBP5054; 
 					break;
-				case (int)UnitTypes.eDisplayUnitType.Ldm:
-					dnew.Type = (int)UnitTypes.eDisplayUnitType.Ldm5054V2_11; 
+				case DisplayUnit.AAU:
+					dnew.Type = DisplayUnit.AAU5054; 
 					break;
-				case (int)UnitTypes.eDisplayUnitType.GeneralControl:
-					dnew.Type = (int)UnitTypes.eDisplayUnitType.GeneralControl5054V2_11; 
+				case DisplayUnit.EPU:
+					dnew.Type = DisplayUnit.EPU5054; 
 					break;
 				default:
 					break;
@@ -161,7 +159,7 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>True if Replace was good, false if not</returns>
 		public bool Replace(object Source, EBLObject Old, EBLObject New)
 		{
-            Debug.WriteLine(string.Format("{0} ----> {1}", Old, New), "Document", "Replace");
+            BRARINIA.ZENRELIA.Debug.WriteLine(string.Format("{0} ----> {1}", Old, New), "Document", "Replace");
            
 			if (Old == null)
             {
@@ -582,8 +580,8 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					// An output controller cannot be given a group that another output controller
 					// on the general control panels already uses.
-					if (loldsp.Type == eSubPanel.OutputControllerLogic && 
-						lnewsp.Type == eSubPanel.OutputControllerLogic && 
+					if (loldsp.Type == eSubPanel.OutputGroup && 
+						lnewsp.Type == eSubPanel.OutputGroup && 
 						IsOutputGroupUsedOnGeneralControlPanels(
 						lnewsp.SubPanelOutputGroup, loldsp.SubPanelOutputGroup))
 					{
@@ -614,7 +612,7 @@ namespace BRARINIA.ZENRELIA.Data
 					}
 					// Output controller sub-panels have no object to replace; other sub-panels
 					// replace their object through a recursive call.
-					if (loldsp.Type != eSubPanel.OutputControllerLogic)
+					if (loldsp.Type != eSubPanel.OutputGroup)
 					{
 						Replace(this, loldsp.SubPanelObject, lnewsp.SubPanelObject);
 					}

@@ -1,13 +1,13 @@
 using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -302,7 +302,7 @@ namespace BRARINIA.ZENRELIA.Data
                 Input = Inputs[i];
 
                 //If the Input Type is FanControlInput
-                if (Input.Type.Id == (uint)BRARINIA.ZENRELIA.Types.InputType.FanControlInput)
+                if (Input.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeFanPhaseFault)
                 {
                     if (Input.Trigger != null)
                     {
@@ -392,7 +392,7 @@ namespace BRARINIA.ZENRELIA.Data
         /// <param name="Buffer">Decompressed Buffer</param>
         private static void ValidateZipCRC(ZipEntry theEntry, byte[] Buffer)
         {
-            ICSharpCode.SharpZipLib.Checksums.Crc32 CheckCRC = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+            ICSharpCode.SharpZipLib.Checksum.Crc32 CheckCRC = new ICSharpCode.SharpZipLib.Checksum.Crc32();
             CheckCRC.Update(Buffer);
             // Compares the CRC of the decompressed bytes, not the compressed ones, with the value
             // recorded in the entry header.
@@ -795,7 +795,7 @@ namespace BRARINIA.ZENRELIA.Data
                     ExternalTimeChannels.Add(new ETCHolder() { TC = etc, UsedBy = null });
                 }
                 foreach (BRARINIA.ZENRELIA.Data.Units.Input i in doc.Inputs)
-                    if (i.Type.Id == (uint)BRARINIA.ZENRELIA.Types.InputType.ExternalTimeChannel)
+                    if (i.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeExternalTimeChannelInput)
                     {
                         if (i.Trigger == null)
                             NotFound.Add(i);

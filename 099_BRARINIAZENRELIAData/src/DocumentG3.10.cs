@@ -111,13 +111,13 @@ namespace BRARINIA.ZENRELIA.Data
 						_PreAlarmPoints.Remove((AlarmPoint)I.Trigger);
 					else if (I.IsAlarmPointType)
 						_AlarmPoints.Remove((AlarmPoint)I.Trigger);
-					else if (I.Type.Id == EBLConstants.InputTypes.Constants.ET)
+					else if (I.Type.Id == Input.TypeExternalTimeChannelInput)
 						_ExternalTimeChannels.Remove((ExternalTimeChannel)I.Trigger);
-					else if (I.Type.Id == EBLConstants.InputTypes.Constants.EXTFAULT)
+					else if (I.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
 						_ExternalFaults.Remove((ExternalFault)I.Trigger);
-					else if (I.Type.Id == EBLConstants.InputTypes.Constants.TECHWARN)
+					else if (I.Type.Id == Input.TypeTechnicalWarningInput)
 						_TechnicalWarnings.Remove((TechnicalWarning)I.Trigger);
-					else if (I.Type.Id == EBLConstants.InputTypes.Constants.ANSI25)
+					else if (I.Type.Id == Input.TypeFanPhaseFault_2_6)
 						FanPhaseFaults.Remove((EBLObject)I.Trigger);
 				}
 			}
@@ -149,13 +149,13 @@ namespace BRARINIA.ZENRELIA.Data
 							_PreAlarmPoints.Add((AlarmPoint)I.Trigger);
 						else if (I.IsAlarmPointType)
 							_AlarmPoints.Add((AlarmPoint)I.Trigger);
-						else if (I.Type.Id == EBLConstants.InputTypes.Constants.ET)
+						else if (I.Type.Id == Input.TypeExternalTimeChannelInput)
 							_ExternalTimeChannels.Add((ExternalTimeChannel)I.Trigger);
-						else if (I.Type.Id == EBLConstants.InputTypes.Constants.EXTFAULT)
+						else if (I.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
 							_ExternalFaults.Add((ExternalFault)I.Trigger);
-						else if (I.Type.Id == EBLConstants.InputTypes.Constants.TECHWARN)
+						else if (I.Type.Id == Input.TypeTechnicalWarningInput)
 							_TechnicalWarnings.Add((TechnicalWarning)I.Trigger);
-						else if (I.Type.Id == EBLConstants.InputTypes.Constants.ANSI25)
+						else if (I.Type.Id == Input.TypeFanPhaseFault_2_6)
 							FanPhaseFaults.Add(I.Trigger);
 					}
 
@@ -182,13 +182,13 @@ namespace BRARINIA.ZENRELIA.Data
 					else if (I.IsAlarmPointType)
 						_AlarmPoints.Add((AlarmPoint)I.Trigger);
 					else
-						if (I.Type.Id == EBLConstants.InputTypes.Constants.ET)
+						if (I.Type.Id == Input.TypeExternalTimeChannelInput)
 						_ExternalTimeChannels.Add((ExternalTimeChannel)I.Trigger);
-					else if (I.Type.Id == EBLConstants.InputTypes.Constants.EXTFAULT)
+					else if (I.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
 						_ExternalFaults.Add((ExternalFault)I.Trigger);
-					else if (I.Type.Id == EBLConstants.InputTypes.Constants.TECHWARN)
+					else if (I.Type.Id == Input.TypeTechnicalWarningInput)
 						_TechnicalWarnings.Add((TechnicalWarning)I.Trigger);
-					else if (I.Type.Id == EBLConstants.InputTypes.Constants.ANSI25)
+					else if (I.Type.Id == Input.TypeFanPhaseFault_2_6)
 						FanPhaseFaults.Add(I.Trigger);
 				}
 
@@ -248,7 +248,7 @@ namespace BRARINIA.ZENRELIA.Data
 			Repeater4585 repeaterL = L as Repeater4585;
 			if (repeaterL != null)
 			{
-				Repeater4585 exitingRepeatr = loop.GetRepeaterWithSubLoopNumber(repeaterL.SubLoopNumber);
+				Repeater4585 exitingRepeatr = (Repeater4585)loop.GetRepeaterWithSubLoopNumber(repeaterL.SubLoopNumber);
                 if (exitingRepeatr != null)
                     throw new UserErrorException(Resources.SubLoopNumberExistAlready);
             }
@@ -316,7 +316,7 @@ namespace BRARINIA.ZENRELIA.Data
                 int Counter = 0;
                 foreach (LoopUnit XL in loop.LoopUnits)
                 {
-                    if (XL.Type == LUConstants.ABS4610)
+                    if (XL.Type == (uint)BRARINIA.ZENRELIA.Types.eLoopUnitType.RAS)
                         Counter++;
                     else
                     {
@@ -324,14 +324,14 @@ namespace BRARINIA.ZENRELIA.Data
                         if (rp != null)
                         {
                             foreach (LoopUnit XXL in rp.LoopUnits)
-                                if (XXL.Type == LUConstants.ABS4610)
+                                if (XXL.Type == (uint)BRARINIA.ZENRELIA.Types.eLoopUnitType.RAS)
                                     Counter++;
                         }
                     }
                 }
 
-                if (Counter == Constants.MaxCountABSPerMNET)
-                    throw new UserErrorException(String.Format(Resources.ERROR_TheNumberOfXIsLimitedToY, Resources.DefaultNameWirelessBaseStation, Constants.MaxCountABSPerMNET));
+                if (Counter == G3.FixedConstants.MaxNumberOf4610PerLoop)
+                    throw new UserErrorException(String.Format(Resources.ERROR_TheNumberOfXIsLimitedToY, Resources.DefaultNameWirelessBaseStation, G3.FixedConstants.MaxNumberOf4610PerLoop));
             }
 
             Repeater4585 repeater2 = L as Repeater4585;
@@ -339,7 +339,7 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 // Sub-loop numbers are zero-based, so valid values run from 0 to MAX_SUB_LOOPS -
                 // 1.
-                if (repeater2.SubLoopNumber >= EBLConstants.Repeater4585.MAX_SUB_LOOPS)
+                if (repeater2.SubLoopNumber >= Repeater4585.MAX_SUB_LOOPS)
                 {
                     throw new UserErrorException(Resources.GENERAL_IllegalValueForSubLoopNumber);
                 }
@@ -350,7 +350,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			List<ExternalTimeChannel> ETCs = new List<ExternalTimeChannel>();
 			foreach (var input in I)
-				if (input.Type.Id == EBLConstants.InputTypes.Constants.ET)
+				if (input.Type.Id == Input.TypeExternalTimeChannelInput)
 				{
 					ETCs.Add((ExternalTimeChannel)input.Trigger);
 					ValidateTimeChannelForAdd(input.Trigger);
@@ -441,7 +441,7 @@ namespace BRARINIA.ZENRELIA.Data
 			IOMatrixBoard M = I.Parent as IOMatrixBoard;
 			if (M != null)
 			{
-				foreach (Input input in M.Device.Inputs.Items)
+				foreach (Input input in ((IOMatrixBoardGeneric)M.Device).Inputs.Items)
 				{
 					if (I != input)
 					{
@@ -458,9 +458,9 @@ namespace BRARINIA.ZENRELIA.Data
 		protected void ValidateInputForAdd(Input New)
         {
             ValidateIOMatrixInputForAdd(New);
-            if (New.Type.Id == EBLConstants.InputTypes.Constants.ANSI25)
+            if (New.Type.Id == Input.TypeFanPhaseFault_2_6)
                 ValidateFanPhaseFaultInputForAdd(New.Trigger);
-            if (New.Type.Id == EBLConstants.InputTypes.Constants.ET)
+            if (New.Type.Id == Input.TypeExternalTimeChannelInput)
 			{
                 ValidateTimeChannelForAdd(New.Trigger);
 				// The name check comes after the uniqueness check, so a duplicate name is reported
@@ -468,13 +468,13 @@ namespace BRARINIA.ZENRELIA.Data
 				if (New.Trigger.Name.Trim() == string.Empty)
 					throw new UserErrorException(Resources.UserError_PleaseEnterANameForTheExternalTimeChannel);
 			}
-			else if (New.Type.Id == EBLConstants.InputTypes.Constants.EXTFAULT)
+			else if (New.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
 			{
 				ValidateExternalFaultForAdd(New.Trigger);
 				if (New.Trigger.Name.Trim() == string.Empty)
 					throw new UserErrorException(Resources.UserError_PleaseEnterATextForTheExternalFault);
 			}
-			else if (New.Type.Id == EBLConstants.InputTypes.Constants.TECHWARN)
+			else if (New.Type.Id == Input.TypeTechnicalWarningInput)
 			{
 				ValidateTechnicalWarningForAdd(New.Trigger);
 				if (New.Trigger.Name.Trim() == string.Empty)
@@ -490,7 +490,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             int Count = 0;
 
-            foreach (var obj in FanPhaseFaults)
+            foreach (EBLObject obj in FanPhaseFaults)
             {
                 if (obj.ParentControlUnit == c)
                     Count++;
@@ -525,44 +525,44 @@ namespace BRARINIA.ZENRELIA.Data
 
         protected void ValidateInputForReplace(Input Old, Input New)
 		{
-            if (New.Type.Id == EBLConstants.InputTypes.Constants.ANSI25)
+            if (New.Type.Id == Input.TypeFanPhaseFault_2_6)
             {
                 if (New.Trigger.Name.Trim() == string.Empty)
                     throw new UserErrorException(Resources.UserError_PleaseEnterATextForTheTechnicalWarning);
 
                 // When the input changes type, the new trigger is validated as a fresh add, since
                 // the old trigger was in a different collection and cannot be excluded.
-                if (Old.Type.Id == EBLConstants.InputTypes.Constants.ANSI25)
+                if (Old.Type.Id == Input.TypeFanPhaseFault_2_6)
                     ValidateFanPhaseFaultInputForReplace((EBLObject)Old.Trigger, (EBLObject)New.Trigger);
                 else
                     ValidateFanPhaseFaultInputForAdd(New.Trigger);
             }
-            else if (New.Type.Id == EBLConstants.InputTypes.Constants.ET)
+            else if (New.Type.Id == Input.TypeExternalTimeChannelInput)
             {
                 if (New.Trigger.Name.Trim() == string.Empty)
                     throw new UserErrorException(Resources.UserError_PleaseEnterANameForTheExternalTimeChannel);
 
-                if (Old.Type.Id == EBLConstants.InputTypes.Constants.ET)
+                if (Old.Type.Id == Input.TypeExternalTimeChannelInput)
                     ValidateTimeChannelForReplace(Old.Trigger, New.Trigger);
                 else
                     ValidateTimeChannelForAdd(New.Trigger);
             }
-			else if (New.Type.Id == EBLConstants.InputTypes.Constants.EXTFAULT)
+			else if (New.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
 			{
 				if (New.Trigger.Name.Trim() == string.Empty)
 					throw new UserErrorException(Resources.UserError_PleaseEnterATextForTheExternalFault);
 
-				if (Old.Type.Id == EBLConstants.InputTypes.Constants.EXTFAULT)
+				if (Old.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
 					ValidateExternalFaultForReplace(Old.Trigger, New.Trigger);
 				else
 					ValidateExternalFaultForAdd(New.Trigger);
 			}
-			else if (New.Type.Id == EBLConstants.InputTypes.Constants.TECHWARN)
+			else if (New.Type.Id == Input.TypeTechnicalWarningInput)
 			{
 				if (New.Trigger.Name.Trim() == string.Empty)
 					throw new UserErrorException(Resources.UserError_PleaseEnterATextForTheTechnicalWarning);
 
-				if (Old.Type.Id == EBLConstants.InputTypes.Constants.TECHWARN)
+				if (Old.Type.Id == Input.TypeTechnicalWarningInput)
 					ValidateTechnicalWarningForReplace(Old.Trigger, New.Trigger);
 				else
 					ValidateTechnicalWarningForAdd(New.Trigger);
@@ -619,7 +619,7 @@ namespace BRARINIA.ZENRELIA.Data
 			if (O.Parent is IOMatrixBoard)
 			{
 				IOMatrixBoard MB = (IOMatrixBoard)O.Parent;
-				if (MB.BoardType == IOMatrixBoard.eBoardType.Outputs)
+				if (MB.BoardType == IOMatrixBoard.eBoardType.Generic)
 				{
 					IOMatrixBoardGeneric IMB = (IOMatrixBoardGeneric)MB.Device;
 					IMB.Outputs.ValidateForAdd(O);

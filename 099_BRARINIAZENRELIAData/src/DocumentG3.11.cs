@@ -314,16 +314,16 @@ namespace BRARINIA.ZENRELIA.Data
                 _DocumentType = value;
                 switch (_DocumentType)
                 {
-                    case eDocumentType.HI_FIRE_4100:
+                    case eDocumentType.Obvavex4100:
                         Constants = new BRARINIA.ZENRELIA.Obvavex4100Constants();
                         break;
-                    case eDocumentType.MIO_3264:
+                    case eDocumentType.System128:
                         Constants = new BRARINIA.ZENRELIA.EBL128Constants();
                         break;
-                    case eDocumentType.HI_FIRE_4000:
+                    case eDocumentType.SystemG3:
                         Constants = new BRARINIA.ZENRELIA.Constants();
                         break;
-                    case eDocumentType.EBL1:
+                    case eDocumentType.EBLOne:
                         Constants = new BRARINIA.ZENRELIA.EBLOneConstants();
                         break;
                     default:
@@ -339,11 +339,11 @@ namespace BRARINIA.ZENRELIA.Data
         /// <returns></returns>
         public eControlUnitType GetControlUnitType()
         {
-            if (_DocumentType == eDocumentType.MIO_3264)
+            if (_DocumentType == eDocumentType.System128)
             {
                 return eControlUnitType.MIO_3264;
             }
-            if (_DocumentType == eDocumentType.HI_FIRE_4100)
+            if (_DocumentType == eDocumentType.Obvavex4100)
             {
                 return eControlUnitType.HI_FIRE_4100;
             }
@@ -425,7 +425,7 @@ namespace BRARINIA.ZENRELIA.Data
         /// This constructor is needed so you can see the document in the visual studio form editor
         /// If you want to create  normal instance of the doc then use the other constructor
         /// </summary>
-        public DocumentG3() : this((int)Convention.Conventions[0].Id, Convention.Conventions[0], eDocumentType.HI_FIRE_4000)
+        public DocumentG3() : this((int)Convention.Conventions[0].Id, Convention.Conventions[0], eDocumentType.SystemG3)
         {
         }
 
@@ -592,13 +592,13 @@ namespace BRARINIA.ZENRELIA.Data
                 _PreAlarmPoints.Remove((AlarmPoint)I.Trigger);
             else switch (I.Type.Id)
                 {
-                    case Input.TimeChannel.Id:
+                    case Input.TypeExternalTimeChannelInput:
                         Remove(this, (ExternalTimeChannel)I.Trigger);
                         break;
-                    case Input.ExternalFault.Id:
+                    case Input.TypeExternalProgrammableTextFaultInput:
                         Remove(this, (ExternalFault)I.Trigger);
                         break;
-                    case Input.TechnicalWarning.Id:
+                    case Input.TypeTechnicalWarningInput:
                         Remove(this, (TechnicalWarning)I.Trigger);
                         break;
 
@@ -617,30 +617,30 @@ namespace BRARINIA.ZENRELIA.Data
 
         private void UpdateReplacedInput(Input Old, Input New)
         {
-            if (Old.Type.Id == Input.TimeChannel.Id)
+            if (Old.Type.Id == Input.TypeExternalTimeChannelInput)
             {
                 ExternalTimeChannel OldTimeChannel = (ExternalTimeChannel)Old.Trigger;
                 // AlwaysOff is the default when there is no new input or the new input is not a
                 // time channel.
                 EBLObject RepTimeChannel = AlwaysOff;
                 if (New != null)
-                    if (New.Type.Id == Input.TimeChannel.Id)
+                    if (New.Type.Id == Input.TypeExternalTimeChannelInput)
                         RepTimeChannel = New.Trigger;
                 UpdateReplacedTimeChannel(OldTimeChannel, RepTimeChannel);
             }
-            else if ((Old.Type.Id == Input.ExternalFault.Id) && (New != null))
+            else if ((Old.Type.Id == Input.TypeExternalProgrammableTextFaultInput) && (New != null))
             {
-                if (New.Type.Id == Input.ExternalFault.Id)
+                if (New.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
                     UpdateControlExpressions(Old.Trigger, New.Trigger);
             }
-            else if ((Old.Type.Id == Input.TechnicalWarning.Id) && (New != null))
+            else if ((Old.Type.Id == Input.TypeTechnicalWarningInput) && (New != null))
             {
-                if (New.Type.Id == Input.TechnicalWarning.Id)
+                if (New.Type.Id == Input.TypeTechnicalWarningInput)
                     UpdateControlExpressions(Old.Trigger, New.Trigger);
             }
-            else if (Old.Type.Id == Input.FanPhaseFault.Id)
+            else if (Old.Type.Id == Input.TypeFanPhaseFault_2_6)
             {
-                if (New != null && New.Type.Id == Input.FanPhaseFault.Id)
+                if (New != null && New.Type.Id == Input.TypeFanPhaseFault_2_6)
                 {
                     UpdateFanPhaseFaults(Old, New);
                 }
@@ -649,7 +649,7 @@ namespace BRARINIA.ZENRELIA.Data
                     RemoveFanPhaseFaultInput(Old.Trigger);
                 }
             }
-            else if (Old.Type.Id == Input.Interlocking.Id)
+            else if (Old.Type.Id == Input.TypeInterlockingInput)
             {
                 foreach (InterlockingCombination IC in Old.ParentControlUnit.InterlockingCombinations)
                 {
@@ -658,7 +658,7 @@ namespace BRARINIA.ZENRELIA.Data
                         // An interlocking combination keeps its slot only when the replacement is
                         // also an interlocking input, which then takes the combination id as its
                         // index.
-                        if (New != null && New.Type.Id == Input.Interlocking.Id)
+                        if (New != null && New.Type.Id == Input.TypeInterlockingInput)
                         {
                             IC.SelectedInput = New;
                             New.InterlockingIndex = (int)IC.Id;

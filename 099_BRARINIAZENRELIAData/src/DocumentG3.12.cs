@@ -14,7 +14,6 @@ using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Collections;
 
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Document.Extensions;
 
 
 namespace BRARINIA.ZENRELIA.Data

@@ -23,7 +23,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             foreach (Algorithm A in Algorithms)
             {
-                if (A.AlgorithmType == Constants_Protocol.IA_TYPE_SMOKE && A.LoopUnitType == lutype)
+                if (A.AlgorithmType == Algorithm.SmokeAlgorithmType && A.LoopUnitType == lutype)
                 {
                     P.Algorithms.Add(A);
                 }
@@ -31,7 +31,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             foreach (Algorithm A in Algorithms)
             {
-                if (A.AlgorithmType == Constants_Protocol.IA_TYPE_HEAT && A.LoopUnitType == lutype)
+                if (A.AlgorithmType == Algorithm.HeatAlgorithmType && A.LoopUnitType == lutype)
                 {
                     P.HeatAlgorithms.Add(A);
                 }
@@ -39,7 +39,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             foreach (Algorithm A in Algorithms)
             {
-                if (A.AlgorithmType == Constants_Protocol.IA_TYPE_SMOKE_HEAT && A.LoopUnitType == lutype)
+                if (A.AlgorithmType == Algorithm.SmokeAndHeatAlgorithmType && A.LoopUnitType == lutype)
                 {
                     P.SmokeAndHeatAlgorithms.Add(A);
                 }
@@ -47,7 +47,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             foreach (Algorithm A in Algorithms)
             {
-                if (A.AlgorithmType == Constants_Protocol.IA_TYPE_CLASSIC && A.LoopUnitType == lutype)
+                if (A.AlgorithmType == Algorithm.ClassicAlgorithmType && A.LoopUnitType == lutype)
                 {
                     P.ClassicAlgorithms.Add(A);
                 }
@@ -55,7 +55,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             foreach (Algorithm A in Algorithms)
             {
-                if (A.AlgorithmType == Constants_Protocol.IA_TYPE_AREA && A.LoopUnitType == lutype)
+                if (A.AlgorithmType == Algorithm.AreaAlgorithmType && A.LoopUnitType == lutype)
                 {
                     P.AreaAlgorithms.Add(A);
                 }
@@ -93,7 +93,7 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 // The input being edited is skipped, so that its own fan control still shows as
                 // available to it.
-                if ((I != excluded) && (I.Type.Id == Constants_Protocol.IT_FANCTRL) && (I.Trigger != null) && (I.Trigger.Tag == FC))
+                if ((I != excluded) && (I.Type.Id == Input.TypeFanPhaseFault) && (I.Trigger != null) && (I.Trigger.Tag == FC))
                 {
                     return true;
                 }
@@ -106,7 +106,7 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         public InputType[] GetInputTypes()
         {
-            if (DocumentType ==  eDocumentType.EBL_ONE)
+            if (DocumentType ==  eDocumentType.EBLOne)
             {
                 return Convention.GetInputTypesEBLOne();
             }
@@ -118,7 +118,7 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         public InputType[] GetZoneLineInputTypes()
         {
-            if (DocumentType ==  eDocumentType.EBL_ONE)
+            if (DocumentType ==  eDocumentType.EBLOne)
             {
                 return Convention.GetZoneLineInputTypesEBLOne();
             }
@@ -137,7 +137,7 @@ namespace BRARINIA.ZENRELIA.Data
                 {
                     foreach (IOMatrixBoard IM in A.IOMatrixBoards.Items)
                     {
-                        if (IM.BoardType == IOMatrixBoard.eBoardType.IOMATRIX)
+                        if (IM.BoardType == IOMatrixBoard.eBoardType.FanControl)
                         {
                             // Every board of type IOMATRIX is assumed to carry an
                             // IOMatrixBoardFanControl device. Any other device type makes this
@@ -163,7 +163,7 @@ namespace BRARINIA.ZENRELIA.Data
                 foreach (Output O in output)
                 {
                     // Only outputs that are not yet in an interlocking combination are offered.
-                    if (O.InterlockingIndex == Constants_68k.NotUsedIndex)
+                    if (O.InterlockingIndex == G3.Constants.NoInterlockingIndex)
                     {
                         _List.Add(O);
                     }
@@ -181,7 +181,7 @@ namespace BRARINIA.ZENRELIA.Data
                     // as interlocking inputs.
                     if (I.Type.Id == 10)
                     {
-                        if (I.InterlockingIndex == Constants_68k.NotUsedIndex)
+                        if (I.InterlockingIndex == G3.Constants.NoInterlockingIndex)
                         {
                             _List.Add(I);
                         }
@@ -236,7 +236,7 @@ namespace BRARINIA.ZENRELIA.Data
                 foreach (IOMatrixBoard IOB in loop.IOMatrixBoards)
                 {
                     // Only generic I/O matrix boards add points here.
-                    if (IOB.BoardType == IOMatrixBoard.eBoardType.GENERIC)
+                    if (IOB.BoardType == IOMatrixBoard.eBoardType.Generic)
                     {
                         AddInputsToParameterList(P.Inputs, IOB.IOMatrixBoardGeneric.Inputs.ToArray());
                         AddOutputsToParameterList(P.Outputs, IOB.IOMatrixBoardGeneric.Outputs.ToArray());

@@ -3,7 +3,6 @@ using Resources = BRARINIA.ZENRELIA.Resources;
 using System;
 using System.IO;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Compiling.G3;
 using Newtonsoft.Json;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Collections;
@@ -335,7 +334,7 @@ namespace BRARINIA.ZENRELIA.Data
                     InterlockingCombination ic = FindInterlockingCombinationWithOutput(OldO[i]);
                     if (ic != null)
                     {
-                        if (NewO[i].Type == OutputType.InterlockingModule)
+                        if (NewO[i].Type == Output.TypeInterlocking)
                             ic.SelectedOutput = NewO[i];
                         else
                             ic.SelectedOutput = null;
@@ -352,7 +351,7 @@ namespace BRARINIA.ZENRELIA.Data
                     InterlockingCombination ic = FindInterlockingCombinationWithInput(Old[i]);
                     if (ic != null)
                     {
-                        if (New[i].Type.Id == InputType.InterlockingModule)
+                        if (New[i].Type.Id == Input.TypeInterlockingInput)
                         {
                             ic.SelectedInput = New[i];
                             // The new input takes the combination's id as its interlocking index.
@@ -461,9 +460,9 @@ namespace BRARINIA.ZENRELIA.Data
         public string ReplaceTimeChannelNameWithId(string S)
         {
             var replaceString = S;
-            foreach (var iTC in _InternalTimeChannels)
+            foreach (InternalTimeChannel iTC in _InternalTimeChannels)
                 replaceString = replaceString.Replace("'" + iTC.ToString() + "'", ((uint)iTC.Id).ToString());
-            foreach (var eTC in _ExternalTimeChannels)
+            foreach (ExternalTimeChannel eTC in _ExternalTimeChannels)
                 replaceString = replaceString.Replace("'" + eTC.ToString() + "'", ((uint)eTC.Id).ToString());
             return replaceString;
         }
@@ -471,7 +470,7 @@ namespace BRARINIA.ZENRELIA.Data
         public string ReplaceExternalFaultNameWithId(string S)
         {
             var replaceString = S;
-            foreach (var EF in ExternalFaults)
+            foreach (ExternalFault EF in ExternalFaults)
                 replaceString = replaceString.Replace("'" + EF.ToString() + "'", ((uint)EF.Id).ToString());
             return replaceString;
         }
@@ -479,7 +478,7 @@ namespace BRARINIA.ZENRELIA.Data
         public string ReplaceTechnicalWarningNameWithId(string S)
         {
             var replaceString = S;
-            foreach (var TW in TechnicalWarnings)
+            foreach (TechnicalWarning TW in TechnicalWarnings)
                 replaceString = replaceString.Replace("'" + TW.ToString() + "'", ((uint)TW.Id).ToString());
             return replaceString;
         }
@@ -511,7 +510,7 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 // A comment may begin partway through a line. Text before the marker is kept, and
                 // the marker up to the next '\r' is deleted.
-                if (result.Substring(i).StartsWith(ControlAlgorithmUtil.CommentString))
+                if (result.Substring(i).StartsWith(Resources.CommentString))
                 {
                     for (; i < result.Length && result[i] != '\r'; result = result.Remove(i, 1));
 
@@ -565,17 +564,17 @@ namespace BRARINIA.ZENRELIA.Data
             // bookkeeping. Any other mix removes the old trigger and adds the new one, and a new
             // input of type NotDefined gets no trigger.
             if (Old.Trigger != null && New.Trigger != null
-                && Old.Type.Id == InputType.Reset && New.Type.Id == InputType.Reset)
+                && Old.Type.Id == Input.TypeAlertAnnunciationResetInput && New.Type.Id == Input.TypeAlertAnnunciationResetInput)
             {
                 Replace(Source, Old.Trigger, New.Trigger);
             }
-            else if (Old.Type.Id == InputType.FanPhaseFault && New.Type.Id == InputType.FanPhaseFault)
+            else if (Old.Type.Id == Input.TypeFanPhaseFault_2_6 && New.Type.Id == Input.TypeFanPhaseFault_2_6)
             {
                 ReplaceFanPhaseFaultInput(Old.Trigger, New.Trigger);
             }
             else
             {
-                if (Old.Type.Id == InputType.FanPhaseFault)
+                if (Old.Type.Id == Input.TypeFanPhaseFault_2_6)
                 {
                     RemoveFanPhaseFaultInput(Old.Trigger);
                 }
@@ -583,11 +582,11 @@ namespace BRARINIA.ZENRELIA.Data
                 {
                     Remove(Source, Old.Trigger);
                 }
-                if (New.Type.Id == InputType.FanPhaseFault)
+                if (New.Type.Id == Input.TypeFanPhaseFault_2_6)
                 {
                     AddFanPhaseFaultInput(New.Trigger);
                 }
-                else if (New.Type.Id != InputType.NotDefined)
+                else if (New.Type.Id != Input.TypeNotProgrammedInput)
                 {
                     if (New.Trigger != null)
                     {

@@ -1,10 +1,10 @@
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 using BRARINIA.ZENRELIA.Compiling;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,12 +1,9 @@
 #region Using
 
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.CompileEngine;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Layouts;
-using BRARINIA.ZENRELIA.LXE;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Collections.Generic;
@@ -455,7 +452,7 @@ namespace BRARINIA.ZENRELIA.Data
                     // Alarm-presentation sub panels have no separate object of their own to
                     // remove. Every other type removes its object through a nested Remove, with
                     // this document as the source.
-                    if (du5054SubPanel.Type != eSubPanel.AlarmPresentation)
+                    if (du5054SubPanel.Type != eSubPanel.OutputGroup)
                     {
                         Remove(this, du5054SubPanel.SubPanelObject);
                     }
@@ -587,7 +584,7 @@ namespace BRARINIA.ZENRELIA.Data
             // from.
             FilePath = "";
 
-            _DocumentType = eDocumentType.Upgraded;
+            _DocumentType = eDocumentType.SystemG3;
         }
 
         /// <summary>

@@ -216,7 +216,7 @@ namespace BRARINIA.ZENRELIA.Data
     public void HandleEBLOneWizardBackup(string wizard)
     {
       string[] lines = wizard.Split('\n');
-      this.New(int.Parse(lines[1]), (EBLObject) Convention.Conventions[Convention.GetIndexFromConventionId(int.Parse(lines[1]))], eDocumentType.LFV);
+      this.New(int.Parse(lines[1]), (EBLObject) Convention.Conventions[Convention.GetIndexFromConventionId(int.Parse(lines[1]))], eDocumentType.EBLOne);
       this.AutoAddFirstControlUnit();
       this.FireAlarmSystem.UserDataList.Clear();
       int userLineIndex = 2;
@@ -247,7 +247,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
           AccessEBL = true,
           AccessLevel = accessLevel,
-          AccessWEB = (accessLevel == UserData.AccessType.Read),
+          AccessWEB = (accessLevel == UserData.AccessType.InformationOnly),
           UserInitials = stringBuilder.ToString(),
           Password = Password,
           UserName = Name
@@ -258,7 +258,7 @@ namespace BRARINIA.ZENRELIA.Data
         this.FireAlarmSystem.UserDataList.Add(new UserData()
         {
           AccessEBL = false,
-          AccessLevel = UserData.AccessType.Read,
+          AccessLevel = UserData.AccessType.InformationOnly,
           AccessWEB = false,
           UserInitials = "",
           Password = "",
@@ -272,8 +272,8 @@ namespace BRARINIA.ZENRELIA.Data
         FormParameters Param = new FormParameters();
         Param.Parent = this.ControlUnits[0].Loops[0];
         loopUnit.Parent = Param.Parent;
-        this.PrepareFormParameters(Param, (object) loopUnit);
-        this.SuggestInitialValues((object) loopUnit, Param);
+        this.PrepareFormParameters(Param, loopUnit);
+        this.SuggestInitialValues(loopUnit, Param);
         loopUnit.Id = uint.Parse(unitFields[1]);
         if (unitFields.Length == 4)
         {
@@ -283,7 +283,7 @@ namespace BRARINIA.ZENRELIA.Data
           ++unitLineIndex;
           alarmPoints[0].FreeText = lines[unitLineIndex];
         }
-        this.Add((IDocument) this, (object) loopUnit);
+        this.Add((IDocument) this, loopUnit);
         ++unitLineIndex;
       }
     }
@@ -341,7 +341,7 @@ namespace BRARINIA.ZENRELIA.Data
     {
       get
       {
-        return DocumentG3._TechnicalWarnings;
+        return this._TechnicalWarnings;
       }
     }
 
@@ -349,7 +349,7 @@ namespace BRARINIA.ZENRELIA.Data
     {
       get
       {
-        return DocumentG3._NationalHolidays;
+        return this._NationalHolidays;
       }
     }
 
@@ -746,9 +746,9 @@ namespace BRARINIA.ZENRELIA.Data
     {
       lu.Name = Resources.DefaultName4621;
       this.SuggestAlarmPoint(((EBLObject)lu).ParentControlUnit, lu.AlarmPoint);
-      this.SuggestSirenOrSounderOutput((Output)lu.HighPriorityOutput, 0U, ResManager.OUTPUT_HighPriorityOutput, true);
-      this.SuggestSirenOrSounderOutput((Output)lu.MediumPriorityOutput, 1U, ResManager.OUTPUT_MediumPriorityOutput, false);
-      this.SuggestSirenOrSounderOutput((Output)lu.LowPriorityOutput, 2U, ResManager.OUTPUT_LowPriorityOutput, false);
+      this.SuggestSirenOrSounderOutput(lu.HighPriorityOutput, 0U, ResManager.OUTPUT_HighPriorityOutput, true);
+      this.SuggestSirenOrSounderOutput(lu.MediumPriorityOutput, 1U, ResManager.OUTPUT_MediumPriorityOutput, false);
+      this.SuggestSirenOrSounderOutput(lu.LowPriorityOutput, 2U, ResManager.OUTPUT_LowPriorityOutput, false);
       lu.AlgorithmData.RegularAlgorithm = this.Algorithms[40];
       lu.AlgorithmData.AlternativeAlgorithm = this.Algorithms[40];
       lu.AlgorithmData.AlternativeAlgorithmTimeChannel = this.AlwaysOff;

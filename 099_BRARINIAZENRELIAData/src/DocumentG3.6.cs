@@ -5,13 +5,10 @@ using static BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Algorithms;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.DotNetResources;
-using BRARINIA.ZENRELIA.Data.SmokeAlgorithms;
-using BRARINIA.ZENRELIA.UserSettings.Documents;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using Newtonsoft.Json;
@@ -200,7 +197,7 @@ namespace BRARINIA.ZENRELIA.Data
 			theSU23364.Outputs[2].Id = 2; theSU23364.Outputs[2].Name = ResManager.GENERAL_VO2;
 			// Output 2 does not go through SetAlarmDeviceOutput, so no control expression is
 			// assigned to it.
-			theSU23364.Outputs[2].Type = (uint)eOutputType.OPEN_TRANSISTOR;
+			theSU23364.Outputs[2].Type = (uint)eOutputType.Neutral;
 			theSU23364.Outputs[2].Activation = false;
 			theSU23364.Outputs[2].SignalPeriod = _OutputSignalPeriods[0]; // continuous
 			theSU23364.Outputs[2].Supervised = false;
@@ -233,7 +230,7 @@ namespace BRARINIA.ZENRELIA.Data
 			lu.Outputs[1].SupervisionMode = eSupervisionMode.External;
 
 			lu.Outputs[2].Id = 2; lu.Outputs[2].Name = ResManager.GENERAL_VO2;
-			lu.Outputs[2].Type = (uint)eOutputType.OPEN_TRANSISTOR;
+			lu.Outputs[2].Type = (uint)eOutputType.Neutral;
 			lu.Outputs[2].Activation = false;
 			lu.Outputs[2].SignalPeriod = _OutputSignalPeriods[0]; // continuous
 			lu.Outputs[2].Supervised = false;
@@ -268,7 +265,7 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		static private void SetAlarmDeviceOutput(Output o)
 		{
-			o.Type = (uint)eOutputType.ALARM_DEVICE;
+			o.Type = (uint)eOutputType.AlarmDevices;
 			o.Activation = true;
 			o.ControlExpression = Parser.FindIdentifier("_003").ToString();
 		}
@@ -281,7 +278,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			O.Id = id;
 			O.Name = string.Format(DefaultNamePatternSupervisedVoltageOutput, id);
-			O.Type = (uint)eOutputType.ALARM_DEVICE;
+			O.Type = (uint)eOutputType.AlarmDevices;
 			O.Activation = true;
 			O.SignalPeriod = _OutputSignalPeriods[1]; // on-off-period seconds
 			O.Supervised = true;
@@ -299,7 +296,7 @@ namespace BRARINIA.ZENRELIA.Data
 			for (uint i = 0; i < 2; i++)
 			{
 				LU.Outputs[(int)i].Id = i; LU.Outputs[(int)i].Name = string.Format(ResManager.OutputXPattern, i);
-				LU.Outputs[(int)i].Type = (uint)eOutputType.ALARM_DEVICE;
+				LU.Outputs[(int)i].Type = (uint)eOutputType.AlarmDevices;
 				LU.Outputs[(int)i].Activation = true;
 				LU.Outputs[(int)i].SignalPeriod = _OutputSignalPeriods[1]; // on-off-period seconds
 				LU.Outputs[(int)i].Supervised = true;
@@ -336,7 +333,7 @@ namespace BRARINIA.ZENRELIA.Data
 			}
 			else
 			{
-				SVO.Type = (uint)eOutputType.ALARM_DEVICE;
+				SVO.Type = (uint)eOutputType.AlarmDevices;
 				SVO.Activation = true;
 			}
 			
@@ -428,13 +425,13 @@ namespace BRARINIA.ZENRELIA.Data
 			// The relay outputs and the inputs are each numbered 0 and 1, and their names are
 			// formatted with the same index.
 			theMIO3361.Outputs[0].Name = string.Format(ResManager.DefaultNamePatternRelayOutput, 0);
-			theMIO3361.Outputs[0].Type = (UInt32)eOutputType.RELAY;
+			theMIO3361.Outputs[0].Type = (UInt32)eOutputType.Control;
 			theMIO3361.Outputs[0].Activation = true;
 			theMIO3361.Outputs[0].SignalPeriod = _OutputSignalPeriods[0]; // continuous
 
 			theMIO3361.Outputs[1].Id = 1;
 			theMIO3361.Outputs[1].Name = string.Format(ResManager.DefaultNamePatternRelayOutput, 1);
-			theMIO3361.Outputs[1].Type = (UInt32)eOutputType.RELAY;
+			theMIO3361.Outputs[1].Type = (UInt32)eOutputType.Control;
 			theMIO3361.Outputs[1].Activation = true;
 			theMIO3361.Outputs[1].SignalPeriod = _OutputSignalPeriods[0]; // continuous
 
@@ -483,7 +480,7 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				lu.Outputs[i].Id = (UInt32)i;
 				lu.Outputs[i].Name = string.Format(ResManager.OutputXPattern, i);
-				lu.Outputs[i].Type = (UInt32)eOutputType.RELAY;
+				lu.Outputs[i].Type = (UInt32)eOutputType.Control;
 				lu.Outputs[i].Activation = true;
 				lu.Outputs[i].SignalPeriod = _OutputSignalPeriods[0]; // continuous
 				// Only SupervisedVoltageOutput outputs have a supervision flag, so plain relay
@@ -517,7 +514,7 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				lu.Outputs[i].Id = (UInt32)i;
 				lu.Outputs[i].Name = string.Format(ResManager.OutputXPattern, i);
-				lu.Outputs[i].Type = (UInt32)eOutputType.OPEN_TRANSISTOR;
+				lu.Outputs[i].Type = (UInt32)eOutputType.Neutral;
 				lu.Outputs[i].Activation = true;
 				lu.Outputs[i].SignalPeriod = _OutputSignalPeriods[0]; // continuous
 				i++;

@@ -543,13 +543,13 @@ namespace BRARINIA.ZENRELIA.Data
             du.Id = duc.SuggestId();
 
             du.Name = Resources.DefaultNameFBP5054;
-            du.Type = Types.DisplayUnit.DisplayUnitType.MS800E;
+            du.Type = DisplayUnit.FBP5054;
             du.BuzzerDisabled = false;
 
             // One default selector covers every control unit, from 0 to MaxNumberOfControlUnits -
             // 1. With 32 control units, for example, that is 0..31.
             DisplayUnitSelector MyTest_1 = new DisplayUnitSelector();
-            MyTest_1.SelectorFunction = DisplayUnitSelectorFunction.AllLoopsFromCU;
+            MyTest_1.SelectorFunction = DisplayUnitSelectorFunction.ConsecutiveControlUnits;
             MyTest_1.CU1 = 0;
             MyTest_1.CU2 = Constants.MaxNumberOfControlUnits - 1;
             du.SelectiveAlarmPresentationIntervals.Add(MyTest_1);

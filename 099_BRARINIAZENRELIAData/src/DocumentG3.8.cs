@@ -37,7 +37,7 @@ namespace BRARINIA.ZENRELIA.Data
             // The new unit is given one selector spanning every control unit, from 0 to
             // MaxNumberOfControlUnits - 1, so alarms from all of them are shown by default.
             DisplayUnitSelector Selector = new DisplayUnitSelector();
-            Selector.SelectorFunction = DisplayUnitSelectorFunction.AllCUs;
+            Selector.SelectorFunction = DisplayUnitSelectorFunction.ConsecutiveControlUnits;
             Selector.CU1 = 0;
             Selector.CU2 = Constants.MaxNumberOfControlUnits - 1;
             DU.SelectiveAlarmPresentationIntervals.Add(Selector);

@@ -2,18 +2,13 @@ namespace BRARINIA.ZENRELIA.Data {
     using System;
     using System.Windows.Forms;
     using BRARINIA.ZENRELIA.Data.Units;
-    using BRARINIA.ZENRELIA.Data.Units.UI;
-    using BRARINIA.ZENRELIA.Reporting.Aspects;
     using BRARINIA.ZENRELIA.IO;
-    using BRARINIA.ZENRELIA.Exceptions;
     using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Collections;
     using BRARINIA.ZENRELIA.Compiling;
     using BRARINIA.ZENRELIA.DotNetResources;
     using BRARINIA.ZENRELIA.Tasks;
-    using BRARINIA.ZENRELIA.Tasks.Changes;
     using BRARINIA.ZENRELIA.Types;
-    using eCommand = Constants.Instance.eCommand;
     using BRARINIA.ZENRELIA.Common;
 
     public partial class DocumentG3: IDocument {
@@ -149,7 +144,7 @@ namespace BRARINIA.ZENRELIA.Data {
             foreach (SupervisedVoltageOutput SVO in CU.VoltageOutputs) {
                 // G3 documents give supervised voltage outputs the second signal period, other
                 // document types the first; the MB5012 branch below overrides this again.
-                SVO.SignalPeriod = _DocumentType == eDocumentType.DocumentTypeG3 ? _OutputSignalPeriods[1] : _OutputSignalPeriods[0];
+                SVO.SignalPeriod = _DocumentType == eDocumentType.SystemG3 ? _OutputSignalPeriods[1] : _OutputSignalPeriods[0];
                 SetAlarmDeviceOutput(SVO);
 
                 // Units of type G3ControlUnitWithMB5012 leave their voltage outputs unsupervised,
@@ -167,7 +162,7 @@ namespace BRARINIA.ZENRELIA.Data {
             // Relay outputs differ by document type: in G3 documents they get type 0 and an empty
             // control expression, otherwise type 4 with the expression built from identifier
             // "_036".
-            if (_DocumentType == eDocumentType.DocumentTypeG3) {
+            if (_DocumentType == eDocumentType.SystemG3) {
                 foreach (Output RO in CU.RelayOutputs) {
                     RO.SignalPeriod = _OutputSignalPeriods[0];
                     RO.Type = 0;
@@ -350,7 +345,7 @@ namespace BRARINIA.ZENRELIA.Data {
                 // set up their single input the same way with input type 28; a relay output card
                 // replaces the generic name set above.
                 switch (subpanel.Type) {
-                    case eSubPanel.InputCard1:
+                    case eSubPanel.Input:
                     subpanel.SubPanelInput.Id = 0;
                     subpanel.SubPanelInput.Name = string.Format(Resources.DefaultNameInputPattern, "").Trim();
                     subpanel.SubPanelInput.Type = Application.Instance.GetInputType(28);
@@ -359,12 +354,12 @@ namespace BRARINIA.ZENRELIA.Data {
                     subpanel.SubPanelFanControl.Id = 0;
                     subpanel.SubPanelFanControl.Name = Resources.INSTDOC_FanControl.Trim();
                     break;
-                    case eSubPanel.InputCard2:
+                    case eSubPanel.VoiceAlarm:
                     subpanel.SubPanelInput.Id = 0;
                     subpanel.SubPanelInput.Name = string.Format(Resources.DefaultNameInputPattern, "").Trim();
                     subpanel.SubPanelInput.Type = Application.Instance.GetInputType(28);
                     break;
-                    case eSubPanel.RelayOutputCard:
+                    case eSubPanel.OutputGroup:
                     subpanel.Name = Resources.FormTitleOutputGroupController;
                     break;
                 }

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.IO;
@@ -23,8 +24,6 @@ namespace BRARINIA.ZENRELIA.Data
         protected EBLObjectCollection<TriggerActivateOutput> _ActivateOutputTriggers;
 
         protected EBLObjectCollection<ExternalTimeChannel> _ExternalTimeChannels;
-
-        protected EBLObjectCollection<Algorithm> _Algorithms;
 
         protected EBLObjectCollection<OutputSignalPeriod> _OutputSignalPeriods;
 
@@ -175,7 +174,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Ob is ExpansionBoard)
                 {
-                    AddExpansionBoard(Source, (ExpansionBoard)Ob);
+                    AddExpansionBoard(Source, (ExpansionBoard)Ob, false);
                 }
                 else if (Ob is DU5054SubPanel)
                 {
@@ -431,7 +430,7 @@ namespace BRARINIA.ZENRELIA.Data
         public void Maxa()
         {
             SuspendEvents(this);
-            New(eDocumentType.DTWithDevices);
+            New(eDocumentType.SystemG3);
             while (_ControlUnits.Count < 30)
             {
                 Add(this, CreateControlUnit((uint)_ControlUnits.Count));
@@ -447,7 +446,7 @@ namespace BRARINIA.ZENRELIA.Data
                 {
                     while (loop.LoopUnits.Count < 255)
                     {
-                        OPT4301 oPT = new OPT4301(global::BRARINIA.ZENRELIA.Resources.DefaultName4301, (uint)(loop.LoopUnits.Count + 1), loop, zoneAddress.Zone, zoneAddress.Address, AlwaysOff, AlwaysOff, blink: false, AlwaysOff, Tools.RandomString(40), _Algorithms[0], _Algorithms[0], AlwaysOff);
+                        OPT4301 oPT = new OPT4301(global::BRARINIA.ZENRELIA.Resources.DefaultName4301, (uint)(loop.LoopUnits.Count + 1), loop, zoneAddress.Zone, zoneAddress.Address, AlwaysOff, AlwaysOff, false, AlwaysOff, Tools.RandomString(40), _Algorithms[0], _Algorithms[0], AlwaysOff);
                         zoneAddress++;
                         // The address is reset to 1 after the increment if it comes out as 0.
                         if (zoneAddress.Address == 0)

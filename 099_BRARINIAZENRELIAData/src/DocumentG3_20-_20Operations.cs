@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BRARINIA.ZENRELIA.Data.Units;
-using Resources = BRARINIA.ZENRELIA.Resources;
+using static BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Exceptions;
-using BRARINIA.ZENRELIA.Typing;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -56,7 +54,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             // The parser's identifier set is global state and must match the document type, so it
             // is switched on every New.
-            if (doctype == eDocumentType.Eblone)
+            if (doctype == eDocumentType.EBLOne)
             {
                 BRARINIA.ZENRELIA.Compiling.Parser.SwitchToEBLOneIdentifiers();
             }
@@ -433,11 +431,11 @@ namespace BRARINIA.ZENRELIA.Data
         {
             if (_ControlUnits.Count == 0)
             {
-                if (_DocumentType == eDocumentType.Eblg3)
+                if (_DocumentType == eDocumentType.SystemG3)
                 {
                     Add(this, CreateControlUnit(0));
                 }
-                else if (_DocumentType == eDocumentType.Eblone)
+                else if (_DocumentType == eDocumentType.EBLOne)
                 {
                     Add(this, CreateControlUnitEBLOne(0));
                     FireOnUpdated(this, ControlUnits[0]);
@@ -464,7 +462,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             // The MB5040 check comes after the document type check, so an MB5040 unit ends at 128
             // programmed loop units even in a G3 document.
-            if (_DocumentType == eDocumentType.Eblg3)
+            if (_DocumentType == eDocumentType.SystemG3)
             {
                 result.NumberOfProgrammedLoopUnits = 256;
             }
@@ -497,7 +495,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             SuggestControlUnitInitialValues(result, FireAlarmSystem);
 
-            if (_DocumentType == eDocumentType.Eblg3)
+            if (_DocumentType == eDocumentType.SystemG3)
             {
                 result.NumberOfProgrammedLoopUnits = 256;
             }
@@ -578,7 +576,7 @@ namespace BRARINIA.ZENRELIA.Data
             // The old object's control unit is marked for download before anything is replaced.
             if (myOldControlUnit != null)
             {
-                UpdateDownloadRequired(myOldControlUnit);
+                UpdateDownloadRequired(myOldControlUnit, true);
             }
 
             if (Old is ControlUnit myOldFCP && New is ControlUnit myNewFCP)
@@ -640,7 +638,7 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private bool IsOutputGroupUsedOnGeneralControlPanels(OutputGroup g, OutputGroup excludefromcheck = null)
         {
-            if (g != OutputGroup.None)
+            if (g != Units.OutputGroup.None)
             {
                 foreach (var cu in ControlUnits)
                 {

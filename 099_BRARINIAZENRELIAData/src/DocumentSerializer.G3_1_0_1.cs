@@ -308,7 +308,7 @@ namespace BRARINIA.ZENRELIA.Data
         private void WriteAlgorithms()
         {
             SW.WriteLine("START ALGORITHMS");
-            Algorithm[] algorithms = this._Doc.Algorithms;
+            Algorithm[] algorithms = this._Doc.Algorithms.ToArray();
             for (int i = 0; i < algorithms.Length; i++)
             {
                 object A_ = algorithms[i];
@@ -677,7 +677,7 @@ namespace BRARINIA.ZENRELIA.Data
         private void WriteOutputSignalPeriods()
         {
             SW.WriteLine("START OUTPUTSIGNALPERIODS");
-            OutputSignalPeriod[] outputSignalPeriods = this._Doc.OutputSignalPeriods;
+            OutputSignalPeriod[] outputSignalPeriods = this._Doc.OutputSignalPeriods.ToArray();
             for (int i = 0; i < outputSignalPeriods.Length; i++)
             {
                 OutputSignalPeriod outputSignalPeriod = outputSignalPeriods[i];

@@ -69,7 +69,7 @@ namespace BRARINIA.ZENRELIA.Data
                             fc.FaultDetectionTime = 30;
 
                             fc.Outputs[1].Name = ResManager.FANCONTROL_OutputNameRe1;
-                            fc.Outputs[1].Type = (byte)Output.Types.SupervisedRelay;
+                            fc.Outputs[1].Type = Output.TypeVentilation;
                             fc.Outputs[1].Activation = true;
                             fc.Outputs[1].SignalPeriod = doc.OutputSignalPeriods[0];
                         }
@@ -107,7 +107,7 @@ namespace BRARINIA.ZENRELIA.Data
                 {
                     foreach (IOMatrixBoard iomb in l.IOMatrixBoards)
                     {
-                        if (iomb.BoardType == IOMatrixBoard.eBoardType.IOMatrixBoard)
+                        if (iomb.BoardType == IOMatrixBoard.eBoardType.FanControl)
                         {
                             IOMatrixBoardFanControl iomfc = iomb.Device as IOMatrixBoardFanControl;
                             foreach (FanControl fc in iomfc.FanControls)

@@ -205,7 +205,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         public eDocumentType DocumentType
         {
-            get { return eDocumentType.G3; }
+            get { return eDocumentType.SystemG3; }
         }
 
         /// <summary>

@@ -3,11 +3,8 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.Dalrinor.Tcu;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Data.Tasks;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Common.Enumerations;
 using Constants = BRARINIA.ZENRELIA.Constants;
 
 

@@ -10,18 +10,12 @@ using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Collections;
 
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Composite;
 using BRARINIA.ZENRELIA.Tasks;
 
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.UnitTypes;
 
-using BRARINIA.ZENRELIA.Outlook;
 
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Generator;
-using UsrSettings = BRARINIA.ZENRELIA.UserSettings.UserSettings;
-using UsrSettingsData = BRARINIA.ZENRELIA.UserSettings.UserSettingsData;
 
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 

@@ -288,7 +288,7 @@ namespace BRARINIA.ZENRELIA.Data {
 			W.WriteLine(Indent + "\tTYPE " + B.BoardType.ToString());
 			// Only resettable boards write I/O counts, and the counts come before the lists
 			// because the reader sizes its arrays from them.
-			if (B.BoardType == IOMatrixBoard.eBoardType.Resettable) {
+			if (B.BoardType == IOMatrixBoard.eBoardType.Generic) {
 				IOMatrixBoardGeneric A = (IOMatrixBoardGeneric) B.Device;
 				W.WriteLine(Indent + "\tO " + A.Outputs.Count.ToString());
 				W.WriteLine(Indent + "\tI " + A.Inputs.Count.ToString());
@@ -385,7 +385,7 @@ namespace BRARINIA.ZENRELIA.Data {
 		}
 
 		public eDocumentType DocumentType {
-			get { return eDocumentType.NON_XMLDocument; }
+			get { return eDocumentType.SystemG3; }
 		}
 	}
 }

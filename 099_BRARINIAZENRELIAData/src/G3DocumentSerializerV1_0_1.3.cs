@@ -2,7 +2,6 @@ using System;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using BRARINIA.ZENRELIA.Data.Document;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Tasks;

@@ -9,7 +9,6 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.UserSettings;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Tasks;

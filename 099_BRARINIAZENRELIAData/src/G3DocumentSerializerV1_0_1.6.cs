@@ -458,7 +458,7 @@ namespace BRARINIA.ZENRELIA.Data
 		#endregion
 
 		#region IDocumentSerializer Members
-		public eDocumentType DocumentType { get { return eDocumentType.G3; } }
+		public eDocumentType DocumentType { get { return eDocumentType.SystemG3; } }
 		#endregion
 	}
 }

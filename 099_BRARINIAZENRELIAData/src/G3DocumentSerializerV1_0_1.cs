@@ -3,7 +3,6 @@ using System.IO;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Resources.Text;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -5,7 +5,6 @@ using System.IO;
 
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.IO.Common;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -10,7 +10,6 @@ namespace BRARINIA.ZENRELIA.Data
 	using BRARINIA.ZENRELIA.Tasks;
 	using BRARINIA.ZENRELIA.Types;
 	using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-	using BRARINIA.ZENRELIA.UserSettings;
 	using System;
 	using System.Windows.Forms;
 

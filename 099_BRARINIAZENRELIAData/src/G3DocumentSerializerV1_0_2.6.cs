@@ -406,7 +406,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             get
             {
-                return eDocumentType.G3;
+                return eDocumentType.SystemG3;
             }
         }
     }

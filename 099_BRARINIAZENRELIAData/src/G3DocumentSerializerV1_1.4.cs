@@ -1,5 +1,4 @@
 using System;
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Types;

@@ -2,11 +2,9 @@ using System;
 using System.IO;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Common.Resources;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Collections;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Data.Resources;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -141,7 +139,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         public eDocumentType DocumentType
         {
-            get { return eDocumentType.G3Document; }
+            get { return eDocumentType.SystemG3; }
         }
 
         #endregion

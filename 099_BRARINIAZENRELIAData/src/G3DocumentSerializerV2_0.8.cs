@@ -9,7 +9,6 @@ using Resources = BRARINIA.ZENRELIA.Resources;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Tasks;
-using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Types;
 

@@ -3,17 +3,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Interfaces;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Common;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Logging;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.IO;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using Icarus = BRARINIA.ZENRELIA.Data.Units.Icarus;
 using static BRARINIA.ZENRELIA.Data.EBLObjectFactory;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -1,6 +1,5 @@
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 using System.IO;
 
@@ -11,10 +10,8 @@ namespace BRARINIA.ZENRELIA.Data
 	/// value" lines and close with "END &lt;tag&gt;". The Read methods consume the same layout and
 	/// find each block's end by its tag.
 	/// </summary>
-	public class G3DocumentSerializerV2_0_1 : IDocumentSerializer
+	public partial class G3DocumentSerializerV2_0_1 : IDocumentSerializer
 	{
-		private StreamWriter _SW = null;
-		public StreamWriter SW { get; set; }
 
 		private void WriteLoopUnit(MIO3361ForFanControl LU, string Indent)
 		{

@@ -2,17 +2,10 @@ using System;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Data.Capabilities;
-using BRARINIA.ZENRELIA.Data.Checks;
-using BRARINIA.ZENRELIA.Data.Location;
-using BRARINIA.ZENRELIA.Data.Logics;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Exceptions;
 using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Serializers;
-using BRARINIA.ZENRELIA.Tasks.ForEachParametersSetTask;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -6,6 +6,7 @@ using System.Text;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -180,7 +181,7 @@ namespace BRARINIA.ZENRELIA.Data
 			foreach (ControlUnit cu in _Doc.ControlUnits)
 				foreach (Loop L in cu.Loops)
 					foreach (IOMatrixBoard board in L.IOMatrixBoards.Items)
-						if (board.BoardType == IOMatrixBoard.eBoardType.FanControlBoard)
+						if (board.BoardType == IOMatrixBoard.eBoardType.FanControl)
 							foreach (FanControl fc in (board.Device as IOMatrixBoardFanControl).FanControls.Items)
 								_Doc.FanControls.Add(fc);
 			#endregion
@@ -708,7 +709,7 @@ namespace BRARINIA.ZENRELIA.Data
 			WL(Indent + "\tLED " + B.LEDTestOnLastInput.ToString());
 			WL(Indent + "\tTYPE " + B.BoardType.ToString());
 			// Board types other than the three handled here write only the header fields.
-			if (B.BoardType == IOMatrixBoard.eBoardType.GenericBoard)
+			if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
 			{
 				IOMatrixBoardGeneric d = (IOMatrixBoardGeneric)B.Device ;
 				WL(Indent + "\tO " + d.Outputs.Count.ToString());
@@ -716,12 +717,12 @@ namespace BRARINIA.ZENRELIA.Data
 				WriteOutputs(d.Outputs.Items.ToArray(),Indent + "\t");
 				WriteInputs(d.Inputs.Items.ToArray(),Indent + "\t");
 			}
-			else if (B.BoardType == IOMatrixBoard.eBoardType.FanControlBoard)
+			else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
 			{
 				IOMatrixBoardFanControl fc = (IOMatrixBoardFanControl)B.Device ;
 				WriteFanControls(W,fc.FanControls,Indent + "\t");
 			}
-			else if (B.BoardType == IOMatrixBoard.eBoardType.ZoneControlBoard)
+			else if (B.BoardType == IOMatrixBoard.eBoardType.ZoneControl)
 			{
 				IOMatrixBoardZoneControl zcb = (IOMatrixBoardZoneControl)B.Device ;
 				WL(Indent + "\tSTART ZONES");

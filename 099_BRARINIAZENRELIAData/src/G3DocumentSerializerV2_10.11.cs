@@ -6,7 +6,6 @@ using Constants = BRARINIA.ZENRELIA.Constants;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -112,7 +111,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             WebserverUnit NewWebserverUnit = new WebserverUnit("", 0, this._CurrentControlUnit);
             // The type is set here because the section body holds no type key.
-            NewWebserverUnit.Type = WebserverUnit.UnitType.GATEWAY5088;
+            NewWebserverUnit.Type = WebserverUnit.UnitType.Gateway5088;
 
             uint num = 0u;
             string text = String.Empty;
@@ -178,7 +177,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         public eDocumentType DocumentType
         {
-            get { return eDocumentType.G3DocumentFormatV2_10; }
+            get { return eDocumentType.SystemG3; }
         }
 
         #endregion

@@ -5,8 +5,6 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint; // Used for ternary operators
-using Page = BRARINIA.ZENRELIA.Data.Units.Page;
-using BRARINIA.ZENRELIA.Data.Units.Bryan;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -1,19 +1,11 @@
 using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Compiling.TableCells;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.Outputs;
-using BRARINIA.ZENRELIA.Data.Units.Outputs.NxE.BuildingAutomations;
-using BRARINIA.ZENRELIA.Data.Units.Outputs.NxE.FacilityControls;
-using BRARINIA.ZENRELIA.Data.Units.Outputs.NxE.FireBrigade;
-using BRARINIA.ZENRELIA.Data.Units.Outputs.NxE.Miscallaneous;
-using BRARINIA.ZENRELIA.Data.Units.Outputs.NxE.StandardOutputs;
 using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 
 namespace BRARINIA.ZENRELIA.Data

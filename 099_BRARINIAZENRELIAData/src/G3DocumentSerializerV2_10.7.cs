@@ -411,7 +411,7 @@ namespace BRARINIA.ZENRELIA.Data
 			WL("\tENHDIS " + _Doc.FireAlarmSystem.UseEnhancedDisablement.ToString());
 			WL("\tSILENCESWITCHDISABLESALARMDEVICES " + _Doc.FireAlarmSystem.SilenceSwitchDisablesAlarmDevices.ToString());
 			WL("\tPOLLINGLED " + _Doc.FireAlarmSystem.GreenPollingLED.ToString());
-			WL("\tPASS " + Common.Tools.EncryptString(_Doc.FireAlarmSystem.WindowsPassword.ToString(), "<ENCRYPTION_KEY>"));
+			WL("\tPASS " + Common.Tools.Tools.EncryptString(_Doc.FireAlarmSystem.WindowsPassword.ToString(), "<ENCRYPTION_KEY>"));
 			WL("\tDUDEFAULTIMAGE {0}", _Doc.FireAlarmSystem.DisplayUnitDefaultImage);
 
 			var userDefinableTextParts = _Doc.FireAlarmSystem.UserDefinableText.Split(new[] { Environment.NewLine },
@@ -541,7 +541,7 @@ namespace BRARINIA.ZENRELIA.Data
 
 				WL(Indent + "\tNAME " + _Doc.FireAlarmSystem.UserDataList[Ix].UserName);
 				WL(Indent + "\tINIT " + _Doc.FireAlarmSystem.UserDataList[Ix].UserInitials);
-				WL(Indent + "\tPASS " + Common.Tools.EncryptString(_Doc.FireAlarmSystem.UserDataList[Ix].Password, "<ENCRYPTION_KEY>"));
+				WL(Indent + "\tPASS " + Common.Tools.Tools.EncryptString(_Doc.FireAlarmSystem.UserDataList[Ix].Password, "<ENCRYPTION_KEY>"));
 				WL(Indent + "\tLEVEL " + _Doc.FireAlarmSystem.UserDataList[Ix].AccessLevel.ToString());
 				WL(Indent + "\tEBL " + _Doc.FireAlarmSystem.UserDataList[Ix].AccessEBL.ToString());
 				WL(Indent + "\tWEB " + _Doc.FireAlarmSystem.UserDataList[Ix].AccessWEB.ToString());
@@ -580,7 +580,7 @@ namespace BRARINIA.ZENRELIA.Data
 						V = string.Empty;
 						try
 						{
-							V = Common.Tools.DecryptString(S[1], "<ENCRYPTION_KEY>");
+							V = Common.Tools.Tools.DecryptString(S[1], "<ENCRYPTION_KEY>");
 						}
 						catch
 						{
@@ -714,7 +714,7 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					try
 					{
-						var d = Common.Tools.DecryptString(S[1], "<ENCRYPTION_KEY>");
+						var d = Common.Tools.Tools.DecryptString(S[1], "<ENCRYPTION_KEY>");
 						_System.WindowsPassword = uint.Parse(d);
 					}
 					catch

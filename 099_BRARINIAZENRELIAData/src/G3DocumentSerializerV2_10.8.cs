@@ -95,7 +95,7 @@ namespace BRARINIA.ZENRELIA.Data
       {
         // A GW_5088 unit is written as a GATEWAY5088 group and any other type as WEBSERVERUNIT.
         // The reader assigns either group to the same WebserverUnit property.
-        if (CU.WebserverUnit.Type == WebserverUnit.UnitType.GW_5088)
+        if (CU.WebserverUnit.Type == WebserverUnit.UnitType.Gateway5088)
           WriteGateway5088(CU.WebserverUnit, "\t");
         else
           WriteWebserverUnit(CU.WebserverUnit, "\t");
@@ -341,7 +341,7 @@ namespace BRARINIA.ZENRELIA.Data
       WriteSelectedAlarmPresentationControlUnits(CU, "\t");
       if (CU.WebserverUnit != null)
       {
-        if (CU.WebserverUnit.Type == WebserverUnit.UnitType.GW_5088)
+        if (CU.WebserverUnit.Type == WebserverUnit.UnitType.Gateway5088)
           WriteGateway5088(CU.WebserverUnit, "\t");
         else
           WriteWebserverUnit(CU.WebserverUnit, "\t");

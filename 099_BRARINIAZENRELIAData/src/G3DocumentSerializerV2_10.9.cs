@@ -6,10 +6,6 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Compiling;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Data.Debug;
-using BRARINIA.ZENRELIA.Data.Resources;
-using BRARINIA.ZENRELIA.Compiling.CompilingTask;
-using BRARINIA.ZENRELIA.Compiling.Text2MosaicConverter;
 
 namespace BRARINIA.ZENRELIA.Data
 {

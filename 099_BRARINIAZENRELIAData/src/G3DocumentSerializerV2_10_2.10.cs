@@ -92,7 +92,7 @@ namespace BRARINIA.ZENRELIA.Data
             // chooses its parser by that tag.
             if (CU.WebserverUnit != null)
             {
-                if (CU.WebserverUnit.Type == WebserverUnit.UnitType.GATEWAY5088)
+                if (CU.WebserverUnit.Type == WebserverUnit.UnitType.Gateway5088)
                 {
                     WriteGateway5088(CU.WebserverUnit, "\t");
                 }
@@ -354,7 +354,7 @@ namespace BRARINIA.ZENRELIA.Data
             // chooses its parser by that tag.
             if (CU.WebserverUnit != null)
             {
-                if (CU.WebserverUnit.Type == WebserverUnit.UnitType.GATEWAY5088)
+                if (CU.WebserverUnit.Type == WebserverUnit.UnitType.Gateway5088)
                 {
                     WriteGateway5088(CU.WebserverUnit, "\t");
                 }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IO;
@@ -14,7 +13,6 @@ using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Compiling;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.UserSettings;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 

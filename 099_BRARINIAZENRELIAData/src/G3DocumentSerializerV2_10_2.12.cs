@@ -1,12 +1,11 @@
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 
 namespace BRARINIA.ZENRELIA.Data
@@ -677,12 +676,12 @@ namespace BRARINIA.ZENRELIA.Data
                 WriteOutputs(generic.Outputs.Items.ToArray(), Indent + "\t");
                 WriteInputs(generic.Inputs.Items.ToArray(), Indent + "\t");
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControlled)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
             {
                 var fanControlled = (IOMatrixBoardFanControl)(B.Device);
                 WriteFanControls(W, fanControlled.FanControls, Indent + "\t");
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.ZoneControlled)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.ZoneControl)
             {
                 var zoneControlled = (IOMatrixBoardZoneControl)(B.Device);
                 WL(Indent + "\tSTART ZONES");

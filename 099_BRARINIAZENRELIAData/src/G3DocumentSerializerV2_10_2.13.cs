@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using BRARINIA.ZENRELIA.IO;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 using BRARINIA.ZENRELIA.Tasks;
@@ -116,7 +115,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         #region IDocumentSerializer Members
 
-        public eDocumentType DocumentType { get { return eDocumentType.EBLWin; } }
+        public eDocumentType DocumentType { get { return eDocumentType.SystemG3; } }
 
         #endregion
     }

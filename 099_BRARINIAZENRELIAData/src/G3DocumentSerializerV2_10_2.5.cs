@@ -1,14 +1,8 @@
 using System;
-using BRARINIA.ZENRELIA.Data.Compiling.Output;
-using BRARINIA.ZENRELIA.Data.Compiling.Output.Plans;
-using BRARINIA.ZENRELIA.Data.Compiling.Output.Tests;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Tasks;
-using BRARINIA.ZENRELIA.Data.TaskInfo;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Collections.ObjectModel;
 using Constants = BRARINIA.ZENRELIA.Constants;
 
 namespace BRARINIA.ZENRELIA.Data {

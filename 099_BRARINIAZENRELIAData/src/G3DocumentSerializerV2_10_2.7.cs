@@ -3,8 +3,6 @@ namespace BRARINIA.ZENRELIA.Data
     using BRARINIA.ZENRELIA.Collections;
     using BRARINIA.ZENRELIA.Common;
     using Constants = BRARINIA.ZENRELIA.Constants;
-    using BRARINIA.ZENRELIA.Data.Program.Actions;
-    using BRARINIA.ZENRELIA.Data.Program.Conditions;
     using BRARINIA.ZENRELIA.Data.Units;
     using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.Types;

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Types;
-using Tools = BRARINIA.ZENRELIA.Common.Tools;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 using BRARINIA.ZENRELIA.Tasks;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using System.Collections.Concurrent;
-using ZENRELIABitmap = BRARINIA.ZENRELIA.Serializing.ZENRELIABitmap;
-using BRARINIA.ZENRELIA.CheckLoopUnitTask.LoopUnitDataBase;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -8,6 +8,7 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Data;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -473,7 +474,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tID " + B.Id.ToString());
             WL(Indent + "\tLED " + B.LEDTestOnLastInput.ToString());
             WL(Indent + "\tTYPE " + B.BoardType.ToString());
-            if (B.BoardType == IOMatrixBoard.eBoardType.IOMatrix)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric gen = (IOMatrixBoardGeneric)B.Device;
                 WL(Indent + "\tO " + gen.Outputs.Count.ToString());
@@ -756,7 +757,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             get
             {
-                return eDocumentType.MainDocument;
+                return eDocumentType.SystemG3;
             }
         }
         #endregion

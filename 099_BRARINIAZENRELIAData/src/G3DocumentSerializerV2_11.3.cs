@@ -1,4 +1,3 @@
-using BRARINIA.ZENRELIA.Data.Document;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using System;

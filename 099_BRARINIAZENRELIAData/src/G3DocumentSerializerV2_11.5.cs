@@ -1,19 +1,13 @@
 using System;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Operations;
-using BRARINIA.ZENRELIA.ReferenceArrays;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Params;
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
-using BRARINIA.ZENRELIA.UserSettings;
 
 using BRARINIA.ZENRELIA.Data.Units;
 
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using System.Linq.Expressions;
-using BRARINIA.ZENRELIA.Compiling.PAC;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -1,22 +1,11 @@
 using System;
 
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Data.Labels;
-using BRARINIA.ZENRELIA.Types.Signals;
-using BRARINIA.Library;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Types.Modules;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.Data.Cables;
-using BRARINIA.ZENRELIA.Data.Devices;
-using BRARINIA.ZENRELIA.Data.Buses;
-using BRARINIA.ZENRELIA.Types.Signals.UserConfigurableBits;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.UserSettings;
-using BRARINIA.ZENRELIA.Data.IDNetAnalog;
-using BRARINIA.ZENRELIA.DocumentVersion;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Common;
 
@@ -842,7 +831,7 @@ namespace BRARINIA.ZENRELIA.Data
                     {
                         // Parent is assigned before AddSerializing, so the document registers a
                         // unit that already knows its loop.
-                        newUnit.Parent = theLoop;
+                        newUnit.Parent = (EBLObject)theLoop;
                         _Doc.AddSerializing(this, newUnit);
                     }
                 }
@@ -861,7 +850,7 @@ namespace BRARINIA.ZENRELIA.Data
             Repeater4585 Result = new Repeater4585(_Doc);
             // Parent is set before the nested loop is read, so the units that ReadLoop creates can
             // already reach the repeater's loop while they are being deserialized.
-            Result.Parent = loop;
+            Result.Parent = (EBLObject)loop;
             string[] Params = NextLine();
             while (Params != null && Params.Length > 0 && !CheckEnd(Params, "REPEATER4585"))
             {

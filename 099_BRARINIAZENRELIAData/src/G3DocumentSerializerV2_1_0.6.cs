@@ -517,7 +517,7 @@ namespace BRARINIA.ZENRELIA.Data
                 _SW.WriteLine(Indent + "\tINIT " + _Doc.FireAlarmSystem.UserDataList[i].UserInitials);
                 // The password is written as text that has gone through EncryptIntString;
                 // DecryptIntString reverses it on reading.
-                _SW.WriteLine(Indent + "\tPASS " + Common.Tools.EncryptIntString(_Doc.FireAlarmSystem.UserDataList[i].Password.ToString()));
+                _SW.WriteLine(Indent + "\tPASS " + Common.Tools.Tools.EncryptIntString(_Doc.FireAlarmSystem.UserDataList[i].Password.ToString()));
                 _SW.WriteLine(Indent + "\tLEVEL " + _Doc.FireAlarmSystem.UserDataList[i].AccessLevel.ToString());
                 _SW.WriteLine(Indent + "\tEBL " + _Doc.FireAlarmSystem.UserDataList[i].AccessEBL.ToString());
                 _SW.WriteLine(Indent + "\tWEB " + _Doc.FireAlarmSystem.UserDataList[i].AccessWEB.ToString());
@@ -567,7 +567,7 @@ namespace BRARINIA.ZENRELIA.Data
                     {
                         try
                         {
-                            newUsrDat.Password = Common.Tools.DecryptIntString(nextline[1]);
+                            newUsrDat.Password = Common.Tools.Tools.DecryptIntString(nextline[1]);
                             // Left-pads the decrypted password with zeros to at least 6 digits,
                             // e.g. "42" becomes "000042".
                             while (newUsrDat.Password.Length < 6)

@@ -467,7 +467,7 @@ namespace BRARINIA.ZENRELIA.Data
 			W.WriteLine( Indent + "\tID " + B.Id.ToString() );
 			W.WriteLine( Indent + "\tLED " + B.LEDTestOnLastInput.ToString() );
 			W.WriteLine( Indent + "\tTYPE " + B.BoardType.ToString() );
-			if( B.BoardType == IOMatrixBoard.eBoardType.eGeneric )
+			if( B.BoardType == IOMatrixBoard.eBoardType.Generic )
 			{
 				IOMatrixBoardGeneric IOBoard = ( IOMatrixBoardGeneric )B.Device;
 				W.WriteLine( Indent + "\tO " + IOBoard.Outputs.Count.ToString() );
@@ -475,12 +475,12 @@ namespace BRARINIA.ZENRELIA.Data
 				WriteOutputs( W, IOBoard.Outputs.Items.ToArray(), Indent + "\t" );
 				WriteInputs( W, IOBoard.Inputs.Items.ToArray(), Indent + "\t" );
 			}
-			else if( B.BoardType == IOMatrixBoard.eBoardType.eFanControl )
+			else if( B.BoardType == IOMatrixBoard.eBoardType.FanControl )
 			{
 				IOMatrixBoardFanControl IOBoard = ( IOMatrixBoardFanControl )B.Device;
 				WriteFanControls( W, IOBoard.FanControls, Indent + "\t" );
 			}
-			else if( B.BoardType == IOMatrixBoard.eBoardType.eZoneControl )
+			else if( B.BoardType == IOMatrixBoard.eBoardType.ZoneControl )
 			{
 				IOMatrixBoardZoneControl IOBoard = ( IOMatrixBoardZoneControl )B.Device;
 				W.WriteLine( Indent + "\tSTART ZONES" );
@@ -733,7 +733,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			get
 			{
-				return eDocumentType.eDocLocal;
+				return eDocumentType.SystemG3;
 			}
 		}
 	}

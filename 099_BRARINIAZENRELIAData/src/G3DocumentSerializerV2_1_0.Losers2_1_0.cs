@@ -1,5 +1,4 @@
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Data.Units.Description;
 using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Tasks;

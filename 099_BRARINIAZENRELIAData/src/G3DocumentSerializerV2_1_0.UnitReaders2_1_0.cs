@@ -8,7 +8,6 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.Description;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -3,9 +3,6 @@ using BRARINIA.ZENRELIA.Data.Units;
 using System.Windows.Forms;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using System.IO;
-using BRARINIA.ZENRELIA.Data.Centrals;
-using BRARINIA.ZENRELIA.Common.PCGraphics;
-using BRARINIA.ZENRELIA.Data.Resources;
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
 

@@ -502,7 +502,7 @@ namespace BRARINIA.ZENRELIA.Data
                 _SW.WriteLine(Indent + "\tINIT " + _Doc.FireAlarmSystem.UserDataList[I].UserInitials);
                 // Only the encrypted form of the password reaches the file; ReadUserData reverses
                 // this with DecryptIntString.
-                _SW.WriteLine(Indent + "\tPASS " + Common.Tools.EncryptIntString(_Doc.FireAlarmSystem.UserDataList[I].Password.ToString()));
+                _SW.WriteLine(Indent + "\tPASS " + Common.Tools.Tools.EncryptIntString(_Doc.FireAlarmSystem.UserDataList[I].Password.ToString()));
                 _SW.WriteLine(Indent + "\tLEVEL " + _Doc.FireAlarmSystem.UserDataList[I].AccessLevel.ToString());
                 _SW.WriteLine(Indent + "\tEBL " + _Doc.FireAlarmSystem.UserDataList[I].AccessEBL.ToString());
                 _SW.WriteLine(Indent + "\tWEB " + _Doc.FireAlarmSystem.UserDataList[I].AccessWEB.ToString());
@@ -546,7 +546,7 @@ namespace BRARINIA.ZENRELIA.Data
                         string NN = string.Empty;
                         try
                         {
-                            NN = Common.Tools.DecryptIntString(S[1]);
+                            NN = Common.Tools.Tools.DecryptIntString(S[1]);
                         }
                         catch
                         {

@@ -2,7 +2,6 @@ using BRARINIA.ZENRELIA.Collections;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Types.Helper;
 using System;
 using System.IO;
 using System.Text;
@@ -675,6 +674,6 @@ namespace BRARINIA.ZENRELIA.Data
 		}
 		#endregion
 
-		public eDocumentType DocumentType { get { return eDocumentType.eblf; } }
+		public eDocumentType DocumentType { get { return eDocumentType.SystemG3; } }
 	}
 }

@@ -3,13 +3,10 @@ using System.IO;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Data.Measuring;
-using BRARINIA.ZENRELIA.Data.Properties;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Utils;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -2,12 +2,8 @@ using System;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data.Units;
-using HID = BRARINIA.ZENRELIA.Constants.eHelpID;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
-using ET = BRARINIA.ZENRELIA.Types.eEditorType;
-using RG = BRARINIA.ZENRELIA.Resources.ResourceGetter;
-using GT = BRARINIA.ZENRELIA.Resources.ResourceGetter.TextId;
 using SETTER = System.Action<string[]>;
 
 namespace BRARINIA.ZENRELIA.Data

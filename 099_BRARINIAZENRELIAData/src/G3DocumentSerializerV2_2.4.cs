@@ -1,6 +1,5 @@
 using BRARINIA.ZENRELIA.Data.Units;
 using System;
-using UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Compiling;
 using Constants = BRARINIA.ZENRELIA.Constants;
@@ -10,7 +9,6 @@ using Types = BRARINIA.ZENRELIA.Types;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
-using RESOURCES = BRARINIA.ZENRELIA.Resources.Constants;
 
 namespace BRARINIA.ZENRELIA.Data
 {

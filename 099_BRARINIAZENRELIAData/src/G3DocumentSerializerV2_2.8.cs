@@ -249,7 +249,7 @@ namespace BRARINIA.ZENRELIA.Data
 
     #region IDocumentSerializer Members
 
-    public eDocumentType DocumentType => eDocumentType.ebloVersion2_2BETA;
+    public eDocumentType DocumentType => eDocumentType.SystemG3;
 
     #endregion
     private bool _fEBLWin = true;

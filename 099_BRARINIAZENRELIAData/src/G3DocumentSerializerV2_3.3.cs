@@ -6,9 +6,7 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Tasks;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Data.Units;
-using FR = BRARINIA.ZENRELIA.Resources.ZENRELIAResources;
 
 namespace BRARINIA.ZENRELIA.Data
 {

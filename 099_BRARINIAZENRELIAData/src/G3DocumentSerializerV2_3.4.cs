@@ -2,22 +2,13 @@ using System.IO;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using static BRARINIA.ZENRELIA.Debug.DebugHandler;
 
 namespace BRARINIA.ZENRELIA.Data
 {
     public partial class G3DocumentSerializerV2_3 : IDocumentSerializer
     {
 
-        private StreamWriter _SW;
-        public StreamWriter SW { get; set; }
 
-        /// <summary>
-        /// Defaults for the required battery backup times. A unit whose value equals these omits
-        /// the corresponding line.
-        /// </summary>
-        private const float DefaultBatteryBackupTimeOnNormal = 30f;
-        private const float DefaultBatteryBackupTimeOnAlarm = 10f;
 
 
         /// <summary>

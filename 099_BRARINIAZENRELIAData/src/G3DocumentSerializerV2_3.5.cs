@@ -5,7 +5,6 @@ using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -502,7 +502,7 @@ namespace BRARINIA.ZENRELIA.Data {
                 _SW.WriteLine(Indent + "\tSTART UDATA" + p.ToString());
                 _SW.WriteLine(Indent + "\tNAME " + _Doc.FireAlarmSystem.UserDataList[p].UserName);
                 _SW.WriteLine(Indent + "\tINIT " + _Doc.FireAlarmSystem.UserDataList[p].UserInitials);
-                _SW.WriteLine(Indent + "\tPASS " + BRARINIA.ZENRELIA.Common.Tools.EncryptString(_Doc.FireAlarmSystem.UserDataList[p].Password, "<encryption-key>"));
+                _SW.WriteLine(Indent + "\tPASS " + BRARINIA.ZENRELIA.Common.Tools.Tools.EncryptString(_Doc.FireAlarmSystem.UserDataList[p].Password, "<encryption-key>"));
                 _SW.WriteLine(Indent + "\tLEVEL " + _Doc.FireAlarmSystem.UserDataList[p].AccessLevel.ToString());
                 _SW.WriteLine(Indent + "\tEBL " + _Doc.FireAlarmSystem.UserDataList[p].AccessEBL.ToString());
                 _SW.WriteLine(Indent + "\tWEB " + _Doc.FireAlarmSystem.UserDataList[p].AccessWEB.ToString());
@@ -533,7 +533,7 @@ namespace BRARINIA.ZENRELIA.Data {
                     if(Tokens[0] == "PASS") {
                         string EncPassword = string.Empty;
                         try {
-                            EncPassword = BRARINIA.ZENRELIA.Common.Tools.DecryptString(Tokens[1], "<encryption-key>");
+                            EncPassword = BRARINIA.ZENRELIA.Common.Tools.Tools.DecryptString(Tokens[1], "<encryption-key>");
                         }
                         catch {
                             EncPassword = "12345678";

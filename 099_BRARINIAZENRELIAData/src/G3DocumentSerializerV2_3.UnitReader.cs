@@ -1,5 +1,4 @@
 using System;
-using BRARINIA.ZENRELIA.Data.Temp;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 

@@ -693,7 +693,7 @@ namespace BRARINIA.ZENRELIA.Data
             sr2.Close();
 
             // here you should have a link to winmerge
-            Common.Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe", '\"' + t1 + '\"' + " " + '\"' + t2 + '\"');
+            Common.Tools.Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe", '\"' + t1 + '\"' + " " + '\"' + t2 + '\"');
 
         }
 

@@ -2,11 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.Graphics;
 using System.Windows.Forms;
-using SELRABEX.Core.DiagnosticsTrace;
-using BRARINIA.ZENRELIA.Data.Schedules;
-using BRARINIA.ZENRELIA.Data.Search;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -450,7 +446,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             get
             {
-                return eDocumentType.G3Document;
+                return eDocumentType.SystemG3;
             }
         }
     }

@@ -1,21 +1,11 @@
 using System;
 using System.IO;
 
-using BRARINIA.ZENRELIA.Data.EBL.Document;
-using BRARINIA.ZENRELIA.Data.EBL.Pages;
-using BRARINIA.ZENRELIA.Data.EBL.Pages.Field;
-using BRARINIA.ZENRELIA.Data.EBL.Pages.Field.Event;
-using BRARINIA.ZENRELIA.Data.EBL.Pages.Logic;
-using BRARINIA.ZENRELIA.Data.EBL.Pages.Logic.Statement;
-using BRARINIA.ZENRELIA.Data.EBL.Pages.Section;
 
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Data.Units.Hmi;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Resources.StringTable;
-using BRARINIA.ZENRELIA.Data.Units.CheckLooping;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -8,8 +8,6 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Tasks;
-using ParameterList = BRARINIA.ZENRELIA.Data.Units.ParameterList;
-using ZoneRange = BRARINIA.ZENRELIA.Data.Units.ZoneRange;
 
 
 namespace BRARINIA.ZENRELIA.Data {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -3,7 +3,6 @@ using BRARINIA.ZENRELIA.Data.Units;
 using System.IO;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 using System.Windows.Forms;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using Constants = BRARINIA.ZENRELIA.Constants;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using BRARINIA.ZENRELIA.Common.Functions;
-using BRARINIA.ZENRELIA.Common.Interfaces;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.UserSettings;
 
 namespace BRARINIA.ZENRELIA.Data
 {

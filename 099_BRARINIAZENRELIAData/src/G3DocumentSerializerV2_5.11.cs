@@ -6,11 +6,8 @@ using BRARINIA.ZENRELIA.Common;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Check;
-using BRARINIA.ZENRELIA.UserSettings;
-using BRARINIA.ZENRELIA.Data.DocumentTransformations;
 using System.Linq;
-using BRARINIA.ZENRELIA.Data.FireAlarmSystem;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -9,7 +9,6 @@ using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
@@ -373,7 +372,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             get
             {
-                return eDocumentType.EBLX;
+                return eDocumentType.SystemG3;
             }
         }
     }

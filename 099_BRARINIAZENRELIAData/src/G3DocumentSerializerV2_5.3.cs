@@ -1,16 +1,7 @@
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.CompositeControlUnitSystem;
-using BRARINIA.ZENRELIA.Controllers;
-using BRARINIA.ZENRELIA.Controllers.AnalogGasDetection;
-using BRARINIA.ZENRELIA.Controllers.CentralUnit;
-using BRARINIA.ZENRELIA.Controllers.ReflectionX;
-using BRARINIA.ZENRELIA.Controllers.TemperatureMonitoring;
-using BRARINIA.ZENRELIA.Controllers.Tunnel;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Device.KLXXX;
-using BRARINIA.ZENRELIA.Device.RSXXX;
 using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;

@@ -2,7 +2,6 @@ using System;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 using BRARINIA.ZENRELIA.Tasks;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -1,7 +1,6 @@
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 using System.IO;
 using System.Windows.Forms;

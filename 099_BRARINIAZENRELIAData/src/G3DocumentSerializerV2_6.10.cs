@@ -8,7 +8,6 @@ using Constants = BRARINIA.ZENRELIA.Constants;
 using System;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Data.Constants;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -329,7 +329,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tTYPE " + B.BoardType.ToString());
             // The content after TYPE depends on the board type, and ReadIOMatrixBoard reads it
             // back by the same rule. Other board types write only the common fields.
-            if ((B.BoardType) == IOMatrixBoard.eBoardType.IOBoard)
+            if ((B.BoardType) == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric IO = (IOMatrixBoardGeneric)B.Device;
                 // Counts come before the lists because the reader needs them to size its arrays
@@ -617,7 +617,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         public eDocumentType DocumentType
         {
-            get { return eDocumentType.G3; }
+            get { return eDocumentType.SystemG3; }
         }
     }
 }

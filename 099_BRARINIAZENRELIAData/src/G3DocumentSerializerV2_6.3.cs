@@ -258,12 +258,12 @@ namespace BRARINIA.ZENRELIA.Data
                     // MAXCURRENT and MINVOLTAGE are read through the uint helper and then stored
                     // as float.
                     Assign(ref IntValue, s);
-                    SO.MaxCurrent = (float)IntValue;
+                    SO.MaxCurrent = IntValue;
                 }
                 else if (s[0] == "MINVOLTAGE")
                 {
                     Assign(ref IntValue, s);
-                    SO.MinVoltage = (float)IntValue;
+                    SO.MinVoltage = IntValue;
                 }
                 s = NextLine(R);
             }

@@ -2,18 +2,10 @@ using System;
 using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Compiling;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Logging;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Data.Common;
-using BRARINIA.ZENRELIA.Data.Logging;
-using BRARINIA.ZENRELIA.Data.Tasks.Common;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.UserSettings;
-using BRARINIA.ZENRELIA.Data.UnitTasks;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Exceptions;
-using BRARINIA.ZENRELIA.Formatting;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data

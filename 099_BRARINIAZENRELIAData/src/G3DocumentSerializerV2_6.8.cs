@@ -336,28 +336,28 @@ namespace BRARINIA.ZENRELIA.Data
 						SupervisedInput supervisedInput = new SupervisedInput();
 						// Generic units read inputs with isDET_EIGHT false, unlike the GFBP4583
 						// board.
-						ReadSupervisedInput(supervisedInput, isDET_EIGHT: false);
+						ReadSupervisedInput(supervisedInput, false);
 						((EBLObject)supervisedInput).Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)supervisedInput);
 					}
 					else if (array[1] == "INPUT")
 					{
 						Input input = new Input();
-						ReadInput(input, blnDET_EIGHT: false);
+						ReadInput(input, false);
 						((EBLObject)input).Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)input);
 					}
 					else if (array[1] == "RELAYOUTPUT")
 					{
 						RelayOutput relayOutput = new RelayOutput();
-						ReadOutput((Output)relayOutput);
+						ReadOutput(relayOutput);
 						((EBLObject)relayOutput).Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)relayOutput);
 					}
 					else if (array[1] == "SUPERVISEDVOLTAGEOUTPUT")
 					{
 						SupervisedVoltageOutput supervisedVoltageOutput = new SupervisedVoltageOutput();
-						ReadOutput((Output)supervisedVoltageOutput);
+						ReadOutput(supervisedVoltageOutput);
 						((EBLObject)supervisedVoltageOutput).Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)supervisedVoltageOutput);
 					}
@@ -1023,7 +1023,7 @@ namespace BRARINIA.ZENRELIA.Data
 					// Inputs and outputs are each created only when their block is present. Inputs
 					// are read with isDET_EIGHT set to true, which the generic unit does not do.
 					gFBP.CreateInputs();
-					ReadInputs(gFBP.Inputs, isDET_EIGHT: true);
+					ReadInputs(gFBP.Inputs, true);
 				}
 				else if (array[0] == "START" && array[1] == "OUTPUTS")
 				{

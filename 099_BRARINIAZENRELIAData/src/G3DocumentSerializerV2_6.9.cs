@@ -144,7 +144,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL("\tENHDIS " + _Doc.FireAlarmSystem.UseEnhancedDisablement.ToString());
             WL("\tSILENCESWITCHDISABLESALARMDEVICES " + _Doc.FireAlarmSystem.SilenceSwitchDisablesAlarmDevices.ToString());
             WL("\tPOLLINGLED " + _Doc.FireAlarmSystem.GreenPollingLED.ToString());
-            WL("\tPASS " + Common.Tools.EncryptString(_Doc.FireAlarmSystem.WindowsPassword.ToString(), "ENCRYPTION_KEY_PLACEHOLDER"));
+            WL("\tPASS " + Common.Tools.Tools.EncryptString(_Doc.FireAlarmSystem.WindowsPassword.ToString(), "ENCRYPTION_KEY_PLACEHOLDER"));
             WL("\tDUDEFAULTIMAGE {0}", _Doc.FireAlarmSystem.DisplayUnitDefaultImage);
             string[] Strs = _Doc.FireAlarmSystem.UserDefinableText.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
             if (Strs.Length > 0)
@@ -267,7 +267,7 @@ namespace BRARINIA.ZENRELIA.Data
                 WL(Indent + "\tSTART UDATA" + i.ToString());
                 WL(Indent + "\tNAME "      + _Doc.FireAlarmSystem.UserDataList[i].UserName);
                 WL(Indent + "\tINIT "      + _Doc.FireAlarmSystem.UserDataList[i].UserInitials);
-                WL(Indent + "\tPASS "      + Common.Tools.EncryptString(_Doc.FireAlarmSystem.UserDataList[i].Password, "ENCRYPTION_KEY_PLACEHOLDER"));
+                WL(Indent + "\tPASS "      + Common.Tools.Tools.EncryptString(_Doc.FireAlarmSystem.UserDataList[i].Password, "ENCRYPTION_KEY_PLACEHOLDER"));
                 WL(Indent + "\tLEVEL "     + _Doc.FireAlarmSystem.UserDataList[i].AccessLevel.ToString());
                 WL(Indent + "\tEBL "       + _Doc.FireAlarmSystem.UserDataList[i].AccessEBL.ToString());
                 WL(Indent + "\tWEB "       + _Doc.FireAlarmSystem.UserDataList[i].AccessWEB.ToString());
@@ -312,7 +312,7 @@ namespace BRARINIA.ZENRELIA.Data
                         string P = string.Empty;
                         try
                         {
-                            P = Common.Tools.DecryptString(Strs[1], "ENCRYPTION_KEY_PLACEHOLDER");
+                            P = Common.Tools.Tools.DecryptString(Strs[1], "ENCRYPTION_KEY_PLACEHOLDER");
                         }
                         catch
                         {
@@ -453,7 +453,7 @@ namespace BRARINIA.ZENRELIA.Data
                 {
                     try
                     {
-                        string S = Common.Tools.DecryptString(Strs[1], "ENCRYPTION_KEY_PLACEHOLDER");
+                        string S = Common.Tools.Tools.DecryptString(Strs[1], "ENCRYPTION_KEY_PLACEHOLDER");
                         _System.WindowsPassword = uint.Parse(S);
                     }
                     catch

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 using BRARINIA.ZENRELIA.Data.Units;
 
-using Enums = BRARINIA.ZENRELIA.Constants.Enumerations;
-using FST = BRARINIA.ZENRELIA.Constants.Constants;
-using PD = BRARINIA.ZENRELIA.Constants.PropertyDefaults;
 using System.IO;
 using System.Text;
 

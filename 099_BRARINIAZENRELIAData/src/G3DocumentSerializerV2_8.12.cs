@@ -1,5 +1,6 @@
 using BRARINIA.ZENRELIA.Data.Units;
 using System;
+using BRARINIA.ZENRELIA.Types;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -30,7 +31,7 @@ namespace BRARINIA.ZENRELIA.Data
             StreamWriter sw2 = new StreamWriter(fs2);
             sw2.Write(srb);
             sw2.Close();
-            Common.Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe", @"""" + tempa + @""" """ + tempb + @"""");
+            Common.Tools.Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe", @"""" + tempa + @""" """ + tempb + @"""");
         }
 
         private void ReadDocumentType()
@@ -568,7 +569,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tID " + B.Id.ToString());
             WL(Indent + "\tLED " + B.LEDTestOnLastInput.ToString());
             WL(Indent + "\tTYPE " + B.BoardType.ToString());
-            if (B.BoardType == IOMatrixBoard.eBoardType.Outputs)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric iomg = (IOMatrixBoardGeneric)B.Device;
                 WL(Indent + "\tO " + iomg.Outputs.Count.ToString());
@@ -834,6 +835,6 @@ namespace BRARINIA.ZENRELIA.Data
             return value == null || value.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0;
         }
 
-		public eDocumentType DocumentType { get { return eDocumentType.G3; } }
+		public eDocumentType DocumentType { get { return eDocumentType.SystemG3; } }
     }
 }

@@ -8,9 +8,6 @@ namespace BRARINIA.ZENRELIA.Data
 {
 	public partial class G3DocumentSerializerV2_8 : IDocumentSerializer
 	{
-		public StreamReader SR { get; set; }
-		
-		private IDocument _Doc;
 
 		private void WriteInput(Input I, string Indent)
 		{

@@ -13,10 +13,6 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
 
-using CheckLoopUnitState = BRARINIA.ZENRELIA.Data.Units.CheckLoopUnitState;
-using CheckLoopUnitTask = BRARINIA.ZENRELIA.Data.Units.CheckLoopUnitTask;
-using CheckOthersUnitState = BRARINIA.ZENRELIA.Data.Units.CheckOthersUnitState;
-using CheckOthersUnitTask = BRARINIA.ZENRELIA.Data.Units.CheckOthersUnitTask;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -1,4 +1,5 @@
 using BRARINIA.ZENRELIA.Data.Units;
+using Dalrinor = BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -1,10 +1,10 @@
 using BRARINIA.ZENRELIA.Data.Units;
+using FanPhaseFault = BRARINIA.ZENRELIA.Data.Units.EBLObject;
 using System;
 using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.Debug;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 

@@ -7,12 +7,12 @@ using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Tasks;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data.Units;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

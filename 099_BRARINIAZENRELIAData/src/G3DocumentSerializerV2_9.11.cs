@@ -5,18 +5,14 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using BRARINIA.ZENRELIA.Interfaces;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Check;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Texts;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Check.Units;
-using BRARINIA.ZENRELIA.Check.ControlUnit;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Collections;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -1,5 +1,4 @@
 using System;
-using BRARINIA.ZENRELIA.Data.SignalsDataType;
 
 using BRARINIA.ZENRELIA.Common;
 using System.IO;
@@ -10,11 +9,6 @@ using System.Windows.Forms;
 
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Data.Mappings;
-using BRARINIA.ZENRELIA.Data.Diagnosis;
-using BRARINIA.ZENRELIA.Data.LogicCheck;
-using BRARINIA.ZENRELIA.Types.Production;
-using BRARINIA.ZENRELIA.Data.Script;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -153,7 +147,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         public eDocumentType DocumentType
         {
-            get { return eDocumentType.G3; }
+            get { return eDocumentType.SystemG3; }
         }
 
 

@@ -5,7 +5,6 @@ using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Collections;
 
 namespace BRARINIA.ZENRELIA.Data

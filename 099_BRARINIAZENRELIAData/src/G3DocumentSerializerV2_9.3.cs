@@ -1,17 +1,10 @@
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Data.Tables;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Data.LoopUnitTypeChecks;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.CheckLoop.ExceptionChecks;
-using BRARINIA.ZENRELIA.Data.Cables;
-using BRARINIA.Library;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Functions;
-using static BRARINIA.ZENRELIA.Data.Units.RuleObject;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -92,7 +92,7 @@ namespace BRARINIA.ZENRELIA.Data
 			// A gw5088 unit gets its own GATEWAY5088 section, and every other unit type is written
 			// as WEBSERVERUNIT. The reader relies on the section name to pick the matching parser.
 			// A null unit writes neither section.
-			if(wsu.Type == WebserverUnit.UnitType.gw5088)
+			if(wsu.Type == WebserverUnit.UnitType.Gateway5088)
 			{
         WriteGateway5088(CU.WebserverUnit,"\t");
       }else
@@ -411,7 +411,7 @@ namespace BRARINIA.ZENRELIA.Data
             var wsu = CU.WebserverUnit;
       if( wsu != null)
   {
-			if(wsu.Type == WebserverUnit.UnitType.gw5088)
+			if(wsu.Type == WebserverUnit.UnitType.Gateway5088)
 			{
         WriteGateway5088(CU.WebserverUnit,"\t");
       }else

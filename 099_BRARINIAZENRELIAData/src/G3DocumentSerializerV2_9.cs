@@ -10,7 +10,6 @@ using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Utilities;
 
 namespace BRARINIA.ZENRELIA.Data
 {

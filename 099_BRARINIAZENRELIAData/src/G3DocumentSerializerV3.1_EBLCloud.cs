@@ -1,12 +1,6 @@
 using BRARINIA.ZENRELIA.Collections;
-using BRARINIA.ZENRELIA.Containers;
-using BRARINIA.ZENRELIA.Data.Enclosures;
-using BRARINIA.ZENRELIA.Data.Enclosures.Strings;
-using BRARINIA.ZENRELIA.Data.Programming;
-using BRARINIA.ZENRELIA.Data.Relations;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.NAC;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;

@@ -334,7 +334,7 @@ namespace BRARINIA.ZENRELIA.Data
           break;
         // NoFreeCircuitCheck is written with the same INPUT block as Input. Any other type writes
         // no nested block.
-        case eSubPanel.NoFreeCircuitCheck:
+        case eSubPanel.VoiceAlarm:
           WriteInput(sp.SubPanelInput, Indent + "\t");
           break;
       }

@@ -2,17 +2,16 @@
 
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data;
-using BRARINIA.ZENRELIA.Data.BasicDataTypes;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
  
 #endregion

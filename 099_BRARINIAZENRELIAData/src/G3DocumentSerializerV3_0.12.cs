@@ -4,15 +4,9 @@ using ICSharpCode.SharpZipLib.GZip;
 using Newtonsoft.Json;
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Data.CheckLoopUnitTask;
-using BRARINIA.ZENRELIA.Data.CheckLoopUnitTask.Outputs;
-using BRARINIA.ZENRELIA.Data.Exceptions;
-using BRARINIA.ZENRELIA.Data.Resources;
-using BRARINIA.ZENRELIA.Data.Tasks;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.System;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.IO;
@@ -335,10 +329,10 @@ namespace BRARINIA.ZENRELIA.Data
 
         #endregion
 
-        public BRARINIA.ZENRELIA.Constants.Document.eDocumentType DocumentType
+        public eDocumentType DocumentType
         {
             // This V3_0 serializer reports the V2_0 document type.
-            get { return BRARINIA.ZENRELIA.Constants.Document.eDocumentType.V2_0; }
+            get { return eDocumentType.SystemG3; }
         }
     }
 }

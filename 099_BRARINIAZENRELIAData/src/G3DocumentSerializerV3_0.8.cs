@@ -10,6 +10,7 @@ using System.Security.Cryptography;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Tasks;
 using Resources = BRARINIA.ZENRELIA.Resources;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

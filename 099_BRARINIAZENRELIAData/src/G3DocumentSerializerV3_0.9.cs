@@ -1,11 +1,11 @@
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Data.LCL;
 using BRARINIA.ZENRELIA.Data.Units;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -271,7 +271,7 @@ namespace BRARINIA.ZENRELIA.Data
 						dataBase.AddSerializing(foundText);
 				}
 
-				WriteTexts(dataBase);
+				WriteTexts(dataBase, string.Empty);
 			}
 
 			// G3ControlUnitWithMB5012 is tested first, so such a unit always gets "_V25", even if
@@ -321,34 +321,34 @@ namespace BRARINIA.ZENRELIA.Data
 			this.WL("\tCONSUMPTIONEXTPS4ALARM {0}", CU.Consumption.ExternalPS4.ActiveValue);
 			this.WL("\tCONSUMPTIONATRNAME {0}", CU.Consumption.ATR.Name);
 			this.WL("\tCONSUMPTIONFTRNAME {0}", CU.Consumption.FTR.Name);
-			this.WriteInputs(CU.Inputs);
+			this.WriteInputs(CU.Inputs, "\t");
 			// Relay outputs are written before voltage outputs. ReadControlUnit tells the two
 			// OUTPUTS blocks apart only by their order: the first is relay and the second is
 			// voltage. Swapping these two calls would swap the lists on reload.
-			this.WriteOutputs(CU.RelayOutputs);
-			this.WriteOutputs(CU.VoltageOutputs);
-			this.WriteIOMS(CU.Loops);
-			this.WriteLoops(CU.Loops);
+			this.WriteOutputs(CU.RelayOutputs, "\t");
+			this.WriteOutputs(CU.VoltageOutputs, "\t");
+			this.WriteIOMS(CU.Loops, "\t");
+			this.WriteLoops(CU.Loops, "\t");
 			// DisplayUnits and DisplayUnits2 are written back to back. The reader reads both
 			// immediately after seeing START DISPLAYUNITS, so this pairing and order must stay the
 			// same.
-			this.WriteDisplayUnits(CU.DisplayUnits);
-			this.WriteDisplayUnits(CU.DisplayUnits2);
-			this.WriteExpansionBoards(CU.ExpansionBoards);
-			this.WriteInterlockingCombinations(CU.InterlockingCombinations);
-			this.WriteSelectedAlarmPresentationControlUnits(CU);
+			this.WriteDisplayUnits(CU.DisplayUnits, "\t");
+			this.WriteDisplayUnits(CU.DisplayUnits2, "\t");
+			this.WriteExpansionBoards(CU.ExpansionBoards, "\t");
+			this.WriteInterlockingCombinations(CU.InterlockingCombinations, "\t");
+			this.WriteSelectedAlarmPresentationControlUnits(CU, "\t");
 			if (null != CU.WebserverUnit)
 			{
 				// A unit of type Gateway is stored as a GATEWAY5088 block. Any other unit type
 				// uses the webserver unit format. Both read back into the same WebserverUnit
 				// property.
-				if (CU.WebserverUnit.Type == WebserverUnit.UnitType.Gateway)
+				if (CU.WebserverUnit.Type == WebserverUnit.UnitType.Gateway5088)
 				{
-					this.WriteGateway5088(CU.WebserverUnit);
+					this.WriteGateway5088(CU.WebserverUnit, "\t");
 				}
 				else
 				{
-					this.WriteWebserverUnit(CU.WebserverUnit);
+					this.WriteWebserverUnit(CU.WebserverUnit, "\t");
 				}
 			}
 

@@ -3,7 +3,6 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Data.Collections;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Types;

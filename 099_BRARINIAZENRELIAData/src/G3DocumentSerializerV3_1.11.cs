@@ -2,7 +2,6 @@ using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -177,16 +176,16 @@ namespace BRARINIA.ZENRELIA.Data
             // not listed here write no nested block.
             switch (sp.Type)
             {
-                case eSubPanel.SP_FC:
+                case eSubPanel.FanControl:
                     WriteFanControl(sp.SubPanelFanControl, Indent + "\t");
                     break;
-                case eSubPanel.SP_FT:
+                case eSubPanel.Input:
                     WriteInput(sp.SubPanelInput, Indent + "\t");
                     break;
-                case eSubPanel.SP_FI:
+                case eSubPanel.VoiceAlarm:
                     WriteInput(sp.SubPanelInput, Indent + "\t");
                     break;
-                case eSubPanel.SP_OG:
+                case eSubPanel.OutputGroup:
                     WriteOutputGroupSubPanel(sp, Indent + "\t");
                     break;
             }

@@ -256,7 +256,7 @@ namespace BRARINIA.ZENRELIA.Data
             swDbg2.Write(content2);
             swDbg2.Close();
 
-            BRARINIA.ZENRELIA.Common.Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe", "\"" + fileName1 + "\" \"" + fileName2 +"\"");
+            BRARINIA.ZENRELIA.Common.Tools.Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe", "\"" + fileName1 + "\" \"" + fileName2 +"\"");
         }
 
 

@@ -7,7 +7,6 @@ using System;
 using BRARINIA.ZENRELIA.Tasks;
 namespace BRARINIA.ZENRELIA.Data {
     using BRARINIA.ZENRELIA.Data.Units;
-    using BRARINIA.ZENRELIA.Data.UserInteractions;
 
     public partial class G3DocumentSerializerV3_1 : IDocumentSerializer {
         #region private fields
@@ -112,7 +111,7 @@ namespace BRARINIA.ZENRELIA.Data {
         private WebserverUnit ReadGateway5088() {
             // Gateway entries share the web server unit class, marked as a network type, and the
             // same companion-file naming.
-            WebserverUnit WebUnit = new WebserverUnit(string.Empty, 0, _CurrentControlUnit) { Type = WebserverUnit.UnitType.NETWORK };
+            WebserverUnit WebUnit = new WebserverUnit(string.Empty, 0, _CurrentControlUnit) { Type = WebserverUnit.UnitType.Gateway5088 };
             uint id = 0;
             string strValue = string.Empty;
 
@@ -170,7 +169,7 @@ namespace BRARINIA.ZENRELIA.Data {
         #region Properties
         public eDocumentType DocumentType {
             get {
-                return eDocumentType.G3_STD;
+                return eDocumentType.SystemG3;
             }
         }
         #endregion

@@ -3,9 +3,7 @@ using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.Polarion;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.PowerSupplyCalculations;
 using BRARINIA.ZENRELIA.Tasks;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -1,13 +1,7 @@
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.Converters;
-using BRARINIA.ZENRELIA.Data.Units.LoopFaults;
-using BRARINIA.ZENRELIA.Data.Units.LTPSetting;
-using BRARINIA.ZENRELIA.Data.Units.Networks;
-using BRARINIA.ZENRELIA.Data.Units.Networks.Settings;
 using System;
-using BRARINIA.ZENRELIA.Exceptions;
+using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.UVPreAlarmLinker;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -6,7 +6,6 @@ using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Common;
 
 using BRARINIA.ZENRELIA.Collections;
-using BRARINIA.ZENRELIA.IO.File;
 using BRARINIA.ZENRELIA.IO;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -4,8 +4,6 @@ using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Data.Units;
 
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.Addressable;
-using BRARINIA.ZENRELIA.Data.Units.Addressable.Dx2;
 using Newtonsoft.Json;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -2,12 +2,8 @@ using System;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
 using System.Drawing.Imaging;
-using BRARINIA.ZENRELIA.Exceptions;
-using BRARINIA.ZENRELIA.Types.UDSettings.UI;
-using BRARINIA.ZENRELIA.ControlExpressions;
-using BRARINIA.ZENRELIA.Exceptions.ControlExpressions;
-using BRARINIA.ZENRELIA.Types.UDSettings.MCP;
 using System.Collections.Generic;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

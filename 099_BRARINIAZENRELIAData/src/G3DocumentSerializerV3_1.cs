@@ -4,13 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.Weidmuller;
-using BRARINIA.ZENRELIA.Data.Units.Analog;
-using BRARINIA.ZENRELIA.Data.Units.Analog.Weidmuller;
-using BRARINIA.ZENRELIA.Data.Units.Analog.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.EMProBus;
-using BRARINIA.ZENRELIA.Data.Units.Analog.EMProBus;
-using BRARINIA.ZENRELIA.Data.Units.FAL;
 using BRARINIA.ZENRELIA.Types;
 using Constants = BRARINIA.ZENRELIA.Constants;
 

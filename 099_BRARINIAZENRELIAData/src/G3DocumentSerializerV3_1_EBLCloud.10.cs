@@ -5,8 +5,6 @@ using System.Linq;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
-using static BRARINIA.ZENRELIA.Constants.Declarations;
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -183,17 +181,17 @@ namespace BRARINIA.ZENRELIA.Data
 
 			switch (sp.Type)
 			{
-				case eSubPanel.FANC:
+				case eSubPanel.FanControl:
 					WriteFanControl(sp.SubPanelFanControl, Indent + "\t");
 					break;
 
 				// CAB and INPUT sub-panels share the input format. Types not listed here write
 				// only TYPE, TEXT and HEADER.
-				case eSubPanel.CAB:
-				case eSubPanel.INPUT:
+				case eSubPanel.VoiceAlarm:
+				case eSubPanel.Input:
 					WriteInput(sp.SubPanelInput, Indent + "\t");
 					break;
-				case eSubPanel.OUTPUTGROUP:
+				case eSubPanel.OutputGroup:
 					WriteOutputGroupSubPanel(sp, Indent + "\t");
 					break;
 			}

@@ -10,6 +10,7 @@ using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using System.Security.Cryptography;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -678,7 +679,7 @@ namespace BRARINIA.ZENRELIA.Data
                 WriteFanControls(W, FanControlMatrix.FanControls,
                     Indent + "\t");
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.Zone)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.ZoneControl)
             {
                 IOMatrixBoardZoneControl ZoneControlMatrix = (IOMatrixBoardZoneControl)B.Device;
 

@@ -199,6 +199,6 @@ namespace BRARINIA.ZENRELIA.Data
             }
         }
 
-        public eDocumentType DocumentType { get { return eDocumentType.EBLCloud; } }
+        public eDocumentType DocumentType { get { return eDocumentType.SystemG3; } }
     }
 }

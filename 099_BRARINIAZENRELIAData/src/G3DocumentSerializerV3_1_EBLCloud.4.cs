@@ -11,7 +11,6 @@ namespace BRARINIA.ZENRELIA.Data
     using Resources = BRARINIA.ZENRELIA.Resources;
     using BRARINIA.ZENRELIA.Tasks;
     using BRARINIA.ZENRELIA.Types;
-    using BRARINIA.ZENRELIA.UserSettings;
     using System.Linq.Expressions;
     using System.Windows.Forms;
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Data.Units;
+using Dalrinor = BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Types;
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.UserSettings;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -527,7 +527,7 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 // A Web5088 unit gets its own gateway writer. Every other webserver type uses the
                 // general one. A null unit writes nothing.
-                if (CU.WebserverUnit.Type == WebserverUnit.UnitType.Web5088)
+                if (CU.WebserverUnit.Type == WebserverUnit.UnitType.Gateway5088)
                 {
                     WriteGateway5088(CU.WebserverUnit, @"	");
                 }

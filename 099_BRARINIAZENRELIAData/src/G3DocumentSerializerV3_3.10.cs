@@ -1,8 +1,6 @@
 using System;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.DataObject;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.LanguageResource;
 using BRARINIA.ZENRELIA.Types;
 using Microsoft.Office.Interop.Outlook;
 using Process = System.Diagnostics.Process;
@@ -10,11 +8,9 @@ using System.Diagnostics;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.IO;
 using System.Collections.Generic;
-using BRARINIA.ZENRELIA.Term;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System.Resources;
-using BRARINIA.ZENRELIA.Types.Display;
 using Resources = BRARINIA.ZENRELIA.Resources;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -184,10 +184,10 @@ namespace BRARINIA.ZENRELIA.Data
       WL(Indent + "\t" + "HEADER " + sP.Header);
       switch (sP.Type)
       {
-        case eSubPanel.FANControl:
+        case eSubPanel.FanControl:
           WriteFanControl(sP.SubPanelFanControl, Indent + "\t");
           break;
-        case eSubPanel.UNInternalInput:
+        case eSubPanel.VoiceAlarm:
           WriteInput(sP.SubPanelInput, Indent + "\t");
           break;
         case eSubPanel.Input:

@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Permissions;
 using System.Text;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -400,14 +401,14 @@ namespace BRARINIA.ZENRELIA.Data
             WriteAlgorithms();
             WriteOutputSignalPeriods();
             WriteTimeChannels();
-            WriteExternalTimeChannels();
-            WriteExternalFaults();
-            WriteFanPhaseFaults();
-            WriteTechnicalWarnings();
+            WriteExternalTimeChannels(string.Empty);
+            WriteExternalFaults(string.Empty);
+            WriteFanPhaseFaults(string.Empty);
+            WriteTechnicalWarnings(string.Empty);
             WriteNationalHolidays();
             WriteSystemData();
             if (fForBackup == false)
-                WriteTexts(_Doc.Texts);
+                WriteTexts(_Doc.Texts, string.Empty);
         }
 
         public void Write(IDocument doc, Stream S)
@@ -570,7 +571,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tID " + B.Id);
             WL(Indent + "\tLED " + B.LEDTestOnLastInput);
             WL(Indent + "\tTYPE " + B.BoardType.ToString());
-            if (B.BoardType == IOMatrixBoard.eBoardType.eBoardType_Generic)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric G = (IOMatrixBoardGeneric)B.Device;
                 WL(Indent + "\tO " + G.Outputs.Count);
@@ -578,12 +579,12 @@ namespace BRARINIA.ZENRELIA.Data
                 WriteOutputs(G.Outputs.Items.ToArray(), Indent + "\t");
                 WriteInputs(G.Inputs.Items.ToArray(), Indent + "\t");
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.eBoardType_FanControl)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
             {
                 IOMatrixBoardFanControl F = (IOMatrixBoardFanControl)B.Device;
                 WriteFanControls(W, F.FanControls, Indent + "\t");
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.eBoardType_ZoneControl)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.ZoneControl)
             {
                 IOMatrixBoardZoneControl ZC = (IOMatrixBoardZoneControl)B.Device;
                 WL(Indent + "\tSTART ZONES");

@@ -5,17 +5,11 @@ using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.EIMA;
-using BRARINIA.ZENRELIA.Data.Units.G3ExtensionUnit;
-using BRARINIA.ZENRELIA.Data.Units.Methods;
-using BRARINIA.ZENRELIA.Data.Units.Parameters;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.Tasks.CheckLoopUnitTask;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 
 namespace BRARINIA.ZENRELIA.Data
 {
@@ -30,7 +24,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         public eDocumentType DocumentType
         {
-            get { return eDocumentType.Default; }
+            get { return eDocumentType.SystemG3; }
         }
 
         #region member
@@ -157,7 +151,7 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private Units.WebserverUnit ReadGateway5088()
         {
-            var retval = new Units.WebserverUnit(string.Empty, 0, _CurrentControlUnit) { Type = Units.WebserverUnit.UnitType.G5088Gateway };
+            var retval = new Units.WebserverUnit(string.Empty, 0, _CurrentControlUnit) { Type = Units.WebserverUnit.UnitType.Gateway5088 };
 
             var id = (uint)0;
             var name = string.Empty;

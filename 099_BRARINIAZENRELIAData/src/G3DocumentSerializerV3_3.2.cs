@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 
-using BRARINIA.ZENRELIA.Modes;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Compiling;

@@ -2,8 +2,6 @@ namespace BRARINIA.ZENRELIA.Data
 {
     using ICSharpCode.SharpZipLib.Zip;
     using Newtonsoft.Json;
-    using BRARINIA.ZENRELIA.CheckIOUnits;
-    using BRARINIA.ZENRELIA.CheckLoopUnitTask;
     using BRARINIA.ZENRELIA.Collections;
     using BRARINIA.ZENRELIA.Compiling;
     using Constants = BRARINIA.ZENRELIA.Constants;
@@ -12,11 +10,9 @@ namespace BRARINIA.ZENRELIA.Data
     using Debug = BRARINIA.ZENRELIA.Debug;
     using BRARINIA.ZENRELIA.IO;
     using Resources = BRARINIA.ZENRELIA.Resources;
-    using BRARINIA.ZENRELIA.Resources.Shared;
     using BRARINIA.ZENRELIA.Tasks;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-    using BRARINIA.ZENRELIA.UserSettings;
     using System;
     using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
 using System;
-using BRARINIA.ZENRELIA.Data.DB;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
@@ -9,10 +8,7 @@ using Newtonsoft.Json;
 using BRARINIA.ZENRELIA.Compiling;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Data.Cause;
-using BRARINIA.ZENRELIA.Data.Effect;
 using System.Windows.Forms;
-using BRARINIA.ZENRELIA.UserSettings;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -11,17 +11,8 @@ namespace BRARINIA.ZENRELIA.Data
     /// Write method emits the mirror layout: a START line, tab-indented "KEY value" lines, nested
     /// blocks one tab deeper, then an END line.
     /// </summary>
-    public class G3DocumentSerializerV3_3:IDocumentSerializer
+    public partial class G3DocumentSerializerV3_3:IDocumentSerializer
     {
-	    /// <summary>
-	    /// The document that receives the objects this serializer reads.
-	    /// </summary>
-	    private IDocument _Doc;
-	    /// <summary>
-	    /// Expansion boards and 9908 units read in this pass are created against this control unit.
-	    /// It must be set before their blocks are read.
-	    /// </summary>
-	    private ControlUnit _CurrentControlUnit;
 
         #region Generic
 

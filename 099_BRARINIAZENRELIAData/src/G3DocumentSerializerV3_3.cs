@@ -6,8 +6,6 @@ using ICSharpCode.SharpZipLib.Zip;
 
 using BRARINIA.ZENRELIA.Common;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Constants.Exceptions;
-using BRARINIA.ZENRELIA.Resources.Strings;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Data.Units;
 

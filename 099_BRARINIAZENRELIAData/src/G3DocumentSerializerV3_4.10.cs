@@ -14,8 +14,6 @@ using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Tasks;
 
-using Sym = BRARINIA.ZENRELIA.Constants.Symbols;
-using Lang = BRARINIA.ZENRELIA.Resources.Languages.LanguageManager;
 
 using SystemEncoding = System.Text.Encoding;
 namespace BRARINIA.ZENRELIA.Data

@@ -173,11 +173,11 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 // Only the types listed here write a nested object block. Any other type writes
                 // just TYPE, text and HEADER.
-                case eSubPanel.FansOff: WriteFanControl(sp.SubPanelFanControl, Indent + "\t"); break;
+                case eSubPanel.FanControl: WriteFanControl(sp.SubPanelFanControl, Indent + "\t"); break;
                 case eSubPanel.Input: WriteInput(sp.SubPanelInput, Indent + "\t"); break;
                 // Input and input-output sub-panels are written the same way. The reader tells
                 // them apart only by the TYPE line.
-                case eSubPanel.InputOutput: WriteInput(sp.SubPanelInput, Indent + "\t"); break;
+                case eSubPanel.VoiceAlarm: WriteInput(sp.SubPanelInput, Indent + "\t"); break;
                 case eSubPanel.OutputGroup:
                     {
                         WriteOutputGroupSubPanel(sp, Indent + "\t");

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using BRARINIA.ZENRELIA.Data.Components;
 using BRARINIA.ZENRELIA.Data.Units;
 using System;
 using Constants = BRARINIA.ZENRELIA.Constants;
@@ -262,7 +261,7 @@ namespace BRARINIA.ZENRELIA.Data
             SG.Write(W);
             SG.Close();
 
-            BRARINIA.ZENRELIA.Common.Tools.LaunchProcess("C:\\Program Files\\WinMerge2011\\WinMergeU.exe", "\"" + T1 + "\" \"" + T2 + "\"");
+            BRARINIA.ZENRELIA.Common.Tools.Tools.LaunchProcess("C:\\Program Files\\WinMerge2011\\WinMergeU.exe", "\"" + T1 + "\" \"" + T2 + "\"");
         }
         
         private void ReadDocumentType()

@@ -197,7 +197,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         public eDocumentType DocumentType
         {
-            get { return eDocumentType.G3_AND_C_DOCUMENT; }
+            get { return eDocumentType.SystemG3; }
         }
 
         /// <summary>

@@ -1,10 +1,7 @@
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Data.Unformatted;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.Agility;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.IO.Files;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;

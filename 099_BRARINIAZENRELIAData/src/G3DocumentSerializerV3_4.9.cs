@@ -8,6 +8,7 @@ using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Types;
 using Newtonsoft.Json;
 using System.Linq;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

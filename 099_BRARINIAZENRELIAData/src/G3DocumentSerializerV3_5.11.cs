@@ -1,11 +1,9 @@
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -390,11 +388,11 @@ namespace BRARINIA.ZENRELIA.Data
                     WriteFanControl(sp.SubPanelFanControl, Indent + "\t");
                     break;
 
-                case eSubPanel.MonitoringInput:
+                case eSubPanel.Input:
                     WriteInput(sp.SubPanelInput, Indent + "\t");
                     break;
 
-                case eSubPanel.ExternalInput:
+                case eSubPanel.VoiceAlarm:
                     WriteInput(sp.SubPanelInput, Indent + "\t");
                     break;
 

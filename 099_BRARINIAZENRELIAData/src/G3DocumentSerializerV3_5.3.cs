@@ -6,13 +6,9 @@ namespace BRARINIA.ZENRELIA.Data {
     using System;
     using System.Globalization;
     using System.Windows.Forms;
-    using UnitTypes = BRARINIA.ZENRELIA.Constants.UnitType.ProductTypes;
     using BRARINIA.ZENRELIA.Common;
     using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-    using BRARINIA.ZENRELIA.Data.Units.NotifierG5;
-    using BRARINIA.ZENRELIA.Data.Units.NotifierG3;
     using Resources = BRARINIA.ZENRELIA.Resources;
-    using BRARINIA.ZENRELIA.UserSettings;
 
     public partial class G3DocumentSerializerV3_5 : IDocumentSerializer {
         /// <summary>

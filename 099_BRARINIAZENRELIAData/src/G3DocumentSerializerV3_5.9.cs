@@ -11,6 +11,7 @@ using BRARINIA.ZENRELIA.Data.Units;
 using Resources = BRARINIA.ZENRELIA.Resources;
 
 using IOPath = System.IO.Path;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -8,9 +8,6 @@ using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 
-using Application = BRARINIA.ZENRELIA.Data.Units.Application;
-using ComponentType = BRARINIA.ZENRELIA.Data.Units.ComponentType;
-using ExtendedDisplay = BRARINIA.ZENRELIA.Data.Units.ExtendedDisplay;
 using Input = BRARINIA.ZENRELIA.Data.Units.Input;
 using Output = BRARINIA.ZENRELIA.Data.Units.Output;
 

@@ -305,16 +305,16 @@ namespace BRARINIA.ZENRELIA.Data
             // the same input format, and any other type writes no nested block.
             switch (sp.Type)
             {
-                case eSubPanel.FANCONTROL:
+                case eSubPanel.FanControl:
                     WriteFanControl(sp.SubPanelFanControl, Indent + "\t");
                     break;
-                case eSubPanel.CUSTOM_INPUT:
+                case eSubPanel.Input:
                     WriteInput(sp.SubPanelInput, Indent + "\t");
                     break;
-                case eSubPanel.COUNTER_INPUT:
+                case eSubPanel.VoiceAlarm:
                     WriteInput(sp.SubPanelInput, Indent + "\t");
                     break;
-                case eSubPanel.OUTPUTGROUP:
+                case eSubPanel.OutputGroup:
                     this.WriteOutputGroupSubPanel(sp, Indent + "\t");
                     break;
             }

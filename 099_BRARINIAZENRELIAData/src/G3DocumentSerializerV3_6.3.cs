@@ -4,16 +4,12 @@ using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip;
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Data.TroubleMessage;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
-using BRARINIA.ZENRELIA.SerializableDataModel;
 using BRARINIA.ZENRELIA.Tasks;
-using Size = BRARINIA.ZENRELIA.Common.Size;
-using BRARINIA.ZENRELIA.Data.Document;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 namespace BRARINIA.ZENRELIA.Data

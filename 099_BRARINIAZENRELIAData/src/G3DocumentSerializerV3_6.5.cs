@@ -767,11 +767,13 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					Assign(ref value, array);
 					mCP.Name = value;
+					continue;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref value2, array);
 					mCP.Id = value2;
+					continue;
 				}
 				else if (array[0] != "START" || !(array[1] == "APS"))
 				{
@@ -805,11 +807,13 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					Assign(ref value, array);
 					mCP.Name = value;
+					continue;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref value2, array);
 					mCP.Id = value2;
+					continue;
 				}
 				else if (array[0] != "START" || !(array[1] == "APS"))
 				{
@@ -843,27 +847,32 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					Assign(ref value, array);
 					mCP.Name = value;
+					continue;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref value2, array);
 					mCP.Id = value2;
+					continue;
 				}
 				else if (array[0] == "SEQUENCENUMBER")
 				{
 					Assign(ref value2, array);
 					mCP.SequenceNumber = value2;
+					continue;
 				}
 				else if (array[0] == "MLAR")
 				{
 					// MLAR is stored as a plain boolean flag on the unit.
 					Assign(ref value3, array);
 					mCP.MLAR = value3;
+					continue;
 				}
 				else if (array[0] == "SERIAL")
 				{
 					Assign(ref value, array);
 					mCP.SerialNumber.FromSaveString(value);
+					continue;
 				}
 				else if (array[0] != "START" || !(array[1] == "APS"))
 				{

@@ -1,16 +1,11 @@
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.Compiling;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.Neon;
-using BRARINIA.ZENRELIA.Data.Zone;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Unit.UserSettings;
-using BRARINIA.ZENRELIA.UserAuthoirty;
 using System;
 
 namespace BRARINIA.ZENRELIA.Data

@@ -4,7 +4,7 @@ using BRARINIA.ZENRELIA.Data.Units;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
 using KVP = System.Collections.Generic.KeyValuePair<string, string>;
-using Tools = BRARINIA.ZENRELIA.Common.Tools;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -8,11 +8,11 @@ using ICSharpCode.SharpZipLib.Zip.Compression;
 using Microsoft.Win32;
 using BRARINIA.ZENRELIA.Compiling;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Localization;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Tasks;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.Data;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

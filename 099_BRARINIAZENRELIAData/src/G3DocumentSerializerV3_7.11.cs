@@ -12,11 +12,9 @@ using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.Collections;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using Newtonsoft.Json;
-using BRARINIA.ZENRELIA.CheckLoopUnitTask;
 
 namespace BRARINIA.ZENRELIA.Data
 {

@@ -2,19 +2,14 @@ using System;
 using System.Text;
 using System.IO;
 
-using BRARINIA.Utilities;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.Enumerations;
 
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.IO;
-using BRARINIA.ZENRELIA.Events;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Graphics;
 
 using BRARINIA.ZENRELIA.Tasks;
-using BRARINIA.ZENRELIA.UserSettings;
 
 namespace BRARINIA.ZENRELIA.Data
 {

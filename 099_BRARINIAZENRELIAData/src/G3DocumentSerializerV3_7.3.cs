@@ -12,8 +12,6 @@ using Resources = BRARINIA.ZENRELIA.Resources;
 using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
-using ICSharpCode.SharpZipLib.Checksums;
-using BRARINIA.ZENRELIA.Tasks.SystemTest;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 

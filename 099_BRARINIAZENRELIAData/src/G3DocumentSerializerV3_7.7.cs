@@ -8,10 +8,8 @@ namespace BRARINIA.ZENRELIA.Data
     using BRARINIA.ZENRELIA.Tasks;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-    using BRARINIA.ZENRELIA.UserSettings;
     using System;
     using System.Diagnostics.CodeAnalysis;
-    using MathematicalOperatorSymbols = BRARINIA.ZENRELIA.Common.MathematicalOperatorSymbols;
     using ZI12821 = BRARINIA.ZENRELIA.Data.Units.ZI12821;
 
     public partial class G3DocumentSerializerV3_7 : IDocumentSerializer

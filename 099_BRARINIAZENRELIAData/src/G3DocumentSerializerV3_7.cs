@@ -14,17 +14,6 @@ namespace BRARINIA.ZENRELIA.Data
 {
     public partial class G3DocumentSerializerV3_7 : IDocumentSerializer
     {
-        /// <summary>
-        /// Total length used to scale the progress bar; when it is zero the bar is left untouched.
-        /// </summary>
-        private readonly long _FileSize;
-        private IDocument _Doc;
-        private BRARINIA.ZENRELIA.Data.Units.EBLSystem _System;
-        private ControlUnit _CurrentControlUnit;
-        private System.Windows.Forms.ProgressBar _OpenSaveProgressBar;
-        private StreamWriter _SW;
-        private StreamReader _SR;
-
         public ProgressBar OpenSaveProgressBar
         {
             get { return _OpenSaveProgressBar; }
@@ -37,7 +26,7 @@ namespace BRARINIA.ZENRELIA.Data
             set { _CurrentControlUnit = value; }
         } // CurrentControlUnit
 
-        public string DocumentVersionString
+        public override string DocumentVersionString
         {
             get { return "G3 3.7.0"; }
         } // DocumentVersionString

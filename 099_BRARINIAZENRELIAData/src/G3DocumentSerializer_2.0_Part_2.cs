@@ -5,6 +5,7 @@ using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.Data
 {

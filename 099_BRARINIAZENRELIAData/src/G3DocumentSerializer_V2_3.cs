@@ -1,13 +1,9 @@
 using System;
 using System.IO;
-using BRARINIA.ZENRELIA.MixSensor;
-using BRARINIA.ZENRELIA.Analog;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data;
-using BRARINIA.ZENRELIA.Data.MIOLight;
-using BRARINIA.Libs.Debug;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data
@@ -229,7 +225,7 @@ namespace BRARINIA.ZENRELIA.Data
         #region properties
         bool _fEBLWin = true;
 
-        public eDocumentType DocumentType => eDocumentType.EBL218 ;
+        public eDocumentType DocumentType => eDocumentType.SystemG3 ;
         #endregion
     }
     public class G3DocumentSerializerV2_2Consts

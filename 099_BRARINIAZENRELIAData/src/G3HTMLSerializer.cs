@@ -264,7 +264,7 @@ namespace BRARINIA.ZENRELIA.Data
 
 				// Branching is on Type.Id rather than on the trigger's runtime type. The trigger
 				// object is assumed to match the id.
-				if(I.Type.Id == InputTypes.EXTERNAL_TIMECHANNEL)
+				if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeExternalTimeChannelInput)
 				{
 					// The trigger is cast with 'as', so a trigger of another type gives null here
 					// and the property access below throws.
@@ -282,7 +282,7 @@ namespace BRARINIA.ZENRELIA.Data
 						,Supervised);
 					OS.WriteLine(InputData);
 				}
-				else if(I.Type.Id == InputTypes.EXTERNAL_FAULT)
+				else if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeExternalProgrammableTextFaultInput)
 				{
 					BRARINIA.ZENRELIA.Data.Units.ExternalFault EF = I.Trigger as BRARINIA.ZENRELIA.Data.Units.ExternalFault;
                string Pattern = "   <TR><TD>{0}</TD><TD>{1}</TD><TD>{2}</TD><TD>{3}</TD><TD>{4}</TD><TD>{5}</TD><TD>{6}</TD><TD>{7}</TD><TD>{8}</TD></TR>";
@@ -298,7 +298,7 @@ namespace BRARINIA.ZENRELIA.Data
 						,Supervised);
 					OS.WriteLine(InputData);
 				}
-				else if(I.Type.Id == InputTypes.ALARM_POINT)
+				else if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeGeneralFireInput)
 				{
 					BRARINIA.ZENRELIA.Data.Units.AlarmPoint AP = I.Trigger as BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
                string Pattern = "   <TR><TD>{0}</TD><TD>{1}</TD><TD>{2}</TD><TD>{3}</TD><TD>{4}</TD><TD>{5}</TD><TD>{6}</TD><TD>{7}</TD><TD>{8}</TD></TR>";
@@ -314,7 +314,7 @@ namespace BRARINIA.ZENRELIA.Data
 						,Supervised);
 					OS.WriteLine(InputData);
 				}
-				else if(I.Type.Id == InputTypes.ZONE_LINE_ALARM_POINT)
+				else if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeZoneLineInput)
 				{
 					BRARINIA.ZENRELIA.Data.Units.ZoneLineAlarmPoint ZLAP = I.Trigger as BRARINIA.ZENRELIA.Data.Units.ZoneLineAlarmPoint;
                string Pattern = "   <TR><TD>{0}</TD><TD>{1}</TD><TD>{2}</TD><TD>{3}</TD><TD>{4}</TD><TD>{5}</TD><TD>{6}</TD><TD>{7}</TD><TD>{8}</TD></TR>";
@@ -330,7 +330,7 @@ namespace BRARINIA.ZENRELIA.Data
 						,Supervised);
 					OS.WriteLine(InputData);
 				}
-				else if(I.Type.Id == InputTypes.MCP_ACTIVATION)
+				else if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeExtinguishingAlarmInput)
 				{
 					BRARINIA.ZENRELIA.Data.Units.AlarmPoint AP = I.Trigger as BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
                string Pattern = "   <TR><TD>{0}</TD><TD>{1}</TD><TD>{2}</TD><TD>{3}</TD><TD>{4}</TD><TD>{5}</TD><TD>{6}</TD><TD>{7}</TD><TD>{8}</TD></TR>";
@@ -396,7 +396,7 @@ namespace BRARINIA.ZENRELIA.Data
 					Supervised = HTMLYesNo(III.Supervised);
 				}
 
-				if(I.Type.Id == InputTypes.EXTERNAL_TIMECHANNEL)
+				if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeExternalTimeChannelInput)
 				{
 					BRARINIA.ZENRELIA.Data.Units.ExternalTimeChannel ETC = I.Trigger as BRARINIA.ZENRELIA.Data.Units.ExternalTimeChannel;
                string Pattern = "   <TR><TD>{0}</TD><TD>{1}</TD><TD>{2}</TD><TD>{3}</TD><TD>{4}</TD><TD>{5}</TD><TD>{6}</TD><TD>{7}</TD><TD>{8}</TD><TD>{9}</TD><TD>{10}</TD><TD>{11}</TD></TR>";
@@ -415,7 +415,7 @@ namespace BRARINIA.ZENRELIA.Data
 						,Supervised);
 					OS.WriteLine(InputData);
 				}
-				else if(I.Type.Id == InputTypes.EXTERNAL_FAULT)
+				else if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeExternalProgrammableTextFaultInput)
 				{
 					BRARINIA.ZENRELIA.Data.Units.ExternalFault EF = I.Trigger as BRARINIA.ZENRELIA.Data.Units.ExternalFault;
                string Pattern = "   <TR><TD>{0}</TD><TD>{1}</TD><TD>{2}</TD><TD>{3}</TD><TD>{4}</TD><TD>{5}</TD><TD>{6}</TD><TD>{7}</TD><TD>{8}</TD><TD>{9}</TD><TD>{10}</TD><TD>{11}</TD></TR>";
@@ -434,7 +434,7 @@ namespace BRARINIA.ZENRELIA.Data
 						,Supervised);
 					OS.WriteLine(InputData);
 				}
-				else if(I.Type.Id == InputTypes.ALARM_POINT)
+				else if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeGeneralFireInput)
 				{
 					BRARINIA.ZENRELIA.Data.Units.AlarmPoint AP = I.Trigger as BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
                string Pattern = "   <TR><TD>{0}</TD><TD>{1}</TD><TD>{2}</TD><TD>{3}</TD><TD>{4}</TD><TD>{5}</TD><TD>{6}</TD><TD>{7}</TD><TD>{8}</TD><TD>{9}</TD><TD>{10}</TD><TD>{11}</TD></TR>";
@@ -453,7 +453,7 @@ namespace BRARINIA.ZENRELIA.Data
 						,Supervised);
 					OS.WriteLine(InputData);
 				}
-				else if(I.Type.Id == InputTypes.ZONE_LINE_ALARM_POINT)
+				else if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeZoneLineInput)
 				{
 					BRARINIA.ZENRELIA.Data.Units.ZoneLineAlarmPoint ZLAP = I.Trigger as BRARINIA.ZENRELIA.Data.Units.ZoneLineAlarmPoint;
 					string Pattern = "   <TR><TD>{0}</TD><TD>{1}</TD><TD>{2}</TD><TD>{3}</TD><TD>{4}</TD><TD>{5}</TD><TD>{6}</TD><TD>{7}</TD><TD>{8}</TD><TD>{9}</TD><TD>{10}</TD><TD>{11}</TD></TR>";
@@ -472,7 +472,7 @@ namespace BRARINIA.ZENRELIA.Data
 						,Supervised);
 					OS.WriteLine(InputData);
 				}
-				else if(I.Type.Id == InputTypes.MCP_ACTIVATION)
+				else if(I.Type.Id == BRARINIA.ZENRELIA.Data.Units.Input.TypeExtinguishingAlarmInput)
 				{
 					BRARINIA.ZENRELIA.Data.Units.AlarmPoint AP = I.Trigger as BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 					string Pattern = "   <TR><TD>{0}</TD><TD>{1}</TD><TD>{2}</TD><TD>{3}</TD><TD>{4}</TD><TD>{5}</TD><TD>{6}</TD><TD>{7}</TD><TD>{8}</TD><TD>{9}</TD><TD>{10}</TD><TD>{11}</TD></TR>";
@@ -1136,7 +1136,7 @@ namespace BRARINIA.ZENRELIA.Data
                }
 
                // MIO3361FC
-               if(L.GetNumberOfLoopUnits(LoopUnitTypes.MIO_PE) > 0)
+               if(L.GetNumberOfLoopUnits(BRARINIA.ZENRELIA.Data.Units.LoopUnit.IOUnit3361ForFanControl) > 0)
                {
                   OS.WriteLine(ResManager.INSTDOC_MIOFanControlUnits);
                   foreach (BRARINIA.ZENRELIA.Data.Units.LoopUnit lu in L.LoopUnits)
@@ -1150,7 +1150,7 @@ namespace BRARINIA.ZENRELIA.Data
                }
 
                // AAFC
-               if(L.GetNumberOfLoopUnits(LoopUnitTypes.MAAF) > 0)
+               if(L.GetNumberOfLoopUnits(BRARINIA.ZENRELIA.Data.Units.LoopUnit.IOUnitAAFC) > 0)
                {
                   OS.WriteLine(ResManager.INSTDOC_AAFUnits);
                   foreach (BRARINIA.ZENRELIA.Data.Units.LoopUnit lu in L.LoopUnits)
@@ -1190,7 +1190,7 @@ namespace BRARINIA.ZENRELIA.Data
                }
 
                // Section 30
-               if (L.GetNumberOfLoopUnits(LoopUnitTypes.ABSW) > 0)
+               if (L.GetNumberOfLoopUnits(BRARINIA.ZENRELIA.Data.Units.LoopUnit.WirelessBaseStation) > 0)
                {
                   OS.WriteLine("<H3>" + ResManager.DefaultNameWirelessBaseStation + "</H3>");
                   OS.WriteLine("<TABLE>"); 
@@ -1207,7 +1207,7 @@ namespace BRARINIA.ZENRELIA.Data
                }
 
                // Section 31
-               if (L.GetNumberOfLoopUnits(LoopUnitTypes.WTA) > 0)
+               if (L.GetNumberOfLoopUnits(BRARINIA.ZENRELIA.Data.Units.LoopUnit.WirelessSmokeDetector) > 0)
                {
                   OS.WriteLine("<H3>" + ResManager.DefaultNameWirelessSmokeDetector + "</H3>");
                   OS.WriteLine("<TABLE>"); 
@@ -1224,7 +1224,7 @@ namespace BRARINIA.ZENRELIA.Data
                }
 
                // Section 70
-               if (L.GetNumberOfLoopUnits(LoopUnitTypes.AB380) > 0)
+               if (L.GetNumberOfLoopUnits(BRARINIA.ZENRELIA.Data.Units.LoopUnit.AddressableBeacon4380) > 0)
                {
                   OS.WriteLine("<H3>" + ResManager.INSTDOC_HeaderAddressableBeaconUnits + "</H3>");
                   foreach (BRARINIA.ZENRELIA.Data.Units.LoopUnit lu in L.LoopUnits)
@@ -1240,7 +1240,7 @@ namespace BRARINIA.ZENRELIA.Data
                }
 
                // Section 82
-               if(L.GetNumberOfLoopUnits(LoopUnitTypes.AL383) > 0)
+               if(L.GetNumberOfLoopUnits(BRARINIA.ZENRELIA.Data.Units.LoopUnit.EnhancedLightIndicator4383) > 0)
                {
                   OS.WriteLine("<H3>" + Resources.INSTDOC_HeaderEnhancedLightIndicatorUnits + "</H3>");
                   foreach (BRARINIA.ZENRELIA.Data.Units.LoopUnit lu in L.LoopUnits)

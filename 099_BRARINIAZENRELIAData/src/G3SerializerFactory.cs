@@ -6,7 +6,7 @@ namespace BRARINIA.ZENRELIA.Data
     /// <summary>
     /// Picks the document reader from the first line of a saved file, which holds its version text.
     /// </summary>
-    public class G3SerializerFactory : SerializerFactory
+    public partial class G3SerializerFactory : SerializerFactory
     {
         /// <summary>
         /// The stream is rewound after the version line is read, so the returned reader starts from

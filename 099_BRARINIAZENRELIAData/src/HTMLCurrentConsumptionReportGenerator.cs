@@ -126,7 +126,7 @@ namespace BRARINIA.ZENRELIA.Data
                 _STR.TableRow(cu.VoltageOutputs[1].Name, cu.Consumption.VoltageOutput1.QuiescentValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, cu.Consumption.VoltageOutput1.ActiveValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, "");
                 // Outputs 2 and 3 exist only on normal documents. Other document types list
                 // outputs 0 and 1 only.
-                if (Document.DocumentType == eDocumentType.NormalDocument)
+                if (Document.DocumentType == eDocumentType.SystemG3)
                 {
                     _STR.TableRow(cu.VoltageOutputs[2].Name, cu.Consumption.VoltageOutput2.QuiescentValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, cu.Consumption.VoltageOutput2.ActiveValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, "");
                     _STR.TableRow(cu.VoltageOutputs[3].Name, cu.Consumption.VoltageOutput3.QuiescentValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, cu.Consumption.VoltageOutput3.ActiveValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, "");
@@ -134,7 +134,7 @@ namespace BRARINIA.ZENRELIA.Data
                 _STR.TableRow(string.Format(Resources.Output24VRoutingEquipment, "PS0"), cu.Consumption.ExternalPS0.QuiescentValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, cu.Consumption.ExternalPS0.ActiveValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, cu.Consumption.ExternalPS0.Name);
                 // Normal documents list PS1 to PS4 separately. Other types show a single PS1 row
                 // that also carries the display unit load.
-                if (Document.DocumentType == eDocumentType.NormalDocument)
+                if (Document.DocumentType == eDocumentType.SystemG3)
                 {
                     _STR.TableRow(string.Format(Resources.Output24VExternalEquipment, "PS1"), cu.Consumption.ExternalPS1.QuiescentValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, cu.Consumption.ExternalPS1.ActiveValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, cu.Consumption.ExternalPS1.Name);
                     _STR.TableRow(string.Format(Resources.Output24VExternalEquipment, "PS2"), cu.Consumption.ExternalPS2.QuiescentValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, cu.Consumption.ExternalPS2.ActiveValue.ToString(NumberFormatInfo.InvariantInfo) + " " + Resources.mA, cu.Consumption.ExternalPS2.Name);

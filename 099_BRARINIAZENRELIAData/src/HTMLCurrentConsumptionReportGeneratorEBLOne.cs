@@ -181,7 +181,7 @@ namespace BRARINIA.ZENRELIA.Data
                     }
                     // The count check keeps the heading and an empty table from appearing for
                     // loops with no unit of this type.
-                    if (loop.GetNumberOfLoopUnits(BaseNodeType.PowerSupplyUnitWithIsolator4466) > 0)
+                    if (loop.GetNumberOfLoopUnits(LoopUnit.PowerSupplyWithIsolator4466) > 0)
                     {
                         writer.H4(string.Format(Resources.INSTDOC_LoopUnitsTitle, Resources.DefaultName4466));
                         
@@ -199,7 +199,7 @@ namespace BRARINIA.ZENRELIA.Data
                         // follow the order of LoopUnits.
                         foreach (LoopUnit unit in loop.LoopUnits)
                         {
-                            if (unit.Type == BaseNodeType.PowerSupplyUnitWithIsolator4466)
+                            if (unit.Type == LoopUnit.PowerSupplyWithIsolator4466)
                             {
                                 // The cast relies on Type matching the runtime class; a mismatch
                                 // throws InvalidCastException.
@@ -229,7 +229,7 @@ namespace BRARINIA.ZENRELIA.Data
                     }
 
                     // Power supply unit, type 3366
-                    if (loop.GetNumberOfLoopUnits(BaseNodeType.PowerSupplyUnit3366) > 0)
+                    if (loop.GetNumberOfLoopUnits(LoopUnit.AddressableExternalPowerSupply3366) > 0)
                     {
                         writer.H4(string.Format(Resources.INSTDOC_LoopUnitsTitle, Resources.DefaultName3366));
                         writer.Table(Resources.GENERAL_Address,
@@ -242,7 +242,7 @@ namespace BRARINIA.ZENRELIA.Data
 
                         foreach (LoopUnit unit in loop.LoopUnits)
                         {
-                            if (unit.Type == BaseNodeType.PowerSupplyUnit3366)
+                            if (unit.Type == LoopUnit.AddressableExternalPowerSupply3366)
                             {
                                 EPS3366 unit3366 = (EPS3366)unit;
 

@@ -5,7 +5,7 @@ using System.Text;
 using System.Collections.Generic;
 
 
-using Constants = BRARINIA.ZENRELIA.Constants;
+using static BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.IO;
 using Resources = BRARINIA.ZENRELIA.Resources;
 using BRARINIA.ZENRELIA.Types;
@@ -54,7 +54,7 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					return true;
 				}
-				return (_Document.DocumentType != eDocumentType.EBL1);
+				return (_Document.DocumentType != eDocumentType.EBLOne);
 			}
 		}
 

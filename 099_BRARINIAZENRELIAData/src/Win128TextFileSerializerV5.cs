@@ -2674,7 +2674,7 @@ namespace BRARINIA.ZENRELIA.Data
 			// changes made during the upgrade do not mark the document as changed.
 			_Document.UpgradeFromWin128();
 			// Tag document as a file document
-			_Document.DocumentType = eDocumentType.File;
+			_Document.DocumentType = eDocumentType.System128;
 			// The document is unmodified
 			_Document.Modified = false;
 		}
@@ -2690,7 +2690,7 @@ namespace BRARINIA.ZENRELIA.Data
 		}
 		public eDocumentType DocumentType
 		{
-			get { return eDocumentType.File; }
+			get { return eDocumentType.System128; }
 		}
 
 

@@ -687,15 +687,15 @@ namespace BRARINIA.ZENRELIA.Data
 
             switch (BoardType)
             {
-                case IOMatrixBoard.eBoardType.mioGeneric:
+                case IOMatrixBoard.eBoardType.Generic:
                     ImportIOMatrixGeneric(IOMB, SR);
                     break;
 
-                case IOMatrixBoard.eBoardType.mioFan:
+                case IOMatrixBoard.eBoardType.FanControl:
                     ImportIOMatrixFan(IOMB, SR);
                     break;
 
-                case IOMatrixBoard.eBoardType.mioZone:
+                case IOMatrixBoard.eBoardType.ZoneControl:
                     ImportIOMatrixZone(IOMB, SR);
                     break;
             }
@@ -3273,7 +3273,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         public eDocumentType DocumentType
         {
-            get { return eDocumentType.eWin512; }
+            get { return eDocumentType.SystemG3; }
         }
 
         public void ReadFromBackup(IDocument Doc, Stream S,bool fFirstControlUnit)

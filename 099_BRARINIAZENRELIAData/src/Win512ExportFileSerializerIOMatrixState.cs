@@ -1,5 +1,4 @@
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.Creators;
 using BRARINIA.ZENRELIA.Types;
 using System;
 
@@ -119,7 +118,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             if (p == "FANCONTROL")
             {
-                Board.BoardType = IOMatrixBoard.eBoardType.FanControlModule;
+                Board.BoardType = IOMatrixBoard.eBoardType.FanControl;
             } 
         }
 

@@ -1,5 +1,4 @@
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.Creators;
 using BRARINIA.ZENRELIA.Types;
 
 namespace BRARINIA.ZENRELIA.Data

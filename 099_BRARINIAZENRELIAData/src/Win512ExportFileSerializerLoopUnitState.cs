@@ -25,19 +25,19 @@ namespace BRARINIA.ZENRELIA.Data
             switch (type)
             {
                 case "OPT_3304":
-                    return LoopUnitType.OPTICAL_SENSOR_4301;
+                    return LoopUnit.OpticalSensor4301;
                 case "AHD_3308":
-                    return LoopUnitType.ADDRESSABLE_HEAT_DETECTOR_3308;
+                    return LoopUnit.HeatSensor3308;
                 case "AMD_3316":
-                    return LoopUnitType.MULTI_DETECTOR_3316A;
+                    return LoopUnit.MultiSensor4300;
                 case "MCP_3333":
-                    return LoopUnitType.MCP_3333;
+                    return LoopUnit.ManualCallPoint3333;
                 case "IO_3361":
-                    return LoopUnitType.MODULAR_INPUT_OUTPUT_3361;
+                    return LoopUnit.IOUnit3361;
                 case "IO_3361_FAN":
-                    return LoopUnitType.MODULAR_INPUT_OUTPUT_3361_FOR_FAN_CONTROL;
+                    return LoopUnit.IOUnit3361ForFanControl;
                 case "ASI_3377":
-                    return LoopUnitType.ADDRESSABLE_SOUNDER_INTERFACE;
+                    return LoopUnit.AddressableSiren3377;
                 case "ASB_3378":
                     return 11u;
                 case "DU_2235":
@@ -47,7 +47,7 @@ namespace BRARINIA.ZENRELIA.Data
                 case "SU4_2262":
                     return uint.MaxValue;
                 case "SCI_2370":
-                    return LoopUnitType.SCI;
+                    return LoopUnit.ShortCircuitIsolator4370;
                 case "OPT_2304":
                     return 76u;
                 case "ION_2300":
@@ -155,39 +155,39 @@ namespace BRARINIA.ZENRELIA.Data
         {
             switch (p)
             {
-                case LoopUnitType.OPTICAL_SENSOR_4301:
+                case LoopUnit.OpticalSensor4301:
                     _LUReader = new OpticalSensor4301Reader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;
-                case LoopUnitType.ADDRESSABLE_HEAT_DETECTOR_3308:
+                case LoopUnit.HeatSensor3308:
                     _LUReader = new AddressableHeatDetector3308Reader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;
-                case LoopUnitType.MULTI_DETECTOR_3316A:
+                case LoopUnit.MultiSensor4300:
                     _LUReader = new MultiDetectorReader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;
-                case LoopUnitType.MCP_3333:
+                case LoopUnit.ManualCallPoint3333:
                     _LUReader = new MCP3333Reader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;
-                case LoopUnitType.MCP_4333:
+                case LoopUnit.ManualCallPointWithIsolator4433:
                     _LUReader = new MCP4333Reader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;
-                case LoopUnitType.MODULAR_INPUT_OUTPUT_3361:
+                case LoopUnit.IOUnit3361:
                     _LUReader = new IO3361Reader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;
-                case LoopUnitType.MODULAR_INPUT_OUTPUT_3361_FOR_FAN_CONTROL:
+                case LoopUnit.IOUnit3361ForFanControl:
                     _LUReader = new IO3361Reader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;
-                case LoopUnitType.SCI:
+                case LoopUnit.ShortCircuitIsolator4370:
                     _LUReader = new SCI4370Reader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;
-                case LoopUnitType.ADDRESSABLE_SOUNDER_INTERFACE:
+                case LoopUnit.AddressableSiren3377:
                     _LUReader = new ASI3377Reader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;

@@ -7,7 +7,6 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Collections;
 using BRARINIA.ZENRELIA.IO;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.UserSettings;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Compiling;

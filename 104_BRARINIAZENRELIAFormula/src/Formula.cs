@@ -50,7 +50,7 @@ namespace BRARINIA.ZENRELIA.Formula
         {
             List<LoopUnit> sortedLoopDevices = new List<LoopUnit>();
 
-            foreach (var item in loop.LoopUnits)
+            foreach (LoopUnit item in loop.LoopUnits)
             {
                 sortedLoopDevices.Add(item);
             }

@@ -191,7 +191,7 @@ namespace BRARINIA.ZENRELIA.IO
         /// Sets the table header, if no header is needed columns might be null.
         /// </summary>
         /// <param name="columns">The columns.</param>
-        public void Table(object[] columns = null)
+        public void Table(params object[] columns)
         {
             // The push must match the WriteLine below, because End() builds the closing tag from
             // this exact string.
@@ -237,7 +237,7 @@ namespace BRARINIA.ZENRELIA.IO
         /// Writes the table row.
         /// </summary>
         /// <param name="columns">The columns.</param>
-        public void TableRow(object[] columns)
+        public void TableRow(params object[] columns)
         {
             // A null array throws here after "<TR>" is already written, leaving a partial row in
             // the output.
@@ -255,7 +255,7 @@ namespace BRARINIA.ZENRELIA.IO
         /// Tables the header.
         /// </summary>
         /// <param name="columns">The columns.</param>
-        public void TableHeader(object[] columns)
+        public void TableHeader(params object[] columns)
         {
             Write("<TR>");
             foreach (var c in columns)

@@ -260,18 +260,20 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 		}
 
 		/// <summary>
-		/// Only the five pools listed here produce an OnNumberOfOutputsActivated event. Any other
-		/// pool byte is dropped.
+		/// Only the pools of activated outputs listed here produce an OnNumberOfOutputsActivated
+		/// event. Any other pool byte is dropped.
 		/// </summary>
 		private bool IsValidPool(byte p)
 		{
 			switch ((LocalDistributedPoolChangedMessage.Pools) p)
 			{
-				case LocalDistributedPoolChangedMessage.Pools.Collective1:
-				case LocalDistributedPoolChangedMessage.Pools.Collective2:
-				case LocalDistributedPoolChangedMessage.Pools.Collective3:
-				case LocalDistributedPoolChangedMessage.Pools.Collective4:
-				case LocalDistributedPoolChangedMessage.Pools.IOModule:
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_ATROutputActivatedPool:
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_ControlOutputActivatedPool:
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_VentilationOutputActivatedPool:
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_ExtinguisherOutputActivatedPool:
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_AlarmDevicesOutputActivatedPool:
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_NeutralOutputActivatedPool:
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_FTROutputActivatedPool:
 					return true;
 				default:
 					return false;
@@ -294,23 +296,27 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 		}
 
 		/// <summary>
-		/// The mapping from pool to output type is fixed. Collective1 and unknown pools both map to
-		/// NoMatter, so callers cannot tell them apart by output type.
+		/// The mapping from pool to output type is fixed: each pool of activated outputs gives its
+		/// output type; unknown pools map to NoMatter.
 		/// </summary>
 		private eOutputType PoolToOutputType(byte p)
 		{
 			switch ((LocalDistributedPoolChangedMessage.Pools) p)
 			{
-				case LocalDistributedPoolChangedMessage.Pools.Collective1:
-					return eOutputType.NoMatter;
-				case LocalDistributedPoolChangedMessage.Pools.Collective2:
-					return eOutputType.SoundingPathway;
-				case LocalDistributedPoolChangedMessage.Pools.Collective3:
-					return eOutputType.AdditionalAlarm;
-				case LocalDistributedPoolChangedMessage.Pools.Collective4:
-					return eOutputType.GeneralAlarm;
-				case LocalDistributedPoolChangedMessage.Pools.IOModule:
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_ATROutputActivatedPool:
+					return eOutputType.ATR;
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_ControlOutputActivatedPool:
+					return eOutputType.Control;
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_VentilationOutputActivatedPool:
+					return eOutputType.Ventilation;
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_ExtinguisherOutputActivatedPool:
 					return eOutputType.Extinguishing;
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_AlarmDevicesOutputActivatedPool:
+					return eOutputType.AlarmDevices;
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_NeutralOutputActivatedPool:
+					return eOutputType.Neutral;
+				case LocalDistributedPoolChangedMessage.Pools.FireConfiguration_FTROutputActivatedPool:
+					return eOutputType.FTR;
 				default:
 					return eOutputType.NoMatter;
 			}

@@ -207,7 +207,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 			{
 				// Text is filled in from the free text table before the event fires, so the
 				// message carries it to later handling.
-				tw.Text = _FreeTextHandler.GetTextData( eFreeTextType.TechnicalWarning, tw.TechnicalWarningNumber );
+				tw.Text = _FreeTextHandler.GetTextData( eFreeTextType.TechnicalWarning, tw.TechnicalWarningNumber, 0 );
 				FireOnTechnicalWarningActivated( tw );
 				return;
 			}
@@ -215,7 +215,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 			{
 				// Text is filled in from the free text table, the same as for the plain activate
 				// event above.
-				wt.Text = _FreeTextHandler.GetTextData( eFreeTextType.TechnicalWarning, wt.TechnicalWarningNumber );
+				wt.Text = _FreeTextHandler.GetTextData( eFreeTextType.TechnicalWarning, wt.TechnicalWarningNumber, 0 );
 				FireOnTechnicalWarningActivated( wt );
 				return;
 			}
@@ -709,7 +709,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 			if( msg is V2_8.TechnicalWarningActivateEvent tw )
 			{
 				// The free text is looked up before either event is raised, whichever branch runs.
-				tw.Text = _FreeTextHandler.GetTextData( eFreeTextType.TechnicalWarning, tw.TechnicalWarningNumber );
+				tw.Text = _FreeTextHandler.GetTextData( eFreeTextType.TechnicalWarning, tw.TechnicalWarningNumber, 0 );
 				// A Status of 1 raises only the serviced event. Every other status raises the
 				// activated event, never both.
 				if( tw.Status == 1 )

@@ -9,6 +9,7 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Tasks;
 using BRARINIA.ZENRELIA.Common;
 using Debug = BRARINIA.ZENRELIA.Debug;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 using Log = log4net;
 

@@ -24,6 +24,20 @@ namespace BRARINIA.ZENRELIA
         public const int WrongTypeOfControlUnit = 15;
         public const int Preparing = 16;
         public const int Waiting = 17;
+        public const int ReadyForDownload = 18;
+
+        /// <summary>The codes the differential downloaders report, by name.</summary>
+        public enum Type
+        {
+            ApplicationStarted = Restart,
+            StartingApplicationFailed = RestartTimeOut,
+            Timeout = DownloadTimeOut,
+            Abort = Aborted,
+            CouldNotDownload = ChecksumError,
+            DownloadSuccess = DownloadCompletedSuccessfully,
+            NoReplyFromControlUnit = DownloadEvent.NoReplyFromControlUnit,
+            UnitReadyForDownloadInformation = ReadyForDownload
+        }
 
         public int ControlUnit;
         public int Code;
@@ -42,6 +56,10 @@ namespace BRARINIA.ZENRELIA
             Code = c;
             Message = m;
             ControlUnit = CU;
+        }
+
+        public DownloadEvent(Type t, string m, int CU = -1) : this((int)t, m, CU)
+        {
         }
     }
 }

@@ -13,6 +13,17 @@ namespace BRARINIA.ZENRELIA
 {
     public class SSDDownloader : Task
     {
+        // The codes of the events and the result this task reports (DownloadEvent).
+        protected const int TASK_STARTED = DownloadEvent.DownloadStart;
+        protected const int TASK_DOWNLOAD_TIMEOUT = DownloadEvent.DownloadTimeOut;
+        protected const int TASK_ABORTED = DownloadEvent.Aborted;
+        protected const int TASK_NOREPLY = DownloadEvent.NoReplyFromControlUnit;
+        protected const int TASK_COMPLETED = DownloadEvent.DownloadCompletedSuccessfully;
+        protected const int TASK_ENDDATA_CHECKSUM_ERROR = DownloadEvent.ChecksumError;
+        protected const int TASK_READY_FOR_DOWNLOAD = DownloadEvent.ReadyForDownload;
+        protected const int TASK_APPLICATION_STARTED = DownloadEvent.Restart;
+        protected const int TASK_APPLICATION_NOT_STARTED = DownloadEvent.RestartTimeOut;
+
         protected bool ReadyForDownload;
         protected bool AppSleeping;
         protected bool GotEndSSDDataReply;

@@ -46,15 +46,15 @@ namespace BRARINIA.ZENRELIA
             // Create a html file
             HTMLStreamWriter HTML = new HTMLStreamWriter(new FileStream(FilePath, FileMode.Create));
 
-            HTML.Start(Resources.Resources.EVENTLOG_Title);
-            HTML.WriteLine("<H1>" + Resources.Resources.EVENTLOG_Title + "</H1>");
+            HTML.Start(Resources.EVENTLOG_Title);
+            HTML.WriteLine("<H1>" + Resources.EVENTLOG_Title + "</H1>");
             // Write alarm events to html file
-            HTML.WriteLine("<H2>" + Resources.Resources.EVENTLOG_AlarmEvents + "</H2>");
+            HTML.WriteLine("<H2>" + Resources.EVENTLOG_AlarmEvents + "</H2>");
             HTML.WriteLine("<TABLE>");
             HTML.WriteLine(string.Format("<tr>\r\n                    <th>{0}</th>\r\n                    <th>{1}</th>\r\n                    <th>{2}</th></tr>",
-                Resources.Resources.EVENTLOG_No,
-                Resources.Resources.EVENTLOG_Time,
-                Resources.Resources.EVENTLOG_Event));
+                Resources.EVENTLOG_No,
+                Resources.EVENTLOG_Time,
+                Resources.EVENTLOG_Event));
 
             // Row numbers start at 0 and restart at 0 for each table.
             int i = 0;
@@ -74,12 +74,12 @@ namespace BRARINIA.ZENRELIA
             if (Log2 != null)
             {
                 // Write interlocking events to html file
-                HTML.WriteLine("<H2>" + Resources.Resources.EVENTLOG_InterlockingEvents + "</H2>");
+                HTML.WriteLine("<H2>" + Resources.EVENTLOG_InterlockingEvents + "</H2>");
                 HTML.WriteLine("<TABLE>");
                 HTML.WriteLine(string.Format("<tr>\r\n                    <th>{0}</th>\r\n                    <th>{1}</th>\r\n                    <th>{2}</th></tr>",
-                    Resources.Resources.EVENTLOG_No,
-                    Resources.Resources.EVENTLOG_Time,
-                    Resources.Resources.EVENTLOG_Event));
+                    Resources.EVENTLOG_No,
+                    Resources.EVENTLOG_Time,
+                    Resources.EVENTLOG_Event));
 
                 // The counter is reset so this table numbers its rows from 0 again.
                 i = 0;
@@ -94,12 +94,12 @@ namespace BRARINIA.ZENRELIA
             }
 
             // Write general events to html file
-            HTML.WriteLine("<H2>" + Resources.Resources.EVENTLOG_GeneralEvents + "</H2>");
+            HTML.WriteLine("<H2>" + Resources.EVENTLOG_GeneralEvents + "</H2>");
             HTML.WriteLine("<TABLE>");
             HTML.WriteLine(string.Format("<tr>\r\n                    <th>{0}</th>\r\n                    <th>{1}</th>\r\n                    <th>{2}</th></tr>",
-                Resources.Resources.EVENTLOG_No,
-                Resources.Resources.EVENTLOG_Time,
-                Resources.Resources.EVENTLOG_Event));
+                Resources.EVENTLOG_No,
+                Resources.EVENTLOG_Time,
+                Resources.EVENTLOG_Event));
 
             // Reset again so the general events table also starts at 0.
             i = 0;
@@ -119,7 +119,7 @@ namespace BRARINIA.ZENRELIA
             // EVENTLOG_FooterRow1 must hold placeholders {0} and {1}, or string.Format throws
             // FormatException; the time is taken when the footer is written, not when the events
             // were read.
-            HTML.WriteLine(string.Format(Resources.Resources.EVENTLOG_FooterRow1, "EBLWin 3.7.0", DateTime.Now.ToShortDateString() + "&nbsp;" + DateTime.Now.ToShortTimeString()) + "</p>");
+            HTML.WriteLine(string.Format(Resources.EVENTLOG_FooterRow1, "EBLWin 3.7.0", DateTime.Now.ToShortDateString() + "&nbsp;" + DateTime.Now.ToShortTimeString()) + "</p>");
             HTML.WriteLine("   <p class=\"SMALLPARA\">");
             HTML.WriteLine("<a href=\"http://www.contoso-alarm.example\">Contoso Alarm Systems Ltd</a>");
             HTML.WriteLine("</p>");
@@ -148,14 +148,14 @@ namespace BRARINIA.ZENRELIA
             // Create a html file
             HTMLStreamWriter HTML = new HTMLStreamWriter(new FileStream(FilePath, FileMode.Create));
 
-            HTML.Start(Resources.Resources.EMEXEventLog);
-            HTML.WriteLine("<H1>" + Resources.Resources.EMEXEventLog + "</H1>");
+            HTML.Start(Resources.EMEXEventLog);
+            HTML.WriteLine("<H1>" + Resources.EMEXEventLog + "</H1>");
             // Write the events to html file
             HTML.WriteLine("<TABLE>");
             HTML.WriteLine(string.Format("<tr>\r\n                    <th>{0}</th>\r\n                    <th>{1}</th>\r\n                    <th>{2}</th></tr>",
-                Resources.Resources.EVENTLOG_No,
-                Resources.Resources.EVENTLOG_Time,
-                Resources.Resources.EVENTLOG_Event));
+                Resources.EVENTLOG_No,
+                Resources.EVENTLOG_Time,
+                Resources.EVENTLOG_Event));
             
             // Numbering starts at 0, as in Save.
             int i = 0;
@@ -171,7 +171,7 @@ namespace BRARINIA.ZENRELIA
             // Write the footer of the HTML document
             HTML.WriteLine("<HR>");
             HTML.WriteLine("   <p class=\"SMALLPARA\">");
-            HTML.WriteLine(string.Format(Resources.Resources.EVENTLOG_FooterRow1, "EBLWin 3.7.0", DateTime.Now.ToShortDateString() + "&nbsp;" + DateTime.Now.ToShortTimeString()) + "</p>");
+            HTML.WriteLine(string.Format(Resources.EVENTLOG_FooterRow1, "EBLWin 3.7.0", DateTime.Now.ToShortDateString() + "&nbsp;" + DateTime.Now.ToShortTimeString()) + "</p>");
             HTML.WriteLine("   <p class=\"SMALLPARA\">");
             HTML.WriteLine("<a href=\"http://www.contoso-alarm.example\">Contoso Alarm Systems Ltd</a>");
             HTML.WriteLine("</p>");

@@ -320,40 +320,40 @@ namespace BRARINIA.ZENRELIA
                     if (UploadReady)
                     {
                         // Upload completed
-                        UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.Completed));
-                        TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.Completed));
+                        UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.Completed, "Completed"));
+                        TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.Completed, "Completed"));
                     }
                     else if (TimedOut)
                     {
                         // Upload interrupted because of timed out
-                        UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.TimedOut));
-                        TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.TimedOut));
+                        UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.TimedOut, "TimedOut"));
+                        TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.TimedOut, "TimedOut"));
                     }
                     else if (ShouldStop)
                     {
                         // Upload aborted by the user
-                        UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.Aborted));
-                        TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.Aborted));
+                        UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.Aborted, "Aborted"));
+                        TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.Aborted, "Aborted"));
                     }
                     else if (UploadRefused)
                     {
                         // Upload interrupted because of system failure
-                        UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.UploadRefused));
-                        TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.UploadRefused));
+                        UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.UploadRefused, "UploadRefused"));
+                        TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.UploadRefused, "UploadRefused"));
                     }
 
                 }
                 else if (BlankSSD)
                 {
                     // Upload interrupted because of blank ssd
-                    UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.BlankSSD));
-                    TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.BlankSSD));
+                    UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.BlankSSD, "BlankSSD"));
+                    TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.BlankSSD, "BlankSSD"));
                 }
                 else
                 {
                     // Upload interrupted because of timed out
-                    UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.TimedOut));
-                    TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.TimedOut));
+                    UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.TimedOut, "TimedOut"));
+                    TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.TimedOut, "TimedOut"));
                 }
             }
             catch (Exception E)

@@ -1,8 +1,7 @@
 using System;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.SSD.ISSD;
-using BRARINIA.ZENRELIA.SSD.V2_3_0;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V3_5_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using Debug = BRARINIA.ZENRELIA.Debug;

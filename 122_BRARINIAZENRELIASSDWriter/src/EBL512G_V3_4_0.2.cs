@@ -9,6 +9,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter
     using System.Collections.Generic;
     using BRARINIA.ZENRELIA.SSD.V3_4_0;
     using BRARINIA.ZENRELIA.Compiling;
+    using ClassicAlgorithm = BRARINIA.ZENRELIA.Data.Units.ClassicAlgorithm;
+    using CombinedDecisionAlgorithm = BRARINIA.ZENRELIA.Data.Units.CombinedDecisionAlgorithm;
+    using DiffFixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.DiffFixedAlgorithm;
+    using FixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.FixedAlgorithm;
+    using SmokeAlgorithm = BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm;
+    using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 
     public partial class EBL512G_V3_4_0 : ISSDWriter
     {

@@ -7,7 +7,7 @@ using BRARINIA.ZENRELIA.Types;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.Compiling;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using V3_4_0 = BRARINIA.ZENRELIA.SSD.V3_4_0;
 
 

@@ -7,6 +7,8 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using Formula = BRARINIA.ZENRELIA.Formula.Formula;
+using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_5_0.LoopUnit;
+using TechnicalWarning = BRARINIA.ZENRELIA.Data.Units.TechnicalWarning;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

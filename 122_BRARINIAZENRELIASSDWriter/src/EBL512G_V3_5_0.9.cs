@@ -8,13 +8,17 @@ using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.ISSDWriter;
-using BRARINIA.ZENRELIA.Data.FourZone;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_5_0;
-using BRARINIA.ZENRELIA.Debug.Exceptions.Compiling;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.Compiling.Consumption;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using NationalHoliday = BRARINIA.ZENRELIA.SSD.V3_5_0.NationalHoliday;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {
@@ -331,19 +335,19 @@ namespace BRARINIA.ZENRELIA.SSDWriter
       // other level leaves the access fields unchanged.
       switch (user.AccessLevel)
       {
-        case UserData.AccessType.Administrator:
+        case UserData.AccessType.InformationOnly:
           ssduser.Access1 = _AccessCodes[0];
           ssduser.Access2 = _AccessCodes[1];
           ssduser.Access3 = _AccessCodes[2];
           break;
 
-        case UserData.AccessType.OperateAndReset:
+        case UserData.AccessType.BuildingOfficer:
           ssduser.Access1 = _AccessCodes[3];
           ssduser.Access2 = _AccessCodes[4];
           ssduser.Access3 = _AccessCodes[5];
           break;
 
-        case UserData.AccessType.Operate:
+        case UserData.AccessType.ServicePersonnel:
           ssduser.Access1 = _AccessCodes[6];
           ssduser.Access2 = _AccessCodes[7];
           ssduser.Access3 = _AccessCodes[8];

@@ -13,6 +13,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter {
     using BRARINIA.ZENRELIA.Formula;
     using BRARINIA.ZENRELIA.SSD;
     using BRARINIA.ZENRELIA.Compiling;
+    using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
 
     public partial class EBL512G_V3_6_0 : ISSDWriter {
         #region Public Functions

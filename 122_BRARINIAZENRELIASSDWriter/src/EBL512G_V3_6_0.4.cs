@@ -6,11 +6,12 @@ using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V3_6_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_6_0.LoopUnit;
+using TechnicalWarning = BRARINIA.ZENRELIA.Data.Units.TechnicalWarning;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

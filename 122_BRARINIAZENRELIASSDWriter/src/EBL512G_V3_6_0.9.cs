@@ -8,6 +8,11 @@ using System.Collections;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.SSD.V3_6_0;
 using System.ComponentModel;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {
@@ -303,17 +308,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // access level not listed here leaves Access1, Access2 and Access3 unchanged.
             switch (user.AccessLevel)
             {
-                case UserData.AccessType.Technician:
+                case UserData.AccessType.InformationOnly:
                     ssduser.Access1 = _AccessCodes[0];
                     ssduser.Access2 = _AccessCodes[1];
                     ssduser.Access3 = _AccessCodes[2];
                     break;
-                case UserData.AccessType.Maintenance:
+                case UserData.AccessType.BuildingOfficer:
                     ssduser.Access1 = _AccessCodes[3];
                     ssduser.Access2 = _AccessCodes[4];
                     ssduser.Access3 = _AccessCodes[5];
                     break;
-                case UserData.AccessType.User:
+                case UserData.AccessType.ServicePersonnel:
                     ssduser.Access1 = _AccessCodes[6];
                     ssduser.Access2 = _AccessCodes[7];
                     ssduser.Access3 = _AccessCodes[8];

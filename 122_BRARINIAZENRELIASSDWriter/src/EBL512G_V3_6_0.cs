@@ -9,12 +9,22 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.Constants.UnitConstants;
 using System.Diagnostics;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.SSD.V3_6_0;
 using BRARINIA.ZENRELIA.Formula;
+using OutputSignalPeriod = BRARINIA.ZENRELIA.Data.Units.OutputSignalPeriod;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using Algorithm = BRARINIA.ZENRELIA.Data.Units.Algorithm;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using ExpansionBoard = BRARINIA.ZENRELIA.Data.Units.ExpansionBoard;
+using ExternalFault = BRARINIA.ZENRELIA.Data.Units.ExternalFault;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using NationalHoliday = BRARINIA.ZENRELIA.Data.Units.NationalHoliday;
+using TechnicalWarning = BRARINIA.ZENRELIA.Data.Units.TechnicalWarning;
 
 namespace BRARINIA.ZENRELIA.SSDWriter {
     public partial class EBL512G_V3_6_0 : ISSDWriter {

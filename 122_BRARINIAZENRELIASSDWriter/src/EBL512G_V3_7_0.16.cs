@@ -2,7 +2,6 @@ using System;
 
 using BRARINIA.ZENRELIA.Data;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.Data.Interfeys.EBL;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_7_0;
 using BRARINIA.ZENRELIA.Data.Units;

@@ -5,10 +5,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter
     using BRARINIA.ZENRELIA.Data.Units;
     using BRARINIA.ZENRELIA.Types;
     using BRARINIA.ZENRELIA.Compiling;
-    using BRARINIA.ZENRELIA.Compiling.Details;
     using BRARINIA.ZENRELIA.Common;
     using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
     using System;
+    using Loop = BRARINIA.ZENRELIA.SSD.V3_7_0.Loop;
+    using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_7_0.LoopUnit;
 
     /// <summary>
     /// EBL512G_V3_7_0
@@ -20,7 +21,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// Places one loop unit into ssdloop. The slot is chosen by each Put method from the unit's
         /// Id, and ssdloop is passed by ref so the writes reach the caller's struct.
         /// </summary>
-        protected void PutLoopUnit(LoopUnit LU, ref Loop ssdloop)
+        protected void PutLoopUnit(Data.Units.LoopUnit LU, ref Loop ssdloop)
         {
             // SetSubLoop runs before the type switch, so every unit gets its sub-loop set,
             // including types the switch does not handle.
@@ -30,75 +31,75 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // For an unhandled type, no slot in ssdloop.LoopUnits is written here.
                 default:
                     return;
-                case LoopUnitsTypes.DalrinorPowerSupply1204: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
                 // All four Dalrinor I/O types go to one method, which switches on the type again to
                 // choose the record layout.
-                case LoopUnitsTypes.DalrinorInput4: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.DalrinorInput3Output1: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.DalrinorInput2Output2: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.DalrinorInput1Output3: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.DalrinorKeyLED5: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.DalrinorKeyLED6: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.DalrinorKeyLED7: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.DalrinorKeyLED8: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.EightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.Repeater4585: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.OutputUnit4471: PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.IOUnit4460: PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.ExitLight: PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.OPT4301: PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.COMultiDetector: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AMD4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AMD4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.OPT4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.OPT4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.OPT5401i: PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.ADB2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AHD3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AMD4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.MCP3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.ZI12821: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.MultiIO3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.MultiIO4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.IOUnit4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1200: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1201: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1202: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1203: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.GenericEightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.Repeater4585: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OutputUnit4471: PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4460: PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ExitLight: PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OpticalSensor4301: PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AnalogMultiDetector4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OPT4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OPT5401i: PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableDetectorBase2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.HeatSensor3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.MultiSensor4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ManualCallPoint3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ZoneInterface2821: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
                 // These two cases use a direct cast, which throws InvalidCastException if LU is
                 // not of that class. The other cases use as, which gives null on a mismatch.
-                case LoopUnitsTypes.MultiIO3361ForFanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.MultiIO4461ForFanControl: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.SU2_3364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.SU2_4464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.EPS3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.EPS4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.ASI3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.ASI4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.VisualAlarmDevice4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.VisualAlarmDeviceWithSiren4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.SirenWithIsolator4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.ASB4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.ASB3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.ASB3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.SCI4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.SCI4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.SCI4415AAFC: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.WirelessAlarmAcknowledgeFacilityControl: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AddressableBaseStationForWirelessUnits4610: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.WirelessSmokeDetector: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.VisualAlarmDevice4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.LI4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.MCP2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.MCP4333: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AHD2340: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.ION2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.OPT2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.WirelessManualCallPoint: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.VisualAlarmDevice4483: PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.AMD5400i: PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.WirelessBaseStation4630: PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits); break;
-                case LoopUnitsTypes.WirelessMultiDetector: PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSiren3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OutputUnit4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OutputUnit4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.SirenWithIsolator4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSounderBase4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSounderBase3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSounderBase3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnitAAFC: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessLAAU4645: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessBaseStation: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessSmokeDetector: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.VisualAlarmDevice4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.LI4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ManualCallPoint2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.HeatDetector2340_2341: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.SmokeDetector2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.SmokeDetector2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessManualCallPoint: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.VAD4483: PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AMD5400i: PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessBaseStation4630: PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessMultiDetector4621: PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits); break;
             }
         }
 
@@ -111,10 +112,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 default:
                     return;
-                case LoopUnitsTypes.DalrinorInput4:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     // This type uses the EightIndex layout and not the DalrinorIOUnit layout. The
                     // sequence number goes into Index3 as a ushort.
-                    ssdlu[LU.Id].Type = SSDLoopUnitType.DalrinorInput4;
+                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.DalrinorOneSupervisedInputOneOutput1200;
                     // The address stored is the slot index itself, narrowed to ushort.
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     // Inputs and Outputs must each hold at least one entry, or the index throws.
@@ -122,8 +123,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber;
                     break;
-                case LoopUnitsTypes.DalrinorInput3Output1:
-                    ssdlu[LU.Id].Type = SSDLoopUnitType.Brook3Inputs1Output;
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
+                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.DalrinorFourSupervisedInputFourSupervisedOutput1201;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     // In this layout, inputs 0 to 3 go into InputOutput1 to 4 and outputs 0 to 3
                     // go into InputOutput5 to 8. Inputs and Outputs must each hold at least four
@@ -140,8 +141,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
                     break;
-                case LoopUnitsTypes.DalrinorInput2Output2:
-                    ssdlu[LU.Id].Type = SSDLoopUnitType.Brook2Inputs2Outputs;
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
+                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.DalrinorFourSupervisedInputFourOutput1202;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     // Same field order as the previous case. Inputs and Outputs must each hold at
                     // least four entries.
@@ -155,8 +156,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;                    
                     break;
-                case LoopUnitsTypes.DalrinorInput1Output3:
-                    ssdlu[LU.Id].Type = SSDLoopUnitType.Brook1Inputs3Outputs;
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
+                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.DalrinorEightInputEightOutput1203;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     // All eight fields of the first slot take inputs 0 to 7. Outputs 0 to 7 go to
                     // the next slot, so Inputs and Outputs must each hold at least eight entries.

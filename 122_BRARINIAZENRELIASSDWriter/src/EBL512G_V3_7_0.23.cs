@@ -18,6 +18,7 @@ using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 using EBLSystem = BRARINIA.ZENRELIA.SSD.V3_7_0.EBLSystem;
 using ControlExpression = BRARINIA.ZENRELIA.SSD.V3_7_0.ControlExpression;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

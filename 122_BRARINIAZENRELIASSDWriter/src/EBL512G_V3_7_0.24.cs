@@ -9,6 +9,11 @@ using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_7_0;
 using BRARINIA.ZENRELIA.Data.Units;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using NationalHoliday = BRARINIA.ZENRELIA.Data.Units.NationalHoliday;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {
@@ -313,7 +318,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         protected void PutNetworkRingOrder(String order, ref Byte[] ssd)
         {
-            List<int> l = BRARINIA.ZENRELIA.Common.Tools.GetIntsFromString(order);
+            List<int> l = BRARINIA.ZENRELIA.Common.Tools.Tools.GetIntsFromString(order);
             // Every one of the 30 slots is set to 0xFF first, so positions not given in the order
             // string read as empty.
             for (int i = 0; i < 30; i++)
@@ -384,17 +389,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // Access levels not listed here leave Access1 to Access3 as they were.
             switch (user.AccessLevel)
             {
-                case UserData.AccessType.Administrator:
+                case UserData.AccessType.InformationOnly:
                     ssduser.Access1 = _AccessCodes[0];
                     ssduser.Access2 = _AccessCodes[1];
                     ssduser.Access3 = _AccessCodes[2];
                     break;
-                case UserData.AccessType.Commisioning:
+                case UserData.AccessType.BuildingOfficer:
                     ssduser.Access1 = _AccessCodes[3];
                     ssduser.Access2 = _AccessCodes[4];
                     ssduser.Access3 = _AccessCodes[5];
                     break;
-                case UserData.AccessType.Maintenance:
+                case UserData.AccessType.ServicePersonnel:
                     ssduser.Access1 = _AccessCodes[6];
                     ssduser.Access2 = _AccessCodes[7];
                     ssduser.Access3 = _AccessCodes[8];

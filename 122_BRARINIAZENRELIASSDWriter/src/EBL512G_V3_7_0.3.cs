@@ -3,7 +3,6 @@ using System;
 using BRARINIA.ZENRELIA.Compiling;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data;
-using BRARINIA.ZENRELIA.Data.LogicElements;
 
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;

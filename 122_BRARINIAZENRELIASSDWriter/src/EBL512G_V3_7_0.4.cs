@@ -11,6 +11,7 @@ using BRARINIA.ZENRELIA.Types;
 using Constants = BRARINIA.ZENRELIA.Constants;
 
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_7_0.LoopUnit;
+using TechnicalWarning = BRARINIA.ZENRELIA.Data.Units.TechnicalWarning;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

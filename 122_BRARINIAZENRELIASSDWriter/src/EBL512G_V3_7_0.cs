@@ -11,6 +11,7 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 using System.Resources;
 using System.Runtime.CompilerServices;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

@@ -9,6 +9,7 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Types;
 using Constants = BRARINIA.ZENRELIA.Constants;
+using TechnicalWarning = BRARINIA.ZENRELIA.Data.Units.TechnicalWarning;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

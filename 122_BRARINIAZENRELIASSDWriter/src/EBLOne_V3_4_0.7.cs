@@ -1,7 +1,6 @@
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.StructConverter;
 using BRARINIA.ZENRELIA.SSDWriter;
 
 using Debug = BRARINIA.ZENRELIA.Debug;

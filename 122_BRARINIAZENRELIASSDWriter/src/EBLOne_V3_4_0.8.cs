@@ -4,7 +4,6 @@ using System.IO;
 
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Utils;
 using BRARINIA.ZENRELIA.Types;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using Debug = BRARINIA.ZENRELIA.Debug;
@@ -12,13 +11,18 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V3_4_0;
 
 using static BRARINIA.ZENRELIA.Constants.EBLOneUtils;
 using static BRARINIA.ZENRELIA.Constants.Conversion;
 using static BRARINIA.ZENRELIA.Constants.NfpaConstants;
 using static BRARINIA.ZENRELIA.Constants.Constants;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using EBLSystem = BRARINIA.ZENRELIA.Data.Units.EBLSystem;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
 
 namespace BRARINIA.ZENRELIA.SSDWriter

@@ -15,6 +15,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 	using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 	using SSD_V3_4_0 = BRARINIA.ZENRELIA.SSD.V3_4_0;
+	using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+	using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+	using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+	using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+	using NationalHoliday = BRARINIA.ZENRELIA.Data.Units.NationalHoliday;
+	using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
 
 	public partial class EBLOne_V3_4_0 : ISSDWriter
 	{
@@ -335,17 +341,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 			// leave the access fields unchanged.
 			switch (user.AccessLevel)
 			{
-				case BRARINIA.ZENRELIA.Data.UserData.AccessType.manager:
+				case BRARINIA.ZENRELIA.Data.UserData.AccessType.InformationOnly:
 					ssduser.Access1 = _AccessCodes[0];
 					ssduser.Access2 = _AccessCodes[1];
 					ssduser.Access3 = _AccessCodes[2];
 					break;
-				case BRARINIA.ZENRELIA.Data.UserData.AccessType.commissioningEngineer:
+				case BRARINIA.ZENRELIA.Data.UserData.AccessType.BuildingOfficer:
 					ssduser.Access1 = _AccessCodes[3];
 					ssduser.Access2 = _AccessCodes[4];
 					ssduser.Access3 = _AccessCodes[5];
 					break;
-				case BRARINIA.ZENRELIA.Data.UserData.AccessType.servicer:
+				case BRARINIA.ZENRELIA.Data.UserData.AccessType.ServicePersonnel:
 					ssduser.Access1 = _AccessCodes[6];
 					ssduser.Access2 = _AccessCodes[7];
 					ssduser.Access3 = _AccessCodes[8];

@@ -1,3 +1,4 @@
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 namespace BRARINIA.ZENRELIA.SSDWriter
 {
     using BRARINIA.ZENRELIA.Common;
@@ -15,6 +16,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter
     using ExternalFault = BRARINIA.ZENRELIA.Data.Units.ExternalFault;
     using TechnicalWarning = BRARINIA.ZENRELIA.Data.Units.TechnicalWarning;
     using NationalHoliday = BRARINIA.ZENRELIA.Data.Units.NationalHoliday;
+    using OutputSignalPeriod = BRARINIA.ZENRELIA.Data.Units.OutputSignalPeriod;
+    using Algorithm = BRARINIA.ZENRELIA.Data.Units.Algorithm;
+    using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+    using ExpansionBoard = BRARINIA.ZENRELIA.Data.Units.ExpansionBoard;
+    using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+    using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
     public partial class EBLOne_V3_4_0 : ISSDWriter
     {

@@ -14,7 +14,13 @@ using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.SSD.V3_5_0;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using NationalHoliday = BRARINIA.ZENRELIA.Data.Units.NationalHoliday;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {
@@ -386,17 +392,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // unchanged.
             switch (user.AccessLevel)
             {
-                case UserData.AccessType.Level1:
+                case UserData.AccessType.InformationOnly:
                     ssduser.Access1 = _AccessCodes[0];
                     ssduser.Access2 = _AccessCodes[1];
                     ssduser.Access3 = _AccessCodes[2];
                     break;
-                case UserData.AccessType.Level2:
+                case UserData.AccessType.BuildingOfficer:
                     ssduser.Access1 = _AccessCodes[3];
                     ssduser.Access2 = _AccessCodes[4];
                     ssduser.Access3 = _AccessCodes[5];
                     break;
-                case UserData.AccessType.Level3:
+                case UserData.AccessType.ServicePersonnel:
                     ssduser.Access1 = _AccessCodes[6];
                     ssduser.Access2 = _AccessCodes[7];
                     ssduser.Access3 = _AccessCodes[8];

@@ -16,6 +16,10 @@ using Algorithm = BRARINIA.ZENRELIA.Data.Units.Algorithm;
 using OutputSignalPeriod = BRARINIA.ZENRELIA.Data.Units.OutputSignalPeriod;
 using SSDAlgorithm = BRARINIA.ZENRELIA.SSD.V3_6_0.Algorithm;
 using SSDOutputSignalPeriod = BRARINIA.ZENRELIA.SSD.V3_6_0.OutputSignalPeriod;
+using ClassicAlgorithm = BRARINIA.ZENRELIA.Data.Units.ClassicAlgorithm;
+using DiffFixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.DiffFixedAlgorithm;
+using FixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.FixedAlgorithm;
+using SmokeAlgorithm = BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

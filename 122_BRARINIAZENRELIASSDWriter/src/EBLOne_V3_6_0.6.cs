@@ -10,6 +10,7 @@ using Debug = BRARINIA.ZENRELIA.Debug;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.Common;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

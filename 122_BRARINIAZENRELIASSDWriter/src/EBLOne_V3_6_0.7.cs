@@ -12,7 +12,7 @@ using BRARINIA.ZENRELIA.Formula;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {
-    public partial class EBLOne_V3_6_0 : ISSDWriter.ISSDWriter
+    public partial class EBLOne_V3_6_0 : ISSDWriter
     {
         // Helpers
         private void PutInputOutput( EBLObject ob, ref SSD.V3_6_0.InputOutput io )

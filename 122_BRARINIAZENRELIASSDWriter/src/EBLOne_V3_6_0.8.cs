@@ -8,6 +8,12 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_6_0;
 using BRARINIA.ZENRELIA.Common;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using NationalHoliday = BRARINIA.ZENRELIA.Data.Units.NationalHoliday;
 
 
 namespace BRARINIA.ZENRELIA.SSDWriter
@@ -337,15 +343,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter
       // leaves the access fields as they were.
       switch (user.AccessLevel)
       {
-        case UserData.AccessType.Administrator: ssduser.Access1 = _AccessCodes[0];
+        case UserData.AccessType.InformationOnly: ssduser.Access1 = _AccessCodes[0];
           ssduser.Access2 = _AccessCodes[1];
           ssduser.Access3 = _AccessCodes[2];
           break;
-        case UserData.AccessType.Service: ssduser.Access1 = _AccessCodes[3];
+        case UserData.AccessType.BuildingOfficer: ssduser.Access1 = _AccessCodes[3];
           ssduser.Access2 = _AccessCodes[4];
           ssduser.Access3 = _AccessCodes[5];
           break;
-        case UserData.AccessType.User: ssduser.Access1 = _AccessCodes[6];
+        case UserData.AccessType.ServicePersonnel: ssduser.Access1 = _AccessCodes[6];
           ssduser.Access2 = _AccessCodes[7];
           ssduser.Access3 = _AccessCodes[8];
           break;

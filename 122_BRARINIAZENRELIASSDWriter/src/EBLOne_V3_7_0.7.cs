@@ -7,6 +7,7 @@ using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using ImageMagick;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

@@ -10,8 +10,7 @@ using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.Formula.EBL512G3;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.SSD.ISSD;
-using BRARINIA.ZENRELIA.SSDWriter.Compiling;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V3_7_0;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
@@ -20,6 +19,13 @@ using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 using ExternalFault = BRARINIA.ZENRELIA.Data.Units.ExternalFault;
 using TechnicalWarning = BRARINIA.ZENRELIA.Data.Units.TechnicalWarning;
 using NationalHoliday = BRARINIA.ZENRELIA.Data.Units.NationalHoliday;
+using OutputSignalPeriod = BRARINIA.ZENRELIA.Data.Units.OutputSignalPeriod;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
+using Algorithm = BRARINIA.ZENRELIA.Data.Units.Algorithm;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using ExpansionBoard = BRARINIA.ZENRELIA.Data.Units.ExpansionBoard;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {

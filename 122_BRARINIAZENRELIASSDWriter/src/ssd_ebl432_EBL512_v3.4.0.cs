@@ -16,6 +16,7 @@ using CSSDWriter_EBL432_EBL512_v3_4_0 = BRARINIA.ZENRELIA.SSDWriter.EBL512G_V3_4
 using BRARINIA.ZENRELIA.SSDWriter;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Common;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {
@@ -327,17 +328,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // An unlisted level leaves the existing Access fields unchanged.
             switch (user.AccessLevel)
             {
-                case BRARINIA.ZENRELIA.Data.UserData.AccessType.Technician:
+                case BRARINIA.ZENRELIA.Data.UserData.AccessType.InformationOnly:
                     ssduser.Access1 = _AccessCodes[0];
                     ssduser.Access2 = _AccessCodes[1];
                     ssduser.Access3 = _AccessCodes[2];
                     break;
-                case BRARINIA.ZENRELIA.Data.UserData.AccessType.Engineer:
+                case BRARINIA.ZENRELIA.Data.UserData.AccessType.BuildingOfficer:
                     ssduser.Access1 = _AccessCodes[3];
                     ssduser.Access2 = _AccessCodes[4];
                     ssduser.Access3 = _AccessCodes[5];
                     break;
-                case BRARINIA.ZENRELIA.Data.UserData.AccessType.Administrator:
+                case BRARINIA.ZENRELIA.Data.UserData.AccessType.ServicePersonnel:
                     ssduser.Access1 = _AccessCodes[6];
                     ssduser.Access2 = _AccessCodes[7];
                     ssduser.Access3 = _AccessCodes[8];

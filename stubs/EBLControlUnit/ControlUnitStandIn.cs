@@ -2,7 +2,8 @@
 // unit can't be had). It listens on 127.0.0.1, speaks the EBLnet text lines (hex frames, one a
 // line), states its protocol version, challenges the client for its licence key and checks the
 // answer (SHA-1 of key and challenge), answers the requests a client sends and raises the events a
-// caller asks for. The frames are built and read with the G3 message classes.
+// caller asks for. It keeps the memories (SSD images) that downloads write and uploads read back.
+// The frames are built and read with the G3 message classes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,6 +46,20 @@ namespace EBLControlUnit
         public uint SerialNumber { get; set; } = 4711;
 
         public ushort MaxNoOfLoopUnits { get; set; } = 512;
+
+        /// <summary>The SSD version the unit states in its system information (3.7.0).</summary>
+        public ushort SSDVersion { get; set; } = 370;
+
+        /// <summary>The checksum of its SSD the unit states in its system information.</summary>
+        public ushort SSDChecksum { get; set; }
+
+        /// <summary>How long the unit takes to start its application again after a download.</summary>
+        public int RestartTime { get; set; } = 3000;
+
+        /// <summary>The unit's memories by type, as downloads have written them (16-byte blocks).</summary>
+        public Dictionary<eMemoryType, byte[]> Memory { get; } = new Dictionary<eMemoryType, byte[]>();
+
+        private byte[] _Download;
 
         /// <summary>
         /// The units on each loop (key: loop number) as the check loop command reads them: byte n
@@ -219,7 +234,7 @@ namespace EBLControlUnit
             }
             else if (M is SystemInformationRequest && M.GetControlUnitParameter() == ControlUnit)
             {
-                Send(new SystemInformationReply(ControlUnit, DateTime.Now, false, ControlUnit, MajorVersion, MinorVersion, 0, 0, 0, 0, 0, MaxNoOfLoopUnits, 0, 0, 0));
+                Send(new SystemInformationReply(ControlUnit, DateTime.Now, false, ControlUnit, MajorVersion, MinorVersion, 0, 0, SSDVersion, 0, 0, MaxNoOfLoopUnits, SSDChecksum, 0, 0));
             }
             else if (M is GetSerialNumberRequest && M.GetControlUnitParameter() == ControlUnit)
             {
@@ -229,6 +244,67 @@ namespace EBLControlUnit
             {
                 CheckLoop(request.Loop, Loops[request.Loop]);
             }
+            else if (M is ControlUnitMessage && M.GetControlUnitParameter() == ControlUnit)
+            {
+                AnswerSSD(M);
+            }
+        }
+
+        /// <summary>
+        /// The download of an SSD (sleep, prepare, data and packed data blocks, end, restart) and
+        /// its upload (the memory's blocks, then the end request).
+        /// </summary>
+        private void AnswerSSD(IMessage M)
+        {
+            if (M is GoSleepRequest)
+            {
+                Send(new ApplicationSleepingMessage(ControlUnit));
+            }
+            else if (M is PrepareSSDDownloadRequest prepare)
+            {
+                // The blocks sent overwrite the memory's image: a differential download sends only
+                // the changed ones.
+                _Download = Memory.TryGetValue(prepare.SSDMemory, out byte[] current) ? (byte[])current.Clone() : new byte[0];
+                Send(new ReadyForDownloadReply(ControlUnit, prepare.SSDMemory));
+            }
+            else if (M is SSDDataMessage data && _Download != null)
+            {
+                Array.Copy(data.Data, 0, Reserve(data.BlockId * 16 + data.DataLength), data.BlockId * 16, data.DataLength);
+            }
+            else if (M is SSDPackedDataMessage packed && _Download != null)
+            {
+                byte[] image = Reserve((packed.BlockId + packed.NumberOfRepeatedBlocks) * 16);
+                for (int i = packed.BlockId * 16; i < (packed.BlockId + packed.NumberOfRepeatedBlocks) * 16; i++)
+                    image[i] = packed.Data;
+            }
+            else if (M is EndSSDDataRequest end && _Download != null)
+            {
+                Memory[end.SSDMemory] = _Download;
+                _Download = null;
+                Send(new EndSSDDataReply(ControlUnit, 0, end.SSDMemory));
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    Thread.Sleep(RestartTime);
+                    Send(new ApplicationStartupMessage(ControlUnit));
+                });
+            }
+            else if (M is PrepareSSDUploadRequest upload)
+            {
+                if (Memory.TryGetValue(upload.SSDMemory, out byte[] image))
+                {
+                    for (int ix = 0; ix < image.Length; ix += 16)
+                        Send(new SSDDataMessage(ControlUnit, upload.SSDMemory, (byte)Math.Min(16, image.Length - ix), image, (uint)ix, (ushort)(ix / 16)));
+                }
+                Send(new EndSSDDataRequest(ControlUnit, upload.SSDMemory));
+            }
+        }
+
+        /// <summary>The image being downloaded, grown to at least length bytes.</summary>
+        private byte[] Reserve(int length)
+        {
+            if (_Download.Length < length)
+                Array.Resize(ref _Download, length);
+            return _Download;
         }
 
         /// <summary>

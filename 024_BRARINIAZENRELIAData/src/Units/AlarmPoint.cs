@@ -128,6 +128,11 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
         public bool UsedForFireDoorClosing { get; set; }
 
+        /// <summary>
+        /// Technical number of the loop unit the point is on; null for a point on no loop unit.
+        /// </summary>
+        public TechnicalNumber TechnicalNumber => ParentLoopUnit?.TechnicalNumber;
+
         public override string IdName
         {
             get

@@ -19,6 +19,16 @@ namespace BRARINIA.ZENRELIA.Data.Units
     public class DisplayUnit : EBLObject
     {
         /// <summary>
+        /// The Type values the document serializers test: 0 is the FBP printer unit, 5 the German
+        /// status display.
+        /// </summary>
+        public static class eDisplayUnitType
+        {
+            public const int Printer = 0;
+            public const int StatusDisplaysGermany = 5;
+        }
+
+        /// <summary>
         /// Values 0 to 2 are the older panel family; IsOldLorvolin and IsNonLorvolin test numeric
         /// ranges, so renumbering or inserting a value changes those checks.
         /// </summary>
@@ -234,7 +244,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         {
         }
 
-        public DisplayUnit(String theName, uint theId, EBLObject theParent, Int32 theType, Boolean fBuzzerDisabled)
+        public DisplayUnit(String theName, uint theId, EBLObject theParent, Int32 theType = 0, Boolean fBuzzerDisabled = false)
             : base(theName, theId, theParent)
         {
             Type = theType;

@@ -38,8 +38,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
         /// <summary>
         /// constructor
         /// </summary>
-        public DisplayUnit5054(String theName, uint theId, EBLObject theParent, int theType,
-            Boolean fBuzzerDisabled):
+        public DisplayUnit5054(String theName, uint theId, EBLObject theParent, int theType = 0,
+            Boolean fBuzzerDisabled = false):
             base(theName, theId, theParent, theType, fBuzzerDisabled) 
         {
         }

@@ -42,7 +42,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         {
         }
 
-        public DisplayUnit5054_V2_11(String theName, uint theId, EBLObject theParent, int theType, Boolean fBuzzerDisabled)
+        public DisplayUnit5054_V2_11(String theName, uint theId, EBLObject theParent, int theType = 0, Boolean fBuzzerDisabled = false)
             : base(theName, theId, theParent, theType, fBuzzerDisabled)
         {
         }

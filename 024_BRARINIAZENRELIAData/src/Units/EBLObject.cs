@@ -10,7 +10,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
     /// parent chain gives the document, the owning control unit, loop, loop unit, input and
     /// expansion board, the hierarchical names and the EBL address ("S0C1L2U15").
     /// </summary>
-    public class EBLObject : INotifyPropertyChanged
+    public class EBLObject : INotifyPropertyChanged, IComparable
     {
         /// <summary>
         /// Tree node ids of relay and supervised voltage outputs are offset by these values, so
@@ -188,6 +188,15 @@ namespace BRARINIA.ZENRELIA.Data.Units
                     return IA.CompareTo(IB);
             }
             return A.Length.CompareTo(B.Length);
+        }
+
+        /// <summary>
+        /// Collections of the document (inputs, outputs, control units) are kept in EBL address
+        /// order; classes with an order of their own implement IComparable themselves.
+        /// </summary>
+        int IComparable.CompareTo(object o)
+        {
+            return CompareToEBLAddress(o);
         }
 
         public override string ToString()

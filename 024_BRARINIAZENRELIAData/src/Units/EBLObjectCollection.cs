@@ -11,7 +11,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
     /// ids. These checks run only through the Validate and ThrowIf methods; Add, Insert and Replace
     /// never check.
     /// </summary>
-    public class EBLObjectCollection<T> : EBLObject, IEnumerable where T : EBLObject
+    public class EBLObjectCollection<T> : EBLObject, IEnumerable<T> where T : EBLObject
     {
         protected bool _CountLimited;
         protected bool _IdLimited;
@@ -47,6 +47,14 @@ namespace BRARINIA.ZENRELIA.Data.Units
             _CountLimited = false;
             _RequireUniqueId = false;
             _IdExistPattern = "";
+        }
+
+        /// <summary>
+        /// A collection with neither an id range nor a count limit, that allows repeated ids.
+        /// </summary>
+        public EBLObjectCollection(string Name, uint Id = 0, EBLObject theParent = null)
+            : this(Name, Id, theParent, false, string.Empty)
+        {
         }
 
         public EBLObjectCollection(string Name, uint Id, EBLObject theParent, bool RequireUniqueId, string IdExistPattern)
@@ -209,9 +217,14 @@ namespace BRARINIA.ZENRELIA.Data.Units
             _Items.Sort();
         }
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<T> GetEnumerator()
         {
             return _Items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public T[] ToArray()

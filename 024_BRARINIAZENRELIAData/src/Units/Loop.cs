@@ -421,6 +421,27 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
         public uint GetNumberOfLoopUnits(uint Type) { return _Consumption.GetNumberOfLoopUnits(Type); }
 
+        /// <summary>
+        /// Number of loop units of one type on this loop, named after the unit.
+        /// </summary>
+        public uint NumberOf4300 => GetNumberOfLoopUnits(LoopUnit.MultiSensor4300);
+        public uint NumberOf4301 => GetNumberOfLoopUnits(LoopUnit.OpticalSensor4301);
+        public uint NumberOf3308 => GetNumberOfLoopUnits(LoopUnit.HeatSensor3308);
+        public uint NumberOf3333 => GetNumberOfLoopUnits(LoopUnit.ManualCallPoint3333);
+        public uint NumberOf4370 => GetNumberOfLoopUnits(LoopUnit.ShortCircuitIsolator4370);
+        public uint NumberOf3366 => GetNumberOfLoopUnits(LoopUnit.AddressableExternalPowerSupply3366);
+        public uint NumberOf3364 => GetNumberOfLoopUnits(LoopUnit.Addressable2VoltageOutputUnit3364);
+        public uint NumberOf3361 => GetNumberOfLoopUnits(LoopUnit.IOUnit3361);
+        public uint NumberOf3377 => GetNumberOfLoopUnits(LoopUnit.AddressableSiren3377);
+        public uint NumberOf3378 => GetNumberOfLoopUnits(LoopUnit.AddressableSounderBase3378);
+        public uint NumberOf4401 => GetNumberOfLoopUnits(LoopUnit.AnalogPhotoelectricSmokeDetector4401);
+        public uint NumberOf4400 => GetNumberOfLoopUnits(LoopUnit.AnalogMultiDetector4400);
+        public uint NumberOf2821 => GetNumberOfLoopUnits(LoopUnit.ZoneInterface2821);
+        public uint NumberOf2300 => GetNumberOfLoopUnits(LoopUnit.SmokeDetector2300);
+        public uint NumberOf2304 => GetNumberOfLoopUnits(LoopUnit.SmokeDetector2304);
+        public uint NumberOf2330 => GetNumberOfLoopUnits(LoopUnit.AddressableDetectorBase2330);
+        public uint NumberOf2333 => GetNumberOfLoopUnits(LoopUnit.ManualCallPoint2333);
+
         static bool showIdInToString = false;
         public static bool ShowIdInToString
         {

@@ -25,6 +25,11 @@ namespace BRARINIA.ZENRELIA.Data.Units
         public Consumption Consumption { get; set; }
 
         /// <summary>
+        /// Sub loop numbers run from 0 to MAX_SUB_LOOPS - 1; 7 itself marks a unit on no sub loop.
+        /// </summary>
+        public const uint MAX_SUB_LOOPS = 7;
+
+        /// <summary>
         /// Sub loop number of this sub loop.
         /// </summary>
         public uint SubLoopNumber { get; set; }

@@ -1,5 +1,4 @@
 using System;
-using BRARINIA.ZENRELIA.IO.IEBLClient;
 using WELNETEC.Devices.EBL;
 
 namespace WELNETEC.Devices.EBL.Import

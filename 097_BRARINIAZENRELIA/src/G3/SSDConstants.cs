@@ -179,7 +179,17 @@ namespace BRARINIA.ZENRELIA.G3
             ZoneControlCIPExpansionBoard4582 = 246,
 
             // Control unit input and output matrix
-            InputOutputExpansionBoard4583 = 247
+            InputOutputExpansionBoard4583 = 247,
+
+            // Names the check-loop code (094) uses for these boards
+            None = NoUnit,
+            DET4580 = ZoneLineInputExpansionBoard4580,
+            RE4581 = RelayOutputExpansionBoard4581,
+            IO8Watchdog = InterlockingDeviceControlUnit9908,
+            IOMB1 = GenericCIPExpansionBoard4582,
+            IOMB2 = FanControlCIPExpansionBoard4582,
+            IOMC = ZoneControlCIPExpansionBoard4582,
+            GFBP = InputOutputExpansionBoard4583
         }
                 
         //Should not be modified when product line is extended.
@@ -272,7 +282,78 @@ namespace BRARINIA.ZENRELIA.G3
             WirelessMultDetector4621 = 75,
 
             //Unknown
-            UnknownLoopUnit = 254
+            UnknownLoopUnit = 254,
+
+            // Names the check-loop code (094) uses, by the product number each stands for
+            LU_AHD3308 = HeatSensor3308,
+            LU_MCP3333 = ManualCallPoint3333,
+            LU_MIO3361 = IOUnit3361,
+            LU_SU23364 = Addressable2VoltageOutputUnit3364,
+            LU_EPS3366 = ExternalPowerSupply3366,
+            LU_ASI3377 = AddressableSiren3377,
+            LU_ASB3378 = AddressableSounderBase3378,
+            LU_AMD4300 = MultiSensor4300,
+            LU_OPT4301 = OpticalSensor4301,
+            LU_SCI4370 = ShortCircuitIsolator4370,
+            LU_OUT_IN_UNIT = DalrinorOneSupervisedInputOneOutput1200,
+            LU_RELAY = DalrinorFourSupervisedInputFourSupervisedOutput1201,
+            LU_IN = DalrinorFourSupervisedInputFourOutput1202,
+            LU_ALARM = DalrinorEightInputEightOutput1203,
+            LU_POWER_SUPPLY = DalrinorPowerSupply1204,
+            LU_KEYSWITCH_UNIT = DalrinorEightInputEightLED1207,
+            LU_LED_UNIT = DalrinorFourInputEightLED1208,
+            LU_RELAY_UNIT = DalrinorEightLED1209,
+            LU_INPUT_UNIT = DalrinorSixLED1210,
+            LU_IOU4462 = TwoInputsUnit4462,
+            LU_WIRELESS_MCP = WirelessManualCallPoint4614,
+            LU_4401i = OPT4401i,
+            LU_MIO_FC3361 = IOUnitForFanControl3361,
+            LU_WIRELESS_UNIT = AAFControlUnit9914,
+            LU_WIRELESS_BASE_STATION = WirelessBaseStation4610,
+            LU_WIRELESS_SMOKE_DETECTOR = WirelessOpticalDetector4601,
+            LU_B_4380 = AddressableBeacon4380,
+            LU_MCP4433 = ManualCallPointWithIsolator4433,
+            LU_4340 = AddressableDoorHolder4340,
+            LU_ION2300 = IonizingSensor2300,
+            LU_OPT2304 = OpticalSensor2304,
+            LU_MCP2333 = ManualCallPoint2333,
+            LU_ZI2821 = ZoneInterface2335,
+            LU_AHD2340_2341 = AddressableHeatDetector2340,
+            LU_AMD4400 = AnalogMultiDetector4400,
+            LU_OPT4401 = AnalogPhotoelectricSmokeDetector4401,
+            LU_ASI4477 = AddressableSirenWithIsolator4477,
+            LU_ADB2330 = AddressableDetectorBase2330,
+            LU_ASB3379 = AddressableSounderBase3379,
+            LU_ADRESSABLE_HEAT_DETECTOR = AspectNitroGrizzle,
+            EXIT_LIGHT = ExitLight9916,
+            LU_MULTIDETECTOR = MultiDetectorWithCO4402,
+            LU_EnhancedLightIndicator = LightIndicator4383,
+            LU_SU1WithSCI = AddressableOutputUnitWithPowerSupply4471,
+            LU_SCI4415 = ShortCircuitIsolator4415,
+            LU_VisualAlarmDevice = AddressableVADWithIsolator4480,
+            LU_VisualAlarmDeviceWithSiren = AddressableVADWithSirenAndIsolator4482,
+            LU_SirenWithIsolator = AddressableSirenWithIsolator4487,
+            LU_Repeater = Repeater4585,
+            LU_LAAU = LocalAlarmAcknowledgementUnit4445,
+            LU_PowerSupplyWithIsolator = ExternalPowerSupplyWithIsolator4466,
+            LU_SU24464 = Addressable2VoltageOutputUnit4464,
+            LU_4400i = AnalogMultiDetector4400i,
+            LU_MIO4461 = IOUnit4461,
+            LU_4418 = AddressableIndicator4418,
+            LU_ASB4479 = AddressableSounderBase4479,
+            LU_WIRELESS_LAAU = WirelessLAAU4645,
+            EXIT_LIGHT_INTEGRATED = EmergencyLightMXL9921,
+            EXIT_LIGHT_WALL = ExitLightMXE9922,
+            EXIT_LIGHT_EMERGENCY = ExitLightMXER9923,
+            LU_4381 = VisualAlarmDevice4381,
+            LU_MIO4460 = IOUnit4460,
+            LU_4483 = VAD4483,
+            LU_5400i = AMD5400i,
+            LU_OPT5401i = OPT5401i,
+
+            // No code above stands for these two: values of their own, outside the codes a panel sends
+            LU_SCI = 230,
+            LU_3X_HEAT_DETECTOR = 231
         }
     }
 

@@ -91,14 +91,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11 {
         public Byte Parameter4;
     }
 
-    [StructLayout(LayoutKind.Sequential, Pack = 2)]
-    public struct OutputSignalPeriod {
-        public Byte DelayTime;
-        public Byte PulseWidth;
-        public Byte RepeatTime;
-        public Byte OffDelayTime;
-    }
-
     /// <summary>
     /// Dummy pads the struct to 4 bytes. Because it is private, it stays 0 in a default value but
     /// still holds whatever a marshalled read puts there.

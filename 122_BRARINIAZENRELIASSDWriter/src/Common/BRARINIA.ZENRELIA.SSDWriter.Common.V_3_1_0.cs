@@ -1,11 +1,5 @@
-using BRARINIA.ZENRELIA.Constants.SourceProjectCD.F_200;
-using BRARINIA.ZENRELIA.Constants.SystemParameter;
-using BRARINIA.ZENRELIA.Constants.UnitConstants;
 using BRARINIA.ZENRELIA.Data;
-using BRARINIA.ZENRELIA.Data.Unit;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug.Tracer;
-using BRARINIA.ZENRELIA.SourceProject.Types;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_1_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
@@ -14,7 +8,7 @@ using Data = BRARINIA.ZENRELIA.Data;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
-    public partial class V3_1_0 : BRARINIA.ZENRELIA.ISSDWriter.V3_1_0.ISSDWriter
+    public partial class V3_1_0 : BRARINIA.ZENRELIA.ISSDWriter
     {
         /// <summary>
         /// Writes one loop device into the loop's record table. The sub-loop is set before the

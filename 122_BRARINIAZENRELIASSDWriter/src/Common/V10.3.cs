@@ -1,15 +1,11 @@
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.Data.Exceptions;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.Users;
 using BRARINIA.ZENRELIA.SSD.Common;
-using BRARINIA.ZENRELIA.Data.Common;
-using BRARINIA.ZENRELIA.Types.Collections.FilterCollection;
 using static BRARINIA.ZENRELIA.Formula.Formula;
 using System;
 using BRARINIA.ZENRELIA.SSD.V10;

@@ -4,7 +4,7 @@ using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.SSD;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
@@ -12,9 +12,13 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.SSD.V11;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.Data;
-using BRARINIA.ZENRELIA.Common.Extensions;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using SSDV11 = BRARINIA.ZENRELIA.SSD.V11;
+using ClassicAlgorithm = BRARINIA.ZENRELIA.Data.Units.ClassicAlgorithm;
+using CombinedDecisionAlgorithm = BRARINIA.ZENRELIA.Data.Units.CombinedDecisionAlgorithm;
+using DiffFixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.DiffFixedAlgorithm;
+using FixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.FixedAlgorithm;
+using SmokeAlgorithm = BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

@@ -1,16 +1,14 @@
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.Information;
-using BRARINIA.ZENRELIA.Data.Units.Loops;
-using BRARINIA.ZENRELIA.Data.Units.Panels;
-using BRARINIA.ZENRELIA.Data.Units.Zones;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V11;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using System.Collections.Generic;
+using Loop = BRARINIA.ZENRELIA.SSD.V11.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.SSD.V11.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

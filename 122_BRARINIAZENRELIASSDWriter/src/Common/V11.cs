@@ -8,6 +8,7 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BRARINIA.ZENRELIA.Data.Types;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;
 

@@ -1,7 +1,7 @@
 using System;
 
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;

@@ -11,6 +11,7 @@ using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using Constants = BRARINIA.ZENRELIA.Constants;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

@@ -9,6 +9,11 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ClassicAlgorithm = BRARINIA.ZENRELIA.Data.Units.ClassicAlgorithm;
+using CombinedDecisionAlgorithm = BRARINIA.ZENRELIA.Data.Units.CombinedDecisionAlgorithm;
+using DiffFixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.DiffFixedAlgorithm;
+using FixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.FixedAlgorithm;
+using SmokeAlgorithm = BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

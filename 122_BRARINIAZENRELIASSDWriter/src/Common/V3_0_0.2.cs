@@ -8,12 +8,18 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units;
 using Constants = BRARINIA.ZENRELIA.Constants;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSDWriter.Common;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_0_0;
 using Algorithm = BRARINIA.ZENRELIA.Data.Units.Algorithm;
 using SSDAlgorithm = BRARINIA.ZENRELIA.SSD.V3_0_0.Algorithm;
+using ClassicAlgorithm = BRARINIA.ZENRELIA.Data.Units.ClassicAlgorithm;
+using CombinedDecisionAlgorithm = BRARINIA.ZENRELIA.Data.Units.CombinedDecisionAlgorithm;
+using DiffFixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.DiffFixedAlgorithm;
+using FixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.FixedAlgorithm;
+using SmokeAlgorithm = BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm;
+using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_0_0.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -319,21 +325,21 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMCP3333(MCP3333 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)LoopUnit.ELoopUnitType.ManualCallPoint3333;
+            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.ManualCallPoint3333;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPoint3333.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
         }
 
         public void PutZI12821(ZI12821 theZI1, ref LoopUnit[] ssdlu)
         {
-            ssdlu[theZI1.Id].Type = (UInt16)LoopUnit.ELoopUnitType.ZoneInterface2335;
+            ssdlu[theZI1.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.ZoneInterface2335;
             ssdlu[theZI1.Id].Address = (UInt16)theZI1.Id;
             ssdlu[theZI1.Id].LoopUnitUnion.ZoneInterface2335.AlarmPoint = (UInt16)theZI1.AlarmPoint.SSDIndex;
         }
 
         public void PutOPT4301(OPT4301 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)LoopUnit.ELoopUnitType.OpticalSensor4301;
+            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.OpticalSensor4301;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor4301.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             // This sensor stores the global algorithm SSD indexes directly, so PutAlgorithms must
@@ -396,7 +402,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 RA = 5;
                 AA = 0;
             }
-            ssdlu[LU.Id].Type = (UInt16)LoopUnit.ELoopUnitType.AnalogMultiDetector4400;
+            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.AnalogMultiDetector4400;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AnalogMultiDetector4400.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AnalogMultiDetector4400.Algorithm = (UInt32)RA;
@@ -470,7 +476,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 RA = 5;
                 AA = 0;
             }
-            ssdlu[LU.Id].Type = (UInt16)LoopUnit.ELoopUnitType.AnalogMultiDetector4400i;
+            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.AnalogMultiDetector4400i;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.Algorithm = (UInt32)RA;
@@ -484,7 +490,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         private void PutHeat4400i(AMD4400i LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)LoopUnit.ELoopUnitType.AnalogHeatDetector4400i;
+            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.AnalogHeatDetector4400i;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AnalogHeatDetector4400i.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             // Unlike the multi-detector form, the heat form stores global algorithm SSD indexes
@@ -498,7 +504,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutCODetector(MultiDetectorWithCO4402 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)LoopUnit.ELoopUnitType.MultiSensorDetectorWithCO;
+            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.MultiDetectorWithCO4402;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.CODetector.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.CODetector.SmokeOnlyRequireCO = LU.SmokeOnlyRequireCO;
@@ -540,7 +546,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 RA = 5;
                 AA = 0;
             }
-            ssdlu[LU.Id].Type = (UInt16)LoopUnit.ELoopUnitType.AnalogPhotoelectricSmokeDetector4401;
+            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.AnalogPhotoelectricSmokeDetector4401;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.Algorithm = (UInt32)RA;
@@ -585,7 +591,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 RA = 5;
                 AA = 0;
             }
-            ssdlu[LU.Id].Type = (UInt16)LoopUnit.ELoopUnitType.OpticalSensor4401i;
+            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.OPT4401i;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._OPT4401i.SequenceNumber = (UInt16)LU.SequenceNumber;
             ssdlu[LU.Id].LoopUnitUnion._OPT4401i.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
@@ -596,7 +602,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutADB2330(ADB2330 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)LoopUnit.ELoopUnitType.AddressableDetectorBase2330;
+            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType.AddressableDetectorBase2330;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableDetectorBase2330.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableDetectorBase2330.ExternalLine = (LU.UseExternalLine);

@@ -1,12 +1,3 @@
-using BRARINIA.ZENRELIA.Data.CompiledData.Links;
-using BRARINIA.ZENRELIA.Data.CompiledData.Logic;
-using BRARINIA.ZENRELIA.Data.CompiledData.System;
-using BRARINIA.ZENRELIA.Data.CompiledData.Texts;
-using BRARINIA.ZENRELIA.Data.CompiledData.Texts.IndicationText;
-using BRARINIA.ZENRELIA.Data.CompiledData.Texts.Textmessage;
-using BRARINIA.ZENRELIA.Data.CompiledData.Texts.TextmessageReactions;
-using BRARINIA.ZENRELIA.Data.CompiledData.Texts.Zone;
-using BRARINIA.ZENRELIA.Data.CompiledData.Texts.ZoneReaction;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
@@ -19,7 +10,7 @@ using Language = BRARINIA.ZENRELIA.Types.Language;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_0_0.LoopUnit;
 using BRARINIA.ZENRELIA.SSD.V3_0_0;
 using BRARINIA.ZENRELIA.Types;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

@@ -1,10 +1,8 @@
 using System;
 using Data = BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.EventDisplayGroup;
-using BRARINIA.ZENRELIA.DebugComponent;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V3_0_0;
 using SSDLoop = BRARINIA.ZENRELIA.SSD.V3_0_0.Loop;
 using SSDLoopUnit = BRARINIA.ZENRELIA.SSD.V3_0_0.LoopUnit;

@@ -11,6 +11,7 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
 	/// <summary>
@@ -604,17 +605,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			// programmer 6 to 8. Any other level leaves the access fields unchanged.
 			switch(user.AccessLevel)
 			{
-				case UserData.AccessType.User:
+				case UserData.AccessType.InformationOnly:
 					ssduser.Access1 = _AccessCodes[0];
 					ssduser.Access2 = _AccessCodes[1];
 					ssduser.Access3 = _AccessCodes[2];
 					break;
-				case UserData.AccessType.ServiceMan:
+				case UserData.AccessType.BuildingOfficer:
 					ssduser.Access1 = _AccessCodes[3];
 					ssduser.Access2 = _AccessCodes[4];
 					ssduser.Access3 = _AccessCodes[5];
 					break;
-				case UserData.AccessType.Programmer:
+				case UserData.AccessType.ServicePersonnel:
 					ssduser.Access1 = _AccessCodes[6];
 					ssduser.Access2 = _AccessCodes[7];
 					ssduser.Access3 = _AccessCodes[8];

@@ -204,7 +204,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // The checksum always runs from index 0 over Length bytes; StartIndex is not used in
             // the calculation.
-            ushort theResult = BRARINIA.ZENRELIA.Common.Tools.CRC16(D, 0, Length);
+            ushort theResult = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(D, 0, Length);
             Debug(String.Format("Computed checksum: {0:X4}", theResult));
             return theResult;
         }

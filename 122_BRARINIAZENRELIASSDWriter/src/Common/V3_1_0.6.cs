@@ -3,7 +3,7 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_1_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using System;
 using System.Collections.Generic;
 using Constants = BRARINIA.ZENRELIA.Constants;
@@ -14,10 +14,12 @@ using BRARINIA.ZENRELIA.Formula;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
-    public partial class V3_1_0 : ISSDWriter.ISSDWriter
+    public partial class V3_1_0 : ISSDWriter
     {
         private void PutInputOutput(EBLObject ob, ref InputOutput io)
         {

@@ -5,9 +5,9 @@ using BRARINIA.ZENRELIA.Common;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.ISSDWriter ;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using Debug = BRARINIA.ZENRELIA.Debug;
@@ -16,7 +16,7 @@ using BRARINIA.ZENRELIA.Formula;
 
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common {
-	public partial class V3_1_0 : BRARINIA.ZENRELIA.ISSDWriter.ISSDWriter {
+	public partial class V3_1_0 : BRARINIA.ZENRELIA.ISSDWriter {
 
 		public void PutTwoZoneDependencyGroup ( int Group, string Zones, ref byte[] ssd ) {
 
@@ -49,7 +49,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 		}
 
 		protected void PutNetworkRingOrder ( string order, ref byte[] ssd ) {
-			List <int> o = BRARINIA.ZENRELIA.Common.Tools.GetIntsFromString ( order );
+			List <int> o = BRARINIA.ZENRELIA.Common.Tools.Tools.GetIntsFromString ( order );
 			// All 30 ring slots are first filled with 0xFF so slots past the end of the given
 			// order read as empty.
 			for ( int i=0; i<30; i++ ) {
@@ -108,17 +108,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 			// Access1-3 as they were.
 			switch ( user.AccessLevel )
 			{
-					case UserData.AccessType.ADMIN:
+					case UserData.AccessType.InformationOnly:
 						ssduser.Access1 = _AccessCodes [ 0 ];
 						ssduser.Access2 = _AccessCodes [ 1 ];
 						ssduser.Access3 = _AccessCodes [ 2 ];
 						break;
-					case UserData.AccessType.USER:
+					case UserData.AccessType.BuildingOfficer:
 						ssduser.Access1 = _AccessCodes [ 3 ];
 						ssduser.Access2 = _AccessCodes [ 4 ];
 						ssduser.Access3 = _AccessCodes [ 5 ];
 						break;
-					case UserData.AccessType.VIEWER:
+					case UserData.AccessType.ServicePersonnel:
 						ssduser.Access1 = _AccessCodes [ 6 ];
 						ssduser.Access2 = _AccessCodes [ 7 ];
 						ssduser.Access3 = _AccessCodes [ 8 ];
@@ -130,11 +130,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 			ssduser.AccessToWEB = Convert.ToByte ( user.AccessWEB );
 		}
 
-		protected virtual BRARINIA.ZENRELIA.SSD.ISSD.ISSD GetSSD ( ) {
+		protected virtual BRARINIA.ZENRELIA.SSD.ISSD GetSSD ( ) {
 			return null;
 		}
 
-		public BRARINIA.ZENRELIA.SSD.ISSD.ISSD SSD {
+		public BRARINIA.ZENRELIA.SSD.ISSD SSD {
 			get {
 				 return GetSSD ( );
 			}

@@ -10,10 +10,11 @@ using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSDWriter.Common;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using static BRARINIA.ZENRELIA.Common.Tools;
+using static BRARINIA.ZENRELIA.Common.Tools.Tools;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using SSDV3_1_0 = BRARINIA.ZENRELIA.SSD.V3_1_0;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

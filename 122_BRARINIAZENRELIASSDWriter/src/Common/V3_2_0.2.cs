@@ -10,6 +10,12 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using Algorithm = BRARINIA.ZENRELIA.Data.Units.Algorithm;
 using OutputSignalPeriod = BRARINIA.ZENRELIA.Data.Units.OutputSignalPeriod;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_2_0.LoopUnit;
+using ClassicAlgorithm = BRARINIA.ZENRELIA.Data.Units.ClassicAlgorithm;
+using CombinedDecisionAlgorithm = BRARINIA.ZENRELIA.Data.Units.CombinedDecisionAlgorithm;
+using DiffFixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.DiffFixedAlgorithm;
+using FixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.FixedAlgorithm;
+using SmokeAlgorithm = BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

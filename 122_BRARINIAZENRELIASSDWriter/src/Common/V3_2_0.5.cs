@@ -1,13 +1,12 @@
-using BRARINIA.ZENRELIA.Common.Services;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Debug.Services;
 using BRARINIA.ZENRELIA.Formula.Services;
 using BRARINIA.ZENRELIA.Formula.Services.Components;
 using BRARINIA.ZENRELIA.SSD.V3_2_0;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_2_0.LoopUnit;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

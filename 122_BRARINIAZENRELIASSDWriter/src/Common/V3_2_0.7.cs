@@ -1,10 +1,11 @@
 using System;
-using BRARINIA.ZENRELIA.Constants.Units;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.SSD.V3_2_0;
 using Enum = System.Enum;
+using Loop = BRARINIA.ZENRELIA.SSD.V3_2_0.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_2_0.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -15,7 +16,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// The sub-loop is set before the per-type writer runs. A type with no case falls to
         /// default and writes nothing, so that slot keeps whatever it already held.
         /// </summary>
-        protected void PutLoopUnit(LoopUnit LU, ref Loop ssdloop)
+        protected void PutLoopUnit(Data.Units.LoopUnit LU, ref Loop ssdloop)
         {
             SetSubLoop(LU, ref ssdloop);
             switch (LU.Type)

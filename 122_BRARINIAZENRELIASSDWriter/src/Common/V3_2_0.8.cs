@@ -11,6 +11,8 @@ using System;
 using System.IO;
 using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

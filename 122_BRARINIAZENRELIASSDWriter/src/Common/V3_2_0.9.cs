@@ -4,9 +4,13 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data;
 using System;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.SSD.V3_2_0;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -142,17 +146,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // 0-2, subcon 3-5, user 6-8). Any other level leaves Access1-3 unchanged.
             switch (user.AccessLevel)
             {
-                case UserData.AccessType.admin:
+                case UserData.AccessType.InformationOnly:
                     ssduser.Access1 = _AccessCodes[0];
                     ssduser.Access2 = _AccessCodes[1];
                     ssduser.Access3 = _AccessCodes[2];
                     break;
-                case UserData.AccessType.subcon:
+                case UserData.AccessType.BuildingOfficer:
                     ssduser.Access1 = _AccessCodes[3];
                     ssduser.Access2 = _AccessCodes[4];
                     ssduser.Access3 = _AccessCodes[5];
                     break;
-                case UserData.AccessType.user:
+                case UserData.AccessType.ServicePersonnel:
                     ssduser.Access1 = _AccessCodes[6];
                     ssduser.Access2 = _AccessCodes[7];
                     ssduser.Access3 = _AccessCodes[8];

@@ -1,3 +1,4 @@
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
     using BRARINIA.ZENRELIA.Common;

@@ -1,10 +1,7 @@
 using System;
-using BRARINIA.ZENRELIA.Data.FieldSchema;
-using BRARINIA.ZENRELIA.Data.Panel;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Data.Units.MX;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

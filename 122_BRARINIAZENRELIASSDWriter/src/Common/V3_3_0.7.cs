@@ -1,18 +1,16 @@
 using System;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.SSD.V3_3_0._38x;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
-using BRARINIA.ZENRELIA.Data.Units.Module;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Formula.Expression;
 using BRARINIA.ZENRELIA.SSD.V3_3_0;
-using BRARINIA.ZENRELIA.SSD.V3_3_0._73x;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using SSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using ImageMagick;
+using Loop = BRARINIA.ZENRELIA.SSD.V3_3_0.Loop;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

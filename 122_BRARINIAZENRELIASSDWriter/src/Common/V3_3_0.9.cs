@@ -9,6 +9,7 @@ using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -170,21 +171,21 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // other level the Access fields keep their previous values.
             switch (user.AccessLevel)
             {
-                case UserData.AccessType.ACCESS_ADMINISTRATION:     
+                case UserData.AccessType.InformationOnly:     
                     {
                         ssduser.Access1 = _AccessCodes[0];
                         ssduser.Access2 = _AccessCodes[1];
                         ssduser.Access3 = _AccessCodes[2];
                         break;
                     }
-                case UserData.AccessType.ACCESS_OPERATION:     
+                case UserData.AccessType.BuildingOfficer:     
                     {
                         ssduser.Access1 = _AccessCodes[3];
                         ssduser.Access2 = _AccessCodes[4];
                         ssduser.Access3 = _AccessCodes[5];
                         break;
                     }
-                case UserData.AccessType.ACCESS_MAINTENANCE:     
+                case UserData.AccessType.ServicePersonnel:     
                     {
                         ssduser.Access1 = _AccessCodes[6];
                         ssduser.Access2 = _AccessCodes[7];

@@ -9,10 +9,15 @@ using System.Globalization;
 using Algorithm = BRARINIA.ZENRELIA.SSD.V_2_11.Algorithm;
 using TimeChannel = BRARINIA.ZENRELIA.SSD.V_2_11.TimeChannel;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit;
+using ClassicAlgorithm = BRARINIA.ZENRELIA.Data.Units.ClassicAlgorithm;
+using CombinedDecisionAlgorithm = BRARINIA.ZENRELIA.Data.Units.CombinedDecisionAlgorithm;
+using DiffFixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.DiffFixedAlgorithm;
+using FixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.FixedAlgorithm;
+using SmokeAlgorithm = BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
-	public partial class V_2_11 : BRARINIA.ZENRELIA.SSDWriter.ISSDWriter
+	public partial class V_2_11 : BRARINIA.ZENRELIA.ISSDWriter
 	{
 		public void PutOutput(Output theOutput, Int32 ControlExpressionIndex, ref ProgOutput ssdop)
 		{

@@ -1,8 +1,8 @@
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.ISSDWriter;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V_2_11;
 using BRARINIA.ZENRELIA.Types;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit;
@@ -12,7 +12,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
     /// <summary>
     /// Used to write out an ssd file
     /// </summary>
-    public partial class V_2_11 : BRARINIA.ZENRELIA.ISSDWriter.ISSDWriter
+    public partial class V_2_11 : BRARINIA.ZENRELIA.ISSDWriter
     {
         #region ISSDWriter Members
 

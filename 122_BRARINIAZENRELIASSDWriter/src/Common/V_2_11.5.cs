@@ -7,6 +7,7 @@ using BRARINIA.ZENRELIA.Types;
 using System;
 using SSD = BRARINIA.ZENRELIA.SSD;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using Loop = BRARINIA.ZENRELIA.SSD.V_2_11.Loop;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

@@ -8,6 +8,7 @@ using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.SSD;
 using Constants = BRARINIA.ZENRELIA.Constants;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -587,17 +588,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // access fields unchanged.
             switch (user.AccessLevel)
             {
-                case UserData.AccessType.FSC:
+                case UserData.AccessType.InformationOnly:
                     ssduser.Access1 = _AccessCodes[0];
                     ssduser.Access2 = _AccessCodes[1];
                     ssduser.Access3 = _AccessCodes[2];
                     break;
-                case UserData.AccessType.Maintenance:
+                case UserData.AccessType.BuildingOfficer:
                     ssduser.Access1 = _AccessCodes[3];
                     ssduser.Access2 = _AccessCodes[4];
                     ssduser.Access3 = _AccessCodes[5];
                     break;
-                case UserData.AccessType.SafetyOfficer:
+                case UserData.AccessType.ServicePersonnel:
                     ssduser.Access1 = _AccessCodes[6];
                     ssduser.Access2 = _AccessCodes[7];
                     ssduser.Access3 = _AccessCodes[8];

@@ -209,7 +209,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // The checksum always starts at offset 0 whatever StartIndex says, and covers Length
             // bytes.
-            UInt16 Checksum = BRARINIA.ZENRELIA.Common.Tools.CRC16(D,0, Length);
+            UInt16 Checksum = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(D,0, Length);
 
             Debug(String.Format("Computed checksum: {0:X4}", Checksum));
 
@@ -604,34 +604,34 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // four. Types not listed keep all four values as given.
             switch (osp.Type)
             {
-                case OutputSignalPeriod.eType.OSP_Constant:
+                case OutputSignalPeriod.TypeSteady:
                     ssdosp.DelayTime = 0;
                     ssdosp.PulseWidth = 0;
                     ssdosp.RepeatTime = 0;
                     ssdosp.OffDelayTime = 0;
                     break;
-                case OutputSignalPeriod.eType.OSP_DelayOnly:
+                case OutputSignalPeriod.TypeIntermittent:
                     ssdosp.DelayTime = 0;
                     ssdosp.OffDelayTime = 0;
                     break;
-                case OutputSignalPeriod.eType.OSP_PulseOffDelayFollowPulse:
+                case OutputSignalPeriod.TypePulse:
                     ssdosp.DelayTime = 0;
                     ssdosp.RepeatTime = 0;
                     ssdosp.OffDelayTime = 0;
                     break;
-                case OutputSignalPeriod.eType.OSP_OffDelay:
+                case OutputSignalPeriod.TypeSteadyDelayedActivation:
                     ssdosp.PulseWidth = 0;
                     ssdosp.RepeatTime = 0;
                     ssdosp.OffDelayTime = 0;
                     break;
-                case OutputSignalPeriod.eType.OSP_PulseOffDelayExtending:
+                case OutputSignalPeriod.TypeIntermittentDelayedActivation:
                     ssdosp.OffDelayTime = 0;
                     break;
-                case OutputSignalPeriod.eType.OSP_PulseOffDelayNoExtending:
+                case OutputSignalPeriod.TypePulseDelayedActivation:
                     ssdosp.RepeatTime = 0;
                     ssdosp.OffDelayTime = 0;
                     break;
-                case OutputSignalPeriod.eType.OSP_Pulse:
+                case OutputSignalPeriod.TypeSteadyDelayedDeActivation:
                     ssdosp.DelayTime = 0;
                     ssdosp.PulseWidth = 0;
                     ssdosp.RepeatTime = 0;

@@ -4,6 +4,7 @@ using System;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.DU
 {
@@ -66,7 +67,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.DU
 		{
 			// Recomputes over the image without its trailing checksum word, so an existing stored
 			// checksum does not affect the result.
-			Checksum = Common.Tools.CRC16(Data, 0, (EBL128SSDLIB_DUSSD_Size() - 2));
+			Checksum = Tools.CRC16(Data, 0, (EBL128SSDLIB_DUSSD_Size() - 2));
 			return Checksum;
 		}
 
@@ -99,7 +100,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.DU
 			}
 			EBL128SSDLIB_DUSSD_SetBuzzerDisabled(theUnit.BuzzerDisabled);
 			int Idx = 0;
-			foreach (RS485Selector s in theUnit.SelectiveAlarmPresentationIntervals)
+			foreach (DisplayUnitSelector s in theUnit.SelectiveAlarmPresentationIntervals)
 			{
 				// Selectors are numbered by their order in the list, starting at zero.
 				EBL128SSDLIB_DUSSD_AddSelector(Idx++, (int)s.SelectorFunction, (int)s.CU1, (int)s.CU2, (int)s.Z1, (int)s.Z2, (int)s.A1, (int)s.A2);

@@ -4,6 +4,7 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD.DisplayUnit.V2;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.DU
 {

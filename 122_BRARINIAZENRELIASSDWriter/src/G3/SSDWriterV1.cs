@@ -9,6 +9,7 @@ using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Compiling;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.G3
 {
@@ -257,7 +258,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			ExternalTimeChannels.Sort();
 			// Explicitly set the IDs of these new objects
 			foreach (EBLObject O in ExternalTimeChannels)
-				O.Id = BRARINIA.ZENRELIA.Constants.Constants.Instance.MinExternalTimeChannelId + i++;
+				O.Id = BRARINIA.ZENRELIA.Constants.Instance.MinExternalTimeChannelId + i++;
 		}	
 	
 		/// <summary>
@@ -704,7 +705,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             _SSD.Block3.ExpansionBoards[Index].Address = (ushort)B.Id;
             _SSD.Block3.ExpansionBoards[Index].NMASTLoop = (ushort)B.Parent.Id;
 
-            if (B.BoardType == IOMatrixBoard.eBoardType.IOMatrixBoardGeneric)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric IOMatrixBoardGeneric = (IOMatrixBoardGeneric)B.Device;
                 _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582Generic.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -721,7 +722,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
                         (ushort)(IOMatrixBoardGeneric.Inputs[i].SSDIndex);
                 }
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.IOMatrixBoardFanControl)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
             {
                 IOMatrixBoardFanControl IOMatrixBoardFC = (IOMatrixBoardFanControl)B.Device;
                 _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -741,16 +742,16 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
                 // All 16 zone entries are always written, so Zones must hold at least 16 items.
                 for (int i = 0; i < 16; i++)
                 {
-                    _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582ZoneControl.Zones[i] = (ushort)((IOMatrixBoardZoneControl.eZoneControlZones)IOMatrixBoardZC.Zones[i]);
+                    _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582ZoneControl.Zones[i] = (ushort)IOMatrixBoardZC.Zones[i];
                 }
             }
         }
 
         private ushort IOMatrixBoardTypeToSSDType(IOMatrixBoard B)
         {
-            if(B.BoardType == IOMatrixBoard.eBoardType.IOMatrixBoardGeneric)
+            if(B.BoardType == IOMatrixBoard.eBoardType.Generic)
                 return 4;
-            else if(B.BoardType == IOMatrixBoard.eBoardType.IOMatrixBoardFanControl)
+            else if(B.BoardType == IOMatrixBoard.eBoardType.FanControl)
                 return 5;
             // Zone control, and any unlisted board type, maps to 6.
             return 6;
@@ -816,7 +817,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 				SSDAP.DependentTimeChannel = 0;
 
 			// The text is padded with blanks to MaxControlUnitStringLength before it is converted.
-			PutString(theStringConverter, theAlarmPoint.FreeText, ref SSDAP.Text, (int)BRARINIA.ZENRELIA.Constants.Constants.Instance.MaxControlUnitStringLength, true);
+			PutString(theStringConverter, theAlarmPoint.FreeText, ref SSDAP.Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
 		}
 	
 		/// <summary>
@@ -876,7 +877,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 		{
 			// The fault number is the SSDIndex from InitExternalFaults, truncated to a byte.
 			_SSD.Block1.ExternalFaults[ix].FaultNumber = (byte)theExternalFault.SSDIndex;
-			PutString(theStringConverter, theExternalFault.Text, ref _SSD.Block1.ExternalFaults[ix].Text, (int)BRARINIA.ZENRELIA.Constants.Constants.Instance.MaxControlUnitStringLength, true);
+			PutString(theStringConverter, theExternalFault.Text, ref _SSD.Block1.ExternalFaults[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
 		}
 
 		/// <summary>
@@ -1036,7 +1037,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			Parser p = new Parser();
 			// The expression is turned into reverse Polish order, and each token becomes one
 			// ControlExpressions record.
-			ArrayList RP = p.InfixToReversePolish(TheExpression);
+			List<Identifier> RP = p.InfixToReversePolish(TheExpression);
 			// Write out all tokens in the expression...
 			uint start=ix;
 			for (int i = 0; i < RP.Count; i++)
@@ -1112,7 +1113,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			// Write out all the outputs....
 			foreach (Output O in Outputs)
 			{
-				if (O.HasEmptyControlExpression())
+				if (!O.HasControlExpression)
 				{
 					// An empty expression takes no ControlExpressions records.
 					PutOutput(O, ix, 0);
@@ -1920,7 +1921,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			// Example text: the system name, a newline, then "2024-05-01 13:45" style date and
 			// time.
 			string Date = Name + System.Environment.NewLine + DownloadTimeStamp.ToString("yyyy-MM-dd HH:mm");
-			PutString(theStringConverter, Date, ref _SSD.Block1.H5A4String.Text, (int)BRARINIA.ZENRELIA.Constants.Constants.Instance.MaxControlUnitStringLength, true);
+			PutString(theStringConverter, Date, ref _SSD.Block1.H5A4String.Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
 		}
 
 		#endregion Common strings
@@ -1937,11 +1938,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			_SSD.Block1.ControlUnit.ControlUnitId = (ushort)(byte)CU.Id;
 			// The control unit must expose at least as many voltage outputs, relays and inputs as
 			// the constants require.
-			for (int i = 0; i < BRARINIA.ZENRELIA.Constants.Constants.Instance.NumberOfControlUnitVoltageOutputs; i++)
+			for (int i = 0; i < BRARINIA.ZENRELIA.Constants.Instance.NumberOfControlUnitVoltageOutputs; i++)
 				_SSD.Block1.ControlUnit.SupervisedOutputs[i] = (ushort)CU.VoltageOutputs[i].SSDIndex;
-			for (int i = 0; i < BRARINIA.ZENRELIA.Constants.Constants.Instance.NumberOfControlUnitRelayOutputs; i++)
+			for (int i = 0; i < BRARINIA.ZENRELIA.Constants.Instance.NumberOfControlUnitRelayOutputs; i++)
 				_SSD.Block1.ControlUnit.RelayOutputs[i] = (ushort)CU.RelayOutputs[i].SSDIndex;
-			for (int i = 0; i < BRARINIA.ZENRELIA.Constants.Constants.Instance.NumberOfControlUnitInputs; i++)
+			for (int i = 0; i < BRARINIA.ZENRELIA.Constants.Instance.NumberOfControlUnitInputs; i++)
 				_SSD.Block1.ControlUnit.GeneralInputs[i] = (ushort)CU.Inputs[i].SSDIndex;
 			_SSD.Block1.ControlUnit.ControlUnitId = (ushort)(byte)CU.Id;
 			_SSD.Block1.ControlUnit.DataConverterInstalled = CU.DataConverter;
@@ -1998,7 +1999,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			_SSD.Block1.System.FTRActivatedByInput = fFTRActivatedByInput;
 			_SSD.Block1.System.VentilationActivatedByInput = fVentilationActivatedByInput;
 
-			PutString(theStringConverter, Sys.UserDefinableText, ref _SSD.Block1.LCDBottomRow.Text, (int)BRARINIA.ZENRELIA.Constants.Constants.Instance.MaxControlUnitStringLength, true);
+			PutString(theStringConverter, Sys.UserDefinableText, ref _SSD.Block1.LCDBottomRow.Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
 		}
 		#endregion
 		
@@ -2134,9 +2135,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			_SSD.Block1.Interlockings[ix].LatchingOutput = IC.LatchingOutput;
 			// A null text is written as an all-blank field.
 			if (IC.Text==null)
-				PutString(theStringConverter, string.Empty, ref _SSD.Block1.Interlockings[ix].Text, (int)BRARINIA.ZENRELIA.Constants.Constants.Instance.MaxControlUnitStringLength, true);
+				PutString(theStringConverter, string.Empty, ref _SSD.Block1.Interlockings[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
 			else
-			PutString(theStringConverter, IC.Text, ref _SSD.Block1.Interlockings[ix].Text, (int)BRARINIA.ZENRELIA.Constants.Constants.Instance.MaxControlUnitStringLength, true);
+			PutString(theStringConverter, IC.Text, ref _SSD.Block1.Interlockings[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
 		}
 
 		/// <summary>
@@ -2181,7 +2182,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 		public void PutBackupData(byte[] Buffer)
 		{
 			Buffer.CopyTo(_SSD.Block4.Data, 0);
-			_SSD.Block4.Checksum = Tools.CRC16(_SSD.Block4.Data);
+			_SSD.Block4.Checksum = Tools.CRC16(_SSD.Block4.Data, 0, _SSD.Block4.Data.Length);
 		}
 
 		#endregion
@@ -2264,11 +2265,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			PutOutputs(Outputs, TimeChannels);
 
 			// Exactly NumberOfLoopsPerControlUnit loops are read from CU.Loops.
-			for (int i = 0; i < BRARINIA.ZENRELIA.Constants.Constants.Instance.NumberOfLoopsPerControlUnit; i++)
+			for (int i = 0; i < BRARINIA.ZENRELIA.Constants.Instance.NumberOfLoopsPerControlUnit; i++)
 				PutLoop(CU.Loops[i], i);
 
 			// All control units are generic by default
-			for (uint i=0; i<BRARINIA.ZENRELIA.Constants.Constants.Instance.MaxNumberOfControlUnits; i++)
+			for (uint i=0; i<BRARINIA.ZENRELIA.Constants.Instance.MaxNumberOfControlUnits; i++)
 				SetControlUnitType(i,0);
 			// Overwrite the information for those that are in the system
 			foreach(ControlUnit UnitInSystem in Doc.ControlUnits)
@@ -2281,7 +2282,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			PutControlUnit(CU, theStringConverter);
 			PutTimeChannels(InternalTimeChannels);
 			// Only up to MaxNumberOfNationalHolidays entries, counted from now, are written.
-			NationalHoliday[] Arr = Doc.GetUpToDateList(BRARINIA.ZENRELIA.Constants.Constants.Instance.MaxNumberOfNationalHolidays, DateTime.Now);
+			NationalHoliday[] Arr = Doc.GetUpToDateList(BRARINIA.ZENRELIA.Constants.Instance.MaxNumberOfNationalHolidays, DateTime.Now);
 			PutNationalHolidays(Arr);
             
             PutInterlockingCombinations(InterlockingCombinations, theStringConverter);

@@ -11,11 +11,12 @@ using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Types;
 
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.G3
 {
-    public class SSDWriterV2 : ISSDWriter.ISSDWriter
+    public class SSDWriterV2 : ISSDWriter
     {
         /// <summary>
         /// SSD structure (see classes in BRARINIA.ZENRELIA.SSD and subdirectories)
@@ -701,7 +702,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             {
                 SSDAP.DependentTimeChannel = 0;
             }
-            PutString(theStringConverter, theAlarmPoint.FreeText, ref SSDAP.Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+            PutString(theStringConverter, theAlarmPoint.FreeText, ref SSDAP.Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
         }
 
         /// <summary>
@@ -756,7 +757,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         public void PutExternalFault(ExternalFault theExternalFault, uint ix, StringConverter theStringConverter)
         {
             _SSD.Block1.ExternalFaults[ix].FaultNumber = (byte)theExternalFault.SSDIndex;
-            PutString(theStringConverter, theExternalFault.Text, ref _SSD.Block1.ExternalFaults[ix].Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+            PutString(theStringConverter, theExternalFault.Text, ref _SSD.Block1.ExternalFaults[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
         }
 
         /// <summary>
@@ -904,7 +905,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             Parser theParser = new Parser();
             // The expression is converted to reverse Polish order. Each operand takes one record,
             // and an operator that follows directly is folded into the operand's record.
-            ArrayList L = theParser.InfixToReversePolish(E);
+            List<Identifier> L = theParser.InfixToReversePolish(E);
 
             uint StartIndex = ix;
 
@@ -995,7 +996,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             uint Index = 0;
             foreach (Output O in Outputs)
             {
-                if (O.HasEmptyControlExpression())
+                if (!O.HasControlExpression)
                 {
                     PutOutput(O, Index, 0);
                 }
@@ -1908,7 +1909,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             // The text is the document name, a newline, and the download time formatted as
             // minutes, for example "2024-05-01 14:30".
             string s = Name + Environment.NewLine + DownloadTimeStamp.ToString("yyyy-MM-dd HH:mm");
-            PutString(theStringConverter, s, ref _SSD.Block1.H5A4String.Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+            PutString(theStringConverter, s, ref _SSD.Block1.H5A4String.Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
         }
 
         /// <summary>
@@ -1989,7 +1990,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             _SSD.Block1.System.ExtinguishingActivatedByInput = fExtinguishingActivatedByInput;
             _SSD.Block1.System.FTRActivatedByInput = fFTRActivatedByInput;
             _SSD.Block1.System.VentilationActivatedByInput = fVentilationActivatedByInput;
-            PutString(theStringConverter, Sys.UserDefinableText, ref _SSD.Block1.LCDBottomRow.Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+            PutString(theStringConverter, Sys.UserDefinableText, ref _SSD.Block1.LCDBottomRow.Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
         }
 
         /// <summary>
@@ -2116,11 +2117,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             // A null text is written as all blanks.
             if (IC.Text == null)
             {
-                PutString(theStringConverter, string.Empty, ref _SSD.Block1.Interlockings[ix].Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+                PutString(theStringConverter, string.Empty, ref _SSD.Block1.Interlockings[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
             }
             else
             {
-                PutString(theStringConverter, IC.Text, ref _SSD.Block1.Interlockings[ix].Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+                PutString(theStringConverter, IC.Text, ref _SSD.Block1.Interlockings[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
             }
         }
 
@@ -2156,7 +2157,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             Buffer.CopyTo(_SSD.Block4.Data, 0);
             // This sets Block4.Checksum to the CRC of the backup data only. WriteSSD later
             // overwrites it with the CRC of the whole image.
-            _SSD.Block4.Checksum = Tools.CRC16(_SSD.Block4.Data);
+            _SSD.Block4.Checksum = Tools.CRC16(_SSD.Block4.Data, 0, _SSD.Block4.Data.Length);
         }
 
         /// <summary>

@@ -18,6 +18,7 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSDWriter;
 
 using V3 = BRARINIA.ZENRELIA.SSD.G3.V3;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 #endregion
 
@@ -752,7 +753,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         SSDAP.DependentTimeChannel = (ushort)theAlarmPoint.TwoUnitDependentTimeChannel.Id;
       else
         SSDAP.DependentTimeChannel = 0;
-      PutString(theStringConverter, theAlarmPoint.FreeText, ref SSDAP.Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+      PutString(theStringConverter, theAlarmPoint.FreeText, ref SSDAP.Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
       }
 
     /// <summary>
@@ -791,7 +792,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
     public void PutExternalFault(ExternalFault theExternalFault, uint ix, StringConverter theStringConverter)
       {
       _SSD.Block1.ExternalFaults[ix].FaultNumber = (ushort)(theExternalFault.Id + 1);
-      PutString(theStringConverter, theExternalFault.Text, ref _SSD.Block1.ExternalFaults[ix].Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+      PutString(theStringConverter, theExternalFault.Text, ref _SSD.Block1.ExternalFaults[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
       }
     public void PutExternalFaults(List<ExternalFault> ExternalFaults, StringConverter theStringConverter)
       {
@@ -802,7 +803,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
     public void PutTechnicalWarning(TechnicalWarning theTechnicalWarning, uint ix, StringConverter theStringConverter)
       {
       _SSD.Block1.TechnicalWarnings[ix].TechnicalWarningNumber = (ushort)(theTechnicalWarning.Id + 1);
-      PutString(theStringConverter, theTechnicalWarning.Text, ref _SSD.Block1.TechnicalWarnings[ix].Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+      PutString(theStringConverter, theTechnicalWarning.Text, ref _SSD.Block1.TechnicalWarnings[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
       }
     public void PutTechnicalWarnings(List<TechnicalWarning> TechnicalWarnings, StringConverter theStringConverter)
       {
@@ -825,11 +826,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         else
           _SSD.Block1.Inputs[ix].Parameter1 = 0;
         }
-      else if (theInput.Type.Id == (uint)IOTypes.Id.REQUEST_INT)
+      else if (theInput.Type.Id == (uint)Input.TypeInterlockingInput)
         _SSD.Block1.Inputs[ix].Parameter1 = (ushort)theInput.InterlockingIndex;
-      else if (theInput.Type.Id == (uint)IOTypes.Id.DISABLEMENT)
+      else if (theInput.Type.Id == (uint)Input.TypeExternalTimeChannelInput)
         _SSD.Block1.Inputs[ix].Parameter1 = (ushort)(((EBLObject)(theInput.Trigger)).Id);
-      else if (theInput.Type.Id == (uint)IOTypes.Id.RELAY_ACTIVATES_OUTPUT)
+      else if (theInput.Type.Id == (uint)Input.TypeActivateOutputInput)
         {
         TriggerActivateOutput T = theInput.Trigger as TriggerActivateOutput;
         LoopUnit L = T.SelectedOutput.Parent as LoopUnit;
@@ -839,7 +840,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         // to 255 and loop Ids up to 3 keep the fields apart.
         _SSD.Block1.Inputs[ix].Parameter1 = (ushort)(L.Id | (L.Parent.Id << 8) | (L.ParentControlUnit.Id << 10));
         }
-      else if (theInput.Type.Id == (uint)IOTypes.Id.SUPERVISION)
+      else if (theInput.Type.Id == (uint)Input.TypeExternalProgrammableTextFaultInput)
         {
         // Supervision and voltage triggers are stored as Id + 1, with 0 meaning no trigger.
         if (theInput.Trigger != null)
@@ -847,7 +848,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         else
           _SSD.Block1.Inputs[ix].Parameter1 = 0;
         }
-      else if (theInput.Type.Id == (uint)IOTypes.Id.VOLTAGE)
+      else if (theInput.Type.Id == (uint)Input.TypeTechnicalWarningInput)
         {
         if (theInput.Trigger != null)
           _SSD.Block1.Inputs[ix].Parameter1 = (ushort)(theInput.Trigger.Id + 1);
@@ -908,7 +909,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 
       Compiling.Parser P = new Compiling.Parser();
 
-      ArrayList L = P.InfixToReversePolish(CE);
+      List<Compiling.Identifier> L = P.InfixToReversePolish(CE);
 
       uint Tmp = ix;
       for (int i = 0; i < L.Count; i++)
@@ -976,7 +977,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         {
         // This test must agree with the one in ArrangeInputsAndOutputs. Otherwise SSDOutputIx and
         // the SSDIndex given to outputs would drift apart.
-        if (!O.HasEmptyControlExpression())
+        if (O.HasControlExpression)
           {
           PutOutput(O, SSDOutputIx, ControlExpressionIndex++);
           SSDExpressionIx += PutControlExpression(O.ControlExpression, TimeChannels, ExternalFaults, TechnicalWarnings, SSDExpressionIx);
@@ -1272,7 +1273,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
       // false. Every other input stores its own SSDIndex, with the flag true.
       if (LU.Inputs[0].IsAlarmPointType)
         {
-        if (LU.Inputs[0].Type.Id != (uint)IOTypes.Id.ACTIVATE_OUTPUT)
+        if (LU.Inputs[0].Type.Id != (uint)Input.TypeZoneLineInput)
           {
           _SSD.Block1.Loops[i].LoopUnits[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPoint = (ushort)LU.Inputs[0].SSDIndex;
           _SSD.Block1.Loops[i].LoopUnits[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPointIsInput = true;
@@ -1525,52 +1526,48 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         {
         switch (LU.Type)
           {
-          case (ushort)Loop.eLoopUnitType.TWO_OUTPUT_9901: Put9901(LU as TwoOutputs9901, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.TWO_INPUT_9902: Put9902(LU as TwoInputs9902, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.ZONE_INTERFACE: Put9903(LU as ZoneInterface9903, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.TWO_INPUT_TWO_OUTPUT_9904: Put9904(LU as TwoOutputsTwoInputs9904, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.ZONE_INTERFACE_4_ZONES_9905: Put9905(LU as ZoneInterfaceFor4Zones9905, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.ALARM_DEVICE_UNIT_9906: Put9906(LU as AlarmDeviceUnit9906, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.ISOLATOR_9907: Put9907(LU as IsolatorForPowerSupply9907, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.OPTIC_SMOKE_DETECTOR_9909: Put9909(LU as OpticalSmokeDetector9909, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.HEAT_DETECTOR_3308_9910: Put9910(LU as AHD9910, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.MANUAL_CALLPOINT_9911: Put9911(LU as MCP9911, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.FOUR_OUTPUT_9912: Put9912(LU as FourOutputs9912, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.EIGHT_INPUTS_9913: Put9913(LU as EightInputs9913, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.TWO_INPUT_TWO_OUTPUT_9915: Put9915(LU as TwoOutputsTwoInputs9915, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.OPTIC_SMOKE_SENSOR_4301: PutOPT4301(LU as OPT4301, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.ANALOG_MULTI_4400: PutAMD4400(LU as AMD4400, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.ANALOG_OPTIC_SMOKE_4401: PutOPT4401(LU as OPT4401, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.ADDRESSABLE_BASE_2330: PutADB2330(LU as ADB2330, i, ix++); break;
-          case (ushort)Loop.eLoopUnitType.HEAT_DETECTOR_3308: PutAHD3308(LU as AHD3308, i); break;
-          case (ushort)Loop.eLoopUnitType.MULTISENSOR_DETECTOR: PutAMD4300(LU as AMD4300, i); break;
-          case (ushort)Loop.eLoopUnitType.MANUAL_CALLPOINT_3333: PutMCP3333(LU as MCP3333, i, ix); break;
-          case (ushort)Loop.eLoopUnitType.ZONE_INTERFACE_2335: PutZI12821(LU as ZI12821, i, ix); break;
-          case (ushort)Loop.eLoopUnitType.MONITOR_IO: PutMIO3361(LU as MIO3361, i); break;
-          case (ushort)Loop.eLoopUnitType.FAN_CONTROL: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, i); break; // A 3361 unit, but treated separately
-          case (ushort)Loop.eLoopUnitType.TWO_VOLT_OUTPUT_3364: PutSU2_3364(LU as SU23364, i); break;
-          case (ushort)Loop.eLoopUnitType.ENERGY_REDUDANCE_CONTROL_3366: PutEPS3366(LU as EPS3366, i); break;
-          case (ushort)Loop.eLoopUnitType.NONADDRESSING_SIREN_3377: PutASI3377(LU as ASI3377, i); break;
-          case (ushort)Loop.eLoopUnitType.ADDRESSING_SIREN_4477: PutASI4477(LU as ASI4477, i); break;
-          case (ushort)Loop.eLoopUnitType.NONADDRESSING_SOUNDERBASE_3378: PutASB3378(LU as ASB3378, i); break;
-          case (ushort)Loop.eLoopUnitType.SOUNDERBASE_3379: PutASB3379(LU as ASB3379, i); break;
-          case (ushort)Loop.eLoopUnitType.ADDRESSING_SHORT_CIRCUIT_ISOLATOR_4370: PutSCI4370(LU as SCI4370, i); break;
-          case (ushort)Loop.eLoopUnitType.AAF_CONTROL_UNIT_9914: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, i); break;
-          case (ushort)Loop.eLoopUnitType.WIRELESS_USADDRESSABLE_BASE_STATION: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, i); break;
-          case (ushort)Loop.eLoopUnitType.WIRELESS_USOPTICAL_DETECTOR_4601: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, i); break;
-          case (ushort)Loop.eLoopUnitType.ADDRESSABLE_BEACON_4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, i); break;
-          case (ushort)Loop.eLoopUnitType.ADDRESSABLE_FAA_LED_4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, i); break;
-          case (ushort)Loop.eLoopUnitType.MANUAL_CALLPOINT_SINGLE_ADDRESSING_2333: PutMCP2333(LU as MCP2333, i, ix); break;
-          case (ushort)Loop.eLoopUnitType.MANUAL_CALLPOINT_4333: PutMCP4333(LU as MCP4433, i, ix); break;
-          case (ushort)Loop.eLoopUnitType.HEAT_DETECTOR_2340: PutAHD2340(LU as AHD2340_2341, i, ix); break;
-          case (ushort)Loop.eLoopUnitType.IONIZATION_SMOKE_SENSOR_2300: PutION2300(LU as ION2300, i, ix); break;
-          case (ushort)Loop.eLoopUnitType.OPTIC_SMOKE_SENSOR_2304: PutOPT2304(LU as OPT2304, i, ix); break;
+          case (ushort)LoopUnit.IOUnitTwoOutputs9901: Put9901(LU as TwoOutputs9901, i, ix++); break;
+          case (ushort)LoopUnit.IOUnitTwoInputs9902: Put9902(LU as TwoInputs9902, i, ix++); break;
+          case (ushort)LoopUnit.IOUnitZoneInterface9903: Put9903(LU as ZoneInterface9903, i, ix++); break;
+          case (ushort)LoopUnit.IOUnitTwoInputsTwoOutputs9904: Put9904(LU as TwoOutputsTwoInputs9904, i, ix++); break;
+          case (ushort)LoopUnit.IOUnitZoneInterfaceFor4Zones9905: Put9905(LU as ZoneInterfaceFor4Zones9905, i, ix++); break;
+          case (ushort)LoopUnit.AlarmDeviceUnit9906: Put9906(LU as AlarmDeviceUnit9906, i, ix++); break;
+          case (ushort)LoopUnit.PowerSupplyIsolator9907: Put9907(LU as IsolatorForPowerSupply9907, i, ix++); break;
+          case (ushort)LoopUnit.OpticalSmokeDetector9909: Put9909(LU as OpticalSmokeDetector9909, i, ix++); break;
+          case (ushort)LoopUnit.HeatDetector9910: Put9910(LU as AHD9910, i, ix++); break;
+          case (ushort)LoopUnit.ManualCallPoint9911: Put9911(LU as MCP9911, i, ix++); break;
+          case (ushort)LoopUnit.IOUnitFourOutputs9912: Put9912(LU as FourOutputs9912, i, ix++); break;
+          case (ushort)LoopUnit.IOUnitEigthInputs9913: Put9913(LU as EightInputs9913, i, ix++); break;
+          case (ushort)LoopUnit.IOUnitTwoInputsTwoOutputs9915: Put9915(LU as TwoOutputsTwoInputs9915, i, ix++); break;
+          case (ushort)LoopUnit.OpticalSensor4301: PutOPT4301(LU as OPT4301, i, ix++); break;
+          case (ushort)LoopUnit.AnalogMultiDetector4400: PutAMD4400(LU as AMD4400, i, ix++); break;
+          case (ushort)LoopUnit.AnalogPhotoelectricSmokeDetector4401: PutOPT4401(LU as OPT4401, i, ix++); break;
+          case (ushort)LoopUnit.AddressableDetectorBase2330: PutADB2330(LU as ADB2330, i, ix++); break;
+          case (ushort)LoopUnit.HeatSensor3308: PutAHD3308(LU as AHD3308, i); break;
+          case (ushort)LoopUnit.MultiSensor4300: PutAMD4300(LU as AMD4300, i); break;
+          case (ushort)LoopUnit.ManualCallPoint3333: PutMCP3333(LU as MCP3333, i, ix); break;
+          case (ushort)LoopUnit.ZoneInterface2821: PutZI12821(LU as ZI12821, i, ix); break;
+          case (ushort)LoopUnit.IOUnit3361: PutMIO3361(LU as MIO3361, i); break;
+          case (ushort)LoopUnit.IOUnit3361ForFanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, i); break; // A 3361 unit, but treated separately
+          case (ushort)LoopUnit.Addressable2VoltageOutputUnit3364: PutSU2_3364(LU as SU23364, i); break;
+          case (ushort)LoopUnit.AddressableExternalPowerSupply3366: PutEPS3366(LU as EPS3366, i); break;
+          case (ushort)LoopUnit.AddressableSiren3377: PutASI3377(LU as ASI3377, i); break;
+          case (ushort)LoopUnit.AddressableSirenWithIsolator4477: PutASI4477(LU as ASI4477, i); break;
+          case (ushort)LoopUnit.AddressableSounderBase3378: PutASB3378(LU as ASB3378, i); break;
+          case (ushort)LoopUnit.AddressableSounderBase3379: PutASB3379(LU as ASB3379, i); break;
+          case (ushort)LoopUnit.ShortCircuitIsolator4370: PutSCI4370(LU as SCI4370, i); break;
+          case (ushort)LoopUnit.IOUnitAAFC: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, i); break;
+          case (ushort)LoopUnit.WirelessBaseStation: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, i); break;
+          case (ushort)LoopUnit.WirelessSmokeDetector: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, i); break;
+          case (ushort)LoopUnit.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, i); break;
+          case (ushort)LoopUnit.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, i); break;
+          case (ushort)LoopUnit.ManualCallPoint2333: PutMCP2333(LU as MCP2333, i, ix); break;
+          case (ushort)LoopUnit.ManualCallPointWithIsolator4433: PutMCP4333(LU as MCP4433, i, ix); break;
+          case (ushort)LoopUnit.HeatDetector2340_2341: PutAHD2340(LU as AHD2340_2341, i, ix); break;
+          case (ushort)LoopUnit.SmokeDetector2300: PutION2300(LU as ION2300, i, ix); break;
+          case (ushort)LoopUnit.SmokeDetector2304: PutOPT2304(LU as OPT2304, i, ix); break;
 
           // These unit types and any unlisted type are left out of the loop table.
-          case (ushort)Loop.eLoopUnitType.SU2_POWER_MONITOR: break;
-          case (ushort)Loop.eLoopUnitType.DISABLEMENT_II: break;
-          case (ushort)Loop.eLoopUnitType.INTERFACE_UNIT_4400: break; // USA stuff for now
-          case (ushort)Loop.eLoopUnitType.INTELLIGENT_DETECTOR_4404:break; // USA stuff for now
           default: break;
           }
         }
@@ -1614,10 +1611,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
       // The message is the system name and the download time formatted as "yyyy-MM-dd HH:mm", on
       // two lines.
       string H5A4Message = SystemName + Environment.NewLine + CU.LatestDownload.ToString("yyyy-MM-dd HH:mm");
-      PutString(theStringConverter, H5A4Message, ref _SSD.Block1.H5A4String.Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
-      PutString(theStringConverter, CU.WindowsComputer, ref _SSD.Block1.DownloadInformation.ComputerName, (int)Constants.Instance.MaxControlUnitStringLength, true);
-      PutString(theStringConverter, CU.WindowsDomain, ref _SSD.Block1.DownloadInformation.DomainName, (int)Constants.Instance.MaxControlUnitStringLength, true);
-      PutString(theStringConverter, CU.WindowsUser, ref _SSD.Block1.DownloadInformation.UserName, (int)Constants.Instance.MaxControlUnitStringLength, true);
+      PutString(theStringConverter, H5A4Message, ref _SSD.Block1.H5A4String.Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
+      PutString(theStringConverter, CU.WindowsComputer, ref _SSD.Block1.DownloadInformation.ComputerName, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
+      PutString(theStringConverter, CU.WindowsDomain, ref _SSD.Block1.DownloadInformation.DomainName, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
+      PutString(theStringConverter, CU.WindowsUser, ref _SSD.Block1.DownloadInformation.UserName, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
       }
     /// <summary>
     /// Put a control unit.
@@ -1724,7 +1721,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 
       _SSD.Block1.System.GreenPollingLED = Sys.GreenPollingLED;
 
-      PutString(theStringConverter, Sys.UserDefinableText, ref _SSD.Block1.LCDBottomRow.Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+      PutString(theStringConverter, Sys.UserDefinableText, ref _SSD.Block1.LCDBottomRow.Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
       }// PutSystem ends
 
     /// <summary>
@@ -1839,9 +1836,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
       _SSD.Block4.Interlockings[ix].LatchingOutput = IC.LatchingOutput;
       // A null text is written as an all-blank field.
       if (IC.Text == null)
-        PutString(theStringConverter, String.Empty, ref _SSD.Block4.Interlockings[ix].Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+        PutString(theStringConverter, String.Empty, ref _SSD.Block4.Interlockings[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
       else
-        PutString(theStringConverter, IC.Text, ref _SSD.Block4.Interlockings[ix].Text, (int)Constants.Instance.MaxControlUnitStringLength, true);
+        PutString(theStringConverter, IC.Text, ref _SSD.Block4.Interlockings[ix].Text, (int)BRARINIA.ZENRELIA.G3.FixedConstants.MaxControlUnitStringLength, true);
       }
     /// <summary>
     /// Put a the collection of interlocking combinations
@@ -1880,7 +1877,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
       // The buffer is copied from offset 0, so it must not be longer than Block5.Data, or CopyTo
       // throws.
       Buffer.CopyTo(_SSD.Block5.Data, 0);
-      _SSD.Block5.Checksum = Tools.CRC16(_SSD.Block5.Data);
+      _SSD.Block5.Checksum = Tools.CRC16(_SSD.Block5.Data, 0, _SSD.Block5.Data.Length);
       }
     /// <summary>
     /// Writes SSD to file, for debugging purposes mostly, use generator program
@@ -1972,10 +1969,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         SetControlUnitType(C.Id, (int)V3.CUType.Present);
       // Check non io types in system
       PutSystem(Doc.FireAlarmSystem,
-          Doc.GetNumberOfInputs((uint)IOTypes.Id.ACTIVATE_ATR) != 0,
-          Doc.GetNumberOfInputs((uint)IOTypes.Id.ACTIVATE_FTR) != 0,
-          Doc.GetNumberOfInputs((uint)IOTypes.Id.ACTIVATE_EXTINGUISHING) != 0,
-          Doc.GetNumberOfInputs((uint)IOTypes.Id.ACTIVATE_VENTILATION) != 0,
+          Doc.GetNumberOfInputs((uint)Input.TypeActivatedAlarmTransmitterInput) != 0,
+          Doc.GetNumberOfInputs((uint)Input.TypeActivatedFaultTransmitterInput) != 0,
+          Doc.GetNumberOfInputs((uint)Input.TypeActivatedExtinguishingInput) != 0,
+          Doc.GetNumberOfInputs((uint)Input.TypeActivatedVentilationInput) != 0,
           theStringConverter);
       PutTwoZoneDependency(Doc.FireAlarmSystem.TwoZoneDependencies);
       PutUserData(Doc.FireAlarmSystem.UserDataList, theStringConverter);
@@ -2071,19 +2068,19 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         _SSD.Block1.System.Users[i].Password = L[i].Password;
         switch (L[i].AccessLevel)
           {
-          case UserData.AccessType.detector:
+          case UserData.AccessType.InformationOnly:
             // Each access level writes a fixed set of three access words. An unlisted level leaves
             // them unchanged.
             _SSD.Block1.System.Users[i].Access1 = 0xfe00;
             _SSD.Block1.System.Users[i].Access2 = 1;
             _SSD.Block1.System.Users[i].Access3 = 1840;
             break;
-          case UserData.AccessType.user:
+          case UserData.AccessType.BuildingOfficer:
             _SSD.Block1.System.Users[i].Access1 = 0xffff;
             _SSD.Block1.System.Users[i].Access2 = 1537;
             _SSD.Block1.System.Users[i].Access3 = 1520;
             break;
-          case UserData.AccessType.service:
+          case UserData.AccessType.ServicePersonnel:
             _SSD.Block1.System.Users[i].Access1 = 0xffff;
             _SSD.Block1.System.Users[i].Access2 = 0xffff;
             _SSD.Block1.System.Users[i].Access3 = 3583;
@@ -2137,7 +2134,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
       // outputs are numbered 0, 1, 2… with no gaps, in the order PutOutputs writes them. Cast to
       // ushort elsewhere, -1 becomes 0xFFFF.
       foreach (Output O in Outputs)
-        if (O.HasEmptyControlExpression())
+        if (!O.HasControlExpression)
           O.SSDIndex = -1;
         else
           O.SSDIndex = ix++;

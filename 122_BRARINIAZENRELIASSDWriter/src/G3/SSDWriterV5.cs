@@ -11,6 +11,8 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Compiling;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.G3
 {
@@ -496,15 +498,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
                 _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582Generic.LEDTestOnInput15 = B.LEDTestOnLastInput;
                 // Entries are indexed by GOI.Id, so each Id must be inside the bounds of the
                 // board's arrays.
-                foreach (GenericOutputOrInput GOI in G.Outputs) _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582Generic.Outputs[GOI.Id] = (UInt16)GOI.SSDIndex;
-                foreach (GenericOutputOrInput GOI in G.Inputs) _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582Generic.Inputs[GOI.Id] = (UInt16)GOI.SSDIndex;
+                foreach (EBLObject GOI in G.Outputs) _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582Generic.Outputs[GOI.Id] = (UInt16)GOI.SSDIndex;
+                foreach (EBLObject GOI in G.Inputs) _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582Generic.Inputs[GOI.Id] = (UInt16)GOI.SSDIndex;
             }
             else
                 if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
                 {
                     IOMatrixBoardFanControl F = (IOMatrixBoardFanControl)B.Device;
                     _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
-                    foreach (FanControlIOMatrix FC in F.FanControls) _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582FanControl.Fans[FC.Id] = FC.SystemGlobalFanControlId;
+                    foreach (FanControl FC in F.FanControls) _SSD.Block3.ExpansionBoards[Index]._ExpansionBoard._ExpansionBoard4582FanControl.Fans[FC.Id] = FC.SystemGlobalFanControlId;
                 }
                 else
                 {
@@ -698,34 +700,34 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             _SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = (byte)osp.DeActivation;
             switch (osp.Type)
             {
-                case (int)OutputSignalPeriod.eOutputSignalType.Steady:
+                case OutputSignalPeriod.TypeSteady:
                     _SSD.Block1.OutputSignalPeriods[ix].DelayTime = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].PulseWidth = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
                     break;
-                case (int)OutputSignalPeriod.eOutputSignalType.Pulsing1:
+                case OutputSignalPeriod.TypeIntermittent:
                     _SSD.Block1.OutputSignalPeriods[ix].DelayTime = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
                     break;
-                case (int)OutputSignalPeriod.eOutputSignalType.Pulsing2:
+                case OutputSignalPeriod.TypePulse:
                     _SSD.Block1.OutputSignalPeriods[ix].DelayTime = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
                     break;
-                case (int)OutputSignalPeriod.eOutputSignalType.DelayedPulsing:
+                case OutputSignalPeriod.TypeSteadyDelayedActivation:
                     _SSD.Block1.OutputSignalPeriods[ix].PulseWidth = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
                     break;
-                case (int)OutputSignalPeriod.eOutputSignalType.Free:
+                case OutputSignalPeriod.TypeIntermittentDelayedActivation:
                     _SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
                     break;
-                case (int)OutputSignalPeriod.eOutputSignalType.Pulsing1WithDelayAfterDeactivation:
+                case OutputSignalPeriod.TypePulseDelayedActivation:
                     _SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
                     break;
-                case (int)OutputSignalPeriod.eOutputSignalType.PulsingWithOutDelayAfterDeactivation:
+                case OutputSignalPeriod.TypeSteadyDelayedDeActivation:
                     _SSD.Block1.OutputSignalPeriods[ix].DelayTime = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].PulseWidth = 0;
                     _SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
@@ -1455,41 +1457,41 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             foreach (LoopUnit LU in L.LoopUnits)
                 switch ( LU.Type)
                     {
-                        case SU1WithSCI4471.HardwareTypeId: PutOutputUnit4471(LU as SU1WithSCI4471, i); break;
-                        case ExitLight.HardwareTypeId: PutExitLight(LU as ExitLight, i); break;
-                        case OPT4301.HardwareTypeId: PutOPT4301(LU as OPT4301, i); break;
-                        case MultiDetectorWithCO4402.HardwareTypeId: PutCODetector( LU as MultiDetectorWithCO4402, i ); break;
-                        case AMD4400.HardwareTypeId: PutAMD4400(LU as AMD4400, i); break;
-                        case OPT4401.HardwareTypeId: PutOPT4401(LU as OPT4401, i); break;
-                        case ADB2330.HardwareTypeId: PutADB2330(LU as ADB2330, i); break;
-                        case AHD3308.HardwareTypeId: PutAHD3308(LU as AHD3308, i); break;
-                        case AMD4300.HardwareTypeId: PutAMD4300(LU as AMD4300, i); Detectors4300ForSecondaryNMAST.Add( LU as AMD4300); break;
-                        case MCP3333.HardwareTypeId: PutMCP3333(LU as MCP3333, i); break;
-                        case ZI12821.HardwareTypeId: PutZI12821(LU as ZI12821, i); break;
-                        case MIO3361.HardwareTypeId: PutMIO3361(LU as MIO3361, i); break;
-                        case MIO3361ForFanControl.HardwareTypeId: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, i); break;
-                        case SU23364.HardwareTypeId: PutSU2_3364(LU as SU23364, i); break;
-                        case EPS3366.HardwareTypeId: PutEPS3366(LU as EPS3366, i); break;
-                        case ASI3377.HardwareTypeId: PutASI3377(LU as ASI3377, i); break;
-                        case ASI4477.HardwareTypeId: PutASI4477(LU as ASI4477, i); break;
-                        case VisualAlarmDevice4480.HardwareTypeId: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, i); break;
-                        case VisualAlarmDeviceWithSiren4482.HardwareTypeId: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, i); break;
-                        case ASB3378.HardwareTypeId: PutASB3378(LU as ASB3378, i); break;
-                        case ASB3379.HardwareTypeId: PutASB3379(LU as ASB3379, i); break;
-                        case SCI4370.HardwareTypeId: PutSCI4370(LU as SCI4370, i); break;
-                        case SCI4415.HardwareTypeId: PutSCI4415(LU as SCI4415, i); break;
-                        case AlarmAcknowledgeFacilityControl.HardwareTypeId: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, i); break;
-                        case AddressableBaseStationForWirelessUnits4610.HardwareTypeId: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, i); break;
-                        case WirelessPhotoelectricSmokeDetector4601.HardwareTypeId: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, i); break;
-                        case AddressableBeacon4380.HardwareTypeId: PutAddressableBeacon4380(LU as AddressableBeacon4380, i); break;
-                        case EnhancedLightIndicator4383.HardwareTypeId: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, i); break;
-                        case MCP2333.HardwareTypeId: PutMCP2333(LU as MCP2333, i); break;
-                        case  MCP4433.HardwareTypeId: PutMCP4333(LU as MCP4433, i); break;
-                        case AHD2340_2341.HardwareTypeId: PutAHD2340(LU as AHD2340_2341, i); break;
-                        case ION2300.HardwareTypeId: PutION2300(LU as ION2300, i); break;
-                        case OPT2304.HardwareTypeId: PutOPT2304(LU as OPT2304, i); break;
-                        case AspectLazeer.HardwareTypeId: PutAspectLazeer(LU as AspectLazeer, i); break;
-                        case AspectNitroGrizzle.HardwareTypeId: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, i); break;
+                        case LoopUnit.OutputUnit4471: PutOutputUnit4471(LU as SU1WithSCI4471, i); break;
+                        case LoopUnit.ExitLight: PutExitLight(LU as ExitLight, i); break;
+                        case LoopUnit.OpticalSensor4301: PutOPT4301(LU as OPT4301, i); break;
+                        case LoopUnit.MultiDetectorWithCO4402: PutCODetector( LU as MultiDetectorWithCO4402, i ); break;
+                        case LoopUnit.AnalogMultiDetector4400: PutAMD4400(LU as AMD4400, i); break;
+                        case LoopUnit.AnalogPhotoelectricSmokeDetector4401: PutOPT4401(LU as OPT4401, i); break;
+                        case LoopUnit.AddressableDetectorBase2330: PutADB2330(LU as ADB2330, i); break;
+                        case LoopUnit.HeatSensor3308: PutAHD3308(LU as AHD3308, i); break;
+                        case LoopUnit.MultiSensor4300: PutAMD4300(LU as AMD4300, i); Detectors4300ForSecondaryNMAST.Add( LU as AMD4300); break;
+                        case LoopUnit.ManualCallPoint3333: PutMCP3333(LU as MCP3333, i); break;
+                        case LoopUnit.ZoneInterface2821: PutZI12821(LU as ZI12821, i); break;
+                        case LoopUnit.IOUnit3361: PutMIO3361(LU as MIO3361, i); break;
+                        case LoopUnit.IOUnit3361ForFanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, i); break;
+                        case LoopUnit.Addressable2VoltageOutputUnit3364: PutSU2_3364(LU as SU23364, i); break;
+                        case LoopUnit.AddressableExternalPowerSupply3366: PutEPS3366(LU as EPS3366, i); break;
+                        case LoopUnit.AddressableSiren3377: PutASI3377(LU as ASI3377, i); break;
+                        case LoopUnit.AddressableSirenWithIsolator4477: PutASI4477(LU as ASI4477, i); break;
+                        case LoopUnit.OutputUnit4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, i); break;
+                        case LoopUnit.OutputUnit4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, i); break;
+                        case LoopUnit.AddressableSounderBase3378: PutASB3378(LU as ASB3378, i); break;
+                        case LoopUnit.AddressableSounderBase3379: PutASB3379(LU as ASB3379, i); break;
+                        case LoopUnit.ShortCircuitIsolator4370: PutSCI4370(LU as SCI4370, i); break;
+                        case LoopUnit.ShortCircuitIsolator4415: PutSCI4415(LU as SCI4415, i); break;
+                        case LoopUnit.IOUnitAAFC: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, i); break;
+                        case LoopUnit.WirelessBaseStation: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, i); break;
+                        case LoopUnit.WirelessSmokeDetector: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, i); break;
+                        case LoopUnit.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, i); break;
+                        case LoopUnit.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, i); break;
+                        case LoopUnit.ManualCallPoint2333: PutMCP2333(LU as MCP2333, i); break;
+                        case  LoopUnit.ManualCallPointWithIsolator4433: PutMCP4333(LU as MCP4433, i); break;
+                        case LoopUnit.HeatDetector2340_2341: PutAHD2340(LU as AHD2340_2341, i); break;
+                        case LoopUnit.SmokeDetector2300: PutION2300(LU as ION2300, i); break;
+                        case LoopUnit.SmokeDetector2304: PutOPT2304(LU as OPT2304, i); break;
+                        case LoopUnit.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, i); break;
+                        case LoopUnit.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, i); break;
                     }
            
             // Gives each AMD4300 the next free loop slot from 1 upward, meaning a slot whose Type
@@ -1735,7 +1737,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         public void PutBackupData(byte[] Buffer)
         {
             Buffer.CopyTo(_SSD.Block5.Data, 0);
-            _SSD.Block5.Checksum = Tools.CRC16(_SSD.Block5.Data);
+            _SSD.Block5.Checksum = Tools.CRC16(_SSD.Block5.Data, 0, _SSD.Block5.Data.Length);
         }
 
         /// <summary>
@@ -1764,7 +1766,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         public bool WriteSSD(IDocument Doc, ControlUnit CU, bool ForDownload, StringConverter theStringConverter, Convention theConvention, bool fRenumberInterlockingId)
         {
             _Document = Doc;
-            Algorithms.AddRange(Doc.Algorithms.ToArray<BRARINIA.ZENRELIA.Data.Units.Algorithm>());
+            Algorithms.AddRange(Doc.Algorithms.ToArray());
             InternalTimeChannels.AddRange(Doc.InternalTimeChannels.Items);
             OutputSignalPeriods.AddRange(Doc.OutputSignalPeriods.Items);
             // Inputs and outputs get their SSDIndex here. Every later Put that writes an input or
@@ -1985,17 +1987,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
                 _SSD.Block1.System.Users[i].Password = 0;
                 switch (L[i].AccessLevel)
                 {
-                    case UserData.AccessType.Owner:
+                    case UserData.AccessType.InformationOnly:
                         _SSD.Block1.System.Users[i].Access1 = 65024;
                         _SSD.Block1.System.Users[i].Access2 = 1;
                         _SSD.Block1.System.Users[i].Access3 = 1840;
                         break;
-                    case UserData.AccessType.Service:
+                    case UserData.AccessType.BuildingOfficer:
                         _SSD.Block1.System.Users[i].Access1 = 65535;
                         _SSD.Block1.System.Users[i].Access2 = 1537;
                         _SSD.Block1.System.Users[i].Access3 = 1520;
                         break;
-                    case UserData.AccessType.Administrator:
+                    case UserData.AccessType.ServicePersonnel:
                         _SSD.Block1.System.Users[i].Access1 = 65535;
                         _SSD.Block1.System.Users[i].Access2 = 65535;
                         _SSD.Block1.System.Users[i].Access3 = 3583;

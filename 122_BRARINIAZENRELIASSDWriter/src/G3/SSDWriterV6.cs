@@ -14,6 +14,7 @@ using BRARINIA.ZENRELIA.Common;
 using System.Diagnostics;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.SSDWriter;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.G3
 {
@@ -1951,7 +1952,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             Buffer.CopyTo(_SSD.Block5.Data, 0);
             // Block5 carries its own CRC over its data. The whole-image checksum later overwrites
             // this same field through SetChecksum.
-            _SSD.Block5.Checksum = Tools.CRC16(_SSD.Block5.Data);
+            _SSD.Block5.Checksum = Tools.CRC16(_SSD.Block5.Data, 0, _SSD.Block5.Data.Length);
         }
 
         /// <summary>
@@ -2013,10 +2014,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
                 SetControlUnitType(C.Id, 1);
             }
             PutSystem(Doc.FireAlarmSystem,
-                Doc.GetNumberOfInputs((int)Input.InputTypes.ExtinguishingActivated) != 0,
-                Doc.GetNumberOfInputs((int)Input.InputTypes.FaultTransmissionInstallationActivated) != 0,
-                Doc.GetNumberOfInputs((int)Input.InputTypes.ExtinguishingReleaseActivated) != 0,
-                Doc.GetNumberOfInputs((int)Input.InputTypes.VentilationActivated) != 0,
+                Doc.GetNumberOfInputs((int)Input.TypeActivatedAlarmTransmitterInput) != 0,
+                Doc.GetNumberOfInputs((int)Input.TypeActivatedFaultTransmitterInput) != 0,
+                Doc.GetNumberOfInputs((int)Input.TypeActivatedExtinguishingInput) != 0,
+                Doc.GetNumberOfInputs((int)Input.TypeActivatedVentilationInput) != 0,
                 theStringConverter);
             PutTwoZoneDependency(Doc.FireAlarmSystem.TwoZoneDependencies);
             PutZoneGroups(Doc.FireAlarmSystem.ZoneGroups);
@@ -2171,17 +2172,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
                 // unwritten.
                 switch (L[i].AccessLevel)
                 {
-                    case UserData.AccessType.Maintenance:
+                    case UserData.AccessType.InformationOnly:
                         _SSD.Block1.System.Users[i].Access1 = 65024;
                         _SSD.Block1.System.Users[i].Access2 = 1;
                         _SSD.Block1.System.Users[i].Access3 = 1840;
                         break;
-                    case UserData.AccessType.Security:
+                    case UserData.AccessType.BuildingOfficer:
                         _SSD.Block1.System.Users[i].Access1 = 65535;
                         _SSD.Block1.System.Users[i].Access2 = 1537;
                         _SSD.Block1.System.Users[i].Access3 = 1520;
                         break;
-                    case UserData.AccessType.SecurityAutomatic:
+                    case UserData.AccessType.ServicePersonnel:
                         _SSD.Block1.System.Users[i].Access1 = 65535;
                         _SSD.Block1.System.Users[i].Access2 = 65535;
                         _SSD.Block1.System.Users[i].Access3 = 3583;

@@ -8,6 +8,7 @@ using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System.Text.RegularExpressions;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
 
 
 namespace BRARINIA.ZENRELIA.SSDWriter.System128
@@ -656,34 +657,34 @@ namespace BRARINIA.ZENRELIA.SSDWriter.System128
 			// entered for another type are not written.
 			switch (osp.Type)
 			{
-				case OutputSignalPeriod.eType.NoSignalPeriod :
+				case OutputSignalPeriod.TypeSteady :
 					_SSD.Block1.OutputSignalPeriods[ix].DelayTime = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].PulseWidth = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
 					break;
-				case OutputSignalPeriod.eType.Act :
+				case OutputSignalPeriod.TypeIntermittent :
 					_SSD.Block1.OutputSignalPeriods[ix].DelayTime = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
 					break;
-				case OutputSignalPeriod.eType.ActDeact :
+				case OutputSignalPeriod.TypePulse :
 					_SSD.Block1.OutputSignalPeriods[ix].DelayTime = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
 					break;
-				case OutputSignalPeriod.eType.DelActDeact :
+				case OutputSignalPeriod.TypeSteadyDelayedActivation :
 					_SSD.Block1.OutputSignalPeriods[ix].PulseWidth = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
 					break;
-				case OutputSignalPeriod.eType.Pulse :
+				case OutputSignalPeriod.TypeIntermittentDelayedActivation :
 					_SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
 					break;
-				case OutputSignalPeriod.eType.DelPulse :
+				case OutputSignalPeriod.TypePulseDelayedActivation :
 					_SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].OffDelayTime = 0;
 					break;
-				case OutputSignalPeriod.eType.DelActDeactPulse :
+				case OutputSignalPeriod.TypeSteadyDelayedDeActivation :
 					_SSD.Block1.OutputSignalPeriods[ix].DelayTime = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].PulseWidth = 0;
 					_SSD.Block1.OutputSignalPeriods[ix].RepeatTime = 0;
@@ -1765,7 +1766,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.System128
 		public void PutBackupData(byte[] Buffer)
 		{
 			Buffer.CopyTo(_SSD.Block2.Data, 0);
-			_SSD.Block2.Checksum = Common.Tools.CRC16(_SSD.Block2.Data);
+			_SSD.Block2.Checksum = Tools.CRC16(_SSD.Block2.Data, 0, _SSD.Block2.Data.Length);
 		}
 
 		private void WriteToFile(string Path, string FileName)
@@ -2011,17 +2012,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.System128
 				}
                 switch (L[i].AccessLevel)
                 {
-                    case UserData.AccessType.Administrator:
+                    case UserData.AccessType.InformationOnly:
                         _SSD.Block1.System.Users[i].Access1 = 0xFC00;
                         _SSD.Block1.System.Users[i].Access2 = 0x1003;
                         _SSD.Block1.System.Users[i].Access3 = 0x2600;
                         break;
-                    case UserData.AccessType.FireAlarmService:
+                    case UserData.AccessType.BuildingOfficer:
                         _SSD.Block1.System.Users[i].Access1 = 0xFFFF;
                         _SSD.Block1.System.Users[i].Access2 = 0x2803;
                         _SSD.Block1.System.Users[i].Access3 = 0x3E00;
                         break;
-                    case UserData.AccessType.FireAlarmServicePlus:
+                    case UserData.AccessType.ServicePersonnel:
                         _SSD.Block1.System.Users[i].Access1 = 0xFFFF;
                         _SSD.Block1.System.Users[i].Access2 = 0xEFFF;
                         _SSD.Block1.System.Users[i].Access3 = 0x3FFF;

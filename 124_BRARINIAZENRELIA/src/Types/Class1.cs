@@ -1421,16 +1421,17 @@ namespace BRARINIA.ZENRELIA.Types
 		SmokeDetector5400I = 98,// 5400I
 		HeatDetector5400I = 99,// 5400I
 		// Further names the callers use.
-		AAFC = 100,
-		LOOP_UNIT_TYPE_PHEAT = 101,
+		AAFC = IOUnitAAFC,
+		LOOP_UNIT_TYPE_PHEAT = MultiSensor4300,
 		LU_8BIT_LATCHING_OUTPUT_UNIT = 102,
 		LU_DALRINOR_EIGHT_MUTE_CONTROL = 103,
 		LU_DALRINOR_EIGHT_SWITCH_MONITOR = 104,
 		LU_DALRINOR_KEY_LED = 105,
-		MULTI = 106,
-		Multi = 107,
-		R4305 = 108,
-		RAS = 109,
+		MULTI = MultiSensor4300,
+		Multi = MultiSensor4300,
+		R4305 = MultiSensor4300,
+		MultiSensor = MultiSensor4300,
+		RAS = WirelessBaseStation,
 	}
 
 	public enum eLoopUnitType8000

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using V2 = BRARINIA.ZENRELIA.SSD.G3.V2;
 
 namespace BRARINIA.ZENRELIA.SSD.G3.V3

@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using V2 = BRARINIA.ZENRELIA.SSD.G3.V2;
 
 namespace BRARINIA.ZENRELIA.SSD.G3.V6

@@ -12,6 +12,8 @@ using System.Windows.Forms;
 
 namespace BRARINIA.ZENRELIA.G3.SSDUploader
 {
+    using Constants = BRARINIA.ZENRELIA.Constants;
+
     /// <summary>
     /// Binds the upload to the G3 message types, always with 16-byte blocks.
     /// </summary>

@@ -37,17 +37,18 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.System128.SSDWriterV9();
             }
+#if NEWER_SSD_IMAGES
             if (doc.Version == "G3 3.1.0")
             {
-                return new SSDWriter.EBLOne.SSDWriterV3_0_0();
+                return new SSDWriter.Common.EBLOne.V3_0_0();
             }
             if (doc.Version == "G3 3.2.0")
             {
-                return new SSDWriter.EBLOne.SSDWriterV3_2_0();
+                return new SSDWriter.Common.EBLOne.V3_2_0();
             }
             if (doc.Version == "G3 3.3.0")
             {
-                return new SSDWriter.EBLOne.SSDWriterV3_3_0();
+                return new SSDWriter.Common.EBLOne.V3_3_0();
             }
             if (doc.Version == "G3 3.4.0")
             {
@@ -65,6 +66,7 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.EBLOne_V3_7_0();
             }
+#endif
 
             // Any version string not listed above, including "G3 1.x" and "G3 2.1.5", gets null
             // here, so callers must check for null before writing.
@@ -109,45 +111,46 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.G3.SSDWriterV9();
             }
+#if NEWER_SSD_IMAGES
             if (doc.Version == "G3 2.6.0")
             {
-                return new SSDWriter.G3.SSDWriterV10();
+                return new SSDWriter.Common.V10();
             }
             if (doc.Version == "G3 2.8.0")
             {
-                return new SSDWriter.G3.SSDWriterV11();
+                return new SSDWriter.Common.V11();
             }
             if (doc.Version == "G3 2.9.0")
             {
-                return new SSDWriter.G3.SSDWriterV12();
+                return new SSDWriter.Common.V12();
             }
             if (doc.Version == "G3 2.10.0")
             {
-                return new SSDWriter.G3.SSDWriterV13();
+                return new SSDWriter.Common.V13();
             }
             if (doc.Version == "G3 2.10.2")
             {
-                return new SSDWriter.G3.SSDWriterV13();
+                return new SSDWriter.Common.V13();
             }
             if (doc.Version == "G3 2.11.0")
             {
-                return new SSDWriter.G3.SSDWriterV_2_11();
+                return new SSDWriter.Common.V_2_11();
             }
             if (doc.Version == "G3 3.0.0")
             {
-                return new SSDWriter.G3.SSDWriterV3_0_0();
+                return new SSDWriter.Common.V3_0_0();
             }
             if (doc.Version == "G3 3.1.0")
             {
-                return new SSDWriter.G3.SSDWriterV3_1_0();
+                return new SSDWriter.Common.V3_1_0();
             }
             if (doc.Version == "G3 3.2.0")
             {
-                return new SSDWriter.G3.SSDWriterV3_2_0();
+                return new SSDWriter.Common.V3_2_0();
             }
             if (doc.Version == "G3 3.3.0")
             {
-                return new SSDWriter.G3.SSDWriterV3_3_0();
+                return new SSDWriter.Common.V3_3_0();
             }
             if (doc.Version == "G3 3.4.0")
             {
@@ -165,34 +168,37 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.EBL512G_V3_7_0();
             }
+#endif
 
             return null;
         }
 
         /// <summary>
-        /// Only EXW_V3 documents use the 128 table. Every other document type falls back to the G3
+        /// Only documents of the 128 / EBL One line use the 128 table. Every other document type falls back to the G3
         /// table, whatever its value.
         /// </summary>
         public static ISSDWriter CreateSSDWriter(IDocument doc)
         {
-            if (doc.DocumentType == eDocumentType.EXW_V3)
+            if (doc.DocumentType == eDocumentType.System128 || doc.DocumentType == eDocumentType.EBLOne)
             {
                 return CreateSSDWriter128(doc);
             }
             return CreateSSDWriterG3(doc);
         }
 
+#if NEWER_SSD_IMAGES
         /// <summary>
         /// This always returns a writer and ignores doc.Version. It must be kept in step with the
         /// last entry of each table above when a newer version is added.
         /// </summary>
         public static ISSDWriter CreateLatestSSDWriter(IDocument doc)
         {
-            if (doc.DocumentType == eDocumentType.EXW_V3)
+            if (doc.DocumentType == eDocumentType.System128 || doc.DocumentType == eDocumentType.EBLOne)
             {
                 return new SSDWriter.EBLOne_V3_7_0();
             }
             return new SSDWriter.EBL512G_V3_7_0();
         }
+#endif
     }
 }

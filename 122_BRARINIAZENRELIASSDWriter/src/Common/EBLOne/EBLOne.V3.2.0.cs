@@ -13,11 +13,15 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
 	//------------------------------------------------------------------------------------------
-    public partial class V3_2_0 : BRARINIA.ZENRELIA.SSDWriter.ISSDWriter
+    public partial class V3_2_0 : BRARINIA.ZENRELIA.ISSDWriter
     { 
         //------------------------------------------------------------------------------------------
         #region classes to compare elements ( for sorting )
@@ -393,19 +397,19 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             // Access fields unchanged.
             switch (user.AccessLevel)
             {
-                case UserData.AccessType.Administrator:
+                case UserData.AccessType.InformationOnly:
                     ssduser.Access1 = _AccessCodes[0];
                     ssduser.Access2 = _AccessCodes[1];
                     ssduser.Access3 = _AccessCodes[2];
                     break;
 
-                case UserData.AccessType.Supervisor:
+                case UserData.AccessType.BuildingOfficer:
                     ssduser.Access1 = _AccessCodes[3];
                     ssduser.Access2 = _AccessCodes[4];
                     ssduser.Access3 = _AccessCodes[5];
                     break;
 
-                case UserData.AccessType.Operator:
+                case UserData.AccessType.ServicePersonnel:
                     ssduser.Access1 = _AccessCodes[6];
                     ssduser.Access2 = _AccessCodes[7];
                     ssduser.Access3 = _AccessCodes[8];

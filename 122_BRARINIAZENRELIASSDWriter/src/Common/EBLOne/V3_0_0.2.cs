@@ -4,7 +4,7 @@ using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Types;
 

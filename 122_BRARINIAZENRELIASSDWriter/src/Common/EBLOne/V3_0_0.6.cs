@@ -20,6 +20,8 @@ using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 using EBLSystem = BRARINIA.ZENRELIA.Data.Units.EBLSystem;
 using EBLOneV3_1_0 = BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0;
 using EBLOneSSDV3_0_0 = BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_0_0;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {

@@ -2,7 +2,7 @@ using BRARINIA.ZENRELIA.Common;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0;
 using BRARINIA.ZENRELIA.Types;
@@ -13,6 +13,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -380,21 +384,21 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			// indexes 0, 3 and 6. Any other level leaves Access1 to Access3 unchanged.
 			switch (user.AccessLevel)
 			{
-				case UserData.AccessType.Administrator:
+				case UserData.AccessType.InformationOnly:
 					{
 						ssduser.Access1 = _AccessCodes[0];
 						ssduser.Access2 = _AccessCodes[1];
 						ssduser.Access3 = _AccessCodes[2];
 						break;
 					}
-				case UserData.AccessType.Engineer:
+				case UserData.AccessType.BuildingOfficer:
 					{
 						ssduser.Access1 = _AccessCodes[3];
 						ssduser.Access2 = _AccessCodes[4];
 						ssduser.Access3 = _AccessCodes[5];
 						break;
 					}
-				case UserData.AccessType.Operator:
+				case UserData.AccessType.ServicePersonnel:
 					{
 						ssduser.Access1 = _AccessCodes[6];
 						ssduser.Access2 = _AccessCodes[7];

@@ -20,6 +20,11 @@ using NationalHoliday = BRARINIA.ZENRELIA.Data.Units.NationalHoliday;
 using ExternalFault = BRARINIA.ZENRELIA.Data.Units.ExternalFault;
 using TechnicalWarning = BRARINIA.ZENRELIA.Data.Units.TechnicalWarning;
 using OutputSignalPeriod = BRARINIA.ZENRELIA.Data.Units.OutputSignalPeriod;
+using Tools = BRARINIA.ZENRELIA.Common.Tools.Tools;
+using Algorithm = BRARINIA.ZENRELIA.Data.Units.Algorithm;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {

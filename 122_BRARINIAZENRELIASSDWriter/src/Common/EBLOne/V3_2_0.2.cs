@@ -3,19 +3,22 @@ using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
+using LoopUnit = BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnit;
+using OutputSignalPeriod = BRARINIA.ZENRELIA.Data.Units.OutputSignalPeriod;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
     public partial class V3_2_0: ISSDWriter
     {
-        public void PutOutputSignalPeriods(List<OutputSignalPeriod> OSPS, ref OutputSignalPeriod[] ssdosps)
+        public void PutOutputSignalPeriods(List<OutputSignalPeriod> OSPS, ref SSD.Common.EBLOneV3_2_0.OutputSignalPeriod[] ssdosps)
         {
             // Each period gets its array position as SSDIndex. PutOutput reads this value later,
             // so this must run first.

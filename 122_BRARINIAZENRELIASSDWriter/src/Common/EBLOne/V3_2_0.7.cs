@@ -5,14 +5,14 @@ using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSD;
-using BRARINIA.ZENRELIA.SSD.ISSD;
+using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using EBLOneV3_2_0 = BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0;
 using EBLOneSSDV3_2_0 = BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
-    public partial class V3_2_0 : ISSDWriter.ISSDWriter
+    public partial class V3_2_0 : ISSDWriter
     {
         /// <summary>
         /// Writes a generic eight-in/eight-out unit. Items are assigned to slots in list order, at

@@ -208,7 +208,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public UInt16 ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            UInt16 usSum = BRARINIA.ZENRELIA.Common.Tools.CRC16(D, 0, Length);
+            UInt16 usSum = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(D, 0, Length);
 
             Debug(string.Format("Computed checksum: {0:X4}", usSum));
             return usSum;

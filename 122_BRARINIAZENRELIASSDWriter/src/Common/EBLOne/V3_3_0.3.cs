@@ -1,11 +1,11 @@
 using System;
-using SSD = BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0;
 using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using Data = BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
+    using SSD = BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0;
     /// <summary>
     /// 본 Class는 EBLOne v3.3.0 버전의 SSD를 만들기 위한 목적으로 쓰입니다.
     /// </summary>

@@ -13,11 +13,12 @@ using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0;
 using SSDVersion = BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_3_0;
 
-using BRARINIA.ZENRELIA.ISSDWriter;
+using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 using BRARINIA.ZENRELIA.Formula;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {

@@ -3,12 +3,14 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.Common;
 using BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0;
-using BRARINIA.ZENRELIA.SSD.ControlUnit;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
+using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -355,17 +357,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             // Administrator 3-5, Operator 6-8. Any other level leaves Access1-3 as they were.
             switch (user.AccessLevel)
             {
-                case UserData.AccessType.Service:
+                case UserData.AccessType.InformationOnly:
                     ssduser.Access1 = _AccessCodes[0];
                     ssduser.Access2 = _AccessCodes[1];
                     ssduser.Access3 = _AccessCodes[2];
                     break;
-                case UserData.AccessType.Administrator:
+                case UserData.AccessType.BuildingOfficer:
                     ssduser.Access1 = _AccessCodes[3];
                     ssduser.Access2 = _AccessCodes[4];
                     ssduser.Access3 = _AccessCodes[5];
                     break;
-                case UserData.AccessType.Operator:
+                case UserData.AccessType.ServicePersonnel:
                     ssduser.Access1 = _AccessCodes[6];
                     ssduser.Access2 = _AccessCodes[7];
                     ssduser.Access3 = _AccessCodes[8];

@@ -1,0 +1,145 @@
+using System.IO;
+using System.Linq;
+using BRARINIA.ZENRELIA.Data;
+using BRARINIA.ZENRELIA.Data.Units;
+using Xunit;
+
+namespace BRARINIA.Tests
+{
+    // The G3 project file (part 099): DocumentG3 saves through the newest versioned serializer and
+    // opens a file through the reader G3SerializerFactory picks from its version line.
+    public class G3DocumentFileTests
+    {
+        private readonly DocumentG3 _Doc;
+        private readonly ControlUnit _CU;
+
+        public G3DocumentFileTests()
+        {
+            Convention.Create();
+            new G3SerializerFactory();
+            _Doc = new DocumentG3();
+            Application.Instance.Document = _Doc;
+            _Doc.FireAlarmSystem.Name = "Harbour site";
+            _Doc.AutoAddFirstControlUnit();
+            _CU = _Doc.ControlUnits[0];
+            _CU.Name = "Main panel";
+            _CU.Inputs[1].Name = "Door contact";
+            _CU.RelayOutputs[0].Name = "Routing relay";
+            Loop loop = _CU.Loops[0];
+            loop.Name = "Ground floor";
+            AddUnit(loop, new OPT4301(), 2, "Office detector", 12, "Office 12");
+            AddUnit(loop, new MCP3333(), 5, "Entrance call point", 12, "Main entrance");
+        }
+
+        private void AddUnit(Loop loop, LoopUnit unit, uint id, string name, uint zone, string text)
+        {
+            var parameters = new FormParameters { Parent = loop };
+            unit.Parent = loop;
+            _Doc.PrepareFormParameters(parameters, unit);
+            _Doc.SuggestInitialValues(unit, parameters);
+            unit.Id = id;
+            unit.Name = name;
+            AlarmPoint point = unit.GetAlarmPoints()[0];
+            point.Zone = zone;
+            point.Address = id;
+            point.FreeText = text;
+            _Doc.Add(this, unit);
+        }
+
+        private static byte[] Save(IDocumentSerializer writer, IDocument doc)
+        {
+            var file = new MemoryStream();
+            writer.Write(doc, file);
+            return file.ToArray();
+        }
+
+        private static DocumentG3 Open(byte[] file)
+        {
+            var doc = new DocumentG3();
+            Application.Instance.Document = doc;
+            doc.FromStream(new MemoryStream(file));
+            return doc;
+        }
+
+        private static string[] Installation(IDocument doc)
+        {
+            return doc.ControlUnits.SelectMany(cu => new[] { cu.GetType().Name + " " + cu.Id + " " + cu.Name }
+                .Concat(cu.Inputs.Select(i => "input " + i.Id + " " + i.Name))
+                .Concat(cu.RelayOutputs.Select(o => "relay " + o.Id + " " + o.Name))
+                .Concat(cu.Loops.SelectMany(l => new[] { "loop " + l.Id + " " + l.Name }
+                    .Concat(l.LoopUnits.Select(u => u.GetType().Name + " " + u.Id + " " + u.Name + " "
+                        + string.Join(",", u.GetAlarmPoints().Select(ap => ap.Zone + "/" + ap.Address + " " + ap.FreeText)))))))
+                .ToArray();
+        }
+
+        [Fact]
+        public void SavedWithTheNewestFormat_OpensEqual()
+        {
+            var file = new MemoryStream();
+            _Doc.ToStream(file);
+
+            DocumentG3 opened = Open(file.ToArray());
+
+            Assert.Equal("G3 3.7.0", opened.Version);
+            Assert.Equal("Harbour site", opened.FireAlarmSystem.Name);
+            Assert.Equal(Installation(_Doc), Installation(opened));
+        }
+
+        [Fact]
+        public void SavedInThe26Format_IsOpenedByThe26Reader()
+        {
+            var file = new MemoryStream();
+            _Doc.ToStream26(file);
+
+            DocumentG3 opened = Open(file.ToArray());
+
+            Assert.Equal("G3 2.6.0", opened.Version);
+            Assert.Equal(Installation(_Doc), Installation(opened));
+        }
+
+        // Each older format, written by its own writer, is read back by the reader its version
+        // line selects.
+        [Theory]
+        [InlineData("G3 1.0")] [InlineData("G3 1.0.1")] [InlineData("G3 1.0.2")] [InlineData("G3 1.1")]
+        [InlineData("G3 2.0")] [InlineData("G3 2.0.1")] [InlineData("G3 2.1.0")] [InlineData("G3 2.1.5")]
+        [InlineData("G3 2.2")] [InlineData("G3 2.3")] [InlineData("G3 2.4")] [InlineData("G3 2.5")]
+        [InlineData("G3 2.8.0")] [InlineData("G3 2.9.0")] [InlineData("G3 2.10.0")] [InlineData("G3 2.10.2")]
+        [InlineData("G3 2.11.0")] [InlineData("G3 3.0.0")] [InlineData("G3 3.1.0")] [InlineData("G3 3.2.0")]
+        [InlineData("G3 3.3.0")] [InlineData("G3 3.4.0")] [InlineData("G3 3.5.0")] [InlineData("G3 3.6.0")]
+        public void AnOlderFormat_IsReadByItsOwnSerializer(string version)
+        {
+            byte[] file = Save(SerializerFactory.Instance.CreateSerializer(version), _Doc);
+
+            DocumentG3 opened = Open(file);
+
+            Assert.Equal(version, opened.Version);
+            Assert.Equal(Installation(_Doc), Installation(opened));
+        }
+
+        // A control unit's configuration as the tool stores it in the unit (zipped, newest
+        // format) is restored into a document through the backup reader.
+        [Fact]
+        public void AControlUnitBackup_IsRestored()
+        {
+            _Doc.ToStream(new MemoryStream());
+            byte[] backup = _Doc.Zip(_CU);
+
+            var restored = new DocumentG3();
+            Application.Instance.Document = restored;
+            restored.Unzip(backup, true);
+
+            Assert.Equal(Installation(_Doc), Installation(restored));
+        }
+
+        [Fact]
+        public void AFileCutOffInItsVersionLine_IsRefused()
+        {
+            var file = new MemoryStream();
+            _Doc.ToStream(file);
+            byte[] cut = file.ToArray().Take(12).ToArray();   // byte order mark and "G3 3."
+
+            Assert.Throws<FileVersionException>(() => Open(cut));
+            Assert.Throws<FileVersionException>(() => Open(new byte[0]));
+        }
+    }
+}
