@@ -21,6 +21,7 @@ using Solrovia.Diagnostics;
 using Solrovia.Emcs.ProtocolService.Rules;
 using Solrovia.Status;
 using Solrovia.Status.Interfaces;
+using Solrovia.Core.Contracts.Status;
 using Solrovia.Emcs.MessageBus;
 using Solrovia.Emcs.MessageBus.Interfaces;
 
@@ -1130,8 +1131,8 @@ namespace Solrovia.Emcs.ProtocolService
 				return UpdateResult.UnSuccessfulPermanent;
 			}
 
-			// status request sent to connected controllers
-			if (message.TargetAddress.Type == Solrovia.Messaging.NodeType.emcsReceiverAddress)
+			// status request sent to connected controllers (addressed to this protocol service)
+			if (message.TargetAddress.Type == Solrovia.Messaging.NodeType.emcsReceiverAddress || message.TargetAddress.Type == Solrovia.Messaging.NodeType.ProtocolService)
 			{
 				// get the currently connected receivers, send the status object in a response
 				if (message.Message.Type == MessageType.Command)

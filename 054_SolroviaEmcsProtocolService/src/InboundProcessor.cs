@@ -218,7 +218,7 @@ namespace Solrovia.Emcs.ProtocolService
 		/// </summary>
 		/// <param name="message">The message.</param>
 		/// <returns></returns>
-		public bool Receive(IncomingMessage message, bool morePending)
+		public bool Receive(IncomingMessage message, bool morePending = false)
 		{
 			// The message is read here before the null check below, so a null nested message
 			// reaches the counters and logging.

@@ -152,6 +152,26 @@ namespace Solrovia.Emcs.ProtocolService
             Processor = new SyncContextProcessor("ProtocolServiceDirector");
         }
 
+        /// <summary>
+        /// The form the directors call: the bus is the event service or, where none is given, the
+        /// message-bus proxy; the proxy also serves the configuration requests where it is a
+        /// configuration manager. There is no management client in this form.
+        /// </summary>
+        public ProtocolServiceDirectorBase(LogicalAddress protocolServiceAddress
+            , IEventService eventService
+            , IPortConfigurationList portConfigurationData
+            , ISiteTimeZones timeZoneConfiguration
+            , IAuthenticatorFactory authenticatorFactory
+            , IDatabaseStorer databaseStorer
+            , IDataTransferHandler dataTransferHandler
+            , IMessageBusProxy messageBusProxy
+            , Solrovia.ComponentState.ComponentStateDefaultManager componentStateManager
+            )
+            : this(protocolServiceAddress, messageBusProxy as IConfigurationManager, portConfigurationData, timeZoneConfiguration
+                , authenticatorFactory, databaseStorer, dataTransferHandler, eventService ?? messageBusProxy, null)
+        {
+        }
+
         #endregion
 
 
@@ -236,7 +256,7 @@ namespace Solrovia.Emcs.ProtocolService
         /// Does nothing while localMonitor is null. Otherwise the event is fed into the inbound
         /// processor as if it had been received.
         /// </summary>
-        protected void GenerateServiceEvent(LogicalAddress protocolServiceLocalAddress, ServerEventType eventType, bool restore)
+        protected void GenerateServiceEvent(LogicalAddress protocolServiceLocalAddress, ServerEventType eventType, bool restore = false)
         {
             if (localMonitor != null)
             {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Globalization;
 
 using Solrovia.ComponentState;
-using Solrovia.ComponentState.SystemStateInfo;
+using static Solrovia.ComponentState.SystemStateInfo;
 using Solrovia.Diagnostics;
 using Solrovia.Management;
 using Solrovia.Messaging;

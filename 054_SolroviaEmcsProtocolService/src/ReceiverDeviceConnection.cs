@@ -80,11 +80,11 @@ namespace Solrovia.Emcs.ProtocolService
 				case NodeType.Controller:
 				case NodeType.BaseStation:
 					return new BaseStationEventMessage(deviceAddress, DeviceManager.ProtocolServiceLocalAddress, DateTime.UtcNow,
-																	deviceAddress.NodeId, null, null, CauseType.Unknown, null, BaseStationEventType.ActivePublisherStatus, !isActive,
+																	deviceAddress.NodeId, null, null, CauseType.Unknown, null, BaseStationEventType.ActivePublisher, !isActive,
 																	portId, portGroup, MessageFormat.Compressed, null);
 				case NodeType.DigitalReceiver:
 					return new DigitalReceiverEventMessage(deviceAddress, DeviceManager.ProtocolServiceLocalAddress, DateTime.UtcNow,
-																				 deviceAddress.NodeId, null, null, CauseType.Unknown, null, DigitalReceiverEventType.ActivePublisherStatus, !isActive,
+																				 deviceAddress.NodeId, null, null, CauseType.Unknown, null, DigitalReceiverEventType.ActivePublisher, !isActive,
 																				 portId, portGroup, MessageFormat.Compressed, null);
 			}
 			return null;
@@ -150,11 +150,11 @@ namespace Solrovia.Emcs.ProtocolService
 				case NodeType.Controller:
 				case NodeType.BaseStation:
 					return new BaseStationEventMessage(this.LogicalDeviceAddress, DeviceManager.ProtocolServiceLocalAddress, DateTime.UtcNow,
-																LogicalDeviceAddress.NodeId, null, null, CauseType.Unknown, null, BaseStationEventType.DeviceConnectionStatus, connected,
+																LogicalDeviceAddress.NodeId, null, null, CauseType.Unknown, null, BaseStationEventType.Offline, connected,
 																portId, portGroup, MessageFormat.Compressed, null);
 				case NodeType.DigitalReceiver:
 					return new DigitalReceiverEventMessage(this.LogicalDeviceAddress, DeviceManager.ProtocolServiceLocalAddress, DateTime.UtcNow,
-																				 LogicalDeviceAddress.NodeId, null, null, CauseType.Unknown, null, DigitalReceiverEventType.DeviceConnectionStatus, connected,
+																				 LogicalDeviceAddress.NodeId, null, null, CauseType.Unknown, null, DigitalReceiverEventType.Offline, connected,
 																				 portId, portGroup, MessageFormat.Compressed, null);
 			}
 

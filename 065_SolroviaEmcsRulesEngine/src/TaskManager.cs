@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Solrovia.Messaging;
+using Solrovia.Messaging.Enums;
 
 namespace Solrovia.Emcs.RulesEngine
 {

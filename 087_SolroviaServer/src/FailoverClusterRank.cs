@@ -14,6 +14,8 @@ namespace Solrovia.Server
         IsPrimaryRank = 1,
         ActingPrimaryRank = 2,
         ReturningToPrimaryRank = 3,
-        FailingoverRole = 4
+        FailingoverRole = 4,
+        // Name the protocol service (054) uses for a service that is not part of a failover pair.
+        Peer = 5
     }
 }

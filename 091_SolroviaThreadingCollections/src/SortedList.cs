@@ -12,6 +12,11 @@ namespace Solrovia.Threading.Collections
         private readonly List<T> items = new List<T>();
         private readonly IComparer<T> comparer;
 
+        public SortedList()
+            : this(Comparer<T>.Default)
+        {
+        }
+
         public SortedList(IComparer<T> comparer)
         {
             this.comparer = comparer ?? Comparer<T>.Default;

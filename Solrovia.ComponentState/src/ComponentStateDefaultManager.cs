@@ -13,7 +13,7 @@ namespace Solrovia.ComponentState
     /// <see cref="LiveLogSize"/> of them, and shown with the component's extended state. Each
     /// component derives its own manager and adds its items.
     /// </summary>
-    public class ComponentStateDefaultManager : ILiveLogger
+    public class ComponentStateDefaultManager : ILiveLogger, IDisposable
     {
         public const int LiveLogSize = 200;
 
@@ -28,6 +28,17 @@ namespace Solrovia.ComponentState
         }
 
         public MemoryMeter MemoryMeter { get; private set; }
+
+        /// <summary>Releases the CPU meter, if one was made.</summary>
+        public void Dispose()
+        {
+            lock (sync)
+            {
+                if (cpuUsageMeter != null)
+                    cpuUsageMeter.Dispose();
+                cpuUsageMeter = null;
+            }
+        }
 
         /// <summary>Made on first use, since it starts sampling at once.</summary>
         public CpuUsageMeter CpuUsageMeter

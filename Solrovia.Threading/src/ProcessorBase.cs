@@ -33,6 +33,16 @@ namespace Solrovia.Threading
 
         protected abstract void Process(int triggerIndex);
 
+        /// <summary>Runs on the worker thread when processing starts, before the first wait.</summary>
+        protected virtual void Initialize()
+        {
+        }
+
+        /// <summary>Runs on the worker thread when processing ends, after the last pass.</summary>
+        protected virtual void Shutdown()
+        {
+        }
+
         public bool IsRunning
         {
             get { return running; }
@@ -82,6 +92,7 @@ namespace Solrovia.Threading
         {
             try
             {
+                Initialize();
                 var started = OnStarted;
                 if (started != null)
                     started(this, EventArgs.Empty);
@@ -113,6 +124,14 @@ namespace Solrovia.Threading
                 }
                 if (!running)
                     break;
+            }
+            try
+            {
+                Shutdown();
+            }
+            catch (Exception exception)
+            {
+                log.Error(GetType().Name + " shutdown failed.", exception);
             }
             running = false;
         }

@@ -8,7 +8,7 @@ using Solrovia.Diagnostics;
 namespace Solrovia.WcfLib
 {
     /// <summary>A client of a WCF service: ServerProxy calls the service.</summary>
-    public interface IWcfClient<T> where T : class
+    public interface IWcfClient<T> : IDisposable where T : class
     {
         T ServerProxy { get; }
     }

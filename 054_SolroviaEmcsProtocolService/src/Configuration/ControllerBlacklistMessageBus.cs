@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
 using Solrovia.Diagnostics;
+using Solrovia.Emcs.Configuration;
 using Solrovia.Emcs.ConfigurationContracts;
 using Solrovia.Emcs.MessageBus.Enums;
 using Solrovia.Emcs.MessageBus.Interfaces;

@@ -35,7 +35,7 @@ namespace Solrovia.Emcs.ProtocolService.Rules
             BaseStationEventMessage bsMessage = message as BaseStationEventMessage;
             if (bsMessage != null)
             {
-                if (bsMessage.EventType == BaseStationEventType.CommunicationStatus)
+                if (bsMessage.EventType == BaseStationEventType.Offline)
                 {
                     LogicalAddress address = bsMessage.EventAddress;
 

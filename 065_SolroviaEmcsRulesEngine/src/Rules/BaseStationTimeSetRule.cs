@@ -91,7 +91,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
             {
                 var baseStationEvent = (BaseStationEventMessage)message;
 
-                if (baseStationEvent.EventType == BaseStationEventType.ConnectionStatus)
+                if (baseStationEvent.EventType == BaseStationEventType.Offline)
                 {
                     var eventAddress = baseStationEvent.EventAddress;
 

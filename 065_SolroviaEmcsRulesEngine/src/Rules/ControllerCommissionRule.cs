@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Security.Cryptography;
 using Solrovia.Diagnostics;
 using Solrovia.Emcs.Configuration;
+using Solrovia.Emcs.MessageBus.Contracts;
 using Solrovia.Emcs.MessageBus.Interfaces;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
@@ -65,7 +66,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
                 // of the three handled types, any object-changed message, and command responses
                 // addressed to this service.
                 return
-                    "(^messageType=Event;.*eventType=(" + ControllerEventType.ControllerConnected + "|" + ControllerEventType.ControllerCommissioned +
+                    "(^messageType=Event;.*eventType=(" + ControllerEventType.Connected + "|" + ControllerEventType.ControllerCommissioned +
                     "|" + ControllerEventType.ControllerAuthenticationFailure + ");.*className=" + typeof(ControllerEventMessage).Name + ")" +
                     "|(.*className=" + typeof(AlveVikChangedSystemMessage).Name + ")" +
                     "|(^messageType=Response;.*logicalTargetAddress=" + localServiceAddress + ";.*responseToType=Command)";
@@ -158,7 +159,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
                 var deviceCommissionedState = controllerSecurityDatabase.GetDeviceCommissionedState(e.EventAddress);
                 switch (e.EventType)
                 {
-                    case ControllerEventType.ControllerConnected:
+                    case ControllerEventType.Connected:
                         {
                             // A connected controller that allows commissioning is marked as
                             // failed, so its next authentication failure resets its stored master

@@ -170,12 +170,12 @@ namespace Solrovia.Emcs.RulesEngine.Rules
                             // Each flag is set only when its bit is present in the state mask, so
                             // a snapshot clears flags that an earlier event had set.
                             deviceInfo.IsOffline = (SolroviaStatusManager.GetStatusBit(BaseStationEventType.Offline) & currentState.State) != 0;
-                            deviceInfo.IsActiveConnection = (SolroviaStatusManager.GetStatusBit(BaseStationEventType.PublisherActive) & currentState.State) != 0;
+                            deviceInfo.IsActiveConnection = (SolroviaStatusManager.GetStatusBit(BaseStationEventType.ActivePublisher) & currentState.State) != 0;
                             deviceInfo.IsStandby = (SolroviaStatusManager.GetStatusBit(BaseStationEventType.Standby) & currentState.State) != 0;
                             break;
                         case NodeType.DigitalReceiver:
                             deviceInfo.IsOffline = (SolroviaStatusManager.GetStatusBit(DigitalReceiverEventType.Offline) & currentState.State) != 0;
-                            deviceInfo.IsActiveConnection = (SolroviaStatusManager.GetStatusBit(DigitalReceiverEventType.PublisherActive) & currentState.State) != 0;
+                            deviceInfo.IsActiveConnection = (SolroviaStatusManager.GetStatusBit(DigitalReceiverEventType.ActivePublisher) & currentState.State) != 0;
                             deviceInfo.IsStandby = (SolroviaStatusManager.GetStatusBit(DigitalReceiverEventType.Standby) & currentState.State) != 0;
                             break;
                         // Protocol services carry only an offline flag; standby and active flags
@@ -201,7 +201,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
                     case BaseStationEventType.Offline:
                         deviceInfo.IsOffline = !eventMessage.Restore;
                         break;
-                    case BaseStationEventType.PublisherActive:
+                    case BaseStationEventType.ActivePublisher:
                         deviceInfo.IsActiveConnection = !eventMessage.Restore;
                         break;
                     default:
@@ -223,7 +223,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
                     case DigitalReceiverEventType.Offline:
                         deviceInfo.IsOffline = !eventMessage.Restore;
                         break;
-                    case DigitalReceiverEventType.PublisherActive:
+                    case DigitalReceiverEventType.ActivePublisher:
                         deviceInfo.IsActiveConnection = !eventMessage.Restore;
                         break;
                     default:

@@ -13,6 +13,12 @@ namespace Solrovia.Emcs.MessageBus
             PublisherName = publisherName;
         }
 
+        /// <summary>Registers a publisher under its own id and name.</summary>
+        public PublisherInfo(IPublisher publisher)
+            : this(publisher.PublisherUId, publisher.PublisherName)
+        {
+        }
+
         public string PublisherUId { get; private set; }
 
         public string PublisherName { get; private set; }

@@ -41,7 +41,7 @@ namespace Solrovia.Emcs.MessageBus
     public class SubscriptionAttributes : IEquatable<SubscriptionAttributes>
     {
         public SubscriptionAttributes(string name, string firstSubscriptionAttribute, string secondSubscriptionAttribute = null,
-            List<Range> ranges = null, string sitesSubscription = null, string negativeSubscriptionAttribute = null)
+            IList<Range> ranges = null, string sitesSubscription = null, string negativeSubscriptionAttribute = null)
         {
             Name = name;
             if (firstSubscriptionAttribute != null)
@@ -50,6 +50,12 @@ namespace Solrovia.Emcs.MessageBus
                 SecondSubscriptionAttribute = new SiteSubscriptionAttribute(secondSubscriptionAttribute, ranges, sitesSubscription);
             if (negativeSubscriptionAttribute != null)
                 NegativeSubscriptionAttribute = new SubscriptionAttribute(negativeSubscriptionAttribute);
+        }
+
+        /// <summary>A subscription with a negative attribute and no site ranges or sites pattern.</summary>
+        public SubscriptionAttributes(string name, string firstSubscriptionAttribute, string secondSubscriptionAttribute, string negativeSubscriptionAttribute)
+            : this(name, firstSubscriptionAttribute, secondSubscriptionAttribute, null, null, negativeSubscriptionAttribute)
+        {
         }
 
         public string Name { get; private set; }

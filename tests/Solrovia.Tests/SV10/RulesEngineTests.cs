@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Solrovia.Emcs.RulesEngine;
+using Solrovia.Emcs.RulesEngine.Rules;
+using Solrovia.Messaging;
+using Solrovia.Messaging.Enums;
+using Xunit;
+
+namespace Solrovia.Tests
+{
+    public class RulesEngineTests : IDisposable
+    {
+        private sealed class Receiver : IMessageReceiver
+        {
+            public readonly List<IMessage> Sent = new List<IMessage>();
+
+            public void Notify(IMessage message)
+            {
+                Sent.Add(message);
+            }
+        }
+
+        private readonly TimeSpan delay = BaseStationTimeSetRule.TimeSetActiveDelay;
+
+        public void Dispose()
+        {
+            BaseStationTimeSetRule.TimeSetActiveDelay = delay;
+        }
+
+        private static BaseStationEventMessage connection(uint node, bool connected)
+        {
+            var station = new LogicalAddress(0, NodeType.BaseStation, node, OpenAlveVikType.BaseStation, 1);
+            return new BaseStationEventMessage(station, station, DateTime.UtcNow, node, null, null, CauseType.None, null,
+                BaseStationEventType.Offline, connected, MessageFormat.None, null);
+        }
+
+        // The engine hands each bus message to the rules whose pattern matches its topic: a base
+        // station that connects gets its time set once the rule's delay has passed (on the next
+        // message the engine sees); one that disconnected first gets none.
+        [Fact]
+        public void TimeSetRuleSendsSetTimeToConnectedBaseStationOnSchedule()
+        {
+            BaseStationTimeSetRule.TimeSetActiveDelay = TimeSpan.FromMilliseconds(200);
+            var receiver = new Receiver();
+            using (var engine = new RulesEngineBase(new IRule[] { new BaseStationTimeSetRule(RulesEngineBase.RulesEngineAddress) }))
+            {
+                engine.SetReceiver(receiver);
+                engine.Initialize();
+
+                engine.Update(1, connection(5, true), null);
+                engine.Update(2, connection(6, true), null);
+                engine.Update(3, connection(6, false), null);
+                Assert.Empty(receiver.Sent);
+
+                System.Threading.Thread.Sleep(400);
+                engine.Update(4, connection(7, false), null);
+
+                var command = Assert.IsType<BaseStationSetTimeCommand>(Assert.Single(receiver.Sent));
+                Assert.Equal(5u, command.LogicalTargetAddress.NodeId);
+                Assert.Equal(RulesEngineBase.RulesEngineAddress, command.LogicalSourceAddress);
+
+                // The next time set is a day away.
+                engine.Update(5, connection(8, false), null);
+                Assert.Single(receiver.Sent);
+            }
+        }
+    }
+}
