@@ -19,6 +19,9 @@ namespace BRARINIA.ZENRELIA
         {
             ControlUnit = CU;
         }
+        public UploadEvent(Types.UploadResult r) : this((Int32)r, r.ToString())
+        {
+        }
 
         // UploadEvent TaskCodes
         public const Int32 UploadStarted = 1;

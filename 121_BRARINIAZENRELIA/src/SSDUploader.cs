@@ -320,40 +320,40 @@ namespace BRARINIA.ZENRELIA
                     if (UploadReady)
                     {
                         // Upload completed
-                        UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.Completed, "Completed"));
-                        TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.Completed, "Completed"));
+                        UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.Completed));
+                        TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.Completed));
                     }
                     else if (TimedOut)
                     {
                         // Upload interrupted because of timed out
-                        UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.TimedOut, "TimedOut"));
-                        TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.TimedOut, "TimedOut"));
+                        UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.TimedOut));
+                        TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.TimedOut));
                     }
                     else if (ShouldStop)
                     {
                         // Upload aborted by the user
-                        UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.Aborted, "Aborted"));
-                        TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.Aborted, "Aborted"));
+                        UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.Aborted));
+                        TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.Aborted));
                     }
                     else if (UploadRefused)
                     {
                         // Upload interrupted because of system failure
-                        UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.UploadRefused, "UploadRefused"));
-                        TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.UploadRefused, "UploadRefused"));
+                        UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.UploadRefused));
+                        TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.UploadRefused));
                     }
 
                 }
                 else if (BlankSSD)
                 {
                     // Upload interrupted because of blank ssd
-                    UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.BlankSSD, "BlankSSD"));
-                    TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.BlankSSD, "BlankSSD"));
+                    UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.BlankSSD));
+                    TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.BlankSSD));
                 }
                 else
                 {
                     // Upload interrupted because of timed out
-                    UploadCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.TimedOut, "TimedOut"));
-                    TaskCompleted(new UploadEvent((int)BRARINIA.ZENRELIA.Types.UploadResult.TimedOut, "TimedOut"));
+                    UploadCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.TimedOut));
+                    TaskCompleted(new UploadEvent(BRARINIA.ZENRELIA.Types.UploadResult.TimedOut));
                 }
             }
             catch (Exception E)

@@ -113,6 +113,9 @@ namespace DataWriter.Tests
                 Assert.Contains("version mismatch", errors[0]);
                 Assert.False(station.IsAuthenticated);
                 Assert.Empty(RemoteEncodingServer.Sessions);
+                // The refusal un-initialises the station on the callback's thread: let it finish first.
+                var devices = (System.Collections.IList)typeof(EncodingStation).GetField("devices", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(station);
+                Assert.True(SpinWait.SpinUntil(() => devices.Count == 0, 10000));
             }
             finally
             {
