@@ -13,6 +13,14 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         /// <summary>
         /// Enhanced mode
         /// </summary>
-        EnhancedMode = 1
+        EnhancedMode = 1,
+        // Names the translation configuration (066) uses.
+        Enhanced = 2,
+        SolroviaEnhanced = 3,
+        EnhancedAlarmPanel = 4,
+        ThirtyTwoAreaMode = 5,
+        Mode1024 = 6,
+        Advanced = 7,
+        EnhanceMode = 8,
     }
 }

@@ -74,5 +74,26 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
 		/// Duress
 		/// </summary>
 		Duress = 13,
+		// Names the translation configuration (066) uses.
+		Auxiliary = 14,
+		Auxiliary2 = 15,
+		Level1 = 16,
+		Level2 = 17,
+		Level3 = 18,
+		Level4 = 19,
+		Staff = 20,
+		Contractor = 21,
+		Supervisor = 22,
+		Manager = 23,
+		Cleaner = 24,
+		ParkingOperator = 25,
+		ManagerInResidence = 26,
+		Visitor = 27,
+		Exempt = 28,
+		EmergencyExempt = 29,
+		AuxiliaryGuard = 30,
+		AccessPassenger = 31,
+		EightAreaDiagnostics = 32,
+		ThirtyTwoAreaDiagnostics = 33,
 	}
 }

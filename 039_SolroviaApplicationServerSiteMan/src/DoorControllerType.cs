@@ -92,5 +92,16 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         ReaderFactoryMode = 18,
         Interface9600Baud = 19,
         Pac451Extender = 20,
+        // Names the translation configuration (066) uses.
+        Solrovia1067 = 21,
+        CRI = 22,
+        Solrovia1062 = 23,
+        Solrovia8361 = 24,
+        EyeLock = 25,
+        NotDefined = 26,
+        Wyrelss = 27,
+        DigitalAperio = 28,
+        SBV = 29,
+        SolroviaLikon = 30,
     }
 }

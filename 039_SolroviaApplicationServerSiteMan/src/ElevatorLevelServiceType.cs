@@ -43,6 +43,15 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         /// <summary>
         /// Level 113 to 128
         /// </summary>
-        Level113To128 = 7 // Do not change
+        Level113To128 = 7, // Do not change
+        // Names the translation configuration (066) uses.
+        Floor1To16 = 8,
+        Floor17To32 = 9,
+        Floor33To48 = 10,
+        Floor49To64 = 11,
+        Floor65To80 = 12,
+        Floor81To96 = 13,
+        Floor97To112 = 14,
+        Floor113To128 = 15,
     }
 }

@@ -17,6 +17,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
 
 		// Receiver wired to a controller port, and one read in parallel through a port.
 		Controller = 2,
-		Parallel = 3
+		Parallel = 3,
+		// Names the translation configuration (066) uses.
+		G2 = 4,
+		Expansion = 5,
+		Inbuilt = 6,
+		InovonicReceptor700 = 7,
 	}
 }

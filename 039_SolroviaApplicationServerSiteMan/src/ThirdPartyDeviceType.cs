@@ -35,5 +35,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         // Names the data access (038) checks on hardware uploads.
         HidonAut = 4,
         Ipac4700 = 5,
+        // Names the translation configuration (066) uses.
+        Host = 6,
+        SoftwareEmulatedPad = 7,
     }
 }

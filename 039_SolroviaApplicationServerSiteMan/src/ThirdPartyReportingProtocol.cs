@@ -23,6 +23,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         /// <summary>
         /// SMS format
         /// </summary>
-		SmsFormat = 3
+		SmsFormat = 3,
+		// Names the translation configuration (066) uses.
+		SIA = 4,
+		Contact_ID = ContactId,
+		Cid = 6,
+		Sia = 7,
 	}
 }

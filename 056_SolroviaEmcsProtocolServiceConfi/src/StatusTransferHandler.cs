@@ -5,6 +5,7 @@ using Solrovia.Diagnostics;
 using Solrovia.Emcs.MessageBus;
 using Solrovia.Emcs.ProtocolService.CommonProtocol;
 using Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia;
+using Solrovia.Emcs.ProtocolService.ConfigurationRequest.PelnoZo;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
 

@@ -34,18 +34,18 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                     // Both transitions emit ControllerResetOn; the value carries the state, 1 on
                     // activation and 0 otherwise.
                     if (action.StatusTransition == StatusConditionTransition.Activation)
-                        this.addAction(binaryBlock, AlarmMacroAction.ControllerResetOn, 1, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.ControllerResetOn, 1, addPlus, remote, type, controller);
                     else
-                        this.addAction(binaryBlock, AlarmMacroAction.ControllerResetOn, 0, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.ControllerResetOn, 0, addPlus, remote, type, controller);
                     break;
 
                 case ControllerActionCategory.CellularReset:
                     // Same on/off encoding as the controller reset: a single action code with
                     // value 1 or 0.
                     if (action.StatusTransition == StatusConditionTransition.Activation)
-                        this.addAction(binaryBlock, AlarmMacroAction.CellularResetOn, 1, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.CellularResetOn, 1, addPlus, remote, type, controller);
                     else
-                        this.addAction(binaryBlock, AlarmMacroAction.CellularResetOn, 0, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.CellularResetOn, 0, addPlus, remote, type, controller);
                     break;
             }
 
@@ -123,7 +123,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                         this.getControllerAction(binaryBlock, (ControllerAction)action.RemoteAction, lastOne, true, action.BroadcastType, controllerNumber);
                         break;
                     case OpenAlveVikType.Elevator:
-                        this.getElevatorAction(binaryBlock, (ElevatorAction)action.RemoteAction, lastOne, true, action.BroadcastType, controllerNumber);
+                        getElevatorAction(binaryBlock, (ElevatorAction)action.RemoteAction, lastOne, true, action.BroadcastType, controllerNumber);
                         break;
                     case OpenAlveVikType.CCTV:
                         this.getCameraAction(binaryBlock, (CameraAction)action.RemoteAction, lastOne, true, action.BroadcastType, controllerNumber);
@@ -232,13 +232,13 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                     // LockerStatus is checked before LockerOperation, so a status request wins
                     // when both are set.
                     if (action.LockerStatus == LockerStatusType.Lock)
-                        this.addAction(binaryBlock, AlarmMacroAction.LockSpiderLock, gpip.LogicalId, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.LockSpiderLock, gpip.LogicalId, addPlus, remote, type, controller);
                     else if (action.LockerStatus == LockerStatusType.Unlock)
-                        this.addAction(binaryBlock, AlarmMacroAction.UnlockSpiderLock, gpip.LogicalId, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.UnlockSpiderLock, gpip.LogicalId, addPlus, remote, type, controller);
                     else if (action.LockerOperation == LockerOperation.Lock)
-                        this.addAction(binaryBlock, AlarmMacroAction.LockSpiderLockActivation, gpip.LogicalId, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.LockSpiderLockActivation, gpip.LogicalId, addPlus, remote, type, controller);
                     else if (action.LockerOperation == LockerOperation.Unlock)
-                        this.addAction(binaryBlock, AlarmMacroAction.LockSpiderLockDeactivation, gpip.LogicalId, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.LockSpiderLockDeactivation, gpip.LogicalId, addPlus, remote, type, controller);
                 }
             }
         }
@@ -288,15 +288,15 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             {
                 case Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.KeypadActionCategory.LED:
                     if (action.StatusTransition == StatusConditionTransition.Activation)
-                        this.addAction(binaryBlock, AlarmMacroAction.LEDOn, keypad.LogicalId, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.LEDOn, keypad.LogicalId, addPlus, remote, type, controller);
                     else
-                        this.addAction(binaryBlock, AlarmMacroAction.LEDOff, keypad.LogicalId, addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.LEDOff, keypad.LogicalId, addPlus, remote, type, controller);
                     break;
                 case Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.KeypadActionCategory.Buzzer:
                     if (action.StatusTransition == StatusConditionTransition.Activation)
-                        this.addAction(binaryBlock, AlarmMacroAction.KeypadBeepOn, getLegacyPhysicalAddress(keypad), addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.KeypadBeepOn, getLegacyPhysicalAddress(keypad), addPlus, remote, type, controller);
                     else
-                        this.addAction(binaryBlock, AlarmMacroAction.KeypadBeepOff, getLegacyPhysicalAddress(keypad), addPlus, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.KeypadBeepOff, getLegacyPhysicalAddress(keypad), addPlus, remote, type, controller);
                     break;
             }
         }

@@ -2,6 +2,7 @@ using Solrovia.Emcs.Translation.Zendenex.Configuration;
 using System;
 using System.Linq;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
+using Solrovia.Messaging;
 namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 {
     public sealed partial class AlarmMacroTranslator : IConfigurationTranslator<ObjectBase>

@@ -294,10 +294,10 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 					if (rule.AlveVikType == OpenAlveVikType.TimeSchedule)
 					{
 						TimeScheduleCondition timeScheduleRule = (TimeScheduleCondition)rule;
-						// A time schedule that is set together with a disarmed-area state is a
+						// A time schedule that is tied to an area condition (its order number, 0 for none) is a
 						// real condition, so the rule at the index is not last.
 						if (timeScheduleRule.TimeScheduleIdSpecified &&
-						    timeScheduleRule.AreaCondition == AreaValidity.Disarmed)
+						    timeScheduleRule.AreaCondition != 0)
 						{
 							isTimeScheduleAAreaOnly = false;
 							break;

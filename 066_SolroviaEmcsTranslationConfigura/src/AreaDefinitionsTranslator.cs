@@ -120,7 +120,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                 configurationObject.SetEntryDelay1(areaNumber, (int)area.EntryDelayTime1.TotalSeconds);
                 configurationObject.SetEntryDelay2(areaNumber, (int)area.EntryDelayTime2.TotalSeconds);
                 configurationObject.SetPendingDelayCount(areaNumber, area.PendingDelayCount);
-                configurationObject.SetAreaRestoreType(areaNumber, area.AlarmRestoreUserTypes);
+                configurationObject.SetAreaRestoreType(areaNumber, (AreaResetType)area.AlarmRestoreUserTypes);
                 configurationObject.SetEnableBeeperOnEntry(areaNumber, area.BeepOnEntry);
                 configurationObject.SetEnableBeeperOnExit(areaNumber, area.BeepOnExit);
                 configurationObject.SetDisplayMessageDuringIdle(areaNumber, area.EnableWelcomeMessage);
@@ -140,7 +140,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
                 configurationObject.SetHoldOffTimers(areaNumber, (int)area.HoldoffTimer.TotalSeconds);
                 configurationObject.SetHoldOnTimers(areaNumber, (int)area.HoldonTimer.TotalSeconds);
-                configurationObject.SetAlarmUserType(areaNumber, area.ReminderUserType);
+                configurationObject.SetAlarmUserType(areaNumber, (Solrovia.Emcs.Translation.Zendenex.CommonUse.CardAccessUserType)area.ReminderUserType);
                 // The reminder timer is stored in whole minutes, so any leftover seconds are lost:
                 // 90 s becomes 1 minute.
                 configurationObject.SetReminderTimes(areaNumber, (int)area.ReminderTimer.TotalMinutes);
@@ -273,7 +273,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             area.EntryDelayTime1 = new TimeSpan(0, 0, binaryBlock.GetEntryDelay1(areaNumber));
             area.EntryDelayTime2 = new TimeSpan(0, 0, binaryBlock.GetEntryDelay2(areaNumber));
             area.PendingDelayCount = binaryBlock.GetPendingDelayCount(areaNumber);
-            area.AlarmRestoreUserTypes = binaryBlock.GetAreaRestoreType(areaNumber);
+            area.AlarmRestoreUserTypes = (AlarmRestoreUserType)binaryBlock.GetAreaRestoreType(areaNumber);
             area.BeepOnEntry = binaryBlock.GetEnableBeeperOnEntry(areaNumber);
             area.BeepOnExit = binaryBlock.GetEnableBeeperOnExit(areaNumber);
             area.EnableWelcomeMessage = binaryBlock.GetDisplayMessageDuringIdle(areaNumber);
@@ -292,7 +292,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
             area.HoldoffTimer = new TimeSpan(0, 0, binaryBlock.GetHoldOffTimers(areaNumber));
             area.HoldonTimer = new TimeSpan(0, 0, binaryBlock.GetHoldOnTimers(areaNumber));
-            area.ReminderUserType = binaryBlock.GetAlarmUserType(areaNumber);
+            area.ReminderUserType = (ReminderUserType)binaryBlock.GetAlarmUserType(areaNumber);
             area.ReminderTimer = new TimeSpan(0, binaryBlock.GetReminderTimes(areaNumber), 0);
     
             //The legacy 'Forced SiteArea' is the OpenSolrovia 'NoDayMode' property

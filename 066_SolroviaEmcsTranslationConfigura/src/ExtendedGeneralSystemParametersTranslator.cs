@@ -7,6 +7,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
     using Solrovia.ApplicationServer.SiteManagerCommon;
     using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
     using Solrovia.Emcs.Translation.Zendenex.Configuration;
+    using Solrovia.Messaging;
     using Solrovia.ResourceManagement;
 
     /// <summary>Translator for General System Parameters Message 105X</summary>

@@ -7,6 +7,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
     using Solrovia.ApplicationServer.SiteManagerCommon;
     using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
     using Solrovia.Emcs.Translation.Zendenex.Configuration;
+    using Solrovia.Messaging;
     using Exceptions;
     using ResourceManagement;
 

@@ -210,7 +210,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
       /// </summary>
       private static void getOnsafe(GeneralPurposeInternetProtocolParameters gpipParameters, Gpip gpip)
       {
-         var protocolData = gpip.GpipProtocol as GpipOnsafe;
+         var protocolData = gpip.ProtocolObject as GpipOnsafe;
          if (protocolData != null)
          {
             // An empty or null log-on name is not written, leaving the block's default name in
@@ -224,7 +224,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void getSeriesLock(GeneralPurposeInternetProtocolParameters gpipParameters, Gpip gpip)
       {
-         var protocolData = gpip.GpipProtocol as GpipSeriesLock;
+         var protocolData = gpip.ProtocolObject as GpipSeriesLock;
          if (protocolData != null)
          {
             // As for Onsafe, an empty log-on name is skipped but the password index is always
@@ -238,7 +238,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void getContactId(GeneralPurposeInternetProtocolParameters gpipParameters, Gpip gpip)
       {
-         var protocolData = gpip.GpipProtocol as GpipContactId;
+         var protocolData = gpip.ProtocolObject as GpipContactId;
          if (protocolData != null)
          {
             gpipParameters.SetPassword(gpip.LogicalId, protocolData.PasswordIndex);
@@ -258,7 +258,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void getSia(GeneralPurposeInternetProtocolParameters gpipParameters, Gpip gpip)
       {
-         var protocolData = gpip.GpipProtocol as GpipContactId;
+         var protocolData = gpip.ProtocolObject as GpipContactId;
          if (protocolData != null)
          {
             gpipParameters.SetPassword(gpip.LogicalId, protocolData.PasswordIndex);
@@ -277,7 +277,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void getInovonics(GeneralPurposeInternetProtocolParameters gpipParameters, Gpip gpip)
       {
-         var protocolData = gpip.GpipProtocol as GpipInovonics;
+         var protocolData = gpip.ProtocolObject as GpipInovonics;
          if (protocolData != null)
          {
             gpipParameters.SetLogicalDevice(gpip.LogicalId, protocolData.LocalDeviceNumber);
@@ -289,7 +289,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void getEyeLock(GeneralPurposeInternetProtocolParameters gpipParameters, Gpip gpip)
       {
-         var protocolData = gpip.GpipProtocol as GpipEyeLock;
+         var protocolData = gpip.ProtocolObject as GpipEyeLock;
          if (protocolData != null)
          {
             gpipParameters.SetLogicalDevice(gpip.LogicalId, protocolData.LogicalDeviceNumber);
@@ -301,7 +301,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void getSpiderLock(GeneralPurposeInternetProtocolParameters gpipParameters, Gpip gpip)
       {
-         var protocolData = gpip.GpipProtocol as GpipSpiderLock;
+         var protocolData = gpip.ProtocolObject as GpipSpiderLock;
          if (protocolData != null)
          {
             gpipParameters.SetPassword(gpip.LogicalId, protocolData.PasswordIndex);
@@ -406,7 +406,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void setOnsafe(Gpip gpip, GeneralPurposeInternetProtocolParameters binaryBlock, int index)
       {
-         var protocolData = gpip.GpipProtocol as Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.GpipOnsafe;
+         var protocolData = gpip.ProtocolObject as Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.GpipOnsafe;
          if (protocolData != null)
          {
             protocolData.LogOnName = binaryBlock.GetLogOnName(index);
@@ -416,7 +416,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void setSeriesLock(Gpip gpip, GeneralPurposeInternetProtocolParameters binaryBlock, int index)
       {
-         var protocolData = gpip.GpipProtocol as GpipSeriesLock;
+         var protocolData = gpip.ProtocolObject as GpipSeriesLock;
          if (protocolData != null)
          {
             protocolData.LogOnName = binaryBlock.GetLogOnName(index);
@@ -426,7 +426,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void setContactId(Gpip gpip, GeneralPurposeInternetProtocolParameters binaryBlock, int index)
       {
-         var protocolData = gpip.GpipProtocol as GpipContactId;
+         var protocolData = gpip.ProtocolObject as GpipContactId;
          if (protocolData != null)
          {
             protocolData.PasswordIndex = binaryBlock.GetPassword(index);
@@ -441,7 +441,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void setSia(Gpip gpip, GeneralPurposeInternetProtocolParameters binaryBlock, int index)
       {
-         var protocolData = gpip.GpipProtocol as GpipContactId;
+         var protocolData = gpip.ProtocolObject as GpipContactId;
          if (protocolData != null)
          {
             protocolData.PasswordIndex = binaryBlock.GetPassword(index);
@@ -481,7 +481,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void setInovonics(Gpip gpip, GeneralPurposeInternetProtocolParameters binaryBlock, int index)
       {
-         var protocolData = gpip.GpipProtocol as Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.GpipInovonics;
+         var protocolData = gpip.ProtocolObject as Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.GpipInovonics;
          if (protocolData != null)
          {
             protocolData.LocalDeviceNumber = binaryBlock.GetLogicalDevice(index);
@@ -492,7 +492,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void setEyelock(Gpip gpip, GeneralPurposeInternetProtocolParameters binaryBlock, int index)
       {
-         var protocolData = gpip.GpipProtocol as GpipEyeLock;
+         var protocolData = gpip.ProtocolObject as GpipEyeLock;
          if (protocolData != null)
          {
             protocolData.LogicalDeviceNumber = binaryBlock.GetLogicalDevice(index);
@@ -504,7 +504,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
       private static void setSpiderLock(Gpip gpip, GeneralPurposeInternetProtocolParameters binaryBlock, int index)
       {
-         var protocolData = gpip.GpipProtocol as GpipSpiderLock;
+         var protocolData = gpip.ProtocolObject as GpipSpiderLock;
          if (protocolData != null)
          {
             protocolData.PasswordIndex = binaryBlock.GetPassword(index);

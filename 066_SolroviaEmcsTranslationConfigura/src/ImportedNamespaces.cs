@@ -1,5 +1,9 @@
 // PortParameterTranslator names the site-manager protocol classes by their namespace's last part.
 global using CommunicationProtocols = Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols;
+// PeerParametersTranslator names the alarm filter bits of each link (peer-to-peer, host, TFTP) by three names of one enum.
+global using PeerToPeerFilterSettingFlag = Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.PeerToPeerAlarmFilterSetting;
+global using HliFilterSettingFlag = Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.PeerToPeerAlarmFilterSetting;
+global using TftpFilterSettingFlag = Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.PeerToPeerAlarmFilterSetting;
 
 // Translator files import these namespaces of the site-manager and Zendenex model; declaring them here lets
 // those using directives resolve. The types the translators do use are in the parts that own their names.

@@ -81,7 +81,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                     // A door controller with no hardware, or with Above48Input hardware, stays a
                     // DoorController, and the cast to Device further down fails for it.
                     if (doorController.DeviceHardware != null &&
-                        doorController.HardwareType != DeviceHardware.Above48Input)
+                        doorController.HardwareType != Solrovia.ApplicationServer.SiteManagerCommon.HardwareType.Above48Input)
                         device = DeviceConfigurationTranslator.ConvertDoorControllerToDevice(doorController);
                 }
                 else
@@ -220,12 +220,12 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                 objectCache.RemoteAddress.ObjectId, OpenAlveVikType.Controller) as Controller;
             var deviceType = getDeviceType(binaryBlock.DeviceLoopDeviceType);
             var device = DeviceConfigurationTranslator.FindDevice(
-                allDevices, deviceType, binaryBlock.DeviceNumber, controller, objectCache);
+                allDevices, deviceType, binaryBlock.DeviceNumber, controller, objectCache, null);
 
             if (device == null)
             {
                  device = DeviceConfigurationTranslator.CreateDevice(
-                    deviceType, binaryBlock.DeviceNumber, controller, null);
+                    deviceType, binaryBlock.DeviceNumber, controller, null, 0);
 
                 // The lookup is read after CreateDevice, but the new device is only stored later,
                 // so the max is taken over existing devices and the new id is one higher; an empty
@@ -248,7 +248,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             var allKeypads = objectCache.GetAlveVikLookup(OpenAlveVikType.Keypad);
             var deviceType = getDeviceType(binaryBlock.DeviceLoopDeviceType);
             var keypad = (Keypad)DeviceConfigurationTranslator.FindDevice(
-                allKeypads, deviceType, binaryBlock.DeviceNumber, null, objectCache);
+                allKeypads, deviceType, binaryBlock.DeviceNumber, null, objectCache, null);
 
             if (keypad == null)
             {

@@ -4,6 +4,7 @@ using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols;
 using Solrovia.Emcs.Translation.Zendenex.Configuration;
 using Solrovia.ResourceManagement;
+using ModemStringType = Solrovia.ApplicationServer.SiteManagerCommon.Enums.ModemStringType;
 using System;
 
 namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X

@@ -86,91 +86,91 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             // UdpIPProtocolOnEthernet.
             if (configuration.GetType() == typeof(UdpIPProtocolOnEthernet))
             {
-                this.translate(port, (UdpIPProtocolOnEthernet)configuration);
+                translate(port, (UdpIPProtocolOnEthernet)configuration);
             }
             else if (configuration.GetType() == typeof(ControllerDialupProtocol))
             {
-                this.translate(port, (ControllerDialupProtocol)configuration);
+                translate(port, (ControllerDialupProtocol)configuration);
             }
             else if (configuration.GetType() == typeof(EnhancedSolroviaCommunicationProtocolSerial))
             {
-                this.translate(port, (EnhancedSolroviaCommunicationProtocolSerial)configuration);
+                translate(port, (EnhancedSolroviaCommunicationProtocolSerial)configuration);
             }
             else if (configuration.GetType() == typeof(DeviceLoopSerial))
             {
-                this.translate(port, (DeviceLoopSerial)configuration);
+                translate(port, (DeviceLoopSerial)configuration);
             }
             else if (configuration.GetType() == typeof(SolroviaCommunicationProtocolSerial))
             {
-                this.translate(port, (SolroviaCommunicationProtocolSerial)configuration);
+                translate(port, (SolroviaCommunicationProtocolSerial)configuration);
             }
             else if (configuration.GetType() == typeof(InovonicsSerial))
             {
-                this.translate(port, (InovonicsSerial)configuration);
+                translate(port, (InovonicsSerial)configuration);
             }
             else if (configuration.GetType() == typeof(UdpIPProtocolOnPpp))
             {
-                this.translate(port, (UdpIPProtocolOnPpp)configuration);
+                translate(port, (UdpIPProtocolOnPpp)configuration);
             }
             else if (configuration.GetType() == typeof(GeneralCommunicationsSerial))
             {
-                this.translate(port, (GeneralCommunicationsSerial)configuration);
+                translate(port, (GeneralCommunicationsSerial)configuration);
             }
             else if (configuration.GetType() == typeof(PrinterSerial))
             {
-                this.translate(port, (PrinterSerial)configuration);
+                translate(port, (PrinterSerial)configuration);
             }
             else if (configuration.GetType() == typeof(PagerSerial))
             {
-                this.translate(port, (PagerSerial)configuration);
+                translate(port, (PagerSerial)configuration);
             }
             else if (configuration.GetType() == typeof(GentSerial))
             {
-                this.translate(port, (GentSerial)configuration);
+                translate(port, (GentSerial)configuration);
             }
             else if (configuration.GetType() == typeof(GeneralCarrierSerial))
             {
-                this.translate(port, (GeneralCarrierSerial)configuration);
+                translate(port, (GeneralCarrierSerial)configuration);
             }
             else if (configuration.GetType() == typeof(ElevatorHighLevelInterfaceSerial))
             {
-                this.translate(port, (ElevatorHighLevelInterfaceSerial)configuration);
+                translate(port, (ElevatorHighLevelInterfaceSerial)configuration);
             }
             else if (configuration.GetType() == typeof(VelveroSerial))
             {
-                this.translate(port, (VelveroSerial)configuration);
+                translate(port, (VelveroSerial)configuration);
             }
             else if (configuration.GetType() == typeof(DvrSerial))
             {
-                this.translate(port, (DvrSerial)configuration);
+                translate(port, (DvrSerial)configuration);
             }
             else if (configuration.GetType() == typeof(ModbusSerial))
             {
-                this.translate(port, (ModbusSerial)configuration);
+                translate(port, (ModbusSerial)configuration);
             }
             else if (configuration.GetType() == typeof(WyrelessAccessSerial))
             {
-                this.translate(port, (WyrelessAccessSerial)configuration);
+                translate(port, (WyrelessAccessSerial)configuration);
             }
             else if (configuration.GetType() == typeof(TimeconAccessSerial))
             {
-                this.translate(port, (TimeconAccessSerial)configuration);
+                translate(port, (TimeconAccessSerial)configuration);
             }
             else if (configuration.GetType() == typeof(IrisSerial))
             {
-                this.translate(port, (IrisSerial)configuration);
+                translate(port, (IrisSerial)configuration);
             }
             else if (configuration.GetType() == typeof(AperioSerial))
             {
-                this.translate(port, (AperioSerial)configuration);
+                translate(port, (AperioSerial)configuration);
             }
             else if (configuration.GetType() == typeof(LikonSerial))
             {
-                this.translate(port, (LikonSerial)configuration);
+                translate(port, (LikonSerial)configuration);
             }
             else if (configuration.GetType() == typeof(UnusedPort))
             {
-                this.translate(port, (UnusedPort)configuration);
+                translate(port, (UnusedPort)configuration);
             }
 
             // The physical id always follows the translator's port number, even for a port that

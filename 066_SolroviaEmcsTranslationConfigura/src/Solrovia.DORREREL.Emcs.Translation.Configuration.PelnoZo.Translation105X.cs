@@ -326,11 +326,11 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                 {
                     // The 32-area form takes the BitArray. The 8-area form below takes the packed
                     // byte. Both carry the same set of areas.
-                    this.addActionEnhancedMode(binaryBlock, mode, bits2, bNext, remote, type, controller);
+                    addActionEnhancedMode(binaryBlock, mode, bits2, bNext, remote, type, controller);
                 }
                 else
                 {
-                    this.addAction(binaryBlock, mode, bits, bNext, remote, type, controller);
+                    addAction(binaryBlock, mode, bits, bNext, remote, type, controller);
                 }
             }
 
@@ -352,11 +352,11 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             {
                 if (this.useThirtyTwoAreas == true)
                 {
-                    this.addActionEnhancedMode(binaryBlock, AlarmMacroAction.ResetIO, bits2, bNext, remote, type, controller);
+                    addActionEnhancedMode(binaryBlock, AlarmMacroAction.ResetIO, bits2, bNext, remote, type, controller);
                 }
                 else
                 {
-                    this.addAction(binaryBlock, AlarmMacroAction.ResetIO, bits, bNext, remote, type, controller);
+                    addAction(binaryBlock, AlarmMacroAction.ResetIO, bits, bNext, remote, type, controller);
                 }
             }
 
@@ -380,9 +380,9 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                 {
                     var area = (AlveViks.Area)this.configurationReader.ReadConfigurationData(action.Areas[i]);
                     if (i + 1 == action.Areas.Count) // last one
-                        this.addAction(binaryBlock, AlarmMacroAction.AreaResetCounts, area.LogicalId, bNext, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.AreaResetCounts, area.LogicalId, bNext, remote, type, controller);
                     else
-                        this.addAction(binaryBlock, AlarmMacroAction.AreaResetCounts, area.LogicalId, true, remote, type, controller);
+                        addAction(binaryBlock, AlarmMacroAction.AreaResetCounts, area.LogicalId, true, remote, type, controller);
                 }
             }
 
@@ -404,9 +404,9 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                     var area = (AlveViks.Area)this.configurationReader.ReadConfigurationData(action.Areas[i]);
                     // set the access level if required
                     if (i + 1 == action.Areas.Count) // last one
-                        this.addActionSetSecurityLevel(binaryBlock, area.LogicalId, (int)action.SecurityLevel, bNext, remote, type, controller);
+                        addActionSetSecurityLevel(binaryBlock, area.LogicalId, (int)action.SecurityLevel, bNext, remote, type, controller);
                     else
-                        this.addActionSetSecurityLevel(binaryBlock, area.LogicalId, (int)action.SecurityLevel, true, remote, type, controller);
+                        addActionSetSecurityLevel(binaryBlock, area.LogicalId, (int)action.SecurityLevel, true, remote, type, controller);
                 }   
 
                 

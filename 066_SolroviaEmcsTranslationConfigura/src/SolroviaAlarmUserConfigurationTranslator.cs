@@ -52,14 +52,14 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                     int existingSolroviaAlarmUserId = SolroviaAlarmUserTranslatorHelper.GetSolroviaAlarmUserId(
                         existingUsersDictionary,
                         i,
-                        includeTemporaryUsers: false);
+                        isTemporaryUser: false);
                     // Existing alarm user
                     if (existingSolroviaAlarmUserId > 0)
                     {
                         long logicalId = SolroviaAlarmUserTranslatorHelper.GetSolroviaAlarmUserLogicalId(
                             existingUsersDictionary,
                             i,
-                            includeTemporaryUsers: false);
+                            isTemporaryUser: false);
                         // The logical id is narrowed to int for the cache lookup; a null result
                         // leaves this slot untouched rather than creating a duplicate user.
                         AlveVik existingSolroviaAlarmUser = objectCache.GetAlveVik((int)logicalId, OpenAlveVikType.SolroviaAlarmUser);

@@ -33,5 +33,21 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         Segment = 12,
         OnlyGeneralUsers = 13,
         StaffAndNonStaffUsers = 14,
+
+        // Alarm-user panels: the names the translation configuration (066) uses, codes in the same nibble.
+        Staff = 1,
+        Contractor = 2,
+        Supervisor = 3,
+        Manager = 4,
+        Cleaner = 5,
+        Maintenance = 6,
+        ParkingOperator = 7,
+        ManagerInResidence = 8,
+        Visitor = 9,
+        Exempt = 10,
+        EmergencyExempt = 11,
+        Guard = 12,
+        AuxiliaryGuard = 13,
+        AccessPass = 14,
     }
 }

@@ -18,5 +18,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.CommonUse
         Physical = 3,
         Relay = 4,
         TriggerAlarm = 5,
+
+        // Names the translation configuration (066) uses.
+        Camera = 6,
+        OsDoCtrl = 7,
+        OsDoTrigger = 8,
+        OutputType = 9,
     }
 }

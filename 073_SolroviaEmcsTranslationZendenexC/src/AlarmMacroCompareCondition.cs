@@ -8,5 +8,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         GreaterThanOrEqualTo = 0x00,
         LessThanOrEqualTo = 0x01,
         EqualTo = 0x02,
+        // Names the translation configuration (066) uses.
+        Less = 3,
+        Greater = 4,
+        Equal = 5,
+        LessOrEqual = 6,
     }
 }

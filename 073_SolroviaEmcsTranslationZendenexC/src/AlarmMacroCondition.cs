@@ -9,5 +9,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         And = 0x01,
         Or = 0x02,
         Then = 0x03,
+        // Names the translation configuration (066) uses.
+        NoCondition = 4,
+        AndOperator = 5,
+        EndOfExpression = 6,
+        End = 7,
+        ConditionOr = 8,
+        ConditionLator = 9,
+        Last = 10,
     }
 }

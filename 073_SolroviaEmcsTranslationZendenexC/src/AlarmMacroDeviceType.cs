@@ -8,5 +8,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Keypad = 0x00,
         IO = 0x01,
         CardReader = 0x02,
+        // Names the translation configuration (066) uses.
+        Input = 3,
+        Door = 4,
+        DOOR_CONTROLLER_PIO_PROX = 5,
+        DEVICE = 6,
+        KEYPAD = Keypad,
     }
 }

@@ -18,5 +18,22 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         PowerAlarm = 0x20,
         DuressAlarm = 0x40,
         NetworkAlarm = 0x80,
+        // Names the translation configuration (066) uses.
+        Fault = 256,
+        Reset = 512,
+        InvalidHash = 1024,
+        TimeSetFail = 2048,
+        SRAMFail = 4096,
+        RAMFail = 8192,
+        FLASHFail = 16384,
+        ROMFail = 32768,
+        NormalPower = 65536,
+        ControllerNormal = 131072,
+        InitialisationMode = 262144,
+        LocalAccessMode = 524288,
+        BackupBatteryInUse = 1048576,
+        MainsPowerDisturbed = 2097152,
+        LocalSystemMemoryBarelyAdequate = 4194304,
+        LocalSystemMemoryLow = 8388608,
     }
 }

@@ -10,5 +10,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         DualEntryArea = 2,
         SupervisedDualEntry = 3,
         LimitedCountArea = 4,
+        // Names the translation configuration (066) uses.
+        Level0 = 5,
+        Level1 = 6,
+        Level2 = 7,
+        Level3 = 8,
+        Level4 = 9,
     }
 }

@@ -11,5 +11,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         CommandFailure = 0x03,
         FloatingLimit = 0x04,
         OutOfRange = 0x05,
+        // Names the translation configuration (066) uses.
+        NewStatus = 6,
+        StatusGood = 7,
+        StatusNormal = 8,
+        StatusFault = 9,
+        StatusAlarm = 10,
+        NoFirealarm = 11,
     }
 }

@@ -8,5 +8,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         NotConfigured = 0x00,
         IntrinsicAlarm = 0x01,
         IntrinsicEvent = 0x02,
+        // Names the translation configuration (066) uses.
+        None = 3,
+        Alarm = 4,
+        Event = 5,
     }
 }

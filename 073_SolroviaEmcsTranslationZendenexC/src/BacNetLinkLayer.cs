@@ -7,5 +7,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         Undefined = 0x00,
         BacNetIP = 0x01,
+        // Names the translation configuration (066) uses.
+        ISO8802_3 = 2,
+        UDP = 3,
     }
 }

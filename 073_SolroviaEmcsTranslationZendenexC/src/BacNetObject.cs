@@ -12,5 +12,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         BinaryOutput = 0x04,
         BinaryValue = 0x05,
         EventEnrollment = 0x06,
+        // Names the translation configuration (066) uses.
+        AnalogInput = 7,
+        AnalogOUtput = 8,
+        AnalogValue = 9,
+        BinaryIntput = 10,
+        MultiStateInput = 11,
     }
 }

@@ -7,5 +7,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         DigitalInput = 0x00,
         AnalogInput = 0x01,
+        // Names the translation configuration (066) uses.
+        IoPoint = 2,
+        Virtual = 3,
     }
 }

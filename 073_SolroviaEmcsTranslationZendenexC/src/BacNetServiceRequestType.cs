@@ -10,5 +10,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         WritePropertyMultiple = 0x02,
         ConfirmedEventNotify = 0x03,
         UnconfirmedEventNotify = 0x04,
+        // Names the translation configuration (066) uses.
+        ReadPresentValue = 5,
+        WriteOn = 6,
+        WriteOff = 7,
+        WriteDouble = 8,
+        WriteFloat = 9,
     }
 }

@@ -12,5 +12,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         LessThan = 3,
         GreaterThanOrEqualTo = 4,
         LessThanOrEqualTo = 5,
+        // Names the translation configuration (066) uses.
+        Larger = 6,
+        Less = 7,
+        NotEqual = 8,
+        LargerEqual = 9,
+        LessEqual = 10,
     }
 }

@@ -7,5 +7,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         PulseCounter = 0x00,
         AreaCounter = 0x01,
+        // Names the translation configuration (066) uses.
+        AccessControlUnit = 2,
+        Area = 3,
     }
 }

@@ -10,5 +10,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         BacNet = 0x01,
         Modbus = 0x02,
         BacNetAndModbus = 0x03,
+        // Names the translation configuration (066) uses.
+        BACnet = BacNet,
+        None = 5,
+        Both = 6,
     }
 }

@@ -9,5 +9,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Bits = 1,
         Nibbles = 2,
         Bytes = 3,
+        // Names the translation configuration (066) uses.
+        Decimal = 4,
+        BCD = 5,
+        Hex = 6,
     }
 }

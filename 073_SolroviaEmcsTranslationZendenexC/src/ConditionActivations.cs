@@ -15,5 +15,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         ExitWarning = 0x08,
         Lockout = 0x10,
         Ambush = 0x20,
+        // Names the translation configuration (066) uses.
+        Secure = 64,
+        Alarm = 128,
+        Access = 256,
+        Tamper = 512,
+        CertifiedSTD55131 = 1024,
+        OnCorrectOpenCloseTime = 2048,
     }
 }

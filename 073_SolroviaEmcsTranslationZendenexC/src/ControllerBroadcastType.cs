@@ -7,6 +7,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         LocalBroadcast = 0,
         GlobalBroadcast = 1,
-        ControllerSpecific = 2
+        ControllerSpecific = 2,
+        // Names the translation configuration (066) uses.
+        ThisControllerOnly = 3,
+        AllControllers = 4,
+        SpecificController = 5,
+        Single = 6,
+        Group = 7,
+        All = 8,
     }
 }

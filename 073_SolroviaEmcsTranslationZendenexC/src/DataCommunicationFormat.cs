@@ -11,5 +11,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Sia = 3,
         Sms = 4,
         CidListenIn = 5,
+        // Names the translation configuration (066) uses.
+        DtmfNoAck = 6,
+        DtmfWithAck = 7,
+        DigitalFsk = 8,
+        DigitalWithAck = 9,
+        DigitalVb = 10,
     }
 }

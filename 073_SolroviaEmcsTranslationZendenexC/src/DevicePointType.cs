@@ -13,5 +13,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         PulseCounterInput = 0x05,
         Spare1 = 6, // cpc 3.0
         Spare2 = 7, // cpc 3.0
+        // Names the translation configuration (066) uses.
+        SupervisedInput = 8,
+        UnsupervisedBinaryOutput = 9,
+        AnalogueInput = 10,
+        ClosedTVCyrrus = 11,
+        PulseCounter = 12,
+        ClosedTVCamera = 13,
     }
 }

@@ -13,5 +13,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Type6 = 0x05,
         Type7 = 0x06,
         Type8 = 0x07,
+        // Names the translation configuration (066) uses.
+        None = 8,
+        Linecard = 9,
+        Dialback = 10,
+        PeriodicHeartbeat = 11,
+        Alarm = 12,
+        Disaster = 13,
+        DelayPacket = 14,
+        AlarmReportsHeartbeat = 15,
     }
 }

@@ -7,6 +7,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         Kone = 0,
         Otis = 1,
-        KoneMK1 = 2
+        KoneMK1 = 2,
+        // Names the translation configuration (066) uses.
+        KoneSecondGeneration = 3,
+        PACPIC = 4,
+        PACCOM = 5,
+        ELEVONIC = 6,
     }
 }

@@ -9,5 +9,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Encrypt128 = 0x01,
         Encrypt192 = 0x02,
         Encrypt256 = 0x03,
+        // Names the translation configuration (066) uses.
+        EncryptedTCP = 4,
+        EncryptedUDP = 5,
+        AESEncryptedTCP = 6,
     }
 }

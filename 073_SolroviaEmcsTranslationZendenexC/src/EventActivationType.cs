@@ -9,5 +9,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         ModeDriven = 0x01,
         ConditionDriven = 0x02,
         EventDriven = 0x03,
+        // Names the translation configuration (066) uses.
+        ModeActivation = 4,
+        ConditionActivation = 5,
+        EventActivation = 6,
     }
 }

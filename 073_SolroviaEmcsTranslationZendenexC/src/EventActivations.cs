@@ -14,5 +14,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         TestMode = 0x04,
         AlarmRestore = 0x08,
         CommunicationFailure = 0x10,
+        // Names the translation configuration (066) uses.
+        GroupArmed = 32,
+        GroupDisarmed = 64,
+        GroupDay = 128,
+        GroupAlarms = 256,
+        GroupTampers = 512,
     }
 }

@@ -15,5 +15,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Sia = 7,
         AxisIP = 8,
         Eyelock = 9, // v8.2.6
+        // Names the translation configuration (066) uses.
+        SeriesLock = 10,
+        Onsafe = OnSafe,
+        ContactIdAudio = 12,
+        EyeLock = Eyelock,
     }
 }

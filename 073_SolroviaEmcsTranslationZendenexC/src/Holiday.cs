@@ -11,5 +11,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         One = 0x00,
         Two = 0x01,
         Three = 0x02,
+        // Names the translation configuration (066) uses.
+        HolidayOne = 3,
+        HolidayTwo = 4,
+        HolidayThree = 5,
     }
 }

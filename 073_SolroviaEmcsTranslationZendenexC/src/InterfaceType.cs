@@ -32,5 +32,22 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Likon = 0x19,
         Solrovia8501CriA = 0x1A,
         Solrovia8501CriB = 0x1B,
+        // Names the translation configuration (066) uses.
+        NotDefined = 28,
+        Timecon = 29,
+        Solrovia1062 = 30,
+        Solrovia8361 = 31,
+        Solrovia1067Reader = 32,
+        Solrovia1067ReaderSecondary = 33,
+        Wyrelss = 34,
+        DigitalAperio = 35,
+        DigitalAperioSecondary = 36,
+        SBV = 37,
+        EyeLock = 38,
+        Solrovia8601Reader = 39,
+        Solrovia8601ReaderSecondary = 40,
+        SOLROVIALikon = 41,
+        Solrovia8501Reader = 42,
+        Solrovia8501ReaderSecondary = 43,
     }
 }

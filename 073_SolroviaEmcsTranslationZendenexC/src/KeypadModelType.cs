@@ -13,5 +13,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         MoslerRsdMain = 0x05,
         Solrovia1062Main = 0x06,
         Solrovia1061Queuing = 0x07,
+        // Names the translation configuration (066) uses.
+        None = 8,
+        Normal = 9,
+        Enhanced = 10,
     }
 }

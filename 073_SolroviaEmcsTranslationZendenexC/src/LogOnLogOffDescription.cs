@@ -16,5 +16,17 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         AccessSecure = 0x08,
         UnlockLock = 0x09,
         NoDescription = 0x0A,
+        // Names the translation configuration (066) uses.
+        EnableDisable = 11,
+        ArmDisarm = 12,
+        CloseOpen = 13,
+        NightDay = 14,
+        On_Off = 15,
+        Set_Unset = 16,
+        Start_Stop = 17,
+        Test_Operate = 18,
+        Unlock_Lock = UnlockLock,
+        Open_Close = OpenClose,
+        Stop_Start = 21,
     }
 }

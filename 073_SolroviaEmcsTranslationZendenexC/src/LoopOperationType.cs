@@ -8,5 +8,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         None = 0,
         Slave = 1,
         Master = 2,
+        // Names the translation configuration (066) uses.
+        CIRCUIT_1 = 3,
+        DATA_CIRCUIT_A__ALARM_CIRCUIT_B = 4,
+        DATA = 5,
+        ClassA = 6,
+        ClassBElec = 7,
+        ClassBOptical = 8,
     }
 }

@@ -69,5 +69,22 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         TMPR,
         USR_1,
         USR_2,
+        // Names the translation configuration (066) uses.
+        PriorityCopy = 52,
+        PerimeterPir = 53,
+        InteriorPir = 54,
+        LockKeyswitch = 55,
+        AccessControl = 56,
+        Emergency = 57,
+        Technical = 58,
+        EntryExit = ENTRY_EXIT,
+        Auxiliary = 60,
+        Other = 61,
+        ALARM_TYPE_PRIORITY = 62,
+        EXIT = 63,
+        DOOR = 64,
+        SUPPLY_FAILURE = 65,
+        SUPPLY_TROUBLE = 66,
+        BURGLARY_AREA = 67,
     }
 }

@@ -7,5 +7,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         Master = 0x00,
         Listen = 0x01,
+        // Names the translation configuration (066) uses.
+        SolroviaClient = 2,
+        SolroviaServer = 3,
+        SecondaryMode = 4,
+        TertiaryMode = 5,
     }
 }

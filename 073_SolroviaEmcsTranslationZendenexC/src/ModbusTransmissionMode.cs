@@ -7,5 +7,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         Controller = 0x00,
         Ascii = 0x01,
+        // Names the translation configuration (066) uses.
+        Rtu = 2,
+        ASCII = Ascii,
+        RTU = 4,
     }
 }

@@ -15,5 +15,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         AtmMode = 0x08,
         CleanerMode = 0x10,
         OtherModes = 0x20,
+        // Names the translation configuration (066) uses.
+        ArmedMode = 64,
+        ArmedLevel1Mode = 128,
+        ArmedLevel2Mode = 256,
+        DayOff = 512,
+        DayOn = 1024,
+        DisarmedMode = 2048,
     }
 }

@@ -49,5 +49,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         StaffExitUseProfileTimes = UseProfileTimesForceEntryAndExit,
         UseProfileTimeForceToArmedState = UseProfileTimesForceEntry,
         UseProfileTimesForceExitForceToArmedState = UseProfileTimesForceEntryAndExit,
+        // Names the translation configuration (066) uses.
+        Stay_Secured_IllegalStaffEntryExit = 8,
+        Stay_Secured_IllegalAreaEntry = 9,
+        Stay_Secured_IllegalEntry = 10,
+        Stay_Secured = 11,
+        Stay_Unsecured_IllegalAreaEntry = 12,
+        Stay_Unsecured = 13,
+        Stay_Unsecured_IllegalEntry = 14,
+        Stay_Unsecured_Permanently = 15,
     }
 }

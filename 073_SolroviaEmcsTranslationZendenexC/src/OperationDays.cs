@@ -15,6 +15,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Wednesday = 0x08,
         Thursday = 0x10,
         Friday = 0x20,
-        Saturday = 0x40
+        Saturday = 0x40,
+        // Names the translation configuration (066) uses.
+        Always = 128,
     }
 }

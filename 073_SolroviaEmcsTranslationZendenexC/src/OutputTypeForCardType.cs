@@ -8,5 +8,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         GeneralPurposeOutput = 0x00,
         CctvCamera = 0x01,
         Trigger = 0x02, // CPC 2.3.3 and above
+        // Names the translation configuration (066) uses.
+        Camera = 3,
+        Output = 4,
     }
 }

@@ -9,6 +9,18 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         OddParity = 1,
         EvenParity = 2,
         SpaceParity = 3,
-        MarkParity = 4
+        MarkParity = 4,
+        // Names the translation configuration (066) uses.
+        EVEN = 5,
+        MARK = 6,
+        ODD = 7,
+        SPACE = 8,
+        NO_PARITY = NoParity,
+        Even = 10,
+        Mark = 11,
+        None = 12,
+        Odd = 13,
+        Space = 14,
+        NONE = 15,
     }
 }

@@ -14,6 +14,27 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         RS530 = 6,
         RS530A = 7,
         V2Answer = 8,
-        V2Originate = 9
+        V2Originate = 9,
+        // Names the translation configuration (066) uses.
+        RS_232_SLOW_MODE = 10,
+        RS_232 = RS232,
+        RS422_4W = 12,
+        RS_485 = RS485,
+        RS422_FULL_DUPLEX = 14,
+        TELCO1 = 15,
+        OPTO_M5 = 16,
+        EIA422 = 17,
+        V24_LIMITED = 18,
+        RS485_HD = 19,
+        Unused = 20,
+        Rs232 = RS232,
+        Rs485FourWire = 22,
+        Rs485TwoWire = 23,
+        Rs485FourWirePc500 = 24,
+        Rs485TwoWirePc500 = 25,
+        ModemUse = 26,
+        ModemUseGenie = 27,
+        ModemUseCelsius = 28,
+        ModemUseGeminiPlus = 29,
     }
 }

@@ -7,6 +7,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         Normal = 0,
         CardCount,
-        AreaCount
+        AreaCount,
+        // Names the translation configuration (066) uses.
+        RollingUp = 3,
+        RollingDown = 4,
+        Disabled = 5,
     }
 }

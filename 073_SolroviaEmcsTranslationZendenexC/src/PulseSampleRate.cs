@@ -9,6 +9,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         HundredMicrosecond = 0,
         OneMillisecond,
         TenMillisecond,
-        HundredMillisecond
+        HundredMillisecond,
+        // Names the translation configuration (066) uses.
+        SampleRateDivideBy4 = 4,
+        SampleRateDivideBy8 = 5,
+        SampleRateDivideBy12 = 6,
+        SampleRateDivideBy16 = 7,
     }
 }

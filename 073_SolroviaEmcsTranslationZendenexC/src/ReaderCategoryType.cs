@@ -24,5 +24,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Safelock = 14,
         InArea = 15,
         InOutArea = 16,
+        // Names the translation configuration (066) uses.
+        E = 17,
+        EEO = 18,
     }
 }

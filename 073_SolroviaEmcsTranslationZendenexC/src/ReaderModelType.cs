@@ -110,5 +110,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         SmartRdr1Prox,
         SmrtRdr2,
         SmrtRdrNonGrata,
+        // Names the translation configuration (066) uses.
+        RP40Controller = 102,
+        BarcodeReader = 103,
+        Reader1074 = 104,
     }
 }

@@ -8,6 +8,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     {
         None = 0,
         TenMinutes = 10,
-        FiveMinutes =5
+        FiveMinutes =5,
+        // Names the translation configuration (066) uses.
+        FiveMinuteIncrements = 11,
+        TenMinuteIncrements = 12,
     }
 }

@@ -9,5 +9,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Level1 = 1,
         Level2 = 2,
         Level3 = 3,
+        // Names the translation configuration (066) uses.
+        Public = 4,
+        Restricted = 5,
+        Private = 6,
+        Confidential = 7,
     }
 }

@@ -17,6 +17,19 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         AllowAlarmRestore = 16,
         AllowIsolate =32, 
         AllowLateWork = 64,
-        AllowModeChanges =128
+        AllowModeChanges =128,
+        // Names the translation configuration (066) uses.
+        AlarmCancel = 256,
+        AtmAccess = 512,
+        ChangeMode = 1024,
+        LateWork = 2048,
+        PinManagement = 4096,
+        SingleAreaLogOn = 8192,
+        StaffIsolate = 16384,
+        TestMode = 32768,
+        AllowAlarmCancel = 65536,
+        AllowAtmAccess = 131072,
+        AllowSingleAreaLogOn = 262144,
+        AllowChangeMode = 524288,
     }
 }

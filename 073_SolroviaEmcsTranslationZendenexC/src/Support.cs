@@ -19,6 +19,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 		Sna = 3,
 		/// <summary>X25.</summary>
 		X25 = 4,
+		// Names the translation configuration (066) uses.
+		NotCommunicate = 5,
+		IpAddress = 6,
+		PcAddress = 7,
+		RouterAddress = 8,
 	}
 
 	/// <summary>
@@ -35,6 +40,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 		Latched = 1,
 		/// <summary>The output is active for a fixed period of time.</summary>
 		Time = 2,
+		// Names the translation configuration (066) uses.
+		OFF = 3,
+		ON = 4,
+		TIMED = 5,
 	}
 
 	/// <summary>
@@ -55,6 +64,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 		Cctv = 5,
 
 		/// <summary>Sonalert.</summary>
-		Sonalert = 6
+		Sonalert = 6,
+		// Names the translation configuration (066) uses.
+		Input = 7,
+		VideoCamera = 8,
+		CardReader = 9,
 	}
 }

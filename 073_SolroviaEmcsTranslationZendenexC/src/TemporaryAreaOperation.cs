@@ -29,5 +29,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         TemporaryPermanentNightForceExitNoDayMode = 6,
         PermanentOpenForceExit = 6,
         UseProfileTimesForceExit = 7,
+        // Names the translation configuration (066) uses.
+        UseTemporaryTimesForceExit = 8,
+        UseTemporaryTimes = 9,
+        UsePermanentTimesForceExit = 10,
+        TimeLockOff = 11,
+        TimeLockOffForceExit = 12,
+        TimeLockNow = 13,
+        TimeLockNowForceExit = 14,
+        TimeLockOn = 15,
     }
 }

@@ -13,5 +13,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         // Names the site manager (039) uses.
         TimedTamperTest = 4,
         ToggleUsingOutput = 5,
+        // Names the translation configuration (066) uses.
+        SolroviaTest = 6,
     }
 }

@@ -6,6 +6,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     public enum TimeconConnectionType
     {
         Ttc = 0,
-        TimeconServer
+        TimeconServer,
+        // Names the translation configuration (066) uses.
+        Tca1010 = 2,
+        TimeconAccess = 3,
+        Concentrator = 4,
+        Tcp = 5,
     }
 }

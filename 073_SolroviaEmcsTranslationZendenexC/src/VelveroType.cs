@@ -5,6 +5,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     /// </summary>
     public enum VelveroType
     {
-        Mcm = 0
+        Mcm = 0,
+        // Names the translation configuration (066) uses.
+        SystemI = 1,
+        Velvero_300A = 2,
     }
 }

@@ -22,5 +22,19 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         Solrovia8003 = 46,
         Sart = 48,
         Solrovia8502 = 50,
+        // Names the translation configuration (066) uses.
+        DualKeypad = 51,
+        Keypad = 52,
+        Input = 53,
+        Input16Bit = 54,
+        Reader = 55,
+        EightOutput = 56,
+        FourInput = 57,
+        Exit = 58,
+        _16X7SegmentDisplay = 59,
+        DoorController = 60,
+        VideoController = 61,
+        RelayOutput = 62,
+        None = 63,
     }
 }

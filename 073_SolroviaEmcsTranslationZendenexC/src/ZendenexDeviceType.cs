@@ -48,6 +48,40 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// <summary>
         /// Highest code is 0x20.
         /// </summary>
-        Solrovia8601Cri = 0x20
+        Solrovia8601Cri = 0x20,
+		// Names the translation configuration (066) uses.
+		VaultDevice = 33,
+		DigitalKeypad = 34,
+		KeypadIO = 35,
+		Solrovia1350NetworkPc = 36,
+		SolroviaMasterChassis = 37,
+		SolroviaInputExtensionChassis = 38,
+		DiCryptDescrambler = 39,
+		DiCryptIndigoInterface = 40,
+		KeypadAlarmInputOutput = 41,
+		BiometricInterfaceDegton = 42,
+		SupervisoryInput = 43,
+		SarCrypt8SupervisedInputInterface = 44,
+		InovonicsPs = 45,
+		Solrovia3rdPartySerialDevice = 46,
+		IrisBiometricInterface = 47,
+		SmartCardReaderModule = 48,
+		ScramblerAccessRestControl = 49,
+		ClosedTVonSafe = 50,
+		AlarmedLockAndKeySafeControl = 51,
+		CryptSmallDevice = 52,
+		None = 53,
+		Input = 54,
+		Input16Bit = 55,
+		Reader = 56,
+		Keypad = 57,
+		Output8Bit = 58,
+		FourInput = 59,
+		Exit = 60,
+		DoubleKeypad = 61,
+		SevenSegmentDisplay = 62,
+		DoorController = 63,
+		VideoController = 64,
+		FourRelay = 65,
 	}
 }

@@ -7,6 +7,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         NoAccess,
         Permanent,
-        Duration
+        Duration,
+        // Names the translation configuration (066) uses.
+        Denied = 3,
+        UnLimited = 4,
     }
 }

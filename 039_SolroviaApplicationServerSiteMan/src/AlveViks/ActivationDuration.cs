@@ -7,6 +7,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         FollowInput,
         Latched,
-        Time
+        Time,
+        // Names the translation configuration (066) uses.
+        OFF = 3,
+        ON = 4,
+        TIMED = 5,
     }
 }

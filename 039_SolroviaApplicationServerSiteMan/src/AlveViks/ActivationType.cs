@@ -7,6 +7,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         GeneralPurposeOutput,
         Trigger,
-        Cctv
+        Cctv,
+        // Names the translation configuration (066) uses.
+        Hold = 3,
+        Camera = 4,
+        Output = 5,
+        Pulse = 6,
+        SetFalse = 7,
+        SetTrue = 8,
     }
 }

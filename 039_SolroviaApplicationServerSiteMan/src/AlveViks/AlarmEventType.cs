@@ -6,6 +6,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     public enum AlarmEventType
     {
         TimeOfDay,
-        AreaCondition
+        AreaCondition,
+        // Names the translation configuration (066) uses.
+        Custom = 2,
+        Fixed = 3,
     }
 }

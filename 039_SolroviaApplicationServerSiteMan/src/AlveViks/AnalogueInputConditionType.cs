@@ -7,6 +7,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         GreaterOrEqual,
         Equal,
-        EqualOrLess
+        EqualOrLess,
+        // Names the translation configuration (066) uses.
+        Less = 3,
+        Greater = 4,
+        LowerThan = 5,
+        HigherThan = 6,
     }
 }

@@ -9,6 +9,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         SupervisedArea,
         DualEntry,
         SupervisedDualEntry,
-        LimitedCount
+        LimitedCount,
+        // Names the translation configuration (066) uses.
+        Level0 = 5,
+        Level1 = 6,
+        Level2 = 7,
+        Level3 = 8,
+        Level4 = 9,
     }
 }

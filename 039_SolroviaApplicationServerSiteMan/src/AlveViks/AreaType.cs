@@ -6,6 +6,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     public enum AreaType
     {
         Normal,
-        Vault
+        Vault,
+        // Names the translation configuration (066) uses.
+        VaultArea = 2,
+        NormalArea = 3,
     }
 }

@@ -19,6 +19,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
         FloatingLimit,
 
-        OutOfRange
+        OutOfRange,
+        // Names the translation configuration (066) uses.
+        NewStatus = 6,
+        StatusGood = 7,
+        StatusNormal = 8,
+        StatusFault = 9,
+        StatusAlarm = 10,
+        NoFirealarm = 11,
     }
 }

@@ -18,6 +18,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
         BinaryValue,
 
-        EventEnrollment
+        EventEnrollment,
+        // Names the translation configuration (066) uses.
+        AnalogInput = 7,
+        AnalogOUtput = 8,
+        AnalogValue = 9,
+        BinaryIntput = 10,
+        MultiStateInput = 11,
     }
 }

@@ -8,7 +8,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// </summary>
         DigitalInput,
 
-        AnalogueInput
+        AnalogueInput,
+        // Names the translation configuration (066) uses.
+        IoPoint = 2,
+        Virtual = 3,
     }
 
     /// <summary>
@@ -19,6 +22,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         None,
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Cnet")]
-        BACnetIP
+        BACnetIP,
+        // Names the translation configuration (066) uses.
+        ISO8802_3 = 2,
+        UDP = 3,
     }
 }

@@ -14,6 +14,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
         ConfirmedEventNotify,
 
-        UnconfirmedEventNotify
+        UnconfirmedEventNotify,
+        // Names the translation configuration (066) uses.
+        ReadPresentValue = 5,
+        WriteOn = 6,
+        WriteOff = 7,
+        WriteDouble = 8,
+        WriteFloat = 9,
     }
 }

@@ -8,6 +8,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     public enum BmsActionType
     {
         [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Cnet")]
-        BACnetAction
+        BACnetAction,
+        // Names the translation configuration (066) uses.
+        ModbusReadInput = 1,
+        BacnetAction = 2,
     }
 }

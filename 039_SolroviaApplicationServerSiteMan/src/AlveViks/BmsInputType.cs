@@ -14,6 +14,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
         ModbusDigitalInput,
 
-        ModbusAnalogueInput
+        ModbusAnalogueInput,
+        // Names the translation configuration (066) uses.
+        IpCommunicationError = 4,
+        IpCommunicationFail = 5,
+        ModbusCommunicationError = 6,
+        BacNet = 7,
+        Digital = 8,
+        Analogue = 9,
     }
 }

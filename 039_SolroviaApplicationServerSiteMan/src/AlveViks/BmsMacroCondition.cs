@@ -10,6 +10,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         GreaterThan,
         LessThan,
         GreaterThanOrEqual,
-        LessThanOrEqual
+        LessThanOrEqual,
+        // Names the translation configuration (066) uses.
+        NotEqual = 6,
     }
 }

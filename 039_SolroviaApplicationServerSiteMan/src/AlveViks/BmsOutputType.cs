@@ -5,6 +5,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     /// </summary>
     public enum BmsOutputType
     {
-        ModbusOutput
+        ModbusOutput,
+        // Names the translation configuration (066) uses.
+        IpMessage = 1,
+        Digital = 2,
     }
 }

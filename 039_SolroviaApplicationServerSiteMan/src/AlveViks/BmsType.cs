@@ -12,6 +12,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Cnet")]
         BACnet,
 
-        Modbus
+        Modbus,
+        // Names the translation configuration (066) uses.
+        BAC = 3,
+        Binary = 4,
     }
 }

@@ -12,6 +12,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="duration")
         /// </summary>
-        Duration
+        Duration,
+        // Names the translation configuration (066) uses.
+        Time = 2,
+        Permanent = 3,
     }
 }

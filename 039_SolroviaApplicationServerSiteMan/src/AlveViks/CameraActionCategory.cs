@@ -8,5 +8,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         None,
         LocalOutput,
         WriteToDisk,
+        // Names the translation configuration (066) uses.
+        CameraUserDefined = 3,
+        CameraOnOff = 4,
+        ViewOnly = 5,
+        OpenLoop = 6,
+        ClosedLoop = 7,
     }
 }

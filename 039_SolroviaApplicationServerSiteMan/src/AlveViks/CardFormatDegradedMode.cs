@@ -9,6 +9,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         FacilityCode,
         CardNumber,
         FacilityCodeAndCardNumber,
-        All
+        All,
+        // Names the translation configuration (066) uses.
+        Configuration1 = 5,
+        Configuration3 = 6,
+        Configuration4 = 7,
+        OriginalConfig = 8,
+        Configuration2 = 9,
     }
 }

@@ -8,6 +8,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         Unused,
         Bits,
         Nibbles,
-        Bytes
+        Bytes,
+        // Names the translation configuration (066) uses.
+        None = 4,
+        Decimal = 5,
+        BCD = 6,
+        Hex = 7,
     }
 }

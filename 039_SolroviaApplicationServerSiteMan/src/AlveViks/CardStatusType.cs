@@ -16,6 +16,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="unblock")
         /// </summary>
-        Unblock
+        Unblock,
+        // Names the translation configuration (066) uses.
+        LongCheckOut = 3,
+        CheckIn = 4,
+        Add = 5,
+        Delete = 6,
     }
 }

@@ -221,6 +221,21 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="userDefined")
         /// </summary>
-        UserDefined
+        UserDefined,
+        // Names the translation configuration (066) uses.
+        CIDUserDefined = 43,
+        UntypedZone = 44,
+        BurglarAlarm = 45,
+        MedicalAlarm = 46,
+        PanicAlarm = 47,
+        SilentBurglarAlarm = 48,
+        TamperAlarm = 49,
+        PirPerimeterBurglaryAlarm = 50,
+        PirBurglaryAlarm = 51,
+        CheckSetUnsetKeySwitchOpenClosed = 52,
+        Duct = 53,
+        FireTrouble = 54,
+        NotSet = 55,
+        GenericAlarm = 56,
     }
 }

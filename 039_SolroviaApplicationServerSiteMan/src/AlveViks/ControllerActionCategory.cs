@@ -8,5 +8,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         None,
         BackupReportMode,
         LocalPorts,
+        // Names the translation configuration (066) uses.
+        Upgrade = 3,
+        Reset = 4,
+        ControllerReset = 5,
+        CellularReset = 6,
     }
 }

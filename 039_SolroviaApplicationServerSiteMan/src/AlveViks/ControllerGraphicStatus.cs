@@ -47,6 +47,23 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="nightMode")
         /// </summary>
-        NightMode = 7
+        NightMode = 7,
+        // Names the translation configuration (066) uses.
+        Offline = 8,
+        Reset = 9,
+        HashError = 10,
+        TimeSetFail = 11,
+        SRAMFail = 12,
+        RAMFail = 13,
+        FLASHFail = 14,
+        ROMFail = 15,
+        NormalPower = 16,
+        ControllerNormal = 17,
+        InitialisationMode = 18,
+        LocalAccessMode = 19,
+        BackupBatteryInUse = 20,
+        MainsPowerDisturbed = 21,
+        LocalSystemMemoryBarelyAdequate = 22,
+        LocalSystemMemoryLow = 23,
     }
 }

@@ -42,6 +42,21 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="physicalLevelFail")
         /// </summary>
-        PhysicalLevelFail = 6
+        PhysicalLevelFail = 6,
+        // Names the translation configuration (066) uses.
+        Offline = 7,
+        CardFault = 8,
+        LinkBroken = 9,
+        RemoteFault = 10,
+        Reset = 11,
+        DialFault = 12,
+        NoAnswer = 13,
+        CardholdersDatabaseDisconnected = 14,
+        GlobalAntiPassbackDisconnected = 15,
+        GlobalLockdownDisconnected = 16,
+        ControllerToSMPDisconnectedMajorAlarm = 17,
+        LocalAntiPassbackDisconnected = 18,
+        NormalNetworkConnected = 19,
+        ControllerToControllerDisconnected = 20,
     }
 }

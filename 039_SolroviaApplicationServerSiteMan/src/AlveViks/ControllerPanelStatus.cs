@@ -41,6 +41,21 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="inputTrouble")
         /// </summary>
-        InputTrouble = 6
+        InputTrouble = 6,
+        // Names the translation configuration (066) uses.
+        Offline = 7,
+        HashError = 8,
+        Fault = 9,
+        Reporting = 10,
+        Reset = 11,
+        Online = 12,
+        POWFail = 13,
+        InputsHardwareFault = 14,
+        OutputsHardwareFault = 15,
+        ReaderHardwareFault = 16,
+        ConverterHardwareFault = 17,
+        CabinetTamper = 18,
+        InputsHardwareWarningLevel = 19,
+        NormalPanels = 20,
     }
 }

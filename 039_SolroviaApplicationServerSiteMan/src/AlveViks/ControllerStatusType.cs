@@ -8,6 +8,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         GraphicStatus,
         NetworkStatus,
-        PanelStatus
+        PanelStatus,
+        // Names the translation configuration (066) uses.
+        Graphic = 3,
+        Network = 4,
+        Panel = 5,
+        CardReader = 6,
     }
 }

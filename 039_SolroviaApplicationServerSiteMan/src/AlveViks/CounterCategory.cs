@@ -7,6 +7,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         NormalPulseCounter,
         CardCounter,
-        AreaPeopleCounter
+        AreaPeopleCounter,
+        // Names the translation configuration (066) uses.
+        Device = 3,
+        None = 4,
+        CounterArea = 5,
+        Rollforward = 6,
+        Rollback = 7,
     }
 }

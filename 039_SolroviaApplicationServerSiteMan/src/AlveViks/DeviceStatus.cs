@@ -7,6 +7,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         None,
         Tamper,
-        Offline
+        Offline,
+        // Names the translation configuration (066) uses.
+        Tampered = 3,
+        Deactivated = 4,
+        Online = 5,
+        DevicePowerLost = 6,
+        DevicePowerWellDone = 7,
     }
 }

@@ -7,6 +7,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         None,
 		Disabled,
-		Enabled
+		Enabled,
+        // Names the translation configuration (066) uses.
+        Disable = 3,
+        Enable = 4,
+        NotSpecified = 5,
+        DISABLED = Disabled,
+        ENABLED = Enabled,
     }
 }

@@ -9,5 +9,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         Egress,
         Contact,
         Interlock,
+        // Names the translation configuration (066) uses.
+        LockDown = 4,
+        LockDownAlarm = 5,
+        Momentary = 6,
+        LockUnlockState = 7,
+        DoorState = 8,
+        RTEState = 9,
     }
 }

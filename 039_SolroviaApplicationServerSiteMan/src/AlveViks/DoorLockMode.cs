@@ -7,6 +7,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         Normal,
         DoorBolt,
-        MagneticLock
+        MagneticLock,
+        // Names the translation configuration (066) uses.
+        StrikeAndMagneticLock = 3,
+        DoorBolts = 4,
+        ClassicStrike = 5,
     }
 }

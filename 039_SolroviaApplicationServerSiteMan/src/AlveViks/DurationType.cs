@@ -9,6 +9,21 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         Indefinite,
 
-        TimeSpan
+        TimeSpan,
+        // Names the translation configuration (066) uses.
+        Forever = 2,
+        TimePeriod = 3,
+        UntilSecured = 4,
+        OneShot = 5,
+        UntilReset = 6,
+        ForAPeriod = 7,
+        Normal = 8,
+        Transitory = 9,
+        Permanent = 10,
+        Temporary = 11,
+        Standard = 12,
+        UntilCancelled = 13,
+        INFINITE = 14,
+        TIMED = 15,
     }
 }

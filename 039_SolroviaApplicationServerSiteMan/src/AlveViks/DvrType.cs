@@ -7,6 +7,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         Pelco,
 
-        DedicatedMicros
+        DedicatedMicros,
+        // Names the translation configuration (066) uses.
+        GarrettIIPlus = 2,
+        DMP = 3,
+        PelcoD = 4,
+        PelcoP = 5,
     }
 }

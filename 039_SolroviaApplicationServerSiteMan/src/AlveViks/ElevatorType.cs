@@ -7,6 +7,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         Kone,
         Otis,
-        KoneMK1
+        KoneMK1,
+        // Names the translation configuration (066) uses.
+        KoneSecondGeneration = 3,
+        PACPIC = 4,
+        PACPACKET = 5,
+        ELEVONIC = 6,
     }
 }

@@ -100,6 +100,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         [LocDescription("Gpip_Description_PortTwo")]
         public int PortTwo { get; set; }
 
+        /// <summary>The transport (TCP or UDP) and the address the interface talks to, as the panel block holds them.</summary>
+        public ProtocolType TransportLayerProtocolType { get; set; }
+
+        public string IPAddress { get; set; }
+
         public override void GetPropertiesToSave(DataTable propertiesToFill, bool addClassProperty)
         {
             if (propertiesToFill == null)
@@ -113,6 +118,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             AddPropertyValue(propertiesToFill, string.Empty, "LocalPortId", LocalPortId);
             AddPropertyValue(propertiesToFill, string.Empty, "PortOne", PortOne);
             AddPropertyValue(propertiesToFill, string.Empty, "PortTwo", PortTwo);
+            AddPropertyValue(propertiesToFill, string.Empty, "TransportLayerProtocolType", TransportLayerProtocolType.ToString());
+            AddPropertyValue(propertiesToFill, string.Empty, "IPAddress", IPAddress);
             if (protocolObject != null)
                 protocolObject.GetPropertiesToSave("ProtocolObject", propertiesToFill);
             GetCustomPropertiesToSave(propertiesToFill);

@@ -23,6 +23,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="all")
         /// </summary>        
-        All
+        All,
+        // Names the translation configuration (066) uses.
+        ReadOnly = 4,
+        ReadReset = 5,
+        ReadResetOutput = 6,
+        Full = 7,
     }
 }

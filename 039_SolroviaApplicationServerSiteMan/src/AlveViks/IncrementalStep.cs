@@ -7,6 +7,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         OneMinute,
         FiveMinutes,
-        TenMinutes
+        TenMinutes,
+        // Names the translation configuration (066) uses.
+        FiveMinuteIncrements = 3,
+        TenMinuteLogic = 4,
+        TwoMinutes = 5,
     }
 }

@@ -6,6 +6,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     public enum InputNotificationLevel
     {
         NotifiedAlarm,
-        InternalCondition
+        InternalCondition,
+        // Names the translation configuration (066) uses.
+        Normal = 2,
+        Alarm = 3,
+        PRIORITY = 4,
+        ALARM = 5,
     }
 }

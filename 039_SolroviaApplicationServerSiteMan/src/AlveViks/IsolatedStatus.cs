@@ -7,6 +7,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         None,
         Isolated,
-        Deisolated
+        Deisolated,
+        // Names the translation configuration (066) uses.
+        NotIsolated = 3,
+        Isolate = 4,
+        Deisolate = 5,
+        LOGOFF = 6,
+        LOGON = 7,
     }
 }

@@ -8,5 +8,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         None,
         Lockout,
         Sonalert,
+        // Names the translation configuration (066) uses.
+        Shutdown = 3,
+        ShowLastSwipedCardNumber = 4,
+        Keypad = 5,
+        LED = 6,
+        Buzzer = 7,
     }
 }

@@ -7,6 +7,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         None,
         RemoveDelay,
-        BeginOpening
+        BeginOpening,
+        // Names the translation configuration (066) uses.
+        Lock = 3,
+        Unlock = 4,
     }
 }

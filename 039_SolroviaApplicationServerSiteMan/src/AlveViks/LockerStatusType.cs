@@ -18,6 +18,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="unblock")
         /// </summary>        
-        Unblock
+        Unblock,
+        // Names the translation configuration (066) uses.
+        Normal = 3,
+        Alarm = 4,
+        Lock = 5,
+        Unlock = 6,
     }
 }

@@ -15,6 +15,18 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         OpenClose,
         UnlockLock,
         UnsealSeal,
-        UnsetSet
+        UnsetSet,
+        // Names the translation configuration (066) uses.
+        ArmDisarm = 11,
+        CloseOpen = 12,
+        EnableDisable = 13,
+        NightDay = 14,
+        On_Off = 15,
+        Set_Unset = 16,
+        Start_Stop = 17,
+        Test_Operate = 18,
+        Lock_Unlock = 19,
+        Open_Close = OpenClose,
+        Stop_Start = 21,
     }
 }

@@ -6,6 +6,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     public enum MacroOccurrence
     {
         SingleEdge,
-        ContinuousLevel
+        ContinuousLevel,
+        // Names the translation configuration (066) uses.
+        Continuous = 2,
+        Once = 3,
     }
 }

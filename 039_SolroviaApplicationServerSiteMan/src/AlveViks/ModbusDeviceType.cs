@@ -13,6 +13,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
         M2000,
         M6000,
-        HCci6000
+        HCci6000,
+        // Names the translation configuration (066) uses.
+        RdcFone = 8,
+        DaeTron = 9,
+        CemTron = 10,
+        Generic = 11,
+        Spectre = 12,
     }
 }

@@ -12,6 +12,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="listenMode")
         /// </summary>        
-        ListenMode
+        ListenMode,
+        // Names the translation configuration (066) uses.
+        SolroviaClient = 2,
+        SolroviaServer = 3,
+        SecondaryMode = 4,
+        TertiaryMode = 5,
     }
 }

@@ -12,6 +12,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="ascii")
         /// </summary>        
-        Ascii
+        Ascii,
+        // Names the translation configuration (066) uses.
+        Rtu = 2,
+        ASCII = Ascii,
+        RTU = 4,
     }
 }

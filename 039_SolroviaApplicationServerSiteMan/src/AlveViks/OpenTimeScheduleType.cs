@@ -6,6 +6,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     public enum OpenTimeScheduleType
     {
         TimeScheduleConfiguration,
-        CustomTimeSchedule
+        CustomTimeSchedule,
+        // Names the translation configuration (066) uses.
+        TenMinute = 2,
+        FiveMinute = 3,
+        Standard = 4,
+        Extended = 5,
     }
 }

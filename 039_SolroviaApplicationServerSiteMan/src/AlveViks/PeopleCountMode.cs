@@ -7,6 +7,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         None,
         CountUp,
-        Countdown
+        Countdown,
+        // Names the translation configuration (066) uses.
+        Up = 3,
+        Down = 4,
     }
 }

@@ -8,6 +8,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         Default,
         Night,
-        Restricted
+        Restricted,
+        // Names the translation configuration (066) uses.
+        RestrictedAndNightOnly = 3,
+        Normally_Secured = 4,
+        Normally_UnSecured = 5,
+        Permanently_UnSecured = 6,
     }
 }

@@ -7,6 +7,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         Default,
         Day,
-        Night
+        Night,
+        // Names the translation configuration (066) uses.
+        Normally_Secured = 3,
+        Normally_UnSecured = 4,
+        Permanently_UnSecured = 5,
     }
 }

@@ -8,6 +8,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         None,
         Open,
         Close,
-        Default
+        Default,
+        // Names the translation configuration (066) uses.
+        UseTemporaryTimes = 4,
+        UsePermanentTimes = 5,
+        TimeLockOff = 6,
+        TimeLockNow = 7,
+        Normal = 8,
     }
 }

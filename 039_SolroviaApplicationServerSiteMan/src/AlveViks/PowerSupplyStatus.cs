@@ -12,6 +12,20 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         TemperatureFailed,
         NoBattery,
         Tamper,
-        Offline
+        Offline,
+        // Names the translation configuration (066) uses.
+        LowBatteries = 8,
+        MainBatteryFailure = 9,
+        LowVoltage = 10,
+        MainSupplyFailed = 11,
+        MainOn = 12,
+        CpuFail = 13,
+        ACFailure = 14,
+        BatteryFlat = 15,
+        ACFail = 16,
+        BatteryFail = 17,
+        BatteryLoadTestFail = 18,
+        ExternalFusesFail = 19,
+        BatteryCapacityLow = 20,
     }
 }

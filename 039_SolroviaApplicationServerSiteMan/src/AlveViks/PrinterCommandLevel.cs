@@ -20,6 +20,15 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="level3")
         /// </summary>
-        Level3
+        Level3,
+        // Names the translation configuration (066) uses.
+        Level1Encoded = 4,
+        Level2Protect = 5,
+        Level1PlusCardNo = 6,
+        Level3Full = 7,
+        PLAIN_TEXT = Level1Encoded,
+        ESC_PL_PP = Level2Protect,
+        ESC_PL_PP_with_Completion_test = Level1PlusCardNo,
+        ESC_BCC_ETX = Level3Full,
     }
 }

@@ -15,6 +15,27 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         SystemId,
         TimeZone,
         PinOverride,
-        ExtendAccess
+        ExtendAccess,
+        // Names the translation configuration (066) uses.
+        AntiPassback = 11,
+        Lock = 12,
+        Momentary = 13,
+        AccessGranted = 14,
+        Offline = 15,
+        Timed = 16,
+        Armed = 17,
+        KeypadFacilityCode = 18,
+        RequestToExit = 19,
+        RequestToExitHeld = 20,
+        CardRead = 21,
+        CardTimeExpired = 22,
+        Entry = 23,
+        Exit = 24,
+        PersonDetected = 25,
+        WandState = 26,
+        PINPadState = 27,
+        RTEState = 28,
+        PassForced = 29,
+        PassLockout = 30,
     }
 }

@@ -7,6 +7,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         None,
         Passback,
-        LatchedAlarms
+        LatchedAlarms,
+        // Names the translation configuration (066) uses.
+        PasscodeCount = 3,
+        LockOut = 4,
+        DailyScheduled = 5,
+        AntiPassBackResetOutput = 6,
     }
 }

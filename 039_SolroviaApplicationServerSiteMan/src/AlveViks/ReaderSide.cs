@@ -6,6 +6,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     public enum ReaderSide
     {
         ReaderA,
-        ReaderB
+        ReaderB,
+        // Names the translation configuration (066) uses.
+        Primary = 2,
+        Secondary = 3,
     }
 }

@@ -18,6 +18,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="specific")
         /// </summary>        
-        Specific
+        Specific,
+        // Names the translation configuration (066) uses.
+        System = 3,
+        ThisController = 4,
+        Single = 5,
+        Group = 6,
+        All = 7,
     }
 }

@@ -8,6 +8,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         HundredMicrosecond,
         OneMillisecond,
         TenMillisecond,
-        HundredMillisecond
+        HundredMillisecond,
+        // Names the translation configuration (066) uses.
+        ModeI = 4,
+        ModeII = 5,
+        ModeIII = 6,
+        ModeIV = 7,
     }
 }

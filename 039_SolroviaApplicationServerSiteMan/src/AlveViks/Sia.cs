@@ -19,6 +19,15 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         TamperAlarm,
        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Untyped")]
         UntypedZoneAlarm,
-        DoNotSend
+        DoNotSend,
+        // Names the translation configuration (066) uses.
+        ActivityAlarm = 13,
+        GenericZoneAlarm = 14,
+        EmergencyAlarm = 15,
+        AccessDevicedTamperAlarm = 16,
+        OpenCloseAlarm = 17,
+        FireSupervisoryAlarm = 18,
+        FireTroubleAlarm = 19,
+        GenericAlarm = 20,
     }
 }

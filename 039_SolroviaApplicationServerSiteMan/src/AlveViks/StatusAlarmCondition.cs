@@ -38,6 +38,21 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="batteryLow")
         /// </summary>        
-        BatteryLow
+        BatteryLow,
+        // Names the translation configuration (066) uses.
+        Alarmed = 7,
+        Alarm = 8,
+        PrivateAlarm = 9,
+        TrblAlarm = 10,
+        MaskAlarm = 11,
+        NonAlarm = 12,
+        NonPrivateAlarm = 13,
+        ALARM = 14,
+        CONDITION = 15,
+        ANTI_MASKING = 16,
+        TAMPER = Tamper,
+        DISCONNECTED = 18,
+        MASKED = 19,
+        STICKY = 20,
     }
 }

@@ -23,6 +23,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary>
         /// @LUTLocalization(res="Solrovia.ApplicationServer.Verbs" name="controller8003")
         /// </summary>
-        Controller8003
+        Controller8003,
+        // Names the translation configuration (066) uses.
+        Reader7000 = 4,
+        Reader6000 = 5,
+        Holiday = 6,
+        Hardware = 7,
     }
 }

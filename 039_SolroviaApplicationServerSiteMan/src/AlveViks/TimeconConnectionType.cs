@@ -7,5 +7,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         Ttc,
         TimeconServer,
+        // Names the translation configuration (066) uses.
+        Tca1010 = 2,
+        TimeconAccess = 3,
+        Concentrator = 4,
+        Tcp = 5,
     }
 }

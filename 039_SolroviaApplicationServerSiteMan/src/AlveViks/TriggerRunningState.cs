@@ -7,6 +7,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     {
         None,
         Pause,
-        Resume
+        Resume,
+        // Names the translation configuration (066) uses.
+        NotSpecified = 3,
+        Started = 4,
+        Stopped = 5,
+        Start = 6,
+        Stop = 7,
     }
 }

@@ -21,6 +21,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <summary> 
         /// Logics to update at midnight
         /// </summary>
-        AtMidnight
+        AtMidnight,
+        // Names the translation configuration (066) uses.
+        Midnight = 4,
+        ByAlarmCount = 5,
+        Off = 6,
+        ByTime = 7,
     }
 }

@@ -9,5 +9,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         WaitTime,
         Interlock,
         Timer,
+        // Names the translation configuration (066) uses.
+        VaultUserDefined = 4,
+        VaultOpenClosed = 5,
+        VaultUnlockedLocked = 6,
+        Access = 7,
+        Lock = 8,
+        Dial = 9,
     }
 }

@@ -5,6 +5,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
     /// </summary>
     public enum VelveroReceiverType
     {
-        Mcm
+        Mcm,
+        // Names the translation configuration (066) uses.
+        SystemI = 1,
+        Velvero300A = 2,
     }
 }

@@ -12,6 +12,15 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
         From129To192,
 
-        From193To255
+        From193To255,
+        // Names the translation configuration (066) uses.
+        R1_R64 = 4,
+        R65_R128 = 5,
+        R129_R192 = 6,
+        R193_R255 = 7,
+        WyrelessAddresses0_50 = 8,
+        WyrelessAddresses0_100 = 9,
+        WyrelessAddresses0_150 = 10,
+        WyrelessAddresses0_200 = 11,
     }
 }

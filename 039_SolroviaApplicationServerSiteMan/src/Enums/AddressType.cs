@@ -21,6 +21,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
         [SuppressMessage( "Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "Luname" )]
         SnaLuname = 3,
 
-        X25Address = 4
+        X25Address = 4,
+        // Names the translation configuration (066) uses.
+        NotCommunicate = 5,
+        IpAddress = IPAddress,
+        PcAddress = 7,
+        RouterAddress = 8,
     }
 }

@@ -13,6 +13,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
 		/// <summary>
 		/// Pulse Dial
 		/// </summary>
-		PulseDial = 1
+		PulseDial = 1,
+		// Names the translation configuration (066) uses.
+		TouchTone = 2,
+		TonePulse = 3,
+		PulsePulse = 4,
 	}
 }

@@ -43,6 +43,15 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
 		/// <summary>
 		/// Dialup type 8
 		/// </summary>
-		DialupType8 = 7
+		DialupType8 = 7,
+		// Names the translation configuration (066) uses.
+		None = 8,
+		Linecard = 9,
+		Dialback = 10,
+		PeriodicHeartbeat = 11,
+		Alarm = 12,
+		Disaster = 13,
+		DelayPacket = 14,
+		AlarmReportsHeartbeat = 15,
 	}
 }

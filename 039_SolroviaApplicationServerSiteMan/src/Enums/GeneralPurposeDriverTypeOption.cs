@@ -58,6 +58,29 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
         /// <summary>
         /// Hisec Thorguard driver type
         /// </summary>
-        HisecThorGuard = 10
+        HisecThorGuard = 10,
+        // Names the translation configuration (066) uses.
+        FilterDeltaDsm7812Interogate = 11,
+        Imageware = 12,
+        FilterTinelDLD103 = 13,
+        ExpressIdPim = 14,
+        FilterInterlockProKey = 15,
+        FilterInterlockSelectorKey = 16,
+        FilterInterlockTumbler = 17,
+        FrequentTx = 18,
+        Rdm = 19,
+        Temperature = 20,
+        VoiceAnnunciator = 21,
+        AD22_Addressed = 22,
+        ExelAlarmReceiver = 23,
+        IDAL = 24,
+        StraightForwardTransparent = 25,
+        WestroniceWestar = 26,
+        Solution5 = 27,
+        SyscorBioTransparent = 28,
+        GE4880XM_IDS = 29,
+        GDP_Rinker = 30,
+        IPC_AD22_AD22N_UNADDRESSED = 31,
+        KoniagAD22N = 32,
     }
 }

@@ -26,6 +26,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
 		/// <summary>
 		/// L 256
 		/// </summary>
-		L256 = 3
+		L256 = 3,
+		// Names the translation configuration (066) uses.
+		EncryptedTCP = 4,
+		EncryptedUDP = 5,
+		AESEncryptedTCP = 6,
+		NoEncryption = 7,
 	}
 }

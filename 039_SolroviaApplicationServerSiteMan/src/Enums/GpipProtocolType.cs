@@ -58,6 +58,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
 		/// <summary>
 		/// Eyelock IPCamera
 		/// </summary>
-		EyeLock = 9
+		EyeLock = 9,
+		// Names the translation configuration (066) uses.
+		Onsafe = OnSafe,
+		SeriesLock = 11,
+		NoProtocol = 12,
+		ContactIdAudio = 13,
 	}
 }

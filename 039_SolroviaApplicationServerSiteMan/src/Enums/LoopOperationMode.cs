@@ -18,6 +18,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
 		/// <summary>
 		/// Enable master
 		/// </summary>
-		EnableMaster = 2
+		EnableMaster = 2,
+		// Names the translation configuration (066) uses.
+		Circuit_1 = 3,
+		CircuitAData_CircuitBAlarms = 4,
+		Data = 5,
+		ClassA = 6,
+		ClassBElectrical = 7,
+		ClassBOptical = 8,
 	}
 }

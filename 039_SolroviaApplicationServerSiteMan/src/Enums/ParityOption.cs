@@ -28,6 +28,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
 		/// <summary>
 		/// Mark
 		/// </summary>
-		Mark = 4
+		Mark = 4,
+		// Names the translation configuration (066) uses.
+		NoneParity = 5,
+		EvenParity = 6,
+		OddParity = 7,
+		MarkParity = 8,
+		SpaceParity = 9,
 	}
 }

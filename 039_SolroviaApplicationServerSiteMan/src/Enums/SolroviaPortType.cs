@@ -43,5 +43,14 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
 		// Names the status cache (048) uses.
 		EthernetPort = 6,
 		SerialModemPort = 7,
+		// Names the translation configuration (066) uses.
+		BacNet = 8,
+		SerialPort = 9,
+		Serial = 10,
+		IrDa = 11,
+		TcpUdpIpEthernetPort = 12,
+		IcomPort = 13,
+		PBus = 14,
+		DpcpDeviceLoop = 15,
 	}
 }

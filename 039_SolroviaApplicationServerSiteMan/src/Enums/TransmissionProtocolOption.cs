@@ -10,6 +10,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Enums
         ContactId,
         SiaFormat,
         SmsFormat,
-        CidListenIn
+        CidListenIn,
+        // Names the translation configuration (066) uses.
+        DtmfNoAck = 6,
+        DtmfWithAck = 7,
+        DigitalFsk = 8,
+        DigitalWithAck = 9,
+        DigitalVb = 10,
+        NoCommunication = 11,
     }
 }

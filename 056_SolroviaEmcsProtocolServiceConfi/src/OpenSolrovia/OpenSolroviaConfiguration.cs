@@ -14,6 +14,7 @@ using Solrovia.Core.Contracts;
 using Solrovia.Emcs.MessageBus;
 using Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X;
 using Solrovia.Messaging;
+using Solrovia.Serialization;
 using Solrovia.Serialization.Formatters.Asn1;
 using Solrovia.Server.Configuration;
 using Solrovia.ApplicationServer.Common;
@@ -108,14 +109,14 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
         /// </summary>
         public static byte[] ReadFromStream(Stream stream, IObjectCache objectCache)
         {
-            IList<Server.AlveViks.AlveVik> node8003List = new List<Server.AlveViks.AlveVik>();
+            IList<P.AlveVik> node8003List = new List<P.AlveVik>();
 
             var objects = ReadFromStream(stream, objectCache, null);
             foreach (object cfgData in objects)
             {
-                if (cfgData is Server.AlveViks.AlveVik)
+                if (cfgData is P.AlveVik)
                 {
-                    node8003List.Add((Server.AlveViks.AlveVik)cfgData);
+                    node8003List.Add((P.AlveVik)cfgData);
                 }
             }
             return SerializationUtil.SerializeToByteArrayUsingBinaryFormatter(node8003List.ToArray());
@@ -200,7 +201,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
             stream.Position = 0;
 
             // collect the translated objects
-            IList<Server.AlveViks.AlveVik> translatedObjects = new List<Server.AlveViks.AlveVik>();
+            IList<P.AlveVik> translatedObjects = new List<P.AlveVik>();
 
             while (stream.Position < stream.Length)
             {
@@ -223,12 +224,12 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
                             continue;
                         }
 
-                        Server.AlveViks.AlveVikGeneric openAlveVik = null;
+                        P.AlveVikGeneric openAlveVik = null;
 
                         if (alveVikType == OpenAlveVikType.PortConfiguration)
                         {
                             Port8003ConfigurationBase portBase = (Port8003ConfigurationBase)nodeConfig;
-                            openAlveVik = objectCache.GetAlveVikGenericLookup(alveVikType).Values.Cast<Server.AlveViks.AlveVikGeneric>()
+                            openAlveVik = objectCache.GetAlveVikGenericLookup(alveVikType).Values.Cast<P.AlveVikGeneric>()
                                         .Where(p => ((Port8003ConfigurationBase)p.GetUpdatedDataObject()).PortNumberOnParent == portBase.PortNumberOnParent)
                                         .FirstOrDefault();
 
@@ -252,7 +253,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
                         }
                         else if (openAlveVik == null)
                         {
-                            openAlveVik = new Server.AlveViks.AlveVikGeneric(nodeConfig, alveVikType, nodeConfig.Id);
+                            openAlveVik = new P.AlveVikGeneric(nodeConfig, alveVikType, nodeConfig.Id);
                         }
 
                         if (openAlveVik != null && openAlveVik.DataObject is Device8003Configuration)
@@ -340,7 +341,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
                     alveVik = configurationReader.ReadOpenConfigurationData(
                       new LogicalAddress(ComponentIdentification.Current.SystemId, remoteAddress.NodeId, OpenAlveVikType.Device8003Configuration, (ushort)address));
 
-                if (alveVik?.HardwareType == Server.HardwareType.MultimediaController)
+                if (alveVik?.HardwareType == Solrovia.ApplicationServer.SiteManagerCommon.HardwareType.MultimediaController)
                 {
                     decryptWebPassword(alveVik);
                 }
@@ -659,7 +660,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
             return new HashTypeLookup(assemblies);
         }
 
-        private static void uploadMacro(IList<Server.AlveViks.AlveVik> list, Macro8003Configuration node, OpenAlveVikType alveVikType, IObjectCache objectCache)
+        private static void uploadMacro(IList<P.AlveVik> list, Macro8003Configuration node, OpenAlveVikType alveVikType, IObjectCache objectCache)
         {
             var openMacro = objectCache.GetAlveVik((int)node.Id, alveVikType) as P.OpenMacro;
             if (openMacro == null)
@@ -674,7 +675,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
             list.Add(openMacro);
         }
 
-        private static void decryptWebPassword(Server.AlveViks.AlveVikGeneric alveVik)
+        private static void decryptWebPassword(P.AlveVikGeneric alveVik)
         {
             Device8003Configuration node = alveVik.GetUpdatedDataObject() as Device8003Configuration;
 
@@ -690,7 +691,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
 
         }
 
-        private static void decryptGprsPassword(Server.AlveViks.AlveVikGeneric alveVik)
+        private static void decryptGprsPassword(P.AlveVikGeneric alveVik)
         {
             Port8003GprsPortConfiguration node = alveVik.GetUpdatedDataObject() as Port8003GprsPortConfiguration;
 
@@ -706,7 +707,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
 
         }
 
-        private static void encryptWebPassword(Server.AlveViks.AlveVikGeneric alveVik)
+        private static void encryptWebPassword(P.AlveVikGeneric alveVik)
         {
             Device8003Configuration node = alveVik.GetUpdatedDataObject() as Device8003Configuration;
 
@@ -720,7 +721,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
 
         }
 
-        private static void encryptGprsPassword(Server.AlveViks.AlveVikGeneric alveVik)
+        private static void encryptGprsPassword(P.AlveVikGeneric alveVik)
         {
             Port8003GprsPortConfiguration node = alveVik.GetUpdatedDataObject() as Port8003GprsPortConfiguration;
 

@@ -1,0 +1,117 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Collections.Generic;
+using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
+using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationProtocols;
+using Solrovia.ApplicationServer.SiteManagerCommon.Enums;
+using Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X;
+using Solrovia.Emcs.Translation.Zendenex.Configuration;
+using Solrovia.Messaging;
+using Xunit;
+
+namespace Solrovia.Tests
+{
+    /// <summary>
+    /// Site objects translated by 066 to their Zendenex configuration blocks, through the block's
+    /// bytes, and back onto the site objects of the receiving side.
+    /// </summary>
+    public class TranslationConfigurationTests
+    {
+        // Answers the calls of an interface the translators are handed (the reader and the cache).
+        private sealed class Fake<T> : RealProxy
+        {
+            private readonly Func<string, object[], object> answer;
+
+            public Fake(Func<string, object[], object> answer) : base(typeof(T)) { this.answer = answer; }
+
+            public T Object { get { return (T)GetTransparentProxy(); } }
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                return new ReturnMessage(answer(call.MethodName, call.Args), null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private static IObjectCache cacheOf(Func<object[], AlveVik> getAlveVik)
+        {
+            return new Fake<IObjectCache>((name, args) =>
+                name == "get_RemoteAddress" ? new LogicalAddress(1, 1, OpenAlveVikType.Controller, 1)
+                : name == "GetAlveVik" ? getAlveVik(args) : null).Object;
+        }
+
+        [Fact]
+        public void ControllerResistorSettingsGoToTheirBlockAndBack()
+        {
+            var sent = new Controller { AlarmResistor = 4.7f, SecureResistor = 2.2f, OverrideHitCount = 3, WideTolerance = true };
+            var translator = new GlobalResistorSettingsTranslator(new Fake<IConfigurationDataReader>((n, a) => null).Object);
+
+            var block = (GlobalResistorSettings)translator.ToPelnoZo(sent).Single();
+            Assert.Equal(47, block.AlarmResistorValue);
+
+            var received = new Controller();
+            translator.ToOpenSolrovia(new GlobalResistorSettings(block.GetBinaryData()), cacheOf(a => received));
+
+            Assert.Equal(4.7f, received.AlarmResistor, 3);
+            Assert.Equal(2.2f, received.SecureResistor, 3);
+            Assert.Equal(3, received.OverrideHitCount);
+            Assert.True(received.WideTolerance);
+            Assert.Throws<ArgumentNullException>(() => translator.ToPelnoZo(new Site()));
+        }
+
+        [Fact]
+        public void ReaderDescriptionsGoToTheSiteBlockAndBackToTheReaders()
+        {
+            var sent = new LegacyReader { LogicalId = 3 };
+            sent.DoorController.ShortName = "Front door";
+            var rows = new DataTable();
+            rows.Columns.Add("Id", typeof(long));
+            rows.Rows.Add(30L);
+            var reader = new Fake<IConfigurationDataReader>((name, args) =>
+                name == "GetAlveVikCollectionNodeContentDetail" ? rows
+                : name == "ReadConfigurationData" && Equals(args[0], 30L) ? sent : (object)null).Object;
+            var translator = new ReaderDescriptionsTranslator(reader);
+
+            var block = (ReaderDescriptions)translator.ToPelnoZo(new Site { SiteNumber = 5 }).Single();
+
+            var received = new LegacyReader();
+            translator.ToOpenSolrovia(new ReaderDescriptions(block.GetBinaryData()),
+                cacheOf(a => (int)a[0] == 3 ? received : null));
+            Assert.Equal("Front door", received.DoorController.ShortName.TrimEnd('\0', ' '));
+        }
+
+        [Fact]
+        public void PrinterPortGoesToItsPortBlockAndBack()
+        {
+            var sent = new SolroviaPort { PortType = SolroviaPortType.SerialPort };
+            sent.PortProtocolName = PortProtocol.PrinterOverSerialProtocol;
+            var printer = ((PrinterOverSerialProtocol)sent.PortProtocolSetting).LinkLevel.GeneralParameterSetting;
+            printer.AppendLinefeed = true;
+            printer.FilterExternalAlarms = true;
+            printer.CommandSupported = PrinterCommandLevel.ESC_PL_PP;
+            var translator = new PortParameterTranslator(3);
+
+            var block = (PrinterSerial)translator.ToPelnoZo(sent).Single();
+
+            SolroviaPort received = null;
+            var cache = new Fake<IObjectCache>((name, args) =>
+            {
+                if (name == "StoreAlveVik") received = (SolroviaPort)args[0];
+                return name == "get_RemoteAddress" ? new LogicalAddress(1, 1, OpenAlveVikType.Controller, 1)
+                    : name == "GetAlveVikLookup" ? new Dictionary<int, AlveVik>() : null;
+            }).Object;
+            translator.ToOpenSolrovia(new PrinterSerial(block.GetBinaryData(), false), cache);
+
+            Assert.Equal(3, received.PhysicalId);
+            Assert.Equal(PortProtocol.PrinterOverSerialProtocol, received.PortProtocolName);
+            var got = ((PrinterOverSerialProtocol)received.PortProtocolSetting).LinkLevel.GeneralParameterSetting;
+            Assert.True(got.AppendLinefeed);
+            Assert.True(got.FilterExternalAlarms);
+            Assert.False(got.FilterInternalAlarms);
+            Assert.Equal(PrinterCommandLevel.ESC_PL_PP, got.CommandSupported);
+        }
+    }
+}
