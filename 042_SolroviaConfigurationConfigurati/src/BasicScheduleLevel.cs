@@ -7,6 +7,10 @@ namespace Solrovia.Configuration.ConfigurationCommon
     {
         Disabled = 0,
 
-        Enabled = 1
+        Enabled = 1,
+
+        // Names the protocol-service configuration (056) uses.
+        Disallow = Disabled,
+        Allow = Enabled,
     }
 }

@@ -9,6 +9,9 @@ namespace Solrovia.Configuration.ConfigurationCommon
         None,
         Hmac,
         AesEncryptedMac,
-        AesEncryptedHash
+        AesEncryptedHash,
+
+        // Names the protocol-service configuration (056) uses.
+        DSA = 4,
     }
 }

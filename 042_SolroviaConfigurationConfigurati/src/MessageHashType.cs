@@ -7,6 +7,9 @@ namespace Solrovia.Configuration.ConfigurationCommon
     public enum MessageHashType
     {
         MD5,
-        Sha256      // NIST Approved
+        Sha256,      // NIST Approved
+
+        // Names the protocol-service configuration (056) uses.
+        SHA1 = 2,
     }
 }

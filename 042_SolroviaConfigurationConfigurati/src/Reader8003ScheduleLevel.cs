@@ -10,6 +10,13 @@ namespace Solrovia.Configuration.ConfigurationCommon
         Unlocked,
         Blocked,
         CardAndPin,
-        PinOrCard
+        PinOrCard,
+
+        // Names the protocol-service configuration (056) uses.
+        Locked = 5,
+        Unused = 6,
+        Card1Pin2 = 7,
+        Card2Pin1 = 8,
+        Card = CardOnly,
     }
 }

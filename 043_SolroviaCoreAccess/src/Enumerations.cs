@@ -143,6 +143,10 @@ namespace Solrovia.Core.Access
         /// For example; public holidays, leave days etc.
         /// </summary>
         Annually = 2,
+
+        // Names the protocol-service configuration (056) uses.
+        NoRecurrence = OneOff,
+        AnnualRecurrence = Annually,
     }
 
     /// <summary>

@@ -905,7 +905,10 @@ namespace Solrovia.Messaging.Enums
         // The formats of a protocol service address entry (073 ProtocolServiceAddressEntry).
         Compact = 55,
         Extended = 56,
-        Long = 57
+        Long = 57,
+
+        // The 8003 controller's protocol type as the protocol-service configuration (056) spells it.
+        PSECTOperatingSysttem = MessageFormat8003
     }
 }
 

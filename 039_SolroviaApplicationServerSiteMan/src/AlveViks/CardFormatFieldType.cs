@@ -14,5 +14,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         Decimal = 5,
         BCD = 6,
         Hex = 7,
+
+        // Names the protocol-service configuration (056) uses.
+        Hexadecimal = Hex,
     }
 }

@@ -12,5 +12,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         FiveMinute = 3,
         Standard = 4,
         Extended = 5,
+
+        // Names the protocol-service configuration (056) uses.
+        FixedPerWeek = 6,
     }
 }

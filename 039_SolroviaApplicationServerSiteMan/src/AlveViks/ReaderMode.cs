@@ -9,6 +9,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         CardOnly,
         Unlocked,
         Blocked,
-        CardAndPin
+        CardAndPin,
+
+        // Names the protocol-service configuration (056) uses.
+        Card1Pin2 = 5,
+        Card2Pin1 = 6,
+        Unused = 7,
+        Card = CardOnly,
     }
 }

@@ -32,6 +32,18 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         }
 
         /// <summary>
+        /// The person's names, PIN (stored encrypted) and access group, as the controller's user table takes them.
+        /// </summary>
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        [Browsable(false)]
+        public string EncryptedPrimaryPin { get; set; }
+
+        public int GroupId { get; set; }
+
+        /// <summary>
         /// Sites the user may use, with the allowed areas of each.
         /// </summary>
         [Browsable(false)]
@@ -85,6 +97,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             base.GetPropertiesToSave(propertiesToFill, false);
             AddPropertyValue(propertiesToFill, string.Empty, "AllowedSitesValue", AllowedSitesValue);
+            AddPropertyValue(propertiesToFill, string.Empty, "FirstName", FirstName);
+            AddPropertyValue(propertiesToFill, string.Empty, "LastName", LastName);
+            AddPropertyValue(propertiesToFill, string.Empty, "EncryptedPrimaryPin", EncryptedPrimaryPin);
+            AddPropertyValue(propertiesToFill, string.Empty, "GroupId", GroupId);
             GetCustomPropertiesToSave(propertiesToFill);
         }
 

@@ -13,7 +13,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             Translations = new Dictionary<string, string>();
         }
 
-        public long Id { get; set; }
+        public int Id { get; set; }
 
         public string Name { get; set; }
 

@@ -10,6 +10,9 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
     using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
     using Solrovia.Core.Contracts;
     using Solrovia.Emcs.Translation.Zendenex.Configuration;
+    using MessageAuthenticationCodeType = Solrovia.Configuration.ConfigurationCommon.MessageAuthenticationCodeType;
+    using MessageHashType = Solrovia.Configuration.ConfigurationCommon.MessageHashType;
+    using MessageFormat = Solrovia.Messaging.Enums.MessageFormat;
 
     /// <summary>
     /// Provides class to translate Open Solrovia 8004 configuration to 8003 tables.

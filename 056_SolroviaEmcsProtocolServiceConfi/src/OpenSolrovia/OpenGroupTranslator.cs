@@ -2,6 +2,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
 {
     using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
     using Solrovia.Configuration.ConfigurationCommon;
+    using Solrovia.Emcs.Translation.Zendenex.Commands.Access;
 
 
     /// <summary>

@@ -9,6 +9,7 @@ using Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X;
 using Solrovia.Messaging;
 using Solrovia.Server.Configuration;
 using Solrovia.Cryptography;
+using User = Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.User;
 
 namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
 {

@@ -341,7 +341,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
                     alveVik = configurationReader.ReadOpenConfigurationData(
                       new LogicalAddress(ComponentIdentification.Current.SystemId, remoteAddress.NodeId, OpenAlveVikType.Device8003Configuration, (ushort)address));
 
-                if (alveVik?.HardwareType == Solrovia.ApplicationServer.SiteManagerCommon.HardwareType.MultimediaController)
+                if (alveVik?.HardwareType == Solrovia.Core.Contracts.HardwareType.MultimediaController)
                 {
                     decryptWebPassword(alveVik);
                 }

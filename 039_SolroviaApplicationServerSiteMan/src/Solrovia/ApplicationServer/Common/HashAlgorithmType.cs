@@ -20,6 +20,9 @@ namespace Solrovia.ApplicationServer.Common
         /// SHA256 Hashing algorithm is used
         /// </summary>
         // This value must be 1 to match database definition.
-        Sha256 = 1
+        Sha256 = 1,
+
+        // Names the protocol-service configuration (056) uses.
+        SHA1 = 2,
     }
 }
