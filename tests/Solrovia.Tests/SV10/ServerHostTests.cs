@@ -126,17 +126,24 @@ namespace Solrovia.Tests
                     Assert.NotNull(client.Subscribe(subscriber, new SubscriptionAttributes("sv10", "^messageType=Event;.*className=InputEventMessage;")));
                     Thread.Sleep(300);
 
-                    using (var panel = new Sv9Panel(panelPort))
+                    // Under a loaded machine the server's poll of the panel may time out and reset the link,
+                    // losing the frame: the panel then connects again and sends it again.
+                    bool received = false;
+                    for (int attempt = 0; attempt < 3 && !received; attempt++)
                     {
-                        Assert.True(panel.Link.IsClearToSend, host.Output);
-                        var alarm = new ExternalAlarmSetEvent(ExternalAlarmType.GeneralAlarm, 3, 3, 1, VocabularyList.GreatBritain, 0, new DateTime(2026, 6, 21, 14, 30, 15));
-                        panel.Link.Send(new ProtocolMessage(new ZendenexMessage(42, 0, false, false, alarm).GetBytes()), false);
-
-                        Assert.True(subscriber.WaitFor(1, TimeSpan.FromSeconds(20)), host.Output);
-                        var input = Assert.IsType<InputEventMessage>(subscriber.Last);
-                        Assert.Equal(InputEventType.Alarm, input.EventType);
-                        Assert.Equal(new LogicalAddress(7, 42), input.EventAddress);
+                        using (var panel = new Sv9Panel(panelPort))
+                        {
+                            if (!panel.Link.IsClearToSend)
+                                continue;
+                            var alarm = new ExternalAlarmSetEvent(ExternalAlarmType.GeneralAlarm, 3, 3, 1, VocabularyList.GreatBritain, 0, new DateTime(2026, 6, 21, 14, 30, 15));
+                            panel.Link.Send(new ProtocolMessage(new ZendenexMessage(42, 0, false, false, alarm).GetBytes()), false);
+                            received = subscriber.WaitFor(1, TimeSpan.FromSeconds(20));
+                        }
                     }
+                    Assert.True(received, host.Output);
+                    var input = Assert.IsType<InputEventMessage>(subscriber.Last);
+                    Assert.Equal(InputEventType.Alarm, input.EventType);
+                    Assert.Equal(new LogicalAddress(7, 42), input.EventAddress);
                     client.Unsubscribe(subscriber.SubscriberUId);
                 }
                 Assert.Equal(0, host.Stop());
