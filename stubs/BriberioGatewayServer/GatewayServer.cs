@@ -1,9 +1,13 @@
 // Stand-in for the Briberio clients gateway server (the recorder side that part 034's SDK talks to).
 // It listens on 127.0.0.1 and answers the requests the SDK sends: authentication and logon
-// (digest or RSA), profiles, recorder event subscriptions, media export and the connection test.
-// Recorder events are raised by calling RaiseRecorderEvent; no recorder, video or export file exists.
+// (digest or RSA), profiles, recorder event subscriptions, media export, the connection test, the
+// domes added with AddDome (open, move, stop, close) and realtime video subscriptions.
+// Recorder events are raised by calling RaiseRecorderEvent; no recorder or export file exists, and
+// a subscribed camera streams a test picture of its own as JPEG frames.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -20,6 +24,7 @@ namespace BriberioGatewayServer
         private readonly Dictionary<string, string> _users = new Dictionary<string, string>();
         private readonly Dictionary<string, string> _profiles = new Dictionary<string, string>();
         private readonly List<Session> _sessions = new List<Session>();
+        private readonly Dictionary<string, Dome> _domes = new Dictionary<string, Dome>();
         private readonly RSACryptoServiceProvider _rsa = new RSACryptoServiceProvider(1024);
         private Thread _acceptThread;
 
@@ -56,6 +61,18 @@ namespace BriberioGatewayServer
         public void AddProfile(string aName, string aXml)
         {
             _profiles[aName] = aXml;
+        }
+
+        /// <summary>
+        /// Makes the PTZ camera aProfileId a dome with the given actions (Pan, Tilt, Zoom, Focus,
+        /// Iris ...). A session holds it from opening until it closes it or disconnects.
+        /// </summary>
+        public void AddDome(string aProfileId, int aTimeout, params string[] aActions)
+        {
+            lock (_domes)
+            {
+                _domes[aProfileId] = new Dome { Timeout = aTimeout, Actions = aActions };
+            }
         }
 
         public void Start()
@@ -148,6 +165,20 @@ namespace BriberioGatewayServer
                 {
                     _sessions.Remove(aSession);
                 }
+                lock (_domes)
+                {
+                    foreach (Dome dome in _domes.Values)
+                    {
+                        if (dome.Owner == aSession)
+                        {
+                            dome.Owner = null;
+                        }
+                    }
+                }
+                lock (aSession.Streams)
+                {
+                    aSession.Streams.Clear();
+                }
                 aSession.Client.Close();
             }
         }
@@ -205,10 +236,195 @@ namespace BriberioGatewayServer
             {
                 aSession.Send(new[] { "Response", "media/export", "Exid", Get(aRequest, "exid"), "Status", Export(aSession, aRequest) }, null);
             }
+            else if (command.StartsWith("camera/ptz/") && _moves.ContainsKey(command.Substring(11)))
+            {
+                Ptz(aSession, command, Get(aRequest, "pid"));
+            }
+            else if (command == "video/realtime/subscribe")
+            {
+                Subscribe(aSession, aRequest);
+            }
+            else if (command == "video/realtime/unsubscribe")
+            {
+                lock (aSession.Streams)
+                {
+                    aSession.Streams.Remove(Get(aRequest, "gid") + "/" + Get(aRequest, "cid"));
+                }
+            }
             else
             {
                 Refuse(aSession, command, "Not supported");
             }
+        }
+
+        /// <summary>
+        /// Actions a dome needs for each PTZ command; open, close and stop need none.
+        /// </summary>
+        private static readonly Dictionary<string, string[]> _moves = new Dictionary<string, string[]>
+        {
+            { "open", new string[0] }, { "close", new string[0] }, { "stop", new string[0] },
+            { "left", new[] { "Pan" } }, { "right", new[] { "Pan" } }, { "up", new[] { "Tilt" } }, { "down", new[] { "Tilt" } },
+            { "upleft", new[] { "Pan", "Tilt" } }, { "upright", new[] { "Pan", "Tilt" } },
+            { "downleft", new[] { "Pan", "Tilt" } }, { "downright", new[] { "Pan", "Tilt" } },
+            { "zoomin", new[] { "Zoom" } }, { "zoomout", new[] { "Zoom" } }, { "focusnear", new[] { "Focus" } },
+            { "focusfar", new[] { "Focus" } }, { "irisopen", new[] { "Iris" } }, { "irisclose", new[] { "Iris" } }
+        };
+
+        /// <summary>
+        /// A PTZ command on a dome of the session's profile that it may control. Open takes a free
+        /// dome and sends its properties, close gives it back; no motor moves here. Each command is
+        /// answered by the dome's ownership as the session sees it (reserved: another user holds it).
+        /// </summary>
+        private void Ptz(Session aSession, string aCommand, string aProfileId)
+        {
+            XmlElement device = Device(aSession, aProfileId);
+            Dome dome;
+            lock (_domes)
+            {
+                _domes.TryGetValue(aProfileId, out dome);
+            }
+            string action = aCommand.Substring(11);
+            if (dome == null || device == null || device.Name != "PtzCamera" || !Permissions(device).Contains("DomeControl"))
+            {
+                Refuse(aSession, aCommand, "No dome control of " + aProfileId);
+                return;
+            }
+            if (Array.Exists(_moves[action], a => Array.IndexOf(dome.Actions, a) < 0))
+            {
+                Refuse(aSession, aCommand, "The dome cannot " + action);
+                return;
+            }
+            string status, user;
+            lock (_domes)
+            {
+                if (action == "open" && dome.Owner == null)
+                {
+                    dome.Owner = aSession;
+                }
+                else if (action == "close" && dome.Owner == aSession)
+                {
+                    dome.Owner = null;
+                }
+                status = dome.Owner == null ? "DomeReleased" : dome.Owner == aSession ? "DomeOpened" : "DomeReserved";
+                user = dome.Owner != null ? dome.Owner.User : aSession.User;
+            }
+            if (action == "open" && status == "DomeOpened")
+            {
+                StringBuilder body = new StringBuilder("<PtzProperties timeout=\"").Append(dome.Timeout).Append("\">");
+                foreach (string name in dome.Actions)
+                {
+                    body.Append("<Action name=\"").Append(System.Security.SecurityElement.Escape(name)).Append("\"/>");
+                }
+                aSession.Send(new[] { "Response", "camera/ptz/properties", "Pid", aProfileId }, Encoding.UTF8.GetBytes(body.Append("</PtzProperties>").ToString()));
+            }
+            aSession.Send(new[] { "Response", "camera/ptz/event", "Pid", aProfileId, "Status", status, "User", user }, null);
+        }
+
+        /// <summary>
+        /// A realtime subscription of a camera of the session's profile: a camera that may not be
+        /// opened is reported AccessDenied, one not OK by its state; an OK camera streams frames
+        /// of the asked size until the subscription ends. Native and Jpeg are both JPEG here.
+        /// </summary>
+        private void Subscribe(Session aSession, Dictionary<string, string> aRequest)
+        {
+            string format = Get(aRequest, "format");
+            if (format != "Native" && format != "Jpeg")
+            {
+                Refuse(aSession, "video/realtime/subscribe", "Format " + format + " not supported");
+                return;
+            }
+            XmlElement device = Device(aSession, Get(aRequest, "pid"));
+            string[] headers = { "Response", "video/stream", "Gid", Get(aRequest, "gid"), "Cid", Get(aRequest, "cid"), "Status", "OK", "Time", "" };
+            if (device == null || !Permissions(device).Contains("OpenRealtime"))
+            {
+                headers[7] = "AccessDenied";
+            }
+            else if (device.GetAttribute("state") != "OK")
+            {
+                headers[7] = device.GetAttribute("state");
+            }
+            if (headers[7] != "OK")
+            {
+                aSession.Send(headers, null);
+                return;
+            }
+            int width, height;
+            if (!int.TryParse(Get(aRequest, "width"), out width) || width <= 0 || !int.TryParse(Get(aRequest, "height"), out height) || height <= 0)
+            {
+                width = 320;
+                height = 240;
+            }
+            string stream = headers[3] + "/" + headers[5];
+            lock (aSession.Streams)
+            {
+                aSession.Streams.Add(stream);
+            }
+            new Thread(() => SendFrames(aSession, stream, headers, width, height)) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Sends five frames a second: a white bar that moves across a dark picture.
+        /// </summary>
+        private static void SendFrames(Session aSession, string aStream, string[] aHeaders, int aWidth, int aHeight)
+        {
+            try
+            {
+                for (int frame = 0; ; frame++)
+                {
+                    lock (aSession.Streams)
+                    {
+                        if (!aSession.Streams.Contains(aStream))
+                        {
+                            return;
+                        }
+                    }
+                    using (Bitmap picture = new Bitmap(aWidth, aHeight))
+                    using (MemoryStream jpeg = new MemoryStream())
+                    {
+                        using (Graphics graphics = Graphics.FromImage(picture))
+                        {
+                            graphics.Clear(Color.DarkSlateGray);
+                            graphics.FillRectangle(Brushes.White, frame * 8 % aWidth, 0, Math.Max(1, aWidth / 8), aHeight);
+                        }
+                        picture.Save(jpeg, ImageFormat.Jpeg);
+                        aHeaders[9] = ((long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds).ToString();
+                        aSession.Send(aHeaders, jpeg.ToArray());
+                    }
+                    Thread.Sleep(200);
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        /// <summary>
+        /// The device aProfileId of the profile the session loaded, or null.
+        /// </summary>
+        private static XmlElement Device(Session aSession, string aProfileId)
+        {
+            if (aSession.ProfileXml == null)
+            {
+                return null;
+            }
+            XmlDocument profile = new XmlDocument();
+            profile.LoadXml(aSession.ProfileXml);
+            foreach (XmlElement device in profile.SelectNodes("//*[@pid]"))
+            {
+                if (device.GetAttribute("pid") == aProfileId)
+                {
+                    return device;
+                }
+            }
+            return null;
+        }
+
+        private static List<string> Permissions(XmlElement aDevice)
+        {
+            return new List<string>(Array.ConvertAll(aDevice.GetAttribute("permissions").Split(','), p => p.Trim()));
         }
 
         private void Authenticate(Session aSession, string aUser)
@@ -333,6 +549,13 @@ namespace BriberioGatewayServer
             return result;
         }
 
+        private class Dome
+        {
+            public int Timeout;
+            public string[] Actions;
+            public Session Owner;
+        }
+
         /// <summary>
         /// One client connection: "Key: value" header lines, an empty line, Content-Length bytes.
         /// </summary>
@@ -347,6 +570,7 @@ namespace BriberioGatewayServer
                 _stream = aClient.GetStream();
                 _input = new BufferedStream(_stream);
                 RecorderEvents = new HashSet<string>();
+                Streams = new HashSet<string>();
             }
 
             public TcpClient Client { get; private set; }
@@ -355,6 +579,11 @@ namespace BriberioGatewayServer
             public bool LoggedOn { get; set; }
             public string ProfileXml { get; set; }
             public HashSet<string> RecorderEvents { get; private set; }
+
+            /// <summary>
+            /// Realtime subscriptions that stream, as "gid/cid"
+            /// </summary>
+            public HashSet<string> Streams { get; private set; }
 
             public Dictionary<string, string> Read()
             {

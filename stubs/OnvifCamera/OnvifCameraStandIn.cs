@@ -1,6 +1,7 @@
 // Stand-in for an ONVIF camera: serves the device and media service operations that the onvif10_device
 // clients call (GetDeviceInformation, GetProfiles, GetProfile, GetStreamUri) as SOAP 1.2 over HTTP on
 // 127.0.0.1, answering from the state it keeps. Any other operation gets an ActionNotSupported fault.
+// Start: mono OnvifCamera.exe [port] (default 8080).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,12 +51,21 @@ namespace OnvifCamera
         readonly HttpListener listener = new HttpListener();
         readonly int port;
 
-        public OnvifCameraStandIn()
+        /// <summary>Listens on a free port.</summary>
+        public OnvifCameraStandIn() : this(0)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+        }
+
+        public OnvifCameraStandIn(int port)
+        {
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            this.port = port;
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/onvif/");
             listener.Start();
             new Thread(Serve) { IsBackground = true, Name = "OnvifCameraStandIn" }.Start();
@@ -67,6 +77,17 @@ namespace OnvifCamera
         public void Dispose()
         {
             listener.Close();
+        }
+
+        public static void Main(string[] args)
+        {
+            using (var camera = new OnvifCameraStandIn(args.Length > 0 ? int.Parse(args[0]) : 8080))
+            {
+                Console.WriteLine("ONVIF camera stand-in: {0} and {1}. Enter stops it.", camera.DeviceServiceUri, camera.MediaServiceUri);
+                // Started in the background its input is empty: it then runs until it is stopped.
+                if (Console.ReadLine() == null)
+                    Thread.Sleep(Timeout.Infinite);
+            }
         }
 
         void Serve()

@@ -171,7 +171,8 @@ namespace Briberio.Clients.Gateway.SDK.Core
             }
             catch (Exception ex)
             {
-                if (!(ex is IOException || ex is ObjectDisposedException || ex is SocketException))
+                // A session closed on purpose ends silently, whatever reading the closed stream raised.
+                if (!_closing && !(ex is IOException || ex is ObjectDisposedException || ex is SocketException))
                 {
                     ErrorHandler.ProcessSessionException(ex);
                 }

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -66,22 +68,42 @@ namespace Video.Tests
             Assert.Equal(IPType.IPv4, sub.VideoEncoderConfiguration.Multicast.Address.Type);
         }
 
-        // The README example.
+        // The README example, against the stand-in started as the README says (mono OnvifCamera.exe, port 8080).
         [Fact]
         public void GetStreamUri_ForTheFirstProfile()
         {
-            var binding = new CustomBinding(
-                new TextMessageEncodingBindingElement(MessageVersion.Soap12, Encoding.UTF8), new HttpTransportBindingElement());
-            var device = new DeviceClient(binding, new EndpointAddress(camera.DeviceServiceUri));
-            var media = new MediaClient(binding, new EndpointAddress(camera.MediaServiceUri));
+            var start = new ProcessStartInfo("mono", "OnvifCamera.exe")
+            {
+                WorkingDirectory = Path.GetDirectoryName(typeof(OnvifCameraStandIn).Assembly.Location),
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+            };
+            using (Process started = Process.Start(start))
+            {
+                try
+                {
+                    Assert.Contains("http://127.0.0.1:8080/onvif/device_service", started.StandardOutput.ReadLine());
 
-            GetDeviceInformationResponse info = device.GetDeviceInformation(new GetDeviceInformationRequest());
-            Profile profile = media.GetProfiles(new GetProfilesRequest()).Profiles[0];
-            var setup = new StreamSetup { Stream = StreamType.RTPUnicast, Transport = new Transport { Protocol = TransportProtocol.RTSP } };
-            string uri = media.GetStreamUri(new GetStreamUriRequest(setup, profile.token)).MediaUri.Uri;
+                    var binding = new CustomBinding(new TextMessageEncodingBindingElement(MessageVersion.Soap12, Encoding.UTF8),
+                                                    new HttpTransportBindingElement());
+                    var device = new DeviceClient(binding, new EndpointAddress("http://127.0.0.1:8080/onvif/device_service"));
+                    var media = new MediaClient(binding, new EndpointAddress("http://127.0.0.1:8080/onvif/media_service"));
+                    var info = device.GetDeviceInformation(new GetDeviceInformationRequest());
+                    Profile profile = media.GetProfiles(new GetProfilesRequest()).Profiles[0];
+                    var setup = new StreamSetup { Stream = StreamType.RTPUnicast, Transport = new Transport { Protocol = TransportProtocol.RTSP } };
+                    string uri = media.GetStreamUri(new GetStreamUriRequest(setup, profile.token)).MediaUri.Uri;
 
-            Assert.Equal(camera.Model, info.Model);
-            Assert.Equal("rtsp://127.0.0.1:554/profile_1", uri);
+                    Assert.Equal("OnvifCamera", info.Model);
+                    Assert.Equal("rtsp://127.0.0.1:554/profile_1", uri);
+                }
+                finally
+                {
+                    started.StandardInput.WriteLine();
+                    if (!started.WaitForExit(10000))
+                        started.Kill();
+                }
+            }
         }
 
         [Fact]

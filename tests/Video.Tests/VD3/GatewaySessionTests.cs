@@ -11,16 +11,18 @@ using Xunit;
 namespace Video.Tests
 {
     // 034 against the gateway server stand-in on 127.0.0.1.
-    public class GatewaySessionTests
+    public partial class GatewaySessionTests
     {
         const string Profile = "<Profile name=\"Main\"><Site name=\"Hall\">" +
-            "<Camera pid=\"cam1\" name=\"Entrance\" state=\"OK\" permissions=\"OpenRealtime,OpenPlayback\"/></Site></Profile>";
+            "<Camera pid=\"cam1\" name=\"Entrance\" state=\"OK\" permissions=\"OpenRealtime,OpenPlayback\"/>" +
+            "<PtzCamera pid=\"dome1\" name=\"Lobby\" state=\"OK\" permissions=\"OpenRealtime,DomeControl\"/></Site></Profile>";
 
         static GatewayServer Server(bool encrypted)
         {
             var server = new GatewayServer(0) { UseEncryption = encrypted };
             server.AddUser("operator", "secret");
             server.AddProfile("Main", Profile);
+            server.AddDome("dome1", 30, "Pan", "Tilt", "Zoom");
             server.Start();
             return server;
         }
@@ -97,11 +99,15 @@ namespace Video.Tests
             {
                 var session = new SessionContext();
                 var changed = new AutoResetEvent(false);
+                var error = new AutoResetEvent(false);
                 UserStatusEventArgs status = null;
                 session.ProfileService.UserStatusChanged += (s, e) => { status = e; changed.Set(); };
+                session.ErrorHandler.SessionException += (s, e) => error.Set();
                 session.Connect("127.0.0.1", server.Port);
                 session.ProfileService.Authenticate("operator", "wrong");
                 Assert.True(changed.WaitOne(5000));
+                // The session the SDK closed itself ends without an error report.
+                Assert.False(error.WaitOne(1000));
 
                 Assert.Equal(UserStatus.LogOnError, status.UserStatus);
                 Assert.Equal(AuthenticationStatus.InvalidCredentials, status.AuthenticationStatus);
