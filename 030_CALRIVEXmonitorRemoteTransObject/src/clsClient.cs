@@ -28,8 +28,9 @@ namespace CALRIVEX.monitor.RemoteTransObject
                 OutputLog("[CALL]make_client_channel", LogLevel.FLOW);
 
                 ClientChannel_Monitor = new IpcClientChannel();
-                // Register channel.
-                ChannelServices.RegisterChannel(ClientChannel_Monitor, true);                
+                // Register channel (Mono refuses a secured IPC channel, so there it is registered
+                // without, as the controller's channels are).
+                ChannelServices.RegisterChannel(ClientChannel_Monitor, Type.GetType("Mono.Runtime") == null);
 
                 // Activator.GetObject only builds a proxy and does not contact the server, so a
                 // missing controller surfaces later as an exception in sendmessage.

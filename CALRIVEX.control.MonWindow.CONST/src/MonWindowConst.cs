@@ -12,15 +12,16 @@ namespace CALRIVEX.control.MonWindow.CONST
     /// <summary>
     /// FunctionNo of the EventKind.BASIC messages of a monitor window (and of the controller's
     /// answers SYS_INIT, START and SYNC_TARGET_MONITOR). They lie above the numbers of the
-    /// controller's own notices, so neither side takes one for the other.
+    /// controller's own notices, so neither side takes one for the other; END_NOTICE only goes
+    /// to the controller, whose UI timer takes its number as the tag 1 that ends the logout.
     /// </summary>
     public enum FunctionKind
     {
         START = 101,
         SYS_INIT,
         SYS_INIT_NOTICE,
-        END_NOTICE,
-        LIVE_STATUS_RENEW,
+        END_NOTICE = 1,
+        LIVE_STATUS_RENEW = 105,
         ERR_STOP_WARNING,
         SELECT_MON_EVENT,
         MAP_POSITION,

@@ -7,7 +7,7 @@ using Xunit;
 namespace CALRIVEX.Tests
 {
     // The monitor's IPC server (030) on this machine. The controller end is a proxy made the way
-    // 030's ClsClient makes its own (Mono refuses that client's secured channel registration).
+    // 030's ClsClient makes its own.
     public class RemoteTransObjectTests
     {
         [Fact]
