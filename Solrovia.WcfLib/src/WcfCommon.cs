@@ -23,6 +23,12 @@ namespace Solrovia.WcfLib
         };
 
         private static readonly bool isMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>True when running under Mono.</summary>
+        public static bool IsMono
+        {
+            get { return isMono; }
+        }
         private static readonly object sync = new object();
         private static readonly Dictionary<string, object> localHosts = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 

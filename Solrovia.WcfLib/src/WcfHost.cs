@@ -56,7 +56,12 @@ namespace Solrovia.WcfLib
         private static ServiceHost open(Type contract, string address, int port, object instance, bool secure, bool reliableAndOrderedSession)
         {
             var result = new ServiceHost(instance);
-            result.AddServiceEndpoint(contract, WcfCommon.CreateStandardBinding(reliableAndOrderedSession, 0, secure), WcfCommon.FormUri(address, port, contract));
+            var binding = WcfCommon.CreateStandardBinding(reliableAndOrderedSession, 0, secure);
+            // Under Mono a callback's reply would be taken by the dispatcher (see CallbackReplyBindingElement).
+            var service = (ServiceContractAttribute)Attribute.GetCustomAttribute(contract, typeof(ServiceContractAttribute));
+            if (WcfCommon.IsMono && service != null && service.CallbackContract != null)
+                binding = CallbackReplyBindingElement.AddTo(binding);
+            result.AddServiceEndpoint(contract, binding, WcfCommon.FormUri(address, port, contract));
             result.Open();
             log.InfoFormat("WCF host open at {0}", WcfCommon.FormUri(address, port, contract));
             return result;

@@ -101,11 +101,12 @@ namespace Solrovia.Tests
             }
         }
 
-        // A panel of external connection 7 connects to the listener and sends the alarm frame of
-        // its RTU 42; the protocol service translates it and publishes the input alarm on the bus,
-        // where a subscriber of another process gets it. Closing the program's input stops it.
+        // A panel of external connection 7 connects to the listener and sends three events of its
+        // RTU 42 (an alarm, a tamper, the alarm's reset); the protocol service translates them and
+        // publishes the input events on the bus, where a subscriber of another process gets each
+        // of them, in order. Closing the program's input stops it.
         [Fact]
-        public void PanelAlarmThroughTheServerReachesABusSubscriber()
+        public void PanelEventsThroughTheServerReachABusSubscriber()
         {
             using (var host = new RunningHost())
             {
@@ -126,24 +127,32 @@ namespace Solrovia.Tests
                     Assert.NotNull(client.Subscribe(subscriber, new SubscriptionAttributes("sv10", "^messageType=Event;.*className=InputEventMessage;")));
                     Thread.Sleep(300);
 
+                    var time = new DateTime(2026, 6, 21, 14, 30, 15);
+                    var events = new ZendenexEvent[]
+                    {
+                        new ExternalAlarmSetEvent(ExternalAlarmType.GeneralAlarm, 3, 3, 1, VocabularyList.GreatBritain, 0, time),
+                        new ExternalAlarmSetEvent(ExternalAlarmType.InputSea, 4, 4, 1, VocabularyList.GreatBritain, 0, time),
+                        new ExternalAlarmResetEvent(ExternalAlarmType.GeneralAlarm, 3, 3, 1, VocabularyList.GreatBritain, 0, time),
+                    };
                     // Under a loaded machine the server's poll of the panel may time out and reset the link,
-                    // losing the frame: the panel then connects again and sends it again.
-                    bool received = false;
-                    for (int attempt = 0; attempt < 3 && !received; attempt++)
+                    // losing a frame: the panel then connects again and sends the rest again.
+                    for (int attempt = 0; attempt < 3 && subscriber.Count < events.Length; attempt++)
                     {
                         using (var panel = new Sv9Panel(panelPort))
                         {
-                            if (!panel.Link.IsClearToSend)
-                                continue;
-                            var alarm = new ExternalAlarmSetEvent(ExternalAlarmType.GeneralAlarm, 3, 3, 1, VocabularyList.GreatBritain, 0, new DateTime(2026, 6, 21, 14, 30, 15));
-                            panel.Link.Send(new ProtocolMessage(new ZendenexMessage(42, 0, false, false, alarm).GetBytes()), false);
-                            received = subscriber.WaitFor(1, TimeSpan.FromSeconds(20));
+                            for (int i = subscriber.Count; i < events.Length && panel.Link.IsClearToSend; i++)
+                            {
+                                panel.Link.Send(new ProtocolMessage(new ZendenexMessage(42, 0, false, false, events[i]).GetBytes()), false);
+                                if (!subscriber.WaitFor(i + 1, TimeSpan.FromSeconds(20)))
+                                    break;
+                            }
                         }
                     }
-                    Assert.True(received, host.Output);
-                    var input = Assert.IsType<InputEventMessage>(subscriber.Last);
-                    Assert.Equal(InputEventType.Alarm, input.EventType);
-                    Assert.Equal(new LogicalAddress(7, 42), input.EventAddress);
+                    Assert.True(subscriber.Count == events.Length, host.Output);
+                    var received = Array.ConvertAll(subscriber.All, m => Assert.IsType<InputEventMessage>(m));
+                    Assert.Equal(new[] { InputEventType.Alarm, InputEventType.Tamper, InputEventType.Alarm }, Array.ConvertAll(received, m => m.EventType));
+                    Assert.Equal(new[] { false, false, true }, Array.ConvertAll(received, m => m.Restore));
+                    Assert.Equal(new LogicalAddress(7, 42), received[0].EventAddress);
                     client.Unsubscribe(subscriber.SubscriberUId);
                 }
                 Assert.Equal(0, host.Stop());

@@ -96,5 +96,10 @@ namespace Solrovia.Tests
         {
             get { lock (messages) return messages[messages.Count - 1]; }
         }
+
+        public IMessage[] All
+        {
+            get { lock (messages) return messages.ToArray(); }
+        }
     }
 }
