@@ -287,7 +287,7 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
                                 } while (subStream.Position < subStream.Length);
                             }
 						}
-						if (collection.GetType() == outputType) {
+						if (outputType.IsAssignableFrom(collection.GetType())) {
 						    return collection;
 						}
 						return Activator.CreateInstance( outputType, new [] { collection } );

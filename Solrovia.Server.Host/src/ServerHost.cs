@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -15,6 +17,9 @@ using Solrovia.WcfLib;
 using MessageLogDatabase;
 using Solrovia.Emcs.MessageLogger;
 using Solrovia.Emcs.ProtocolService;
+using Solrovia.Emcs.ProtocolService.CommonProtocol;
+using Solrovia.Emcs.ProtocolService.ConfigurationRequest;
+using Solrovia.Emcs.ProtocolService.SessionLayer.Authentication;
 using Solrovia.Emcs.RulesEngine;
 using Solrovia.Emcs.RulesEngine.Rules;
 using Solrovia.Management;
@@ -41,6 +46,10 @@ namespace Solrovia.Server.Host
         private MessageBusProxy busProxy;
         private PortConfigurationListMonitor ports;
         private SiteTimeZoneMonitor timeZones;
+        private DeviceConfigurationListMonitor devices;
+        private ControllerSecurityMonitor security;
+        private ControllerBlacklistMonitor blacklist;
+        private AuthenticatorFactory authenticators;
         private ProtocolServiceDirectorStandalone protocolService;
         private RulesEngineService rulesEngine;
 
@@ -70,11 +79,20 @@ namespace Solrovia.Server.Host
             observerHost = new WcfObserverHost(WcfSection.Current.Server.Address, WcfSection.Current.Server.Port, bus, ping);
 
             ports = new PortConfigurationListMonitor();
-            ports.ApplyConfiguration(ReadPorts(portsFile()));
+            ports.ApplyConfiguration(ReadPorts(settingFile("PortsFile", "Ports.xml")));
             timeZones = new SiteTimeZoneMonitor();
+            // The controllers' known-device, security and blacklist tables, handed to the
+            // protocol service in its authenticator factory. Its session-layer events go to no
+            // message receiver: the director keeps its inbound processor to itself.
+            devices = new DeviceConfigurationListMonitor();
+            security = new ControllerSecurityMonitor();
+            blacklist = new ControllerBlacklistMonitor();
+            ReadControllers(settingFile("ControllersFile", "Controllers.xml"), devices, security, blacklist);
+            authenticators = new AuthenticatorFactory(null, security, blacklist, devices, AuthenticationSection.DefaultSettings);
             busProxy = new MessageBusProxy(bus);
             busProxy.Start();
-            protocolService = new ProtocolServiceDirectorStandalone(ProtocolServiceAddress, ports, timeZones, null, new DatabaseStorer(), new FileRequester(ProtocolServiceAddress), busProxy);
+            var dataTransfer = new DataTransferHandlers(new FileRequester(ProtocolServiceAddress), new StatusTransferHandler(ProtocolServiceAddress));
+            protocolService = new ProtocolServiceDirectorStandalone(ProtocolServiceAddress, ports, timeZones, authenticators, new DatabaseStorer(), dataTransfer, busProxy);
             protocolService.StartProcessing();
             log.Info("Protocol service " + ProtocolServiceAddress + " started with ports " + string.Join(", ", ports.PortIdList));
 
@@ -104,9 +122,9 @@ namespace Solrovia.Server.Host
                 bus.Stop();
         }
 
-        private static string portsFile()
+        private static string settingFile(string key, string defaultName)
         {
-            string file = ConfigurationManager.AppSettings["PortsFile"] ?? "Ports.xml";
+            string file = ConfigurationManager.AppSettings[key] ?? defaultName;
             return Path.IsPathRooted(file) ? file : Path.Combine(Path.GetDirectoryName(typeof(ServerHost).Assembly.Location), file);
         }
 
@@ -134,6 +152,36 @@ namespace Solrovia.Server.Host
             return list;
         }
 
+        /// <summary>
+        /// Reads the controller file into the monitors: its Controller rows as the known-device and
+        /// controller security tables, its Blacklisted rows as the blacklist table.
+        /// </summary>
+        public static void ReadControllers(string file, DeviceConfigurationListMonitor devices, ControllerSecurityMonitor security, ControllerBlacklistMonitor blacklist)
+        {
+            XDocument document = XDocument.Load(file);
+            DataTable controllers = readTable(document, "Controller", new DataColumn("SiteNumber", typeof(long)), new DataColumn("LogicalId", typeof(int)),
+                new DataColumn("SerialNumber"), new DataColumn("ControllerType", typeof(int)), new DataColumn("EncryptedPassword"),
+                new DataColumn("EncryptedMasterKey"), new DataColumn("IsCommissioned", typeof(bool)));
+            DeviceConfigurationListDatabase.UpdateData(controllers, ProtocolServiceConfigurationMonitor.Current.AllowUnknownDeviceConnection, devices);
+            ControllerSecurityDatabase.UpdateData(controllers, security);
+
+            var list = new ControllerBlacklist();
+            foreach (DataRow row in readTable(document, "Blacklisted", new DataColumn("PhysicalId", typeof(int)), new DataColumn("SerialNumber"), new DataColumn("IpAddress")).Rows)
+                list.Blacklist.Add(new BlacklistEntry { SiteId = row["PhysicalId"] as int?, SerialNumber = row["SerialNumber"] as string, IPAddress = row["IpAddress"] as string });
+            blacklist.ApplyConfiguration(list);
+        }
+
+        /// <summary>The rows of the element, one column an attribute (a missing attribute is null).</summary>
+        private static DataTable readTable(XDocument document, string element, params DataColumn[] columns)
+        {
+            var table = new DataTable(element) { Locale = CultureInfo.InvariantCulture };
+            table.Columns.AddRange(columns);
+            foreach (XElement row in document.Root.Elements(element))
+                table.Rows.Add(columns.Select(c => row.Attribute(c.ColumnName) == null ? DBNull.Value
+                    : Convert.ChangeType(row.Attribute(c.ColumnName).Value, c.DataType, CultureInfo.InvariantCulture)).ToArray());
+            return table;
+        }
+
         public void Dispose()
         {
             if (rulesEngine != null)
@@ -152,8 +200,38 @@ namespace Solrovia.Server.Host
                 ports.Dispose();
             if (timeZones != null)
                 timeZones.Dispose();
+            if (authenticators != null)
+                authenticators.Dispose();
+            if (devices != null)
+                devices.Dispose();
+            if (security != null)
+                security.Dispose();
+            if (blacklist != null)
+                blacklist.Dispose();
             if (bus != null)
                 bus.Dispose();
         }
+    }
+
+    /// <summary>
+    /// The protocol service's data transfers: a controller's uploads (its status files) go to the
+    /// status transfer handler, its download requests to the file requester.
+    /// </summary>
+    internal sealed class DataTransferHandlers : IDataTransferHandler
+    {
+        private readonly IDataTransferHandler downloads;
+        private readonly IDataTransferHandler uploads;
+
+        public DataTransferHandlers(IDataTransferHandler downloads, IDataTransferHandler uploads)
+        {
+            this.downloads = downloads;
+            this.uploads = uploads;
+        }
+
+        public Stream RequestData(string identifier, LogicalAddress remoteAddress) { return downloads.RequestData(identifier, remoteAddress); }
+
+        public Message PostData(string identifier, LogicalAddress remoteAddress, Stream data) { return uploads.PostData(identifier, remoteAddress, data); }
+
+        public void RemoveData(string identifier, LogicalAddress remoteAddress) { downloads.RemoveData(identifier, remoteAddress); }
     }
 }

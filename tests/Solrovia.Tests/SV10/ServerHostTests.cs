@@ -46,7 +46,7 @@ namespace Solrovia.Tests
             return Path.Combine(dir.FullName, "Solrovia.Server.Host", "bin", configuration, "net48");
         }
 
-        private sealed class RunningHost : IDisposable
+        internal sealed class RunningHost : IDisposable
         {
             private readonly Process process;
             private readonly StringBuilder output = new StringBuilder();

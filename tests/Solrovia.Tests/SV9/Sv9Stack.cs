@@ -16,6 +16,7 @@ using Solrovia.Emcs.ProtocolService.PhysicalLayer;
 using Solrovia.Emcs.ProtocolService.SessionLayer.Authentication;
 using Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia;
 using Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.Command;
+using Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.DataTransfer;
 using Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.EventProtocol;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
@@ -135,23 +136,33 @@ namespace Solrovia.Tests
     }
 
     /// <summary>
-    /// The controller's end: a TCP client with the SerialOverIP link (client mode) and the
+    /// The controller's end: a TCP client, with the SerialOverIP link (client mode) or none, and the
     /// OpenSolrovia messages encoded and MACed as a controller does (HMAC-SHA1 over the DER body
     /// with its first byte set to 0x94).
     /// </summary>
     internal sealed class Sv9Controller : IDataReceiver, IDisposable
     {
-        public readonly SerialOverIPConnection<OpenSolroviaConfiguration> Link;
+        public readonly IProtocolConnection Link;
         public readonly BlockingCollection<object> Received = new BlockingCollection<object>();
         private readonly IProtocolConnection physical;
+        private readonly LogicalAddress service;
+        private readonly LogicalAddress address;
         private readonly OpenSolroviaTranslator frames = new OpenSolroviaTranslator();
         private byte[] pending = new byte[0];
 
         public Sv9Controller(Sv9Port port)
+            : this(port.PortNumber, Sv9Port.Service, Sv9Port.Controller, true)
         {
-            var tcp = new TcpIPManager(port.Counters, new TcpIPConfiguration(new Dictionary<string, object>()), false);
-            physical = tcp.CreateConnection("127.0.0.1:" + port.PortNumber, null);
-            Link = new SerialOverIPConnection<OpenSolroviaConfiguration>(physical, new SerialOverIPConfiguration<OpenSolroviaConfiguration>(), port.Counters, false);
+        }
+
+        public Sv9Controller(int portNumber, LogicalAddress service, LogicalAddress address, bool serialOverIP)
+        {
+            this.service = service;
+            this.address = address;
+            var counters = new PortPerformanceCategory(portNumber);
+            var tcp = new TcpIPManager(counters, new TcpIPConfiguration(new Dictionary<string, object>()), false);
+            physical = tcp.CreateConnection("127.0.0.1:" + portNumber, null);
+            Link = serialOverIP ? new SerialOverIPConnection<OpenSolroviaConfiguration>(physical, new SerialOverIPConfiguration<OpenSolroviaConfiguration>(), counters, false) : physical;
             Link.Receiver = this;
             Link.Connect();
             var end = DateTime.UtcNow.AddSeconds(10);
@@ -170,10 +181,19 @@ namespace Solrovia.Tests
 
         public void Send(OpenProtocolType protocol, IOpenSolroviaMessageContents message, byte[] macKey)
         {
-            var der = protocol == OpenProtocolType.OpenCommand ? new CommandTranslator().GetBytes(message) : new EventTranslator().GetBytes(message);
-            var envelope = new OpenSolroviaMessage(10, protocol, Sv9Port.Service, Sv9Port.Controller,
+            var der = translator(protocol).GetBytes(message);
+            var envelope = new OpenSolroviaMessage(10, protocol, service, address,
                 Asn1DerStreamReadWriter.StripTypeAndLengthBytesFromArray(der), Mac(macKey, der));
             Link.Send(new ProtocolMessage(frames.GetBytes(envelope)), false);
+        }
+
+        private static IMessageTranslator<IOpenSolroviaMessageContents> translator(OpenProtocolType protocol)
+        {
+            if (protocol == OpenProtocolType.OpenCommand)
+                return new CommandTranslator();
+            if (protocol == OpenProtocolType.OpenDataTransfer)
+                return new DataTransferTranslator();
+            return new EventTranslator();
         }
 
         public static byte[] Mac(byte[] key, byte[] der)
@@ -199,10 +219,10 @@ namespace Solrovia.Tests
             }
         }
 
-        public T Next<T>() where T : class
+        public T Next<T>(int seconds = 10) where T : class
         {
             object message;
-            while (Received.TryTake(out message, TimeSpan.FromSeconds(10)))
+            while (Received.TryTake(out message, TimeSpan.FromSeconds(seconds)))
                 if (message is T)
                     return (T)message;
             return null;
@@ -225,7 +245,7 @@ namespace Solrovia.Tests
                     break;
                 }
                 var der = Asn1DerStreamReadWriter.AppendTypeAndLengthBytesToArray(envelope.MessageData);
-                Received.Add(envelope.ProtocolType == OpenProtocolType.OpenCommand ? new CommandTranslator().ToMessage(der) : new EventTranslator().ToMessage(der));
+                Received.Add(translator(envelope.ProtocolType).ToMessage(der));
             }
             pending = new byte[all.Length - stream.Position];
             Buffer.BlockCopy(all, (int)stream.Position, pending, 0, pending.Length);
@@ -241,7 +261,8 @@ namespace Solrovia.Tests
         public void Dispose()
         {
             Link.Dispose();
-            physical.Dispose();
+            if (physical != Link)
+                physical.Dispose();
         }
     }
 }
