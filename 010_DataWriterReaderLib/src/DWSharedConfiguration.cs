@@ -101,6 +101,27 @@ namespace DataWriterReaderLib
         public EncodingDeviceConfig[] ChipDriverConfigs { get; set; }
 
         /// <summary>
+        /// LLA driver name.
+        /// Declared (and so saved) before the configurations, which its driver reads.
+        /// </summary>
+        public string ChipDriverName
+        {
+            get
+            {
+                string chipdriverName = string.Empty;
+                if (this.ChipDriver != null)
+                {
+                    chipdriverName = this.ChipDriver.Name;
+                }
+                return chipdriverName;
+            }
+            set
+            {
+                this.ChipDriver = ChipDriverFactory.GetPluginFactoryFromName(value);
+            }
+        }
+
+        /// <summary>
         /// Xml chip driver configuration strings.
         /// </summary>
         public string[] ChipDriverConfigsXml
@@ -160,26 +181,6 @@ namespace DataWriterReaderLib
             set;
         }
 
-
-        /// <summary>
-        /// LLA driver name.
-        /// </summary>
-        public string ChipDriverName
-        {
-            get
-            {
-                string chipdriverName = string.Empty;
-                if (this.ChipDriver != null)
-                {
-                    chipdriverName = this.ChipDriver.Name;
-                }
-                return chipdriverName;
-            }
-            set
-            {
-                this.ChipDriver = ChipDriverFactory.GetPluginFactoryFromName(value);
-            }
-        }
 
 
 

@@ -1,0 +1,124 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using CommonLib;
+using DataWriterEngineSvc;
+using DataWriterEngineTray;
+using DataWriterEntryPointLib;
+using DataWriterLib;
+using DataWriterReaderLib;
+using DataWriterStationLib;
+using DataWriterUILib;
+using DevExpress.XtraEditors;
+using SoftwareCardReader;
+using Xunit;
+using StationResources = DataWriterStationLib.Properties.Resources;
+
+namespace DataWriter.Tests
+{
+    /// <summary>The admin program behind its licence check, and the encoding station program.</summary>
+    public class ProgramTests
+    {
+        private static void SaveOperator(string name)
+        {
+            var user = new User { Username = name, ApiKey = Guid.NewGuid() };
+            user.ChangePassword("secret");
+            user.GroupPermissions.Add(new GroupUserPermission { Group = new Group { Name = name + " group", GlobalRights = AccessRights.All }, User = user });
+            user.DbLayer.SaveToDB();
+        }
+
+        [Fact]
+        public void AdminProgramStopsAtTheLicenceCheck()
+        {
+            Screens.DismissMessage();
+            DataWriter.Program.Main();
+            Assert.Null(DataWriterLicenseHelper.License);
+        }
+
+        [Fact]
+        public void AdminProgramSignsInAndOpensTheTasksAndUsersScreens()
+        {
+            DataWriterDatabase.Start();
+            SaveOperator("dw7admin");
+            Screens.WhenShown<AuthenticationForm>(form =>
+            {
+                Screens.Part<TextEdit>(form, "tbxUsername").Text = "dw7admin";
+                Screens.Part<TextEdit>(form, "tbxPassword").Text = "secret";
+                Screens.Part<SimpleButton>(form, "btnOk").PerformClick();
+            });
+            Assert.True(DataWriter.Program.SignIn());
+            Assert.Equal("dw7admin", UISession.GetSingleton().User.Username);
+
+            using (var main = new DataWriter.MainForm())
+            {
+                main.Show();
+                Application.DoEvents();
+                var screen = Screens.Part<PanelControl>(main, "panelScreen");
+                Assert.IsType<TasksControl>(Assert.Single(screen.Controls.Cast<Control>()));
+
+                var screens = Screens.Part<ListBoxControl>(main, "lstScreens");
+                screens.SelectedItem = screens.Items.Cast<object>().Single(s => s.ToString() == "Users");
+                var users = Assert.IsType<ManageUsersControl>(Assert.Single(screen.Controls.Cast<Control>()));
+                Assert.Contains(Screens.Part<ListBoxControl>(users, "lbUsers").Items.Cast<User>(), u => u.Username == "dw7admin");
+            }
+        }
+
+        [Fact]
+        public void StationProgramConnectsToTheServerProgramAndShowsItselfConnected()
+        {
+            DataWriterDatabase.Start();
+            SaveOperator("dw7station");
+            DWSharedConfiguration shared = DWSharedConfiguration.GetSingletonInstance();
+            ChipDriverFactory chipDriver = shared.ChipDriver;
+            EncodingDeviceConfig[] chipDriverConfigs = shared.ChipDriverConfigs;
+            shared.ChipDriver = new SoftwareCardReaderFactory();
+            shared.ChipDriverConfigs = new EncodingDeviceConfig[] { new SoftwareCardReaderConfig { Alias = string.Empty } };
+            // The server on a free port of this machine (its port setting), the station configured for it.
+            DWServerConfiguration serverConfig = DWServerConfiguration.GetSingletonInstance();
+            int port = serverConfig.Port;
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            serverConfig.Port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var server = new RemoteEncodingServer(serverConfig);
+            server.Start();
+            var config = new DWStationConfiguration();
+            config.Server.Uri = "ws://127.0.0.1:" + serverConfig.Port;
+            config.Server.Username = "dw7station";
+            config.Server.SetPassword("secret");
+            try
+            {
+                using (var tray = new StationTray(config))
+                {
+                    NotifyIcon icon = Screens.Part<NotifyIcon>(tray, "notifyIcon");
+                    Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return icon.Text == StationResources.SessionOpened; }, 20000));
+                    Assert.Equal("dw7station", RemoteEncodingServer.Sessions.Single().User.Username);
+                }
+            }
+            finally
+            {
+                server.Stop();
+                serverConfig.Port = port;
+                shared.ChipDriver = chipDriver;
+                shared.ChipDriverConfigs = chipDriverConfigs;
+            }
+        }
+
+        [Fact]
+        public void ReadersSavedInTheSharedConfigurationAreReadBackWithTheirDriver()
+        {
+            DataWriterDatabase.Start();
+            var saved = new DWSharedConfiguration { ChipDriver = new SoftwareCardReaderFactory() };
+            saved.ChipDriverConfigs = new EncodingDeviceConfig[] { new SoftwareCardReaderConfig { Alias = "desk" } };
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, SerialisationHelper<DWSharedConfiguration>.getXml(saved));
+            DWSharedConfiguration read = DWSharedConfiguration.GetInstanceFromFile(file);
+            System.IO.File.Delete(file);
+            Assert.Equal("SoftwareCard", read.ChipDriverName);
+            Assert.Equal("desk", Assert.IsType<SoftwareCardReaderConfig>(Assert.Single(read.ChipDriverConfigs)).Alias);
+        }
+    }
+}
