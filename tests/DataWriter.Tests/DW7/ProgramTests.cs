@@ -110,7 +110,8 @@ namespace DataWriter.Tests
         [Fact]
         public void ReadersSavedInTheSharedConfigurationAreReadBackWithTheirDriver()
         {
-            DataWriterDatabase.Start();
+            // The reader drivers of the ChipDrivers folder, as the programs load them.
+            ChipDriverFactory.LoadPlugins();
             var saved = new DWSharedConfiguration { ChipDriver = new SoftwareCardReaderFactory() };
             saved.ChipDriverConfigs = new EncodingDeviceConfig[] { new SoftwareCardReaderConfig { Alias = "desk" } };
             string file = System.IO.Path.GetTempFileName();
