@@ -5,6 +5,7 @@ using BRARINIA.ZENRELIA.SSD.V3_1_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;
 using Data = BRARINIA.ZENRELIA.Data;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -24,194 +25,194 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Each case hands over LU converted to the class its writer expects. With "as", a
                 // device of another class arrives as null rather than failing here.
-                case LoopUnitConst.POWER_SUPPLY_1204 :                                   //  Power supply unit
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204 :                                   //  Power supply unit
                     PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
                     break;
                 // All four analogue/digital I/O variants share one writer. It is passed the type
                 // so it can choose the record layout.
-                case LoopUnitConst.IO_UNIT_AO :
+                case Data.Units.LoopUnit.DalrinorIOUnit1200 :
                     PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.IO_UNIT_DO :
+                case Data.Units.LoopUnit.DalrinorIOUnit1201 :
                     PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.IO_UNIT_AI :
+                case Data.Units.LoopUnit.DalrinorIOUnit1202 :
                     PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.IO_UNIT_DI :
+                case Data.Units.LoopUnit.DalrinorIOUnit1203 :
                     PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
                 // The controller, LED, key and key-LED variants all share the key/LED writer.
-                case LoopUnitConst.CONTROLLER :
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207 :
                     PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.LED_UNIT :
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208 :
                     PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.KEY_UNIT :
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209 :
                     PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.KEY_LED_UNIT :
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210 :
                     PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.GENERIC_MACRO :
+                case Data.Units.LoopUnit.GenericEightInEightOut :
                     PutGeneric(LU as BRARINIA.ZENRELIA.Data.Units.GenericEightInEightOut, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitConst.REPEATER_4585 :
+                case Data.Units.LoopUnit.Repeater4585 :
                     PutRepeater4585(LU as BRARINIA.ZENRELIA.Data.Units.Repeater4585, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.SIGNAL_UNIT :
+                case Data.Units.LoopUnit.OutputUnit4471 :
                     PutOutputUnit4471(LU as BRARINIA.ZENRELIA.Data.Units.SU1WithSCI4471, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.D_IO_WITH_SIREN_4460 :
+                case Data.Units.LoopUnit.IOUnit4460 :
                     PutIOUnit4460(LU as BRARINIA.ZENRELIA.Data.Units.IO4460, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.EXIT_LIGHT :
+                case Data.Units.LoopUnit.ExitLight :
                     PutExitLight(LU as BRARINIA.ZENRELIA.Data.Units.ExitLight, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.OPT_D :                                      //  Fire Detector
+                case Data.Units.LoopUnit.OpticalSensor4301 :                                      //  Fire Detector
                     PutOPT4301(LU as BRARINIA.ZENRELIA.Data.Units.OPT4301, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.CO_DETECTOR :                                //  Fire Detector
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402 :                                //  Fire Detector
                     PutCODetector(LU as BRARINIA.ZENRELIA.Data.Units.MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.AMD_4400 :
+                case Data.Units.LoopUnit.AnalogMultiDetector4400 :
                     PutAMD4400(LU as BRARINIA.ZENRELIA.Data.Units.AMD4400, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.AMD_4400i :
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i :
                     PutAMD4400i(LU as BRARINIA.ZENRELIA.Data.Units.AMD4400i, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.OPT_4401 :
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401 :
                     PutOPT4401(LU as BRARINIA.ZENRELIA.Data.Units.OPT4401, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.OPT_4401i :
+                case Data.Units.LoopUnit.OPT4401i :
                     PutOPT4401i(LU as BRARINIA.ZENRELIA.Data.Units.OPT4401i, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.AMD_2330 :                                       //  Analogue Analogue multi-detector
+                case Data.Units.LoopUnit.AddressableDetectorBase2330 :                                       //  Analogue Analogue multi-detector
                     PutADB2330(LU as BRARINIA.ZENRELIA.Data.Units.ADB2330, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.AHD_3308 :                                       //  Analogue Hit Detector
+                case Data.Units.LoopUnit.HeatSensor3308 :                                       //  Analogue Hit Detector
                     PutAHD3308(LU as BRARINIA.ZENRELIA.Data.Units.AHD3308, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.AMD_4300 :
+                case Data.Units.LoopUnit.MultiSensor4300 :
                     PutAMD4300(LU as BRARINIA.ZENRELIA.Data.Units.AMD4300, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.D_IO_UNIT_3333 :                                 //  MCU
+                case Data.Units.LoopUnit.ManualCallPoint3333 :                                 //  MCU
                     PutMCP3333(LU as BRARINIA.ZENRELIA.Data.Units.MCP3333, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ZI_UNIT_1282 :
+                case Data.Units.LoopUnit.ZoneInterface2821 :
                     PutZI12821(LU as BRARINIA.ZENRELIA.Data.Units.ZI12821, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.D_IO_3361 :
+                case Data.Units.LoopUnit.IOUnit3361 :
                     PutMIO3361(LU as BRARINIA.ZENRELIA.Data.Units.MIO3361, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.D_IO_4461 :
+                case Data.Units.LoopUnit.IOUnit4461 :
                     PutMIO4461(LU as BRARINIA.ZENRELIA.Data.Units.MIO4461, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.IO_UNIT_4462 :
+                case Data.Units.LoopUnit.IOUnit4462 :
                     PutIOUnit4462(LU as BRARINIA.ZENRELIA.Data.Units.IOUnit4462, ref ssdloop.LoopUnits);
                     break;
                 // This case and the next use an explicit cast rather than "as". A device of
                 // another class throws InvalidCastException here instead of arriving as null.
-                case LoopUnitConst.IO_UNIT_FOR_FAN_CONTROL :
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl :
                     PutIOUnit3361ForFanControl((BRARINIA.ZENRELIA.Data.Units.MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.IO_UNIT_FOR_FAN_CONTROL_4461 :
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl :
                     PutIOUnit4461ForFanControl((BRARINIA.ZENRELIA.Data.Units.MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.SU_23364 :
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364 :
                     PutSU2_3364(LU as BRARINIA.ZENRELIA.Data.Units.SU23364, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.SU_24464 :
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464 :
                     PutSU2_4464(LU as BRARINIA.ZENRELIA.Data.Units.SU24464, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.EPS_3366 :
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366 :
                     PutEPS3366(LU as BRARINIA.ZENRELIA.Data.Units.EPS3366, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.PSI_4466 :
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466 :
                     PutEPS4466(LU as BRARINIA.ZENRELIA.Data.Units.PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ASI_3377 :
+                case Data.Units.LoopUnit.AddressableSiren3377 :
                     PutASI3377(LU as BRARINIA.ZENRELIA.Data.Units.ASI3377, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ASI_4477 :
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477 :
                     PutASI4477(LU as BRARINIA.ZENRELIA.Data.Units.ASI4477, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.VAD_4480 :
+                case Data.Units.LoopUnit.OutputUnit4480 :
                     PutVisualAlarmDevice4480(LU as BRARINIA.ZENRELIA.Data.Units.VisualAlarmDevice4480, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.SAD_4482 :
+                case Data.Units.LoopUnit.OutputUnit4482 :
                     PutVisualAlarmDeviceWithSiren4482(LU as BRARINIA.ZENRELIA.Data.Units.VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.SI_4487 :
+                case Data.Units.LoopUnit.SirenWithIsolator4487 :
                     PutSirenWithIsolator4487(LU as BRARINIA.ZENRELIA.Data.Units.SirenWithIsolator4487, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ASB_4479 :
+                case Data.Units.LoopUnit.AddressableSounderBase4479 :
                     PutASB4479(LU as BRARINIA.ZENRELIA.Data.Units.ASB4479, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ASB_3378 :
+                case Data.Units.LoopUnit.AddressableSounderBase3378 :
                     PutASB3378(LU as BRARINIA.ZENRELIA.Data.Units.ASB3378, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ASB_3379 :
+                case Data.Units.LoopUnit.AddressableSounderBase3379 :
                     PutASB3379(LU as BRARINIA.ZENRELIA.Data.Units.ASB3379, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.SCI_4370 :
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370 :
                     PutSCI4370(LU as BRARINIA.ZENRELIA.Data.Units.SCI4370, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.SCI_4415 :
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415 :
                     PutSCI4415(LU as BRARINIA.ZENRELIA.Data.Units.SCI4415, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.AAFC :
+                case Data.Units.LoopUnit.IOUnitAAFC :
                     PutIOUnitAAFC(LU as BRARINIA.ZENRELIA.Data.Units.AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.AAFCW :
+                case Data.Units.LoopUnit.WirelessLAAU4645 :
                     PutWirelessLAAU(LU as BRARINIA.ZENRELIA.Data.Units.WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ABS_4610 :
+                case Data.Units.LoopUnit.WirelessBaseStation :
                     PutWirelessBaseStation(LU as BRARINIA.ZENRELIA.Data.Units.AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.OPT_4601 :
+                case Data.Units.LoopUnit.WirelessSmokeDetector :
                     PutWirelessSmokeDetector(LU as BRARINIA.ZENRELIA.Data.Units.WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ABN_4380 :
+                case Data.Units.LoopUnit.AddressableBeacon4380 :
                     PutAddressableBeacon4380(LU as BRARINIA.ZENRELIA.Data.Units.AddressableBeacon4380, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.VAD_4381 :
+                case Data.Units.LoopUnit.VisualAlarmDevice4381 :
                     PutVisualAlarmDevice4381(LU as BRARINIA.ZENRELIA.Data.Units.VisualAlarmDevice4381, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ILI_4383 :
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383 :
                     PutEnhancedLightIndicator4383(LU as BRARINIA.ZENRELIA.Data.Units.EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.LI_4418 :
+                case Data.Units.LoopUnit.LI4418 :
                     PutLI4418(LU as BRARINIA.ZENRELIA.Data.Units.LI4418, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.MCU_2333 :
+                case Data.Units.LoopUnit.ManualCallPoint2333 :
                     PutMCP2333(LU as BRARINIA.ZENRELIA.Data.Units.MCP2333, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.MCU_4333 :
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433 :
                     PutMCP4333(LU as BRARINIA.ZENRELIA.Data.Units.MCP4433, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.AHD_2340 :
+                case Data.Units.LoopUnit.HeatDetector2340_2341 :
                     PutAHD2340(LU as BRARINIA.ZENRELIA.Data.Units.AHD2340_2341, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ION_2300 :
+                case Data.Units.LoopUnit.SmokeDetector2300 :
                     PutION2300(LU as BRARINIA.ZENRELIA.Data.Units.ION2300, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.OPT_2304 :
+                case Data.Units.LoopUnit.SmokeDetector2304 :
                     PutOPT2304(LU as BRARINIA.ZENRELIA.Data.Units.OPT2304, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ASPECT_LAZEER :
+                case Data.Units.LoopUnit.AspectLazeer :
                     PutAspectLazeer(LU as BRARINIA.ZENRELIA.Data.Units.AspectLazeer, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.ASPECT_NITRO_GRIZZLE :
+                case Data.Units.LoopUnit.AspectNitroGrizzle :
                     PutAspectNitroGrizzle(LU as BRARINIA.ZENRELIA.Data.Units.AspectNitroGrizzle, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitConst.MCU_4614 :
+                case Data.Units.LoopUnit.WirelessManualCallPoint :
                     PutWirelessManualCallPoint(LU as BRARINIA.ZENRELIA.Data.Units.WirelessMCP4614, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitConst.IO_UNIT_4463 :
+                case Data.Units.LoopUnit.VAD4483 :
                     PutVAD4483(LU as BRARINIA.ZENRELIA.Data.Units.VAD4483, ref ssdloop.LoopUnits);
                     break;
 
@@ -233,10 +234,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // its slots. Slot 1 holds the first input, slot 2 the first output, and slot 3 the
                 // sequence number instead of an index. At least one input and one output must
                 // exist.
-                case LoopUnitConst.IO_UNIT_AO :
+                case Data.Units.LoopUnit.DalrinorIOUnit1200 :
                     // This variant is written with the general IO_UNIT type code, not a code of
                     // its own like the other variants.
-                    ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.IO_UNIT;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorOneSupervisedInputOneOutput1200;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 
                         = (ushort)((EBLObject)LU.Inputs[0]).SSDIndex;
@@ -249,8 +250,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // inputs 0 to 3 and slots 5 to 8 take outputs 0 to 3. Fewer than four of either
                 // throws ArgumentOutOfRangeException or IndexOutOfRangeException, depending on the
                 // collection type.
-                case LoopUnitConst.IO_UNIT_DO :
-                    ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.IO_UNIT_DO;
+                case Data.Units.LoopUnit.DalrinorIOUnit1201 :
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourSupervisedOutput1201;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index 
@@ -272,8 +273,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
                 // The analogue input variant has the same split as digital output: four inputs,
                 // then four outputs.
-                case LoopUnitConst.IO_UNIT_AI :
-                    ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.IO_UNIT_AI;
+                case Data.Units.LoopUnit.DalrinorIOUnit1202 :
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourOutput1202;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index 
@@ -297,8 +298,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // fit in one record. All eight inputs fill this record. The eight outputs go to
                 // the eight-index layout of the next record, ssdlu[LU.Id + 1]. The table therefore
                 // needs a slot at Id + 1, and both collections need at least eight entries.
-                case LoopUnitConst.IO_UNIT_DI :
-                    ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.IO_UNIT_DI;
+                case Data.Units.LoopUnit.DalrinorIOUnit1203 :
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightOutput1203;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index 
@@ -351,7 +352,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // Type and Address are set on the first record only. The second record receives
             // entries but no header of its own.
-            ssdlu[LU.Id].Type = (ushort)UnitTypesV3_1_0.GENERIC;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.GenericEightInputEightOutputLoopUnit;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
             // No entry is written when Items is empty. The else branch of the next test still

@@ -9,6 +9,7 @@ using BRARINIA.ZENRELIA.SSD.Common;
 using static BRARINIA.ZENRELIA.Formula.Formula;
 using System;
 using BRARINIA.ZENRELIA.SSD.V10;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -53,7 +54,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutAHD3308(AHD3308 LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.AHD3308;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.HeatSensor3308;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             ssdlu[LU.Id].LoopUnitUnion.HeatSensor3308.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.HeatSensor3308.Algorithm = (ushort)LU.AlgorithmData.RegularAlgorithm.SSDIndex;
@@ -69,11 +70,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             if (LU.AAFCType == eAAFCType.A93020X0002)
             {
-                ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.AB3020X0002;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AAFControlUnit9914;
             }
             else
             {
-                ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.AB9020X1002;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LocalAlarmAcknowledgementUnit4445;
             }
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // The byte casts keep only the low 8 bits, so a zone of 300 would be stored as 44.
@@ -97,13 +98,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutEPS3366(EPS3366 LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.EPS3366;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExternalPowerSupply3366;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
         }
 
         public void PutDalrinorPowerSupply1204(BRARINIA.ZENRELIA.Data.Units.LoopUnit LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.BPS1204; // Dalrinor Power Supply (AON 1204).
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorPowerSupply1204; // Dalrinor Power Supply (AON 1204).
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             // Для платы SSD совместимости для Dalrinor Power Supply (AON 1204) с ZENRELIA v10/2015, v9.1 и предыдущими версиями - 
             // поля не требуются.
@@ -111,7 +112,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutEPS4466(PowerSupplyWithIsolator4466 LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.EPS4466SI;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExternalPowerSupplyWithIsolator4466;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             // SequenceNumber is narrowed to ushort without a range check.
             ssdlu[LU.Id].LoopUnitUnion._ExternalPowerSupplyWithIsolator4466SSD.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -123,15 +124,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMIO3361(MIO3361 LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            if ((LU.Inputs[0].Type.Id == (int)eLogicInputType.LI_MCP_CONTROL_UNIT))
+            if ((LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13))
             {
-                ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.EN54_13_DUAL;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit3361EN5413;
                 ssdlu[LU.Id].Address = (ushort)(LU.Id);
                 ssdlu[LU.Id].LoopUnitUnion._IOUnit3361EN5413SSD.AlarmPoint1 = (ushort)LU.Inputs[0].Trigger.SSDIndex;
             }
             else
             {
-                ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.IOUnit3361;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit3361;
                 ssdlu[LU.Id].Address = (ushort)(LU.Id);
                 // Only the first entry of AlarmAtShortCircuit is stored.
                 ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
@@ -142,7 +143,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // holds.
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
-                    if (LU.Inputs[0].Type.Id != (int)eLogicInputType.LI_ALARM_POINT_OUT)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPoint = (ushort)LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPointIsInput = true;
@@ -174,15 +175,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMIO4461(MIO4461 LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            if ((LU.Inputs[0].Type.Id == (int)eLogicInputType.LI_MCP_CONTROL_UNIT))
+            if ((LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13))
             {
-                ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.EN54_13_DUAL;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit3361EN5413;
                 ssdlu[LU.Id].Address = (ushort)(LU.Id);
                 ssdlu[LU.Id].LoopUnitUnion._IOUnit3361EN5413SSD.AlarmPoint1 = (ushort)LU.Inputs[0].Trigger.SSDIndex;
             }
             else
             {
-                ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.IOUnit4461;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit4461;
                 ssdlu[LU.Id].Address = (ushort)(LU.Id);
                 ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
                 // Only this unit and the 4461 fan-control record carry a sequence number among the
@@ -191,7 +192,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
-                    if (LU.Inputs[0].Type.Id != (int)eLogicInputType.LI_ALARM_POINT_OUT)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPoint = (ushort)LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPointIsInput = true;
@@ -222,7 +223,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutExitLight(ExitLight LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.ExitLight;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExitLight9916;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -233,7 +234,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutIOUnit4462(IOUnit4462 LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.IOUnit4462;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.TwoInputsUnit4462;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input1 = (ushort)LU.Inputs[0].SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input2 = (ushort)LU.Inputs[1].SSDIndex;
@@ -242,7 +243,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutIOUnit3361ForFanControl(MIO3361ForFanControl LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.IOUnitForFanControl3361;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnitForFanControl3361;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             // With no FanControl, FanNumber is not written and keeps the record's previous value,
             // unlike the phase-fault input below.
@@ -277,7 +278,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutIOUnit4461ForFanControl(MIO4461ForFanControl LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.IOUnitForFanControl4461;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnitForFanControl4461;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.SequenceNumber = (ushort)LU.SequenceNumber;
             // The same null rules apply here as in the 3361 fan-control record.
@@ -309,7 +310,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
         public void PutSU2_3364(SU23364 LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.SU2_3364;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.Addressable2VoltageOutputUnit3364;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             // ABDL is taken from FireDoorClosing.
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit3364.ABDL = LU.FireDoorClosing;
@@ -320,7 +321,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
         public void PutSU2_4464(SU24464 LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypeCode.SU24464;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.Addressable2VoltageOutputUnit4464;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.ABDL = LU.FireDoorClosing;
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.Output1 = (ushort)LU.Outputs[0].SSDIndex;

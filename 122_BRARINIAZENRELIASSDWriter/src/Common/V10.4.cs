@@ -3,6 +3,7 @@ using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V10;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V10.LoopUnit;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -20,7 +21,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // This siren passes its sound types through unchanged, while the 4479, 4482 and 4487
             // writers add one. For example, a HighPrioritySoundType of 2 is written as 2 here but
             // as 3 for a 4487, so the offset must not be copied between device types.
-            ssdlu[LU.Id].Type = (ushort)Type.ASI3377_Siren;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSiren3377;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Output1 to Output3 always hold the high, medium and low priority outputs in that
             // order, and SoundType1 to SoundType3 follow the same order.
@@ -34,7 +35,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutASI4477(ASI4477 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.ASI4477_SirenWithIsolator;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSirenWithIsolator4477;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4477.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4477.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -50,7 +51,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // Only Output1 is filled for this device. The record is written through the
             // AddressableVADWithIsolator4480 layout but tagged with the WithoutIsolator type code,
             // so a change to either one needs checking against the other.
-            ssdlu[LU.Id].Type = (ushort)Type.Addressable_VAD_WithoutIsolator;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableVADWithIsolator4480;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Output1 = (ushort)LU.VADOutput.SSDIndex;
             // Frequency and VolumeCoverage are assigned without a cast, so they have to keep the
@@ -66,7 +67,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutVisualAlarmDeviceWithSiren4482(VisualAlarmDeviceWithSiren4482 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.Addressable_VAD_WithSirenAndIsolator;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableVADWithSirenAndIsolator4482;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -86,7 +87,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutSirenWithIsolator4487(SirenWithIsolator4487 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.Siren_With_Isolator_Addressable_Sounder;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSirenWithIsolator4487;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4487.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4487.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -100,7 +101,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutASB4479(ASB4479 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.ASB4479_Sounderbase;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase4479;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._ASB4479.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion._ASB4479.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -115,7 +116,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutASB3378(ASB3378 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.ASB3378;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase3378;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3378.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3378.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -127,7 +128,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutASB3379(ASB3379 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.ASB3379_Sounderbase;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase3379;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3379.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3379.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -142,7 +143,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutWirelessBaseStation(AddressableBaseStationForWirelessUnits4610 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.WirelessBaseStation;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessBaseStation4610;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // The detector count always starts at zero here. It is never derived from the
             // configuration in this writer.
@@ -152,7 +153,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutWirelessSmokeDetector(WirelessPhotoelectricSmokeDetector4601 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.WirelessSmokeDetector;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessOpticalDetector4601;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // The wireless detector record stores its alarm point together with three prioritized
             // outputs, and its sound types are not offset.
@@ -167,7 +168,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutAddressableBeacon4380(AddressableBeacon4380 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.AddressableBeacon;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableBeacon4380;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Only the first entry of Outputs is written. An empty Outputs list throws here, and
             // any outputs after the first are ignored. The two light indicator writers below
@@ -177,21 +178,21 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutEnhancedLightIndicator4383(EnhancedLightIndicator4383 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.EnhancedLightIndicator;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LightIndicator4383;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._LightIndicator4383.Output = (ushort)LU.Outputs[0].SSDIndex;
         }
 
         public void PutLI4418(LI4418 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.LI4418;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableIndicator4418;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._LI4418.Output = (ushort)LU.Outputs[0].SSDIndex;
         }
 
         public void PutSCI4370(SCI4370 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.ShortCircuitIsolator;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4370;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // An isolator record carries only its sequence number after the type and address.
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4370.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -199,14 +200,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutSCI4415(SCI4415 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.SCI4415_ShortCircuitIsolator;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4415;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4415.SequenceNumber = (ushort)LU.SequenceNumber;
         }
 
         public void PutMCP2333(MCP2333 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.ManualCallPoint;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPoint2333;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPoint2333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
@@ -217,7 +218,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMCP4333(MCP4433 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.MCP4433;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPointWithIsolator4433;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -228,14 +229,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // The heat detector is written with the type code named MCP2333_HeatDetector, and
             // through the AddressableHeatDetector2340 layout.
-            ssdlu[LU.Id].Type = (ushort)Type.MCP2333_HeatDetector;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableHeatDetector2340;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableHeatDetector2340.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
 
         public void PutION2300(ION2300 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.Ionizing;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IonizingSensor2300;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IonizingSensor2300.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             // Only the regular algorithm's SSDIndex is stored. AlgorithmData and RegularAlgorithm
@@ -245,7 +246,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutOPT2304(OPT2304 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)Type.Optical_Sensor_2304;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OpticalSensor2304;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.Algorithm = (ushort)LU.AlgorithmData.RegularAlgorithm.SSDIndex;

@@ -6,6 +6,8 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Formula;
 using ISSDWriter = BRARINIA.ZENRELIA.ISSDWriter;
 using BRARINIA.ZENRELIA.SSD;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
+using Dalrinor = BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common {
     public partial class V10 : ISSDWriter {
@@ -15,7 +17,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
         /// array and fit in a ushort.
         /// </summary>
         public void PutAspectLazeer(AspectLazeer LU, ref SSD.V10.LoopUnit[] ssdlu) {
-            ssdlu[LU.Id].Type = Constants.V10.LoopUnitType.Detectors.AspectLazeer;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectLazeer;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AspectLazeer.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AspectLazeer.DetectionType = (ushort)LU.SpecificInformation.DetectionType.DetectionType;
@@ -31,7 +33,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
         }
 
         public void PutAspectNitroGrizzle( AspectNitroGrizzle LU, ref SSD.V10.LoopUnit[] ssdlu ) {
-            ssdlu[LU.Id].Type = Constants.V10.LoopUnitType.Detectors.AspectNitroGrizzle;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectNitroGrizzle;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Needs at least two alarm points; the first two go into the unit's two alarm fields
             // in order.
@@ -45,8 +47,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
             // address but gets no Type or payload.
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             switch (LU.Type) {
-                case Constants.V10.LoopUnitType.Controls.DalrinorKeyLEDUnit1:
-                    ssdlu[LU.Id].Type = Constants.V10.LoopUnitType.Controls.DalrinorKeyLEF1;
+                case LoopUnit.DalrinorKeyLEDUnit1207:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightLED1207;
 
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index =
                         (ushort)LU.Inputs[0].SSDIndex;
@@ -118,8 +120,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
                     break;
 
                 // Same layout as type 1, except only the first four inputs are written.
-                case Constants.V10.LoopUnitType.Controls.DalrinorKeyLEDUnit2:
-                    ssdlu[LU.Id].Type = Constants.V10.LoopUnitType.Controls.DalrinorKeyLEF2;
+                case LoopUnit.DalrinorKeyLEDUnit1208:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourInputEightLED1208;
 
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index =
                         (ushort)LU.Inputs[0].SSDIndex;
@@ -161,8 +163,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 
                 // Type 3 has no inputs, and its eight outputs sit in the unit's own slot instead
                 // of the next one.
-                case Constants.V10.LoopUnitType.Controls.DalrinorKeyLEDUnit3:
-                    ssdlu[LU.Id].Type = Constants.V10.LoopUnitType.Controls.DalrinorKeyLEF3;
+                case LoopUnit.DalrinorKeyLEDUnit1209:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightLED1209;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.Outputs[2].SSDIndex;
@@ -175,8 +177,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 
                 // Type 4 writes only six outputs, so Index7 and Index8 keep whatever the slot
                 // already held.
-                case Constants.V10.LoopUnitType.Controls.DalrinorKeyLEDUnit4:
-                    ssdlu[LU.Id].Type = Constants.V10.LoopUnitType.Controls.DalrinorKeyLEF4;
+                case LoopUnit.DalrinorKeyLEDUnit1210:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorSixLED1210;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.Outputs[2].SSDIndex;
@@ -188,7 +190,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
         }
 
         public void PutWirelessManualCallPoint(WirelessMCP4614 LU, ref SSD.V10.LoopUnit[] ssdlu) {
-            ssdlu[LU.Id].Type = Constants.V10.LoopUnitType.Inputs.WirelessManualCallPoint;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessManualCallPoint4614;
             ssdlu[LU.Id].Address = (ushort) LU.Id;
             // This fills the payload through the 4601 wireless optical detector's union layout
             // rather than a call-point layout. The alarm point therefore lands wherever that

@@ -4,6 +4,7 @@ using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.SSD.V10;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using System;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -19,234 +20,234 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             SetSubLoop(LU, ref ssdloop);
             switch (LU.Type)
             {
-                case (uint)ProtocolTypes.DalrinorPowerSupply1204:
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204:
                     PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.Dalrinor8InputsNoAnalog:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.Dalrinor4InputsNoAnalogAnd4Outputs:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
                     PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.Dalrinor8InputsOneAnalog:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
                     PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.Dalrinor4InputsOneAnalogAnd4Outputs:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.DalrinorUpTo16KeyLEDUnit:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.DalrinorUpTo32KeyLEDUnit:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.DalrinorUpTo48KeyLEDUnit:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.DalrinorUpTo64KeyLEDUnit:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.GenericEightInEightOut:
+                case Data.Units.LoopUnit.GenericEightInEightOut:
                     PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.FourWireSCIRepeater4585:
+                case Data.Units.LoopUnit.Repeater4585:
                     PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.SingleOutputUnitWithSpeakerCircuitIdentifier4471:
+                case Data.Units.LoopUnit.OutputUnit4471:
                     PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.ExitLight:
+                case Data.Units.LoopUnit.ExitLight:
                     PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableHeatDetector4300:
+                case Data.Units.LoopUnit.OpticalSensor4301:
                     PutOPT4301(LU as Data.Units.OPT4301, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableMultiDetectorWithCO4402:
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402:
                     PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableMultiDetector4400:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400:
                     PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableMultiDetectorWithIsolator4400i:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i:
                     PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressablePhotoelectricSmokeDetector4401:
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401:
                     PutOPT4401(LU as Data.Units.OPT4401, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressablePhotoelectricSmokeDetectorWithIsolator4401i:
+                case Data.Units.LoopUnit.OPT4401i:
                     PutOPT4401i(LU as Data.Units.OPT4401i, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableDuctArmingStation2330:
+                case Data.Units.LoopUnit.AddressableDetectorBase2330:
                     PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AnalogueHeatDetector3308:
+                case Data.Units.LoopUnit.HeatSensor3308:
                     PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AnalogueMultiDetector4300:
+                case Data.Units.LoopUnit.MultiSensor4300:
                     PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableManualCallPoint3333:
+                case Data.Units.LoopUnit.ManualCallPoint3333:
                     PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.ZoneIndicator3361:
+                case Data.Units.LoopUnit.ZoneInterface2821:
                     PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.MasterIOUnit3361:
+                case Data.Units.LoopUnit.IOUnit3361:
                     PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.MasterIOUnitWithDetectorControl4461:
+                case Data.Units.LoopUnit.IOUnit4461:
                     PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.IOUnit4462:
+                case Data.Units.LoopUnit.IOUnit4462:
                     PutIOUnit4462(LU as Data.Units.IOUnit4462, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.IOUnitForFanControl3361:
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl:
                     // This and the next case use a direct cast, which throws InvalidCastException
                     // if LU is not that class. The other cases use "as", which passes null on a
                     // mismatch.
                     PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.IOUnitForFanControl4461:
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl:
                     PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.TwoIDC:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364:
                     PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.TwoIDC_4464:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464:
                     PutSU2_4464(LU as Data.Units.SU24464, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.PowerSupply3366:
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366:
                     PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.PowerSupplyWithIsolator4466:
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466:
                     PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableSounderControl3377:
+                case Data.Units.LoopUnit.AddressableSiren3377:
                     PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableSounderControl4477:
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477:
                     PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.VisualAlarmControl4480:
+                case Data.Units.LoopUnit.OutputUnit4480:
                     PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.VisualAlarmWithSounderVisualAlarmControl4482:
+                case Data.Units.LoopUnit.OutputUnit4482:
                     PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.SirenWithIsolator4487:
+                case Data.Units.LoopUnit.SirenWithIsolator4487:
                     PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableSoundingDevice4479:
+                case Data.Units.LoopUnit.AddressableSounderBase4479:
                     PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableSoundingDevice3378:
+                case Data.Units.LoopUnit.AddressableSounderBase3378:
                     PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableSoundingDevice3379:
+                case Data.Units.LoopUnit.AddressableSounderBase3379:
                     PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.NAMURSpeakerCircuitControl4370:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370:
                     PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.NAMURSpeakerCircuitControlWithIsolator4415:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415:
                     PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AlarmAcknowledgeFacilityControl:
+                case Data.Units.LoopUnit.IOUnitAAFC:
                     PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.WirelessManualCallPoint4614:
+                case Data.Units.LoopUnit.WirelessManualCallPoint:
                     PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableBaseStationForWirelessUnitA4610:
+                case Data.Units.LoopUnit.WirelessBaseStation:
                     PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.WirelessPhotoelectricSmokeDetector4601:
+                case Data.Units.LoopUnit.WirelessSmokeDetector:
                     PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AddressableBeacon4380:
+                case Data.Units.LoopUnit.AddressableBeacon4380:
                     PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.EnhancedLightIndicator4383:
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383:
                     PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.LI4418:
+                case Data.Units.LoopUnit.LI4418:
                     PutLI4418(LU as LI4418, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AnalogueHeatDetectorWithIsolator2333:
+                case Data.Units.LoopUnit.ManualCallPoint2333:
                     PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AnalogueHeatDetectorWithIsolator4433:
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433:
                     PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AnalogueActiveHeatDetector2340:
+                case Data.Units.LoopUnit.HeatDetector2340_2341:
                     PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.IonisationSmokeDetector2300:
+                case Data.Units.LoopUnit.SmokeDetector2300:
                     PutION2300(LU as ION2300, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.PhotoelectricSmokeDetector2304:
+                case Data.Units.LoopUnit.SmokeDetector2304:
                     PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AspectLazeerASD_L511:
+                case Data.Units.LoopUnit.AspectLazeer:
                     PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits);
                     break;
 
-                case (uint)ProtocolTypes.AspectNitroGrizzleASD_NG511:
+                case Data.Units.LoopUnit.AspectNitroGrizzle:
                     PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits);
                     break;
             }
@@ -265,16 +266,16 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // This type uses the EightIndex layout rather than DalrinorIOUnit. Index1 and Index2
                 // hold the first input and first output, and Index3 holds the sequence number
                 // instead of a further index.
-                case (uint)ProtocolTypes.Dalrinor8InputsNoAnalog: // no analog, eightindex
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.LUT_Dalrinor8InputsNoAnalog;
+                case Data.Units.LoopUnit.DalrinorIOUnit1200: // no analog, eightindex
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorOneSupervisedInputOneOutput1200;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)((LU as IOUnitBase).Inputs[0].SSDIndex);
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)((LU as IOUnitBase).Outputs[0].SSDIndex);
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)(LU.SequenceNumber);
                     break;
 
-                case (uint)ProtocolTypes.Dalrinor4InputsNoAnalogAnd4Outputs:
-                     ssdlu[LU.Id].Type = (ushort)LoopUnitType.LUT_Dalrinor4InputsNoAnalogAnd4Outputs;
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
+                     ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourSupervisedOutput1201;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)((LU as IOUnitBase).Inputs[0].SSDIndex);
@@ -287,8 +288,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)((LU as IOUnitBase).Outputs[3].SSDIndex);
                     break;
 
-                case (uint)ProtocolTypes.Dalrinor8InputsOneAnalog:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.LUT_Dalrinor8InputsOneAnalog;
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourOutput1202;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)((LU as IOUnitBase).Inputs[0].SSDIndex);
@@ -304,8 +305,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // the eight outputs into the record at LU.Id + 1. LU.Id + 1 must be a valid index
                 // into ssdlu. Only the index fields of the second record are written here; its
                 // Type and Address are left as they were.
-                case (uint)ProtocolTypes.Dalrinor4InputsOneAnalogAnd4Outputs:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.LUT_Dalrinor4InputsOneAnalogAnd4Outputs;
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightOutput1203;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)((LU as IOUnitBase).Inputs[0].SSDIndex);
@@ -337,7 +338,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         private void PutGeneric(GenericEightInEightOut LU, ref SSD.V10.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.LUT_Generic;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.GenericEightInputEightOutputLoopUnit;
             ssdlu[LU.Id].Address = (ushort)(LU.Id);
             ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
             // Continue links the slots into a chain. PutInputOutput sets it to true on every slot
@@ -511,9 +512,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // A Unit-type input is written as Input and uses the index of its Trigger, not its
                 // own index. Every other input type is written as Io with the input's own
                 // SSDIndex. Trigger must be set on Unit-type inputs.
-                if (i.Type.Id == (uint)InputTypes.Unit)
+                if (i.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = (ushort)LoopUnitUnionInputOutputType.Input; // yes, EXACTLY right, it's an input
+                    io.Type = 2; // yes, EXACTLY right, it's an input
                     // The cast to ushort keeps only the low 16 bits in the default unchecked
                     // context, so an index above 65535 wraps around instead of failing. The same
                     // applies to every index cast in this file.
@@ -521,21 +522,21 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 }
                 else
                 {
-                    io.Type = (ushort)LoopUnitUnionInputOutputType.Io;
+                    io.Type = 1;
                     io.Index = (ushort)i.SSDIndex;
                 }
             }
             else if (ob is Input)
             {
                 var i = (Input)ob;
-                if (i.Type.Id == (uint)InputTypes.Unit)
+                if (i.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = (ushort)LoopUnitUnionInputOutputType.Input; // yes, EXACTLY right, it's an input
+                    io.Type = 2; // yes, EXACTLY right, it's an input
                     io.Index = (ushort)i.Trigger.SSDIndex;
                 }
                 else
                 {
-                    io.Type = (ushort)LoopUnitUnionInputOutputType.Io;
+                    io.Type = 1;
                     io.Index = (ushort)i.SSDIndex;
                 }
             }
@@ -543,7 +544,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Outputs always use their own SSDIndex. There is no Trigger indirection as there
                 // is for inputs.
-                io.Type = (ushort)LoopUnitUnionInputOutputType.Output;
+                io.Type = 0;
                 io.Index = (ushort)ob.SSDIndex;
             }
         }

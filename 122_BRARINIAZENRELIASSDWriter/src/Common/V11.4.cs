@@ -8,6 +8,7 @@ using BRARINIA.ZENRELIA.SSD.V11;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V11.LoopUnit;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -19,7 +20,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // to that same Id. The array must therefore be longer than the largest Id, or the
             // write throws IndexOutOfRangeException. Type is written together with a single union
             // member, so the Type value must match the member that gets filled in.
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.SU24464;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.Addressable2VoltageOutputUnit4464;
             // The cast to ushort is unchecked, so an Id above 65535 wraps around. For example,
             // 70000 is stored as 4464.
             ssdlu[LU.Id].Address = (ushort)LU.Id;
@@ -42,7 +43,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutASI3377(ASI3377 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.ASI3377;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSiren3377;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Outputs are written in priority order: high goes to Output1, medium to Output2 and
             // low to Output3. Each SoundTypeN belongs to the OutputN of the same priority.
@@ -59,7 +60,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutASI4477(ASI4477 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.ASI4477;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSirenWithIsolator4477;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4477.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4477.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -73,7 +74,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutVisualAlarmDevice4480(VisualAlarmDevice4480 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.VisualAlarmDevice4480;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableVADWithIsolator4480;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Output1 = (ushort)LU.VADOutput.SSDIndex;
             // Frequency and VolumeCoverage are copied without a cast, so their types must match
@@ -88,7 +89,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutVisualAlarmDeviceWithSiren4482(VisualAlarmDeviceWithSiren4482 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.VisualAlarmDeviceWithSiren4482;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableVADWithSirenAndIsolator4482;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
 
@@ -116,7 +117,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
 
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.SirenWithIsolator4487;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSirenWithIsolator4487;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4487.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -134,7 +135,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutASB4479(ASB4479 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.ASB4479;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase4479;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._ASB4479.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion._ASB4479.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -153,7 +154,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutASB3378(ASB3378 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.ASB3378;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase3378;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3378.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3378.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -167,7 +168,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutASB3379(ASB3379 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.ASB3379;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase3379;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3379.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3379.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -182,7 +183,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutWirelessBaseStation(AddressableBaseStationForWirelessUnits4610 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.WirelessBaseStation;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessBaseStation4610;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // The detector count is always written as 0 here, whatever the base station holds. The
             // sequence number is the only value taken from the unit.
@@ -194,7 +195,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutWirelessSmokeDetector(WirelessPhotoelectricSmokeDetector4601 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.WirelessOpticalDetector;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessOpticalDetector4601;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // AlarmPoint is written first, and the three priority outputs and their sound types
             // follow it.
@@ -211,7 +212,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutAddressableBeacon4380(AddressableBeacon4380 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.AddressableBeacon4380;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableBeacon4380;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Only the first entry of Outputs is written, so Outputs must not be empty.
             ssdlu[LU.Id].LoopUnitUnion._AddressableBeacon4380.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -220,7 +221,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutEnhancedLightIndicator4383(EnhancedLightIndicator4383 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.EnhancedLightIndicator4383;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LightIndicator4383;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Only the first entry of Outputs is written, so Outputs must not be empty.
             ssdlu[LU.Id].LoopUnitUnion._LightIndicator4383.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -229,7 +230,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutLI4418(LI4418 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.LI4418;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableIndicator4418;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Only the first entry of Outputs is written, so Outputs must not be empty.
             ssdlu[LU.Id].LoopUnitUnion._LI4418.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -239,7 +240,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutSCI4370(SCI4370 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.SCI4370;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4370;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Isolator records carry only the sequence number and no outputs.
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4370.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -249,7 +250,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutSCI4415(SCI4415 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.SCI4415;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4415;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4415.SequenceNumber = (ushort)LU.SequenceNumber;
 
@@ -258,7 +259,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutMCP2333(MCP2333 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.MCP2333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPoint2333;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Call points and heat detectors link to a single alarm point index and no outputs.
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPoint2333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -268,7 +269,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutMCP4333(MCP4433 LU, ref LoopUnit[] ssdlu)
         {
 
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.MCP4333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPointWithIsolator4433;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Unlike 2333, this call point also stores its sequence number and its MLAR sequence
             // number.
@@ -282,7 +283,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
 
             // Both models handled by AHD2340_2341 are written with the same AHD2340 type.
-            ssdlu[LU.Id].Type = (ushort)ActualTypes.AHD2340;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableHeatDetector2340;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableHeatDetector2340.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
 

@@ -69,7 +69,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             switch (LU.Type)
             {
                 // This variant needs at least eight inputs and eight outputs.
-                case Modules.DalrinorKeyLEDUnitN4595:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
                     ssdlu[LU.Id].Type = 0x10;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -106,7 +106,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
                 // This variant needs at least four inputs and eight outputs. Its outputs still go
                 // into the following slot.
-                case Modules.DalrinorKeyLEDUnitN4596:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
                     ssdlu[LU.Id].Type = 0x11;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -131,7 +131,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
                 // The output-only variants keep their output indices in their own slot and do not
                 // use slot Id + 1.
-                case Modules.DalrinorKeyLEDUnitN4597:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
                     ssdlu[LU.Id].Type = 0x12;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
@@ -144,7 +144,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
                 // Only six outputs are written for this variant. Index7 and Index8 keep whatever
                 // the slot already held.
-                case Modules.DalrinorKeyLEDUnitN4598:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     ssdlu[LU.Id].Type = 0x13;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;

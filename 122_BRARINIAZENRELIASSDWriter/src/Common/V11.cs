@@ -207,7 +207,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     foreach (LoopUnit lu in loop.LoopUnits)
                     {
                         if (lu.MLAR)
-                            IList.Add(lu);
+                            IList.Add((IShortCircuitIsolator)lu);
                     }
                     IList = IList.OrderBy(x => x.SequenceNumber).ToList();
                     int MLARIdx = 1;
@@ -659,16 +659,16 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 return;
             }
 
-            if (theInput.Type.Id == (int)IOType.eInterlocking)
+            if (theInput.Type.Id == Input.TypeInterlockingInput)
             {
                 ssdinp.Parameter1 = (ushort)theInput.InterlockingIndex;
             }
-            else if (theInput.Type.Id == (int)IOType.eCinDevice)
+            else if (theInput.Type.Id == Input.TypeExternalTimeChannelInput)
             {
                 // Trigger must not be null here, because it is dereferenced without a check.
                 ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
             }
-            else if (theInput.Type.Id == (int)IOType.eActivateOutput)
+            else if (theInput.Type.Id == Input.TypeActivateOutputInput)
             {
                 TriggerActivateOutput tao = theInput.Trigger as TriggerActivateOutput;
 
@@ -682,7 +682,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                                              (lu.Parent.Id << 8) |
                                              (lu.ParentControlUnit.Id << 10));
             }
-            else if (theInput.Type.Id == (int)IOType.eCDEvacuateAlgo)
+            else if (theInput.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
             {
                 if (theInput.Trigger != null)
                     ssdinp.Parameter1 = (ushort)(theInput.Trigger.Id + 1);
@@ -690,7 +690,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdinp.Parameter1 = 0;
                 return;
             }
-            else if (theInput.Type.Id == (int)IOType.eExternalFaults)
+            else if (theInput.Type.Id == Input.TypeTechnicalWarningInput)
             {
                 if (theInput.Trigger != null)
                     ssdinp.Parameter1 = (ushort)(theInput.Trigger.Id + 1);
@@ -698,7 +698,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdinp.Parameter1 = 0;
                 return;
             }
-            else if (theInput.Type.Id== (int)IOType.eFanControl)
+            else if (theInput.Type.Id== Input.TypeFanPhaseFault)
             {
                 if (theInput.Trigger != null)
                 {
@@ -709,7 +709,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdinp.Parameter1 = 0;
                 return;
             }
-            else if (theInput.Type.Id== (int)IOType.eSwitchAVUnitChannel)
+            else if (theInput.Type.Id== Input.TypeFanPhaseFault_2_6)
             {
                 if (theInput.Trigger != null)
                     ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;

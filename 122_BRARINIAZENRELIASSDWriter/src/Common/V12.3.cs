@@ -3,6 +3,7 @@ using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V12;
 using BRARINIA.ZENRELIA.Types;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V12.LoopUnit;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -15,7 +16,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutAMD4300(AMD4300 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_FIRE_SENSOR_4300;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.MultiSensor4300;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.Type = LU.Functionality;
             ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.SmokeAlarmPoint = (ushort)LU.SmokeAlarmPoint.SSDIndex;
@@ -43,7 +44,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutAHD3308(AHD3308 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_FIRE_SENSOR;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.HeatSensor3308;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.HeatSensor3308.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.HeatSensor3308.Algorithm = (ushort)LU.AlgorithmData.RegularAlgorithm.SSDIndex;
@@ -59,9 +60,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref LoopUnit[] ssdlu)
         {
             if (LU.AAFCType == eAAFCType.AAFC)
-                ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_AAFC_CONTROL_IO_UNIT;
+                ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.AAFControlUnit9914;
             else
-                ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_AAFC_4663_CONTROL_IO_UNIT;
+                ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.LocalAlarmAcknowledgementUnit4445;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._AAFControlUnit9914.AAFZone = (byte)LU.AAFCZone;
             ssdlu[LU.Id].LoopUnitUnion._AAFControlUnit9914.Zone1 = (ushort)LU.ZoneAddresses[0].Zone;
@@ -84,7 +85,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         protected void PutWirelessLAAU(WirelessAlarmAcknowledgeFacilityControl LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_WIRELESS_LAAU_CONTROL;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.WirelessLAAU4645;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessLAAU4645.AAFZone = (byte)LU.AAFCZone;
             ssdlu[LU.Id].LoopUnitUnion._WirelessLAAU4645.Zone1 = (ushort)LU.ZoneAddresses[0].Zone;
@@ -104,7 +105,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutEPS3366(EPS3366 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_EXTERNAL_POWER_SUPPLY;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.ExternalPowerSupply3366;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
         }
 
@@ -113,13 +114,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutDalrinorPowerSupply1204(BRARINIA.ZENRELIA.Data.Units.LoopUnit LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_DALRINOR_POWER_SUPPLY;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.DalrinorPowerSupply1204;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
         }
 
         public void PutEPS4466(PowerSupplyWithIsolator4466 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_EPS_WITH_ISOLATOR_4466;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.ExternalPowerSupplyWithIsolator4466;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // The sequence number is narrowed to a ushort. A value of 65536 would be stored as 0.
             ssdlu[LU.Id].LoopUnitUnion._ExternalPowerSupplyWithIsolator4466SSD.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -132,12 +133,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // outputs are written for it.
             if (LU.Inputs[0].Type.Id == 29)
             {
-                ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_EN_MONITOR_5413;
+                ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.IOUnit3361EN5413;
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion._IOUnit3361EN5413SSD.AlarmPoint1 = (ushort)LU.Inputs[0].Trigger.SSDIndex;
                 return;
             }
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_MIO_3361;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.IOUnit3361;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
             // Three cases decide both the index source and the flag. A non-detector alarm point
@@ -146,7 +147,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // with the flag true. Keep AlarmPoint and AlarmPointIsInput in step, because the flag
             // says which table the index points into.
             if (LU.Inputs[0].IsAlarmPointType)
-                if (LU.Inputs[0].Type.Id != (uint)eInputTypes.Detector)
+                if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                 {   // Alarm Group or Consortium 
                     ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPoint = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPointIsInput = true;
@@ -175,19 +176,19 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // including the sequence number.
             if (LU.Inputs[0].Type.Id == 29)
             {
-                ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_EN_MONITOR_5413;
+                ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.IOUnit3361EN5413;
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion._IOUnit3361EN5413SSD.AlarmPoint1 = (ushort)LU.Inputs[0].Trigger.SSDIndex;
                 return;
             }
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_IO_UNIT_4461;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.IOUnit4461;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.SequenceNumber = (ushort)LU.SequenceNumber;
             // Same three-way choice as the 3361 unit: the flag tells whether AlarmPoint holds an
             // input index (true) or a trigger alarm point index (false).
             if (LU.Inputs[0].IsAlarmPointType)
-                if (LU.Inputs[0].Type.Id != (uint)eInputTypes.Detector)
+                if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                 {   // Alarm Group or Consortium 
                     ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPoint = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPointIsInput = true;
@@ -220,24 +221,24 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 case ExitLightType.General:
                 case ExitLightType.Legacy:
-                    ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_EXIT_LIGHT_UNIT;
+                    ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.ExitLight9916;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
                 case ExitLightType.EN_3820:
-                    ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_EXIT_LIGHT_UNIT_3820;
+                    ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.ExitLightMXE9922;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     break;
                 case ExitLightType.EN_3821:
-                    ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_EXIT_LIGHT_UNIT_3821;
+                    ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.ExitLightMXER9923;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
                 case ExitLightType.EN_3840:
-                    ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_EXIT_LIGHT_UNIT_3840_AND_3865;
+                    ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.EmergencyLightMXL9921;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -251,7 +252,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutIOUnit4462(IOUnit4462 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_IO_UNIT_4462;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.TwoInputsUnit4462;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input1 = (ushort)LU.Inputs[0].SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input2 = (ushort)LU.Inputs[1].SSDIndex;
@@ -260,7 +261,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutIOUnit3361ForFanControl(MIO3361ForFanControl LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_IO_UNIT_3361_FOR_FAN_CONTROL;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.IOUnitForFanControl3361;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // A missing fan control leaves FanNumber at whatever the slot already held. A missing
             // phase fault input, by contrast, is written explicitly as 0.
@@ -289,7 +290,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutIOUnit4461ForFanControl(MIO4461ForFanControl LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (byte)eLoopUnitTypes.LU_TYPE_IO_UNIT_4461_FOR_FAN_CONTROL;
+            ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.IOUnitForFanControl4461;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.SequenceNumber = (ushort)LU.SequenceNumber;
             // Like the 3361 fan unit, a missing fan control leaves FanNumber unchanged, and a

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.SSD;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -13,7 +14,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMCP4333(BRARINIA.ZENRELIA.Data.Units.MCP4433 LU, ref BRARINIA.ZENRELIA.SSD.V12.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.ManualCallPointWithIsolator4333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPointWithIsolator4433;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.AlarmPoint = ((ushort)LU.AlarmPoint.SSDIndex);
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -22,14 +23,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutAHD2340(BRARINIA.ZENRELIA.Data.Units.AHD2340_2341 LU, ref BRARINIA.ZENRELIA.SSD.V12.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.AddressableHeatDetector2340;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableHeatDetector2340;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableHeatDetector2340.AlarmPoint = ((ushort)LU.AlarmPoint.SSDIndex);
         }
 
         public void PutION2300(ION2300 LU, ref SSD.V12.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.IonizingSensor2300;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IonizingSensor2300;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IonizingSensor2300.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             // Only the regular algorithm's index is written. Any other algorithm data on the unit
@@ -39,7 +40,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutOPT2304(OPT2304 LU, ref SSD.V12.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.OpticalSensor2304;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OpticalSensor2304;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.AlarmPoint =
                 (ushort)LU.AlarmPoint.SSDIndex;
@@ -48,7 +49,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutAspectLazeer(AspectLazeer LU, ref SSD.V12.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.AspectLazeer;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectLazeer;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AspectLazeer.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AspectLazeer.DetectionType = (ushort)LU.SpecificInformation.DetectionType.DetectionType;
@@ -63,7 +64,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutAspectNitroGrizzle(AspectNitroGrizzle LU, ref SSD.V12.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.AspectNitroGrizzle;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectNitroGrizzle;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             // The unit must return at least two alarm points. The first goes to AlarmPoint1 and
@@ -80,8 +81,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             switch (LU.Type)
             {
-                case LoopUnitType.TypeBbrooksKeyLEDUnit:
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.TypeBbrooksKeyLEDUnit;
+                case LoopUnit.DalrinorKeyLEDUnit1207:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightLED1207;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     // The input's Lathced value is copied into LatchedKey unchanged.
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -120,8 +121,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                     break;
-                case LoopUnitType.TypeCbrooksKeyLEDUnit:
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.TypeCbrooksKeyLEDUnit;
+                case LoopUnit.DalrinorKeyLEDUnit1208:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourInputEightLED1208;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.AutomaticLED = LU.Inputs[0].AutomaticLED;
@@ -145,8 +146,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                     break;
-                case LoopUnitType.TypeAbrooksKeyLEDUnit:
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.TypeAbrooksKeyLEDUnit;
+                case LoopUnit.DalrinorKeyLEDUnit1209:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightLED1209;
                     // The A and D types have no inputs, so their outputs go in the unit's own
                     // record. The A type fills only the first six of the eight indexes.
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
@@ -156,8 +157,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index5 = (ushort)LU.Outputs[4].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index6 = (ushort)LU.Outputs[5].SSDIndex;
                     break;
-                case LoopUnitType.TypeDbrooksKeyLEDUnit:
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.TypeDbrooksKeyLEDUnit;
+                case LoopUnit.DalrinorKeyLEDUnit1210:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorSixLED1210;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.Outputs[2].SSDIndex;
@@ -175,7 +176,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // This unit is written with the 4601 wireless detector type and its Union layout, with
             // only the alarm point filled in.
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Constants.SSD.SSD_PeripheralDeviceType.OpticalWirelessDetector4601;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessManualCallPoint4614;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
@@ -233,7 +234,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         void SetSubLoop(EBLObject EBLOb, ref SSD.V12.Loop ssdloop)
         {
             if (EBLOb.ParentLoop is Loop || EBLOb is Repeater4585)
-                ssdloop.LoopUnits[EBLOb.Id].SubLoop = (ushort)Constants.SSD.SSD_SubLoopNumber.A;
+                ssdloop.LoopUnits[EBLOb.Id].SubLoop = 7;
             else
                 ssdloop.LoopUnits[EBLOb.Id].SubLoop = (ushort)(EBLOb.Parent as Repeater4585).SubLoopNumber;
         }

@@ -9,6 +9,8 @@ using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Formula;
 
 using SsdNS = BRARINIA.ZENRELIA.SSD.V12;
+using Dalrinor = BRARINIA.ZENRELIA.Data.Units.Dalrinor;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -36,75 +38,75 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // new device type needs its own case, or it is silently left out of the file.
             switch (LU.Type)
             {
-                case Types.LoopUnit._ZI1282ID:
+                case Data.Units.LoopUnit.ZoneInterface2821:
                     PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._AHD3308ID:
+                case Data.Units.LoopUnit.HeatSensor3308:
                     PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._AMD4300ID:
+                case Data.Units.LoopUnit.MultiSensor4300:
                     PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._MCPMulticode3333ID:
+                case Data.Units.LoopUnit.ManualCallPoint3333:
                     PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._OPT4302ID:
+                case Data.Units.LoopUnit.OpticalSensor4301:
                     PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._Repeater4585ID:
+                case Data.Units.LoopUnit.Repeater4585:
                     PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._OutputUnit4471ID:
+                case Data.Units.LoopUnit.OutputUnit4471:
                     PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._MIO3361ID:
+                case Data.Units.LoopUnit.IOUnit3361:
                     PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._MIO4461ID:
+                case Data.Units.LoopUnit.IOUnit4461:
                     PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._MIO3361ForFanControlID:
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl:
                     // This uses a direct cast rather than "as", so a unit whose object is not of
                     // the fan-control class throws InvalidCastException here.
                     PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._MIO4461ForFanControlID:
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl:
                     PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._IOUnit4462ID:
+                case Data.Units.LoopUnit.IOUnit4462:
                     PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._SU2_3364ID:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364:
                     PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._SU2_4464ID:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464:
                     PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._EPSPowerSupply3366ID:
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366:
                     PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._PowerSupplyWithIsolator4466ID:
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466:
                     PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._ASI3377ID:
+                case Data.Units.LoopUnit.AddressableSiren3377:
                     PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._ASI4477ID:
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477:
                     PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._VisualAlarmDevice4480ID:
+                case Data.Units.LoopUnit.OutputUnit4480:
                     PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._VisualAlarmDeviceWithSiren4482ID:
+                case Data.Units.LoopUnit.OutputUnit4482:
                     PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._SirenWithIsolator4487ID:
+                case Data.Units.LoopUnit.SirenWithIsolator4487:
                     PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._ASB3378ID:
+                case Data.Units.LoopUnit.AddressableSounderBase3378:
                     PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._ASB4479ID:
+                case Data.Units.LoopUnit.AddressableSounderBase4479:
                     PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits);
                     break;
                 // The cases written as plain numbers are matched by value, the same way as the
@@ -112,81 +114,81 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 case 81:
                     PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._SCI4370ID:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370:
                     PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._SCI4415ID:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415:
                     PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._OPT4401ID:
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401:
                     PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._OPT4401iID:
+                case Data.Units.LoopUnit.OPT4401i:
                     PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._ADB2330ID:
+                case Data.Units.LoopUnit.AddressableDetectorBase2330:
                     PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._AlarmAAFCID:
+                case Data.Units.LoopUnit.IOUnitAAFC:
                     PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._MultiDetectorWithCO4402ID:
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402:
                     PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._AMD4400ID:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400:
                     PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._AMD4400iID:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i:
                     PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._ExitLightID:
+                case Data.Units.LoopUnit.ExitLight:
                     PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._WirelessMCP4614ID:
+                case Data.Units.LoopUnit.WirelessManualCallPoint:
                     PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._DalrinorRelay8ID:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     // The four relay types share one writer, and the type id is passed on so it
                     // can choose the record layout.
-                    PutDalrinorIOUnit(Types.LoopUnit._DalrinorRelay8ID, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                    PutDalrinorIOUnit(Data.Units.LoopUnit.DalrinorIOUnit1200, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._DalrinorRelay4ID:
-                    PutDalrinorIOUnit(Types.LoopUnit._DalrinorRelay4ID, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
+                    PutDalrinorIOUnit(Data.Units.LoopUnit.DalrinorIOUnit1201, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._DalrinorRelay2ID:
-                    PutDalrinorIOUnit(Types.LoopUnit._DalrinorRelay2ID, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
+                    PutDalrinorIOUnit(Data.Units.LoopUnit.DalrinorIOUnit1202, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._DalrinorRelay1ID:
-                    PutDalrinorIOUnit(Types.LoopUnit._DalrinorRelay1ID, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
+                    PutDalrinorIOUnit(Data.Units.LoopUnit.DalrinorIOUnit1203, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._DalrinorKeyLEDTriColor9ID:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
                     // All four key/LED variants are written by the same method. The variant is not
                     // passed on.
                     PutDalrinorKeyLEDUnit(LU as Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._DalrinorKeyLEDTriColor1ID:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
                     PutDalrinorKeyLEDUnit(LU as Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._DalrinorKeyLEDSingleColorRed9ID:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
                     PutDalrinorKeyLEDUnit(LU as Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._DalrinorKeyLEDSingleColorRed1ID:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     PutDalrinorKeyLEDUnit(LU as Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
                 case 109:
                     // The unit is passed uncast, so the writer receives the base LoopUnit.
                     PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._WirelessSmokeDetector4601ID:
+                case Data.Units.LoopUnit.WirelessSmokeDetector:
                     PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._WirelessLAAUID:
+                case Data.Units.LoopUnit.WirelessLAAU4645:
                     PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._AddressableBaseStationForWirelessUnits4610ID:
+                case Data.Units.LoopUnit.WirelessBaseStation:
                     PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
-                case Types.LoopUnit._DalrinorIOUnit8by8ID:
+                case Data.Units.LoopUnit.GenericEightInEightOut:
                     PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits);
                     break;
                 case 70:
@@ -235,11 +237,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             switch (p)
             {
                 #region Dalrinor Relay8
-                case Types.LoopUnit._DalrinorRelay8ID:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     // This layout holds exactly one input and one output. Each list needs at least
                     // one element, or indexing throws ArgumentOutOfRangeException or
                     // IndexOutOfRangeException.
-                    ssdlu[LU.Id].Type = SsdNS.Devices.LoopDevice.DalrinorRelay8;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorOneSupervisedInputOneOutput1200;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[0].SSDIndex;
@@ -252,8 +254,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 #region Dalrinor Relay4
                 // This layout needs at least four inputs and four outputs. Fewer than that throws
                 // during indexing. Inputs go into slots 1 to 4 and outputs into slots 5 to 8.
-                case Types.LoopUnit._DalrinorRelay4ID:
-                    ssdlu[LU.Id].Type = SsdNS.Devices.LoopDevice.DalrinorRelay4;
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourSupervisedOutput1201;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)(LU.Inputs[0]).SSDIndex;
@@ -270,8 +272,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 #region Dalrinor Relay2
                 // This layout is the same as Relay4 and has the same requirement of four inputs
                 // and four outputs.
-                case Types.LoopUnit._DalrinorRelay2ID:
-                    ssdlu[LU.Id].Type = SsdNS.Devices.LoopDevice.DalrinorRelay2;
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourOutput1202;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)(LU.Inputs[0]).SSDIndex;
@@ -288,8 +290,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 #region Dalrinor Relay1
                 // Relay1 needs eight inputs and eight outputs. The inputs fill this record. The
                 // outputs spill into the next record.
-                case Types.LoopUnit._DalrinorRelay1ID:
-                    ssdlu[LU.Id].Type = SsdNS.Devices.LoopDevice.DalrinorRelay1;
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightOutput1203;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
@@ -326,7 +328,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // A generic unit stores up to 16 items. Items 0 to 7 go into record Id and items 8 to
             // 15 go into record Id + 1. Anything past index 15 is ignored.
-            ssdlu[LU.Id].Type = SsdNS.Devices.LoopDevice.Generic;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.GenericEightInputEightOutputLoopUnit;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
             // The slots form a chain. Writing a slot sets its Continue flag to true. When the next
@@ -490,16 +492,16 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 SupervisedInput I = (SupervisedInput)ob;
                 // A keyed input writes the index of its trigger, not its own index, so the trigger
                 // must be set for that input type.
-                if (I.Type.Id == Types.LoopUnit.Generic._KeyedInputTypeID)
+                if (I.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = SsdNS.InputOutput.IOType.KeyedInput;
+                    io.Type = 2;
                     // The SSD index is cast to ushort. A value above 65535 is truncated without
                     // any error.
                     io.Index = (ushort)I.Trigger.SSDIndex;
                 }
                 else
                 {
-                    io.Type = SsdNS.InputOutput.IOType.Input;
+                    io.Type = 1;
                     io.Index = (ushort)I.SSDIndex;
                 }
             }
@@ -508,21 +510,21 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // Plain inputs follow the same keyed rule as supervised inputs: a keyed input
                 // writes its trigger's index.
                 Input I = (Input)ob;
-                if (I.Type.Id == Types.LoopUnit.Generic._KeyedInputTypeID)
+                if (I.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = SsdNS.InputOutput.IOType.KeyedInput;
+                    io.Type = 2;
                     io.Index = (ushort)I.Trigger.SSDIndex;
                 }
                 else
                 {
-                    io.Type = SsdNS.InputOutput.IOType.Input;
+                    io.Type = 1;
                     io.Index = (ushort)I.SSDIndex;
                 }
             }
             else if (ob is Output)
             {
                 // Outputs always write their own SSD index. There is no keyed variant for outputs.
-                io.Type = SsdNS.InputOutput.IOType.Output;
+                io.Type = 0;
                 io.Index = (ushort)ob.SSDIndex;
             }
             #endregion

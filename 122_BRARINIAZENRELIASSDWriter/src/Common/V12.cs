@@ -184,7 +184,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     {
                         if (LoopUnit.MLAR)
                         {
-                            ClosedMLARs.Add(LoopUnit);
+                            ClosedMLARs.Add((IShortCircuitIsolator)LoopUnit);
                         }
                     }
 
@@ -357,7 +357,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ssd.NMASTLoop = (ushort)B.Parent.Id;
             // Generic and fan-control entries are placed by each item's Id, not by list position,
             // so each Id must be a valid index into the panel array.
-            if (B.BoardType == IOMatrixBoard.eBoardType.eBoardTypeGeneric)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric D = (IOMatrixBoardGeneric)B.Device;
                 ssd._ExpansionBoard._ExpansionBoard4582Generic.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -370,7 +370,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             else
             {
-                if (B.BoardType == IOMatrixBoard.eBoardType.eBoardTypeFanControl)
+                if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
                 {
                     IOMatrixBoardFanControl D = (IOMatrixBoardFanControl)B.Device;
                     ssd._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -394,8 +394,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         protected ushort IOMatrixBoardTypeToSSDType(IOMatrixBoard B)
         {
-            if (B.BoardType == IOMatrixBoard.eBoardType.eBoardTypeGeneric) return 4;
-            if (B.BoardType == IOMatrixBoard.eBoardType.eBoardTypeFanControl) return 5;
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic) return 4;
+            if (B.BoardType == IOMatrixBoard.eBoardType.FanControl) return 5;
             return 6;
         }
 

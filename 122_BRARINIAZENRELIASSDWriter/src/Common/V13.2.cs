@@ -14,6 +14,7 @@ using CombinedDecisionAlgorithm = BRARINIA.ZENRELIA.Data.Units.CombinedDecisionA
 using DiffFixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.DiffFixedAlgorithm;
 using FixedAlgorithm = BRARINIA.ZENRELIA.Data.Units.FixedAlgorithm;
 using SmokeAlgorithm = BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -57,13 +58,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 if (id.IsOperator)
                 {
                     if (id.IdentifierString == "&")
-                        ssdexp[ix].Operator = (byte)BRARINIA.ZENRELIA.SSD.V13.Operator.AND;
+                        ssdexp[ix].Operator = 1;
                     else
                         if (id.IdentifierString == "|")
-                        ssdexp[ix].Operator = (byte)BRARINIA.ZENRELIA.SSD.V13.Operator.OR;
+                        ssdexp[ix].Operator = 2;
                     else
                             if (id.IdentifierString == "!")
-                        ssdexp[ix].Operator = (byte)BRARINIA.ZENRELIA.SSD.V13.Operator.NOT;
+                        ssdexp[ix].Operator = 3;
                 }
                 else
                 {
@@ -78,19 +79,19 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                         Identifier oper = theReversePolishIdentifiers[i + 1];
                         if (oper.IdentifierString == "&")
                         {
-                            ssdexp[ix].Operator = (byte)BRARINIA.ZENRELIA.SSD.V13.Operator.AND;
+                            ssdexp[ix].Operator = 1;
                             i++;
                         }
                         else
                            if (oper.IdentifierString == "|")
                         {
-                            ssdexp[ix].Operator = (byte)BRARINIA.ZENRELIA.SSD.V13.Operator.OR;
+                            ssdexp[ix].Operator = 2;
                             i++;
                         }
                         else
                             if (oper.IdentifierString == "!")
                         {
-                            ssdexp[ix].Operator = (byte)BRARINIA.ZENRELIA.SSD.V13.Operator.NOT;
+                            ssdexp[ix].Operator = 3;
                             i++;
                         }
                     }
@@ -150,7 +151,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutSmokeAlgorithm(SmokeAlgorithm theAlgorithm, ref SSD.V13.Algorithm ssdalg)
         {
-            ssdalg.Type = (ushort)AlgorithmType.SmokeAlgorithm;
+            ssdalg.Type = 1;
             ssdalg._Algorithm.Smoke.PreAlarmOffset = (byte)theAlgorithm.OffsetPreWarning;
             ssdalg._Algorithm.Smoke.AlarmOffset = (byte)theAlgorithm.OffsetAlarm;
             ssdalg._Algorithm.Smoke.MuchSmokeAlarmOffset = (byte)theAlgorithm.LevelHeavySmoke;
@@ -160,7 +161,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutFixedAlgorithm(FixedAlgorithm theAlgorithm, ref SSD.V13.Algorithm ssdalg)
         {
-            ssdalg.Type = (ushort)AlgorithmType.FixedAlgorithm;
+            ssdalg.Type = 2;
             ssdalg._Algorithm.Fixed.PreAlarmLevel = (byte)theAlgorithm.LevelPreWarning;
             ssdalg._Algorithm.Fixed.AlarmLevel = (byte)theAlgorithm.LevelAlarm;
             ssdalg._Algorithm.Fixed.HeavyAlarmLevel = (byte)theAlgorithm.LevelHeavyHeat;
@@ -168,7 +169,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutDiffFixedAlgorithm(DiffFixedAlgorithm theAlgorithm, ref SSD.V13.Algorithm ssdalg)
         {
-            ssdalg.Type = (ushort)AlgorithmType.DifferentialFixedTemperatureAlgorithm;
+            ssdalg.Type = 3;
             ssdalg._Algorithm.DiffFixed.PreAlarmLevel = (byte)theAlgorithm.LevelPreWarning;
             ssdalg._Algorithm.DiffFixed.AlarmLevel = (byte)theAlgorithm.LevelAlarm;
             ssdalg._Algorithm.DiffFixed.HeavyAlarmLevel = (byte)theAlgorithm.LevelHeavyHeat;
@@ -178,7 +179,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutCombinedDecisionAlgorithm(CombinedDecisionAlgorithm theAlgorithm, ref SSD.V13.Algorithm ssdalg)
         {
-            ssdalg.Type = (ushort)AlgorithmType.CombinedDecisionAlgorithm;
+            ssdalg.Type = 4;
             ssdalg._Algorithm.Combined.SmokePreAlarmOffset = (byte)theAlgorithm.OffsetPreWarning;
             ssdalg._Algorithm.Combined.SmokeAlarmOffset = (byte)theAlgorithm.OffsetAlarm;
             ssdalg._Algorithm.Combined.HeatPreAlarmLevel = (byte)theAlgorithm.LevelPreWarning;
@@ -187,7 +188,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutClassicAlgorithm(ClassicAlgorithm theAlgorithm, ref SSD.V13.Algorithm ssdalg)
         {
-            ssdalg.Type = (ushort)AlgorithmType.ClassicAlgorithm;
+            ssdalg.Type = 5;
             ssdalg._Algorithm.Classic.PreAlarmOffset = (byte)theAlgorithm.OffsetPreWarning;
             ssdalg._Algorithm.Classic.AlarmOffset = (byte)theAlgorithm.OffsetAlarm;
             ssdalg._Algorithm.Classic.MuchSmokeAlarmOffset = (byte)theAlgorithm.LevelHeavySmoke;
@@ -270,15 +271,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         public void PutTimeChannel(InternalTimeChannel T, ref SSD.V13.TimeChannel ssd)
         {
             ssd.ManualActivationOnly = T.ManualActivationOnly;
-            PutTimeChannelDay(T.MondayIntervals, ref ssd, (int)Days.Monday);
-            PutTimeChannelDay(T.TuesdayIntervals, ref ssd, (int)Days.Tuesday);
-            PutTimeChannelDay(T.WednesdayIntervals, ref ssd, (int)Days.Wednesday);
-            PutTimeChannelDay(T.ThursdayIntervals, ref ssd, (int)Days.Thursday);
-            PutTimeChannelDay(T.FridayIntervals, ref ssd, (int)Days.Friday);
-            PutTimeChannelDay(T.SaturdayIntervals, ref ssd, (int)Days.Saturday);
-            PutTimeChannelDay(T.SundayIntervals, ref ssd, (int)Days.Sunday);
+            PutTimeChannelDay(T.MondayIntervals, ref ssd, 0);
+            PutTimeChannelDay(T.TuesdayIntervals, ref ssd, 1);
+            PutTimeChannelDay(T.WednesdayIntervals, ref ssd, 2);
+            PutTimeChannelDay(T.ThursdayIntervals, ref ssd, 3);
+            PutTimeChannelDay(T.FridayIntervals, ref ssd, 4);
+            PutTimeChannelDay(T.SaturdayIntervals, ref ssd, 5);
+            PutTimeChannelDay(T.SundayIntervals, ref ssd, 6);
             // The eighth day slot (NotADay) holds the intervals from NHIntervals.
-            PutTimeChannelDay(T.NHIntervals, ref ssd, (int)Days.NotADay);
+            PutTimeChannelDay(T.NHIntervals, ref ssd, 7);
         }
 
         public void PutTimeChannels(List<InternalTimeChannel> InternalTimeChannels, ref SSD.V13.TimeChannel[] ssd)
@@ -295,21 +296,21 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // The loop unit Id is both the array index and the address, so each unit writes only
             // its own slot. Writing two units with the same Id would overwrite the first.
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.MCP3333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPoint3333;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPoint3333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
 
         public void PutZI12821(ZI12821 theZI1, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            ssdlu[theZI1.Id].Type = (ushort)LoopUnitType.ZI12821;
+            ssdlu[theZI1.Id].Type = (ushort)eLoopUnitSSDType.ZoneInterface2335;
             ssdlu[theZI1.Id].Address = (ushort)theZI1.Id;
             ssdlu[theZI1.Id].LoopUnitUnion.ZoneInterface2335.AlarmPoint = (ushort)theZI1.AlarmPoint.SSDIndex;
         }
 
         public void PutOPT4301(OPT4301 LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.OPT4301;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OpticalSensor4301;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor4301.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor4301.Algorithm = (ushort)LU.AlgorithmData.RegularAlgorithm.SSDIndex;
@@ -345,7 +346,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // In learning mode the panel value 5 replaces the regular algorithm and the
             // alternative is forced to 0, whatever was selected.
             if (LU.AlgorithmData.LearningMode) { RA = 5; AA = 0; }
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.MD4400;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AnalogMultiDetector4400;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AnalogMultiDetector4400.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AnalogMultiDetector4400.Algorithm = (uint)RA;
@@ -385,7 +386,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 case 33: AA = 4; break;
             }
             if (LU.AlgorithmData.LearningMode) { RA = 5; AA = 0; }
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.MD4400i;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AnalogMultiDetector4400i;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.Algorithm = (uint)RA;
@@ -397,7 +398,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         private void PutHeat4400i(AMD4400i LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.HD4400i;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AnalogHeatDetector4400i;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AnalogHeatDetector4400i.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AnalogHeatDetector4400i.Algorithm = (ushort)LU.AlgorithmData.RegularAlgorithm.SSDIndex;
@@ -409,7 +410,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutCODetector(MultiDetectorWithCO4402 LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.MDWCO4402;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.MultiDetectorWithCO4402;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.CODetector.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.CODetector.SmokeOnlyRequireCO = LU.SmokeOnlyRequireCO;
@@ -434,7 +435,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 case 28: AA = 2; break;
             }
             if (LU.AlgorithmData.LearningMode) { RA = 5; AA = 0; }
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.OPT4401;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AnalogPhotoelectricSmokeDetector4401;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.Algorithm = (uint)RA;
@@ -461,7 +462,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 case 39: AA = 2; break;
             }
             if (LU.AlgorithmData.LearningMode) { RA = 5; AA = 0; }
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.OPT4401i;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OPT4401i;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._OPT4401i.SequenceNumber = (ushort)LU.SequenceNumber;
             ssdlu[LU.Id].LoopUnitUnion._OPT4401i.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -472,7 +473,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutADB2330(ADB2330 LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.ADB2330;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableDetectorBase2330;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableDetectorBase2330.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableDetectorBase2330.ExternalLine = LU.UseExternalLine;

@@ -36,14 +36,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
             // The heat alarm point is written only for the full multisensor function; in every
             // other mode the field keeps whatever the slot held before.
-            if (LU.Functionality == (byte)eMultisensorFunctionality.eMs)
+            if (LU.Functionality == 0)
             {
                 ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.HeatAlarmPoint = (uint)LU.HeatAlarmPoint.SSDIndex;
             }
 
             // Heat algorithms are written for both the multisensor and the heat-only function,
             // while the smoke fields above are written for every function, heat-only included.
-            if (LU.Functionality == (byte)eMultisensorFunctionality.eMs || LU.Functionality == (byte)eMultisensorFunctionality.eHeat)
+            if (LU.Functionality == 0 || LU.Functionality == 1)
             {
                 ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.HeatAlgorithm =
                     (uint)LU.HeatAlgorithmData.RegularAlgorithm.SSDIndex;
@@ -160,7 +160,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMIO3361(MIO3361 LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            if (LU.Inputs[0].Type.Id == (byte)eInputTypes.INPUT)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
                 ssdlu[LU.Id].Type = 55; //'E-N-5413' Input/Output-Unit or 'VdS-Brandmelder-(EN 54-17 EN 54-18)-5413
                 //Zonalnummer is im Agent noch nicht initialisiert
@@ -180,7 +180,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 {
                     // Wenn IsAlarmPointState, dann wurde die Alarmierende Meldestelle ausgewählt;
                     // sonst, wurden die Trigger-Alarmmeldestellen alle ausgewählt.
-                    if (LU.Inputs[0].Type.Id != (byte)eInputTypes.ALARM_POINT)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         // Wenn IsAlarmPointState und Input Typ!=Alarm Point, dann wurde die Alarmierende Meldestelle
                         // explizit über die optionale Parameterleiste selektiert.
@@ -217,7 +217,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMIO4461(MIO4461 LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            if (LU.Inputs[0].Type.Id == (byte)eInputTypes.INPUT)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
                 ssdlu[LU.Id].Type = 55; //'E-N-5413' Input/Output-Unit or 'VdS-Brandmelder-(EN 54-17 EN 54-18)-5413
                 //Zonalnummer is im Agent noch nicht initialisiert
@@ -238,7 +238,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 {
                     // Wenn IsAlarmPointState, dann wurde die Alarmierende Meldestelle ausgewählt;
                     // sonst, wurden die Trigger-Alarmmeldestellen alle ausgewählt.
-                    if (LU.Inputs[0].Type.Id != (byte)eInputTypes.ALARM_POINT)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         // Wenn IsAlarmPointState und Input Typ!=Alarm Point, dann wurde die Alarmierende Meldestelle
                         // explizit über die optionale Parameterleiste selektiert.

@@ -93,9 +93,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     // later write it out; skipping renumbering leaves whatever index they had
                     // before.
                     if (IC.SelectedInput != null)
-                        ((EBLObject)IC.SelectedInput).InterlockingIndex = (int)i;
+                        IC.SelectedInput.InterlockingIndex = (int)i;
                     if (IC.SelectedOutput != null)
-                        ((EBLObject)IC.SelectedOutput).InterlockingIndex = (int)i;
+                        IC.SelectedOutput.InterlockingIndex = (int)i;
                     ++i;
                 }
             }

@@ -83,15 +83,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 {
                     if (Id.IdentifierString == "&")
                     {
-                        ssdexp[ix].Operator = (uint)EOperator.opAND;
+                        ssdexp[ix].Operator = 1;
                     }
                     else if (Id.IdentifierString == "|")
                     {
-                        ssdexp[ix].Operator = (uint)EOperator.opOR;
+                        ssdexp[ix].Operator = 2;
                     }
                     else if (Id.IdentifierString == "!")
                     {
-                        ssdexp[ix].Operator = (uint)EOperator.opNOT;
+                        ssdexp[ix].Operator = 3;
                     }
                 }
                 else
@@ -103,17 +103,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                         Identifier NextToken = (Identifier)curr[i + 1];
                         if (NextToken.IdentifierString == "&")
                         {
-                            ssdexp[ix].Operator = (uint)EOperator.opAND;
+                            ssdexp[ix].Operator = 1;
                             i++;
                         }
                         else if (NextToken.IdentifierString == "|")
                         {
-                            ssdexp[ix].Operator = (uint)EOperator.opOR;
+                            ssdexp[ix].Operator = 2;
                             i++;
                         }
                         else if (NextToken.IdentifierString == "!")
                         {
-                            ssdexp[ix].Operator = (uint)EOperator.opNOT;
+                            ssdexp[ix].Operator = 3;
                             i++;
                         }
                     }
@@ -180,7 +180,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutSmokeAlgorithm(SmokeAlgorithm theAlgorithm, ref SSDAlgorithm ssdalg)
         {
-            ssdalg.Type = (ushort)SSDAlgorithm.AlgorithmType.SmokeAlgorithm;
+            ssdalg.Type = 1;
             ssdalg._Algorithm.Smoke.PreAlarmOffset = (byte)theAlgorithm.OffsetPreWarning;
             ssdalg._Algorithm.Smoke.AlarmOffset = (byte)theAlgorithm.OffsetAlarm;
             ssdalg._Algorithm.Smoke.MuchSmokeAlarmOffset = (byte)theAlgorithm.LevelHeavySmoke;
@@ -190,7 +190,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutFixedAlgorithm(FixedAlgorithm theAlgorithm, ref SSDAlgorithm ssdalg)
         {
-            ssdalg.Type = (ushort)SSDAlgorithm.AlgorithmType.FixedAlgorithm;
+            ssdalg.Type = 2;
             ssdalg._Algorithm.Fixed.PreAlarmLevel = (byte)theAlgorithm.LevelPreWarning;
             ssdalg._Algorithm.Fixed.AlarmLevel = (byte)theAlgorithm.LevelAlarm;
             ssdalg._Algorithm.Fixed.HeavyAlarmLevel = (byte)theAlgorithm.LevelHeavyHeat;
@@ -198,7 +198,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutDiffFixedAlgorithm(DiffFixedAlgorithm theAlgorithm, ref SSDAlgorithm ssdalg)
         {
-            ssdalg.Type = (ushort)SSDAlgorithm.AlgorithmType.DiffFixedAlgorithm;
+            ssdalg.Type = 3;
             ssdalg._Algorithm.DiffFixed.PreAlarmLevel = (byte)theAlgorithm.LevelPreWarning;
             ssdalg._Algorithm.DiffFixed.AlarmLevel = (byte)theAlgorithm.LevelAlarm;
             ssdalg._Algorithm.DiffFixed.HeavyAlarmLevel = (byte)theAlgorithm.LevelHeavyHeat;
@@ -208,7 +208,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutCombinedDecisionAlgorithm(CombinedDecisionAlgorithm theAlgorithm, ref SSDAlgorithm ssdalg)
         {
-            ssdalg.Type = (ushort)SSDAlgorithm.AlgorithmType.CombinedDecision;
+            ssdalg.Type = 4;
             ssdalg._Algorithm.Combined.SmokePreAlarmOffset = (byte)theAlgorithm.OffsetPreWarning;
             ssdalg._Algorithm.Combined.SmokeAlarmOffset = (byte)theAlgorithm.OffsetAlarm;
             ssdalg._Algorithm.Combined.HeatPreAlarmLevel = (byte)theAlgorithm.LevelPreWarning;
@@ -217,7 +217,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutClassicAlgorithm(ClassicAlgorithm theAlgorithm, ref SSDAlgorithm ssdalg)
         {
-            ssdalg.Type = (ushort)SSDAlgorithm.AlgorithmType.ClassicAlgorithm;
+            ssdalg.Type = 5;
             ssdalg._Algorithm.Classic.PreAlarmOffset = (byte)theAlgorithm.OffsetPreWarning;
             ssdalg._Algorithm.Classic.AlarmOffset = (byte)theAlgorithm.OffsetAlarm;
             ssdalg._Algorithm.Classic.MuchSmokeAlarmOffset =
@@ -266,7 +266,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
                 // Only non-reserved algorithms consume a slot; a reserved one leaves i unchanged,
                 // so the next algorithm overwrites the same record.
-                if (a.AlgorithmType != (uint)EAlgorithmType.Reserved)
+                if (a.AlgorithmType != 4)
                 {
                     PutString(theStringConverter, a.Abbreviation, ref algs[i].Abbreviation, 6, true);
                     i++;
@@ -294,15 +294,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             ssd.ManualActivationOnly = T.ManualActivationOnly;
 
-            PutTimeChannelDay(T.MondayIntervals, ref ssd, (int)EDayOfWeek.Monday);
-            PutTimeChannelDay(T.TuesdayIntervals, ref ssd, (int)EDayOfWeek.Tuesday);
-            PutTimeChannelDay(T.WednesdayIntervals, ref ssd, (int)EDayOfWeek.Wednesday);
-            PutTimeChannelDay(T.ThursdayIntervals, ref ssd, (int)EDayOfWeek.Thursday);
-            PutTimeChannelDay(T.FridayIntervals, ref ssd, (int)EDayOfWeek.Friday);
-            PutTimeChannelDay(T.SaturdayIntervals, ref ssd, (int)EDayOfWeek.Saturday);
-            PutTimeChannelDay(T.SundayIntervals, ref ssd, (int)EDayOfWeek.Sunday);
+            PutTimeChannelDay(T.MondayIntervals, ref ssd, 0);
+            PutTimeChannelDay(T.TuesdayIntervals, ref ssd, 1);
+            PutTimeChannelDay(T.WednesdayIntervals, ref ssd, 2);
+            PutTimeChannelDay(T.ThursdayIntervals, ref ssd, 3);
+            PutTimeChannelDay(T.FridayIntervals, ref ssd, 4);
+            PutTimeChannelDay(T.SaturdayIntervals, ref ssd, 5);
+            PutTimeChannelDay(T.SundayIntervals, ref ssd, 6);
             // The holiday schedule is written as an extra day after the seven weekdays.
-            PutTimeChannelDay(T.NHIntervals, ref ssd, (int)EDayOfWeek.Holiday);
+            PutTimeChannelDay(T.NHIntervals, ref ssd, 7);
         }
 
         public void PutTimeChannels(List<InternalTimeChannel> InternalTimeChannels, ref TimeChannel[] ssd)

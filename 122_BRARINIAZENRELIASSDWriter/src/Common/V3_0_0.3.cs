@@ -5,8 +5,6 @@ using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using System;
-using Font = BRARINIA.ZENRELIA.Data.CompiledData.Texts.IndicationText.Font;
-using Language = BRARINIA.ZENRELIA.Types.Language;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_0_0.LoopUnit;
 using BRARINIA.ZENRELIA.SSD.V3_0_0;
 using BRARINIA.ZENRELIA.Types;

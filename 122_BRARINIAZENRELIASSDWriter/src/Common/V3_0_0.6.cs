@@ -6,6 +6,7 @@ using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V3_0_0;
 using SSDLoop = BRARINIA.ZENRELIA.SSD.V3_0_0.Loop;
 using SSDLoopUnit = BRARINIA.ZENRELIA.SSD.V3_0_0.LoopUnit;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
  
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -19,7 +20,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		/// Some units also write entry Id + 1, so that slot must exist and must not hold another
 		/// unit.
 		/// </summary>
-		protected void PutLoopUnit(Data.LoopUnit LU, ref SSDLoop ssdloop)
+		protected void PutLoopUnit(Data.Units.LoopUnit LU, ref SSDLoop ssdloop)
 		{
 			//Tell the subloops what they are.
 			SetSubLoop(LU, ref ssdloop);
@@ -36,85 +37,85 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 					// The "as" casts give null when LU is not of the expected class, and every
 					// writer below reads LU.Id straight away. The runtime class must match the
 					// Type number.
-					PutDalrinorIOUnit(LU.Type, LU as Data.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+					PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
 					break;
 				case 103: //Dalrinor 1104 (New 12)
-					PutDalrinorIOUnit(LU.Type, LU as Data.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+					PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
 					break;
 				case 102: //Dalrinor 1106 (New 13)
-					PutDalrinorIOUnit(LU.Type, LU as Data.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+					PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
 					break;
 				case 101: //Dalrinor 1108 (New 14)
-					PutDalrinorIOUnit(LU.Type, LU as Data.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+					PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
 					break;
 				case 105: //Dalrinor 1140 (New 31)
-					PutDalrinorKeyLEDUnit(LU as Data.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+					PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
 					break;
 				case 106: //Dalrinor 1150 (New 32)
-					PutDalrinorKeyLEDUnit(LU as Data.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+					PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
 					break;
 				case 107: //Dalrinor 1160 (New 33)
-					PutDalrinorKeyLEDUnit(LU as Data.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+					PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
 					break;
 				case 108: //Dalrinor 1170 (New 34)
-					PutDalrinorKeyLEDUnit(LU as Data.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+					PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
 					break;
 				case 92: //Generic Eight In Eight Out
-					PutGeneric(LU as Data.GenericEightInEightOut, ref ssdloop.LoopUnits);
+					PutGeneric(LU as Data.Units.GenericEightInEightOut, ref ssdloop.LoopUnits);
 					break;
 				case 88: //Repeater 4585
-					PutRepeater4585(LU as Data.Repeater4585, ref ssdloop.LoopUnits);
+					PutRepeater4585(LU as Data.Units.Repeater4585, ref ssdloop.LoopUnits);
 					break;
 				case 87: //Output Unit 4471
-					PutOutputUnit4471(LU as Data.SU1WithSCI4471, ref ssdloop.LoopUnits);
+					PutOutputUnit4471(LU as Data.Units.SU1WithSCI4471, ref ssdloop.LoopUnits);
 					break;
 				case 115: //IO Unit 4460
-					PutIOUnit4460(LU as Data.IO4460, ref ssdloop.LoopUnits);
+					PutIOUnit4460(LU as Data.Units.IO4460, ref ssdloop.LoopUnits);
 					break;
 				case 86: //Exit Light
-					PutExitLight(LU as Data.ExitLight, ref ssdloop.LoopUnits);
+					PutExitLight(LU as Data.Units.ExitLight, ref ssdloop.LoopUnits);
 					break;
 				case 2: //OPT4301
-					PutOPT4301(LU as Data.OPT4301, ref ssdloop.LoopUnits);
+					PutOPT4301(LU as Data.Units.OPT4301, ref ssdloop.LoopUnits);
 					break;
 				case 85: //MultiDector 4402
-					PutCODetector(LU as Data.MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
+					PutCODetector(LU as Data.Units.MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
 					break;
 				case 78: //AMD4400
-					PutAMD4400(LU as Data.AMD4400, ref ssdloop.LoopUnits);
+					PutAMD4400(LU as Data.Units.AMD4400, ref ssdloop.LoopUnits);
 					break;
 				case 96: //AMD4400i
-					PutAMD4400i(LU as Data.AMD4400i, ref ssdloop.LoopUnits);
+					PutAMD4400i(LU as Data.Units.AMD4400i, ref ssdloop.LoopUnits);
 					break;
 				case 79: //OPT4401
-					PutOPT4401(LU as Data.OPT4401, ref ssdloop.LoopUnits);
+					PutOPT4401(LU as Data.Units.OPT4401, ref ssdloop.LoopUnits);
 					break;
 				case 112: //OPT4401i
-					PutOPT4401i(LU as Data.OPT4401i, ref ssdloop.LoopUnits);
+					PutOPT4401i(LU as Data.Units.OPT4401i, ref ssdloop.LoopUnits);
 					break;
 				case 80: //ADB2330
-					PutADB2330(LU as Data.ADB2330, ref ssdloop.LoopUnits);
+					PutADB2330(LU as Data.Units.ADB2330, ref ssdloop.LoopUnits);
 					break;
 				case 3: //AHD3308
-					PutAHD3308(LU as Data.AHD3308, ref ssdloop.LoopUnits);
+					PutAHD3308(LU as Data.Units.AHD3308, ref ssdloop.LoopUnits);
 					break;
 				case 4: //AMD4300
-					PutAMD4300(LU as Data.AMD4300, ref ssdloop.LoopUnits);
+					PutAMD4300(LU as Data.Units.AMD4300, ref ssdloop.LoopUnits);
 					break;
 				case 5: //MCP3333
-					PutMCP3333(LU as Data.MCP3333, ref ssdloop.LoopUnits);
+					PutMCP3333(LU as Data.Units.MCP3333, ref ssdloop.LoopUnits);
 					break;
 				case 1: //ZI12821
-					PutZI12821(LU as Data.ZI12821, ref ssdloop.LoopUnits);
+					PutZI12821(LU as Data.Units.ZI12821, ref ssdloop.LoopUnits);
 					break;
 				case 6: //MIO3361
-					PutMIO3361(LU as Data.MIO3361, ref ssdloop.LoopUnits);
+					PutMIO3361(LU as Data.Units.MIO3361, ref ssdloop.LoopUnits);
 					break;
 				case 97: //MIO 4461
-					PutMIO4461(LU as Data.MIO4461, ref ssdloop.LoopUnits);
+					PutMIO4461(LU as Data.Units.MIO4461, ref ssdloop.LoopUnits);
 					break;
 				case 100: //IO 4462
-					PutIOUnit4462(LU as Data.IOUnit4462, ref ssdloop.LoopUnits);
+					PutIOUnit4462(LU as Data.Units.IOUnit4462, ref ssdloop.LoopUnits);
 					break;
 				case 27: //MIO3361ForFanControl
 					// A direct cast here, unlike the "as" casts elsewhere, so a class mismatch
@@ -125,94 +126,94 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 					PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
 					break;
 				case 8: //SU2
-					PutSU2_3364(LU as Data.SU23364, ref ssdloop.LoopUnits);
+					PutSU2_3364(LU as Data.Units.SU23364, ref ssdloop.LoopUnits);
 					break;
 				case 94: //SU2_4464
-					PutSU2_4464(LU as Data.SU24464, ref ssdloop.LoopUnits);
+					PutSU2_4464(LU as Data.Units.SU24464, ref ssdloop.LoopUnits);
 					break;
 				case 9: //EPS3366
-					PutEPS3366(LU as Data.EPS3366, ref ssdloop.LoopUnits);
+					PutEPS3366(LU as Data.Units.EPS3366, ref ssdloop.LoopUnits);
 					break;
 				case 95: //Power supply 4466
-					PutEPS4466(LU as Data.PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
+					PutEPS4466(LU as Data.Units.PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
 					break;
 				case 10: //ASI3377
-					PutASI3377(LU as Data.ASI3377, ref ssdloop.LoopUnits);
+					PutASI3377(LU as Data.Units.ASI3377, ref ssdloop.LoopUnits);
 					break;
 				case 77: //ASI4477
-					PutASI4477(LU as Data.ASI4477, ref ssdloop.LoopUnits);
+					PutASI4477(LU as Data.Units.ASI4477, ref ssdloop.LoopUnits);
 					break;
 				case 89: //VisualAlarmDevice4480
-					PutVisualAlarmDevice4480(LU as Data.VisualAlarmDevice4480, ref ssdloop.LoopUnits);
+					PutVisualAlarmDevice4480(LU as Data.Units.VisualAlarmDevice4480, ref ssdloop.LoopUnits);
 					break;
 				case 90: //Visual alarm with siren 4482
-					PutVisualAlarmDeviceWithSiren4482(LU as Data.VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
+					PutVisualAlarmDeviceWithSiren4482(LU as Data.Units.VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
 					break;
 				case 93: //Siren with isolator 4487
-					PutSirenWithIsolator4487(LU as Data.SirenWithIsolator4487, ref ssdloop.LoopUnits);
+					PutSirenWithIsolator4487(LU as Data.Units.SirenWithIsolator4487, ref ssdloop.LoopUnits);
 					break;
 				case 99: //ASB4479
-					PutASB4479(LU as Data.ASB4479, ref ssdloop.LoopUnits);
+					PutASB4479(LU as Data.Units.ASB4479, ref ssdloop.LoopUnits);
 					break;
 				case 11: //ASB 3378
-					PutASB3378(LU as Data.ASB3378, ref ssdloop.LoopUnits);
+					PutASB3378(LU as Data.Units.ASB3378, ref ssdloop.LoopUnits);
 					break;
 				case 81: //ASB 3379
-					PutASB3379(LU as Data.ASB3379, ref ssdloop.LoopUnits);
+					PutASB3379(LU as Data.Units.ASB3379, ref ssdloop.LoopUnits);
 					break;
 				case 12: //SCI4370
-					PutSCI4370(LU as Data.SCI4370, ref ssdloop.LoopUnits);
+					PutSCI4370(LU as Data.Units.SCI4370, ref ssdloop.LoopUnits);
 					break;
 				case 91: //SCI4415
-					PutSCI4415(LU as Data.SCI4415, ref ssdloop.LoopUnits);
+					PutSCI4415(LU as Data.Units.SCI4415, ref ssdloop.LoopUnits);
 					break;
 				case 28: //AlarmAcknowledgeFacilityControl
-					PutIOUnitAAFC(LU as Data.AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
+					PutIOUnitAAFC(LU as Data.Units.AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
 					break;
 				case 113: //WirelessLAAU
-					PutWirelessLAAU(LU as Data.WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
+					PutWirelessLAAU(LU as Data.Units.WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
 					break;
 				case 30: //AddressableBaseStationForWirelessUnits4610
-					PutWirelessBaseStation(LU as Data.AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
+					PutWirelessBaseStation(LU as Data.Units.AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
 					break;
 				case 31: //WirelessPhotoelectricSmokeDetector4601
-					PutWirelessSmokeDetector(LU as Data.WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
+					PutWirelessSmokeDetector(LU as Data.Units.WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
 					break;
 				case 70: //Addressable Beacon
-					PutAddressableBeacon4380(LU as Data.AddressableBeacon4380, ref ssdloop.LoopUnits);
+					PutAddressableBeacon4380(LU as Data.Units.AddressableBeacon4380, ref ssdloop.LoopUnits);
 					break;
 				case 114: //Visual alarm device(Horn/Strobe) 4381
-					PutVisualAlarmDevice4381(LU as Data.VisualAlarmDevice4381, ref ssdloop.LoopUnits);
+					PutVisualAlarmDevice4381(LU as Data.Units.VisualAlarmDevice4381, ref ssdloop.LoopUnits);
 					break;
 				case 82: //Enhanced Light Indicator
-					PutEnhancedLightIndicator4383(LU as Data.EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
+					PutEnhancedLightIndicator4383(LU as Data.Units.EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
 					break;
 				case 98: //LI4418
-					PutLI4418(LU as Data.LI4418, ref ssdloop.LoopUnits);
+					PutLI4418(LU as Data.Units.LI4418, ref ssdloop.LoopUnits);
 					break;
 				case 73: //MCP2333
-					PutMCP2333(LU as Data.MCP2333, ref ssdloop.LoopUnits);
+					PutMCP2333(LU as Data.Units.MCP2333, ref ssdloop.LoopUnits);
 					break;
 				case 72: //MCP4433
-					PutMCP4333(LU as Data.MCP4433, ref ssdloop.LoopUnits);
+					PutMCP4333(LU as Data.Units.MCP4433, ref ssdloop.LoopUnits);
 					break;
 				case 74: //Horn and Strobe 2340/2341
-					PutAHD2340(LU as Data.AHD2340_2341, ref ssdloop.LoopUnits);
+					PutAHD2340(LU as Data.Units.AHD2340_2341, ref ssdloop.LoopUnits);
 					break;
 				case 75: //ION2300
-					PutION2300(LU as Data.ION2300, ref ssdloop.LoopUnits);
+					PutION2300(LU as Data.Units.ION2300, ref ssdloop.LoopUnits);
 					break;
 				case 76: //OPT2304
-					PutOPT2304(LU as Data.OPT2304, ref ssdloop.LoopUnits);
+					PutOPT2304(LU as Data.Units.OPT2304, ref ssdloop.LoopUnits);
 					break;
 				case 83: //AspectLazeer
-					PutAspectLazeer(LU as Data.AspectLazeer, ref ssdloop.LoopUnits);
+					PutAspectLazeer(LU as Data.Units.AspectLazeer, ref ssdloop.LoopUnits);
 					break;
 				case 84: //AspectNitroGrizzle 
-					PutAspectNitroGrizzle(LU as Data.AspectNitroGrizzle, ref ssdloop.LoopUnits);
+					PutAspectNitroGrizzle(LU as Data.Units.AspectNitroGrizzle, ref ssdloop.LoopUnits);
 					break;
 				case 111: //Wireless Manual Call Point 4614
-					PutWirelessManualCallPoint(LU as Data.WirelessMCP4614, ref ssdloop.LoopUnits);
+					PutWirelessManualCallPoint(LU as Data.Units.WirelessMCP4614, ref ssdloop.LoopUnits);
 					break;
 				default:
 					break;
@@ -224,14 +225,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		/// nothing is written. The Inputs and Outputs lists must hold at least as many items as
 		/// each case reads, otherwise indexing throws.
 		/// </summary>
-		private void PutDalrinorIOUnit(uint p, Data.Dalrinor.IOUnitBase LU, ref SSDLoopUnit[] ssdlu)
+		private void PutDalrinorIOUnit(uint p, Data.Units.Dalrinor.IOUnitBase LU, ref SSDLoopUnit[] ssdlu)
 		{
 			switch (p)
 			{
 				// This model uses the EightIndex layout with one input, one output and the
 				// sequence number. The other models use the DalrinorIOUnit layout.
 				case 104: //Dalrinor 1102
-					ssdlu[(int)LU.Id].Type = (ushort)SystemNumber.LoopUnitsType.Dalrinor1102;
+					ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorOneSupervisedInputOneOutput1200;
 					ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 					ssdlu[(int)LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Inputs[0].SSDIndex;
 					ssdlu[(int)LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[0].SSDIndex;
@@ -239,7 +240,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
 					break;
 				case 103: //Dalrinor 1104
-					ssdlu[(int)LU.Id].Type = (ushort)SystemNumber.LoopUnitsType.Dalrinor1104;
+					ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourSupervisedOutput1201;
 					ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 					ssdlu[(int)LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
 					ssdlu[(int)LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
@@ -252,7 +253,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 					ssdlu[(int)LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
 					break;
 				case 102: //Dalrinor 1106
-					ssdlu[(int)LU.Id].Type = (ushort)SystemNumber.LoopUnitsType.Dalrinor1106;
+					ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourOutput1202;
 					ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 					ssdlu[(int)LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
 					ssdlu[(int)LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
@@ -267,7 +268,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 				// Eight inputs fill entry Id and eight outputs fill entry Id + 1. The second entry
 				// gets no Type or Address here, only its eight indexes.
 				case 101: //Dalrinor 1108
-					ssdlu[(int)LU.Id].Type = (ushort)SystemNumber.LoopUnitsType.Dalrinor1108;
+					ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightOutput1203;
 					ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 					ssdlu[(int)LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
 					ssdlu[(int)LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
@@ -299,9 +300,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		/// Packs up to 16 items into two consecutive entries. Items 0..7 go to entry Id and items
 		/// 8..15 go to entry Id + 1. Items beyond 16 are ignored.
 		/// </summary>
-		private void PutGeneric(Data.GenericEightInEightOut LU, ref SSDLoopUnit[] ssdlu)
+		private void PutGeneric(Data.Units.GenericEightInEightOut LU, ref SSDLoopUnit[] ssdlu)
 		{
-			ssdlu[(int)LU.Id].Type = (ushort)SystemNumber.LoopUnitsType.Generic8in8out;
+			ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.GenericEightInputEightOutputLoopUnit;
 			ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
 			ssdlu[(int)LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
@@ -467,42 +468,42 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		private void PutInputOutput(EBLObject ob, ref InputOutput io)
 		{
 			io.Continue = true;
-			// Checked before Data.Input, so this branch handles the object if it is also a
-			// Data.Input.
+			// Checked before Data.Units.Input, so this branch handles the object if it is also a
+			// Data.Units.Input.
 			if (ob is SupervisedInput)
 			{
 				SupervisedInput I = (SupervisedInput)ob;
 				// This input type is written as Diagnosed and points at its Trigger's SSD index
 				// rather than its own. Trigger must be non-null.
-				if (I.Type.Id == (uint)SystemNumber.InputType.EightyPercentPhotoelectric)
+				if (I.Type.Id == Input.TypeZoneLineInput)
 				{
-					io.Type = (ushort)BRARINIA.ZENRELIA.SSD.SSDInputType.Diagnosed;
+					io.Type = 2;
 					io.Index = (ushort)I.Trigger.SSDIndex;
 					return;
 				}
-				io.Type = (ushort)BRARINIA.ZENRELIA.SSD.SSDInputType.Digital;
+				io.Type = 1;
 				// The ushort cast keeps only the low 16 bits, so SSD indexes must stay below 65536
 				// to be stored unchanged. The same applies to every index cast in this file.
 				io.Index = (ushort)I.SSDIndex;
 				return;
 			}
-			else if (ob is Data.Input)
+			else if (ob is Data.Units.Input)
 			{
-				Data.Input I = (Data.Input)ob;
-				if (I.Type.Id == (uint)SystemNumber.InputType.EightyPercentPhotoelectric)
+				Data.Units.Input I = (Data.Units.Input)ob;
+				if (I.Type.Id == Input.TypeZoneLineInput)
 				{
-					io.Type = (ushort)BRARINIA.ZENRELIA.SSD.SSDInputType.Diagnosed;
+					io.Type = 2;
 					io.Index = (ushort)I.Trigger.SSDIndex;
 					return;
 				}
-				io.Type = (ushort)BRARINIA.ZENRELIA.SSD.SSDInputType.Digital;
+				io.Type = 1;
 				io.Index = (ushort)I.SSDIndex;
 				return;
 			}
-			else if (ob is Data.Output)
+			else if (ob is Data.Units.Output)
 			{
-				Data.Output O = (Data.Output)ob;
-				io.Type = (ushort)BRARINIA.ZENRELIA.SSD.SSDOutputType.Digital;
+				Data.Units.Output O = (Data.Units.Output)ob;
+				io.Type = 0;
 				io.Index = (ushort)O.SSDIndex;
 			}
 		}

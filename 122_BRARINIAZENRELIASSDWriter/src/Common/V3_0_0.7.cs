@@ -349,8 +349,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 						switch(SubPanel.Type)
 						{
 							case eSubPanel.FanControl: ssd[DU.Id].Panel[SubPanelNumber].Number = SubPanel.SubPanelFanControl.SystemGlobalFanControlId;break;
-							case eSubPanel.FireAlarmSituationSubPanel : ssd[DU.Id].Panel[SubPanelNumber].Number = (ushort) SubPanel.SubPanelInput.SSDIndex; break;
-							case eSubPanel.SystemFaultOrDisableSubPanel : ssd[DU.Id].Panel[SubPanelNumber].Number = (ushort) SubPanel.SubPanelInput.SSDIndex; break;
+							case eSubPanel.Input : ssd[DU.Id].Panel[SubPanelNumber].Number = (ushort) SubPanel.SubPanelInput.SSDIndex; break;
+							case eSubPanel.VoiceEvacuation : ssd[DU.Id].Panel[SubPanelNumber].Number = (ushort) SubPanel.SubPanelInput.SSDIndex; break;
 						}
 						SubPanelNumber++;
 					}

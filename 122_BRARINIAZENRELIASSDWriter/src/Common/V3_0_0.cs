@@ -8,7 +8,6 @@ using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using Constants = BRARINIA.ZENRELIA.Formula.Constants;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Common;
 
@@ -179,7 +178,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     {
                         if (theLoopUnit.MLAR)
                         {
-                            MLARS.Add(theLoopUnit);
+                            MLARS.Add((IShortCircuitIsolator)theLoopUnit);
                         }
                     }
 
@@ -376,7 +375,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssd._ExpansionBoard._ExpansionBoard4582Generic.Inputs[theDevice.Inputs[i].Id] = (ushort)(theDevice.Inputs[i].SSDIndex);
                 }
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.Fan_Control)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
             {
                 IOMatrixBoardFanControl theDevice = (IOMatrixBoardFanControl)B.Device;
                 ssd._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -401,7 +400,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         protected ushort IOMatrixBoardTypeToSSDType(IOMatrixBoard B)
         {
             if (B.BoardType == IOMatrixBoard.eBoardType.Generic) return (ushort) 4;
-            if (B.BoardType == IOMatrixBoard.eBoardType.Fan_Control) return (ushort) 5;
+            if (B.BoardType == IOMatrixBoard.eBoardType.FanControl) return (ushort) 5;
             return (ushort) 6;
         }
 

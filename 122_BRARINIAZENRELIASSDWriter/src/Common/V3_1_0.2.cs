@@ -9,6 +9,7 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Compiling;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common {
     public partial class V3_1_0 : ISSDWriter {
@@ -29,13 +30,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
                 } else
                     ssdinp.Parameter1 = 0;
             } else
-            if (theInput.Type.Id == (uint)Input_type_ID.External_lock) {
+            if (theInput.Type.Id == Input.TypeInterlockingInput) {
                 ssdinp.Parameter1 = (ushort)theInput.InterlockingIndex;
             } else
-            if (theInput.Type.Id == (uint)Input_type_ID.Trigger) {
+            if (theInput.Type.Id == Input.TypeExternalTimeChannelInput) {
                 ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
             } else
-            if (theInput.Type.Id == (uint)Input_type_ID.External_output) {
+            if (theInput.Type.Id == Input.TypeActivateOutputInput) {
                 TriggerActivateOutput tao = theInput.Trigger as TriggerActivateOutput;
                 // Both casts use 'as'. A trigger that is not a TriggerActivateOutput, or an output
                 // whose parent is not a LoopUnit, gives null and then throws on the next access.
@@ -49,7 +50,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
                 ssdinp.Parameter1 = (ushort)(lu.Id | (lu.Parent.Id << 8) | (lu.ParentControlUnit.Id << 10));
 
             } else
-            if (theInput.Type.Id == (uint)Input_type_ID.External_lock_release) {
+            if (theInput.Type.Id == Input.TypeExternalProgrammableTextFaultInput) {
                 if (theInput.Trigger != null) {
                     // The trigger id is stored one-based, so 0 can mean no trigger. For example,
                     // trigger Id 0 is written as 1.
@@ -57,13 +58,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
                 } else
                     ssdinp.Parameter1 = 0;
             } else
-            if (theInput.Type.Id == (uint)Input_type_ID.fire_drill) {
+            if (theInput.Type.Id == Input.TypeTechnicalWarningInput) {
                 if (theInput.Trigger != null) {
                     ssdinp.Parameter1 = (ushort)(theInput.Trigger.Id + 1);
                 } else
                     ssdinp.Parameter1 = 0;
             } else
-            if (theInput.Type.Id == (uint)Input_type_ID.Start_ventilation) {
+            if (theInput.Type.Id == Input.TypeFanPhaseFault) {
                 if (theInput.Trigger != null) {
                     FanControl fan = theInput.Trigger.Tag as FanControl;
                     // This type stores the global fan control id from the trigger's Tag rather
@@ -76,13 +77,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 
 
             } else
-             if (theInput.Type.Id == (uint)Input_type_ID.Stop_ventilation) {
+             if (theInput.Type.Id == Input.TypeFanPhaseFault_2_6) {
                 if (theInput.Trigger != null) {
                     ssdinp.Parameter1 = (ushort)(theInput.Trigger.Id);
                 } else
                     ssdinp.Parameter1 = 0;
             } else
-             if (theInput.Type.Id == (uint)Input_type_ID.Zone_disablement) {
+             if (theInput.Type.Id == Input.TypeDisableZoneInput) {
                 AlarmPoint ap = theInput.Trigger as AlarmPoint;
                 // A trigger that is not an AlarmPoint is treated like no trigger and written as 0.
                 if (ap == null) {
@@ -495,7 +496,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 
             // Loop unit slots are addressed by the unit's Id, which is also written as its
             // Address. Each Id must be within the array bounds.
-            ssdlu[LU.Id].Type = (ushort)LoopUnit_type_ID.Manual_call_point_3333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPoint3333;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPoint3333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -504,7 +505,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 
         public void PutZI12821(ZI12821 theZI1, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu) {
 
-            ssdlu[theZI1.Id].Type = (ushort)LoopUnit_type_ID.Zone_interface_2335_I_O_module;
+            ssdlu[theZI1.Id].Type = (ushort)eLoopUnitSSDType.ZoneInterface2335;
             ssdlu[theZI1.Id].Address = (ushort)theZI1.Id;
 
             ssdlu[theZI1.Id].LoopUnitUnion.ZoneInterface2335.AlarmPoint = (ushort)theZI1.AlarmPoint.SSDIndex;
@@ -513,7 +514,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 
         public void PutOPT4301(OPT4301 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu) {
 
-            ssdlu[LU.Id].Type = (ushort)LoopUnit_type_ID.Optical_point_detector_4301;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OpticalSensor4301;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor4301.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -527,46 +528,46 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 
         public void PutAMD4400(AMD4400 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu) {
 
-            ssdlu[LU.Id].Type = (ushort)LoopUnit_type_ID.Analog_multi_detector_4400;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AnalogMultiDetector4400;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             int a1 = 0;
             // Maps the sensitivity algorithm id to a position from 0 to 4. An id not listed here
             // leaves the position at 0.
             switch (LU.AlgorithmData.RegularAlgorithm.Id){
-                case (int)OPT4301_Algorithm_ID.SensAlg1:
+                case 21:
                     a1 = 0;
                     break;
-                case (int)OPT4301_Algorithm_ID.SensAlg2:
+                case 22:
                     a1 = 1;
                     break;
-                case (int)OPT4301_Algorithm_ID.SensAlg3:
+                case 23:
                     a1 = 2;
                     break;
-                case (int)OPT4301_Algorithm_ID.SensAlg4:
+                case 24:
                     a1 = 3;
                     break;
-                case (int)OPT4301_Algorithm_ID.SensAlg5:
+                case 25:
                     a1 = 4;
                     break;
             }
 
             int a2 = 0;
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id) {
-                case (int)OPT4301_Algorithm_ID.SensAlg1:
+                case 21:
                     a2 = 0;
 
                     break;
-                case (int)OPT4301_Algorithm_ID.SensAlg2:
+                case 22:
                     a2 = 1;
                     break;
-                case (int)OPT4301_Algorithm_ID.SensAlg3:
+                case 23:
                     a2 = 2;
                     break;
-                case (int)OPT4301_Algorithm_ID.SensAlg4:
+                case 24:
                     a2 = 3;
                     break;
-                case (int)OPT4301_Algorithm_ID.SensAlg5:
+                case 25:
                     a2 = 4;
                     break;
             }
@@ -597,46 +598,46 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
         }
 
         private static void PutMulti4400i(AMD4400i LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu) {
-            ssdlu[LU.Id].Type = (ushort)LoopUnit_type_ID.Analog_multi_detector_4400i;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AnalogMultiDetector4400i;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             int a1 = 0;
             // Same mapping as the 4400, to positions 0 to 4 with 0 for unlisted ids, but using the
             // 4401 algorithm ids.
             switch (LU.AlgorithmData.RegularAlgorithm.Id) {
-                case (int)OPT4401_Algorithm_ID.Sensalg11:
+                case 29:
                     a1 = 0;
                     break;
-                case (int)OPT4401_Algorithm_ID.Sensalg21:
+                case 30:
                     a1 = 1;
                     break;
-                case (int)OPT4401_Algorithm_ID.Sensalg31:
+                case 31:
                     a1 = 2;
                     break;
-                case (int)OPT4401_Algorithm_ID.Sensalg41:
+                case 32:
                     a1 = 3;
                     break;
-                case (int)OPT4401_Algorithm_ID.Sensalg51:
+                case 33:
                     a1 = 4;
                     break;
             }
 
             int a2 = 0;
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id) {
-                case (int)OPT4401_Algorithm_ID.Sensalg11:
+                case 29:
                     a2 = 0;
 
                     break;
-                case (int)OPT4401_Algorithm_ID.Sensalg21:
+                case 30:
                     a2 = 1;
                     break;
-                case (int)OPT4401_Algorithm_ID.Sensalg31:
+                case 31:
                     a2 = 2;
                     break;
-                case (int)OPT4401_Algorithm_ID.Sensalg41:
+                case 32:
                     a2 = 3;
                     break;
-                case (int)OPT4401_Algorithm_ID.Sensalg51:
+                case 33:
                     a2 = 4;
                     break;
             }
@@ -656,7 +657,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
         }
 
         private void PutHeat4400i(AMD4400i LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu) {
-            ssdlu[LU.Id].Type = (ushort)LoopUnit_type_ID.Analog_heat_detector_4400i;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AnalogHeatDetector4400i;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.AnalogHeatDetector4400i.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;

@@ -3,6 +3,7 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.Common;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -17,7 +18,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutCODetector(MultiDetectorWithCO4402 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.COMultiDetector4402;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.MultiDetectorWithCO4402;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.CODetector.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.CODetector.SmokeOnlyRequireCO = LU.SmokeOnlyRequireCO;
@@ -34,13 +35,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             int Algo = 0;
             switch (LU.AlgorithmData.RegularAlgorithm.Id)
             {
-                case (uint)eAlgorithmType.StandardDay:
+                case 26:
                     Algo = 0;
                     break;
-                case (uint)eAlgorithmType.HighSensitivityDay:
+                case 27:
                     Algo = 1;
                     break;
-                case (uint)eAlgorithmType.LowSensitivityDay:
+                case 28:
                     Algo = 2;
                     break;
             }
@@ -48,13 +49,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             int AltAlgo = 0;
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
             {
-                case (uint)eAlgorithmType.StandardDay:
+                case 26:
                     AltAlgo = 0;
                     break;
-                case (uint)eAlgorithmType.HighSensitivityDay:
+                case 27:
                     AltAlgo = 1;
                     break;
-                case (uint)eAlgorithmType.LowSensitivityDay:
+                case 28:
                     AltAlgo = 2;
                     break;
             }
@@ -68,7 +69,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 AltAlgo = 0;
             }
 
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.AnalogPhotoelectricSmokeDetector;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.AnalogPhotoelectricSmokeDetector4401;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.Algorithm = (UInt16)Algo;
@@ -89,13 +90,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             int Algo = 0;
             switch (LU.AlgorithmData.RegularAlgorithm.Id)
             {
-                case (uint)eAlgorithmType.StandardNight:
+                case 37:
                     Algo = 0;
                     break;
-                case (uint)eAlgorithmType.HighSensitivityNight:
+                case 38:
                     Algo = 1;
                     break;
-                case (uint)eAlgorithmType.LowSensitivityNight:
+                case 39:
                     Algo = 2;
                     break;
             }
@@ -103,13 +104,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             int AltAlgo = 0;
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
             {
-                case (uint)eAlgorithmType.StandardNight:
+                case 37:
                     AltAlgo = 0;
                     break;
-                case (uint)eAlgorithmType.HighSensitivityNight:
+                case 38:
                     AltAlgo = 1;
                     break;
-                case (uint)eAlgorithmType.LowSensitivityNight:
+                case 39:
                     AltAlgo = 2;
                     break;
             }
@@ -122,7 +123,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 AltAlgo = 0;
             }
             
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.CEASmokeDetector;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.OPT4401i;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             // The 4401i record carries the device sequence number, which the 4401 record does not.
             ssdlu[LU.Id].LoopUnitUnion._OPT4401i.SequenceNumber = (UInt16)LU.SequenceNumber;
@@ -136,7 +137,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         #region ADB2330
         public void PutADB2330(ADB2330 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.AddressableDetectorBase2330;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.AddressableDetectorBase2330;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableDetectorBase2330.AlarmPoint = (UInt16)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableDetectorBase2330.ExternalLine = LU.UseExternalLine;
@@ -151,7 +152,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutAMD4300(AMD4300 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.MultisensorDetector4300;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.MultiSensor4300;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             // The functionality value is stored as the union's Type field, and the branches below
             // depend on the same value.
@@ -169,7 +170,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
             // Only SMOKE_AND_HEAT has a separate heat alarm point. HEAT-only units get heat
             // algorithms but no heat alarm point here.
-            if (LU.Functionality == BRARINIA.ZENRELIA.Constants.MultiSensorTypes.SMOKE_AND_HEAT)
+            if (LU.Functionality == 0)
             {
                 ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.HeatAlarmPoint =
                     (UInt16)LU.HeatAlarmPoint.SSDIndex;
@@ -177,8 +178,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
             // Heat algorithm data is read for both heat-capable functionalities. For smoke-only
             // units these fields are not touched, and HeatAlgorithmData is never read.
-            if (LU.Functionality == BRARINIA.ZENRELIA.Constants.MultiSensorTypes.SMOKE_AND_HEAT ||
-                LU.Functionality == BRARINIA.ZENRELIA.Constants.MultiSensorTypes.HEAT)
+            if (LU.Functionality == 0 ||
+                LU.Functionality == 1)
             {
                 ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.HeatAlgorithm =
                     (UInt16)LU.HeatAlgorithmData.RegularAlgorithm.SSDIndex;
@@ -194,7 +195,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         #region AHD3308
         public void PutAHD3308(AHD3308 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.HeatSensor;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.HeatSensor3308;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.HeatSensor3308.AlarmPoint =
                 (UInt16)LU.AlarmPoint.SSDIndex;
@@ -221,11 +222,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // Any AAFCType other than AAFC is written as the 9923 relay unit.
             if (LU.AAFCType == eAAFCType.AAFC)
             {
-                ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.AFControlUnit9914;
+                ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.AAFControlUnit9914;
             }
             else
             {
-                ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.AFRelayUnit9923;
+                ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.LocalAlarmAcknowledgementUnit4445;
             }
 
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
@@ -253,7 +254,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         protected void PutWirelessLAAU(WirelessAlarmAcknowledgeFacilityControl LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.WirelessLAAU4645;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.WirelessLAAU4645;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessLAAU4645.AAFZone = (byte)LU.AAFCZone;
             ssdlu[LU.Id].LoopUnitUnion._WirelessLAAU4645.Zone1 = (UInt16)LU.ZoneAddresses[0].Zone;
@@ -276,7 +277,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutEPS3366(EPS3366 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.EPS3366;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.ExternalPowerSupply3366;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
         }
         #endregion EPS3366
@@ -287,7 +288,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutDalrinorPowerSupply1204(LoopUnit LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.DalrinorPowerSupply1204;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.DalrinorPowerSupply1204;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
         }
         #endregion Dalrinor Power Supply
@@ -295,7 +296,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         #region EPS4466
         public void PutEPS4466(PowerSupplyWithIsolator4466 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.PowerSupplyWithIsolator4466;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.ExternalPowerSupplyWithIsolator4466;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._ExternalPowerSupplyWithIsolator4466SSD.SequenceNumber = (UInt16)LU.SequenceNumber;
         }
@@ -308,15 +309,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMIO3361(MIO3361 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            if (LU.Inputs[0].Type.Id == (uint)eIOType.MIO3361EN5413SSD)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
-                ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.IOUnit3361EN5413SSD;
+                ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.IOUnit3361EN5413;
                 ssdlu[LU.Id].Address = (UInt16)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion._IOUnit3361EN5413SSD.AlarmPoint1 = (UInt16)LU.Inputs[0].Trigger.SSDIndex;
             }
             else
             {
-                ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.IOUnit3361;
+                ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.IOUnit3361;
                 ssdlu[LU.Id].Address = (UInt16)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
 
@@ -325,7 +326,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // itself.
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
-                    if (LU.Inputs[0].Type.Id != (uint)eIOType.MIO3361)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPoint = (UInt16)LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPointIsInput = true;
@@ -359,15 +360,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMIO4461(MIO4461 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            if (LU.Inputs[0].Type.Id == (uint)eIOType.MIO3361EN5413SSD)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
-                ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.IOUnit3361EN5413SSD;
+                ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.IOUnit3361EN5413;
                 ssdlu[LU.Id].Address = (UInt16)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion._IOUnit3361EN5413SSD.AlarmPoint1 = (UInt16)LU.Inputs[0].Trigger.SSDIndex;
             }
             else
             {
-                ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.IOUnit4461;
+                ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.IOUnit4461;
                 ssdlu[LU.Id].Address = (UInt16)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
                 // Unlike the 3361, the 4461 record also holds the sequence number and a supervised
@@ -376,7 +377,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
-                    if (LU.Inputs[0].Type.Id != (uint)eIOType.MIO3361)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPoint = (UInt16)LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPointIsInput = true;
@@ -415,25 +416,25 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // is not visible in the table.
                 case ExitLightType.TwoWire:
                 case ExitLightType.TwoWireLocalSwitch:
-                    ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.ExitLight;
+                    ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.ExitLight9916;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (UInt16)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (UInt16)LU.Outputs[0].SSDIndex;
                     break;
                 // The two-wire Workmate variant writes no output and needs only one input.
                 case ExitLightType.TwoWireWorkmate:
-                    ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.WorkmateExitLightVO;
+                    ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.ExitLightMXE9922;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (UInt16)LU.Inputs[0].SSDIndex;
                     break;
                 case ExitLightType.TemporalThreeWireWorkmate :
-                    ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.WorkmateExitLight;
+                    ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.ExitLightMXER9923;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (UInt16)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (UInt16)LU.Outputs[0].SSDIndex;
                     break;
                 case ExitLightType.ThreeWire:
-                    ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.ThreeWireExitLight;
+                    ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.EmergencyLightMXL9921;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (UInt16)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (UInt16)LU.Outputs[0].SSDIndex;
@@ -449,7 +450,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutIOUnit4462(IOUnit4462 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (UInt16)BRARINIA.ZENRELIA.SSD.V3_1_0.Constants.LoopUnit.SAC4462;
+            ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.TwoInputsUnit4462;
             ssdlu[LU.Id].Address = (UInt16)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input1 = (UInt16)LU.Inputs[0].SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input2 = (UInt16)LU.Inputs[1].SSDIndex;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.Formula.Formula;
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_1_0;
 using BRARINIA.ZENRELIA.SSDWriter.Common;
@@ -13,6 +12,7 @@ using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 using SSDLoop = BRARINIA.ZENRELIA.SSD.V3_1_0.Loop;
 using SSDLoopUnit = BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -32,7 +32,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             switch (LU.Type)
             {
                 case (ushort)eLoopUnitType.LU_DALRINOR_KEY_LED:
-                    ssdlu[LU.Id].Type = (ushort)eLoopUnitTypeSSD.LU_SSD_DALRINOR_KEY_LED;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightLED1207;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.AutomaticLED = LU.Inputs[0].AutomaticLED;
@@ -72,7 +72,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // This reuses the key/LED layout with only four inputs, plus eight outputs in the
                 // next slot. Inputs 5 to 8 of the union are left unset here.
                 case (ushort)eLoopUnitType.LU_8BIT_LATCHING_OUTPUT_UNIT:
-                    ssdlu[LU.Id].Type = (ushort)eLoopUnitTypeSSD.LU_SSD_8BIT_LATCHING_OUTPUT_UNIT;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourInputEightLED1208;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.AutomaticLED = LU.Inputs[0].AutomaticLED;
@@ -97,7 +97,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // A single slot holds eight indexes. The switch monitor fills it from Outputs, not
                 // Inputs.
                 case (ushort)eLoopUnitType.LU_DALRINOR_EIGHT_SWITCH_MONITOR:
-                    ssdlu[LU.Id].Type = (ushort)eLoopUnitTypeSSD.LU_SSD_DALRINOR_EIGHT_SWITCH_MONITOR;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightLED1209;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.Outputs[2].SSDIndex;
@@ -111,7 +111,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // at least six entries here. Indexes 7 and 8 keep whatever value the slot already
                 // had.
                 case (ushort)eLoopUnitType.LU_DALRINOR_EIGHT_MUTE_CONTROL:
-                    ssdlu[LU.Id].Type = (ushort)eLoopUnitTypeSSD.LU_SSD_DALRINOR_EIGHT_MUTE_CONTROL;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorSixLED1210;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.Outputs[2].SSDIndex;
@@ -126,7 +126,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // The call point is stored using the wireless optical detector's union layout. Only
             // AlarmPoint is set in it.
-            ssdlu[LU.Id].Type = (ushort)eLoopUnitTypeSSD.LU_SSD_WM_MANUAL_CALL_POINT;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessManualCallPoint4614;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
@@ -174,7 +174,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // LU_SSD_UNKNOWN. Every unit, including those behind repeaters, has already been
                 // written, so occupied addresses are skipped. The search stops at 255, so when the
                 // loop is full every remaining AMD4300 gets 255.
-                for (; secondnmast < 255 && ssdloop.LoopUnits[secondnmast].Type != (ushort)eLoopUnitTypeSSD.LU_SSD_UNKNOWN; ++secondnmast) { }
+                for (; secondnmast < 255 && ssdloop.LoopUnits[secondnmast].Type != (ushort)eLoopUnitSSDType.NoUnit; ++secondnmast) { }
                 // The post-increment stops the next AMD4300 from receiving the same address. For
                 // example, if addresses 1 to 3 are occupied and 4 is free, the first AMD4300 gets
                 // 4, and the search for the next one resumes at 5.
@@ -189,7 +189,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         private void SetSubLoop(EBLObject EBLOb, ref SSDLoop ssdloop)
         {
             if (EBLOb.ParentLoop is Loop || EBLOb is Repeater4585)
-                ssdloop.LoopUnits[EBLOb.Id].SubLoop = (ushort)VirtualSubLoop.NoSubLoop;
+                ssdloop.LoopUnits[EBLOb.Id].SubLoop = 7;
             else
                 ssdloop.LoopUnits[EBLOb.Id].SubLoop = (ushort)(EBLOb.Parent as Repeater4585).SubLoopNumber;
         }

@@ -16,6 +16,7 @@ using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -30,41 +31,41 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 SupervisedInput si = (SupervisedInput)ob;
                 // A trigger-type input is written with its trigger's index instead of its own.
-                if (si.Type.Id == (uint)eIOType.Trigger)
+                if (si.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = (ushort)IOType.Trigger;
+                    io.Type = 2;
                     io.Index = (ushort)si.Trigger.SSDIndex;
                 }
                 else
                 {
-                    io.Type = (ushort)IOType.Input;
+                    io.Type = 1;
                     io.Index = (ushort)si.SSDIndex;
                 }
             }
             else if (ob is Input)
             {
                 Input i = (Input)ob;
-                if (i.Type.Id == (uint)eIOType.Trigger)
+                if (i.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = (ushort)IOType.Trigger;
+                    io.Type = 2;
                     io.Index = (ushort)i.Trigger.SSDIndex;
                 }
                 else
                 {
-                    io.Type = (ushort)IOType.Input;
+                    io.Type = 1;
                     io.Index = (ushort)i.SSDIndex;
                 }
             }
             else if (ob is Output)
             {
-                io.Type = (ushort)IOType.Output;
+                io.Type = 0;
                 io.Index = (ushort)ob.SSDIndex;
             }
         }
 
         protected void PutRepeater4585(Repeater4585 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)eLoopUnitTypes.eLT_Repeater;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.Repeater4585;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._Repeater4585.SubLoopNumber = (ushort)LU.SubLoopNumber;
             // The loop resistance limit and the consumption values are computed from the repeater
@@ -81,7 +82,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         private void PutIOUnit4460(IO4460 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)eLoopUnitTypes.eLT_OneRelayOutput;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit4460;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Only the first output of the unit is written.
             ssdlu[LU.Id].LoopUnitUnion.OneRelayOutputUnit4460.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -90,7 +91,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         protected void PutOutputUnit4471(SU1WithSCI4471 LU, ref BRARINIA.ZENRELIA.SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)eLoopUnitTypes.eLT_AddressableOutputWithPowerSupply;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableOutputUnitWithPowerSupply4471;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableOutputUnitWithPowerSupply4471.Output1 = (ushort)LU.Output.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableOutputUnitWithPowerSupply4471.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -189,15 +190,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // None.
             if (_AlarmFromCUInputs == null || _AlarmFromCUInputs.Count == 0)
             {
-                ssdcu.MasterSlaveMode = (ushort)MasterSlaveMode.None;
+                ssdcu.MasterSlaveMode = 0;
             }
             else if (_AlarmFromCUInputs[0].ParentControlUnit == CU)
             {
-                ssdcu.MasterSlaveMode = (ushort)MasterSlaveMode.Master;
+                ssdcu.MasterSlaveMode = 1;
             }
             else
             {
-                ssdcu.MasterSlaveMode = (ushort)MasterSlaveMode.Slave;
+                ssdcu.MasterSlaveMode = 2;
             }
             for (int u = 0; u < _Document.Constants.NumberOfControlUnitVoltageOutputs; u++)
             {
@@ -416,7 +417,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                         switch (subPanel.Type)
                         {
                             case eSubPanel.Input:
-                            case eSubPanel.InputAndIndicators:
+                            case eSubPanel.VoiceEvacuation:
                                 ssd[item.Id].Panel[num].Number = (ushort)subPanel.SubPanelInput.SSDIndex;
                                 break;
                             case eSubPanel.FanControl:

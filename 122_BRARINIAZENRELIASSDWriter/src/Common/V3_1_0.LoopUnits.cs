@@ -1,4 +1,5 @@
 using BRARINIA.ZENRELIA.Data.Units;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -17,7 +18,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // The Type value selects which member of LoopUnitUnion the panel reads, so it must
             // match the union member written below.
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.AddressableBaseStationForWirelessUnit4610;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessBaseStation4610;
             // Every value is cast to ushort without a range check, so an Id or index above 65535
             // wraps, e.g. 65536 becomes 0.
             ssdlu[LU.Id].Address = (ushort)LU.Id;
@@ -32,7 +33,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutWirelessSmokeDetector(WirelessPhotoelectricSmokeDetector4601 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.WirelessPhotoelectricSmokeDetector4601;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessOpticalDetector4601;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -44,7 +45,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
         public void PutAddressableBeacon4380(AddressableBeacon4380 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.AddressableBeacon4380;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableBeacon4380;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Only the first configured output is written; Outputs must hold at least one entry or
             // indexing throws.
@@ -54,39 +55,39 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // This unit is stored under the visual alarm device type with addressable output and
             // isolator, not a name ending in 4381.
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.VisualAlarmDeviceWithAddressableOutputAndIsolator;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.VisualAlarmDevice4381;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.VAD4381.Output = (ushort)LU.Outputs[0].SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.VAD4381.SequenceNumber = (ushort)LU.SequenceNumber;
         }
         public void PutEnhancedLightIndicator4383(EnhancedLightIndicator4383 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.EnhancedLightIndicator4383;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LightIndicator4383;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._LightIndicator4383.Output = (ushort)LU.Outputs[0].SSDIndex;
         }
         public void PutLI4418(LI4418 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.LI4418;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableIndicator4418;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._LI4418.Output = (ushort)LU.Outputs[0].SSDIndex;
         }
 
         public void PutSCI4370(SCI4370 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.ShortCircuitIsolator4370;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4370;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4370.SequenceNumber = (ushort)LU.SequenceNumber;
         }
         public void PutSCI4415(SCI4415 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.ShortCircuitIsolator4415;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4415;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4415.SequenceNumber = (ushort)LU.SequenceNumber;
         }
         public void PutMCP2333(MCP2333 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.MCP2333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPoint2333;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPoint2333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
@@ -96,7 +97,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMCP4333(MCP4433 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.ManualCallPointWithIsolator4333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPointWithIsolator4433;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -106,14 +107,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
         public void PutAHD2340(AHD2340_2341 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.AddressableHeatDetector2340;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableHeatDetector2340;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableHeatDetector2340.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
 
         public void PutION2300(ION2300 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.IonizingSensor2300;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IonizingSensor2300;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IonizingSensor2300.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             // Only the regular algorithm's index is stored; other algorithm data on the unit is
@@ -122,14 +123,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
         public void PutOPT2304(OPT2304 LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.OpticalSensor2304;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OpticalSensor2304;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.Algorithm = (ushort)LU.AlgorithmData.RegularAlgorithm.SSDIndex;
         }
         public void PutAspectLazeer(AspectLazeer LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.AspectLazeer;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectLazeer;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AspectLazeer.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             // Both detection types come from the same SpecificInformation, so AlternativeType must
@@ -146,7 +147,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
         public void PutAspectNitroGrizzle(AspectNitroGrizzle LU, ref SSD.V3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.ELUT.AspectNitroGrizzle;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectNitroGrizzle;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // GetAlarmPoints is called once per field and must return at least two points, in the
             // order that maps to AlarmPoint1 and AlarmPoint2.

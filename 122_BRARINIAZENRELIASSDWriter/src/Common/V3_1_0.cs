@@ -143,7 +143,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     {
                         foreach (DU5054SubPanel sp in du5054.SubPanels)
                         {
-                            if ((sp.Type == eSubPanel.OUTPUT_GROUP) && (((EBLObject)sp.SubPanelOutputGroup).Id != OutputGroup.NoOutputGroupId))
+                            if ((sp.Type == eSubPanel.OutputGroup) && (((EBLObject)sp.SubPanelOutputGroup).Id != OutputGroup.NoOutputGroupId))
                             {
                                 // Output groups have already been renumbered above, so this lookup
                                 // compares the subpanel's group id with the new numbering. If
@@ -333,7 +333,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // Boards that are not on a loop store loop 0; IO matrix boards store their parent
             // loop's id instead.
             ssd.NMASTLoop = 0;
-            ssd.Type = (ushort)SSDV3_1_0.eExpansionBoardType.DET4580;
+            ssd.Type = 1;
 
             PutDETLine(D.DETLines[0], ref ssd._ExpansionBoard.ExpansionBoard4580.ZoneLineInput1);
             PutDETLine(D.DETLines[1], ref ssd._ExpansionBoard.ExpansionBoard4580.ZoneLineInput2);
@@ -349,7 +349,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             ssd.Address = (ushort)R.Id;
             ssd.NMASTLoop = 0;
-            ssd.Type = (ushort)SSDV3_1_0.eExpansionBoardType.RE4581;
+            ssd.Type = 2;
             for (int k = 0; k < 8; k++)
             {
                 // Exactly 8 relay outputs are written, so the board must list at least 8 outputs.
@@ -361,7 +361,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             ssd.Address = (ushort)R.Id;
             ssd.NMASTLoop = 0;
-            ssd.Type = (ushort)SSDV3_1_0.eExpansionBoardType.GFBP4583;
+            ssd.Type = 7;
             // Five inputs, two voltage outputs and one relay output are written, and all of them
             // must be present on the board.
             ssd._ExpansionBoard._ExpansionBoard4583.Input1 = (ushort)R.Inputs[0].SSDIndex;
@@ -434,7 +434,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                         }
                     }
                     break;
-                case IOMatrixBoard.eBoardType.FanControlOutputs:
+                case IOMatrixBoard.eBoardType.FanControl:
                     {
                         IOMatrixBoardFanControl IOB = (IOMatrixBoardFanControl)B.Device;
                         ssd._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -462,9 +462,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
         protected ushort IOMatrixBoardTypeToSSDType(IOMatrixBoard B)
         {
-            if (B.BoardType == IOMatrixBoard.eBoardType.Generic) return (ushort)SSDV3_1_0.eExpansionBoardType.IOM4582;
-            if (B.BoardType == IOMatrixBoard.eBoardType.FanControlOutputs) return (ushort)SSDV3_1_0.eExpansionBoardType.IOM4582FAN;
-            return (ushort)SSDV3_1_0.eExpansionBoardType.IOM4582ZC;
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic) return 4;
+            if (B.BoardType == IOMatrixBoard.eBoardType.FanControl) return 5;
+            return 6;
         }
         public void SetControlUnitType(uint CU, ref byte[] arr, int Type)
         {
@@ -498,7 +498,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             else
                 SSDAP.DependentTimeChannel = 0;
             // Text is converted and limited to the record's alarm point text size.
-            PutString(theStringConverter, theAlarmPoint.FreeText, ref SSDAP.Text, (int)SSDV3_1_0.eSSDSizeLimitations.AlarmPointText, true);
+            PutString(theStringConverter, theAlarmPoint.FreeText, ref SSDAP.Text, 40, true);
         }
         public void PutAlarmPoints(StringConverter theStringConverter, ref SSDV3_1_0.AlarmPoint[] ssdaps, ref SSDV3_1_0.AlarmPoint[] ssdaps2)
         {
@@ -550,7 +550,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Fault numbers are 1-based in the record, so Id 0 is written as 1.
                 ssdfaults[NextFault].FaultNumber = (ushort)(E.Id + 1);
-                PutString(theStringConverter, E.Text, ref ssdfaults[NextFault].Text, (int)SSDV3_1_0.eSSDSizeLimitations.ExternalFaultText, true);
+                PutString(theStringConverter, E.Text, ref ssdfaults[NextFault].Text, 40, true);
                 NextFault++;
             }
         }
@@ -562,7 +562,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Warning numbers are 1-based in the record, so Id 0 is written as 1.
                 ssdtw[NextW].TechnicalWarningNumber = (ushort)(W.Id + 1);
-                PutString(theStringConverter, W.Text, ref ssdtw[NextW].Text, (int)SSDV3_1_0.eSSDSizeLimitations.TechnicalWarningText, true);
+                PutString(theStringConverter, W.Text, ref ssdtw[NextW].Text, 40, true);
                 ssdtw[NextW].DisplayOnMainScreen = W.DisplayOnMainScreen;
                 ssdtw[NextW].Latched = W.Latched;
                 ssdtw[NextW].Buzzer = W.Buzzer;

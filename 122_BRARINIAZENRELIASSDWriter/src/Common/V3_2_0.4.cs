@@ -2,7 +2,6 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
     using BRARINIA.ZENRELIA.Data.Units;
     using BRARINIA.ZENRELIA.SSD;
-    using BRARINIA.ZENRELIA.SSD.ISSD;
     using System;
     using Constants = BRARINIA.ZENRELIA.Constants;
     using BRARINIA.ZENRELIA.Compiling;

@@ -1,7 +1,5 @@
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Data.Units;
-using BRARINIA.ZENRELIA.Formula.Services;
-using BRARINIA.ZENRELIA.Formula.Services.Components;
 using BRARINIA.ZENRELIA.SSD.V3_2_0;
 using BRARINIA.ZENRELIA.Types;
 using System;

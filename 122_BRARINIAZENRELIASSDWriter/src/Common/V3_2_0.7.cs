@@ -6,6 +6,7 @@ using BRARINIA.ZENRELIA.SSD.V3_2_0;
 using Enum = System.Enum;
 using Loop = BRARINIA.ZENRELIA.SSD.V3_2_0.Loop;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_2_0.LoopUnit;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -23,73 +24,73 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Most cases cast with "as", so a unit whose class doesn't match its Type reaches
                 // the writer as null.
-                case LoopUnitTypes.OPT4301: PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AHD3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AMD4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.MCP3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.ZI12821: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.MIO3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.MIO4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.IOUnit4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OpticalSensor4301: PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.HeatSensor3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.MultiSensor4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ManualCallPoint3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ZoneInterface2821: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
                 // The two fan-control cases use a direct cast, which throws InvalidCastException
                 // at once if the class doesn't match the Type.
-                case LoopUnitTypes.MIO3361FOR_FAN_CONTROL: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.MIO4461FOR_FAN_CONTROL: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.SU2_3364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.SU2_4464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.EPS3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.PowerSupplyWithIsolator4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.ASI3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.ASI4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.VisualAlarmDevice4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.VisualAlarmDeviceWithSiren4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.SirenWithIsolator4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.ASB4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.ASB3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.ASB3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.SCI4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.SCI4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AAFC: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.WirelessAlarmAcknowledgeFacilityControl: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AddressableBaseStationForWirelessUnits4610: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.WirelessPhotoelectricSmokeDetector4601: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.VisualAlarmDevice4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.LI4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.MCP2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.MCP4433: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AHD2340_2341: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.ION2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.OPT2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.WirelessMCP4614: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.VAD4483: PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.OPT4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.OPT4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.IO4460: PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.ADB2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AMD4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.AMD4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;       
-                case LoopUnitTypes.MultiDetectorWithCO4402: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.OutputUnit4471: PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.Repeater4585: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.ExitLight: PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.GenericEightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSiren3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OutputUnit4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OutputUnit4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.SirenWithIsolator4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSounderBase4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSounderBase3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSounderBase3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnitAAFC: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessLAAU4645: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessBaseStation: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessSmokeDetector: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.VisualAlarmDevice4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.LI4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ManualCallPoint2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.HeatDetector2340_2341: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.SmokeDetector2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.SmokeDetector2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessManualCallPoint: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.VAD4483: PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OPT4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4460: PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableDetectorBase2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AnalogMultiDetector4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;       
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OutputUnit4471: PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.Repeater4585: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ExitLight: PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.GenericEightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
                 // The four DalrinorInput types share one writer. The Type is passed along because
                 // IOUnitBase alone doesn't tell the writer which slot layout to use.
-                case LoopUnitTypes.DalrinorInput1: PutDalrinorIOUnit(LU.Type,LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.DalrinorInput2: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.DalrinorInput3: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.DalrinorInput4: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1200: PutDalrinorIOUnit(LU.Type,LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1201: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1202: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1203: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
                 // The four DalrinorKeyLED types share one writer and get no Type argument, so they
                 // all take the same layout.
-                case LoopUnitTypes.DalrinorKeyLED1: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.DalrinorKeyLED2: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.DalrinorKeyLED3: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.DalrinorKeyLED4: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnitTypes.DalrinorPowerSupply1204: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
                 default: 
                     break;
             }
@@ -107,11 +108,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             switch (p)
             {
                 
-                case LoopUnitTypes.DalrinorInput1:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     // This layout uses the plain EightIndex view. Index1 holds the single input,
                     // Index2 the single output, and Index3 the sequence number. Index4 to Index8
                     // are left untouched.
-                    ssdlu[LU.Id].Type = EBLObjectTypes.GenericInEightMonitors;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorOneSupervisedInputOneOutput1200;
                     // The panel address is the slot Id narrowed to ushort, so an Id above 65535
                     // wraps.
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
@@ -119,11 +120,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber;
                     break;
-                case LoopUnitTypes.DalrinorInput2:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
                     // DalrinorInput2 and DalrinorInput3 write the same fields and differ only in Type.
                     // In both, InputOutput1 to 4 take inputs 0 to 3 and InputOutput5 to 8 take
                     // outputs 0 to 3.
-                    ssdlu[LU.Id].Type = EBLObjectTypes.GenericInFourMonitor1controllerAdequateFor2or3;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourSupervisedOutput1201;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
@@ -135,8 +136,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
                     break;
-                case LoopUnitTypes.DalrinorInput3:
-                    ssdlu[LU.Id].Type = EBLObjectTypes.GenericInTwoMonitors2controllersRequired;
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourOutput1202;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
@@ -148,10 +149,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
                     break;
-                case LoopUnitTypes.DalrinorInput4:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     // DalrinorInput4 needs two consecutive slots. Its eight inputs go into slot Id,
                     // and its eight outputs go into slot Id+1.
-                    ssdlu[LU.Id].Type = EBLObjectTypes.GenericInFourMonitors4Controllers;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightOutput1203;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
@@ -184,7 +185,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         private void PutGeneric(GenericEightInEightOut LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = EBLObjectTypes.Generic;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.GenericEightInputEightOutputLoopUnit;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
             // Each later step clears Continue on the previous entry when the next item is missing,

@@ -476,18 +476,18 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                         ssd[du.Id].Panel[panelIndex].Type = (ushort)panel.Type;
                         switch (panel.Type)
                         {
-                            case eSubPanel._5054SubPanelSwitchInputs:
+                            case eSubPanel.Input:
                                 ssd[du.Id].Panel[panelIndex].Number = (ushort)panel.SubPanelInput.SSDIndex;
                                 break;
-                            case eSubPanel._5054SubPanelMessageOutputs:
+                            case eSubPanel.OutputGroup:
                                 break;
-                            case eSubPanel._5054SubPanelControlExpressions:
+                            case eSubPanel.VoiceAlarm:
                                 ssd[du.Id].Panel[panelIndex].Number = (ushort)panel.SubPanelOutputGroup.Id;
                                 break;
-                            case eSubPanel._5054SubPanelFanControl:
+                            case eSubPanel.FanControl:
                                 ssd[du.Id].Panel[panelIndex].Number = (ushort)panel.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
-                            case eSubPanel._5054SubPanelSupervisedInputs:
+                            case eSubPanel.VoiceEvacuation:
                                 ssd[du.Id].Panel[panelIndex].Number = (ushort)panel.SubPanelInput.SSDIndex;
                                 break;
                         }

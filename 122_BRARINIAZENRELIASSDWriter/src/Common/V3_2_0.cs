@@ -14,7 +14,6 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
     public partial class V3_2_0 : ISSDWriter
     {
-        public ISSD SSD { get; }
 
         public bool DownloadSSDBackup { get { return _DownloadSSDBackup; } set { _DownloadSSDBackup = value; } }
 
@@ -134,7 +133,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     {
                         foreach (DU5054SubPanel subpanel in pcp.SubPanels)
                         {
-                            if (subpanel.Type == eSubPanel.OutputGroupStatus)
+                            if (subpanel.Type == eSubPanel.OutputGroup)
                             {
                                 if (subpanel.SubPanelOutputGroup.Id != OutputGroup.NoOutputGroupId)
                                 {

@@ -9,6 +9,7 @@ using BRARINIA.ZENRELIA.SSD.V3_3_0;
 using BRARINIA.ZENRELIA.Types;
 using System;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_3_0.LoopUnit;
+using Dalrinor = BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {

@@ -4,6 +4,7 @@ using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.V3_3_0;
 using BRARINIA.ZENRELIA.Types;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_3_0.LoopUnit;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -18,7 +19,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutWirelessBaseStation(AddressableBaseStationForWirelessUnits4610 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.WirelessBaseStation4610;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessBaseStation4610;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // The detector count is always written as 0 here, whatever units the station serves.
             ssdlu[LU.Id].LoopUnitUnion._WirelessBaseStation4610.NumberOfDetectors = (ushort)0;
@@ -31,7 +32,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutWirelessSmokeDetector(WirelessPhotoelectricSmokeDetector4601 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.WirelessPhotoelectricSmokeDetector4601;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessOpticalDetector4601;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -44,7 +45,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutAddressableBeacon4380(AddressableBeacon4380 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.AddressableBeacon4380;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableBeacon4380;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // This requires at least one configured output. Only the first output is stored, and
             // any further outputs are ignored.
@@ -53,7 +54,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutVisualAlarmDevice4381(VisualAlarmDevice4381 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.VisualAlarmDevice4381;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.VisualAlarmDevice4381;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.VAD4381.Output = (ushort)LU.Outputs[0].SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.VAD4381.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -61,42 +62,42 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutEnhancedLightIndicator4383(EnhancedLightIndicator4383 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.EnhancedLightIndicator4383;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LightIndicator4383;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._LightIndicator4383.Output = (ushort)LU.Outputs[0].SSDIndex;
         }
 
         public void PutLI4418(LI4418 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.LI4418;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableIndicator4418;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._LI4418.Output = (ushort)LU.Outputs[0].SSDIndex;
         }
 
         public void PutSCI4370(SCI4370 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Types.LoopUnitType.ShortCircuitIsolator4370;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4370;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4370.SequenceNumber = (ushort)LU.SequenceNumber;
         }
 
         public void PutSCI4415(SCI4415 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Types.LoopUnitType.ShortCircuitIsolator4415;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4415;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4415.SequenceNumber = (ushort)LU.SequenceNumber;
         }
 
         public void PutMCP2333(MCP2333 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Types.LoopUnitType.ManualCallPoint2333PCB;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPoint2333;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPoint2333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
 
         public void PutMCP4333(MCP4433 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Types.LoopUnitType.ManualCallPointWithIsolator4333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPointWithIsolator4433;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -107,14 +108,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutAHD2340(AHD2340_2341 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Types.LoopUnitType.AddressableHeatDetector2340;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableHeatDetector2340;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableHeatDetector2340.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
 
         public void PutION2300(ION2300 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Types.LoopUnitType.IonizingSensor2300;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IonizingSensor2300;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IonizingSensor2300.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             // Only the regular algorithm's index is recorded, and any other algorithm data is not
@@ -124,7 +125,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutOPT2304(OPT2304 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.Types.LoopUnitType.OpticalSensor2304;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OpticalSensor2304;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.Algorithm = (ushort)LU.AlgorithmData.RegularAlgorithm.SSDIndex;
@@ -132,7 +133,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutAspectLazeer(AspectLazeer LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.AspectLazeer;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectLazeer;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AspectLazeer.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             // DetectionType is read through SpecificInformation from a nested object of the same
@@ -154,7 +155,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public void PutAspectNitroGrizzle(AspectNitroGrizzle LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.AspectNitroGrizzle;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectNitroGrizzle;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // GetAlarmPoints() is called once per field and must return at least two entries. Only
             // the first two are stored, in that order.

@@ -14,6 +14,7 @@ using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -36,7 +37,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // Type 105 reads eight inputs and eight outputs, so Inputs and Outputs each need
                 // at least 8 entries.
                 case 105:
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_3_0.UnitType._DalrinorKeyLED;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightLED1207;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.AutomaticLED = LU.Inputs[0].AutomaticLED;
@@ -76,7 +77,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // Type 106 has only four inputs, but it still needs eight outputs, written to slot
                 // Id + 1.
                 case 106:
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_3_0.UnitType._DalrinorKeyLED3Switch;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourInputEightLED1208;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.AutomaticLED = LU.Inputs[0].AutomaticLED;
@@ -101,7 +102,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
                 // Type 107 has outputs only, and they fit in the unit's own slot.
                 case 107:
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_3_0.UnitType._DalrinorRGB;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightLED1209;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.Outputs[2].SSDIndex;
@@ -115,7 +116,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // Type 108 writes six outputs, so Index7 and Index8 keep whatever the slot already
                 // held.
                 case 108:
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_3_0.UnitType._24KeyInterface;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorSixLED1210;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.Outputs[2].SSDIndex;
@@ -133,7 +134,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutWirelessManualCallPoint(WirelessMCP4614 LU, ref BRARINIA.ZENRELIA.SSD.V3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_3_0.UnitType._WirelessManualCallPoint;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessManualCallPoint4614;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
@@ -179,7 +180,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Scans upward for the first slot whose Type is still _NA. The scan stops at 255,
                 // so addresses handed out here stay between 1 and 255.
-                for (; addrCounter < 255 && ssdloop.LoopUnits[addrCounter].Type != (ushort)BRARINIA.ZENRELIA.SSD.V3_3_0.UnitType._NA; addrCounter++)
+                for (; addrCounter < 255 && ssdloop.LoopUnits[addrCounter].Type != (ushort)eLoopUnitSSDType.NoUnit; addrCounter++)
                     ;
                 // The post-increment keeps the next search from returning the address just
                 // assigned, since that slot's Type is still _NA.

@@ -5,12 +5,12 @@ using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Common;
-using BRARINIA.ZENRELIA.Formula.Expression;
 using BRARINIA.ZENRELIA.SSD.V3_3_0;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using SSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using ImageMagick;
 using Loop = BRARINIA.ZENRELIA.SSD.V3_3_0.Loop;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -30,182 +30,182 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // The "as" casts yield null when the object's class does not match its Type. That
                 // surfaces later as a NullReferenceException inside the writer.
-                case UnitType.ZI12821:
+                case Data.Units.LoopUnit.ZoneInterface2821:
                     PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.AHD3308:
+                case Data.Units.LoopUnit.HeatSensor3308:
                     PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.AMD4300:
+                case Data.Units.LoopUnit.MultiSensor4300:
                     PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.MCP3333:
+                case Data.Units.LoopUnit.ManualCallPoint3333:
                     PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.AMD4400:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400:
                     PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.AMD4400i:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i:
                     PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.OPT4401:
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401:
                     PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.OPT4401i:
+                case Data.Units.LoopUnit.OPT4401i:
                     PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.ADB2330:
+                case Data.Units.LoopUnit.AddressableDetectorBase2330:
                     PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.MIO3361:
+                case Data.Units.LoopUnit.IOUnit3361:
                     PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.MIO4461:
+                case Data.Units.LoopUnit.IOUnit4461:
                     PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.IOUnit4462:
+                case Data.Units.LoopUnit.IOUnit4462:
                     PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits);
                     break;
                 // These two cases use direct casts, so a class mismatch throws
                 // InvalidCastException here rather than passing null on.
-                case UnitType.MIO3361ForFanControl:
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl:
                     PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.MIO4461ForFanControl:
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl:
                     PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.SU23364:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364:
                     PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.SU24464:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464:
                     PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.EPS3366:
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366:
                     PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.PowerSupplyWithIsolator4466:
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466:
                     PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.ASI3377:
+                case Data.Units.LoopUnit.AddressableSiren3377:
                     PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.ASI4477:
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477:
                     PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.VAD4483:
+                case Data.Units.LoopUnit.VAD4483:
                     PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.VisualAlarmDeviceWithSiren4482:
+                case Data.Units.LoopUnit.OutputUnit4482:
                     PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.SirenWithIsolator4487:
+                case Data.Units.LoopUnit.SirenWithIsolator4487:
                     PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.ASB4479:
+                case Data.Units.LoopUnit.AddressableSounderBase4479:
                     PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.ASB3378:
+                case Data.Units.LoopUnit.AddressableSounderBase3378:
                     PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.ASB3379:
+                case Data.Units.LoopUnit.AddressableSounderBase3379:
                     PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.SCI4370:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370:
                     PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.SCI4415:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415:
                     PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.AlarmAcknowledgeFacilityControl:
+                case Data.Units.LoopUnit.IOUnitAAFC:
                     PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.WirelessAlarmAcknowledgeFacilityControl:
+                case Data.Units.LoopUnit.WirelessLAAU4645:
                     PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.IO4460:
+                case Data.Units.LoopUnit.IOUnit4460:
                     PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.SU1WithSCI4471:
+                case Data.Units.LoopUnit.OutputUnit4471:
                     PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.Repeater4585:
+                case Data.Units.LoopUnit.Repeater4585:
                     PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.GenericEightInEightOut:
+                case Data.Units.LoopUnit.GenericEightInEightOut:
                     PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.VisualAlarmDevice4480:
+                case Data.Units.LoopUnit.OutputUnit4480:
                     PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.AddressableBeacon4380:
+                case Data.Units.LoopUnit.AddressableBeacon4380:
                     PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.VisualAlarmDevice4381:
+                case Data.Units.LoopUnit.VisualAlarmDevice4381:
                     PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.EnhancedLightIndicator4383:
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383:
                     PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.LI4418:
+                case Data.Units.LoopUnit.LI4418:
                     PutLI4418(LU as LI4418, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.WirelessBaseStation:
+                case Data.Units.LoopUnit.WirelessBaseStation:
                     PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.WirelessPhotoelectricSmokeDetector:
+                case Data.Units.LoopUnit.WirelessSmokeDetector:
                     PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.WirelessMCP4614:
+                case Data.Units.LoopUnit.WirelessManualCallPoint:
                     PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.MCP4433:
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433:
                     PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.MCP2333:
+                case Data.Units.LoopUnit.ManualCallPoint2333:
                     PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.AHD2340_2341:
+                case Data.Units.LoopUnit.HeatDetector2340_2341:
                     PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.ION2300:
+                case Data.Units.LoopUnit.SmokeDetector2300:
                     PutION2300(LU as ION2300, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.OPT2304:
+                case Data.Units.LoopUnit.SmokeDetector2304:
                     PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.AspectLazeer:
+                case Data.Units.LoopUnit.AspectLazeer:
                     PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.AspectNitroGrizzle:
+                case Data.Units.LoopUnit.AspectNitroGrizzle:
                     PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.MultiDetectorWithCO4402:
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402:
                     PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.OPT4301:
+                case Data.Units.LoopUnit.OpticalSensor4301:
                     PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits);
                     break;
-                case UnitType.ExitLight:
+                case Data.Units.LoopUnit.ExitLight:
                     PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits);
                     break;
                 // All four Key LED variants share one writer. Any difference between them must be
                 // read from the unit itself inside that writer.
-                case UnitType.KeyLEDUnit8491:
-                case UnitType.KeyLEDUnit8491In:
-                case UnitType.KeyLEDUnit8491Out:
-                case UnitType.KeyLEDUnit84912:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
                 // The Type is passed along because one IOUnitBase class covers four layouts. Only
                 // these four values are handled there. Any other type would write nothing.
-                case UnitType.IOUnit8490:
-                case UnitType.IOUnit8490In:
-                case UnitType.IOUnit8490Out:
-                case UnitType.IOUnit8490Out8:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
                 // The unit is passed uncast, so the writer receives the base LoopUnit.
-                case UnitType.DalrinorPowerSupply1204:
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204:
                     PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
                     break;
             }
@@ -217,15 +217,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// only in layout. Each index is cast to ushort, so a value above 65535 wraps instead of
         /// failing.
         /// </summary>
-        private void PutDalrinorIOUnit(UnitType p, IOUnitBase LU, ref BRARINIA.ZENRELIA.SSD.V3_3_0.LoopUnit[] ssdlu)
+        private void PutDalrinorIOUnit(uint p, IOUnitBase LU, ref BRARINIA.ZENRELIA.SSD.V3_3_0.LoopUnit[] ssdlu)
         {
             switch (p)
             {
                 // This single-slot layout stores the first input index, the first output index and
                 // the sequence number in EightIndex. Inputs and Outputs each need at least one
                 // entry.
-                case UnitType.IOUnit8490:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.InOutEight84901;
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorOneSupervisedInputOneOutput1200;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)(LU.Inputs[0]).SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)(LU.Outputs[0]).SSDIndex;
@@ -235,8 +235,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
                 // Four inputs fill entries 1 to 4 and four outputs fill entries 5 to 8. Inputs and
                 // Outputs each need at least four entries.
-                case UnitType.IOUnit8490In:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.InEight84902;
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourSupervisedOutput1201;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)(LU.Inputs[0]).SSDIndex;
@@ -249,8 +249,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)(LU.Outputs[3]).SSDIndex;
                     break;
                 // This is the same layout as the input variant. Only the type code differs.
-                case UnitType.IOUnit8490Out:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.OutEight84903;
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourOutput1202;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)(LU.Inputs[0]).SSDIndex;
@@ -266,8 +266,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // the eight outputs go in the EightIndex of slot LU.Id + 1. Both LU.Id + 1 and
                 // Inputs/Outputs index 7 must exist, or an IndexOutOfRangeException is thrown. For
                 // example, a unit at Id 10 fills slots 10 and 11.
-                case UnitType.IOUnit8490Out8:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.OutEight84909;
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightOutput1203;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput1.Index = (ushort)LU.Inputs[0].SSDIndex;
@@ -304,7 +304,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // The second slot's type is not set by this method. Whatever fills slot LU.Id + 1
             // elsewhere must not overwrite its _Generic entries.
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.Output8179;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.GenericEightInputEightOutputLoopUnit;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
 

@@ -449,10 +449,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                         switch (_s.Type)
                         {
                             case eSubPanel.Input:
-                            case eSubPanel.AlarmPresentationInput:
+                            case eSubPanel.VoiceEvacuation:
                                 ssd[_du.Id].Panel[_count].Number = (ushort)_s.SubPanelInput.SSDIndex;
                                 break;
-                            case eSubPanel.SystemFanControl:
+                            case eSubPanel.FanControl:
                                 ssd[_du.Id].Panel[_count].Number = _s.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
                             case eSubPanel.OutputGroup:

@@ -116,7 +116,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 						{
 							// Output groups are renumbered above, so this Id lookup runs against
 							// the new 1-based Ids.
-							if (subPanel.Type == eSubPanel.OutputGroupWithFreeText && subPanel.SubPanelOutputGroup.Id != OutputGroup.NoOutputGroupId)
+							if (subPanel.Type == eSubPanel.OutputGroup && subPanel.SubPanelOutputGroup.Id != OutputGroup.NoOutputGroupId)
 							{
 								OutputGroup og = doc.OutputGroups.FirstOrDefault(gr => gr.Id == subPanel.SubPanelOutputGroup.Id);
 								// The subpanel value is scaled by 60 before storing, e.g. 2

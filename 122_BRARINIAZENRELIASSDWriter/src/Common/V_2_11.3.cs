@@ -6,6 +6,9 @@ using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V_2_11;
 using BRARINIA.ZENRELIA.Types;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
+using EBLTerminal = BRARINIA.ZENRELIA.Data.Units.EBLObject;
+using EBLTerminalWithInput = BRARINIA.ZENRELIA.Data.Units.Input;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -26,7 +29,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // The array index and the Address written below both come from LU.Id, so ssdlu must
             // hold a slot for every possible Id; each unit only fills its own slot, and units
             // sharing an Id overwrite each other.
-            ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_OpticalHeatSensor3219plus3116iso4300;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.MultiSensor4300;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             // Functionality selects which heat fields get filled: 0 writes the heat alarm point
@@ -63,7 +66,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <param name="ssdlu"></param>
         public void PutAHD3308(AHD3308 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_DuctSensor3308Isolator4305;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.HeatSensor3308;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Same low 16 bit truncation as the multisensor fields; the time channel below is
             // again stored by Id.
@@ -86,11 +89,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Standard AAFC units get the 9914 type code and every other AAFC type gets the
                 // 5414 module code, but both share the 9914 union layout filled below.
-                ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_AlarmAcknowledgeFacilityControl9914;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AAFControlUnit9914;
             }
             else
             {
-                ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_ModuleAlarmAcknowledgeFacilityControl5414;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LocalAlarmAcknowledgementUnit4445;
             }
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             //Fill in union
@@ -119,7 +122,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         protected void PutWirelessLAAU(WirelessAlarmAcknowledgeFacilityControl LU, ref LoopUnit[] ssdlu)
         {
             //IO Unit 4645
-            ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_WirelessLocalAlarmAcknowledgeFacilityControl4645;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessLAAU4645;
 
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             //Fill in union
@@ -147,7 +150,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // Only type and address are written for this unit, so its union bytes stay as they
             // were in the slot.
-            ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_ExternalPowerSupplyApollo;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExternalPowerSupply3366;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             //we do not have SSD data for this, so there is no union
         }
@@ -159,7 +162,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <param name="ssdlu"></param>
         public void PutDalrinorPowerSupply1204(BRARINIA.ZENRELIA.Data.Units.LoopUnit LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_DalrinorPowerSupply1204;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorPowerSupply1204;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             //we do not have SSD data for this, so there is no union
         }
@@ -171,7 +174,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <param name="ssdlu"></param>
         public void PutEPS4466(PowerSupplyWithIsolator4466 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_OrbisExternalPowerSupply4466plusIsolator5419;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExternalPowerSupplyWithIsolator4466;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // SequenceNumber is truncated to 16 bits when stored.
             ssdlu[LU.Id].LoopUnitUnion._ExternalPowerSupplyWithIsolator4466SSD.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -187,9 +190,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // An intelligent aspiration input on the first input switches the whole unit to the
             // 3361 EN 5413 type, which stores just the trigger's alarm point; none of the IO
             // fields in the else branch are written then.
-            if (LU.Inputs[0].Type.Id == (uint)DataTypeIds.eDT_IntelligentSmartAspirationIn)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
-                ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_IOUnit3361EN5413Type;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit3361EN5413;
 
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
 
@@ -197,7 +200,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             else
             {
-                ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_Output3361;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit3361;
 
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
                 // Only the first short circuit alarm flag is stored; any further entries in
@@ -213,7 +216,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     // AlarmPointIsInput false, so the panel can tell the referenced point apart
                     // from the terminal itself; every other case stores the input terminal's own
                     // index with the flag true.
-                    if ((LU.Inputs[0] as EBLTerminalWithInput).Type.Id != (uint)DataTypeIds.eDT_Delay)
+                    if ((LU.Inputs[0] as EBLTerminalWithInput).Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPoint = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPointIsInput = true;
@@ -248,9 +251,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             // Same aspiration check as the 3361, and it also writes the 3361 EN 5413 type and
             // union, so a 4461 in this mode is stored with no sequence number.
-            if (LU.Inputs[0].Type.Id == (uint)DataTypeIds.eDT_IntelligentSmartAspirationIn)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
-                ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_IOUnit3361EN5413Type;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit3361EN5413;
 
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
 
@@ -258,7 +261,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             else
             {
-                ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_Output4461;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit4461;
 
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
 
@@ -275,7 +278,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     // Same rule as the 3361: a delay input stores the trigger's index with
                     // AlarmPointIsInput false, anything else stores the input's own index with the
                     // flag true.
-                    if ((LU.Inputs[0] as EBLTerminalWithInput).Type.Id != (uint)DataTypeIds.eDT_Delay)
+                    if ((LU.Inputs[0] as EBLTerminalWithInput).Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPoint = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPointIsInput = true;
@@ -315,7 +318,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 case ExitLightType.ExitLight5439cw:
                 case ExitLightType.ExitLight5439ccw:
-                    ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_ExitLight5439;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExitLight9916;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)(LU.Outputs[0] as EBLTerminal).SSDIndex;
@@ -323,18 +326,18 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 case ExitLightType.ExitEmer1524E:
                     // This type stores an input only; its Output field is left untouched, so
                     // Outputs may be empty.
-                    ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_ExitEmer1524E;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExitLightMXE9922;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
                     break;
                 case ExitLightType.ExitLight4427:
-                    ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_ExitLight4427;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExitLightMXER9923;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)(LU.Outputs[0] as EBLTerminal).SSDIndex;
                     break;
                 case ExitLightType.ExitLight4417:
-                    ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_ExitLight4417;
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.EmergencyLightMXL9921;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)(LU.Outputs[0] as EBLTerminal).SSDIndex;
@@ -349,7 +352,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <param name="ssdlu"></param>
         public void PutIOUnit4462(IOUnit4462 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_IOUnit4462;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.TwoInputsUnit4462;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input1 = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
@@ -364,7 +367,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <param name="ssdlu"></param>
         public void PutIOUnit3361ForFanControl(MIO3361ForFanControl LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_Output3361NotLatchedForFanControl;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnitForFanControl3361;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Without a fan control the fan number is not written and keeps the slot's earlier
             // value, while the phase fault input below is always written and falls back to 0.
@@ -405,7 +408,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <param name="ssdlu"></param>
         public void PutIOUnit4461ForFanControl(MIO4461ForFanControl LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LUTypes.eLUT_Output4461ForFanControl;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnitForFanControl4461;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             // Unlike the 3361 fan variant, the 4461 also stores a sequence number, truncated to 16

@@ -8,6 +8,7 @@ using System;
 using SSD = BRARINIA.ZENRELIA.SSD;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
 using Loop = BRARINIA.ZENRELIA.SSD.V_2_11.Loop;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common
 {
@@ -29,79 +30,79 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             switch (LU.Type)
             {
                 #region 呼び出しLU
-                case LoopUnit.LoopUnitType.DalrinorBFGP120: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
+                case LoopUnit.DalrinorPowerSupply1204: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
 
-                case LoopUnit.LoopUnitType.DalrinorBX908B: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.DalrinorBX918B: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.DalrinorBX208B: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.DalrinorBX218B: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case LoopUnit.DalrinorIOUnit1200: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case LoopUnit.DalrinorIOUnit1201: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case LoopUnit.DalrinorIOUnit1202: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+                case LoopUnit.DalrinorIOUnit1203: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
 
-                case LoopUnit.LoopUnitType.DalrinorW425BC_4: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.DalrinorW425BC_8: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.DalrinorW857BC_4: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.DalrinorW857BC_8: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case LoopUnit.DalrinorKeyLEDUnit1207: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case LoopUnit.DalrinorKeyLEDUnit1208: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case LoopUnit.DalrinorKeyLEDUnit1209: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case LoopUnit.DalrinorKeyLEDUnit1210: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
 
-                case LoopUnit.LoopUnitType.GenericEightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
+                case LoopUnit.GenericEightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
 
-                case LoopUnit.LoopUnitType.RepeaterPanel_4583_4585: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.SU1WithSCI_4471: PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.IO_4460: PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.ExitLight: PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.OPT_4301: PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.MultiDetectorWithCO_4402: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.AMD_4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.AMD_4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.OPT_4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.OPT_4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.SmokeDetectorBase_ADB2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.AHD_3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.AMD_4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.MCP_3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.ZI_1282: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.MIO_3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.MIO_4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.IOUnit_4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
+                case LoopUnit.Repeater4585: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
+                case LoopUnit.OutputUnit4471: PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits); break;
+                case LoopUnit.IOUnit4460: PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits); break;
+                case LoopUnit.ExitLight: PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits); break;
+                case LoopUnit.OpticalSensor4301: PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits); break;
+                case LoopUnit.MultiDetectorWithCO4402: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AnalogMultiDetector4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AnalogMultiDetector4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AnalogPhotoelectricSmokeDetector4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
+                case LoopUnit.OPT4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AddressableDetectorBase2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
+                case LoopUnit.HeatSensor3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
+                case LoopUnit.MultiSensor4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
+                case LoopUnit.ManualCallPoint3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
+                case LoopUnit.ZoneInterface2821: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
+                case LoopUnit.IOUnit3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
+                case LoopUnit.IOUnit4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
+                case LoopUnit.IOUnit4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
                 // These two cases use a direct cast, so a mismatched class throws
                 // InvalidCastException here, not a null failure inside the handler.
-                case LoopUnit.LoopUnitType.IOUnitForFanControl_3361: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.IOUnitForFanControl_4461: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.SU2_3364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.SU2_4464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.EPS_3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.EPS_4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.ASI_3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.ASI_4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.VisualAlarmSignalingDevice_4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.VisualAlarmSignalingDeviceWithSiren_4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.SirenWithIsolator_4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.ASB_4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.ASB_3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.ASB_3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.SCI_4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.SCI_4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.IOUnit_ACFF: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.WirelessLAAU: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.WirelessBaseStation:
+                case LoopUnit.IOUnit3361ForFanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case LoopUnit.IOUnit4461ForFanControl: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case LoopUnit.Addressable2VoltageOutputUnit3364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
+                case LoopUnit.Addressable2VoltageOutputUnit4464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AddressableExternalPowerSupply3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
+                case LoopUnit.PowerSupplyWithIsolator4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AddressableSiren3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AddressableSirenWithIsolator4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
+                case LoopUnit.OutputUnit4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
+                case LoopUnit.OutputUnit4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
+                case LoopUnit.SirenWithIsolator4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AddressableSounderBase4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AddressableSounderBase3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AddressableSounderBase3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
+                case LoopUnit.ShortCircuitIsolator4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
+                case LoopUnit.ShortCircuitIsolator4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
+                case LoopUnit.IOUnitAAFC: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case LoopUnit.WirelessLAAU4645: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case LoopUnit.WirelessBaseStation:
 
                     PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnit.LoopUnitType.WirelessSmokeDetector:
+                case LoopUnit.WirelessSmokeDetector:
 
                     PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnit.LoopUnitType.AddressableBeacon_4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.VisualAlarmSignalingDevice_4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.EnhancedLightIndicator_4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.LI_4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.MCP_2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.MCP_4433: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.AHD_2340: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.MCP_4614: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.ION_2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.OPT_2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
+                case LoopUnit.VisualAlarmDevice4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
+                case LoopUnit.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
+                case LoopUnit.LI4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
+                case LoopUnit.ManualCallPoint2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
+                case LoopUnit.ManualCallPointWithIsolator4433: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
+                case LoopUnit.HeatDetector2340_2341: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
+                case LoopUnit.WirelessManualCallPoint: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
+                case LoopUnit.SmokeDetector2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
+                case LoopUnit.SmokeDetector2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
 
-                case LoopUnit.LoopUnitType.ASPIRATINGFIRE_LAZEER_FLEX_FSB_2: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
-                case LoopUnit.LoopUnitType.ASPIRATINGFIRE_NITROGRIZZLY_FSB_1_1_1: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
+                case LoopUnit.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
                     #endregion
             }
         }
@@ -116,9 +117,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // the array untouched.
             switch (p)
             {
-                case LoopUnit.LoopUnitType.DalrinorBX908B:
+                case LoopUnit.DalrinorIOUnit1200:
 
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit.UnitType.DalrinorBX908B;//BX-908B
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorOneSupervisedInputOneOutput1200;//BX-908B
                     ssdlu[LU.Id].Address = (ushort)LU.Id;     // address
                     // The BX908B layout uses the EightIndex view with one input, one output, and
                     // the sequence number in Index3. Inputs and Outputs each need at least one
@@ -127,9 +128,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[0].SSDIndex;      //Output01
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber;
                     break;
-                case LoopUnit.LoopUnitType.DalrinorBX918B:
+                case LoopUnit.DalrinorIOUnit1201:
 
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit.UnitType.DalrinorBX918B;//BX-918B
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourSupervisedOutput1201;//BX-918B
                     ssdlu[LU.Id].Address = (ushort)LU.Id;     // address
                     // BX918B packs four inputs into slots 1-4 and four outputs into slots 5-8.
                     // Each list must hold at least four entries, or the indexer throws.
@@ -146,9 +147,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
 
 
-                case LoopUnit.LoopUnitType.DalrinorBX208B:
+                case LoopUnit.DalrinorIOUnit1202:
 
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit.UnitType.DalrinorBX208B;//BX-208B
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourSupervisedInputFourOutput1202;//BX-208B
                     ssdlu[LU.Id].Address = (ushort)LU.Id;     // address
                     // Same layout as BX918B: four inputs in slots 1-4 and four outputs in slots
                     // 5-8.
@@ -162,9 +163,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;       // Output03
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;      //Output04
                     break;
-                case LoopUnit.LoopUnitType.DalrinorBX218B:
+                case LoopUnit.DalrinorIOUnit1203:
 
-                    ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit.UnitType.DalrinorBX218B;//BX-218B
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightOutput1203;//BX-218B
                     ssdlu[LU.Id].Address = (ushort)LU.Id;     // address
                     // BX218B has eight inputs and eight outputs, which is more than one record
                     // holds. The eight inputs fill this record, and the outputs go into the next
@@ -205,7 +206,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         private void PutGeneric(GenericEightInEightOut LU, ref BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit.UnitType.GenericEightInEightOut;//Generic,External Relay
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.GenericEightInputEightOutputLoopUnit;//Generic,External Relay
             ssdlu[LU.Id].Address = (ushort)LU.Id;     // address
             ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
             // Each filled slot gets Continue = true from PutInputOutput. When the next item is
@@ -328,16 +329,16 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 SupervisedInput v = (SupervisedInput)ob;
                 // An air switch input is written with the index of its Trigger, not its own index.
                 // Trigger must therefore be set for SW_AIR inputs.
-                if (v.Type.Id == InputType.SW_AIR)
+                if (v.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = (ushort)InputOutputType.INPUT_SIGNAL_AIR;
+                    io.Type = 2;
                     io.Index = (ushort)v.Trigger.SSDIndex;
                 }
                 else
                 {
                     // Any other input type is written as a plain input signal with the input's own
                     // index.
-                    io.Type = (ushort)InputOutputType.INPUT_SIGNAL;
+                    io.Type = 1;
                     io.Index = (ushort)v.SSDIndex;
                 }
                 return;
@@ -346,14 +347,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 Input v = (Input)ob;
                 // Same rule as for supervised inputs: an air switch uses its Trigger's index.
-                if (v.Type.Id == InputType.SW_AIR)
+                if (v.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = (ushort)InputOutputType.INPUT_SIGNAL_AIR;
+                    io.Type = 2;
                     io.Index = (ushort)v.Trigger.SSDIndex;
                 }
                 else
                 {
-                    io.Type = (ushort)InputOutputType.INPUT_SIGNAL;
+                    io.Type = 1;
                     io.Index = (ushort)v.SSDIndex;
                 }
                 return;
@@ -361,7 +362,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             if (ob is Output)
             {
                 // Outputs carry no subtype and use the object's own index.
-                io.Type = (ushort)InputOutputType.OUTPUT_SIGNAL;
+                io.Type = 0;
                 io.Index = (ushort)ob.SSDIndex;
             }
         }

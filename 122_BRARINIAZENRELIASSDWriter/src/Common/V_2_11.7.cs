@@ -11,7 +11,6 @@ using BRARINIA.ZENRELIA.SSD;
 using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
-using Condition = BRARINIA.ZENRELIA.Data.Units.Condition;
 using Input = BRARINIA.ZENRELIA.Data.Units.Input;
 using Output = BRARINIA.ZENRELIA.Data.Units.Output;
 

@@ -180,7 +180,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     List<IShortCircuitIsolator> SCIs = new List<IShortCircuitIsolator>();
                     foreach(LoopUnit unit in loop.LoopUnits)
                         if (unit.MLAR)
-                            SCIs.Add(unit);
+                            SCIs.Add((IShortCircuitIsolator)unit);
 
                     // MLAR Ids start at 1 in each loop, ordered by SequenceNumber, and only units
                     // with the MLAR flag get one.
@@ -342,7 +342,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ssd.Address = (UInt16)B.Id;
             ssd.NMASTLoop = (UInt16)B.Parent.Id;
 
-            if (B.BoardType == IOMatrixBoard.eBoardType.IOMB_Generic)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric G = (IOMatrixBoardGeneric)B.Device;
 
@@ -354,7 +354,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 for (int i = 0; i < G.Inputs.Count; i++)
                     ssd._ExpansionBoard._ExpansionBoard4582Generic.Inputs[(int)G.Inputs[i].Id] = (UInt16)G.Inputs[i].SSDIndex;
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.IOMB_FanControl)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
             {
                 IOMatrixBoardFanControl FC = (IOMatrixBoardFanControl)B.Device;
                 ssd._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -372,9 +372,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
         protected UInt16 IOMatrixBoardTypeToSSDType(IOMatrixBoard B)
         {
-            if (B.BoardType == IOMatrixBoard.eBoardType.IOMB_Generic)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
                 return 4;
-            else if (B.BoardType == IOMatrixBoard.eBoardType.IOMB_FanControl)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
                 return 5;
             // Every board type other than generic and fan control maps to 6, the same as the zone
             // control branch above.

@@ -67,20 +67,20 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 if (SAMO.Name.Length > 37)
                 {
                     PutString(UTF8, SAMO.Name.Substring(0, 37) + string.Format("({0})", O.Id), ref ssdop.Text, 40, true);
-                    Debug.WriteLine("Putting text " + SAMO.Name.Substring(0, 37) + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
+                    BRARINIA.ZENRELIA.Debug.WriteLine("Putting text " + SAMO.Name.Substring(0, 37) + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
 
                 }
                 else
                 {
                     PutString(UTF8, SAMO.Name + string.Format("({0})", O.Id), ref ssdop.Text, 40, true);
-                    Debug.WriteLine("Putting text " + SAMO.Name + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
+                    BRARINIA.ZENRELIA.Debug.WriteLine("Putting text " + SAMO.Name + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
 
                 }
             }
             else
             {
                 PutString(UTF8, O.Name, ref ssdop.Text, 40, true);
-                Debug.WriteLine("Putting text " + O.Name, "EBLOne SSDWriter", "PutOutput");
+                BRARINIA.ZENRELIA.Debug.WriteLine("Putting text " + O.Name, "EBLOne SSDWriter", "PutOutput");
             }
 
             // An output in a group is controlled by that group. The control expression index is

@@ -53,7 +53,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 // 62, so 0 in the project becomes 1 here.
                 ssd[du.Id].Type = (byte)(du.Type + 1); // type of DU in EBLOne used from 1 to 63. In CDS used from 0 to 62.
                 
-                PutString(UTF8, du.Name, ref ssd[du.Id].Text, (int)DUUnitArraySizes.Text, true); // utf8 encode
+                PutString(UTF8, du.Name, ref ssd[du.Id].Text, 40, true); // utf8 encode
 
                 if (du is DisplayUnit5054GeneralControlPanel)
                 {
@@ -71,14 +71,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                         // leaves Number unset.
                         switch (sp.Type)
                         {
-                            case eSubPanel.Fan:
+                            case eSubPanel.Input:
                                 ssd[du.Id].Panel[j].Number = (ushort)sp.SubPanelInput.SSDIndex;
                                 break;
                             case eSubPanel.FanControl:
                                 ssd[du.Id].Panel[j].Number = sp.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
-                            case eSubPanel.Switch:
-                            case eSubPanel.Indicator:
+                            case eSubPanel.OutputGroup:
+                            case eSubPanel.VoiceAlarm:
                                 ssd[du.Id].Panel[j].Number = (ushort)sp.SubPanelOutputGroup.Id;
                                 break;
                         }

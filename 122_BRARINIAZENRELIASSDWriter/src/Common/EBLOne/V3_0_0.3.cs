@@ -86,14 +86,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			// written. The computed result is truncated to UInt16, so any fractional part is
 			// dropped.
 			ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.MaxSerialResistanceOutput0 = (UInt16) Formula.Formula.ComputeSerialResistance(
-				LU.Outputs[0].MinVoltage,
-				LU.Outputs[0].MaxCurrent,
-				LU.Outputs[0].MinVoltageConstant
+				(int)LU.Outputs[0].MinVoltage,
+				(int)LU.Outputs[0].MaxCurrent,
+				(int)LU.Outputs[0].MinVoltageConstant
 				);
 			ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.MaxSerialResistanceOutput1 = (UInt16) Formula.Formula.ComputeSerialResistance(
-				LU.Outputs[1].MinVoltage,
-				LU.Outputs[1].MaxCurrent,
-				LU.Outputs[1].MinVoltageConstant
+				(int)LU.Outputs[1].MinVoltage,
+				(int)LU.Outputs[1].MaxCurrent,
+				(int)LU.Outputs[1].MinVoltageConstant
 				);
 		}
 
@@ -261,7 +261,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 		{
 			ssdlu[LU.Id].Type = 28;
 			ssdlu[LU.Id].Address = (UInt16)LU.Id;
-			ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (UInt16) ((Input)LU.AlarmPoint).SSDIndex;
+			ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (UInt16) LU.AlarmPoint.SSDIndex;
 			ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.Output1 = (UInt16) ((Output) LU.HighPriorityOutput).SSDIndex;
 			ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.Output2 = (UInt16) ((Output) LU.MediumPriorityOutput).SSDIndex;
 			ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.Output3 = (UInt16) ((Output) LU.LowPriorityOutput).SSDIndex;

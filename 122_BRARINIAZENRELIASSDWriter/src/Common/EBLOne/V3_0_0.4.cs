@@ -3,6 +3,7 @@ using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0;
 using BRARINIA.ZENRELIA.SSDWriter;
 using BRARINIA.ZENRELIA.Types;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -16,7 +17,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutVisualAlarmDevice4381(VisualAlarmDevice4381 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.VAD4381;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.VisualAlarmDevice4381;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             // LU.Outputs must contain at least one element. Only the first output's SSDIndex is
@@ -29,7 +30,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutEnhancedLightIndicator4383(EnhancedLightIndicator4383 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.LightIndicator4383;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LightIndicator4383;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion._LightIndicator4383.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -37,7 +38,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutLI4418(LI4418 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.FleetedLI4418;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableIndicator4418;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion._LI4418.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -45,7 +46,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutSCI4370(SCI4370 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.ShortCircuitIsolator4370;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4370;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             // Isolators carry no alarm point or output. Only the sequence number is stored besides
@@ -55,7 +56,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutSCI4415(SCI4415 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.ShortCircuitIsolator4415;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4415;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4415.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -63,7 +64,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutMCP2333(MCP2333 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.ManualCallPoint2333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPoint2333;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // SSDIndex values must already be assigned before these methods run, because they are
             // copied straight into the table.
@@ -75,7 +76,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutMCP4333(MCP4433 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.ManualCallPointWithIsolator4333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPointWithIsolator4433;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -86,7 +87,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutAHD2340(AHD2340_2341 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.AdressableHeatDetector2340;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableHeatDetector2340;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.AddressableHeatDetector2340.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -94,7 +95,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutION2300(ION2300 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.IonizingSensor2300;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IonizingSensor2300;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.IonizingSensor2300.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -105,7 +106,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutOPT2304(OPT2304 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.OpticalSensor2304;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OpticalSensor2304;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -114,7 +115,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutAspectLazeer(AspectLazeer LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.AspectLazeer;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectLazeer;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.AspectLazeer.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -138,7 +139,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutAspectNitroGrizzle(AspectNitroGrizzle LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.AspectNitroGrizzle;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectNitroGrizzle;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             // GetAlarmPoints() must return at least two points. Point [0] goes to AlarmPoint1 and
@@ -158,9 +159,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             switch (LU.Type)
             {
-                case LoopUnitType.EightLeds:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
                     {
-                        ssdlu[LU.Id].Type = (ushort)LoopUnitType.DalrinorEightLeds;
+                        ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightLED1207;
 
                         // Inputs are copied in order: Inputs[0] goes to Input1 and so on up to
                         // Input8. Reordering LU.Inputs changes which key maps to which slot.
@@ -212,9 +213,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                         ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                         break;
                     }
-                case LoopUnitType.FourLeds:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
                     {
-                        ssdlu[LU.Id].Type = (ushort)LoopUnitType.DalrinorFourLeds;
+                        ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourInputEightLED1208;
 
                         ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -245,9 +246,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                         ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                         break;
                     }
-                case LoopUnitType.OneInput:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
                     {
-                        ssdlu[LU.Id].Type = (ushort)LoopUnitType.DalrinorOneInput;
+                        ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightLED1209;
 
                         // A one-input unit has no key inputs, so it uses its own entry's union as
                         // EightIndex and occupies a single slot. Eight outputs are still required.
@@ -261,9 +262,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                         ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                         break;
                     }
-                case LoopUnitType.StaggeredDelay:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     {
-                        ssdlu[LU.Id].Type = (ushort)LoopUnitType.DalrinorStaggeredDelay;
+                        ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorSixLED1210;
 
                         // Only six output indexes are written for this type. Index7 and Index8 of
                         // the entry keep their previous contents.
@@ -280,7 +281,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutWirelessManualCallPoint(WirelessMCP4614 LU, ref SSD.Common.EBLOneV3_1_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.WirelessManualCallPoint4614;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessManualCallPoint4614;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // The wireless call point's alarm point is stored through the
             // _WirelessOpticalDetector4601 view of the union, and its Type is set to

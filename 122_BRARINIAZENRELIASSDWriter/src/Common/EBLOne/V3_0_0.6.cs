@@ -389,17 +389,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             // other unit is a slave. If there are no such inputs, every unit uses None.
             if (_AlarmFromCUInputs == null || _AlarmFromCUInputs.Count == 0)
             {
-                ssdcu.MasterSlaveMode = (ushort)EBLObject.MasterSlaveMode.None;
+                ssdcu.MasterSlaveMode = 0;
             }
             else 
             {
                 if (_AlarmFromCUInputs[0].ParentControlUnit == CU)
                 {
-                    ssdcu.MasterSlaveMode = (ushort)EBLObject.MasterSlaveMode.Master;
+                    ssdcu.MasterSlaveMode = 1;
                 } 
                 else
                 {
-                    ssdcu.MasterSlaveMode = (ushort)EBLObject.MasterSlaveMode.Slave;
+                    ssdcu.MasterSlaveMode = 2;
                 }
             }
 

@@ -78,8 +78,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
 						switch (subPanel.Type)
 						{
-							case eSubPanel.Zone:
-							case eSubPanel.Address:
+							case eSubPanel.Input:
+							case eSubPanel.VoiceEvacuation:
 								// Depends on SSDIndex already being assigned, which
 								// ArrangeInputsAndOutputs does during WriteSSD.
 								ssd[du.Id].Panel[i].Number = (ushort)subPanel.SubPanelInput.SSDIndex;

@@ -218,7 +218,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     {
                         if (lu.MLAR)
                         {
-                            MLARLoopUnits.Add(lu);
+                            MLARLoopUnits.Add((IShortCircuitIsolator)lu);
                         }
                     }
 
@@ -414,7 +414,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             switch (B.BoardType)
             {
             //put IOMatrixBoardGeneric-specific data (In/Outs)
-            case IOMatrixBoard.eBoardType.IOMatrixBoardGeneric:
+            case IOMatrixBoard.eBoardType.Generic:
                 IOMatrixBoardGeneric BG = B.Device as IOMatrixBoardGeneric;
                     ssd._ExpansionBoard._ExpansionBoard4582Generic.LEDTestOnInput15 = B.LEDTestOnLastInput;
                 for (int i = 0; i < BG.Outputs.Count; i++)
@@ -431,7 +431,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 break;
 
         //put IOMatrixBoardFanControl-specific data (Global_Fan_Control_IDs)
-        case IOMatrixBoard.eBoardType.IOMatrixBoardFanControl:
+        case IOMatrixBoard.eBoardType.FanControl:
                 IOMatrixBoardFanControl IBF = B.Device as IOMatrixBoardFanControl;
                     ssd._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
                 for (int i = 0; i < IBF.FanControls.Count; i++)
@@ -443,7 +443,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 break;
 
         //put IOMatrixBoardZoneControl-specific data (Zones)
-        case IOMatrixBoard.eBoardType.IOMatrixBoardZoneControl:
+        case IOMatrixBoard.eBoardType.ZoneControl:
         // Any board type that is not Generic or FanControl is written as a zone control board,
         // which matches IOMatrixBoardTypeToSSDType. Such a board's Device must therefore be an
         // IOMatrixBoardZoneControl with at least 16 zones.
@@ -462,13 +462,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
             switch (B.BoardType)
             {
-                case IOMatrixBoard.eBoardType.IOMatrixBoardGeneric:
+                case IOMatrixBoard.eBoardType.Generic:
                 return (ushort)eExpansionBoardType.IOMATRIXBOARD_GENERIC;
 
-                case IOMatrixBoard.eBoardType.IOMatrixBoardFanControl:
+                case IOMatrixBoard.eBoardType.FanControl:
                 return (ushort)eExpansionBoardType.IOMATRIXBOARD_FANCONTROL;
 
-                case IOMatrixBoard.eBoardType.IOMatrixBoardZoneControl:
+                case IOMatrixBoard.eBoardType.ZoneControl:
                 default:
                 return (ushort)eExpansionBoardType.IOMATRIXBOARD_ZONECONTROL;
             }
@@ -618,17 +618,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdinp.Parameter1 = 0;
                 }
             }
-            else if (theInput.Type.Id == (int)eInputType.eInterlocking)
+            else if (theInput.Type.Id == Input.TypeInterlockingInput)
             {
                 ssdinp.Parameter1 = (ushort)theInput.InterlockingIndex;
             }
-            else if (theInput.Type.Id == (int)eInputType.eInUseInput)
+            else if (theInput.Type.Id == Input.TypeExternalTimeChannelInput)
             {
                 // For this type, Trigger must not be null, and it is written as the raw Id, not as
                 // an SSD index.
                 ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
             }
-            else if (theInput.Type.Id == (int)eInputType.eActivateOutput)
+            else if (theInput.Type.Id == Input.TypeActivateOutputInput)
             {
                 TriggerActivateOutput tao = theInput.Trigger as TriggerActivateOutput;
                 LoopUnit lo = tao.SelectedOutput.Parent as LoopUnit;
@@ -639,7 +639,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 // unit fields overlap if the loop Id exceeds 3, and the cast drops bits above 15.
                 ssdinp.Parameter1 = (ushort)(lo.Id | (lo.Parent.Id << 8) | ((lo.ParentControlUnit).Id << 10));
             }
-            else if (theInput.Type.Id == (int)eInputType.eOutputSignalPeriod)
+            else if (theInput.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
             {
                 if (theInput.Trigger != null)
                 {
@@ -651,7 +651,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdinp.Parameter1 = 0;
                 }
             }
-            else if (theInput.Type.Id == (int)eInputType.eAlgorithm)
+            else if (theInput.Type.Id == Input.TypeTechnicalWarningInput)
             {
                 if (theInput.Trigger != null)
                 {
@@ -662,7 +662,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdinp.Parameter1 = 0;
                 }
             }
-            else if (theInput.Type.Id == (int)eInputType.eFanControl)
+            else if (theInput.Type.Id == Input.TypeFanPhaseFault)
             {
                 if (theInput.Trigger != null)
                 {
@@ -674,7 +674,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdinp.Parameter1 = 0;
                 }
             }
-            else if (theInput.Type.Id == (int)eInputType.eTechnicalWarning)
+            else if (theInput.Type.Id == Input.TypeFanPhaseFault_2_6)
             {
                 if (theInput.Trigger != null)
                 {
@@ -710,34 +710,34 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 // subtracts 1. Every case zeroes the timing fields that its signal type does not
                 // use, after all four were copied above, so the image never holds stale values for
                 // unused fields.
-                case (int)eOutputSignalPeriodType.OSP_TYPE_STANDARD-1:
+                case 0:
                 ssdosp.DelayTime = 0;
                 ssdosp.PulseWidth = 0;
                 ssdosp.RepeatTime = 0;
                 ssdosp.OffDelayTime = 0;
                 break;
-                case (int)eOutputSignalPeriodType.OSP_TYPE_DELAY-1:
+                case 1:
                 ssdosp.DelayTime = 0;
                 ssdosp.OffDelayTime = 0;
                 break;
-                case (int)eOutputSignalPeriodType.OSP_TYPE_OFF_DELAY-1:
+                case 2:
                 ssdosp.DelayTime = 0;
                 ssdosp.RepeatTime = 0;
                 ssdosp.OffDelayTime = 0;
                 break;
-                case (int)eOutputSignalPeriodType.OSP_TYPE_PULSE-1:
+                case 3:
                 ssdosp.PulseWidth = 0;
                 ssdosp.RepeatTime = 0;
                 ssdosp.OffDelayTime = 0;
                 break;
-                case (int)eOutputSignalPeriodType.OSP_TYPE_PULSE_AUTORESET-1:
+                case 4:
                 ssdosp.OffDelayTime = 0;
                 break;
-                case (int)eOutputSignalPeriodType.OSP_TYPE_RUNNER_OFF_DELAY-1:
+                case 5:
                 ssdosp.RepeatTime = 0;
                 ssdosp.OffDelayTime = 0;
                 break;
-                case (int)eOutputSignalPeriodType.OSP_TYPE_RUNNER_ON_DELAY-1:
+                case 6:
                 ssdosp.DelayTime = 0;
                 ssdosp.PulseWidth = 0;
                 ssdosp.RepeatTime = 0;

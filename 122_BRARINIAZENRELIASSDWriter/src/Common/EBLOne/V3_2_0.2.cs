@@ -13,6 +13,7 @@ using System.Linq;
 using StringConverter = BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnit;
 using OutputSignalPeriod = BRARINIA.ZENRELIA.Data.Units.OutputSignalPeriod;
+using Algorithm = BRARINIA.ZENRELIA.Data.Units.Algorithm;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -203,7 +204,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             }
         }
 
-        public void PutSmokeAlgorithm(SmokeAlgorithm theAlgorithm, ref Algorithm ssdalg)
+        public void PutSmokeAlgorithm(SmokeAlgorithm theAlgorithm, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.Algorithm ssdalg)
         {
             ssdalg.Type = 1;
             ssdalg._Algorithm.Smoke.PreAlarmOffset = (byte)theAlgorithm.OffsetPreWarning;
@@ -213,7 +214,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             ssdalg._Algorithm.Smoke.MaxStep = (byte)theAlgorithm.Step;
         }
 
-        public void PutFixedAlgorithm(FixedAlgorithm theAlgorithm, ref Algorithm ssdalg)
+        public void PutFixedAlgorithm(FixedAlgorithm theAlgorithm, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.Algorithm ssdalg)
         {
             ssdalg.Type = 2;
             ssdalg._Algorithm.Fixed.PreAlarmLevel = (byte)theAlgorithm.LevelPreWarning;
@@ -221,7 +222,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             ssdalg._Algorithm.Fixed.HeavyAlarmLevel = (byte)theAlgorithm.LevelHeavyHeat;
         }
 
-        public void PutDiffFixedAlgorithm(DiffFixedAlgorithm theAlgorithm, ref Algorithm ssdalg)
+        public void PutDiffFixedAlgorithm(DiffFixedAlgorithm theAlgorithm, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.Algorithm ssdalg)
         {
             ssdalg.Type = 3;
             ssdalg._Algorithm.DiffFixed.PreAlarmLevel = (byte)theAlgorithm.LevelPreWarning;
@@ -231,7 +232,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             ssdalg._Algorithm.DiffFixed.StepDown = (byte)(theAlgorithm.StepDown);
         }
 
-        public void PutCombinedDecisionAlgorithm(CombinedDecisionAlgorithm theAlgorithm, ref Algorithm ssdalg)
+        public void PutCombinedDecisionAlgorithm(CombinedDecisionAlgorithm theAlgorithm, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.Algorithm ssdalg)
         {
             ssdalg.Type = 4;
             ssdalg._Algorithm.Combined.SmokePreAlarmOffset = (byte)theAlgorithm.OffsetPreWarning;
@@ -240,7 +241,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             ssdalg._Algorithm.Combined.HeatAlarmLevel = (byte)theAlgorithm.LevelAlarm;
         }
 
-        public void PutClassicAlgorithm(ClassicAlgorithm theAlgorithm, ref Algorithm ssdalg)
+        public void PutClassicAlgorithm(ClassicAlgorithm theAlgorithm, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.Algorithm ssdalg)
         {
             ssdalg.Type = 5;
             ssdalg._Algorithm.Classic.PreAlarmOffset = (byte)theAlgorithm.OffsetPreWarning;
@@ -249,7 +250,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             ssdalg._Algorithm.Classic.SamplingsInterval = (byte)theAlgorithm.SampleInterval;
         }
 
-        public void PutAlgorithms(List<Algorithm> Algorithms, ref Algorithm[] algs, StringConverter theStringConverter)
+        public void PutAlgorithms(List<Algorithm> Algorithms, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.Algorithm[] algs, StringConverter theStringConverter)
         {
             int ix = 0;
             foreach (Algorithm algorithm in Algorithms)

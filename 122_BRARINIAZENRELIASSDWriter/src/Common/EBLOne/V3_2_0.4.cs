@@ -13,6 +13,7 @@ using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0;
 using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnit;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -26,7 +27,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutIOUnit4461ForFanControl(MIO4461ForFanControl LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.MIO4461_SIOwithIsolatorforfancontrol;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnitForFanControl4461;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.SequenceNumber = (ushort)LU.SequenceNumber;
             // With no fan control, FanNumber is not assigned here and keeps whatever value the
@@ -68,7 +69,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutSU2_3364(SU23364 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.SU2_3364TwoVoltageOutputUnitWithIsolator_FDCUnit;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.Addressable2VoltageOutputUnit3364;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit3364.ABDL = LU.FireDoorClosing;
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit3364.Output1 = (ushort)LU.Outputs[0].SSDIndex;
@@ -83,7 +84,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutSU2_4464(SU24464 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.SU2_4464TwoVoltageOutputUnitWithIsolator_FDCUnit;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.Addressable2VoltageOutputUnit4464;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.ABDL = LU.FireDoorClosing;
@@ -104,7 +105,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutASI3377(ASI3377 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.ASI3377WalkTestSirenWithIsolator;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSiren3377;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Siren3377.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.Siren3377.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -119,7 +120,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutASI4477(ASI4477 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.ASI4477SirenWithIsolator;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSirenWithIsolator4477;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4477.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4477.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -136,7 +137,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutVisualAlarmDevice4480(VisualAlarmDevice4480 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.EN54AddressableVisualAlarmDeviceWithIsolatorUnit;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableVADWithIsolator4480;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Output1 = (ushort)LU.VADOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Frequency = LU.Frequency;
@@ -150,7 +151,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutVisualAlarmDeviceWithSiren4482(VisualAlarmDeviceWithSiren4482 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.AddressableVisualAlarmDeviceWithSirenAndIsolator4482;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableVADWithSirenAndIsolator4482;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -173,7 +174,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutSirenWithIsolator4487(SirenWithIsolator4487 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.SirenWithIsolator4487;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSirenWithIsolator4487;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4487.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4487.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -191,7 +192,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutASB4479(ASB4479 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.GS_ASBAddressableSoundUnit_asstobeimplemented;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase4479;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._ASB4479.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion._ASB4479.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -207,7 +208,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutASB3378(ASB3378 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.SUBAddressableSoundbaseUnitWithIsolator_noEOL;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase3378;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3378.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3378.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -222,7 +223,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutASB3379(ASB3379 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.ASB3379Sounderbase;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase3379;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3379.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.Sounderbase3379.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;
@@ -239,7 +240,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutWirelessBaseStation(AddressableBaseStationForWirelessUnits4610 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.AddressableBaseStationForWirelessUnit;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessBaseStation4610;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessBaseStation4610.NumberOfDetectors = (ushort)0;
             ssdlu[LU.Id].LoopUnitUnion._WirelessBaseStation4610.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -251,7 +252,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutWirelessSmokeDetector(WirelessPhotoelectricSmokeDetector4601 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.WirelessPhotoelectricSmokeDetector4601;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessOpticalDetector4601;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -267,7 +268,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutAddressableBeacon4380(AddressableBeacon4380 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.AddressableBeacon4380;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableBeacon4380;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._AddressableBeacon4380.Output = (ushort)LU.Outputs[0].SSDIndex;
         }

@@ -3,6 +3,7 @@ using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Types;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -17,7 +18,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.VisualAlarmDevice4381;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.VisualAlarmDevice4381;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for VAD
@@ -28,7 +29,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.EnhancedLightIndicator4383;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LightIndicator4383;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for LI4383
@@ -38,7 +39,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.LI4418;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableIndicator4418;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for LI4418
@@ -48,7 +49,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.SCI4370;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4370;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for SCI
@@ -58,7 +59,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.SCI4415;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4415;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for SCI
@@ -68,7 +69,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.ManualCallPoint2333;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPoint2333;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for MCP2333
@@ -78,7 +79,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.ManualCallPointWithIsolator4333;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPointWithIsolator4433;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for MCP4333
@@ -91,7 +92,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.AddressableHeatDetector2340;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableHeatDetector2340;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for AHD2340
@@ -101,7 +102,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.IonizingSensor2300;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IonizingSensor2300;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
       
       // Specific for ION2300
@@ -114,7 +115,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.OpticalSensor2304;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OpticalSensor2304;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for OPT2304
@@ -127,7 +128,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.AspectLazeer;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectLazeer;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for EBL Type
@@ -148,7 +149,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.AspectNitroGrizzle;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectNitroGrizzle;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for EBL Type
@@ -172,8 +173,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         #region EKDT-8
         // EKDT-8 expects at least eight inputs and eight outputs on LU. The second record at LU.Id
         // + 1 receives the outputs.
-        case LoopUnitType.DalrinorKeyLEDUnitEKDT8:
-          ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.DalrinorKeyLEDUnitEKDT8;
+        case LoopUnit.DalrinorKeyLEDUnit1207:
+          ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightLED1207;
 
           // Specific for EKDT8 
           // Inputs
@@ -224,8 +225,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         #region K6-8D
         // K6-8D writes four key inputs but eight outputs, so LU.Inputs needs at least four entries
         // and LU.Outputs at least eight, or the indexing throws.
-        case LoopUnitType.DalrinorKeyLEDUnitK6_8D:
-          ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.DalrinorKeyLEDUnitK6_8D;
+        case LoopUnit.DalrinorKeyLEDUnit1208:
+          ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourInputEightLED1208;
 
           // Specific for K6_8D 
           // Inputs
@@ -259,8 +260,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         #region LED-8
         // LED-8 has outputs only, so its eight output indices sit in its own record rather than in
         // the following slot as for the keyed variants.
-        case LoopUnitType.DalrinorKeyLEDUnitLED8:
-          ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.DalrinorKeyLEDUnitLED8;
+        case LoopUnit.DalrinorKeyLEDUnit1209:
+          ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightLED1209;
 
           // Specific for LED-8
           // Outputs
@@ -277,8 +278,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         #region LED6-8
         // LED6-8 fills only six of the eight index fields. Index7 and Index8 keep whatever the
         // record already held.
-        case LoopUnitType.DalrinorKeyLEDUnitLED6_8:
-          ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.DalrinorKeyLEDUnitLED6_8;
+        case LoopUnit.DalrinorKeyLEDUnit1210:
+          ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorSixLED1210;
 
           // Specific for LED-6_8
           // Outputs
@@ -302,7 +303,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
     {
       // Device Header
       // Constant for EBL
-      ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.LoopUnitType.WirelessManualCallPoint4601;
+      ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessManualCallPoint4614;
       ssdlu[LU.Id].Address = (ushort)LU.Id;
 
       // Specific for wireless MCP

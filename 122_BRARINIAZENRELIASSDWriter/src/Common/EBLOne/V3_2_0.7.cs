@@ -9,6 +9,7 @@ using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using EBLOneV3_2_0 = BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0;
 using EBLOneSSDV3_2_0 = BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -20,7 +21,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         private void PutGeneric(GenericEightInEightOut LU, ref EBLOneV3_2_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.Generic;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.GenericEightInputEightOutputLoopUnit;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
             if (LU.Items.Count > 0)
@@ -189,41 +190,41 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 SupervisedInput Temp = (SupervisedInput)ob;
                 // For the latched-plus-test input type, the index written is the trigger's
                 // SSDIndex and not the input's own.
-                if (Temp.Type.Id == (int)InputType.SupervisedAndLatchedPlusTestInput)
+                if (Temp.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = (ushort)InputBehaviours.SupervisedTestInput;
+                    io.Type = 2;
                     io.Index = (ushort)Temp.Trigger.SSDIndex;
                 }
                 else
                 {
-                    io.Type = (ushort)InputBehaviours.SupervisedInput;
+                    io.Type = 1;
                     io.Index = (ushort)Temp.SSDIndex;
                 }
             }
             else if (ob is Input)
             {
                 Input temp = (Input)ob;
-                if (temp.Type.Id == (int)InputType.SupervisedAndLatchedPlusTestInput)
+                if (temp.Type.Id == Input.TypeZoneLineInput)
                 {
-                    io.Type = (ushort)InputBehaviours.SupervisedTestInput;
+                    io.Type = 2;
                     io.Index = (ushort)temp.Trigger.SSDIndex;
                 }
                 else
                 {
-                    io.Type = (ushort)InputBehaviours.SupervisedInput;
+                    io.Type = 1;
                     io.Index = (ushort)temp.SSDIndex;
                 }
             }
             else if (ob is Output)
             {
-                io.Type = (ushort)InputBehaviours.Output;
+                io.Type = 0;
                 io.Index = (ushort)ob.SSDIndex;
             }
         }
 
         protected void PutRepeater4585(Repeater4585 LU, ref EBLOneV3_2_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.LoopRepeater4585;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.Repeater4585;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._Repeater4585.SubLoopNumber = (ushort)(LU).SubLoopNumber;
             // The resistance is computed from the whole repeater unit, so the unit's sub-loop must
@@ -244,7 +245,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         private void PutIOUnit4460(IO4460 LU, ref EBLOneV3_2_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.OneRelayOutputUnit4460;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnit4460;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Only the first output is written, so Outputs must hold at least one item or this
             // throws.
@@ -254,7 +255,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         protected void PutOutputUnit4471(SU1WithSCI4471 LU, ref EBLOneV3_2_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitTypes.AddressableOutputUnit;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableOutputUnitWithPowerSupply4471;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableOutputUnitWithPowerSupply4471.Output1 =
                 (ushort)LU.Output.SSDIndex;

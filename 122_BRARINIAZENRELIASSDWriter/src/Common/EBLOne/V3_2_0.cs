@@ -187,7 +187,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     foreach (LoopUnit lu in l.LoopUnits)
                     {
                         if (lu.MLAR)
-                            enums.Add(lu);
+                            enums.Add((IShortCircuitIsolator)lu);
                     }
 
                     // MLAR ids start at 1 on every loop and follow SequenceNumber, not the order
@@ -271,7 +271,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
             ssd.Address = (ushort)(D.Id);
             ssd.NMASTLoop = (ushort)0;
-            ssd.Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.ExpansionBoardType.ExpansionBoardType_DET4580;
+            ssd.Type = 1;
             // All eight DET lines are written, so DETLines must have at least eight entries.
             PutDETLine(D.DETLines[0], ref ssd._ExpansionBoard.ExpansionBoard4580.ZoneLineInput1);
             PutDETLine(D.DETLines[1], ref ssd._ExpansionBoard.ExpansionBoard4580.ZoneLineInput2);
@@ -287,7 +287,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
             ssd.Address = (ushort)(R.Id);
             ssd.NMASTLoop = (ushort)0;
-            ssd.Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.ExpansionBoardType.ExpansionBoardType_RE4581;
+            ssd.Type = 2;
             // All eight outputs are written, so R.Outputs must have at least eight entries.
             for (int i = 0; i < 8; i++)
             {
@@ -299,7 +299,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
             ssd.Address = (ushort)(R.Id);
             ssd.NMASTLoop = (ushort)0;
-            ssd.Type = (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.ExpansionBoardType.ExpansionBoardType_GFBP4583;
+            ssd.Type = 7;
             ssd._ExpansionBoard._ExpansionBoard4583.Input1 = (ushort)R.Inputs[0].SSDIndex;
             ssd._ExpansionBoard._ExpansionBoard4583.Input2 = (ushort)R.Inputs[1].SSDIndex;
             ssd._ExpansionBoard._ExpansionBoard4583.Input3 = (ushort)R.Inputs[2].SSDIndex;
@@ -349,7 +349,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             // control unit itself write 0 here.
             ssd.NMASTLoop = (ushort)B.Parent.Id;
 
-            if (B.BoardType == IOMatrixBoard.eBoardType.eIOMatrixBoardGeneric)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric IOMatrixBoardGeneric = (IOMatrixBoardGeneric)B.Device;
                 ssd._ExpansionBoard._ExpansionBoard4582Generic.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -360,7 +360,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 for (int idx = 0; idx < IOMatrixBoardGeneric.Inputs.Count; idx++)
                     ssd._ExpansionBoard._ExpansionBoard4582Generic.Inputs[IOMatrixBoardGeneric.Inputs[idx].Id] = (ushort)IOMatrixBoardGeneric.Inputs[idx].SSDIndex;
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.eIOMatrixBoardFanControl)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
             {
                 IOMatrixBoardFanControl IOMatrixBoardFanControl = (IOMatrixBoardFanControl)B.Device;
                 ssd._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -380,19 +380,19 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         protected UInt16 IOMatrixBoardTypeToSSDType(IOMatrixBoard B)
         {
-            if (B.BoardType == IOMatrixBoard.eBoardType.eIOMatrixBoardGeneric)
-                return (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.ExpansionBoardType.ExpansionBoardType_IOMatrixBoardGeneric;
-            else if (B.BoardType == IOMatrixBoard.eBoardType.eIOMatrixBoardFanControl)
-                return (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.ExpansionBoardType.ExpansionBoardType_IOMatrixBoardFan;
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
+                return 4;
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
+                return 5;
             else
-                return (ushort)BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.ExpansionBoardType.ExpansionBoardType_IOMatrixBoardZone;
+                return 6;
         }
 
         public void SetControlUnitType(uint CU, ref byte[] arr, int Type)
         {
             // Control unit numbers at or above MaxNumberofControlUnitInNSP are ignored rather than
             // written.
-            if (CU < (uint)MaximumQuantity.MaxNumberofControlUnitInNSP)
+            if (CU < 30)
                 arr[CU] = (byte)Type;
         }
 
@@ -506,17 +506,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdinp.Parameter1 = 0;
                 return;
             }
-            if (theInput.Type.Id == (uint)eInputType.eInputTypeSilenceSounders)
+            if (theInput.Type.Id == Input.TypeInterlockingInput)
             {
                 ssdinp.Parameter1 = (ushort)theInput.InterlockingIndex;
                 return;
             }
-            if (theInput.Type.Id == (uint)eInputType.eInputTypeActivateOutput)
+            if (theInput.Type.Id == Input.TypeExternalTimeChannelInput)
             {
                 ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
                 return;
             }
-            if (theInput.Type.Id == (uint)eInputType.eInputTypeTriggerActivateOutput)
+            if (theInput.Type.Id == Input.TypeActivateOutputInput)
             {
                 // This branch needs a TriggerActivateOutput trigger whose selected output belongs
                 // to a LoopUnit. The as casts give null otherwise, and the following member access
@@ -530,7 +530,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 ssdinp.Parameter1 = (ushort)((lu.Id) | (lu.Parent.Id << 8) | (lu.ParentControlUnit.Id << 10));
                 return;
             }
-            if (theInput.Type.Id == (uint)eInputType.eInputTypeActivateAlarm)
+            if (theInput.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
             {
                 // Here Parameter1 is the trigger id plus one, so that 0 can mean "no trigger".
                 if (theInput.Trigger != null)
@@ -539,7 +539,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdinp.Parameter1 = 0;
                 return;
             }
-            if (theInput.Type.Id == (uint)eInputType.eInputTypeDrillAlarm)
+            if (theInput.Type.Id == Input.TypeTechnicalWarningInput)
             {
                 if (theInput.Trigger != null)
                     ssdinp.Parameter1 = (ushort)(theInput.Trigger.Id + 1);
@@ -547,7 +547,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdinp.Parameter1 = 0;
                 return;
             }
-            if (theInput.Type.Id == (uint)eInputType.eInputTypeFanControl)
+            if (theInput.Type.Id == Input.TypeFanPhaseFault)
             {
                 if (theInput.Trigger != null)
                 {
@@ -559,7 +559,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
                 return;
             }
-            if (theInput.Type.Id == (uint)eInputType.eInputTypeLEDFilterCounter)
+            if (theInput.Type.Id == Input.TypeFanPhaseFault_2_6)
             {
                 if (theInput.Trigger != null)
                     ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;

@@ -1,3 +1,4 @@
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
 	using BRARINIA.ZENRELIA.Data.Units;
@@ -58,7 +59,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             }
 
             // The loop address doubles as the array index, and both are narrowed to ushort.
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.OPT4401i;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.OPT4401i;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._OPT4401i.SequenceNumber = (ushort)LU.SequenceNumber;
             ssdlu[LU.Id].LoopUnitUnion._OPT4401i.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -69,7 +70,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutADB2330(ADB2330 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.ADB2330;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.AddressableDetectorBase2330;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableDetectorBase2330.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableDetectorBase2330.ExternalLine = LU.UseExternalLine;
@@ -81,7 +82,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutAMD4300(AMD4300 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.AMD4300;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.MultiSensor4300;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.Type = LU.Functionality;
             ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.SmokeAlarmPoint = (ushort)LU.SmokeAlarmPoint.SSDIndex;
@@ -109,7 +110,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutAHD3308(AHD3308 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.AHD3308;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.HeatSensor3308;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.HeatSensor3308.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.HeatSensor3308.Algorithm = (ushort)LU.AlgorithmData.RegularAlgorithm.SSDIndex;
@@ -128,11 +129,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             // is written as WirelessAAFC.
             if (LU.AAFCType == Types.eAAFCType.LightningStrobe)
             {
-                ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.AAFC;
+                ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.AAFControlUnit9914;
             }
             else
             {
-                ssdlu[LU.Id].Type = (ushort)SsdLoopUnitType.WirelessAAFC;
+                ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LocalAlarmAcknowledgementUnit4445;
             }
 
             ssdlu[LU.Id].Address = (ushort) LU.Id;
@@ -155,7 +156,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         protected void PutWirelessLAAU(WirelessAlarmAcknowledgeFacilityControl LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.WirelessLAAU;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.WirelessLAAU4645;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessLAAU4645.AAFZone = (byte)LU.AAFCZone;
             ssdlu[LU.Id].LoopUnitUnion._WirelessLAAU4645.Zone1 = (ushort)LU.ZoneAddresses[0].Zone;
@@ -172,7 +173,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutEPS3366(EPS3366 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.EPS3366;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.ExternalPowerSupply3366;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
         }
 
@@ -181,13 +182,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutDalrinorPowerSupply1204(LoopUnit LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.EPS1204;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.DalrinorPowerSupply1204;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
         }
 
         public void PutEPS4466(PowerSupplyWithIsolator4466 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.EPS4466;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.ExternalPowerSupplyWithIsolator4466;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._ExternalPowerSupplyWithIsolator4466SSD.SequenceNumber = (ushort)LU.SequenceNumber;
         }
@@ -201,15 +202,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             // A water flow input on the first input turns the whole unit into a Water Flow Wizard
             // record. Only that input's trigger is written, and the remaining inputs and outputs
             // are ignored.
-            if (LU.Inputs[0].Type.Id == (uint) Types.ObjectType.WaterFlowInput) // Water Flow Wizard
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13) // Water Flow Wizard
             {
-                ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.WaterFlowWizard;
+                ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.IOUnit3361EN5413;
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion._IOUnit3361EN5413SSD.AlarmPoint1 = (ushort) LU.Inputs[0].Trigger.SSDIndex;
             }
             else
             {
-                ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.MIO3361;
+                ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.IOUnit3361;
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
 
@@ -218,7 +219,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 // panel reads AlarmPoint as an alarm point rather than an input.
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
-                    if (LU.Inputs[0].Type.Id != (uint) Types.ObjectType.SwitchInput)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPoint = (ushort) LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPointIsInput = true;
@@ -247,9 +248,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutMIO4461(MIO4461 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            if (LU.Inputs[0].Type.Id == (uint) Types.ObjectType.WaterFlowInput) // Water Flow Wizard
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13) // Water Flow Wizard
             {
-                ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.WaterFlowWizard;
+                ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.IOUnit3361EN5413;
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
                 // The Water Flow Wizard record uses the 3361 union member for this unit as well,
                 // so both I/O unit types share one layout for this case.
@@ -257,7 +258,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             }
             else
             {
-                ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.MIO4461;
+                ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.IOUnit4461;
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
                 ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.SequenceNumber = (ushort) LU.SequenceNumber;
@@ -266,7 +267,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 // trigger, all other inputs store themselves.
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
-                    if (LU.Inputs[0].Type.Id != (uint) Types.ObjectType.SwitchInput)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPoint = (ushort) LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPointIsInput = true;
@@ -299,24 +300,24 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             {
                 case Types.ExitLightType.StaticExitLight:
                 case Types.ExitLightType.StaticDoorOperatedExitLight:
-                    ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.ELHL5444te;
+                    ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.ExitLight9916;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort) LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort) LU.Outputs[0].SSDIndex;
                     break;
                 case Types.ExitLightType.DynamicExitLight:
-                    ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.DynamicEL7115Mk2;
+                    ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.ExitLightMXE9922;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort) LU.Inputs[0].SSDIndex;
                     break;
                 case Types.ExitLightType.DynamicAndFlashingExitLight:
-                    ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.DynamicAndFlashing7130;
+                    ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.ExitLightMXER9923;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort) LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort) LU.Outputs[0].SSDIndex;
                     break;
                 case Types.ExitLightType.StaticFlashingExitLight:
-                    ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.StaticAndFlashing7150;
+                    ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.EmergencyLightMXL9921;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort) LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort) LU.Outputs[0].SSDIndex;
@@ -326,7 +327,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutIOUnit4462(IOUnit4462 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.MultiExtIO4462;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.TwoInputsUnit4462;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input1 = (ushort) LU.Inputs[0].SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input2 = (ushort) LU.Inputs[1].SSDIndex;
@@ -335,7 +336,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutIOUnit3361ForFanControl(MIO3361ForFanControl LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) SsdLoopUnitType.MIO3361FFC;
+            ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.IOUnitForFanControl3361;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
 	        // With no fan control assigned, FanNumber keeps its previous value instead of being

@@ -3,6 +3,7 @@ using System;
 using BRARINIA.ZENRELIA.Data.Units;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using BRARINIA.ZENRELIA.Compiling;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -17,7 +18,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutIOUnit4461ForFanControl(MIO4461ForFanControl LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.IOModuleForFanControl;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.IOUnitForFanControl4461;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion._IOUnitForFanControl4461.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -66,7 +67,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutSU2_3364(SU23364 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.SU2_3364;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.Addressable2VoltageOutputUnit3364;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             // The ABDL flag is filled from FireDoorClosing.
@@ -81,7 +82,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutSU2_4464(SU24464 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.SU2_4464;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.Addressable2VoltageOutputUnit4464;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.ABDL = LU.FireDoorClosing;
@@ -104,7 +105,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutASI3377(ASI3377 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.Siren_3377;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSiren3377;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion.Siren3377.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -119,7 +120,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutASI4477(ASI4477 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.Siren_IO_4477;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSirenWithIsolator4477;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion.SirenWithIsolator4477.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -137,11 +138,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutVisualAlarmDevice4480(VisualAlarmDevice4480 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.VisualAlarm_4480;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableVADWithIsolator4480;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Output1 = (ushort)LU.VADOutput.SSDIndex;
-            ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Frequency = (byte)LU.Frequency;
+            ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Frequency = LU.Frequency;
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.VolumeCoverage = LU.VolumeCoverage;
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.SequenceNumber = (ushort)LU.SequenceNumber;
             // The MLAR sequence number field is filled from MLARId.
@@ -153,7 +154,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutVisualAlarmDeviceWithSiren4482(VisualAlarmDeviceWithSiren4482 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.VisualAlarmWithSiren_4482;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableVADWithSirenAndIsolator4482;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -167,7 +168,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.SoundType1 = (ushort)(LU.HighPrioritySoundType + 1);
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.SoundType2 = (ushort)(LU.MediumPrioritySoundType + 1);
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.SoundType3 = (ushort)(LU.LowPrioritySoundType + 1);
-            ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Frequency = (byte)LU.Frequency;
+            ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Frequency = LU.Frequency;
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.VolumeCoverage = LU.VolumeCoverage;
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.SequenceNumber = (ushort)LU.SequenceNumber;
             ssdlu[(int)LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.MLARSequenceNumber = (ushort)LU.MLARId;
@@ -175,7 +176,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public void PutSirenWithIsolator4487(SirenWithIsolator4487 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.SirenWithIsolator_4487;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSirenWithIsolator4487;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion.SirenWithIsolator4487.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -194,7 +195,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutASB4479(ASB4479 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.SounderBaseWithIsolator_LowPower_4479;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase4479;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion._ASB4479.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -210,7 +211,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutASB3378(ASB3378 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.SounderBase_3378;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase3378;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion.Sounderbase3378.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -226,7 +227,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutASB3379(ASB3379 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.SounderBase_3379;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableSounderBase3379;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion.Sounderbase3379.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
@@ -243,7 +244,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutWirelessBaseStation(AddressableBaseStationForWirelessUnits4610 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.WirelessBaseStation_4610;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessBaseStation4610;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion._WirelessBaseStation4610.NumberOfDetectors = 0x00;
@@ -255,7 +256,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutWirelessSmokeDetector(WirelessPhotoelectricSmokeDetector4601 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.WirelessSmokeDetector_4601;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessOpticalDetector4601;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
@@ -271,7 +272,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutAddressableBeacon4380(AddressableBeacon4380 LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            ssdlu[(int)LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.Constants.EBLOneV3_3_0.Type.Beacon_4380;
+            ssdlu[(int)LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableBeacon4380;
             ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[(int)LU.Id].LoopUnitUnion._AddressableBeacon4380.Output = (ushort)LU.Outputs[0].SSDIndex;

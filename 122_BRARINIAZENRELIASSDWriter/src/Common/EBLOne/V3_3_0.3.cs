@@ -1,7 +1,9 @@
 using System;
 using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using Data = BRARINIA.ZENRELIA.Data;
+using Dalrinor = BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Data.Units;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -21,7 +23,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
             // Every Put method uses LU.Id both as the array slot and as the loop address, so Id
             // must lie inside ssdlu; the ushort cast drops high bits without checking.
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.VisualAlarmDevice4381;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.VisualAlarmDevice4381;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Only the first output is used; LU.Outputs must have at least one entry or indexing
             // throws.
@@ -36,7 +38,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutEnhancedLightIndicator4383(EnhancedLightIndicator4383 LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.EnhancedLightIndicator4383;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.LightIndicator4383;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._LightIndicator4383.Output = (ushort)LU.Outputs[0].SSDIndex;
         }
@@ -48,7 +50,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutLI4418(LI4418 LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.LightIndicator4418;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableIndicator4418;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._LI4418.Output = (ushort)LU.Outputs[0].SSDIndex;
         }
@@ -59,7 +61,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutSCI4370(SCI4370 LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.ShortCircuitIsolator4370;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4370;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4370.SequenceNumber = (ushort)LU.SequenceNumber;
         }
@@ -71,7 +73,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutSCI4415(SCI4415 LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.ShortCircuitIsolator4415;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ShortCircuitIsolator4415;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ShortCircuitIsolator4415.SequenceNumber = (ushort)LU.SequenceNumber;
         }
@@ -83,7 +85,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutMCP2333(MCP2333 LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.ManualCallPoint2333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPoint2333;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPoint2333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
@@ -95,7 +97,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutMCP4333(MCP4433 LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.ManualCallPointWithIsolator4333;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ManualCallPointWithIsolator4433;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.ManualCallPointWithIsolator4333.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -109,7 +111,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         public void PutAHD2340(AHD2340_2341 LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.AddressableHeatDetector2340;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AddressableHeatDetector2340;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableHeatDetector2340.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }
@@ -121,7 +123,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutION2300(ION2300 LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.IonizingSensor2300;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.IonizingSensor2300;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IonizingSensor2300.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             // The record stores the index of the regular algorithm only.
@@ -135,7 +137,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutOPT2304(OPT2304 LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.OpticalSensor2304;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.OpticalSensor2304;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.OpticalSensor2304.Algorithm = (ushort)LU.AlgorithmData.RegularAlgorithm.SSDIndex;
@@ -148,7 +150,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutAspectLazeer(AspectLazeer LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.AspectLazeer;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectLazeer;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AspectLazeer.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AspectLazeer.DetectionType = (ushort)LU.SpecificInformation.DetectionType.DetectionType;
@@ -172,7 +174,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// <param name="ssdlu"></param>
         public void PutAspectNitroGrizzle(AspectNitroGrizzle LU, ref SSD.LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.AspectNitroGrizzle;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AspectNitroGrizzle;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // GetAlarmPoints is called twice and must return at least two points; AlarmPoint1 and
             // AlarmPoint2 follow the list order.
@@ -193,8 +195,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             switch (LU.Type)
             {
-                case LoopUnitType.KeyLEDUnit8:
-                    ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.KeyLEDUnit8;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightLED1207;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.AutomaticLED = LU.Inputs[0].AutomaticLED;
@@ -233,8 +235,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                     break;
-                case LoopUnitType.KeyLEDUnit4:
-                    ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.KeyLEDUnit4;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourInputEightLED1208;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.AutomaticLED = LU.Inputs[0].AutomaticLED;
@@ -258,8 +260,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                     break;
-                case LoopUnitType.TopoTypeNfasOutput8:
-                    ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.TopoTypeNfasOutput8;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightLED1209;
                     // The output-only types fit their indexes into the unit's own record, so no
                     // second slot is used.
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
@@ -271,8 +273,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                     break;
-                case LoopUnitType.TopoTypeNac6:
-                    ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.TopoTypeNac6;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
+                    ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorSixLED1210;
                     // Only six outputs are written; Index7 and Index8 keep whatever the record
                     // already held.
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
@@ -294,7 +296,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
             // The wireless call point is written with the 4601 wireless optical detector record
             // type and union, so the firmware sees it as that type, with only its alarm point set.
-            ssdlu[LU.Id].Type = (ushort)SSD.LoopUnitType.WirelessOpticalDetector4601;
+            ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.WirelessManualCallPoint4614;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._WirelessOpticalDetector4601.AlarmPoint = (ushort)LU.AlarmPoint.SSDIndex;
         }

@@ -1,4 +1,4 @@
-using BRARINIA.ZENRELIA.Data.Units;
+﻿using BRARINIA.ZENRELIA.Data.Units;
 using BRARINIA.ZENRELIA.Data.Units.Dalrinor;
 using BRARINIA.ZENRELIA.Formula;
 using BRARINIA.ZENRELIA.SSD;
@@ -100,95 +100,68 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			switch (LU.Type)
 			{
 				default: return;
-				case LoopUnit.LOOP_UNIT_DALRINOR_1204POWER: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_IO8: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_IO4IN4OUT: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_IO4IN2OUT: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_IO2IN2OUT: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_32KEYLED: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_16KEY16LED: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_16KEY32LED: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_60KEY60LED: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_GENERIC_EIGHT_IN_EIGHT_OUT: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4585REPEATER: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4471CONTROLSCI: PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4460IO: PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4468EXITLIGHT: PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_GENERIC_ADDRESSABLE_INPUT: PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4402MOREDETECTOR: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4400RELAYISOLATOR: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4400IRELAYISOLATOR: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4401OPTIONMODULE: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4401IOPTIONMODULE: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA2330ACTUATOR: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA3308FANSHUTDOWN: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4300NMASUPERVISOR: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA3333MANUALCALLPOINT: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA1282OUTPUTMODULE: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA3361INPUTOUTPUTMODULE: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4461INPUTOUTPUTMODULE: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4462IOUNIT: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
+				case LoopUnit.DalrinorPowerSupply1204: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
+				case LoopUnit.DalrinorIOUnit1200: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+				case LoopUnit.DalrinorIOUnit1201: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+				case LoopUnit.DalrinorIOUnit1202: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+				case LoopUnit.DalrinorIOUnit1203: PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits); break;
+				case LoopUnit.DalrinorKeyLEDUnit1207: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+				case LoopUnit.DalrinorKeyLEDUnit1208: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+				case LoopUnit.DalrinorKeyLEDUnit1209: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+				case LoopUnit.DalrinorKeyLEDUnit1210: PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits); break;
+				case LoopUnit.GenericEightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
+				case LoopUnit.Repeater4585: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
+				case LoopUnit.OutputUnit4471: PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits); break;
+				case LoopUnit.IOUnit4460: PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits); break;
+				case LoopUnit.ExitLight: PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits); break;
+				case LoopUnit.OpticalSensor4301: PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits); break;
+				case LoopUnit.MultiDetectorWithCO4402: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AnalogMultiDetector4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AnalogMultiDetector4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AnalogPhotoelectricSmokeDetector4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
+				case LoopUnit.OPT4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AddressableDetectorBase2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
+				case LoopUnit.HeatSensor3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
+				case LoopUnit.MultiSensor4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
+				case LoopUnit.ManualCallPoint3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
+				case LoopUnit.ZoneInterface2821: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
+				case LoopUnit.IOUnit3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
+				case LoopUnit.IOUnit4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
+				case LoopUnit.IOUnit4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
 				// These two cases use a direct cast, so a mismatched object throws here instead of
 				// passing null on.
-				case LoopUnit.LOOP_UNIT_APA3361INPUTOUTPUTFORFANCONTROL: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4461INPUTOUTPUTFORFANCONTROL: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA3364SPEAKERSTROBE: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4464SPEAKERSTROBE: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA3366POWERSUPPLY: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4466POWERSUPPLYISOLATOR: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA3377AUDIOSIGNAL: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4477AUDIOSIGNAL: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4380VISUALSIGNALINGDEVICE: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4382VISUALSIGNALINGDEVICEWITHSIREN: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4487SIRENISOLATOR: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4479AUDIOBOOSTER: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA3378AUDIOBOOSTER: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA3379AUDIOBOOSTER: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4370SERIALINTERFACE: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4415SERIALINTERFACE: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_IRUM: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4420WIRELESSLAAU: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4610WIRELESSBASEUNIT: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4601WIRELESSDETECTOR: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4380BEACON: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4381STROBE: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4383CHANNELIZER: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4418LIGHTINDICATOR: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA2333MANUALCALLPOINT: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4333MANUALCALLPOINT: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4400V2RELAYISOLATOR: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA2300IONIZATIONSMOKEDETECTOR: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA2304PHOTOSMOKEDETECTOR: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_ASPIRATING_LAZEER: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_ASPIRATING_NITRO_COBRA: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_WIRELESS_MANUAL_CALL_POINT: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
-				case LoopUnit.LOOP_UNIT_APA4421AUXILIARYRELAY:
-				case LoopUnit.LOOP_UNIT_APA4462ANALOGVALUEIO:
-				case LoopUnit.LOOP_UNIT_APA4462SIRENDRIVER:
-				case LoopUnit.LOOP_UNIT_APA4472AMPLIFIER:
-				case LoopUnit.LOOP_UNIT_APA4472CLASSIIAMPLIFIER:
-				case LoopUnit.LOOP_UNIT_APA4472BIAMPLIFIER:
-				case LoopUnit.LOOP_UNIT_APA4902BATTERYANDCHARGERCONTROL:
-				case LoopUnit.LOOP_UNIT_APA4433MANUALCALLPOINT:
-				case LoopUnit.LOOP_UNIT_APA4470MONITORAMPLIFIER:
-				case LoopUnit.LOOP_UNIT_APA4580CLASSAINTERFACEISOLATOR:
-				case LoopUnit.LOOP_UNIT_APA4581ECOISOLATOR:
-				case LoopUnit.NULL_LOOP_UNIT:
-				case LoopUnit.VALIDATION_LOOP_UNIT:
-				case LoopUnit.BLANK_LOOP_UNIT:
-				case LoopUnit.RACK_LOOP_UNIT:
-				case LoopUnit.LOOP_UNIT_SIRENWITHISOLATION:
-				case LoopUnit.ASPIRATING_LASER_ARRAY:
-				case LoopUnit.LOOP_UNIT_APA4914BATTERYANDCHARGERCONTROL:
-				case LoopUnit.LOOP_UNIT_APA4918CHARGERCONTROL:
-				case LoopUnit.LOOP_UNIT_APA3074CORROSIONGSMOKEDETECTOR:
-				case LoopUnit.LOOP_UNIT_APA2350HEATDETECTOR:
-				case LoopUnit.LOOP_UNIT_APA7070GASDETECTOR:
-				case LoopUnit.LOOP_UNIT_APA4960_SERIES_V3_OUTPUT:
-				case LoopUnit.LOOP_UNIT_APA4960_SERIES_DIMMER_BASE:
-				case LoopUnit.LOOP_UNIT_APA4960_SERIES_STROBE_BASE:
-				case LoopUnit.LOOP_UNIT_ADDRESSABLE_PHOTODETECTOR:
-					break;
+				case LoopUnit.IOUnit3361ForFanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
+				case LoopUnit.IOUnit4461ForFanControl: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
+				case LoopUnit.Addressable2VoltageOutputUnit3364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
+				case LoopUnit.Addressable2VoltageOutputUnit4464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AddressableExternalPowerSupply3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
+				case LoopUnit.PowerSupplyWithIsolator4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AddressableSiren3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AddressableSirenWithIsolator4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
+				case LoopUnit.OutputUnit4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
+				case LoopUnit.OutputUnit4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
+				case LoopUnit.SirenWithIsolator4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AddressableSounderBase4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AddressableSounderBase3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AddressableSounderBase3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
+				case LoopUnit.ShortCircuitIsolator4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
+				case LoopUnit.ShortCircuitIsolator4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
+				case LoopUnit.IOUnitAAFC: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+				case LoopUnit.WirelessLAAU4645: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+				case LoopUnit.WirelessBaseStation: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits); break;
+				case LoopUnit.WirelessSmokeDetector: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
+				case LoopUnit.VisualAlarmDevice4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
+				case LoopUnit.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
+				case LoopUnit.LI4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
+				case LoopUnit.ManualCallPoint2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
+				case LoopUnit.ManualCallPointWithIsolator4433: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
+				case LoopUnit.HeatDetector2340_2341: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
+				case LoopUnit.SmokeDetector2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
+				case LoopUnit.SmokeDetector2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
+				case LoopUnit.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
+				case LoopUnit.WirelessManualCallPoint: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
 			}
 		}
 
@@ -201,7 +174,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			switch (p)
 			{
 				default: return;
-				case LoopUnit.LOOP_UNIT_DALRINOR_IO8:
+				case LoopUnit.DalrinorIOUnit1200:
 					ssdlu[LU.Id].Type = 11;
 					ssdlu[LU.Id].Address = (ushort)LU.Id;
 
@@ -211,7 +184,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 					ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[0].SSDIndex;
 					ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber;
 					break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_IO4IN4OUT:
+				case LoopUnit.DalrinorIOUnit1201:
 					ssdlu[LU.Id].Type = 12;
 					ssdlu[LU.Id].Address = (ushort)LU.Id;
 
@@ -227,7 +200,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 					ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
 					ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
 					break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_IO4IN2OUT:
+				case LoopUnit.DalrinorIOUnit1202:
 					ssdlu[LU.Id].Type = 13;
 					ssdlu[LU.Id].Address = (ushort)LU.Id;
 
@@ -243,7 +216,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 					ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
 					ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
 					break;
-				case LoopUnit.LOOP_UNIT_DALRINOR_IO2IN2OUT:
+				case LoopUnit.DalrinorIOUnit1203:
 					ssdlu[LU.Id].Type = 14;
 					ssdlu[LU.Id].Address = (ushort)LU.Id;
 

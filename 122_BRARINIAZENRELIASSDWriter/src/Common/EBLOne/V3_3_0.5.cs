@@ -8,6 +8,8 @@ using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
+using EBLSystem = BRARINIA.ZENRELIA.Data.Units.EBLSystem;
 
 using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0;
@@ -19,6 +21,7 @@ using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 
 using BRARINIA.ZENRELIA.Formula;
 using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
+using eLoopUnitSSDType = BRARINIA.ZENRELIA.G3.SSDConstants.eLoopUnitSSDType;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -31,7 +34,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 		/// </summary>
 		private void PutGeneric (GenericEightInEightOut LU, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
 		{
-			ssdlu[LU.Id].Type = (ushort)EBLLoopUnit.Type.Generic;
+			ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.GenericEightInputEightOutputLoopUnit;
 			ssdlu[LU.Id].Address = (ushort) LU.Id;
 			ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;		
 			// Each I/O entry's Continue flag says whether another entry follows. PutInputOutput
@@ -190,14 +193,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 				SupervisedInput Si = (SupervisedInput) ob;
 				// Standard fire/fault-alarm inputs point at their trigger's SSD index instead of
 				// their own.
-				if (Si.Type.Id == (uint) InputType.WellKnown.StandardFireFaultAlarm)
+				if (Si.Type.Id == Input.TypeZoneLineInput)
 				{
-					io.Type = (ushort) InputOutputType.StandardFireFAAInput;
+					io.Type = 2;
 					io.Index = (ushort) Si.Trigger.SSDIndex;
 				}
 				else
 				{
-					io.Type = (ushort) InputOutputType.Input;
+					io.Type = 1;
 					io.Index = (ushort) Si.SSDIndex;
 				}
 			}
@@ -205,27 +208,27 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			else if (ob is Input)
 			{
 				Input i = (Input) ob;
-				if (i.Type.Id == (uint) InputType.WellKnown.StandardFireFaultAlarm)
+				if (i.Type.Id == Input.TypeZoneLineInput)
 				{
-					io.Type = (ushort) InputOutputType.StandardFireFAAInput;
+					io.Type = 2;
 					io.Index = (ushort) i.Trigger.SSDIndex;
 				}
 				else
 				{
-					io.Type = (ushort) InputOutputType.Input;
+					io.Type = 1;
 					io.Index = (ushort) i.SSDIndex;
 				}
 			}
 			else if (ob is Output)
 			{
-				io.Type = (ushort) InputOutputType.Output;
+				io.Type = 0;
 				io.Index = (ushort) ob.SSDIndex;
 			}
 		}
 
 		protected void PutRepeater4585 (Repeater4585 LU, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
 		{
-			ssdlu[LU.Id].Type = (ushort) EBLLoopUnit.Type.Repeater4585;
+			ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.Repeater4585;
 			ssdlu[LU.Id].Address = (ushort) LU.Id;
 			ssdlu[LU.Id].LoopUnitUnion._Repeater4585.SubLoopNumber =  (ushort)LU.SubLoopNumber;
 			// The computed quiescent and maximum consumption are written first. A manual maximum,
@@ -239,7 +242,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 		}
 		private void PutIOUnit4460 (IO4460 LU, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
 		{
-			ssdlu[LU.Id].Type = (ushort) EBLLoopUnit.Type.AddressableOneRelayOutput;
+			ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.IOUnit4460;
 			ssdlu[LU.Id].Address = (ushort) LU.Id;
 			// Only the first output is written, so Outputs must hold at least one item.
 			ssdlu[LU.Id].LoopUnitUnion.OneRelayOutputUnit4460.Output = (ushort) LU.Outputs[0].SSDIndex;
@@ -248,7 +251,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 		
 		protected void PutOutputUnit4471 (SU1WithSCI4471 LU, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
 		{			
-			ssdlu[LU.Id].Type = (ushort) EBLLoopUnit.Type.Addressable4471;
+			ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.AddressableOutputUnitWithPowerSupply4471;
 			ssdlu[LU.Id].Address = (ushort) LU.Id;
 			ssdlu[LU.Id].LoopUnitUnion.AddressableOutputUnitWithPowerSupply4471.Output1 = (ushort) LU.Output.SSDIndex;
 			ssdlu[LU.Id].LoopUnitUnion.AddressableOutputUnitWithPowerSupply4471.SequenceNumber = (ushort) LU.SequenceNumber;
@@ -367,15 +370,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			// units are slaves, and with no such inputs there is no master/slave mode.
 			if (_AlarmFromCUInputs == null || _AlarmFromCUInputs.Count == 0)
 			{
-				ssdcu.MasterSlaveMode = (ushort) EBLControlUnit.MasterSlave.None;
+				ssdcu.MasterSlaveMode = 0;
 			}
 			else if (_AlarmFromCUInputs[0].ParentControlUnit == CU)
 			{
-				ssdcu.MasterSlaveMode = (ushort) EBLControlUnit.MasterSlave.Master;
+				ssdcu.MasterSlaveMode = 1;
 			}
 			else
 			{
-				ssdcu.MasterSlaveMode = (ushort) EBLControlUnit.MasterSlave.Slave;
+				ssdcu.MasterSlaveMode = 2;
 			}
 
 			

@@ -11,6 +11,7 @@ using System.IO;
 using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
+using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 
 namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 {
@@ -39,11 +40,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
                         switch (subpanel.Type)
                         {
-                            case eSubPanel.Analog:
-                            case eSubPanel.BinaryInput:
+                            case eSubPanel.Input:
+                            case eSubPanel.VoiceEvacuation:
                                 ssd[du.Id].Panel[i].Number = (ushort)subpanel.SubPanelInput.SSDIndex;
                                 break;
-                            case eSubPanel.Fan:
+                            case eSubPanel.FanControl:
                                 ssd[du.Id].Panel[i].Number = subpanel.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
                             case eSubPanel.OutputGroup:

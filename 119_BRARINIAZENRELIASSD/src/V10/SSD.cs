@@ -1,0 +1,1074 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace BRARINIA.ZENRELIA.SSD.V10
+{
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AAFControlUnit9914
+    {
+        public byte AAFZone;
+        public ushort Zone1;
+        public byte Address1;
+        public ushort Zone2;
+        public byte Address2;
+        public ushort Zone3;
+        public byte Address3;
+        public ushort Zone4;
+        public byte Address4;
+        public ushort Zone5;
+        public byte Address5;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AddressableBeacon4380SSD
+    {
+        public ushort Output;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AddressableDetectorBase2330
+    {
+        public ushort AlarmPoint;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool ExternalLine;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AddressableHeatDetector2340
+    {
+        public ushort AlarmPoint;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AddressableOutputUnitWithPowerSupply4471
+    {
+        public ushort Output1;
+        public ushort SequenceNumber;
+        public ushort SerialResistance;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AddressableVADWithIsolator4480
+    {
+        public ushort Output1;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Frequency;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool VolumeCoverage;
+        public ushort SequenceNumber;
+        public ushort MLARSequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AddressableVADWithSirenAndIsolator4482
+    {
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+        public ushort Output4;
+        public ushort SoundType1;
+        public ushort SoundType2;
+        public ushort SoundType3;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Frequency;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool VolumeCoverage;
+        public ushort SequenceNumber;
+        public ushort MLARSequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AlarmPoint
+    {
+        public uint Address;
+        public uint Zone;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool UsedAsFireDoorClosing;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Delayed;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool QuietAlarm;
+        public ushort AlarmSource;
+        public uint DisableTimeChannel;
+        public uint AlertAnnunciation;
+        public ushort DependentTimeChannel;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.cs:436*/)]
+            public byte[] Text;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AlertAnnunciation
+    {
+        public byte AlertAckTime;
+        public byte AlertInvestTime;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool ManyAlertsAllowed;
+        public ushort MaxZones;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Algorithm
+    {
+        public ushort Type; /*lit*/
+        public AlgorithmUnion _Algorithm;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.2.cs:239*/)]
+            public byte[] Abbreviation;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AnalogHeatDetector4400i
+    {
+        public ushort AlarmPoint;
+        public ushort Algorithm;
+        public ushort AltAlgorithm;
+        public ushort AltAlgorithmTC;
+        public ushort SequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AnalogMultiDetector4400
+    {
+        public ushort AlarmPoint;
+        public ushort Algorithm;
+        public ushort AltAlgorithm;
+        public ushort AltAlgorithmTC;
+        public ushort DisableSmokeTC;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AnalogMultiDetector4400i
+    {
+        public ushort AlarmPoint;
+        public ushort Algorithm;
+        public ushort AltAlgorithm;
+        public ushort AltAlgorithmTC;
+        public ushort DisableSmokeTC;
+        public ushort SequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AnalogPhotoelectricSmokeDetector4401
+    {
+        public ushort AlarmPoint;
+        public ushort Algorithm;
+        public ushort AltAlgorithm;
+        public ushort AltAlgorithmTC;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ASB4479SSD
+    {
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+        public ushort SoundType1;
+        public ushort SoundType2;
+        public ushort SoundType3;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool LowPowerMode;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AspectLazeerSSD
+    {
+        public ushort AlarmPoint;
+        public ushort DetectionType;
+        public ushort AltDetectionType;
+        public ushort DisableTime;
+        public ushort AltDetectionTypeTimeChannel;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct AspectNitroGrizzleSSD
+    {
+        public ushort AlarmPoint1;
+        public ushort AlarmPoint2;
+        public ushort DisableTime;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct CODetector
+    {
+        public ushort AlarmPoint;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool SmokeOnlyRequireCO;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ControlGroup
+    {
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ControlUnit
+    {
+        public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
+            {
+                if (Value) SelectiveAlarmReset |= (UInt32)(1 << ControlUnit);
+                else SelectiveAlarmReset &= ~(UInt32)(1 << ControlUnit);
+            }
+        /// <summary>
+            /// One bit per control unit (bit n for unit n) whose alarms this unit may reset.
+            /// </summary>
+            public UInt32 SelectiveAlarmReset;
+        public ushort ControlUnitId;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:92*/)]
+            public ushort[] SupervisedOutputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:96*/)]
+            public ushort[] RelayOutputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:100*/)]
+            public ushort[] GeneralInputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:115*/)]
+            public ushort[] SelectedAlarmPresentationControlUnits; /*lit*/
+        [MarshalAs(UnmanagedType.U1)]
+            public bool DataConverterInstalled;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool MMIBoardMounted;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool PrinterMounted;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool UseSelectiveAlarmReset;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool SuppressBuzzerDuringFault;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Prewarning;
+        public ushort MasterSlaveMode; /*lit*/
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:161*/)]
+            public ushort[] MaxResistanceForSupervisedOutput;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct DalrinorIOUnit
+    {
+        public uint SequenceNumber;
+        public InputOutput InputOutput1;
+        public InputOutput InputOutput2;
+        public InputOutput InputOutput3;
+        public InputOutput InputOutput4;
+        public InputOutput InputOutput5;
+        public InputOutput InputOutput6;
+        public InputOutput InputOutput7;
+        public InputOutput InputOutput8;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct DayLightSaving
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool UseDaylightSaving;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct DownloadInformationSSD
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:79*/)]
+            public byte[] ComputerName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:80*/)]
+            public byte[] DomainName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:81*/)]
+            public byte[] UserName;
+        public uint HWLockSerialNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct DUUnitSSD
+    {
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct EBLSystem
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool SilenceBuzzerWithDoorSwitch;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool FlashLEDOnMCP;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool GlobalResetOfFanControlOutputs;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool EnhancedDisablement;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool LatchFaults;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Prewarning;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool RedundantTLON;
+        public BRARINIA.ZENRELIA.Types.eAlarmResetMethod AlarmResetMethod;
+        public BRARINIA.ZENRELIA.Types.eRoutingEquipmentDoorBehaviour DisableRoutingEquipmentByOpenDoor;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool SilenceSwitchDisablesAlarmDevices;
+        public AlertAnnunciation AlertAnnunciation;
+        public ushort AAFAcknowledgeTime;
+        public ushort AAFInvestigationTime;
+        public FireDoorClosing FireDoorClosing;
+        public DayLightSaving DayLightSaving;
+        public ushort DelayedAlarmTime;
+        public ushort PowerSupplyFaultTime;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool ATRActivatedByInput;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool ExtinguishingActivatedByInput;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool FTRActivatedByInput;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool VentilationActivatedByInput;
+        public BRARINIA.ZENRELIA.Types.eGreenPollingLED GreenPollingLED;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool UseEN54_2MenuDuringFireAlarm;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool TABBremen;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool LatchATRDuringTest;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool ActivateKeyCabinetDuringATRTest;
+        public uint WindowsPassword;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct EBLWinData
+    {
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct EightIndex
+    {
+        public ushort Index1;
+        public ushort Index2;
+        public ushort Index3;
+        public ushort Index4;
+        public ushort Index5;
+        public ushort Index6;
+        public ushort Index7;
+        public ushort Index8;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExitLightSSD
+    {
+        public ushort Input;
+        public ushort Output;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExpansionBoard
+    {
+        public ushort Address;
+        public ushort NMASTLoop;
+        public ushort Type;
+        public ExpansionBoardUnion _ExpansionBoard;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExpansionBoard4580
+    {
+        public ZoneLineInput ZoneLineInput1;
+        public ZoneLineInput ZoneLineInput2;
+        public ZoneLineInput ZoneLineInput3;
+        public ZoneLineInput ZoneLineInput4;
+        public ZoneLineInput ZoneLineInput5;
+        public ZoneLineInput ZoneLineInput6;
+        public ZoneLineInput ZoneLineInput7;
+        public ZoneLineInput ZoneLineInput8;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExpansionBoard4581
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.cs:283*/)]
+            public ushort[] Outputs;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExpansionBoard4582FanControl
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool LEDTestOnInput15;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.cs:364*/)]
+            public ushort[] Fans;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExpansionBoard4582Generic
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool LEDTestOnInput15;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.cs:351*/)]
+            public ushort[] Outputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.cs:355*/)]
+            public ushort[] Inputs;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExpansionBoard4582ZoneControl
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool LEDTestOnInput15;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.cs:374*/)]
+            public ushort[] Zones;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExpansionBoard4583
+    {
+        public ushort Input1;
+        public ushort Input2;
+        public ushort Input3;
+        public ushort Input4;
+        public ushort Input5;
+        public ushort VoltageOutput1;
+        public ushort VoltageOutput2;
+        public ushort RelayOutput;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExpansionBoardUnion
+    {
+        public ExpansionBoard4580 ExpansionBoard4580;
+        public ExpansionBoard4581 ExpansionBoard4581;
+        public ExpansionBoard4583 _ExpansionBoard4583;
+        public ExpansionBoard4582Generic _ExpansionBoard4582Generic;
+        public ExpansionBoard4582FanControl _ExpansionBoard4582FanControl;
+        public ExpansionBoard4582ZoneControl _ExpansionBoard4582ZoneControl;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExternalFault
+    {
+        public ushort FaultNumber;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.cs:493*/)]
+            public byte[] Text;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExternalPowerSupplyWithIsolator4466SSD
+    {
+        public ushort SequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct FireDoorClosing
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool UseFireDoorClosingByTime;
+        public ushort Hour;
+        public ushort Minute;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct GeneralInput
+    {
+        public ushort Type;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Activation;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Supervised;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool SupervisedEN5413;
+        public ushort Parameter1;
+        public ushort Parameter0;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Generic
+    {
+        public uint SequenceNumber;
+        public InputOutput InputOutput1;
+        public InputOutput InputOutput2;
+        public InputOutput InputOutput3;
+        public InputOutput InputOutput4;
+        public InputOutput InputOutput5;
+        public InputOutput InputOutput6;
+        public InputOutput InputOutput7;
+        public InputOutput InputOutput8;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct HeatSensor3308
+    {
+        public ushort AlarmPoint;
+        public ushort Algorithm;
+        public ushort AltAlgorithm;
+        public ushort AltTC;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct InputOutput
+    {
+        public ushort Index;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Continue;
+        public ushort Type; /*lit*/
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Interlocking
+    {
+        public uint Area;
+        public uint Point;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool ActivateBuzzer;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Fault;
+        public uint FaultDetectionTime;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool LatchingOutput;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:350*/)]
+            public byte[] Text;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct IonizingSensor2300
+    {
+        public ushort AlarmPoint;
+        public ushort Algorithm;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct IOUnit3361
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool AlarmWhenShortCircuit;
+        public ushort AlarmPoint;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool AlarmPointIsInput;
+        public ushort Input;
+        public ushort Output1;
+        public ushort Output2;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct IOUnit3361EN5413SSD
+    {
+        public ushort AlarmPoint1;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct IOUnit4461
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool AlarmWhenShortCircuit;
+        public ushort SequenceNumber;
+        public ushort AlarmPoint;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool AlarmPointIsInput;
+        public ushort Input;
+        public ushort Output1;
+        public ushort Output2;
+        public ushort SupervisedInput;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct IOUnit4462SSD
+    {
+        public ushort Input1;
+        public ushort Input2;
+        public ushort SequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct IOUnitForFanControl3361
+    {
+        public byte FanNumber;
+        public byte FanPhaseFaultInput;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool SupplyAirFan;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool InputSupervised;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool OutputLatched;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool OutputLatchedStopRelay;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool EnhancedFanControl;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool NormallyStopped;
+        public byte FaultDelayTime;
+        public ushort Output;
+        public ushort StopRelayOutput;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct IOUnitForFanControl4461
+    {
+        public ushort SequenceNumber;
+        public byte FanNumber;
+        public byte FanPhaseFaultInput;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool SupplyAirFan;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool InputSupervised;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool OutputLatched;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool OutputLatchedStopRelay;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool EnhancedFanControl;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool NormallyStopped;
+        public byte FaultDelayTime;
+        public ushort Output;
+        public ushort StopRelayOutput;
+        public ushort OpticalInput;
+        public ushort SupervisedInput;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct LI4418SSD
+    {
+        public ushort Output;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct LightIndicator4383
+    {
+        public ushort Output;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Loop
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool DisableAtStartup;
+        public ushort MaxLoopResistance;
+        public ushort CurrentConsumptionQuiescient;
+        public ushort CurrentConsumptionMax;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.5.cs:243*/)]
+            public LoopUnit[] LoopUnits;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct LoopUnit
+    {
+        public int Type; /*ushort|int*/
+        public ushort Address;
+        public LoopUnitUnion LoopUnitUnion;
+        public ushort SubLoop;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Explicit)]
+    public struct LoopUnitUnion
+    {
+        [FieldOffset(0)] public ManualCallPoint3333 ManualCallPoint3333;
+        [FieldOffset(0)] public ZoneInterface2335 ZoneInterface2335;
+        [FieldOffset(0)] public OpticalSensor4301 OpticalSensor4301;
+        [FieldOffset(0)] public AnalogMultiDetector4400 AnalogMultiDetector4400;
+        [FieldOffset(0)] public AnalogMultiDetector4400i AnalogMultiDetector4400i;
+        [FieldOffset(0)] public AnalogHeatDetector4400i AnalogHeatDetector4400i;
+        [FieldOffset(0)] public CODetector CODetector;
+        [FieldOffset(0)] public AnalogPhotoelectricSmokeDetector4401 AnalogPhotoelectricSmokeDetector4401;
+        [FieldOffset(0)] public OPT4401iSSD _OPT4401i;
+        [FieldOffset(0)] public AddressableDetectorBase2330 AddressableDetectorBase2330;
+        [FieldOffset(0)] public Multisensor4300 Multisensor4300;
+        [FieldOffset(0)] public HeatSensor3308 HeatSensor3308;
+        [FieldOffset(0)] public AAFControlUnit9914 _AAFControlUnit9914;
+        [FieldOffset(0)] public ExternalPowerSupplyWithIsolator4466SSD _ExternalPowerSupplyWithIsolator4466SSD;
+        [FieldOffset(0)] public IOUnit3361EN5413SSD _IOUnit3361EN5413SSD;
+        [FieldOffset(0)] public IOUnit3361 IOUnit3361;
+        [FieldOffset(0)] public IOUnit4461 IOUnit4461;
+        [FieldOffset(0)] public ExitLightSSD ExitLight;
+        [FieldOffset(0)] public IOUnit4462SSD IOUnit4462;
+        [FieldOffset(0)] public IOUnitForFanControl3361 _IOUnitForFanControl3361;
+        [FieldOffset(0)] public IOUnitForFanControl4461 _IOUnitForFanControl4461;
+        [FieldOffset(0)] public TwoVoltageOutputUnit3364 TwoVoltageOutputUnit3364;
+        [FieldOffset(0)] public TwoVoltageOutputUnit4464 TwoVoltageOutputUnit4464;
+        [FieldOffset(0)] public Siren3377 Siren3377;
+        [FieldOffset(0)] public SirenWithIsolator4477 SirenWithIsolator4477;
+        [FieldOffset(0)] public AddressableVADWithIsolator4480 AddressableVADWithIsolator4480;
+        [FieldOffset(0)] public AddressableVADWithSirenAndIsolator4482 AddressableVADWithSirenAndIsolator4482;
+        [FieldOffset(0)] public SirenWithIsolator4487SSD SirenWithIsolator4487;
+        [FieldOffset(0)] public ASB4479SSD _ASB4479;
+        [FieldOffset(0)] public Sounderbase3378 Sounderbase3378;
+        [FieldOffset(0)] public Sounderbase3379 Sounderbase3379;
+        [FieldOffset(0)] public WirelessBaseStation4610 _WirelessBaseStation4610;
+        [FieldOffset(0)] public WirelessOpticalDetector4601 _WirelessOpticalDetector4601;
+        [FieldOffset(0)] public AddressableBeacon4380SSD _AddressableBeacon4380;
+        [FieldOffset(0)] public LightIndicator4383 _LightIndicator4383;
+        [FieldOffset(0)] public LI4418SSD _LI4418;
+        [FieldOffset(0)] public ShortCircuitIsolator4370 ShortCircuitIsolator4370;
+        [FieldOffset(0)] public ShortCircuitIsolator4415 ShortCircuitIsolator4415;
+        [FieldOffset(0)] public ManualCallPoint2333 ManualCallPoint2333;
+        [FieldOffset(0)] public ManualCallPointWithIsolator4333 ManualCallPointWithIsolator4333;
+        [FieldOffset(0)] public AddressableHeatDetector2340 AddressableHeatDetector2340;
+        [FieldOffset(0)] public IonizingSensor2300 IonizingSensor2300;
+        [FieldOffset(0)] public OpticalSensor2304 OpticalSensor2304;
+        [FieldOffset(0)] public AspectLazeerSSD AspectLazeer;
+        [FieldOffset(0)] public AspectNitroGrizzleSSD AspectNitroGrizzle;
+        [FieldOffset(0)] public DalrinorKeyLEDUnitSSD DalrinorKeyLEDUnit;
+        [FieldOffset(0)] public EightIndex EightIndex;
+        [FieldOffset(0)] public DalrinorIOUnit DalrinorIOUnit;
+        [FieldOffset(0)] public Generic _Generic;
+        [FieldOffset(0)] public Repeater4585SSD _Repeater4585;
+        [FieldOffset(0)] public AddressableOutputUnitWithPowerSupply4471 AddressableOutputUnitWithPowerSupply4471;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ManualCallPoint2333
+    {
+        public ushort AlarmPoint;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ManualCallPoint3333
+    {
+        public ushort AlarmPoint;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ManualCallPointWithIsolator4333
+    {
+        public ushort AlarmPoint;
+        public ushort SequenceNumber;
+        public ushort MLARSequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Multisensor4300
+    {
+        public uint Type;
+        public ushort SmokeAlarmPoint;
+        public ushort SmokeAlgorithm;
+        public ushort AltSmokeAlgorithm;
+        public ushort AltSmokeAlgorithmTC;
+        public ushort HeatAlarmPoint;
+        public ushort HeatAlgorithm;
+        public ushort AltHeatAlgorithm;
+        public ushort AltHeatAlgorithmTC;
+        public ushort SecondNMASTAddress;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct NationalHoliday
+    {
+        public ushort Month;
+        public ushort Day;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Recurring;
+        public ushort Year;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct OPT4401iSSD
+    {
+        public ushort SequenceNumber;
+        public ushort AlarmPoint;
+        public ushort Algorithm;
+        public ushort AltAlgorithm;
+        public ushort AltAlgorithmTC;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct OpticalSensor2304
+    {
+        public ushort AlarmPoint;
+        public ushort Algorithm;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct OpticalSensor4301
+    {
+        public ushort AlarmPoint;
+        public ushort Algorithm;
+        public ushort AltAlgorithm;
+        public ushort AltAlgorithmTC;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ProgOutput
+    {
+        public uint Type;
+        public uint ControlExpression;
+        public uint InterlockingIndex;
+        public uint OutputSignalPeriod;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Supervised;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool SupervisedByEOL;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool VoltageOutput;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Activation;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Repeater4585SSD
+    {
+        public ushort SubLoopNumber;
+        public ushort MaxLoopResistance;
+        public ushort CurrentConsumptionQuiescient;
+        public ushort CurrentConsumptionMax;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ShortCircuitIsolator4370
+    {
+        public ushort SequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ShortCircuitIsolator4415
+    {
+        public ushort SequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Siren3377
+    {
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+        public ushort SoundType1;
+        public ushort SoundType2;
+        public ushort SoundType3;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct SirenWithIsolator4477
+    {
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+        public ushort SoundType1;
+        public ushort SoundType2;
+        public ushort SoundType3;
+        public ushort SequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct SirenWithIsolator4487SSD
+    {
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+        public ushort SoundType1;
+        public ushort SoundType2;
+        public ushort SoundType3;
+        public ushort SequenceNumber;
+        public ushort MLARSequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Sounderbase3378
+    {
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+        public ushort SoundType1;
+        public ushort SoundType2;
+        public ushort SoundType3;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Sounderbase3379
+    {
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+        public ushort SoundType1;
+        public ushort SoundType2;
+        public ushort SoundType3;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool HighSoundOutput;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct TechnicalNumberToZoneAddress
+    {
+        public byte Loop;
+        public byte LoopAddress;
+        public ushort Zone;
+        public ushort Address;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool MoreOfSameTechnicalNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct TechnicalWarning
+    {
+        public ushort TechnicalWarningNumber;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.cs:505*/)]
+            public byte[] Text;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct TimeChannel
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.2.cs:256*/)]
+            public TimeChannelDay[] Day;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct TimeChannelDay
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.2.cs:256*/)]
+            public byte[] HourOn;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.2.cs:257*/)]
+            public byte[] MinuteOn;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.2.cs:258*/)]
+            public byte[] HourOff;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.2.cs:259*/)]
+            public byte[] MinuteOff;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct TwoVoltageOutputUnit3364
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool ABDL;
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct TwoVoltageOutputUnit4464
+    {
+        [MarshalAs(UnmanagedType.U1)]
+            public bool ABDL;
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+        public ushort Input;
+        public ushort MaxSerialResistanceOutput0;
+        public ushort MaxSerialResistanceOutput1;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct User
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:567*/)]
+            public byte[] UserName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V10.7.cs:568*/)]
+            public byte[] UserInitials;
+        public uint Password;
+        public ushort Access1;
+        public ushort Access2;
+        public ushort Access3;
+        public byte AccessToEBL;
+        public byte AccessToWEB;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct WirelessBaseStation4610
+    {
+        public ushort NumberOfDetectors;
+        public ushort SequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct WirelessOpticalDetector4601
+    {
+        public ushort AlarmPoint;
+        public ushort Output1;
+        public ushort Output2;
+        public ushort Output3;
+        public ushort SoundType1;
+        public ushort SoundType2;
+        public ushort SoundType3;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ZoneInterface2335
+    {
+        public ushort AlarmPoint;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ZoneLineInput
+    {
+        public ushort InputType; /*lit*/
+        public uint AlarmPoint;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool AlarmWhenShortCircuit;
+        [MarshalAs(UnmanagedType.U1)]
+            public bool Delayed;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ZoneSSD
+    {
+    }
+}
