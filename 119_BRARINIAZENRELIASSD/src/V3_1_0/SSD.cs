@@ -33,7 +33,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     {
         public ushort AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ExternalLine;
+        public bool ExternalLine;
     }
 
     // mine
@@ -58,9 +58,9 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     {
         public ushort Output1;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Frequency;
+        public bool Frequency;
         [MarshalAs(UnmanagedType.U1)]
-            public bool VolumeCoverage;
+        public bool VolumeCoverage;
         public ushort SequenceNumber;
         public ushort MLARSequenceNumber;
     }
@@ -77,9 +77,9 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public ushort SoundType2;
         public ushort SoundType3;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Frequency;
+        public bool Frequency;
         [MarshalAs(UnmanagedType.U1)]
-            public bool VolumeCoverage;
+        public bool VolumeCoverage;
         public ushort SequenceNumber;
         public ushort MLARSequenceNumber;
     }
@@ -88,22 +88,22 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlarmPoint
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public uint Address;
         public uint Zone;
         [MarshalAs(UnmanagedType.U1)]
-            public bool UsedAsFireDoorClosing;
+        public bool UsedAsFireDoorClosing;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Delayed;
+        public bool Delayed;
         [MarshalAs(UnmanagedType.U1)]
-            public bool QuietAlarm;
+        public bool QuietAlarm;
         [MarshalAs(UnmanagedType.U1)]
-            public bool HausAlarm;
+        public bool HausAlarm;
         public ushort AlarmSource;
         public uint DisableTimeChannel;
         public uint AlertAnnunciation;
         public ushort DependentTimeChannel;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.cs:501*/)]
-            public byte[] Text;
     }
 
     // mine
@@ -113,7 +113,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public byte AlertAckTime;
         public byte AlertInvestTime;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ManyAlertsAllowed;
+        public bool ManyAlertsAllowed;
         public ushort MaxZones;
     }
 
@@ -121,10 +121,10 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Algorithm
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
+        public byte[] Abbreviation;
         public ushort Type; /*lit*/
         public AlgorithmUnion _Algorithm;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.2.cs:438*/)]
-            public byte[] Abbreviation;
     }
 
     // mine
@@ -182,7 +182,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public ushort SoundType2;
         public ushort SoundType3;
         [MarshalAs(UnmanagedType.U1)]
-            public bool LowPowerMode;
+        public bool LowPowerMode;
     }
 
     // mine
@@ -209,22 +209,93 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Block1
+    {
+        public EBLSystem System;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100)]
+        public ExternalFault[] ExternalFaults;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
+        public GeneralInput[] Inputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        public OutputSignalPeriod[] OutputSignalPeriods;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100)]
+        public ControlGroup[] ControlGroups;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
+        public ProgOutput[] Outputs;
+        public DownloadInformationSSD DownloadInformation;
+        public LCDBottomRow LCDBottomRow;
+        public H5A4String H5A4String;
+        public EBLWinData EBLWinData;
+        public ControlUnit ControlUnit;
+        public DisplayUnits DisplayUnits;
+        public ushort Version;
+        public ushort Convention;
+        public ZoneAddressTechNoTable ZoneAddressTechNoTable;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        public byte[] NetworkRingOrder;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public Loop[] Loops;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Block2
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
+        public AlarmPoint[] AlarmPoints;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Block3
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
+        public AlarmPoint[] AlarmPoints;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4000)]
+        public ControlExpression[] ControlExpressions;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        public ExpansionBoard[] ExpansionBoards;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Block4
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 200)]
+        public TechnicalWarning[] TechnicalWarnings;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1000)]
+        public ControlExpression[] ControlGroupExpressions;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 400)]
+        public Interlocking[] Interlockings;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct Block5
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 131068)]
+        public byte[] Data;
+        public ushort Checksum;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct CODetector
     {
         public ushort AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SmokeOnlyRequireCO;
+        public bool SmokeOnlyRequireCO;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlGroup
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public ushort AcknowledgementTime;
         public ushort InvestigationTime;
         public uint ControlExpression;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:390*/)]
-            public byte[] Text;
     }
 
     // mine
@@ -232,40 +303,40 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct ControlUnit
     {
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
-            {
-                if (Value) SelectiveAlarmReset |= (UInt32)(1 << ControlUnit);
-                else SelectiveAlarmReset &= ~(UInt32)(1 << ControlUnit);
-            }
+        {
+            if (Value) SelectiveAlarmReset |= (UInt32)(1 << ControlUnit);
+            else SelectiveAlarmReset &= ~(UInt32)(1 << ControlUnit);
+        }
         /// <summary>
-            /// One bit per control unit (bit n for unit n) whose alarms this unit may reset.
-            /// </summary>
-            public UInt32 SelectiveAlarmReset;
+        /// One bit per control unit (bit n for unit n) whose alarms this unit may reset.
+        /// </summary>
+        public UInt32 SelectiveAlarmReset;
         public byte ControlUnitId;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:146*/)]
-            public ushort[] SupervisedOutputs;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:150*/)]
-            public ushort[] RelayOutputs;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:154*/)]
-            public ushort[] GeneralInputs;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:167*/)]
-            public ushort[] SelectedAlarmPresentationControlUnits; /*lit*/
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public ushort[] SupervisedOutputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        public ushort[] RelayOutputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public ushort[] GeneralInputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        public ushort[] SelectedAlarmPresentationControlUnits; /*lit*/
         [MarshalAs(UnmanagedType.U1)]
-            public bool DataConverterInstalled;
+        public bool DataConverterInstalled;
         [MarshalAs(UnmanagedType.U1)]
-            public bool MMIBoardMounted;
+        public bool MMIBoardMounted;
         [MarshalAs(UnmanagedType.U1)]
-            public bool PrinterMounted;
+        public bool PrinterMounted;
         [MarshalAs(UnmanagedType.U1)]
-            public bool UseSelectiveAlarmReset;
+        public bool UseSelectiveAlarmReset;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SuppressBuzzerDuringFault;
+        public bool SuppressBuzzerDuringFault;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Prewarning;
+        public bool Prewarning;
         [MarshalAs(UnmanagedType.U1)]
-            public bool DisplayUnitRedundancy;
+        public bool DisplayUnitRedundancy;
         public ushort MasterSlaveMode; /*lit*/
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:207*/)]
-            public ushort[] MaxResistanceForSupervisedOutput;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public ushort[] MaxResistanceForSupervisedOutput;
     }
 
     // mine
@@ -288,19 +359,27 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct DayLightSaving
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool UseDaylightSaving;
+        public bool UseDaylightSaving;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct DisplayUnits
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        public DUUnitSSD[] Units;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DownloadInformationSSD
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:129*/)]
-            public byte[] ComputerName;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:130*/)]
-            public byte[] DomainName;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:131*/)]
-            public byte[] UserName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] ComputerName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] DomainName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] UserName;
         public uint HWLockSerialNumber;
     }
 
@@ -310,32 +389,46 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     {
         public byte Type;
         public byte ChangeCounter;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:416*/)]
-            public Panel[] Panel;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public Panel[] Panel;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EBLSystem
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        public Algorithm[] Algorithms;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        public byte[] ControlUnits;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1000)]
+        public byte[] ZoneDependency;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1000)]
+        public byte[] ZoneGroups;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
+        public User[] Users;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 15)]
+        public TimeChannel[] TimeChannels;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
+        public NationalHoliday[] NationalHolidays;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SilenceBuzzerWithDoorSwitch;
+        public bool SilenceBuzzerWithDoorSwitch;
         [MarshalAs(UnmanagedType.U1)]
-            public bool FlashLEDOnMCP;
+        public bool FlashLEDOnMCP;
         [MarshalAs(UnmanagedType.U1)]
-            public bool GlobalResetOfFanControlOutputs;
+        public bool GlobalResetOfFanControlOutputs;
         [MarshalAs(UnmanagedType.U1)]
-            public bool EnhancedDisablement;
+        public bool EnhancedDisablement;
         [MarshalAs(UnmanagedType.U1)]
-            public bool LatchFaults;
+        public bool LatchFaults;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Prewarning;
+        public bool Prewarning;
         [MarshalAs(UnmanagedType.U1)]
-            public bool RedundantTLON;
+        public bool RedundantTLON;
         public BRARINIA.ZENRELIA.Types.eAlarmResetMethod AlarmResetMethod;
         public BRARINIA.ZENRELIA.Types.eRoutingEquipmentDoorBehaviour DisableRoutingEquipmentByOpenDoor;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SilenceSwitchDisablesAlarmDevices;
+        public bool SilenceSwitchDisablesAlarmDevices;
         public AlertAnnunciation AlertAnnunciation;
         public ushort AAFAcknowledgeTime;
         public ushort AAFInvestigationTime;
@@ -344,26 +437,26 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public ushort DelayedAlarmTime;
         public ushort PowerSupplyFaultTime;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ATRActivatedByInput;
+        public bool ATRActivatedByInput;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ExtinguishingActivatedByInput;
+        public bool ExtinguishingActivatedByInput;
         [MarshalAs(UnmanagedType.U1)]
-            public bool FTRActivatedByInput;
+        public bool FTRActivatedByInput;
         [MarshalAs(UnmanagedType.U1)]
-            public bool VentilationActivatedByInput;
+        public bool VentilationActivatedByInput;
         public BRARINIA.ZENRELIA.Types.eGreenPollingLED GreenPollingLED;
         [MarshalAs(UnmanagedType.U1)]
-            public bool UseEN54_2MenuDuringFireAlarm;
+        public bool UseEN54_2MenuDuringFireAlarm;
         [MarshalAs(UnmanagedType.U1)]
-            public bool TABBremen;
+        public bool TABBremen;
         [MarshalAs(UnmanagedType.U1)]
-            public bool LatchATRDuringTest;
+        public bool LatchATRDuringTest;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ActivateKeyCabinetDuringATRTest;
+        public bool ActivateKeyCabinetDuringATRTest;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Network5040;
+        public bool Network5040;
         [MarshalAs(UnmanagedType.U1)]
-            public bool DisableZoneDoNotDisableMCP;
+        public bool DisableZoneDoNotDisableMCP;
         public uint WindowsPassword;
     }
 
@@ -400,10 +493,10 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard
     {
+        public ExpansionBoardUnion _ExpansionBoard;
         public ushort Address;
         public ushort NMASTLoop;
         public ushort Type;
-        public ExpansionBoardUnion _ExpansionBoard;
     }
 
     // mine
@@ -424,8 +517,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4581
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.cs:356*/)]
-            public ushort[] Outputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public ushort[] Outputs;
     }
 
     // mine
@@ -433,9 +526,9 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct ExpansionBoard4582FanControl
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool LEDTestOnInput15;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.cs:445*/)]
-            public ushort[] Fans;
+        public bool LEDTestOnInput15;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+        public ushort[] Fans;
     }
 
     // mine
@@ -443,11 +536,11 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct ExpansionBoard4582Generic
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool LEDTestOnInput15;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.cs:429*/)]
-            public ushort[] Outputs;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.cs:433*/)]
-            public ushort[] Inputs;
+        public bool LEDTestOnInput15;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 48)]
+        public ushort[] Outputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+        public ushort[] Inputs;
     }
 
     // mine
@@ -455,9 +548,9 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct ExpansionBoard4582ZoneControl
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool LEDTestOnInput15;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.cs:457*/)]
-            public ushort[] Zones;
+        public bool LEDTestOnInput15;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+        public ushort[] Zones;
     }
 
     // mine
@@ -490,9 +583,9 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalFault
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public ushort FaultNumber;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.cs:553*/)]
-            public byte[] Text;
     }
 
     // mine
@@ -507,7 +600,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct FireDoorClosing
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool UseFireDoorClosingByTime;
+        public bool UseFireDoorClosingByTime;
         public ushort Hour;
         public ushort Minute;
     }
@@ -518,11 +611,11 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     {
         public ushort Type;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Activation;
+        public bool Activation;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Supervised;
+        public bool Supervised;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SupervisedEN5413;
+        public bool SupervisedEN5413;
         public ushort Parameter1;
         public ushort Parameter0;
     }
@@ -531,7 +624,6 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Generic
     {
-        public uint SequenceNumber;
         public InputOutput InputOutput1;
         public InputOutput InputOutput2;
         public InputOutput InputOutput3;
@@ -540,6 +632,15 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public InputOutput InputOutput6;
         public InputOutput InputOutput7;
         public InputOutput InputOutput8;
+        public uint SequenceNumber;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct H5A4String
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
     }
 
     // mine
@@ -558,7 +659,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     {
         public ushort Index;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Continue;
+        public bool Continue;
         public ushort Type; /*lit*/
     }
 
@@ -566,17 +667,17 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Interlocking
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public uint Area;
         public uint Point;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ActivateBuzzer;
+        public bool ActivateBuzzer;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Fault;
+        public bool Fault;
         public uint FaultDetectionTime;
         [MarshalAs(UnmanagedType.U1)]
-            public bool LatchingOutput;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.6.cs:449*/)]
-            public byte[] Text;
+        public bool LatchingOutput;
     }
 
     // mine
@@ -592,10 +693,10 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct IOUnit3361
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmWhenShortCircuit;
+        public bool AlarmWhenShortCircuit;
         public ushort AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmPointIsInput;
+        public bool AlarmPointIsInput;
         public ushort Input;
         public ushort Output1;
         public ushort Output2;
@@ -613,11 +714,11 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct IOUnit4461
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmWhenShortCircuit;
+        public bool AlarmWhenShortCircuit;
         public ushort SequenceNumber;
         public ushort AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmPointIsInput;
+        public bool AlarmPointIsInput;
         public ushort Input;
         public ushort Output1;
         public ushort Output2;
@@ -640,17 +741,17 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public ushort FanNumber;
         public byte FanPhaseFaultInput;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SupplyAirFan;
+        public bool SupplyAirFan;
         [MarshalAs(UnmanagedType.U1)]
-            public bool InputSupervised;
+        public bool InputSupervised;
         [MarshalAs(UnmanagedType.U1)]
-            public bool OutputLatched;
+        public bool OutputLatched;
         [MarshalAs(UnmanagedType.U1)]
-            public bool OutputLatchedStopRelay;
+        public bool OutputLatchedStopRelay;
         [MarshalAs(UnmanagedType.U1)]
-            public bool EnhancedFanControl;
+        public bool EnhancedFanControl;
         [MarshalAs(UnmanagedType.U1)]
-            public bool NormallyStopped;
+        public bool NormallyStopped;
         public byte FaultDelayTime;
         public ushort Output;
         public ushort StopRelayOutput;
@@ -664,22 +765,30 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public ushort FanNumber;
         public byte FanPhaseFaultInput;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SupplyAirFan;
+        public bool SupplyAirFan;
         [MarshalAs(UnmanagedType.U1)]
-            public bool InputSupervised;
+        public bool InputSupervised;
         [MarshalAs(UnmanagedType.U1)]
-            public bool OutputLatched;
+        public bool OutputLatched;
         [MarshalAs(UnmanagedType.U1)]
-            public bool OutputLatchedStopRelay;
+        public bool OutputLatchedStopRelay;
         [MarshalAs(UnmanagedType.U1)]
-            public bool EnhancedFanControl;
+        public bool EnhancedFanControl;
         [MarshalAs(UnmanagedType.U1)]
-            public bool NormallyStopped;
+        public bool NormallyStopped;
         public byte FaultDelayTime;
         public ushort Output;
         public ushort StopRelayOutput;
         public ushort OpticalInput;
         public ushort SupervisedInput;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct LCDBottomRow
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
     }
 
     // mine
@@ -708,22 +817,22 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Loop
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE BRARINIA.ZENRELIA.SSDWriter.Common.V_3_1_0.cs:29*/)]
-            public LoopUnit[] LoopUnits;
-        [MarshalAs(UnmanagedType.U1)]
-            public bool DisableAtStartup;
-        public ushort MaxLoopResistance;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+        public LoopUnit[] LoopUnits;
         public ushort CurrentConsumptionQuiescient;
         public ushort CurrentConsumptionMax;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool DisableAtStartup;
+        public ushort MaxLoopResistance;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
+        public LoopUnitUnion LoopUnitUnion;
         public ushort Type;
         public ushort Address;
-        public LoopUnitUnion LoopUnitUnion;
         public ushort SubLoop;
     }
 
@@ -731,9 +840,10 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Explicit)]
     public struct LoopUnitUnion
     {
+        [FieldOffset(0)] public Generic _Generic;
+        [FieldOffset(0)] public Repeater4585SSD _Repeater4585;
         [FieldOffset(0)] public EightIndex EightIndex;
         [FieldOffset(0)] public DalrinorIOUnit DalrinorIOUnit;
-        [FieldOffset(0)] public Generic _Generic;
         [FieldOffset(0)] public ManualCallPoint3333 ManualCallPoint3333;
         [FieldOffset(0)] public ZoneInterface2335 ZoneInterface2335;
         [FieldOffset(0)] public OpticalSensor4301 OpticalSensor4301;
@@ -769,7 +879,6 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         [FieldOffset(0)] public Sounderbase3379 Sounderbase3379;
         [FieldOffset(0)] public DalrinorKeyLEDUnitSSD DalrinorKeyLEDUnit;
         [FieldOffset(0)] public WirelessOpticalDetector4601 _WirelessOpticalDetector4601;
-        [FieldOffset(0)] public Repeater4585SSD _Repeater4585;
         [FieldOffset(0)] public OneRelayOutputUnit4460 OneRelayOutputUnit4460;
         [FieldOffset(0)] public AddressableOutputUnitWithPowerSupply4471 AddressableOutputUnitWithPowerSupply4471;
         [FieldOffset(0)] public WirelessBaseStation4610 _WirelessBaseStation4610;
@@ -834,7 +943,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public ushort Month;
         public ushort Day;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Recurring;
+        public bool Recurring;
         public ushort Year;
     }
 
@@ -892,13 +1001,13 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public uint InterlockingIndex;
         public uint OutputSignalPeriod;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Supervised;
+        public bool Supervised;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SupervisedByEOL;
+        public bool SupervisedByEOL;
         [MarshalAs(UnmanagedType.U1)]
-            public bool VoltageOutput;
+        public bool VoltageOutput;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Activation;
+        public bool Activation;
         public ushort ControlGroup;
     }
 
@@ -906,10 +1015,10 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Repeater4585SSD
     {
-        public ushort SubLoopNumber;
-        public ushort MaxLoopResistance;
         public ushort CurrentConsumptionQuiescient;
         public ushort CurrentConsumptionMax;
+        public ushort SubLoopNumber;
+        public ushort MaxLoopResistance;
     }
 
     // mine
@@ -988,7 +1097,38 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public ushort SoundType2;
         public ushort SoundType3;
         [MarshalAs(UnmanagedType.U1)]
-            public bool HighSoundOutput;
+        public bool HighSoundOutput;
+    }
+
+    // mine
+    /// <summary>
+    /// The whole setup image of one control unit, in download order. The checksum is its last
+    /// field, so it is the last two bytes of the image.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct SSD : ISSD
+    {
+        /// <summary>
+        /// Creates an empty image with every array allocated. The argument is not used; the writers
+        /// pass 0.
+        /// </summary>
+        public SSD(int unused)
+        {
+            this = SSDImage.Create<SSD>();
+        }
+        public ushort Checksum
+        {
+            get { return Block5.Checksum; }
+        }
+        public byte[] ToBytes()
+        {
+            return SSDImage.ToBytes(this);
+        }
+        public Block1 Block1;
+        public Block2 Block2;
+        public Block3 Block3;
+        public Block4 Block4;
+        public Block5 Block5;
     }
 
     // mine
@@ -1000,46 +1140,46 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public ushort Zone;
         public ushort Address;
         [MarshalAs(UnmanagedType.U1)]
-            public bool MoreOfSameTechnicalNumber;
+        public bool MoreOfSameTechnicalNumber;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalWarning
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public ushort TechnicalWarningNumber;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.cs:565*/)]
-            public byte[] Text;
         [MarshalAs(UnmanagedType.U1)]
-            public bool DisplayOnMainScreen;
+        public bool DisplayOnMainScreen;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Latched;
+        public bool Latched;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Buzzer;
+        public bool Buzzer;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannel
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.2.cs:455*/)]
-            public TimeChannelDay[] Day;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public TimeChannelDay[] Day;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ManualActivationOnly;
+        public bool ManualActivationOnly;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannelDay
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.2.cs:455*/)]
-            public byte[] HourOn;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.2.cs:456*/)]
-            public byte[] MinuteOn;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.2.cs:457*/)]
-            public byte[] HourOff;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.2.cs:458*/)]
-            public byte[] MinuteOff;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+        public byte[] HourOn;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+        public byte[] MinuteOn;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+        public byte[] HourOff;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+        public byte[] MinuteOff;
     }
 
     // mine
@@ -1047,7 +1187,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct TwoVoltageOutputUnit3364
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool ABDL;
+        public bool ABDL;
         public ushort Output1;
         public ushort Output2;
         public ushort Output3;
@@ -1058,7 +1198,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     public struct TwoVoltageOutputUnit4464
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool ABDL;
+        public bool ABDL;
         public ushort Output1;
         public ushort Output2;
         public ushort Output3;
@@ -1071,10 +1211,10 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct User
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.7.cs:98*/)]
-            public byte[] UserName;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_1_0.7.cs:99*/)]
-            public byte[] UserInitials;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] UserName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public byte[] UserInitials;
         public uint Password;
         public ushort Access1;
         public ushort Access2;
@@ -1131,6 +1271,18 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ZoneAddressTechNoTable
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1020)]
+        public ZoneAddressToTechnicalNumber[] ZAtoTN;
+        public ushort ZoneAddressSize;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1020)]
+        public TechnicalNumberToZoneAddress[] TNtoZA;
+        public ushort TechnicalNumberSize;
+    }
+
+    // mine
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneInterface2335
     {
         public ushort AlarmPoint;
@@ -1143,14 +1295,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_1_0
         public ushort InputType; /*lit*/
         public uint AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmWhenShortCircuit;
+        public bool AlarmWhenShortCircuit;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Delayed;
-    }
-
-    // mine
-    [StructLayout(LayoutKind.Sequential, Pack = 2)]
-    public struct ZoneSSD
-    {
+        public bool Delayed;
     }
 }

@@ -33,7 +33,7 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     {
         public ushort AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ExternalLine;
+        public bool ExternalLine;
     }
 
     // mine
@@ -58,9 +58,9 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     {
         public ushort Output1;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Frequency;
+        public bool Frequency;
         [MarshalAs(UnmanagedType.U1)]
-            public bool VolumeCoverage;
+        public bool VolumeCoverage;
         public ushort SequenceNumber;
         public ushort MLARSequenceNumber;
     }
@@ -77,9 +77,9 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         public ushort SoundType2;
         public ushort SoundType3;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Frequency;
+        public bool Frequency;
         [MarshalAs(UnmanagedType.U1)]
-            public bool VolumeCoverage;
+        public bool VolumeCoverage;
         public ushort SequenceNumber;
         public ushort MLARSequenceNumber;
     }
@@ -88,32 +88,32 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlarmPoint
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public uint Address;
         public uint Zone;
         [MarshalAs(UnmanagedType.U1)]
-            public bool UsedAsFireDoorClosing;
+        public bool UsedAsFireDoorClosing;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Delayed;
+        public bool Delayed;
         [MarshalAs(UnmanagedType.U1)]
-            public bool QuietAlarm;
+        public bool QuietAlarm;
         [MarshalAs(UnmanagedType.U1)]
-            public bool HausAlarm;
+        public bool HausAlarm;
         public ushort AlarmSource;
         public uint DisableTimeChannel;
         public uint AlertAnnunciation;
         public ushort DependentTimeChannel;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:418*/)]
-            public byte[] Text;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Algorithm
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
+        public byte[] Abbreviation;
         public ushort Type;
         public AlgorithmUnion _Algorithm;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.cs:312*/)]
-            public byte[] Abbreviation;
     }
 
     // mine
@@ -182,7 +182,7 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         public ushort SoundType2;
         public ushort SoundType3;
         [MarshalAs(UnmanagedType.U1)]
-            public bool LowPowerMode;
+        public bool LowPowerMode;
     }
 
     // mine
@@ -221,7 +221,7 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     {
         public ushort AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SmokeOnlyRequireCO;
+        public bool SmokeOnlyRequireCO;
     }
 
     // mine
@@ -251,9 +251,9 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlGroup
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public uint ControlExpression;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:577*/)]
-            public byte[] Text;
     }
 
     // mine
@@ -261,42 +261,42 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     public struct ControlUnit
     {
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
-            {
-                if (Value) SelectiveAlarmReset |= (UInt32)(1 << ControlUnit);
-                else SelectiveAlarmReset &= ~(UInt32)(1 << ControlUnit);
-            }
+        {
+            if (Value) SelectiveAlarmReset |= (UInt32)(1 << ControlUnit);
+            else SelectiveAlarmReset &= ~(UInt32)(1 << ControlUnit);
+        }
         /// <summary>
-            /// One bit per control unit (bit n for unit n) whose alarms this unit may reset.
-            /// </summary>
-            public UInt32 SelectiveAlarmReset;
+        /// One bit per control unit (bit n for unit n) whose alarms this unit may reset.
+        /// </summary>
+        public UInt32 SelectiveAlarmReset;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public byte ControlUnitId;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:317*/)]
-            public byte[] Text;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:323*/)]
-            public ushort[] SupervisedOutputs;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:328*/)]
-            public ushort[] RelayOutputs;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:332*/)]
-            public ushort[] GeneralInputs;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:347*/)]
-            public ushort[] SelectedAlarmPresentationControlUnits; /*lit*/
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public ushort[] SupervisedOutputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        public ushort[] RelayOutputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public ushort[] GeneralInputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        public ushort[] SelectedAlarmPresentationControlUnits; /*lit*/
         [MarshalAs(UnmanagedType.U1)]
-            public bool DataConverterInstalled;
+        public bool DataConverterInstalled;
         [MarshalAs(UnmanagedType.U1)]
-            public bool MMIBoardMounted;
+        public bool MMIBoardMounted;
         [MarshalAs(UnmanagedType.U1)]
-            public bool PrinterMounted;
+        public bool PrinterMounted;
         [MarshalAs(UnmanagedType.U1)]
-            public bool UseSelectiveAlarmReset;
+        public bool UseSelectiveAlarmReset;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SuppressBuzzerDuringFault;
+        public bool SuppressBuzzerDuringFault;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Prewarning;
+        public bool Prewarning;
         [MarshalAs(UnmanagedType.U1)]
-            public bool DisplayUnitRedundancy;
+        public bool DisplayUnitRedundancy;
         public ushort MasterSlaveMode; /*lit*/
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:387*/)]
-            public ushort[] MaxResistanceForSupervisedOutput;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public ushort[] MaxResistanceForSupervisedOutput;
     }
 
     // mine
@@ -343,12 +343,12 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DownloadInformationSSD
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:299*/)]
-            public byte[] ComputerName;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:301*/)]
-            public byte[] DomainName;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.5.cs:303*/)]
-            public byte[] UserName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] ComputerName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] DomainName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] UserName;
         public uint HWLockSerialNumber;
     }
 
@@ -356,18 +356,12 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DUUnitSSD
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public byte Type;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.6.cs:29*/)]
-            public byte[] Text;
         public byte ChangeCounter;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.6.cs:39*/)]
-            public Panel[] Panel;
-    }
-
-    // mine
-    [StructLayout(LayoutKind.Sequential, Pack = 2)]
-    public struct EBLSystem
-    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public Panel[] Panel;
     }
 
     // mine
@@ -403,12 +397,12 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard
     {
+        public ExpansionBoardUnion _ExpansionBoard;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public ushort Address;
         public ushort NMASTLoop;
         public ushort Type;
-        public ExpansionBoardUnion _ExpansionBoard;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:322*/)]
-            public byte[] Text;
     }
 
     // mine
@@ -429,8 +423,8 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4581
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:297*/)]
-            public ushort[] Outputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public ushort[] Outputs;
     }
 
     // mine
@@ -438,9 +432,9 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     public struct ExpansionBoard4582FanControl
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool LEDTestOnInput15;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:371*/)]
-            public ushort[] Fans;
+        public bool LEDTestOnInput15;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+        public ushort[] Fans;
     }
 
     // mine
@@ -448,11 +442,11 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     public struct ExpansionBoard4582Generic
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool LEDTestOnInput15;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:362*/)]
-            public ushort[] Outputs;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:364*/)]
-            public ushort[] Inputs;
+        public bool LEDTestOnInput15;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 48)]
+        public ushort[] Outputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+        public ushort[] Inputs;
     }
 
     // mine
@@ -460,9 +454,9 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     public struct ExpansionBoard4582ZoneControl
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool LEDTestOnInput15;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:380*/)]
-            public ushort[] Zones;
+        public bool LEDTestOnInput15;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+        public ushort[] Zones;
     }
 
     // mine
@@ -495,9 +489,9 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalFault
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public ushort FaultNumber;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:471*/)]
-            public byte[] Text;
     }
 
     // mine
@@ -520,15 +514,15 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct GeneralInput
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:494*/)]
-            public byte[] Text;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public ushort Type;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Activation;
+        public bool Activation;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Supervised;
+        public bool Supervised;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SupervisedEN5413;
+        public bool SupervisedEN5413;
         public ushort Parameter1;
         public ushort Parameter0;
     }
@@ -537,7 +531,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Generic
     {
-        public uint SequenceNumber;
         public InputOutput InputOutput1;
         public InputOutput InputOutput2;
         public InputOutput InputOutput3;
@@ -546,6 +539,7 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         public InputOutput InputOutput6;
         public InputOutput InputOutput7;
         public InputOutput InputOutput8;
+        public uint SequenceNumber;
     }
 
     // mine
@@ -564,7 +558,7 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     {
         public ushort Index;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Continue;
+        public bool Continue;
         public ushort Type; /*lit*/
     }
 
@@ -572,17 +566,17 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Interlocking
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public uint Area;
         public uint Point;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ActivateBuzzer;
+        public bool ActivateBuzzer;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Fault;
+        public bool Fault;
         public uint FaultDetectionTime;
         [MarshalAs(UnmanagedType.U1)]
-            public bool LatchingOutput;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.6.cs:74*/)]
-            public byte[] Text;
+        public bool LatchingOutput;
     }
 
     // mine
@@ -598,10 +592,10 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     public struct IOUnit3361
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmWhenShortCircuit;
+        public bool AlarmWhenShortCircuit;
         public ushort AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmPointIsInput;
+        public bool AlarmPointIsInput;
         public ushort Input;
         public ushort Output1;
         public ushort Output2;
@@ -619,11 +613,11 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     public struct IOUnit4461
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmWhenShortCircuit;
+        public bool AlarmWhenShortCircuit;
         public ushort SequenceNumber;
         public ushort AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmPointIsInput;
+        public bool AlarmPointIsInput;
         public ushort Input;
         public ushort Output1;
         public ushort Output2;
@@ -646,17 +640,17 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         public ushort FanNumber;
         public byte FanPhaseFaultInput;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SupplyAirFan;
+        public bool SupplyAirFan;
         [MarshalAs(UnmanagedType.U1)]
-            public bool InputSupervised;
+        public bool InputSupervised;
         [MarshalAs(UnmanagedType.U1)]
-            public bool OutputLatched;
+        public bool OutputLatched;
         [MarshalAs(UnmanagedType.U1)]
-            public bool OutputLatchedStopRelay;
+        public bool OutputLatchedStopRelay;
         [MarshalAs(UnmanagedType.U1)]
-            public bool EnhancedFanControl;
+        public bool EnhancedFanControl;
         [MarshalAs(UnmanagedType.U1)]
-            public bool NormallyStopped;
+        public bool NormallyStopped;
         public byte FaultDelayTime;
         public ushort Output;
         public ushort StopRelayOutput;
@@ -670,17 +664,17 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         public ushort FanNumber;
         public byte FanPhaseFaultInput;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SupplyAirFan;
+        public bool SupplyAirFan;
         [MarshalAs(UnmanagedType.U1)]
-            public bool InputSupervised;
+        public bool InputSupervised;
         [MarshalAs(UnmanagedType.U1)]
-            public bool OutputLatched;
+        public bool OutputLatched;
         [MarshalAs(UnmanagedType.U1)]
-            public bool OutputLatchedStopRelay;
+        public bool OutputLatchedStopRelay;
         [MarshalAs(UnmanagedType.U1)]
-            public bool EnhancedFanControl;
+        public bool EnhancedFanControl;
         [MarshalAs(UnmanagedType.U1)]
-            public bool NormallyStopped;
+        public bool NormallyStopped;
         public byte FaultDelayTime;
         public ushort Output;
         public ushort StopRelayOutput;
@@ -706,33 +700,35 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Loop
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.4.cs:20*/)]
-            public byte[] Text;
-        [MarshalAs(UnmanagedType.U1)]
-            public bool DisableAtStartup;
-        public ushort MaxLoopResistance;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public ushort CurrentConsumptionQuiescient;
         public ushort CurrentConsumptionMax;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.4.cs:68*/)]
-            public LoopUnit[] LoopUnits;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+        public LoopUnit[] LoopUnits;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool DisableAtStartup;
+        public ushort MaxLoopResistance;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+        public LoopUnitUnion LoopUnitUnion;
         public int Type; /*ushort|int*/
         public ushort Address;
-        public LoopUnitUnion LoopUnitUnion;
         public ushort SubLoop;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.4.cs:96*/)]
-            public byte[] Text;
     }
 
     // mine
     [StructLayout(LayoutKind.Explicit)]
     public struct LoopUnitUnion
     {
+        [FieldOffset(0)] public Generic _Generic;
+        [FieldOffset(0)] public Repeater4585SSD _Repeater4585;
         [FieldOffset(0)] public IOUnitForFanControl4461 _IOUnitForFanControl4461;
         [FieldOffset(0)] public TwoVoltageOutputUnit3364 TwoVoltageOutputUnit3364;
         [FieldOffset(0)] public TwoVoltageOutputUnit4464 TwoVoltageOutputUnit4464;
@@ -763,8 +759,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         [FieldOffset(0)] public EightIndex EightIndex;
         [FieldOffset(0)] public Multisensor4300 Multisensor4300;
         [FieldOffset(0)] public DalrinorIOUnit DalrinorIOUnit;
-        [FieldOffset(0)] public Generic _Generic;
-        [FieldOffset(0)] public Repeater4585SSD _Repeater4585;
         [FieldOffset(0)] public OneRelayOutputUnit4460 OneRelayOutputUnit4460;
         [FieldOffset(0)] public AddressableOutputUnitWithPowerSupply4471 AddressableOutputUnitWithPowerSupply4471;
         [FieldOffset(0)] public ManualCallPoint3333 ManualCallPoint3333;
@@ -835,7 +829,7 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         public ushort Month;
         public ushort Day;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Recurring;
+        public bool Recurring;
         public ushort Year;
     }
 
@@ -898,20 +892,20 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ProgOutput
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public uint Type;
         public uint ControlExpression;
         public uint InterlockingIndex;
         public uint OutputSignalPeriod;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Supervised;
+        public bool Supervised;
         [MarshalAs(UnmanagedType.U1)]
-            public bool SupervisedByEOL;
+        public bool SupervisedByEOL;
         [MarshalAs(UnmanagedType.U1)]
-            public bool VoltageOutput;
+        public bool VoltageOutput;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Activation;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.cs:56*/)]
-            public byte[] Text;
+        public bool Activation;
         public ushort ControlGroup;
     }
 
@@ -919,10 +913,10 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Repeater4585SSD
     {
-        public ushort SubLoopNumber;
-        public ushort MaxLoopResistance;
         public ushort CurrentConsumptionQuiescient;
         public ushort CurrentConsumptionMax;
+        public ushort SubLoopNumber;
+        public ushort MaxLoopResistance;
     }
 
     // mine
@@ -1012,7 +1006,7 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         public ushort SoundType2;
         public ushort SoundType3;
         [MarshalAs(UnmanagedType.U1)]
-            public bool HighSoundOutput;
+        public bool HighSoundOutput;
     }
 
     // mine
@@ -1024,48 +1018,48 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         public ushort Zone;
         public ushort Address;
         [MarshalAs(UnmanagedType.U1)]
-            public bool MoreOfSameTechnicalNumber;
+        public bool MoreOfSameTechnicalNumber;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalWarning
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public ushort TechnicalWarningNumber;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.7.cs:484*/)]
-            public byte[] Text;
         [MarshalAs(UnmanagedType.U1)]
-            public bool DisplayOnMainScreen;
+        public bool DisplayOnMainScreen;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Latched;
+        public bool Latched;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Buzzer;
+        public bool Buzzer;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannel
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.cs:328*/)]
-            public TimeChannelDay[] Day;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public TimeChannelDay[] Day;
         [MarshalAs(UnmanagedType.U1)]
-            public bool ManualActivationOnly;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.cs:337*/)]
-            public byte[] Text;
+        public bool ManualActivationOnly;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannelDay
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.cs:328*/)]
-            public byte[] HourOn;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.cs:329*/)]
-            public byte[] MinuteOn;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.cs:330*/)]
-            public byte[] HourOff;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.cs:331*/)]
-            public byte[] MinuteOff;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+        public byte[] HourOn;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+        public byte[] MinuteOn;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+        public byte[] HourOff;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+        public byte[] MinuteOff;
     }
 
     // mine
@@ -1073,7 +1067,7 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     public struct TwoVoltageOutputUnit3364
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool ABDL;
+        public bool ABDL;
         public ushort Output1;
         public ushort Output2;
         public ushort Output3;
@@ -1084,7 +1078,7 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     public struct TwoVoltageOutputUnit4464
     {
         [MarshalAs(UnmanagedType.U1)]
-            public bool ABDL;
+        public bool ABDL;
         public ushort Output1;
         public ushort Output2;
         public ushort Output3;
@@ -1097,10 +1091,10 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct User
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.6.cs:344*/)]
-            public byte[] UserName;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.6.cs:345*/)]
-            public byte[] UserInitials;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] UserName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public byte[] UserInitials;
         public uint Password;
         public ushort Access1;
         public ushort Access2;
@@ -1179,17 +1173,17 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0
         public ushort InputType; /*lit*/
         public uint AlarmPoint;
         [MarshalAs(UnmanagedType.U1)]
-            public bool AlarmWhenShortCircuit;
+        public bool AlarmWhenShortCircuit;
         [MarshalAs(UnmanagedType.U1)]
-            public bool Delayed;
+        public bool Delayed;
     }
 
     // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneSSD
     {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
         public ushort Zone;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1 /*SIZE V3_3_0.6.cs:284*/)]
-            public byte[] Text;
     }
 }

@@ -37,19 +37,19 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.System128.SSDWriterV9();
             }
-#if NEWER_SSD_IMAGES
             if (doc.Version == "G3 3.1.0")
             {
-                return new SSDWriter.Common.EBLOne.V3_0_0();
+                return new SSDWriter.EBLOne.SSDWriterV3_0_0();
             }
             if (doc.Version == "G3 3.2.0")
             {
-                return new SSDWriter.Common.EBLOne.V3_2_0();
+                return new SSDWriter.EBLOne.SSDWriterV3_2_0();
             }
             if (doc.Version == "G3 3.3.0")
             {
-                return new SSDWriter.Common.EBLOne.V3_3_0();
+                return new SSDWriter.EBLOne.SSDWriterV3_3_0();
             }
+#if NEWER_SSD_IMAGES
             if (doc.Version == "G3 3.4.0")
             {
                 return new SSDWriter.EBLOne_V3_4_0();
@@ -111,47 +111,47 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.G3.SSDWriterV9();
             }
-#if NEWER_SSD_IMAGES
             if (doc.Version == "G3 2.6.0")
             {
-                return new SSDWriter.Common.V10();
+                return new SSDWriter.G3.SSDWriterV10();
             }
             if (doc.Version == "G3 2.8.0")
             {
-                return new SSDWriter.Common.V11();
+                return new SSDWriter.G3.SSDWriterV11();
             }
             if (doc.Version == "G3 2.9.0")
             {
-                return new SSDWriter.Common.V12();
+                return new SSDWriter.G3.SSDWriterV12();
             }
             if (doc.Version == "G3 2.10.0")
             {
-                return new SSDWriter.Common.V13();
+                return new SSDWriter.G3.SSDWriterV13();
             }
             if (doc.Version == "G3 2.10.2")
             {
-                return new SSDWriter.Common.V13();
+                return new SSDWriter.G3.SSDWriterV13();
             }
             if (doc.Version == "G3 2.11.0")
             {
-                return new SSDWriter.Common.V_2_11();
+                return new SSDWriter.G3.SSDWriterV_2_11();
             }
             if (doc.Version == "G3 3.0.0")
             {
-                return new SSDWriter.Common.V3_0_0();
+                return new SSDWriter.G3.SSDWriterV3_0_0();
             }
             if (doc.Version == "G3 3.1.0")
             {
-                return new SSDWriter.Common.V3_1_0();
+                return new SSDWriter.G3.SSDWriterV3_1_0();
             }
             if (doc.Version == "G3 3.2.0")
             {
-                return new SSDWriter.Common.V3_2_0();
+                return new SSDWriter.G3.SSDWriterV3_2_0();
             }
             if (doc.Version == "G3 3.3.0")
             {
-                return new SSDWriter.Common.V3_3_0();
+                return new SSDWriter.G3.SSDWriterV3_3_0();
             }
+#if NEWER_SSD_IMAGES
             if (doc.Version == "G3 3.4.0")
             {
                 return new SSDWriter.EBL512G_V3_4_0();
