@@ -68,7 +68,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref BRARINIA.ZENRELIA.SSD.V10.LoopUnit[] ssdlu)
         {
-            if (LU.AAFCType == eAAFCType.A93020X0002)
+            if (LU.AAFCType == eAAFCType.AAFC)
             {
                 ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AAFControlUnit9914;
             }

@@ -226,24 +226,24 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
     {
       // An unconfigured line only gets type 0; alarm point, short-circuit and delay fields are
       // left as they were and DETAlarmPoint is not read.
-      if (D.LineType == Types.eDETLineType.NotConfigured)
+      if (D.LineType == Types.eDETLineType.Unused)
       {
         ssd.InputType = 0;
         return;
       }
-      else if (D.LineType == Types.eDETLineType.Fire)
+      else if (D.LineType == Types.eDETLineType.Conventional)
       {
         ssd.InputType = 1;
       }
-      else if (D.LineType == Types.eDETLineType.Technical)
+      else if (D.LineType == Types.eDETLineType.EX)
       {
         ssd.InputType = 2;
       }
-      else if (D.LineType == Types.eDETLineType.Supervisory)
+      else if (D.LineType == Types.eDETLineType.EOLResistor)
       {
         ssd.InputType = 3;
       }
-      else if (D.LineType == Types.eDETLineType.Info)
+      else if (D.LineType == Types.eDETLineType.AlarmFromCU)
       {
         ssd.InputType = 4;
       }

@@ -278,7 +278,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         protected void PutDETLine(DETLine D, ref SSD.V11.ZoneLineInput ssd)
         {
-            if (D.LineType == eDETLineType.eNone)
+            if (D.LineType == eDETLineType.Unused)
             {
                 ssd.InputType = 0;
             }
@@ -286,16 +286,16 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 switch (D.LineType)
                 {
-                    case eDETLineType.eConfirmation:
+                    case eDETLineType.Conventional:
                         ssd.InputType = 1;
                         break;
-                    case eDETLineType.eGridFire:
+                    case eDETLineType.EX:
                         ssd.InputType = 2;
                         break;
-                    case eDETLineType.eMultiApplication:
+                    case eDETLineType.EOLResistor:
                         ssd.InputType = 3;
                         break;
-                    case eDETLineType.ePerimeter:
+                    case eDETLineType.AlarmFromCU:
                         ssd.InputType = 4;
                         break;
                 }

@@ -212,32 +212,32 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         /// <summary>
         /// A light type not listed here leaves the slot untouched, with no type and no address.
-        /// EN_3820 writes only an input, so Outputs may be empty for it, while the other types
+        /// ExitLightMXE writes only an input, so Outputs may be empty for it, while the other types
         /// index Outputs[0].
         /// </summary>
         public void PutExitLight(ExitLight LU, ref LoopUnit[] ssdlu)
         {
             switch (LU.LightType)
             {
-                case ExitLightType.General:
-                case ExitLightType.Legacy:
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.ExitLight9916;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
-                case ExitLightType.EN_3820:
+                case ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.ExitLightMXE9922;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     break;
-                case ExitLightType.EN_3821:
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.ExitLightMXER9923;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
-                case ExitLightType.EN_3840:
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = (byte)eLoopUnitSSDType.EmergencyLightMXL9921;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;

@@ -238,7 +238,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         protected void PutDETLine(DETLine D, ref SSD.V12.ZoneLineInput ssd)
         {
-            if (D.LineType == eDETLineType.DETNotUsed)
+            if (D.LineType == eDETLineType.Unused)
             {
                 ssd.InputType = 0;
             }
@@ -246,16 +246,16 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 switch (D.LineType)
                 {
-                    case eDETLineType.DETAlarm:
+                    case eDETLineType.Conventional:
                         ssd.InputType = 1;
                         break;
-                    case eDETLineType.DETFault:
+                    case eDETLineType.EX:
                         ssd.InputType = 2;
                         break;
-                    case eDETLineType.DETSupervision:
+                    case eDETLineType.EOLResistor:
                         ssd.InputType = 3;
                         break;
-                    case eDETLineType.DETEN54C1:
+                    case eDETLineType.AlarmFromCU:
                         ssd.InputType = 4;
                         break;
                 }

@@ -80,7 +80,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            if (LU.AAFCType == eAAFCType.WITHOUT_PHONE)
+            if (LU.AAFCType == eAAFCType.AAFC)
                 ssdlu[LU.Id].Type = 26;
             else
                 ssdlu[LU.Id].Type = 54;
@@ -276,8 +276,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             switch (LU.LightType)
             {
                 // Both of these types map to the same record type 45.
-                case ExitLightType.EN4438: // 'Exit Light'
-                case ExitLightType.EN60598: // 'Optical Exit Light E-N-4466-2014
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = 45;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     //Zonalnummer is im Agent noch nicht initialisiert
@@ -286,14 +286,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
 
                 // The optical variant stores no output; the Output field is left untouched.
-                case ExitLightType.OSE_OPTICAL: // 'Optical Exit Light (OSE)'
+                case ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = 67;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     //Zonalnummer is im Agent noch nicht initialisiert
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     break;
 
-                case ExitLightType.HYBRID: // 'Hybrid Exit Light (OSE)
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = 68;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     //Zonalnummer is im Agent noch nicht initialisiert
@@ -301,7 +301,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
 
-                case ExitLightType.OSE_WOSTA_EPL: // 'Wireless Optical Exit Light E-N-4466-2014
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = 66;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     //Zonalnummer is im Agent noch nicht initialisiert

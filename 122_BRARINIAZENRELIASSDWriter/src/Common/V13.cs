@@ -237,20 +237,20 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         #region ExpansionBoards
         protected void PutDETLine(DETLine D, ref SSD.V13.ZoneLineInput ssd)
         {
-            if (D.LineType != eDETLineType.None)
+            if (D.LineType != eDETLineType.Unused)
             {
                 switch (D.LineType)
                 {
-                    case eDETLineType.Normal:
+                    case eDETLineType.Conventional:
                         ssd.InputType = 1;
                         break;
-                    case eDETLineType.HouseBell:
+                    case eDETLineType.EX:
                         ssd.InputType = 2;
                         break;
-                    case eDETLineType.RetriggerAlarm:
+                    case eDETLineType.EOLResistor:
                         ssd.InputType = 3;
                         break;
-                    case eDETLineType.ManualCallPoint:
+                    case eDETLineType.AlarmFromCU:
                         ssd.InputType = 4;
                         break;
                 }

@@ -80,9 +80,9 @@ Address5=0</example>
          */
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref LoopUnit[] ssdlu)
         {
-            // Any AAFCType other than Normal gives type 54 instead of 26; the rest of the record
+            // Any AAFCType other than AAFC gives type 54 instead of 26; the rest of the record
             // is filled the same way.
-            if (LU.AAFCType == eAAFCType.Normal)
+            if (LU.AAFCType == eAAFCType.AAFC)
             {
                 ssdlu[LU.Id].Type = (ushort)26;
             }
@@ -329,25 +329,25 @@ Output=65535
             // contents.
             switch (LU.LightType)
             {
-                case ExitLightType.NoTestFunction:
-                case ExitLightType.TestFunctionInput:
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = (ushort)45;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)((ushort)(LU.Inputs[0]).SSDIndex);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)((ushort)(LU.Outputs[0]).SSDIndex);
                     break;
-                case ExitLightType.SingleLED:
+                case ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = (ushort)67;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)((ushort)(LU.Inputs[0]).SSDIndex);
                     break;
-                case ExitLightType.NoTestFunctionStayOn:
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = (ushort)68;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)((ushort)(LU.Inputs[0]).SSDIndex);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)((ushort)(LU.Outputs[0]).SSDIndex);
                     break;
-                case ExitLightType.TestFunctionInputStayOn:
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = (ushort)66;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)((ushort)(LU.Inputs[0]).SSDIndex);

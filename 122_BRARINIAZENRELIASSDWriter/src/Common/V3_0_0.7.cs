@@ -206,7 +206,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
 			ssdsys.UseEN54_2MenuDuringFireAlarm = Sys.UseEN54_2MenuDuringFireAlarm;
 
-			ssdsys.Network5040 = Sys.Network == NetworkType._5040_1;
+			ssdsys.Network5040 = Sys.Network == NetworkType.Network5040;
 
 			ssdsys.DisableZoneDoNotDisableMCP = Sys.DisableZoneDoNotDisableMCP;
 

@@ -236,23 +236,23 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         protected void PutDETLine(DETLine D, ref SSD.V3_0_0.ZoneLineInput ssd)
         {
-            if (D.LineType != eDETLineType.Disabled)
+            if (D.LineType != eDETLineType.Unused)
             {
                 switch (D.LineType)
                 {
-                    case eDETLineType.ZoneLine:
+                    case eDETLineType.Conventional:
                         ssd.InputType = 1;
                         break;
 
-                    case eDETLineType.DoorHolding:
+                    case eDETLineType.EX:
                         ssd.InputType = 2;
                         break;
 
-                    case eDETLineType.FanControl:
+                    case eDETLineType.EOLResistor:
                         ssd.InputType = 3;
                         break;
 
-                    case eDETLineType.FanFault:
+                    case eDETLineType.AlarmFromCU:
                         ssd.InputType = 4;
                         break;
                 }

@@ -414,26 +414,26 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Both two-wire variants map to the same record type, so the local switch option
                 // is not visible in the table.
-                case ExitLightType.TwoWire:
-                case ExitLightType.TwoWireLocalSwitch:
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.ExitLight9916;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (UInt16)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (UInt16)LU.Outputs[0].SSDIndex;
                     break;
-                // The two-wire Workmate variant writes no output and needs only one input.
-                case ExitLightType.TwoWireWorkmate:
+                // ExitLightMXE writes no output and needs only one input.
+                case ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.ExitLightMXE9922;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (UInt16)LU.Inputs[0].SSDIndex;
                     break;
-                case ExitLightType.TemporalThreeWireWorkmate :
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.ExitLightMXER9923;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (UInt16)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (UInt16)LU.Outputs[0].SSDIndex;
                     break;
-                case ExitLightType.ThreeWire:
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = (UInt16)eLoopUnitSSDType.EmergencyLightMXL9921;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (UInt16)LU.Inputs[0].SSDIndex;

@@ -31,7 +31,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // separate eLoopUnitTypeSSD values, so each case maps one onto the other.
             switch (LU.Type)
             {
-                case (ushort)eLoopUnitType.LU_DALRINOR_KEY_LED:
+                case LoopUnit.DalrinorKeyLEDUnit1207:
                     ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightInputEightLED1207;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -71,7 +71,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
                 // This reuses the key/LED layout with only four inputs, plus eight outputs in the
                 // next slot. Inputs 5 to 8 of the union are left unset here.
-                case (ushort)eLoopUnitType.LU_8BIT_LATCHING_OUTPUT_UNIT:
+                case LoopUnit.DalrinorKeyLEDUnit1208:
                     ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorFourInputEightLED1208;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -96,7 +96,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
                 // A single slot holds eight indexes. The switch monitor fills it from Outputs, not
                 // Inputs.
-                case (ushort)eLoopUnitType.LU_DALRINOR_EIGHT_SWITCH_MONITOR:
+                case LoopUnit.DalrinorKeyLEDUnit1209:
                     ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorEightLED1209;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
@@ -110,7 +110,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // Only six of the eight indexes are written for the mute control, so Outputs needs
                 // at least six entries here. Indexes 7 and 8 keep whatever value the slot already
                 // had.
-                case (ushort)eLoopUnitType.LU_DALRINOR_EIGHT_MUTE_CONTROL:
+                case LoopUnit.DalrinorKeyLEDUnit1210:
                     ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.DalrinorSixLED1210;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;

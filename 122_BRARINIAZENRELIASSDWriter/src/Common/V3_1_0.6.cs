@@ -242,7 +242,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ssdsys.LatchATRDuringTest = Sys.LatchATRDuringTest;
             ssdsys.ActivateKeyCabinetDuringATRTest = Sys.ActivateKeyCabinetDuringATRTest;
             // This is true only for the NW5040 network type.
-            ssdsys.Network5040 = Sys.Network == NetworkType.NW5040;
+            ssdsys.Network5040 = Sys.Network == NetworkType.Network5040;
             ssdsys.DisableZoneDoNotDisableMCP = Sys.DisableZoneDoNotDisableMCP;
             ssdsys.WindowsPassword = Sys.WindowsPassword;
             PutString(theStringConverter, Sys.UserDefinableText, ref lcdtext, 40, true);

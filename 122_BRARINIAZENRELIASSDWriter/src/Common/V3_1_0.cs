@@ -298,20 +298,20 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         protected void PutDETLine(DETLine D, ref SSDV3_1_0.ZoneLineInput ssd) 
         {
-            if (D.LineType != eDETLineType.None) 
+            if (D.LineType != eDETLineType.Unused) 
             {
                 switch (D.LineType)
                 {
-                    case eDETLineType.Switch:
+                    case eDETLineType.Conventional:
                         ssd.InputType = 1;
                         break;
-                    case eDETLineType.PR_Contact:
+                    case eDETLineType.EX:
                         ssd.InputType = 2;
                         break;
-                    case eDETLineType.ELV:
+                    case eDETLineType.EOLResistor:
                         ssd.InputType = 3;
                         break;
-                    case eDETLineType.Hard_R:
+                    case eDETLineType.AlarmFromCU:
                         ssd.InputType = 4;
                         break;
                 }

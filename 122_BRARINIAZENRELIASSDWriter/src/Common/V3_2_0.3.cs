@@ -182,9 +182,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref LoopUnit[] ssdlu)
         {
-            // Conventional units get type 0x1A and every other AAFC type gets 0x36. The layout
+            // AAFC units get type 0x1A and every other AAFC type gets 0x36. The layout
             // written below is the same for both.
-            if (LU.AAFCType == eAAFCType.Conventional)
+            if (LU.AAFCType == eAAFCType.AAFC)
                 ssdlu[LU.Id].Type = 0x1A;
              else
                 ssdlu[LU.Id].Type = 0x36;
@@ -347,8 +347,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // nothing, so that slot keeps its previous Type and Address.
             switch(LU.LightType)
             {
-                case ExitLightType.Conventional_Exit_Light:
-                case ExitLightType.Conventional_Escalator:
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = 0x2d;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
@@ -356,18 +356,18 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
                 // Input 0 is read in every case, so Inputs must have at least one entry; Outputs
                 // needs one in every case except this one.
-                case ExitLightType.Addressable_Exit_Light:
+                case ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = 0x43;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     break;
-                case ExitLightType.Addressable_Escalator_Sign:
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = 0x44;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
-                case ExitLightType.Addressable_Warning_Light:
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = 0x42;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;

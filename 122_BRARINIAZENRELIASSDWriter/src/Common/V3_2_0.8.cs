@@ -280,7 +280,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ssdsys.LatchATRDuringTest = Sys.LatchATRDuringTest;
             ssdsys.ActivateKeyCabinetDuringATRTest = Sys.ActivateKeyCabinetDuringATRTest;
             // Kept as a bool for older readers: true only when the network type is FSC5040.
-            ssdsys.Network5040 = Sys.Network == NetworkType.FSC5040; // For Backward compatibility, now is a real bool that will be saved in xml
+            ssdsys.Network5040 = Sys.Network == NetworkType.Network5040; // For Backward compatibility, now is a real bool that will be saved in xml
             ssdsys.DisableZoneDoNotDisableMCP = Sys.DisableZoneDoNotDisableMCP;
             ssdsys.WindowsPassword = Sys.WindowsPassword;
             PutString(theStringConverter, Sys.UserDefinableText, ref lcdtext, 40, true);

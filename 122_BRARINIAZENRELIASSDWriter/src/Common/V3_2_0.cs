@@ -319,7 +319,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <param name="ssd"></param>
         protected void PutDETLine(DETLine D, ref SSD.V3_2_0.ZoneLineInput ssd)
         {
-            if (D.LineType == eDETLineType.ListeningSystem)
+            if (D.LineType == eDETLineType.Unused)
             {
                 // A listening system line gets only its input type; alarm point, short circuit and
                 // delay fields are left as they were.
@@ -329,10 +329,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 switch (D.LineType)
                 {
-                    case eDETLineType.Class_B: ssd.InputType = 1; break;
-                    case eDETLineType.Class_N: ssd.InputType = 2; break;
-                    case eDETLineType.Issued_once: ssd.InputType = 3; break;
-                    case eDETLineType.Input_Alarm_Line: ssd.InputType = 4; break;
+                    case eDETLineType.Conventional: ssd.InputType = 1; break;
+                    case eDETLineType.EX: ssd.InputType = 2; break;
+                    case eDETLineType.EOLResistor: ssd.InputType = 3; break;
+                    case eDETLineType.AlarmFromCU: ssd.InputType = 4; break;
                 }
 
                 // The detection line must have an alarm point whose SSDIndex is already set, so

@@ -159,7 +159,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         protected void PutIOUnitAAFC( AlarmAcknowledgeFacilityControl LU, ref LoopUnit[] ssdlu )
         {
-            if ( LU.AAFCType == eAAFCType.OPT3361 )
+            if ( LU.AAFCType == eAAFCType.AAFC )
                 ssdlu[ LU.Id ].Type = 26;
             else
                 ssdlu[ LU.Id ].Type = 54;
@@ -316,32 +316,32 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
 
         /// <summary>
-        /// Light types not listed leave the record untouched, including Type and Address. FN1070
+        /// Light types not listed leave the record untouched, including Type and Address. ExitLightMXE
         /// writes no output, so LU.Outputs can be empty for it.
         /// </summary>
         public void PutExitLight( ExitLight LU, ref LoopUnit[] ssdlu )
         {
             switch ( LU.LightType )
             {
-                case ExitLightType.FMA8822 :
-                case ExitLightType.FMA8822R : 
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight: 
                     ssdlu[ LU.Id ].Type = 45;
                     ssdlu[ LU.Id ].Address = (ushort)LU.Id;
                     ssdlu[ LU.Id ].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[ 0 ].SSDIndex;
                     ssdlu[ LU.Id ].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[ 0 ].SSDIndex;
                     break;
-                case ExitLightType.FN1070 : 
+                case ExitLightType.ExitLightMXE: 
                     ssdlu[ LU.Id ].Type = 67;
                     ssdlu[ LU.Id ].Address = (ushort)LU.Id;
                     ssdlu[ LU.Id ].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[ 0 ].SSDIndex;
                     break;
-                case ExitLightType.RS1171 : 
+                case ExitLightType.ExitLightMXER: 
                     ssdlu[ LU.Id ].Type = 68;
                     ssdlu[ LU.Id ].Address = (ushort)LU.Id;
                     ssdlu[ LU.Id ].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[ 0 ].SSDIndex;
                     ssdlu[ LU.Id ].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[ 0 ].SSDIndex;
                     break;
-                case ExitLightType.SD1601 : 
+                case ExitLightType.EmergencyLightMXL: 
                     ssdlu[ LU.Id ].Type = 66;
                     ssdlu[ LU.Id ].Address = (ushort)LU.Id;
                     ssdlu[ LU.Id ].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[ 0 ].SSDIndex;

@@ -261,7 +261,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ssdsys.TABBremen = Sys.TABBremen;
             ssdsys.LatchATRDuringTest = Sys.LatchATRDuringTest;
             ssdsys.ActivateKeyCabinetDuringATRTest = Sys.ActivateKeyCabinetDuringATRTest;
-            ssdsys.Network5040 = (Sys.Network == NetworkType.Version5040);
+            ssdsys.Network5040 = (Sys.Network == NetworkType.Network5040);
             ssdsys.DisableZoneDoNotDisableMCP = Sys.DisableZoneDoNotDisableMCP;
             ssdsys.WindowsPassword = Sys.WindowsPassword;
             PutString(theStringConverter,Sys.UserDefinableText,ref lcdtext, 40, true);

@@ -238,17 +238,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		protected void PutDETLine(DETLine D, ref SSD.V3_3_0.ZoneLineInput ssd)
 		{
 			// Line types not listed below leave InputType as it already was.
-			if (D.LineType != eDETLineType.NotPresent)
+			if (D.LineType != eDETLineType.Unused)
 			{
 				switch (D.LineType)
 				{
-					case eDETLineType.AlarmCall:
+					case eDETLineType.Conventional:
 						ssd.InputType = 1; break;
-					case eDETLineType.Testphone:
+					case eDETLineType.EX:
 						ssd.InputType = 2; break;
-					case eDETLineType.ResetPushbutton:
+					case eDETLineType.EOLResistor:
 						ssd.InputType = 3; break;
-					case eDETLineType.CallPoint:
+					case eDETLineType.AlarmFromCU:
 						ssd.InputType = 4; break;
 				}
 				// The alarm point's SSDIndex must be assigned before this runs, so alarm points

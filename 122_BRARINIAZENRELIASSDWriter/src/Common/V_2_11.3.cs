@@ -85,9 +85,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref LoopUnit[] ssdlu)
         {
             //IO Unit 9914
-            if (LU.AAFCType == BRARINIA.ZENRELIA.Types.eAAFCType.StandardAAFC)
+            if (LU.AAFCType == BRARINIA.ZENRELIA.Types.eAAFCType.AAFC)
             {
-                // Standard AAFC units get the 9914 type code and every other AAFC type gets the
+                // AAFC units get the 9914 type code and every other AAFC type gets the
                 // 5414 module code, but both share the 9914 union layout filled below.
                 ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.AAFControlUnit9914;
             }
@@ -312,31 +312,31 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <param name="ssdlu"></param>
         public void PutExitLight(ExitLight LU, ref LoopUnit[] ssdlu)
         {
-            // Both rotation variants of the 5439 share one type code. A LightType not listed in
+            // ExitLight and EmergencyLight share one type code. A LightType not listed in
             // any case writes nothing, leaving the slot with no type or address.
             switch (LU.LightType)
             {
-                case ExitLightType.ExitLight5439cw:
-                case ExitLightType.ExitLight5439ccw:
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExitLight9916;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)(LU.Outputs[0] as EBLTerminal).SSDIndex;
                     break;
-                case ExitLightType.ExitEmer1524E:
+                case ExitLightType.ExitLightMXE:
                     // This type stores an input only; its Output field is left untouched, so
                     // Outputs may be empty.
                     ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExitLightMXE9922;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
                     break;
-                case ExitLightType.ExitLight4427:
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.ExitLightMXER9923;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)(LU.Outputs[0] as EBLTerminal).SSDIndex;
                     break;
-                case ExitLightType.ExitLight4417:
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = (ushort)eLoopUnitSSDType.EmergencyLightMXL9921;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)(LU.Inputs[0] as EBLTerminal).SSDIndex;

@@ -239,20 +239,20 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         protected void PutDETLine(DETLine D, ref SSDV2_11.ZoneLineInput ssd)
         {
-            if (D.LineType != eDETLineType.DETNotUsed)
+            if (D.LineType != eDETLineType.Unused)
             {
                 switch (D.LineType)
                 {
-                    case eDETLineType.DETDependentSounder:
+                    case eDETLineType.Conventional:
                         ssd.InputType = 1;
                         break;
-                    case eDETLineType.DETIndependentSounder:
+                    case eDETLineType.EX:
                         ssd.InputType = 2;
                         break;
-                    case eDETLineType.DETQuietAlarm:
+                    case eDETLineType.EOLResistor:
                         ssd.InputType = 3;
                         break;
-                    case eDETLineType.DETRealProcess:
+                    case eDETLineType.AlarmFromCU:
                         ssd.InputType = 4;
                         break;
                 }

@@ -128,9 +128,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref LoopUnit[] ssdlu)
         {
-            // Only PercentageOfRemainingZones gives type 26. Every other AAFC type gives type 54.
+            // Only AAFC gives type 26. Every other AAFC type gives type 54.
             // Both fill the same _AAFControlUnit9914 layout.
-            if (LU.AAFCType == eAAFCType.PercentageOfRemainingZones) {
+            if (LU.AAFCType == eAAFCType.AAFC) {
                 ssdlu[LU.Id].Type = (ushort)26;
             }
             else {
@@ -302,8 +302,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
             // Light types not listed here write nothing, so the record at LU.Id is left as it was.
             switch (LU.LightType) {
-                case ExitLightType.OneApproachBlocked:
-                case ExitLightType.TwoApproachesBlocked:
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = (ushort)45;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
@@ -312,20 +312,20 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
                 // Directional lights write only an input. The Output field keeps its previous
                 // contents.
-                case ExitLightType.Directional:
+                case ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = (ushort)67;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     break;
 
-                case ExitLightType.UltraShortLast:
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = (ushort)68;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
 
-                case ExitLightType.UltraShort:
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = (ushort)66;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;

@@ -278,20 +278,20 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         protected void PutDETLine(DETLine D, ref ZoneLineInput ssd)
         {
-            if (D.LineType != eDETLineType.eNone)
+            if (D.LineType != eDETLineType.Unused)
             {
                 switch (D.LineType)
                 {
-                    case eDETLineType.eAlarm:
+                    case eDETLineType.Conventional:
                         ssd.InputType = 1;
                         break;
-                    case eDETLineType.eFault:
+                    case eDETLineType.EX:
                         ssd.InputType = 2;
                         break;
-                    case eDETLineType.eSupply:
+                    case eDETLineType.EOLResistor:
                         ssd.InputType = 3;
                         break;
-                    case eDETLineType.eSupervisory:
+                    case eDETLineType.AlarmFromCU:
                         ssd.InputType = 4;
                         break;
                 }

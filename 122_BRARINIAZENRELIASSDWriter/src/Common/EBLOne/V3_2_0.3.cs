@@ -113,9 +113,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref SSD3.LoopUnit[] ssdlu)
         {
-            // Hardwired units get type 26; every other AAFC type shares type 54, with the same
+            // AAFC units get type 26; every other AAFC type shares type 54, with the same
             // zone and address layout.
-            if (LU.AAFCType == eAAFCType.Hardwired)
+            if (LU.AAFCType == eAAFCType.AAFC)
             {
                 ssdlu[LU.Id].Type = (ushort)26;
             }
@@ -272,28 +272,28 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             // with no type or address written.
             switch (LU.LightType)
             {
-                case ExitLightType.ClearingLight:
-                case ExitLightType.ClearingLightWithChevronSign:
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = (ushort)45;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
 
-                case ExitLightType.VisualExitLight:
+                case ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = (ushort)67;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     break;
 
-                case ExitLightType.AudioVisualExitLight:
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = (ushort)68;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
 
-                case ExitLightType.TimedExitLight:
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = (ushort)66;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;

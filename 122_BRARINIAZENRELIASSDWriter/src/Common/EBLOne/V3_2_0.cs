@@ -241,20 +241,20 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
             // Unknown line types write InputType 0 and leave the alarm point fields untouched.
             // Known types also need DETAlarmPoint to be set.
-            if (D.LineType != eDETLineType.eDETLineTypeUnknown)
+            if (D.LineType != eDETLineType.Unused)
             {
                 switch (D.LineType)
                 {
-                    case eDETLineType.eDETLineType2Wire:
+                    case eDETLineType.Conventional:
                         ssd.InputType = 1;
                         break;
-                    case eDETLineType.eDETLineType4Wire:
+                    case eDETLineType.EX:
                         ssd.InputType = 2;
                         break;
-                    case eDETLineType.eDETLineConventionalLoop:
+                    case eDETLineType.EOLResistor:
                         ssd.InputType = 3;
                         break;
-                    case eDETLineType.eDETLineType2WireEOL:
+                    case eDETLineType.AlarmFromCU:
                         ssd.InputType = 4;
                         break;
                     default: break;

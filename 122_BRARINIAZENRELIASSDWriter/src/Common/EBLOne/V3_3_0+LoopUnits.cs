@@ -125,9 +125,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         /// </summary>
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref SSD.Common.EBLOneV3_3_0.LoopUnit[] ssdlu)
         {
-            // Only the LightningStrobe type gets the AAFC type code. Every other eAAFCType value
+            // Only the AAFC type gets the AAFC type code. Every other eAAFCType value
             // is written as WirelessAAFC.
-            if (LU.AAFCType == Types.eAAFCType.LightningStrobe)
+            if (LU.AAFCType == Types.eAAFCType.AAFC)
             {
                 ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.AAFControlUnit9914;
             }
@@ -298,25 +298,25 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             // Type and Address.
             switch (LU.LightType)
             {
-                case Types.ExitLightType.StaticExitLight:
-                case Types.ExitLightType.StaticDoorOperatedExitLight:
+                case Types.ExitLightType.ExitLight:
+                case Types.ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.ExitLight9916;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort) LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort) LU.Outputs[0].SSDIndex;
                     break;
-                case Types.ExitLightType.DynamicExitLight:
+                case Types.ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.ExitLightMXE9922;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort) LU.Inputs[0].SSDIndex;
                     break;
-                case Types.ExitLightType.DynamicAndFlashingExitLight:
+                case Types.ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.ExitLightMXER9923;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort) LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort) LU.Outputs[0].SSDIndex;
                     break;
-                case Types.ExitLightType.StaticFlashingExitLight:
+                case Types.ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = (ushort) eLoopUnitSSDType.EmergencyLightMXL9921;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort) LU.Inputs[0].SSDIndex;
