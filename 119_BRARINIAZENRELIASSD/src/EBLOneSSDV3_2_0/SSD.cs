@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
 {
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlertAnnunciation
     {
@@ -14,7 +13,6 @@ namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
         public ushort MaxZones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DayLightSaving
     {
@@ -22,7 +20,6 @@ namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
         public bool UseDaylightSaving;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DisplayUnits
     {
@@ -30,7 +27,6 @@ namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
         public BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.DUUnitSSD[] Units;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EBLSystem
     {
@@ -89,7 +85,6 @@ namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
         public uint WindowsPassword;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct FireDoorClosing
     {
@@ -99,7 +94,6 @@ namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
         public ushort Minute;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct H5A4String
     {
@@ -107,7 +101,6 @@ namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LCDBottomRow
     {
@@ -115,7 +108,6 @@ namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
         public byte[] Text;
     }
 
-    // mine
     /// <summary>
     /// The whole setup image of one control unit, in download order. The checksum is its last
     /// field, so it is the last two bytes of the image.
@@ -159,6 +151,8 @@ namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1000)]
         public BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.ControlExpression[] ControlExpressions;
         public BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.DownloadInformationSSD DownloadInformation;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
+        public BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.Loop[] Loops;
         public LCDBottomRow LCDBottomRow;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         public BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.ZoneSSD[] Zones;
@@ -176,11 +170,8 @@ namespace BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 65532)]
         public byte[] Data;
         public ushort checksum;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
-        public BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.Loop[] Loops;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneAddressTechNoTable
     {

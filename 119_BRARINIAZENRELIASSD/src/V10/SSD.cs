@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace BRARINIA.ZENRELIA.SSD.V10
 {
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AAFControlUnit9914
     {
@@ -20,14 +19,12 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableBeacon4380SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableDetectorBase2330
     {
@@ -36,14 +33,12 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public bool ExternalLine;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableHeatDetector2340
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableOutputUnitWithPowerSupply4471
     {
@@ -52,7 +47,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SerialResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithIsolator4480
     {
@@ -65,7 +59,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithSirenAndIsolator4482
     {
@@ -84,7 +77,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlarmPoint
     {
@@ -104,7 +96,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort DependentTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlertAnnunciation
     {
@@ -115,7 +106,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort MaxZones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Algorithm
     {
@@ -125,7 +115,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public AlgorithmUnion _Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogHeatDetector4400i
     {
@@ -136,7 +125,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400
     {
@@ -147,7 +135,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort DisableSmokeTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400i
     {
@@ -159,7 +146,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogPhotoelectricSmokeDetector4401
     {
@@ -169,7 +155,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ASB4479SSD
     {
@@ -183,7 +168,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public bool LowPowerMode;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectLazeerSSD
     {
@@ -194,7 +178,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort AltDetectionTypeTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectNitroGrizzleSSD
     {
@@ -203,7 +186,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort DisableTime;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block1
     {
@@ -230,7 +212,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public Loop[] Loops;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block2
     {
@@ -238,7 +219,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public AlarmPoint[] AlarmPoints;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block3
     {
@@ -250,7 +230,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ExpansionBoard[] ExpansionBoards;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block4
     {
@@ -258,7 +237,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public Interlocking[] Interlockings;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block5
     {
@@ -267,7 +245,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Checksum;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct CODetector
     {
@@ -276,7 +253,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public bool SmokeOnlyRequireCO;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlUnit
     {
@@ -315,7 +291,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort[] MaxResistanceForSupervisedOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DalrinorIOUnit
     {
@@ -330,7 +305,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public InputOutput InputOutput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DayLightSaving
     {
@@ -338,7 +312,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public bool UseDaylightSaving;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DisplayUnits
     {
@@ -346,7 +319,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public byte[] Units;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DownloadInformationSSD
     {
@@ -359,7 +331,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public uint HWLockSerialNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EBLSystem
     {
@@ -422,7 +393,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public uint WindowsPassword;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EightIndex
     {
@@ -436,7 +406,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Index8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExitLightSSD
     {
@@ -444,7 +413,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard
     {
@@ -454,7 +422,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Type;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4580
     {
@@ -468,7 +435,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ZoneLineInput ZoneLineInput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4581
     {
@@ -476,7 +442,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort[] Outputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582FanControl
     {
@@ -486,7 +451,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort[] Fans;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582Generic
     {
@@ -498,7 +462,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort[] Inputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582ZoneControl
     {
@@ -508,7 +471,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort[] Zones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4583
     {
@@ -522,7 +484,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort RelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardUnion
     {
@@ -534,7 +495,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ExpansionBoard4582ZoneControl _ExpansionBoard4582ZoneControl;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalFault
     {
@@ -543,14 +503,12 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort FaultNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalPowerSupplyWithIsolator4466SSD
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct FireDoorClosing
     {
@@ -560,7 +518,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Minute;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct GeneralInput
     {
@@ -575,7 +532,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Parameter0;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Generic
     {
@@ -590,7 +546,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public uint SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct H5A4String
     {
@@ -598,7 +553,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct HeatSensor3308
     {
@@ -608,7 +562,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort AltTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct InputOutput
     {
@@ -618,7 +571,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Type; /*lit*/
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Interlocking
     {
@@ -635,7 +587,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public bool LatchingOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IonizingSensor2300
     {
@@ -643,7 +594,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361
     {
@@ -657,14 +607,12 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Output2;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361EN5413SSD
     {
         public ushort AlarmPoint1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4461
     {
@@ -680,7 +628,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4462SSD
     {
@@ -689,7 +636,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl3361
     {
@@ -712,7 +658,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort StopRelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl4461
     {
@@ -738,7 +683,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LCDBottomRow
     {
@@ -746,21 +690,18 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LI4418SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LightIndicator4383
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Loop
     {
@@ -773,7 +714,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
@@ -783,7 +723,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SubLoop;
     }
 
-    // mine
     [StructLayout(LayoutKind.Explicit)]
     public struct LoopUnitUnion
     {
@@ -840,21 +779,18 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         [FieldOffset(0)] public AddressableOutputUnitWithPowerSupply4471 AddressableOutputUnitWithPowerSupply4471;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint2333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint3333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPointWithIsolator4333
     {
@@ -863,7 +799,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Multisensor4300
     {
@@ -879,7 +814,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SecondNMASTAddress;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct NationalHoliday
     {
@@ -890,7 +824,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Year;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OPT4401iSSD
     {
@@ -901,7 +834,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor2304
     {
@@ -909,7 +841,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor4301
     {
@@ -919,7 +850,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ProgOutput
     {
@@ -937,7 +867,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public bool Activation;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Repeater4585SSD
     {
@@ -947,21 +876,18 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4370
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4415
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Siren3377
     {
@@ -973,7 +899,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4477
     {
@@ -986,7 +911,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4487SSD
     {
@@ -1000,7 +924,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3378
     {
@@ -1012,7 +935,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3379
     {
@@ -1026,7 +948,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public bool HighSoundOutput;
     }
 
-    // mine
     /// <summary>
     /// The whole setup image of one control unit, in download order. The checksum is its last
     /// field, so it is the last two bytes of the image.
@@ -1057,7 +978,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public Block5 Block5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalNumberToZoneAddress
     {
@@ -1069,7 +989,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public bool MoreOfSameTechnicalNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalWarning
     {
@@ -1078,7 +997,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort TechnicalWarningNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannel
     {
@@ -1086,7 +1004,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public TimeChannelDay[] Day;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannelDay
     {
@@ -1100,7 +1017,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public byte[] MinuteOff;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit3364
     {
@@ -1111,7 +1027,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort Output3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit4464
     {
@@ -1125,7 +1040,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort MaxSerialResistanceOutput1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct User
     {
@@ -1141,7 +1055,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public byte AccessToWEB;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessBaseStation4610
     {
@@ -1149,7 +1062,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessOpticalDetector4601
     {
@@ -1162,7 +1074,6 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneAddressTechNoTable
     {
@@ -1174,14 +1085,12 @@ namespace BRARINIA.ZENRELIA.SSD.V10
         public ushort TechnicalNumberSize;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneInterface2335
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneLineInput
     {

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace BRARINIA.ZENRELIA.SSD.V11
 {
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AAFControlUnit9914
     {
@@ -20,14 +19,12 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableBeacon4380SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableDetectorBase2330
     {
@@ -36,14 +33,12 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public bool ExternalLine;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableHeatDetector2340
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableOutputUnitWithPowerSupply4471
     {
@@ -52,7 +47,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SerialResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithIsolator4480
     {
@@ -65,7 +59,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithSirenAndIsolator4482
     {
@@ -84,7 +77,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlarmPoint
     {
@@ -106,7 +98,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort DependentTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlertAnnunciation
     {
@@ -117,7 +108,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort MaxZones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Algorithm
     {
@@ -127,7 +117,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public AlgorithmUnion _Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogHeatDetector4400i
     {
@@ -138,7 +127,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400
     {
@@ -149,7 +137,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public uint DisableSmokeTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400i
     {
@@ -161,7 +148,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogPhotoelectricSmokeDetector4401
     {
@@ -171,7 +157,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ASB4479SSD
     {
@@ -185,7 +170,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public bool LowPowerMode;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectLazeerSSD
     {
@@ -196,7 +180,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort AltDetectionTypeTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectNitroGrizzleSSD
     {
@@ -205,7 +188,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort DisableTime;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block1
     {
@@ -232,7 +214,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public Loop[] Loops;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block2
     {
@@ -240,7 +221,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public AlarmPoint[] AlarmPoints;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block3
     {
@@ -252,7 +232,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ExpansionBoard[] ExpansionBoards;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block4
     {
@@ -260,7 +239,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public Interlocking[] Interlockings;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block5
     {
@@ -269,7 +247,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Checksum;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct CODetector
     {
@@ -278,7 +255,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public bool SmokeOnlyRequireCO;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlUnit
     {
@@ -317,7 +293,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort[] MaxResistanceForSupervisedOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DalrinorIOUnit
     {
@@ -332,7 +307,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public InputOutput InputOutput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DayLightSaving
     {
@@ -340,7 +314,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public bool UseDaylightSaving;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DisplayUnits
     {
@@ -348,7 +321,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public byte[] Units;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DownloadInformationSSD
     {
@@ -361,7 +333,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public uint HWLockSerialNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EBLSystem
     {
@@ -424,7 +395,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public uint WindowsPassword;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EightIndex
     {
@@ -438,7 +408,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Index8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExitLightSSD
     {
@@ -446,7 +415,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard
     {
@@ -456,7 +424,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Type;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4580
     {
@@ -470,7 +437,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ZoneLineInput ZoneLineInput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4581
     {
@@ -478,7 +444,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort[] Outputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582FanControl
     {
@@ -488,7 +453,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort[] Fans;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582Generic
     {
@@ -500,7 +464,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort[] Inputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582ZoneControl
     {
@@ -510,7 +473,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort[] Zones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4583
     {
@@ -524,7 +486,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort RelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardUnion
     {
@@ -536,7 +497,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ExpansionBoard4582ZoneControl _ExpansionBoard4582ZoneControl;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalFault
     {
@@ -545,14 +505,12 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort FaultNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalPowerSupplyWithIsolator4466SSD
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct FireDoorClosing
     {
@@ -562,7 +520,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Minute;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct GeneralInput
     {
@@ -577,7 +534,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Parameter0;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Generic
     {
@@ -592,7 +548,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public uint SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct H5A4String
     {
@@ -600,7 +555,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct HeatSensor3308
     {
@@ -610,7 +564,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public uint AltTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct InputOutput
     {
@@ -620,7 +573,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Type;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Interlocking
     {
@@ -637,7 +589,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public bool LatchingOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IonizingSensor2300
     {
@@ -645,7 +596,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361
     {
@@ -659,14 +609,12 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Output2;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361EN5413SSD
     {
         public ushort AlarmPoint1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4461
     {
@@ -682,7 +630,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4462SSD
     {
@@ -691,7 +638,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl3361
     {
@@ -714,7 +660,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort StopRelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl4461
     {
@@ -740,7 +685,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LCDBottomRow
     {
@@ -748,21 +692,18 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LI4418SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LightIndicator4383
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Loop
     {
@@ -775,7 +716,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
@@ -785,7 +725,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SubLoop;
     }
 
-    // mine
     [StructLayout(LayoutKind.Explicit)]
     public struct LoopUnitUnion
     {
@@ -843,21 +782,18 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         [FieldOffset(0)] public AddressableOutputUnitWithPowerSupply4471 AddressableOutputUnitWithPowerSupply4471;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint2333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint3333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPointWithIsolator4333
     {
@@ -866,7 +802,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Multisensor4300
     {
@@ -882,7 +817,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SecondNMASTAddress;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct NationalHoliday
     {
@@ -893,7 +827,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Year;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OPT4401iSSD
     {
@@ -904,7 +837,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor2304
     {
@@ -912,7 +844,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor4301
     {
@@ -922,7 +853,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ProgOutput
     {
@@ -940,7 +870,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public bool Activation;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Repeater4585SSD
     {
@@ -950,21 +879,18 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4370
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4415
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Siren3377
     {
@@ -976,7 +902,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4477
     {
@@ -989,7 +914,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4487SSD
     {
@@ -1003,7 +927,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3378
     {
@@ -1015,7 +938,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3379
     {
@@ -1029,7 +951,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public bool HighSoundOutput;
     }
 
-    // mine
     /// <summary>
     /// The whole setup image of one control unit, in download order. The checksum is its last
     /// field, so it is the last two bytes of the image.
@@ -1060,7 +981,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public Block5 Block5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalNumberToZoneAddress
     {
@@ -1072,7 +992,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public bool MoreOfSameTechnicalNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalWarning
     {
@@ -1087,7 +1006,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public bool Buzzer;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannel
     {
@@ -1095,7 +1013,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public TimeChannelDay[] Day;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannelDay
     {
@@ -1109,7 +1026,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public byte[] MinuteOff;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit3364
     {
@@ -1120,7 +1036,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort Output3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit4464
     {
@@ -1134,7 +1049,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort MaxSerialResistanceOutput1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct User
     {
@@ -1150,7 +1064,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public byte AccessToWEB;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessBaseStation4610
     {
@@ -1158,7 +1071,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessLAAU4645
     {
@@ -1175,7 +1087,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessOpticalDetector4601
     {
@@ -1188,7 +1099,6 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneAddressTechNoTable
     {
@@ -1200,14 +1110,12 @@ namespace BRARINIA.ZENRELIA.SSD.V11
         public ushort TechnicalNumberSize;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneInterface2335
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneLineInput
     {

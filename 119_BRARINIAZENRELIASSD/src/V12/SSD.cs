@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace BRARINIA.ZENRELIA.SSD.V12
 {
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AAFControlUnit9914
     {
@@ -20,14 +19,12 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableBeacon4380SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableDetectorBase2330
     {
@@ -36,14 +33,12 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public bool ExternalLine;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableHeatDetector2340
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableOutputUnitWithPowerSupply4471
     {
@@ -52,7 +47,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SerialResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithIsolator4480
     {
@@ -65,7 +59,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithSirenAndIsolator4482
     {
@@ -84,7 +77,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlarmPoint
     {
@@ -106,7 +98,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort DependentTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlertAnnunciation
     {
@@ -117,7 +108,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort MaxZones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Algorithm
     {
@@ -127,7 +117,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public AlgorithmUnion _Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogHeatDetector4400i
     {
@@ -138,7 +127,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400
     {
@@ -149,7 +137,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public uint DisableSmokeTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400i
     {
@@ -161,7 +148,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogPhotoelectricSmokeDetector4401
     {
@@ -171,7 +157,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ASB4479SSD
     {
@@ -185,7 +170,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public bool LowPowerMode;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectLazeerSSD
     {
@@ -196,7 +180,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort AltDetectionTypeTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectNitroGrizzleSSD
     {
@@ -205,7 +188,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort DisableTime;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block1
     {
@@ -232,7 +214,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public Loop[] Loops;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block2
     {
@@ -240,7 +221,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public AlarmPoint[] AlarmPoints;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block3
     {
@@ -252,7 +232,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ExpansionBoard[] ExpansionBoards;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block4
     {
@@ -260,7 +239,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public Interlocking[] Interlockings;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block5
     {
@@ -269,7 +247,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Checksum;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct CODetector
     {
@@ -278,7 +255,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public bool SmokeOnlyRequireCO;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlUnit
     {
@@ -317,7 +293,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort[] MaxResistanceForSupervisedOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DalrinorIOUnit
     {
@@ -332,7 +307,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public InputOutput InputOutput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DayLightSaving
     {
@@ -340,7 +314,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public bool UseDaylightSaving;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DisplayUnits
     {
@@ -348,7 +321,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public byte[] Units;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DownloadInformationSSD
     {
@@ -361,7 +333,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public uint HWLockSerialNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EBLSystem
     {
@@ -424,7 +395,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public uint WindowsPassword;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EightIndex
     {
@@ -438,7 +408,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Index8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExitLightSSD
     {
@@ -446,7 +415,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard
     {
@@ -456,7 +424,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Type;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4580
     {
@@ -470,7 +437,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ZoneLineInput ZoneLineInput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4581
     {
@@ -478,7 +444,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort[] Outputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582FanControl
     {
@@ -488,7 +453,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort[] Fans;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582Generic
     {
@@ -500,7 +464,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort[] Inputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582ZoneControl
     {
@@ -510,7 +473,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort[] Zones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4583
     {
@@ -524,7 +486,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort RelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardUnion
     {
@@ -536,7 +497,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ExpansionBoard4582ZoneControl _ExpansionBoard4582ZoneControl;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalFault
     {
@@ -545,14 +505,12 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort FaultNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalPowerSupplyWithIsolator4466SSD
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct FireDoorClosing
     {
@@ -562,7 +520,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Minute;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct GeneralInput
     {
@@ -577,7 +534,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Parameter0;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Generic
     {
@@ -592,7 +548,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public uint SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct H5A4String
     {
@@ -600,7 +555,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct HeatSensor3308
     {
@@ -610,7 +564,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort AltTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct InputOutput
     {
@@ -620,7 +573,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Type; /*lit*/
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Interlocking
     {
@@ -637,7 +589,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public bool LatchingOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IonizingSensor2300
     {
@@ -645,7 +596,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361
     {
@@ -659,14 +609,12 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Output2;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361EN5413SSD
     {
         public ushort AlarmPoint1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4461
     {
@@ -682,7 +630,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4462SSD
     {
@@ -691,7 +638,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl3361
     {
@@ -714,7 +660,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort StopRelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl4461
     {
@@ -740,7 +685,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LCDBottomRow
     {
@@ -748,21 +692,18 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LI4418SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LightIndicator4383
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Loop
     {
@@ -775,7 +716,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
@@ -785,7 +725,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SubLoop;
     }
 
-    // mine
     [StructLayout(LayoutKind.Explicit)]
     public struct LoopUnitUnion
     {
@@ -844,21 +783,18 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         [FieldOffset(0)] public AddressableOutputUnitWithPowerSupply4471 AddressableOutputUnitWithPowerSupply4471;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint2333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint3333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPointWithIsolator4333
     {
@@ -867,7 +803,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Multisensor4300
     {
@@ -883,7 +818,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SecondNMASTAddress;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct NationalHoliday
     {
@@ -894,7 +828,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Year;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OPT4401iSSD
     {
@@ -905,7 +838,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor2304
     {
@@ -913,7 +845,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor4301
     {
@@ -923,7 +854,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ProgOutput
     {
@@ -941,7 +871,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public bool Activation;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Repeater4585SSD
     {
@@ -951,21 +880,18 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4370
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4415
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Siren3377
     {
@@ -977,7 +903,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4477
     {
@@ -990,7 +915,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4487SSD
     {
@@ -1004,7 +928,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3378
     {
@@ -1016,7 +939,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3379
     {
@@ -1030,7 +952,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public bool HighSoundOutput;
     }
 
-    // mine
     /// <summary>
     /// The whole setup image of one control unit, in download order. The checksum is its last
     /// field, so it is the last two bytes of the image.
@@ -1061,7 +982,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public Block5 Block5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalNumberToZoneAddress
     {
@@ -1073,7 +993,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public bool MoreOfSameTechnicalNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalWarning
     {
@@ -1088,7 +1007,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public bool Buzzer;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannel
     {
@@ -1096,7 +1014,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public TimeChannelDay[] Day;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannelDay
     {
@@ -1110,7 +1027,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public byte[] MinuteOff;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit3364
     {
@@ -1121,7 +1037,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort Output3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit4464
     {
@@ -1135,7 +1050,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort MaxSerialResistanceOutput1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct User
     {
@@ -1151,7 +1065,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public byte AccessToWEB;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct VAD4381
     {
@@ -1159,7 +1072,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessBaseStation4610
     {
@@ -1167,7 +1079,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessLAAU4645
     {
@@ -1184,7 +1095,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessOpticalDetector4601
     {
@@ -1197,7 +1107,6 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneAddressTechNoTable
     {
@@ -1209,14 +1118,12 @@ namespace BRARINIA.ZENRELIA.SSD.V12
         public ushort TechnicalNumberSize;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneInterface2335
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneLineInput
     {

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace BRARINIA.ZENRELIA.SSD.V13
 {
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AAFControlUnit9914
     {
@@ -20,14 +19,12 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableBeacon4380SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableDetectorBase2330
     {
@@ -36,14 +33,12 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool ExternalLine;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableHeatDetector2340
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableOutputUnitWithPowerSupply4471
     {
@@ -52,7 +47,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SerialResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithIsolator4480
     {
@@ -65,7 +59,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithSirenAndIsolator4482
     {
@@ -84,7 +77,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlarmPoint
     {
@@ -106,7 +98,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort DependentTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlertAnnunciation
     {
@@ -117,7 +108,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort MaxZones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Algorithm
     {
@@ -127,7 +117,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public AlgorithmUnion _Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogHeatDetector4400i
     {
@@ -138,7 +127,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400
     {
@@ -149,7 +137,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort DisableSmokeTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400i
     {
@@ -161,7 +148,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogPhotoelectricSmokeDetector4401
     {
@@ -171,7 +157,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ASB4479SSD
     {
@@ -185,7 +170,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool LowPowerMode;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectLazeerSSD
     {
@@ -196,7 +180,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort AltDetectionTypeTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectNitroGrizzleSSD
     {
@@ -205,7 +188,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort DisableTime;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block1
     {
@@ -233,7 +215,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public Loop[] Loops;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block2
     {
@@ -241,7 +222,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public AlarmPoint[] AlarmPoints;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block3
     {
@@ -253,7 +233,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ExpansionBoard[] ExpansionBoards;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block4
     {
@@ -261,7 +240,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public Interlocking[] Interlockings;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block5
     {
@@ -270,7 +248,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Checksum;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct CODetector
     {
@@ -279,7 +256,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool SmokeOnlyRequireCO;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlUnit
     {
@@ -318,7 +294,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort[] MaxResistanceForSupervisedOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DalrinorIOUnit
     {
@@ -333,7 +308,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public InputOutput InputOutput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DayLightSaving
     {
@@ -341,7 +315,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool UseDaylightSaving;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DisplayUnits
     {
@@ -349,7 +322,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public byte[] Units;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DownloadInformationSSD
     {
@@ -362,7 +334,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public uint HWLockSerialNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EBLSystem
     {
@@ -425,14 +396,12 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public uint WindowsPassword;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EBLWinData
     {
         public ushort DownloadCounter;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EightIndex
     {
@@ -446,7 +415,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Index8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExitLightSSD
     {
@@ -454,7 +422,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard
     {
@@ -464,7 +431,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Type;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4580
     {
@@ -478,7 +444,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ZoneLineInput ZoneLineInput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4581
     {
@@ -486,7 +451,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort[] Outputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582FanControl
     {
@@ -496,7 +460,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort[] Fans;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582Generic
     {
@@ -508,7 +471,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort[] Inputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582ZoneControl
     {
@@ -518,7 +480,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort[] Zones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4583
     {
@@ -532,7 +493,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort RelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardUnion
     {
@@ -544,7 +504,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ExpansionBoard4582ZoneControl _ExpansionBoard4582ZoneControl;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalFault
     {
@@ -553,14 +512,12 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort FaultNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalPowerSupplyWithIsolator4466SSD
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct FireDoorClosing
     {
@@ -570,7 +527,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Minute;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct GeneralInput
     {
@@ -585,7 +541,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Parameter0;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Generic
     {
@@ -600,7 +555,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public uint SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct H5A4String
     {
@@ -608,7 +562,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct HeatSensor3308
     {
@@ -618,7 +571,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public uint AltTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct InputOutput
     {
@@ -628,7 +580,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Type; /*lit*/
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Interlocking
     {
@@ -645,7 +596,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool LatchingOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IonizingSensor2300
     {
@@ -653,7 +603,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361
     {
@@ -667,14 +616,12 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Output2;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361EN5413SSD
     {
         public ushort AlarmPoint1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4461
     {
@@ -690,7 +637,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4462SSD
     {
@@ -699,7 +645,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl3361
     {
@@ -722,7 +667,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort StopRelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl4461
     {
@@ -748,7 +692,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LCDBottomRow
     {
@@ -756,21 +699,18 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LI4418SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LightIndicator4383
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Loop
     {
@@ -783,7 +723,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
@@ -793,7 +732,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SubLoop;
     }
 
-    // mine
     [StructLayout(LayoutKind.Explicit)]
     public struct LoopUnitUnion
     {
@@ -852,21 +790,18 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         [FieldOffset(0)] public AddressableOutputUnitWithPowerSupply4471 AddressableOutputUnitWithPowerSupply4471;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint2333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint3333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPointWithIsolator4333
     {
@@ -875,7 +810,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Multisensor4300
     {
@@ -891,7 +825,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SecondNMASTAddress;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct NationalHoliday
     {
@@ -902,7 +835,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Year;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OPT4401iSSD
     {
@@ -913,7 +845,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor2304
     {
@@ -921,7 +852,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor4301
     {
@@ -931,7 +861,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ProgOutput
     {
@@ -949,7 +878,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool Activation;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Repeater4585SSD
     {
@@ -959,21 +887,18 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4370
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4415
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Siren3377
     {
@@ -985,7 +910,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4477
     {
@@ -998,7 +922,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4487SSD
     {
@@ -1012,7 +935,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3378
     {
@@ -1024,7 +946,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3379
     {
@@ -1038,7 +959,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool HighSoundOutput;
     }
 
-    // mine
     /// <summary>
     /// The whole setup image of one control unit, in download order. The checksum is its last
     /// field, so it is the last two bytes of the image.
@@ -1069,7 +989,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public Block5 Block5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalNumberToZoneAddress
     {
@@ -1081,7 +1000,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool MoreOfSameTechnicalNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalWarning
     {
@@ -1096,7 +1014,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool Buzzer;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannel
     {
@@ -1106,7 +1023,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public bool ManualActivationOnly;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannelDay
     {
@@ -1120,7 +1036,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public byte[] MinuteOff;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit3364
     {
@@ -1131,7 +1046,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort Output3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit4464
     {
@@ -1145,7 +1059,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort MaxSerialResistanceOutput1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct User
     {
@@ -1161,7 +1074,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public byte AccessToWEB;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct VAD4381
     {
@@ -1169,7 +1081,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessBaseStation4610
     {
@@ -1177,7 +1088,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessLAAU4645
     {
@@ -1194,7 +1104,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessOpticalDetector4601
     {
@@ -1207,7 +1116,6 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneAddressTechNoTable
     {
@@ -1219,14 +1127,12 @@ namespace BRARINIA.ZENRELIA.SSD.V13
         public ushort TechnicalNumberSize;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneInterface2335
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneLineInput
     {

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace BRARINIA.ZENRELIA.SSD.V_2_11
 {
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AAFControlUnit9914
     {
@@ -20,14 +19,12 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableBeacon4380SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableDetectorBase2330
     {
@@ -36,14 +33,12 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool ExternalLine;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableHeatDetector2340
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableOutputUnitWithPowerSupply4471
     {
@@ -52,7 +47,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SerialResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithIsolator4480
     {
@@ -65,7 +59,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithSirenAndIsolator4482
     {
@@ -84,7 +77,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlarmPoint
     {
@@ -106,7 +98,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort DependentTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlertAnnunciation
     {
@@ -117,7 +108,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort MaxZones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Algorithm
     {
@@ -127,7 +117,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public AlgorithmUnion _Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogHeatDetector4400i
     {
@@ -138,7 +127,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400
     {
@@ -149,7 +137,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public uint DisableSmokeTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400i
     {
@@ -161,7 +148,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogPhotoelectricSmokeDetector4401
     {
@@ -171,7 +157,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ASB4479SSD
     {
@@ -185,7 +170,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool LowPowerMode;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectLazeerSSD
     {
@@ -196,7 +180,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort AltDetectionTypeTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectNitroGrizzleSSD
     {
@@ -205,7 +188,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort DisableTime;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block1
     {
@@ -233,7 +215,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public Loop[] Loops;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block2
     {
@@ -241,7 +222,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public AlarmPoint[] AlarmPoints;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block3
     {
@@ -253,7 +233,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ExpansionBoard[] ExpansionBoards;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block4
     {
@@ -261,7 +240,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public Interlocking[] Interlockings;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Block5
     {
@@ -270,7 +248,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Checksum;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct CODetector
     {
@@ -279,7 +256,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool SmokeOnlyRequireCO;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlUnit
     {
@@ -318,7 +294,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort[] MaxResistanceForSupervisedOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DalrinorIOUnit
     {
@@ -333,7 +308,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public InputOutput InputOutput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DayLightSaving
     {
@@ -341,7 +315,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool UseDaylightSaving;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DisplayUnits
     {
@@ -349,7 +322,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public byte[] Units;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DownloadInformationSSD
     {
@@ -362,7 +334,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public uint HWLockSerialNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EBLSystem
     {
@@ -425,7 +396,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public uint WindowsPassword;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EightIndex
     {
@@ -439,7 +409,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Index8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExitLightSSD
     {
@@ -447,7 +416,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard
     {
@@ -457,7 +425,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Type;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4580
     {
@@ -471,7 +438,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ZoneLineInput ZoneLineInput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4581
     {
@@ -479,7 +445,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort[] Outputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582FanControl
     {
@@ -489,7 +454,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort[] Fans;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582Generic
     {
@@ -501,7 +465,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort[] Inputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582ZoneControl
     {
@@ -511,7 +474,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort[] Zones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4583
     {
@@ -525,7 +487,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort RelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardUnion
     {
@@ -537,7 +498,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ExpansionBoard4582ZoneControl _ExpansionBoard4582ZoneControl;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalFault
     {
@@ -546,14 +506,12 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort FaultNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalPowerSupplyWithIsolator4466SSD
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct FireDoorClosing
     {
@@ -563,7 +521,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Minute;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct GeneralInput
     {
@@ -578,7 +535,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Parameter0;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Generic
     {
@@ -593,7 +549,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public uint SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct H5A4String
     {
@@ -601,7 +556,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct HeatSensor3308
     {
@@ -611,7 +565,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public uint AltTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct InputOutput
     {
@@ -621,7 +574,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Type; /*lit*/
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Interlocking
     {
@@ -638,7 +590,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool LatchingOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IonizingSensor2300
     {
@@ -646,7 +597,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361
     {
@@ -660,14 +610,12 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Output2;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361EN5413SSD
     {
         public ushort AlarmPoint1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4461
     {
@@ -683,7 +631,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4462SSD
     {
@@ -692,7 +639,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl3361
     {
@@ -715,7 +661,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort StopRelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl4461
     {
@@ -741,7 +686,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LCDBottomRow
     {
@@ -749,21 +693,18 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public byte[] Text;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LI4418SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LightIndicator4383
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Loop
     {
@@ -776,7 +717,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
@@ -786,7 +726,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SubLoop;
     }
 
-    // mine
     [StructLayout(LayoutKind.Explicit)]
     public struct LoopUnitUnion
     {
@@ -846,21 +785,18 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         [FieldOffset(0)] public ShortCircuitIsolator4415 ShortCircuitIsolator4415;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint2333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint3333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPointWithIsolator4333
     {
@@ -869,7 +805,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Multisensor4300
     {
@@ -885,7 +820,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SecondNMASTAddress;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct NationalHoliday
     {
@@ -896,7 +830,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Year;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OneRelayOutputUnit4460
     {
@@ -904,7 +837,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OPT4401iSSD
     {
@@ -915,7 +847,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor2304
     {
@@ -923,7 +854,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor4301
     {
@@ -933,7 +863,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ProgOutput
     {
@@ -951,7 +880,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool Activation;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Repeater4585SSD
     {
@@ -961,21 +889,18 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4370
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4415
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Siren3377
     {
@@ -987,7 +912,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4477
     {
@@ -1000,7 +924,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4487SSD
     {
@@ -1014,7 +937,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3378
     {
@@ -1026,7 +948,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3379
     {
@@ -1040,7 +961,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool HighSoundOutput;
     }
 
-    // mine
     /// <summary>
     /// The whole setup image of one control unit, in download order. The checksum is its last
     /// field, so it is the last two bytes of the image.
@@ -1071,7 +991,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public Block5 Block5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalNumberToZoneAddress
     {
@@ -1083,7 +1002,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool MoreOfSameTechnicalNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalWarning
     {
@@ -1098,7 +1016,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool Buzzer;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannel
     {
@@ -1108,7 +1025,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public bool ManualActivationOnly;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannelDay
     {
@@ -1122,7 +1038,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public byte[] MinuteOff;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit3364
     {
@@ -1133,7 +1048,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort Output3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit4464
     {
@@ -1147,7 +1061,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort MaxSerialResistanceOutput1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct User
     {
@@ -1163,7 +1076,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public byte AccessToWEB;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct VAD4381
     {
@@ -1171,7 +1083,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessBaseStation4610
     {
@@ -1179,7 +1090,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessLAAU4645
     {
@@ -1196,7 +1106,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessOpticalDetector4601
     {
@@ -1209,7 +1118,6 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneAddressTechNoTable
     {
@@ -1221,14 +1129,12 @@ namespace BRARINIA.ZENRELIA.SSD.V_2_11
         public ushort TechnicalNumberSize;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneInterface2335
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneLineInput
     {

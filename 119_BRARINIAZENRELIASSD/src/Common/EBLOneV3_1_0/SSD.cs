@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
 {
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AAFControlUnit9914
     {
@@ -20,14 +19,12 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableBeacon4380SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableDetectorBase2330
     {
@@ -36,14 +33,12 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public bool ExternalLine;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableHeatDetector2340
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableOutputUnitWithPowerSupply4471
     {
@@ -52,7 +47,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SerialResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithIsolator4480
     {
@@ -65,7 +59,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableVADWithSirenAndIsolator4482
     {
@@ -84,7 +77,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AlarmPoint
     {
@@ -106,7 +98,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort DependentTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Algorithm
     {
@@ -116,7 +107,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public AlgorithmUnion _Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Explicit)]
     public struct AlgorithmUnion
     {
@@ -127,7 +117,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         [FieldOffset(0)] public ClassicAlgorithmSSD Classic;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogHeatDetector4400i
     {
@@ -138,7 +127,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400
     {
@@ -149,7 +137,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public uint DisableSmokeTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogMultiDetector4400i
     {
@@ -161,7 +148,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AnalogPhotoelectricSmokeDetector4401
     {
@@ -171,7 +157,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ASB4479SSD
     {
@@ -185,7 +170,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public bool LowPowerMode;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectLazeerSSD
     {
@@ -196,7 +180,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort AltDetectionTypeTimeChannel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AspectNitroGrizzleSSD
     {
@@ -205,7 +188,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort DisableTime;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ClassicAlgorithmSSD
     {
@@ -215,7 +197,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte SamplingsInterval;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct CODetector
     {
@@ -224,7 +205,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public bool SmokeOnlyRequireCO;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct CombinedDecisionAlgorithmSSD
     {
@@ -234,7 +214,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte HeatAlarmLevel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlExpression
     {
@@ -247,7 +226,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte Parameter4;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlGroup
     {
@@ -256,7 +234,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public uint ControlExpression;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlUnit
     {
@@ -299,7 +276,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort[] MaxResistanceForSupervisedOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DalrinorIOUnit
     {
@@ -314,7 +290,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public InputOutput InputOutput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DalrinorKeyLEDUnit
     {
@@ -328,7 +303,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public BRARINIA.ZENRELIA.SSD.DalrinorKeyInput Input8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DiffFixedAlgorithmSSD
     {
@@ -339,7 +313,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte StepDown;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DownloadInformationSSD
     {
@@ -352,7 +325,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public uint HWLockSerialNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DUUnitSSD
     {
@@ -364,14 +336,12 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public Panel[] Panel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EBLWinData
     {
         public ushort DownloadCounter;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct EightIndex
     {
@@ -385,7 +355,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Index8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExitLightSSD
     {
@@ -393,7 +362,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard
     {
@@ -405,7 +373,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Type;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4580
     {
@@ -419,7 +386,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ZoneLineInput ZoneLineInput8;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4581
     {
@@ -427,7 +393,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort[] Outputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582FanControl
     {
@@ -437,7 +402,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort[] Fans;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582Generic
     {
@@ -449,7 +413,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort[] Inputs;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4582ZoneControl
     {
@@ -459,7 +422,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort[] Zones;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoard4583
     {
@@ -473,7 +435,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort RelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardUnion
     {
@@ -485,7 +446,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ExpansionBoard4582ZoneControl _ExpansionBoard4582ZoneControl;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalFault
     {
@@ -494,14 +454,12 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort FaultNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExternalPowerSupplyWithIsolator4466SSD
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct FixedAlgorithmSSD
     {
@@ -510,7 +468,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte HeavyAlarmLevel;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct GeneralInput
     {
@@ -527,7 +484,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Parameter0;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Generic
     {
@@ -542,7 +498,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public uint SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct HeatSensor3308
     {
@@ -552,7 +507,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort AltTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct InputOutput
     {
@@ -562,7 +516,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Type; /*lit*/
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Interlocking
     {
@@ -579,7 +532,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public bool LatchingOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IonizingSensor2300
     {
@@ -587,7 +539,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361
     {
@@ -601,14 +552,12 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Output2;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit3361EN5413SSD
     {
         public ushort AlarmPoint1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4461
     {
@@ -624,7 +573,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnit4462SSD
     {
@@ -633,7 +581,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl3361
     {
@@ -656,7 +603,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort StopRelayOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct IOUnitForFanControl4461
     {
@@ -682,21 +628,18 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SupervisedInput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LI4418SSD
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LightIndicator4383
     {
         public ushort Output;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Loop
     {
@@ -711,7 +654,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
@@ -723,7 +665,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SubLoop;
     }
 
-    // mine
     [StructLayout(LayoutKind.Explicit)]
     public struct LoopUnitUnion
     {
@@ -783,21 +724,18 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         [FieldOffset(0)] public AddressableOutputUnitWithPowerSupply4471 AddressableOutputUnitWithPowerSupply4471;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint2333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPoint3333
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ManualCallPointWithIsolator4333
     {
@@ -806,7 +744,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Multisensor4300
     {
@@ -822,7 +759,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SecondNMASTAddress;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct NationalHoliday
     {
@@ -833,7 +769,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Year;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OneRelayOutputUnit4460
     {
@@ -841,7 +776,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OPT4401iSSD
     {
@@ -852,7 +786,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor2304
     {
@@ -860,7 +793,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Algorithm;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OpticalSensor4301
     {
@@ -870,7 +802,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public uint AltAlgorithmTC;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct OutputSignalPeriod
     {
@@ -880,7 +811,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort OffDelayTime;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Panel
     {
@@ -888,7 +818,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Number;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ProgOutput
     {
@@ -909,7 +838,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort ControlGroup;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Repeater4585SSD
     {
@@ -919,21 +847,18 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort MaxLoopResistance;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4370
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ShortCircuitIsolator4415
     {
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Siren3377
     {
@@ -945,7 +870,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4477
     {
@@ -958,7 +882,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SirenWithIsolator4487SSD
     {
@@ -972,7 +895,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort MLARSequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct SmokeAlgorithmSSD
     {
@@ -983,7 +905,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte MaxStep;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3378
     {
@@ -995,7 +916,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct Sounderbase3379
     {
@@ -1009,7 +929,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public bool HighSoundOutput;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalNumberToZoneAddress
     {
@@ -1021,7 +940,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public bool MoreOfSameTechnicalNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TechnicalWarning
     {
@@ -1036,7 +954,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public bool Buzzer;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannel
     {
@@ -1048,7 +965,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public bool ManualActivationOnly;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TimeChannelDay
     {
@@ -1062,7 +978,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte[] MinuteOff;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit3364
     {
@@ -1073,7 +988,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort Output3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct TwoVoltageOutputUnit4464
     {
@@ -1087,7 +1001,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort MaxSerialResistanceOutput1;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct User
     {
@@ -1103,7 +1016,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte AccessToWEB;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct VAD4381
     {
@@ -1111,7 +1023,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessBaseStation4610
     {
@@ -1119,7 +1030,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SequenceNumber;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessLAAU4645
     {
@@ -1136,7 +1046,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte Address5;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct WirelessOpticalDetector4601
     {
@@ -1149,7 +1058,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public ushort SoundType3;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneAddressToTechnicalNumber
     {
@@ -1159,14 +1067,12 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public byte LoopAddress;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneInterface2335
     {
         public ushort AlarmPoint;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneLineInput
     {
@@ -1178,7 +1084,6 @@ namespace BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0
         public bool Delayed;
     }
 
-    // mine
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ZoneSSD
     {
