@@ -36,14 +36,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
             // The heat alarm point is written only for the full multisensor function; in every
             // other mode the field keeps whatever the slot held before.
-            if (LU.Functionality == (byte)eMultisensorFunctionality.eMs)
+            if (LU.Functionality == 0)
             {
                 ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.HeatAlarmPoint = (uint)LU.HeatAlarmPoint.SSDIndex;
             }
 
             // Heat algorithms are written for both the multisensor and the heat-only function,
             // while the smoke fields above are written for every function, heat-only included.
-            if (LU.Functionality == (byte)eMultisensorFunctionality.eMs || LU.Functionality == (byte)eMultisensorFunctionality.eHeat)
+            if (LU.Functionality == 0 || LU.Functionality == 1)
             {
                 ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.HeatAlgorithm =
                     (uint)LU.HeatAlgorithmData.RegularAlgorithm.SSDIndex;
@@ -80,7 +80,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            if (LU.AAFCType == eAAFCType.WITHOUT_PHONE)
+            if (LU.AAFCType == eAAFCType.AAFC)
                 ssdlu[LU.Id].Type = 26;
             else
                 ssdlu[LU.Id].Type = 54;
@@ -160,7 +160,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMIO3361(MIO3361 LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            if (LU.Inputs[0].Type.Id == (byte)eInputTypes.INPUT)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
                 ssdlu[LU.Id].Type = 55; //'E-N-5413' Input/Output-Unit or 'VdS-Brandmelder-(EN 54-17 EN 54-18)-5413
                 //Zonalnummer is im Agent noch nicht initialisiert
@@ -180,7 +180,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 {
                     // Wenn IsAlarmPointState, dann wurde die Alarmierende Meldestelle ausgewählt;
                     // sonst, wurden die Trigger-Alarmmeldestellen alle ausgewählt.
-                    if (LU.Inputs[0].Type.Id != (byte)eInputTypes.ALARM_POINT)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         // Wenn IsAlarmPointState und Input Typ!=Alarm Point, dann wurde die Alarmierende Meldestelle
                         // explizit über die optionale Parameterleiste selektiert.
@@ -217,7 +217,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public void PutMIO4461(MIO4461 LU, ref SSD.V13.LoopUnit[] ssdlu)
         {
-            if (LU.Inputs[0].Type.Id == (byte)eInputTypes.INPUT)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
                 ssdlu[LU.Id].Type = 55; //'E-N-5413' Input/Output-Unit or 'VdS-Brandmelder-(EN 54-17 EN 54-18)-5413
                 //Zonalnummer is im Agent noch nicht initialisiert
@@ -238,7 +238,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 {
                     // Wenn IsAlarmPointState, dann wurde die Alarmierende Meldestelle ausgewählt;
                     // sonst, wurden die Trigger-Alarmmeldestellen alle ausgewählt.
-                    if (LU.Inputs[0].Type.Id != (byte)eInputTypes.ALARM_POINT)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         // Wenn IsAlarmPointState und Input Typ!=Alarm Point, dann wurde die Alarmierende Meldestelle
                         // explizit über die optionale Parameterleiste selektiert.
@@ -276,8 +276,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             switch (LU.LightType)
             {
                 // Both of these types map to the same record type 45.
-                case ExitLightType.EN4438: // 'Exit Light'
-                case ExitLightType.EN60598: // 'Optical Exit Light E-N-4466-2014
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = 45;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     //Zonalnummer is im Agent noch nicht initialisiert
@@ -286,14 +286,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     break;
 
                 // The optical variant stores no output; the Output field is left untouched.
-                case ExitLightType.OSE_OPTICAL: // 'Optical Exit Light (OSE)'
+                case ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = 67;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     //Zonalnummer is im Agent noch nicht initialisiert
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     break;
 
-                case ExitLightType.HYBRID: // 'Hybrid Exit Light (OSE)
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = 68;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     //Zonalnummer is im Agent noch nicht initialisiert
@@ -301,7 +301,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
                     break;
 
-                case ExitLightType.OSE_WOSTA_EPL: // 'Wireless Optical Exit Light E-N-4466-2014
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = 66;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     //Zonalnummer is im Agent noch nicht initialisiert

@@ -5,8 +5,6 @@ using BRARINIA.ZENRELIA.SSD;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using Constants = BRARINIA.ZENRELIA.Constants;
 using System;
-using Font = BRARINIA.ZENRELIA.Data.CompiledData.Texts.IndicationText.Font;
-using Language = BRARINIA.ZENRELIA.Types.Language;
 using LoopUnit = BRARINIA.ZENRELIA.SSD.V3_0_0.LoopUnit;
 using BRARINIA.ZENRELIA.SSD.V3_0_0;
 using BRARINIA.ZENRELIA.Types;
@@ -82,9 +80,9 @@ Address5=0</example>
          */
         protected void PutIOUnitAAFC(AlarmAcknowledgeFacilityControl LU, ref LoopUnit[] ssdlu)
         {
-            // Any AAFCType other than Normal gives type 54 instead of 26; the rest of the record
+            // Any AAFCType other than AAFC gives type 54 instead of 26; the rest of the record
             // is filled the same way.
-            if (LU.AAFCType == eAAFCType.Normal)
+            if (LU.AAFCType == eAAFCType.AAFC)
             {
                 ssdlu[LU.Id].Type = (ushort)26;
             }
@@ -331,25 +329,25 @@ Output=65535
             // contents.
             switch (LU.LightType)
             {
-                case ExitLightType.NoTestFunction:
-                case ExitLightType.TestFunctionInput:
+                case ExitLightType.ExitLight:
+                case ExitLightType.EmergencyLight:
                     ssdlu[LU.Id].Type = (ushort)45;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)((ushort)(LU.Inputs[0]).SSDIndex);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)((ushort)(LU.Outputs[0]).SSDIndex);
                     break;
-                case ExitLightType.SingleLED:
+                case ExitLightType.ExitLightMXE:
                     ssdlu[LU.Id].Type = (ushort)67;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)((ushort)(LU.Inputs[0]).SSDIndex);
                     break;
-                case ExitLightType.NoTestFunctionStayOn:
+                case ExitLightType.ExitLightMXER:
                     ssdlu[LU.Id].Type = (ushort)68;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)((ushort)(LU.Inputs[0]).SSDIndex);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)((ushort)(LU.Outputs[0]).SSDIndex);
                     break;
-                case ExitLightType.TestFunctionInputStayOn:
+                case ExitLightType.EmergencyLightMXL:
                     ssdlu[LU.Id].Type = (ushort)66;
                     ssdlu[LU.Id].Address = (ushort)(LU.Id);
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)((ushort)(LU.Inputs[0]).SSDIndex);

@@ -206,7 +206,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
 			ssdsys.UseEN54_2MenuDuringFireAlarm = Sys.UseEN54_2MenuDuringFireAlarm;
 
-			ssdsys.Network5040 = Sys.Network == NetworkType._5040_1;
+			ssdsys.Network5040 = Sys.Network == NetworkType.Network5040;
 
 			ssdsys.DisableZoneDoNotDisableMCP = Sys.DisableZoneDoNotDisableMCP;
 
@@ -349,8 +349,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 						switch(SubPanel.Type)
 						{
 							case eSubPanel.FanControl: ssd[DU.Id].Panel[SubPanelNumber].Number = SubPanel.SubPanelFanControl.SystemGlobalFanControlId;break;
-							case eSubPanel.FireAlarmSituationSubPanel : ssd[DU.Id].Panel[SubPanelNumber].Number = (ushort) SubPanel.SubPanelInput.SSDIndex; break;
-							case eSubPanel.SystemFaultOrDisableSubPanel : ssd[DU.Id].Panel[SubPanelNumber].Number = (ushort) SubPanel.SubPanelInput.SSDIndex; break;
+							case eSubPanel.Input : ssd[DU.Id].Panel[SubPanelNumber].Number = (ushort) SubPanel.SubPanelInput.SSDIndex; break;
+							case eSubPanel.VoiceEvacuation : ssd[DU.Id].Panel[SubPanelNumber].Number = (ushort) SubPanel.SubPanelInput.SSDIndex; break;
 						}
 						SubPanelNumber++;
 					}

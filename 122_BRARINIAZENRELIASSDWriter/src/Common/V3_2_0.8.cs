@@ -280,7 +280,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ssdsys.LatchATRDuringTest = Sys.LatchATRDuringTest;
             ssdsys.ActivateKeyCabinetDuringATRTest = Sys.ActivateKeyCabinetDuringATRTest;
             // Kept as a bool for older readers: true only when the network type is FSC5040.
-            ssdsys.Network5040 = Sys.Network == NetworkType.FSC5040; // For Backward compatibility, now is a real bool that will be saved in xml
+            ssdsys.Network5040 = Sys.Network == NetworkType.Network5040; // For Backward compatibility, now is a real bool that will be saved in xml
             ssdsys.DisableZoneDoNotDisableMCP = Sys.DisableZoneDoNotDisableMCP;
             ssdsys.WindowsPassword = Sys.WindowsPassword;
             PutString(theStringConverter, Sys.UserDefinableText, ref lcdtext, 40, true);
@@ -476,18 +476,18 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                         ssd[du.Id].Panel[panelIndex].Type = (ushort)panel.Type;
                         switch (panel.Type)
                         {
-                            case eSubPanel._5054SubPanelSwitchInputs:
+                            case eSubPanel.Input:
                                 ssd[du.Id].Panel[panelIndex].Number = (ushort)panel.SubPanelInput.SSDIndex;
                                 break;
-                            case eSubPanel._5054SubPanelMessageOutputs:
+                            case eSubPanel.OutputGroup:
                                 break;
-                            case eSubPanel._5054SubPanelControlExpressions:
+                            case eSubPanel.VoiceAlarm:
                                 ssd[du.Id].Panel[panelIndex].Number = (ushort)panel.SubPanelOutputGroup.Id;
                                 break;
-                            case eSubPanel._5054SubPanelFanControl:
+                            case eSubPanel.FanControl:
                                 ssd[du.Id].Panel[panelIndex].Number = (ushort)panel.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
-                            case eSubPanel._5054SubPanelSupervisedInputs:
+                            case eSubPanel.VoiceEvacuation:
                                 ssd[du.Id].Panel[panelIndex].Number = (ushort)panel.SubPanelInput.SSDIndex;
                                 break;
                         }

@@ -261,7 +261,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ssdsys.TABBremen = Sys.TABBremen;
             ssdsys.LatchATRDuringTest = Sys.LatchATRDuringTest;
             ssdsys.ActivateKeyCabinetDuringATRTest = Sys.ActivateKeyCabinetDuringATRTest;
-            ssdsys.Network5040 = (Sys.Network == NetworkType.Version5040);
+            ssdsys.Network5040 = (Sys.Network == NetworkType.Network5040);
             ssdsys.DisableZoneDoNotDisableMCP = Sys.DisableZoneDoNotDisableMCP;
             ssdsys.WindowsPassword = Sys.WindowsPassword;
             PutString(theStringConverter,Sys.UserDefinableText,ref lcdtext, 40, true);
@@ -449,10 +449,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                         switch (_s.Type)
                         {
                             case eSubPanel.Input:
-                            case eSubPanel.AlarmPresentationInput:
+                            case eSubPanel.VoiceEvacuation:
                                 ssd[_du.Id].Panel[_count].Number = (ushort)_s.SubPanelInput.SSDIndex;
                                 break;
-                            case eSubPanel.SystemFanControl:
+                            case eSubPanel.FanControl:
                                 ssd[_du.Id].Panel[_count].Number = _s.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
                             case eSubPanel.OutputGroup:
