@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using DataWriterReaderLib.Printing;
 using DataWriterSelfUILib;
 using Newtonsoft.Json.Linq;
@@ -48,6 +49,7 @@ namespace DataWriterEngineLib
 						switch (Type)
 						{
 							case "PrintingEngineConfig": return o.ToObject<PrintingEngineConfig>();
+							case "Dictionary`2": return o.ToObject<Dictionary<string, string>>();
 							default: break;
 						}
 					}

@@ -100,9 +100,12 @@ namespace DataWriterEngineLib
     }
     
     /// <summary>
-    /// Results for IWSEncodingTasks, matched by method name without the Async suffix.
+    /// Results for IWSEncodingTasks, matched by method name without the Async suffix. The same channel carries
+    /// the process and record view calls to the client, as IWSEncodingTasks carries its replies.
     /// </summary>
-    public interface IWSEncodingTasks_Callbacks : IWS_Client
+    public interface IWSEncodingTasks_Callbacks : IWS_Client,
+        IWSEncodingProcessViews,
+        IWSEncodingProcessRecordViews
     {
         
         // get with a recordIdentifier as unique identifier

@@ -7,7 +7,7 @@ namespace DataWriterEngineSvc
     /// <summary>
     /// The DataWriter server as a console program: the plugins beside it (DbLayers holds the database layer),
     /// the configured database (its schema is created when missing), then the WebSocket services on the
-    /// address and port of dwserverconfiguration.xml (127.0.0.1:8082 by default), until Ctrl+C.
+    /// address and port of dwserverconfiguration.xml (127.0.0.1:8082 by default) and the token expiry, until Ctrl+C.
     /// </summary>
     public static class Program
     {
@@ -18,6 +18,7 @@ namespace DataWriterEngineSvc
             var config = DWServerConfiguration.GetSingletonInstance();
             var server = new RemoteEncodingServer(config);
             server.Start();
+            TokenServer.GetInstance().Start();
             Console.WriteLine("DataWriter server listening on {0}:{1}.", config.Ip, config.Port);
 
             var stop = new ManualResetEvent(false);
@@ -27,6 +28,7 @@ namespace DataWriterEngineSvc
                 stop.Set();
             };
             stop.WaitOne();
+            TokenServer.GetInstance().Stop();
             server.Stop();
         }
     }

@@ -1,12 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using DataWriterEngineLib;
+using DataWriterReaderLib;
 
 namespace DataWriterEngineSvc
 {
     /// <summary>
     /// /Readers: the readers channel of a station. Once it joins the station's session, each reader alias the
-    /// station announced becomes a RemoteEncodingDevice of the session; the station's answers come back here.
+    /// station announced becomes a RemoteEncodingDevice of the session (and of the processes it follows); the
+    /// station's answers come back here.
     /// </summary>
     public class ReadersWSBehavior : ServerWSBehavior<IWSEncodingReaders_Callbacks>, IWSEncodingReaders_Callbacks
     {
@@ -44,6 +47,10 @@ namespace DataWriterEngineSvc
                         session.Devices.Add(device);
                     }
                 }
+                // Processes the session follows already encode on them too (off this channel, which answers the readers).
+                var added = devices.ToArray<IEncodingDevice>();
+                foreach (var process in ServerProcess.Of(session))
+                    Task.Run(() => process.AddDevices(added));
             }
             return entered;
         }
@@ -53,6 +60,8 @@ namespace DataWriterEngineSvc
         {
             if (session != null)
             {
+                foreach (var process in ServerProcess.Of(session))
+                    process.RemoveDevices(devices.ToArray<IEncodingDevice>());
                 lock (session.Devices)
                 {
                     foreach (var device in devices)

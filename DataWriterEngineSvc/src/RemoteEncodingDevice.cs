@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using DataWriterEngineLib;
 using DataWriterReaderLib;
 
@@ -15,10 +14,7 @@ namespace DataWriterEngineSvc
 
         private readonly IWSEncodingReaders reader;
         private readonly object sync = new object();
-        private readonly ManualResetEvent answered = new ManualResetEvent(false);
-        private string pendingCall;
-        private object answer;
-        private string error;
+        private readonly RemoteAnswers answers = new RemoteAnswers();
 
         public RemoteEncodingDevice(string sessionId, string alias, IWSEncodingReaders reader)
         {
@@ -39,49 +35,17 @@ namespace DataWriterEngineSvc
         internal T Call<T>(string call, Action send, int timeout = AnswerTimeout)
         {
             lock (sync)
-            {
-                lock (answered)
-                {
-                    pendingCall = call;
-                    answer = null;
-                    error = null;
-                    answered.Reset();
-                }
-                send();
-                if (!answered.WaitOne(timeout))
-                    throw new TimeoutException(string.Format("Reader {0} of the station did not answer {1}.", Alias, call));
-                lock (answered)
-                {
-                    pendingCall = null;
-                    if (error != null)
-                        throw new Exception(error);
-                    return (T)answer;
-                }
-            }
+                return answers.Call<T>(call, send, timeout, string.Format("Reader {0} of the station did not answer {1}.", Alias, call));
         }
 
         internal void Answer(string call, object value)
         {
-            lock (answered)
-            {
-                if (call == pendingCall)
-                {
-                    answer = value;
-                    answered.Set();
-                }
-            }
+            answers.Answer(call, value);
         }
 
         internal void Fail(string message)
         {
-            lock (answered)
-            {
-                if (pendingCall != null)
-                {
-                    error = message;
-                    answered.Set();
-                }
-            }
+            answers.Fail(message);
         }
 
         // The station opens and closes its own readers; it keeps them connected while its channel is open.

@@ -19,6 +19,7 @@ namespace DataWriterEngineSvc
         public const string API_VERSION = "3.0.0.0";
 
         private static readonly ConcurrentDictionary<string, ServerSession> sessions = new ConcurrentDictionary<string, ServerSession>();
+        private static WebSocketServiceManager services;
 
         private readonly WebSocketServer server;
 
@@ -35,6 +36,7 @@ namespace DataWriterEngineSvc
             server.AddWebSocketService<TasksWSBehavior>("/Tasks");
             server.AddWebSocketService<CryptoProvidersWSBehavior>("/CryptoProviders");
             server.AddWebSocketService<ReadersWSBehavior>("/Readers");
+            services = server.WebSocketServices;
         }
 
         public void Start()
@@ -72,11 +74,19 @@ namespace DataWriterEngineSvc
             return session;
         }
 
+        /// <summary>The session ends: it leaves the encoding processes it followed, with its readers.</summary>
         public static void CloseSession(string sessionId)
         {
             ServerSession session;
-            if (!string.IsNullOrEmpty(sessionId))
-                sessions.TryRemove(sessionId, out session);
+            if (!string.IsNullOrEmpty(sessionId) && sessions.TryRemove(sessionId, out session))
+                ServerProcess.DetachAll(session);
+        }
+
+        /// <summary>The sockets of a service (endpoint "Tasks" is the service /Tasks), or null.</summary>
+        public static WebSocketSessionManager GetSessionManager(string endpoint)
+        {
+            WebSocketServiceHost host;
+            return services != null && services.TryGetServiceHost("/" + endpoint, out host) ? host.Sessions : null;
         }
     }
 

@@ -46,7 +46,7 @@ namespace DataWriter.Tests
             shared.ChipDriverConfigs = chipDriverConfigs;
         }
 
-        private static ServerEntryPoint Operator(string name)
+        internal static ServerEntryPoint Operator(string name)
         {
             var user = new User { Username = name, ApiKey = Guid.NewGuid() };
             user.ChangePassword("secret");
