@@ -9,7 +9,7 @@ namespace BRARINIA.ZENRELIA.SSD
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct DalrinorKeyInput
     {
-        public ushort Index;
+        public int Index;
         [MarshalAs(UnmanagedType.U1)]
         public bool LatchedKey;
         [MarshalAs(UnmanagedType.U1)]

@@ -35,7 +35,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// this unit. The 0x6B and 0x6C variants use only slot Id. Any other Type sets only the
         /// Address.
         /// </summary>
-        public void PutDalrinorKeyLEDUnit(Dalrinor.KeyLEDUnit LU, ref SSD.V3_7_0.LoopUnit[] ssdlu)
+        public void PutDalrinorKeyLEDUnit(Data.Units.Dalrinor.KeyLEDUnit LU, ref SSD.V3_7_0.LoopUnit[] ssdlu)
         {
             ssdlu[LU.Id].Address = LU.Id;
 

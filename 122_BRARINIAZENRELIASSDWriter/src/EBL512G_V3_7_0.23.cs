@@ -46,7 +46,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 				}
 				else
 				{
-					io.Type = (ushort)GeneralInputType.SupervisedInput;
+					io.Type = (ushort)InputOutput.ePointType.NonTriggerableInput;
 					io.Index = (ushort)inp.SSDIndex;
 				}
 			}
@@ -64,13 +64,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 				}
 				else
 				{
-					io.Type = (ushort)GeneralInputType.SupervisedInput;
+					io.Type = (ushort)InputOutput.ePointType.NonTriggerableInput;
 					io.Index = (ushort)inp.SSDIndex;
 				}
 			}
 			else if (ob is Output)
 			{
-				io.Type = (ushort)GeneralInputType.Output;
+				io.Type = (ushort)InputOutput.ePointType.Output;
 				io.Index = (ushort)ob.SSDIndex;
 			}
 		}
@@ -81,7 +81,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 		/// </summary>
 		protected void PutRepeater4585(Repeater4585 LU, ref SSD.V3_7_0.LoopUnit[] ssdlu)
 		{
-			ssdlu[LU.Id].Type = (ushort)LoopUnitType.I4585;
+			ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_7_0.LoopUnit.LoopUnitType.I4585;
 			ssdlu[LU.Id].Address = (ushort)LU.Id;
 			ssdlu[LU.Id].LoopUnitUnion._Repeater4585.SubLoopNumber = (ushort)LU.SubLoopNumber;
 
@@ -96,7 +96,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
 		private void PutIOUnit4460(IO4460 LU, ref SSD.V3_7_0.LoopUnit[] ssdlu)
 		{
-			ssdlu[LU.Id].Type = (ushort)LoopUnitType.I4460;
+			ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_7_0.LoopUnit.LoopUnitType.I4460;
 			ssdlu[LU.Id].Address = (ushort)LU.Id;
 			// Only the first output of the unit is written; the unit must have at least one
 			// output.
@@ -106,7 +106,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
 		protected void PutOutputUnit4471(SU1WithSCI4471 LU, ref SSD.V3_7_0.LoopUnit[] ssdlu)
 		{
-			ssdlu[LU.Id].Type = (ushort)LoopUnitType.I4471;
+			ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_7_0.LoopUnit.LoopUnitType.I4471;
 			ssdlu[LU.Id].Address = (ushort)LU.Id;
 			ssdlu[LU.Id].LoopUnitUnion.AddressableOutputUnitWithPowerSupply4471.Output1 = (ushort)LU.Output.SSDIndex;
 			ssdlu[LU.Id].LoopUnitUnion.AddressableOutputUnitWithPowerSupply4471.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -434,16 +434,16 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 						// Subpanel types not listed keep their existing Number.
 						switch (sp.Type)
 						{
-							case eSubPanel.GroupControlMode:
-							case eSubPanel.OutputMessageMode:
+							case eSubPanel.Input:
+							case eSubPanel.VoiceAlarm:
 								ssd[DU.Id].Panel[i].Number = (ushort)sp.SubPanelInput.SSDIndex;
 								break;
 
-							case eSubPanel.EmergencyAnnouncement:
+							case eSubPanel.FanControl:
 								ssd[DU.Id].Panel[i].Number = sp.SubPanelFanControl.SystemGlobalFanControlId;
 								break;
 
-							case eSubPanel.SingleControlMode:
+							case eSubPanel.OutputGroup:
 								ssd[DU.Id].Panel[i].Number = (ushort)sp.SubPanelOutputGroup.Id;
 								break;
 						}

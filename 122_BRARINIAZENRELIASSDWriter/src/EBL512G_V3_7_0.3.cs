@@ -6,7 +6,6 @@ using BRARINIA.ZENRELIA.Data;
 
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Data.Units;
-using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.SSD.V3_7_0;
 using BRARINIA.ZENRELIA.Types;
 
@@ -427,7 +426,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // AlarmPoint holds.
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
-                    if (LU.Inputs[0].Type.Id !=  (UInt32)Constants.eInputType.InputTypeTrigger)
+                    if (LU.Inputs[0].Type.Id !=  Data.Units.Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPoint = (ushort)LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPointIsInput = true;

@@ -29,7 +29,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // only the type, the address and AlarmPoint1 are written, through the
             // _IOUnit3361EN5413SSD view. The sequence number and the other inputs and outputs are
             // not written in that branch.
-            if (LU.Inputs[0].Type.Id == (uint)BRARINIA.ZENRELIA.Constants.Constants.BuildInTypes.MANUALRELEASESTATION)
+            if (LU.Inputs[0].Type.Id == Data.Units.Input.TypeZoneLineInputEN54_13)
             {
                 ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.MIO4461Oru8OnloadReleasePointIsInput;
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
@@ -49,7 +49,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     // An alarm-point-type input that is not the built-in ALARMPOINT type is
                     // referenced directly. Only the built-in ALARMPOINT type is referenced through
                     // its trigger.
-                    if (LU.Inputs[0].Type.Id != (uint)BRARINIA.ZENRELIA.Constants.Constants.BuildInTypes.ALARMPOINT)
+                    if (LU.Inputs[0].Type.Id != Data.Units.Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPoint = (ushort)LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPointIsInput = true;

@@ -140,7 +140,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 					{
 						foreach ( DU5054SubPanel subPanel in du5054.SubPanels )
 						{
-							if( ( subPanel.Type == eSubPanel.Output ) 
+							if( ( subPanel.Type == eSubPanel.OutputGroup ) 
 							   && ( subPanel.SubPanelOutputGroup.Id != OutputGroup.NoOutputGroupId ) )
 							{
 								OutputGroup og = doc.OutputGroups.FirstOrDefault( gr => gr.Id == subPanel.SubPanelOutputGroup.Id );
