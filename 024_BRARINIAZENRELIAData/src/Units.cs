@@ -153,7 +153,12 @@ namespace BRARINIA.ZENRELIA.Data.Units
         /// <summary>
         /// The in/out is located in the output group sub panel.
         /// </summary>
-        OutputGroup
+        OutputGroup,
+        // Sub-panels that carry no object of their own (the EBL One writers name them).
+        PowerFaultAlarmCondition,
+        SystemSilence,
+        SystemReset,
+        OutputGroupControl
     }
 
     /// <summary>

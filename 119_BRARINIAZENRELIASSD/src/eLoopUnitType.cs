@@ -25,4 +25,15 @@ namespace BRARINIA.ZENRELIA.SSD
         LUKE_AMD5400I = SSDType.AMD5400i,
         LUKE_OPT5401I = SSDType.OPT5401i
     }
+
+    /// <summary>Unit type codes by the names the G3 3.6.0 writer gives its detector records.</summary>
+    public enum EBLLogicalDevice
+    {
+        MCP_3333 = SSDType.ManualCallPoint3333,
+        ZI1_2821 = SSDType.ZoneInterface2335,
+        OPT_4301 = SSDType.OpticalSensor4301,
+        AMD_4400 = SSDType.AnalogMultiDetector4400,
+        AMD_4400_I = SSDType.AnalogMultiDetector4400i,
+        AMD_4400_I_HEAT = SSDType.AnalogHeatDetector4400i
+    }
 }

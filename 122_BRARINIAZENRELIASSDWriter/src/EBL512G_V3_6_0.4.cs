@@ -28,7 +28,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // instead of an MIO4461 entry. That entry only gets its type, address and one alarm
             // point taken from the input's trigger. The remaining 4461 fields are left as they
             // were in the array.
-            if (LU.Inputs[0].Type.Id == (uint)UnitTypeId.EBLU3161)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
                 ssdlu[LU.Id].Type = (ushort)LoopUnitType4.MIO3361;
 
@@ -39,7 +39,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 ssdlu[LU.Id].Type = (ushort)LoopUnitType4.MIO4461;
 
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
-                ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[(int)AlarmChangeOverState.None];
+                ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
                 ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.SequenceNumber = (ushort)LU.SequenceNumber;
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
@@ -47,7 +47,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     // and clears AlarmPointIsInput. Every other type points at the input's own SSD
                     // index and sets the flag. The panel reads AlarmPoint according to that flag,
                     // so the index and the flag must always be written together.
-                    if (LU.Inputs[0].Type.Id != (uint)UnitTypeId.MSD9110)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPoint = (ushort)((Input)(LU.Inputs[0])).SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPointIsInput = true;

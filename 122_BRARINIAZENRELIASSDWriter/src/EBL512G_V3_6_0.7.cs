@@ -30,216 +30,216 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // Every Put method writes into ssdloop.LoopUnits at index LU.Id. The array must
                 // therefore be large enough for the highest unit Id, and for Id + 1 in the
                 // handlers that use two consecutive slots.
-                case (uint)TypeID.PowerSupply1204:// 109:
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204:// 109:
                     PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
                     break;
                 // All four IOPulse variants share one handler. That handler switches on the type
                 // code again, because each variant has a different firmware type and slot layout.
-                case (uint)TypeID.IOPulseM4:// 104:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:// 104:
                     PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.IOPulseM3:// 103:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:// 103:
                     PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.IOPulseM2:// 102:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:// 102:
                     PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.IOPulseM1:// 101:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:// 101:
                     PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
                 // The four KeyLED code ranges share one handler, which gets only the unit and not
                 // LU.Type. Any difference between the ranges must come from the KeyLEDUnit object
                 // itself.
-                case (uint)TypeID.KeyLED01_08:// 105:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:// 105:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.KeyLED09_16:// 106:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:// 106:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.KeyLED17_24:// 107:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:// 107:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.KeyLED25_32:// 108:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:// 108:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
                 #endregion
                 // The generic 8-in/8-out unit can hold up to 16 items and uses the slot at LU.Id +
                 // 1 as well as its own.
-                case (uint)TypeID.GenericEightInEightOut:// 92:
+                case Data.Units.LoopUnit.GenericEightInEightOut:// 92:
                     PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.Repeater4585://88:
+                case Data.Units.LoopUnit.Repeater4585://88:
                     PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.SU1WithSCI4471:// 87:
+                case Data.Units.LoopUnit.OutputUnit4471:// 87:
                     PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.IO4460:// 115:
+                case Data.Units.LoopUnit.IOUnit4460:// 115:
                     PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.ExitLight:// 86:
+                case Data.Units.LoopUnit.ExitLight:// 86:
                     PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.OptionalModule4301el:// 2:
+                case Data.Units.LoopUnit.OpticalSensor4301:// 2:
                     PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.MultiDetectorWithCODetectorElementAndTemperatureSensor://85:
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402://85:
                     PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AMD4100eDetector:// 78:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400:// 78:
                     PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AMD4400:// 96:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i:// 96:
                     PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.OPT4400DetectorElement:// 79:
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401:// 79:
                     PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.OPT4400:// 112:
+                case Data.Units.LoopUnit.OPT4401i:// 112:
                     PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.OPT5400:// 121:
+                case Data.Units.LoopUnit.OPT5401i:// 121:
                     PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.ADB2330DetectorElement:// 80:
+                case Data.Units.LoopUnit.AddressableDetectorBase2330:// 80:
                     // ADB 2330
                     PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AHD3308DetectorElement:// 3:
+                case Data.Units.LoopUnit.HeatSensor3308:// 3:
                     // AHD 3308
                     PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AMD4300DetectorWithIntegralSounder://4:
+                case Data.Units.LoopUnit.MultiSensor4300://4:
                     PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.MCP3333ManualCallPoint:// 5:
+                case Data.Units.LoopUnit.ManualCallPoint3333:// 5:
                     PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.ZI12821DualIsolatorModuleType1:// 1:
+                case Data.Units.LoopUnit.ZoneInterface2821:// 1:
                     PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.MIO3361IOWithRelayOutput:// 6:
+                case Data.Units.LoopUnit.IOUnit3361:// 6:
                     PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.TalkbackModuleM: //97:
+                case Data.Units.LoopUnit.IOUnit4461: //97:
                     PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AlarmAcknowledgedModuleM:// 100:
+                case Data.Units.LoopUnit.IOUnit4462:// 100:
                     PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits);
                     break;
                 // This is a direct cast rather than "as", so a unit carrying this type code but
                 // another class throws here instead of passing null on.
-                case (uint)TypeID.MIO3361IOFanControlD://27:
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl://27:
                     PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.TalkbackModuleMFanControl:// 110:
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl:// 110:
                     PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.SU23364IsolatedSoundingUnit2a:// 8:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364:// 8:
                     // Sound unit module
                     PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.SU24464IsolatedSoundingUnit:// 94:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464:// 94:
                     PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.EPS3366PowerSupply:// 9:
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366:// 9:
                     PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.PowerSupplyWithIsolator4466:// 95:
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466:// 95:
                     PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.ASI3377IntelligentSounderControlModule:// 10:
+                case Data.Units.LoopUnit.AddressableSiren3377:// 10:
                     PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.ASI4477IntelligentSounderControlModule:// 77:
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477:// 77:
                     PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.VisualAlarmDeviceWithIsolator:// 89:
+                case Data.Units.LoopUnit.OutputUnit4480:// 89:
                     PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.VisualAlarmDeviceWithSirenAndIsolator://90:
+                case Data.Units.LoopUnit.OutputUnit4482://90:
                     PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.SirenWithIsolator:// 93:
+                case Data.Units.LoopUnit.SirenWithIsolator4487:// 93:
                     PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.ASB4479AddressableSoundBase: // 99:
+                case Data.Units.LoopUnit.AddressableSounderBase4479: // 99:
                     //ASB4479
                     PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.ASB3378AddressableSoundBase:// 11:
+                case Data.Units.LoopUnit.AddressableSounderBase3378:// 11:
                     PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.ASB3379AddressableSoundBaseField:// 81:
+                case Data.Units.LoopUnit.AddressableSounderBase3379:// 81:
                     PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.SCI4370SerialCommunicationInput:// 12:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370:// 12:
                     PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.SCI4415SerialCommunicationInput:// 91:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415:// 91:
                     PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.RA1211AlarmAcknowledgeFacilityControl:// 28:
+                case Data.Units.LoopUnit.IOUnitAAFC:// 28:
                     //Alarm ack.
                     PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.RA1812WirelessAlarmAcknowledgeFacilityControl://113:
+                case Data.Units.LoopUnit.WirelessLAAU4645://113:
                     PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AddressableBaseStationWithWirelessRepeater://30:
+                case Data.Units.LoopUnit.WirelessBaseStation://30:
                     //Wireless base station
                     PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.WirelessPhotoelectricSmokeDetector://31:
+                case Data.Units.LoopUnit.WirelessSmokeDetector://31:
                     //Wireless smoke detector
                     PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AddressableBeacon4380: //70:
+                case Data.Units.LoopUnit.AddressableBeacon4380: //70:
                     PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.VisualAlarmDevice4381://114:
+                case Data.Units.LoopUnit.VisualAlarmDevice4381://114:
                     PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.EnhancedLightIndicator://82:
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383://82:
                     PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.LI4418DualInputModuleCardType10://98:
+                case Data.Units.LoopUnit.LI4418://98:
                     PutLI4418(LU as LI4418, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.MCP2333ManualCallPoint:// 73:
+                case Data.Units.LoopUnit.ManualCallPoint2333:// 73:
                     PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.MCP4333ManualCallPoint:// 72:
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433:// 72:
                     PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.MultiOptDetector://74:
+                case Data.Units.LoopUnit.HeatDetector2340_2341://74:
                     PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.ION2300:// 75:
+                case Data.Units.LoopUnit.SmokeDetector2300:// 75:
                     PutION2300(LU as ION2300, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.OPT2304OpticalDetectorElement://76:
+                case Data.Units.LoopUnit.SmokeDetector2304://76:
                     PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AspectLazeer://83:
+                case Data.Units.LoopUnit.AspectLazeer://83:
                     PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AspectNitroGrizzle:// 84:
+                case Data.Units.LoopUnit.AspectNitroGrizzle:// 84:
                     PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.RA2701WirelessManualCallPoint:// 111:
+                case Data.Units.LoopUnit.WirelessManualCallPoint:// 111:
                     PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.VisualAlarmDeviceWithIsolator2:// 116:
+                case Data.Units.LoopUnit.VAD4483:// 116:
                     PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AMD5400i:// 117:
+                case Data.Units.LoopUnit.AMD5400i:// 117:
                     PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.AddressableBaseStationWithWirelessRepeater2:// 120:
+                case Data.Units.LoopUnit.WirelessBaseStation4630:// 120:
                     PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits);
                     break;
-                case (uint)TypeID.WirelessMultiSensor://119:
+                case Data.Units.LoopUnit.WirelessMultiDetector4621://119:
                     PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits);
                     break;
                 // Unknown type codes write nothing. Only the sub-loop data from SetSubLoop is
@@ -261,7 +261,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // Type 11 uses the plain EightIndex layout with one input and one output. Index3
                 // holds the sequence number, not an input/output index. For example, sequence
                 // number 1 gives Index3 = 1.
-                case (uint)TypeID.IOPulseM4: //104:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200: //104:
                     ssdlu[LU.Id].Type = (ushort)11; //  <type>11</type>
                     ssdlu[LU.Id].Address = (ushort)LU.Id; // <address>4</address>
                     //Type 11 only used by 104
@@ -272,7 +272,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // IOPulseM3 and IOPulseM2 use the same DalrinorIOUnit layout and differ only in
                 // their firmware type, 12 or 13. Slots 1-4 hold Inputs[0..3] and slots 5-8 hold
                 // Outputs[0..3], so each list needs at least four entries.
-                case (uint)TypeID.IOPulseM3: //103:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201: //103:
                     ssdlu[LU.Id].Type = (ushort)12;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
@@ -285,7 +285,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
                     break;
-                case (uint)TypeID.IOPulseM2: //102:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202: //102:
                     ssdlu[LU.Id].Type = (ushort)13;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
@@ -300,7 +300,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     break;
                 // IOPulseM1 has 8 inputs and 8 outputs, which do not fit in one slot. The inputs
                 // go in the unit's own slot and the outputs in the slot at LU.Id + 1.
-                case (uint)TypeID.IOPulseM1: //101:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203: //101:
                     ssdlu[LU.Id].Type = (ushort)14;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;

@@ -475,14 +475,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         ssd[DU.Id].Panel[i].Type = (ushort)SP.Type;
                         switch (SP.Type)
                         {
-                            case eSubPanel.WiredUnlockingSubPanel:
-                            case eSubPanel.WirelessUnlockingSubPanel:
+                            case eSubPanel.Input:
+                            case eSubPanel.VoiceAlarm:
                                 ssd[DU.Id].Panel[i].Number = (ushort)SP.SubPanelInput.SSDIndex;
                                 break;
-                            case eSubPanel.FanControlSubPanel:
+                            case eSubPanel.FanControl:
                                 ssd[DU.Id].Panel[i].Number = SP.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
-                            case eSubPanel.GroupFaultIndicationSubPanel:
+                            case eSubPanel.OutputGroup:
                                 ssd[DU.Id].Panel[i].Number = (ushort)SP.SubPanelOutputGroup.Id;
                                 break;
                         }

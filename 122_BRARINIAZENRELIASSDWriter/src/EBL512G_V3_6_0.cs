@@ -132,7 +132,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter {
                             // Only acknowledgement group subpanels that name a real group copy
                             // their times; groups are matched by Id after renumbering, so this
                             // runs after the loop that assigns Ids.
-                            if (sp.Type == eSubPanel.ACKNOWLEDGEMENT_GROUP_ASSOCIATION && sp.SubPanelOutputGroup.Id != OutputGroup.NoOutputGroupId) {
+                            if (sp.Type == eSubPanel.OutputGroup && sp.SubPanelOutputGroup.Id != OutputGroup.NoOutputGroupId) {
                                 OutputGroup thegroup = doc.OutputGroups.FirstOrDefault(gr => gr.Id == sp.SubPanelOutputGroup.Id);
                                 // InvestigationTime is kept in minutes on the subpanel and seconds
                                 // in the group, e.g. 3 minutes becomes 180.
@@ -366,7 +366,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter {
             // expansion slots always write 0.
             ssd.NMASTLoop = (UInt16)B.Parent.Id;
 
-            if (B.BoardType == IOMatrixBoard.eBoardType.GENERIC) {
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic) {
                 IOMatrixBoardGeneric theDevice = (IOMatrixBoardGeneric)B.Device;
                 ssd._ExpansionBoard._ExpansionBoard4582Generic.LEDTestOnInput15 = B.LEDTestOnLastInput;
                 for (int i = 0; i < theDevice.Outputs.Count; i++) {
@@ -381,7 +381,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter {
                 return;
             }
 
-            if (B.BoardType == IOMatrixBoard.eBoardType.FAN_CONTROL) {
+            if (B.BoardType == IOMatrixBoard.eBoardType.FanControl) {
                 IOMatrixBoardFanControl theDevice = (IOMatrixBoardFanControl)B.Device;
                 ssd._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
                 for (int i = 0; i < theDevice.FanControls.Count; i++) {
@@ -400,11 +400,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter {
         }
 
         protected UInt16 IOMatrixBoardTypeToSSDType(IOMatrixBoard B) {
-            if (B.BoardType == IOMatrixBoard.eBoardType.GENERIC) {
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic) {
                 return (UInt16)BRARINIA.ZENRELIA.Types.eExpansionBoardType.IOM_G;
             }
 
-            if (B.BoardType == IOMatrixBoard.eBoardType.FAN_CONTROL) {
+            if (B.BoardType == IOMatrixBoard.eBoardType.FanControl) {
                 return (UInt16)BRARINIA.ZENRELIA.Types.eExpansionBoardType.IOM_F;
             }
 

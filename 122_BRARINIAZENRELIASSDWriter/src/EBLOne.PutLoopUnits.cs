@@ -22,7 +22,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // Only the first input decides the mode. A push button stores the type code and a
             // single alarm point, and it uses the 3361 layout of LoopUnitUnion rather than the
             // 4461 layout.
-            if (LU.Inputs[0].Type.Id == (uint)LoopUnitType.Pushbutton) //MIO_PushButton
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13) //MIO_PushButton
             {
                 ssdlu[LU.Id].Type = (ushort)CSSD_V_3_6_0._EnumClsSSD.LOOPUNIT_ENUM_CL_USERINTERFACE.MIO_PushButton;
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
@@ -191,8 +191,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
 
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl3361.SupplyAirFan = LU.SupplyAirFan;
-            ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl3361.InputSupervised = (byte)LU.InputSupervised;
-            ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl3361.OutputLatched = (byte)LU.OutputLatched;
+            ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl3361.InputSupervised = LU.InputSupervised;
+            ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl3361.OutputLatched = LU.OutputLatched;
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl3361.OutputLatchedStopRelay = LU.OutputStopRelayLatched;
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl3361.EnhancedFanControl = LU.EnhancedFanControl;
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl3361.NormallyStopped = LU.Activation;
@@ -233,8 +233,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
 
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.SupplyAirFan = LU.SupplyAirFan;
-            ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.InputSupervised = (byte)LU.InputSupervised;
-            ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.OutputLatched = (byte)LU.OutputLatched;
+            ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.InputSupervised = LU.InputSupervised;
+            ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.OutputLatched = LU.OutputLatched;
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.OutputLatchedStopRelay = LU.OutputStopRelayLatched;
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.EnhancedFanControl = LU.EnhancedFanControl;
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.NormallyStopped = LU.Activation;
@@ -333,7 +333,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             ssdlu[LU.Id].Address = (ushort)LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Output1 = (ushort)(LU as VisualAlarmDevice4480).VADOutput.SSDIndex;
-            ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Frequency = (byte)LU.Frequency;
+            ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Frequency = LU.Frequency;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.VolumeCoverage = LU.VolumeCoverage;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.SequenceNumber = (ushort)LU.SequenceNumber;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.MLARSequenceNumber = (ushort)LU.MLARId;
@@ -361,7 +361,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.SoundType2 = (ushort)((LU as VisualAlarmDeviceWithSiren4482).MediumPrioritySoundType + 1);
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.SoundType3 = (ushort)((LU as VisualAlarmDeviceWithSiren4482).LowPrioritySoundType + 1);
             // The frequency is truncated to a byte, as for the 4480.
-            ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Frequency = (byte)LU.Frequency;
+            ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Frequency = LU.Frequency;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.VolumeCoverage = LU.VolumeCoverage;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.SequenceNumber = (ushort)LU.SequenceNumber;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.MLARSequenceNumber = (ushort)LU.MLARId;

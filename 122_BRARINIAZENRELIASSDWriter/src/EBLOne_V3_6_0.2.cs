@@ -135,18 +135,18 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         40,
                         true);
 
-                    Debug.WriteLine("Putting text " + sirenOrSounder.Name.Substring(0, 37) + $"({O.Id})", "EBLOne SSDWriter", $"{nameof(PutOutput)}");
+                    ZENRELIA.Debug.WriteLine("Putting text " + sirenOrSounder.Name.Substring(0, 37) + $"({O.Id})", "EBLOne SSDWriter", $"{nameof(PutOutput)}");
                 }
                 else
                 {
                     PutString(UTF8, sirenOrSounder.Name + $"({O.Id})", ref ssdop.Text, 40, true);
-                    Debug.WriteLine("Putting text " + sirenOrSounder.Name + $"({O.Id})", "EBLOne SSDWriter", $"{nameof(PutOutput)}");
+                    ZENRELIA.Debug.WriteLine("Putting text " + sirenOrSounder.Name + $"({O.Id})", "EBLOne SSDWriter", $"{nameof(PutOutput)}");
                 }
             }
             else
             {
                 PutString(UTF8, O.Name, ref ssdop.Text, 40, true);
-                Debug.WriteLine("Putting text " + O.Name, "EBLOne SSDWriter", $"{nameof(PutOutput)}");
+                ZENRELIA.Debug.WriteLine("Putting text " + O.Name, "EBLOne SSDWriter", $"{nameof(PutOutput)}");
             }
 
             if (O.Group.Id != OutputGroup.NoOutputGroupId)
@@ -656,7 +656,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         public void PutVAD4483(VAD4483 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type                          = PlugInLoopUnitFactory.SSDLoopUnitIndex_VAD4483;
+            ssdlu[LU.Id].Type                          = 71;
             ssdlu[LU.Id].Address                       = (ushort) LU.Id;
             // Only the first output of the unit is referenced, so Outputs must hold at least one
             // entry.

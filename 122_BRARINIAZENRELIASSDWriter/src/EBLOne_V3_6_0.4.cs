@@ -135,13 +135,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // IonisingSmart is 2. Any other type leaves Algorithm unchanged.
                 switch (LU.AlgorithmData.RegularAlgorithm.Id)
                 {
-                    case AlgorithmType.OpticalSmart:
+                    case 51:
                         ssdlu[LU.Id].LoopUnitUnion._WirelessMultiDetector4621.Algorithm = (ushort)0;
                         break;
-                    case AlgorithmType.Heat:
+                    case 52:
                         ssdlu[LU.Id].LoopUnitUnion._WirelessMultiDetector4621.Algorithm = (ushort)1;
                         break;
-                    case AlgorithmType.IonisingSmart:
+                    case 53:
                         ssdlu[LU.Id].LoopUnitUnion._WirelessMultiDetector4621.Algorithm = (ushort)2;
                         break;
                 }
@@ -149,13 +149,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // AltAlgorithm unchanged.
                 switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
                 {
-                    case AlgorithmType.OpticalSmart:
+                    case 51:
                         ssdlu[LU.Id].LoopUnitUnion._WirelessMultiDetector4621.AltAlgorithm = (ushort)0;
                         break;
-                    case AlgorithmType.Heat:
+                    case 52:
                         ssdlu[LU.Id].LoopUnitUnion._WirelessMultiDetector4621.AltAlgorithm = (ushort)1;
                         break;
-                    case AlgorithmType.IonisingSmart:
+                    case 53:
                         ssdlu[LU.Id].LoopUnitUnion._WirelessMultiDetector4621.AltAlgorithm = (ushort)2;
                         break;
                 }

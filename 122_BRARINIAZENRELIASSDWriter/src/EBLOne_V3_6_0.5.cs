@@ -96,7 +96,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         /// <param name="LU">The loop unit to convert</param>
         /// <param name="ssdlu">The SSD loop units</param>
-        public void PutDalrinorKeyLEDUnit(Dalrinor.KeyLEDUnit LU, ref LoopUnitEBLOne[] ssdlu)
+        public void PutDalrinorKeyLEDUnit(Data.Units.Dalrinor.KeyLEDUnit LU, ref LoopUnitEBLOne[] ssdlu)
         {
             // The unit's Id is used both as its address and as its index in the SSD array.
             ssdlu[LU.Id].Address = (ushort)LU.Id;
@@ -141,7 +141,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// that many entries, and Outputs must always hold 8.
         /// </summary>
         private void DalrinorAddress1to8(
-            Dalrinor.KeyLEDUnit LU,
+            Data.Units.Dalrinor.KeyLEDUnit LU,
             ref LoopUnitEBLOne first,
             ushort type,
             ref LoopUnitEBLOne second,
@@ -200,7 +200,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// Single-slot form with outputs only. Outputs 7 and 8 are written only when outputCount is
         /// above 6, so a 6-output unit leaves them at their previous values.
         /// </summary>
-        private void DalrinorAddress1to8(Dalrinor.KeyLEDUnit LU, ref LoopUnitEBLOne first, ushort type, int outputCount)
+        private void DalrinorAddress1to8(Data.Units.Dalrinor.KeyLEDUnit LU, ref LoopUnitEBLOne first, ushort type, int outputCount)
         {
             first.Type = type;
             first.LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;

@@ -35,7 +35,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // The name goes in for every unit type, before the switch, so an unrecognised type
             // still gets its text. The text field takes at most 40 in this call.
             PutString(UTF8, LU.Name, ref ssdloop.LoopUnits[LU.Id].Text, 40, true);
-            // Type is switched on as uint so it can be compared with the LoopUnitlType constants
+            // Type is switched on as uint so it can be compared with the LoopUnit type constants
             // and the bare value 109. Each case casts LU with "as", which gives null when the
             // object is not of that class. The put method is then handed null rather than the cast
             // failing here.
@@ -49,262 +49,262 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
                 // The four SU...WithoutSCI types share one writer. It picks the layout and type
                 // code from LU.Type, so the type is passed separately from the unit.
-                case LoopUnitlType.SU1WithoutSCI:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.SU4WithoutSCI:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
                     PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.SU2WithoutSCI:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
                     PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.SU3WithoutSCI:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     PutDalrinorIOUnit(LU.Type, LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.KeyLEDUnit40:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
                     PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.KeyLEDUnit20:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
                     PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.KeyLEDUnit10:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
                     PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.KeyLEDUnit5:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     PutDalrinorKeyLEDUnit(LU as BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.Generic:
+                case Data.Units.LoopUnit.GenericEightInEightOut:
                     PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.Repeater:
+                case Data.Units.LoopUnit.Repeater4585:
                     PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.SU1:
+                case Data.Units.LoopUnit.OutputUnit4471:
                     PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.IO4460:
+                case Data.Units.LoopUnit.IOUnit4460:
                     PutIOUnit4460(LU as BRARINIA.ZENRELIA.Data.Units.IO4460, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.EL:
+                case Data.Units.LoopUnit.ExitLight:
                     PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.OPT4301:
+                case Data.Units.LoopUnit.OpticalSensor4301:
                     PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.Combo_CO_Multi:
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402:
                     PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.AMD4400:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400:
                     PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.AMD4400_I:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i:
                     PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.OPT4401:
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401:
                     PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.OPT4401_I:
+                case Data.Units.LoopUnit.OPT4401i:
                     PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.OPT5401_I:
+                case Data.Units.LoopUnit.OPT5401i:
                     PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.ADB2330:
+                case Data.Units.LoopUnit.AddressableDetectorBase2330:
                     PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.AHD3308:
+                case Data.Units.LoopUnit.HeatSensor3308:
                     PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.AMD4300:
+                case Data.Units.LoopUnit.MultiSensor4300:
                     PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.MCP3333:
+                case Data.Units.LoopUnit.ManualCallPoint3333:
                     PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits);
                     break;
 
-                case BRARINIA.ZENRELIA.Constants.LoopUnitlType.ZI1282:
+                case Data.Units.LoopUnit.ZoneInterface2821:
                     PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.MIO3361:
+                case Data.Units.LoopUnit.IOUnit3361:
                     PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.MIO4461:
+                case Data.Units.LoopUnit.IOUnit4461:
                     PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.IOUnit4462:
+                case Data.Units.LoopUnit.IOUnit4462:
                     PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.MIO3361WithFanControl:
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl:
                     // These fan-control cases use a hard cast through object, not "as". A unit
                     // whose class does not match throws InvalidCastException here instead of
                     // passing null on.
                     PutIOUnit3361ForFanControl((MIO3361ForFanControl)(object)LU, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.MIO4461WithFanControl:
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl:
                     PutIOUnit4461ForFanControl((MIO4461ForFanControl)(object)LU, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.SU23364:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364:
                     PutSU2_3364(LU as BRARINIA.ZENRELIA.Data.Units.SU23364, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.SU2_4464:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464:
                     PutSU2_4464(LU as BRARINIA.ZENRELIA.Data.Units.SU24464, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.EPS3366:
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366:
                     PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.EPS4466:
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466:
                     PutEPS4466(LU as BRARINIA.ZENRELIA.Data.Units.PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.ASI3377:
+                case Data.Units.LoopUnit.AddressableSiren3377:
                     PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.ASI4477:
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477:
                     PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.VAD4480:
+                case Data.Units.LoopUnit.OutputUnit4480:
                     PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.VAD4482:
+                case Data.Units.LoopUnit.OutputUnit4482:
                     PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.VAD4487:
+                case Data.Units.LoopUnit.SirenWithIsolator4487:
                     PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.ASB4479:
+                case Data.Units.LoopUnit.AddressableSounderBase4479:
                     PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.ASB3378:
+                case Data.Units.LoopUnit.AddressableSounderBase3378:
                     PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.ASB3379:
+                case Data.Units.LoopUnit.AddressableSounderBase3379:
                     PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.SCI4370_EBL1:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370:
                     PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.SCI4415:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415:
                     PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.MIO_I:
+                case Data.Units.LoopUnit.IOUnitAAFC:
                     PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.MIO4416_I:
+                case Data.Units.LoopUnit.WirelessLAAU4645:
                     PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.PSD4610:
+                case Data.Units.LoopUnit.WirelessBaseStation:
                     PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.ASD4600:
+                case Data.Units.LoopUnit.WirelessSmokeDetector:
                     PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.ASB:
+                case Data.Units.LoopUnit.AddressableBeacon4380:
                     PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.VAD4381:
+                case Data.Units.LoopUnit.VisualAlarmDevice4381:
                     PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.EnhancedLightIndicator4383:
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383:
                     PutEnhancedLightIndicator4383(LU as BRARINIA.ZENRELIA.Data.Units.EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.LI4418:
+                case Data.Units.LoopUnit.LI4418:
                     PutLI4418(LU as LI4418, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.MCP2333:
+                case Data.Units.LoopUnit.ManualCallPoint2333:
                     PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.MCP4433:
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433:
                     PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.AHD2340_2341:
+                case Data.Units.LoopUnit.HeatDetector2340_2341:
                     PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.ION2330:
+                case Data.Units.LoopUnit.SmokeDetector2300:
                     PutION2300(LU as ION2300, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.OPT2304:
+                case Data.Units.LoopUnit.SmokeDetector2304:
                     PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.AspectLazer:
+                case Data.Units.LoopUnit.AspectLazeer:
                     PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.AspectNitroGrizzle:
+                case Data.Units.LoopUnit.AspectNitroGrizzle:
                     PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.WirelessManulCallPoint:
+                case Data.Units.LoopUnit.WirelessManualCallPoint:
                     PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.VAD4483:
+                case Data.Units.LoopUnit.VAD4483:
                     PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.AMD5400i:
+                case Data.Units.LoopUnit.AMD5400i:
                     PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.PSD4630:
+                case Data.Units.LoopUnit.WirelessBaseStation4630:
                     PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits);
                     break;
 
-                case LoopUnitlType.PSD4621:
+                case Data.Units.LoopUnit.WirelessMultiDetector4621:
                     PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits);
                     break;
             }
@@ -324,7 +324,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // A p that matches no case writes nothing, not even Type or Address.
             switch (p)
             {
-                case LoopUnitlType.SU1WithoutSCI:  //SU1
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:  //SU1
                     // The address is the slot index itself. For example, Id 17 gives slot 17 and
                     // Address 17.
                     ssdlu[(int)LU.Id].Type = 11;
@@ -337,7 +337,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber;
 
                     break;
-                case LoopUnitlType.SU4WithoutSCI: //SU4
+                case Data.Units.LoopUnit.DalrinorIOUnit1201: //SU4
 
                     ssdlu[(int)LU.Id].Type = 12;
                     ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
@@ -355,7 +355,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)((BRARINIA.ZENRELIA.Data.Units.EBLObject)LU.Outputs[3]).SSDIndex;
 
                     break;
-                case LoopUnitlType.SU2WithoutSCI://SU2
+                case Data.Units.LoopUnit.DalrinorIOUnit1202://SU2
                     ssdlu[(int)LU.Id].Type = 13;
                     ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
@@ -368,7 +368,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)((BRARINIA.ZENRELIA.Data.Units.EBLObject)LU.Outputs[2]).SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)((BRARINIA.ZENRELIA.Data.Units.EBLObject)LU.Outputs[3]).SSDIndex;
                     break;
-                case LoopUnitlType.SU3WithoutSCI://SU3
+                case Data.Units.LoopUnit.DalrinorIOUnit1203://SU3
                     ssdlu[(int)LU.Id].Type = 14;
                     ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
                     // SU3 has eight inputs and eight outputs. The eight inputs fill this slot's

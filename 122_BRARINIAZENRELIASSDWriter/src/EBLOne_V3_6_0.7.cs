@@ -536,8 +536,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         ssd[u.Id].Panel[k].Type = (ushort)y.Type;
                         switch (y.Type)
                         {
-                            case eSubPanel.IOPoint:
-                            case eSubPanel.OutputInformation:
+                            case eSubPanel.Input:
+                            case eSubPanel.VoiceAlarm:
 
                                 ssd[u.Id].Panel[k].Number = (ushort)y.SubPanelInput.SSDIndex;
                                 break;
@@ -547,7 +547,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
                                 break;
 
-                            case eSubPanel.OutputGroupInformation:
+                            case eSubPanel.OutputGroup:
                             case eSubPanel.OutputGroupControl:
                                 ssd[u.Id].Panel[k].Number = (ushort)y.SubPanelOutputGroup.Id;
                                 break;

@@ -107,7 +107,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         SetControlUnitType(cu.Id, ref _SSD.System.ControlUnits, 1);
       }
 
-      PutSystem(ref _SSD.System, ref _SSD.LCDBottomRow.Text, _Document.FireAlarmSystem, _Document.GetNumberOfInputs((byte)DeviceTypes.BatteryRelay) > 0, _Document.GetNumberOfInputs((byte)DeviceTypes.ExternalAlarm) > 0, _Document.GetNumberOfInputs((byte)DeviceTypes.ExternalReset) > 0, _Document.GetNumberOfInputs((byte)DeviceTypes.ExternalLampTest) > 0, theStringConverter);
+      PutSystem(ref _SSD.System, ref _SSD.LCDBottomRow.Text, _Document.FireAlarmSystem, _Document.GetNumberOfInputs((byte)Input.TypeActivatedAlarmTransmitterInput) > 0, _Document.GetNumberOfInputs((byte)Input.TypeActivatedFaultTransmitterInput) > 0, _Document.GetNumberOfInputs((byte)Input.TypeActivatedExtinguishingInput) > 0, _Document.GetNumberOfInputs((byte)Input.TypeActivatedVentilationInput) > 0, theStringConverter);
       PutTwoZoneDependency(_Document.FireAlarmSystem.TwoZoneDependencies, ref _SSD.System.ZoneDependency);
       PutZoneGroups(_Document.FireAlarmSystem.ZoneGroups, ref _SSD.System.ZoneGroups);
       PutZones(_Document.Zones, ref _SSD.Zones);
@@ -476,10 +476,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter
     #endregion
 
     #region Properties
+    // The SSD property is declared in EBLOne_V3_6_0.cs too (the same image): that one is built.
+#if false
     public ISSD SSD
     {
       get { return (ISSD)GetSSD(); }
     }
+#endif
     #endregion
   }
 

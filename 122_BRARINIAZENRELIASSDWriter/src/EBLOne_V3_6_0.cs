@@ -18,7 +18,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
     /// image. Arrange and Init methods assign ids and SSD indexes that the Put methods later write,
     /// so the arranging must run first.
     /// </summary>
-    public class EBLOne_V3_6_0 : ISSDWriter
+    public partial class EBLOne_V3_6_0 : ISSDWriter
     {
         #region SSDWriter standard implementation members
         protected List<Input> Inputs;
@@ -318,7 +318,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         {
             if (D.LineType == eDETLineType.None)
             {
-                ssd.InputType = (uint)eSupervisionTypeSSD.None;
+                ssd.InputType = 0;
             }
             else
             {
@@ -327,16 +327,16 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 switch (D.LineType)
                 {
                     case eDETLineType.IdcClassAB6144405:
-                        ssd.InputType = (uint)eSupervisionTypeSSD.IdcClassAB6144405;
+                        ssd.InputType = 1;
                         break;
                     case eDETLineType.IdcClassAB6144404:
-                        ssd.InputType = (uint)eSupervisionTypeSSD.IdcClassAB6144404;
+                        ssd.InputType = 2;
                         break;
                     case eDETLineType.IdcClassAB6144403:
-                        ssd.InputType = (uint)eSupervisionTypeSSD.IdcClassAB6144403;
+                        ssd.InputType = 3;
                         break;
                     case eDETLineType.IdcClassAB6144402:
-                        ssd.InputType = (uint)eSupervisionTypeSSD.IdcClassAB6144402;
+                        ssd.InputType = 4;
                         break;
                 }
                 // Only set when the line type is not None. Assumes every active line has an alarm
@@ -351,7 +351,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         {
             ssd.Address = (ushort)D.Id;
             ssd.NMASTLoop = 0;
-            ssd.Type = (ushort)BoardTypeSSD.DET4580;
+            ssd.Type = 1;
             PutDETLine(D.DETLines[0], ref ssd._ExpansionBoard.ExpansionBoard4580.ZoneLineInput1);
             PutDETLine(D.DETLines[1], ref ssd._ExpansionBoard.ExpansionBoard4580.ZoneLineInput2);
             PutDETLine(D.DETLines[2], ref ssd._ExpansionBoard.ExpansionBoard4580.ZoneLineInput3);
@@ -366,7 +366,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         {
             ssd.Address = (ushort)R.Id;
             ssd.NMASTLoop = 0;
-            ssd.Type = (ushort)BoardTypeSSD.RE4581;
+            ssd.Type = 2;
             // All eight relay outputs are written, so R.Outputs must hold at least eight entries
             // with SSD indexes assigned.
             for (int i = 0; i < 8; i++)
@@ -378,7 +378,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         {
             ssd.Address = (ushort)R.Id;
             ssd.NMASTLoop = 0;
-            ssd.Type = (ushort)BoardTypeSSD.GFBP4583;
+            ssd.Type = 7;
             ssd._ExpansionBoard._ExpansionBoard4583.Input1 = (ushort)R.Inputs[0].SSDIndex;
             ssd._ExpansionBoard._ExpansionBoard4583.Input2 = (ushort)R.Inputs[1].SSDIndex;
             ssd._ExpansionBoard._ExpansionBoard4583.Input3 = (ushort)R.Inputs[2].SSDIndex;
@@ -481,9 +481,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         }
         protected ushort IOMatrixBoardTypeToSSDType(IOMatrixBoard B)
         {
-            if (B.BoardType == IOMatrixBoard.eBoardType.Generic) return (ushort)BoardTypeSSD.IOMatrixGeneric;
-            if (B.BoardType == IOMatrixBoard.eBoardType.FanControl) return (ushort)BoardTypeSSD.IOMatrixFanControl;
-            return (ushort)BoardTypeSSD.IOMatrixZoneControl;
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic) return 4;
+            if (B.BoardType == IOMatrixBoard.eBoardType.FanControl) return 5;
+            return 6;
         }
 
         public void SetControlUnitType(uint CU, ref byte[] arr, int Type)

@@ -99,18 +99,18 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 if (sounder.Name.Length > 37)
                 {
                     this.PutString(UTF8, sounder.Name.Substring(0, 37) + string.Format("({0})", O.Id), ref ssdop.Text, 40, true);
-                    Debug.WriteLine("Putting text " + sounder.Name.Substring(0, 37) + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
+                    ZENRELIA.Debug.WriteLine("Putting text " + sounder.Name.Substring(0, 37) + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
                 }
                 else
                 {
                     this.PutString(UTF8, sounder.Name + string.Format("({0})", O.Id), ref ssdop.Text, 40, true);
-                    Debug.WriteLine("Putting text " + sounder.Name + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
+                    ZENRELIA.Debug.WriteLine("Putting text " + sounder.Name + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
                 }
 	        }
             else
             {
                 this.PutString(UTF8, O.Name, ref ssdop.Text, 40, true);
-                Debug.WriteLine("Putting text " + O.Name, "EBLOne SSDWriter", "PutOutput");
+                ZENRELIA.Debug.WriteLine("Putting text " + O.Name, "EBLOne SSDWriter", "PutOutput");
             }
             // This repeats the group override after the text is written, so a grouped output
             // always ends with ControlExpression 0 whatever was set earlier.

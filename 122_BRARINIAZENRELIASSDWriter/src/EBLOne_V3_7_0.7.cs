@@ -32,197 +32,197 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // address or indexes.
             switch (LU.Type)
             {
-                case DalrinorRelayInterface1204.TYPE:
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204:
                     // This unit type is written by the power-supply helper rather than the I/O
                     // helper.
                     PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
                     break;
-                case DalrinorMonitorInterface1202.TYPE://104
-                case DalrinorMonitorInterface1202WithOutputRelay.TYPE:
-                case DalrinorControlUnit1201.TYPE:
-                case DalrinorControlUnit1201WithOutputRelay.TYPE:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200://104
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     // The type is passed separately because one helper serves four layouts. A unit
                     // that is not an IOUnitBase arrives as null and fails on first use.
                     PutDalrinorIOUnit(LU.Type,LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case KeyLEDUnit1205.TYPE:
-                case KeyInput1206.TYPE:
-                case KeyLED1207.TYPE:
-                case DalrinorApexUnit1208.TYPE:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     // All four key/LED kinds share one writer, which receives the unit as a
                     // KeyLEDUnit.
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case GenericEightInEightOut.UNIT_TYPE:
+                case Data.Units.LoopUnit.GenericEightInEightOut:
                     PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits);
                     break;
-                case Repeater4585.TYPE:
+                case Data.Units.LoopUnit.Repeater4585:
                     PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits);
                     break;
-                case SU1WithSCI4471.TYPE:
+                case Data.Units.LoopUnit.OutputUnit4471:
                     PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits);//87
                     break;
-                case IO4460.TYPE:
+                case Data.Units.LoopUnit.IOUnit4460:
                     PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits);//115
                     break;
-                case ExitLight.TYPE:
+                case Data.Units.LoopUnit.ExitLight:
                     PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits);//86
                     break;
-                case OPT4301.UNIT_TYPE:
+                case Data.Units.LoopUnit.OpticalSensor4301:
                     PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits);//2
                     break;
-                case MultiDetectorWithCO4402.TYPE:
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402:
                     PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits);//85
                     break;
-                case AMD4400.UNIT_TYPE:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400:
                     PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits);//78
                     break;
-                case AMD4400i.UNIT_TYPE:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i:
                     PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits);
                     break;
-                case OPT4401.TYPE:
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401:
                     PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits);//79
                     break;
-                case OPT4401i.TYPE:
+                case Data.Units.LoopUnit.OPT4401i:
                     PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits);
                     break;
-                case OPT5401i.TYPE:
+                case Data.Units.LoopUnit.OPT5401i:
                     PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits);
                     break;
-                case ADB2330.UNIT_TYPE:
+                case Data.Units.LoopUnit.AddressableDetectorBase2330:
                     PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits);//80
                     break;
-                case AHD3308.UNIT_TYPE:
+                case Data.Units.LoopUnit.HeatSensor3308:
                     PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits);//3
                     break;
-                case AMD4300.UNIT_TYPE:
+                case Data.Units.LoopUnit.MultiSensor4300:
                     PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits);//4
                     break;
-                case MCP3333.UNIT_TYPE:
+                case Data.Units.LoopUnit.ManualCallPoint3333:
                     PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits);//5
                     break;
-                case ZI12821.TYPE:
+                case Data.Units.LoopUnit.ZoneInterface2821:
                     PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits);
                     break;
-                case MIO3361.UNIT_TYPE:
+                case Data.Units.LoopUnit.IOUnit3361:
                     PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits);
                     break;
-                case MIO4461.UNIT_TYPE:
+                case Data.Units.LoopUnit.IOUnit4461:
                     PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits);
                     break;
-                case IOUnit4462.UNIT_TYPE:
+                case Data.Units.LoopUnit.IOUnit4462:
                     PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits);
                     break;
-                case MIO3361ForFanControl.TYPE:
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl:
                     // Direct casts are used here, so a mismatched object throws
                     // InvalidCastException at this point. The 'as' casts elsewhere pass null on to
                     // the writer instead.
                     PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case MIO4461ForFanControl.TYPE:
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl:
                     PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case SU23364.UNIT_TYPE:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364:
                     PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits);
                     break;
-                case SU24464.UNIT_TYPE:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464:
                     PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits);
                     break;
-                case EPS3366.TYPE:
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366:
                     PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits);
                     break;
-                case PowerSupplyWithIsolator4466.UNIT_TYPE:
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466:
                     PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
                     break;
-                case ASI3377.UNIT_TYPE:
+                case Data.Units.LoopUnit.AddressableSiren3377:
                     PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits);
                     break;
-                case ASI4477.UNIT_TYPE:
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477:
                     PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits);
                     break;
-                case VisualAlarmDevice4480.TYPE:
+                case Data.Units.LoopUnit.OutputUnit4480:
                     PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits);
                     break;
-                case VisualAlarmDeviceWithSiren4482.TYPE:
+                case Data.Units.LoopUnit.OutputUnit4482:
                     PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
                     break;
-                case SirenWithIsolator4487.UNIT_TYPE:
+                case Data.Units.LoopUnit.SirenWithIsolator4487:
                     PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits);
                     break;
-                case ASB4479.TYPE:
+                case Data.Units.LoopUnit.AddressableSounderBase4479:
                     PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits);
                     break;
-                case ASB3378.UNIT_TYPE:
+                case Data.Units.LoopUnit.AddressableSounderBase3378:
                     PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits);
                     break;
-                case ASB3379.UNIT_TYPE:
+                case Data.Units.LoopUnit.AddressableSounderBase3379:
                     PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits);
                     break;
-                case SCI4370.UNIT_TYPE:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370:
                     PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits);
                     break;
-                case SCI4415.TYPE:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415:
                     PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits);
                     break;
-                case AlarmAcknowledgeFacilityControl.UNIT_TYPE:
+                case Data.Units.LoopUnit.IOUnitAAFC:
                     PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case WirelessAlarmAcknowledgeFacilityControl.TYPE:
+                case Data.Units.LoopUnit.WirelessLAAU4645:
                     PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case AddressableBaseStationForWirelessUnits4610.TYPE:
+                case Data.Units.LoopUnit.WirelessBaseStation:
                     PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
-                case WirelessPhotoelectricSmokeDetector4601.TYPE:
+                case Data.Units.LoopUnit.WirelessSmokeDetector:
                     PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
-                case AddressableBeacon4380.UNIT_TYPE:
+                case Data.Units.LoopUnit.AddressableBeacon4380:
                     PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits);
                     break;
-                case VisualAlarmDevice4381.TYPE:
+                case Data.Units.LoopUnit.VisualAlarmDevice4381:
                     PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits);
                     break;
-                case EnhancedLightIndicator4383.TYPE:
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383:
                     PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
                     break;
-                case LI4418.TYPE:
+                case Data.Units.LoopUnit.LI4418:
                     PutLI4418(LU as LI4418, ref ssdloop.LoopUnits);
                     break;
-                case MCP2333.TYPE:
+                case Data.Units.LoopUnit.ManualCallPoint2333:
                     PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits);
                     break;
-                case MCP4433.UNIT_TYPE:
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433:
                     PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits);
                     break;
-                case AHD2340_2341.TYPE:
+                case Data.Units.LoopUnit.HeatDetector2340_2341:
                     PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits);
                     break;
-                case ION2300.TYPE:
+                case Data.Units.LoopUnit.SmokeDetector2300:
                     PutION2300(LU as ION2300, ref ssdloop.LoopUnits);
                     break;
-                case OPT2304.UNIT_TYPE:
+                case Data.Units.LoopUnit.SmokeDetector2304:
                     PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits);
                     break;
-                case AspectLazeer.UNIT_TYPE:
+                case Data.Units.LoopUnit.AspectLazeer:
                     PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits);
                     break;
-                case AspectNitroGrizzle.UNIT_TYPE:
+                case Data.Units.LoopUnit.AspectNitroGrizzle:
                     PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits);
                     break;
-                case WirelessMCP4614.TYPE:
+                case Data.Units.LoopUnit.WirelessManualCallPoint:
                     PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits);
                     break;
-                case VAD4483.UNIT_TYPE:
+                case Data.Units.LoopUnit.VAD4483:
                     PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits);
                     break;
-                case AMD5400i.UNIT_TYPE:
+                case Data.Units.LoopUnit.AMD5400i:
                     PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits);
                     break;
-                case AddressableBaseStationForWirelessUnits4630.TYPE:
+                case Data.Units.LoopUnit.WirelessBaseStation4630:
                     PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits);
                     break;
                 //4621 無線マルチセンサー
-                case WirelessMultiDetector4621.TYPE://119
+                case Data.Units.LoopUnit.WirelessMultiDetector4621://119
                     PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits);
                     break;
             }
@@ -240,7 +240,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // sub-loop and label set by PutLoopUnit.
             switch (p)
             {
-                case DalrinorMonitorInterface1202.TYPE:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     // This type uses the plain EightIndex layout: input, output and sequence
                     // number sit in the first three slots, and the sequence number is narrowed to
                     // ushort.
@@ -254,7 +254,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     // layout below stores it directly.
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber;
                     break;
-                case DalrinorMonitorInterface1202WithOutputRelay.TYPE:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
                     // Four inputs fill slots 1 to 4, and four outputs follow in slots 5 to 8.
                     ssdlu[LU.Id].Type = 12;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
@@ -268,7 +268,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
                     break;
-                case DalrinorControlUnit1201.TYPE:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
                     ssdlu[LU.Id].Type = 13;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
@@ -281,7 +281,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
                     break;
-                case DalrinorControlUnit1201WithOutputRelay.TYPE:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     // Eight inputs and eight outputs need sixteen index slots, which is more than
                     // one record holds.
                     ssdlu[LU.Id].Type = 14;

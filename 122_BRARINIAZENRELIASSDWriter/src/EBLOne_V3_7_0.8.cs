@@ -35,12 +35,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 				// index, not at the input itself.
 				if (i.Type.Id == 16)
 				{
-					io.Type = (ushort)Types.Action;
+					io.Type = (ushort)InputOutput.ePointType.TriggerableInput;
 					io.Index = (ushort)i.Trigger.SSDIndex;
 				}
 				else
 				{
-					io.Type = (ushort)Types.Input;
+					io.Type = (ushort)InputOutput.ePointType.NonTriggerableInput;
 					io.Index = (ushort)i.SSDIndex;
 				}
 			}
@@ -49,25 +49,25 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 				var i = (Input)ob;
 				if (i.Type.Id == 16)
 				{
-					io.Type = (ushort)Types.Action;
+					io.Type = (ushort)InputOutput.ePointType.TriggerableInput;
 					io.Index = (ushort)i.Trigger.SSDIndex;
 				}
 				else
 				{
-					io.Type = (ushort)Types.Input;
+					io.Type = (ushort)InputOutput.ePointType.NonTriggerableInput;
 					io.Index = (ushort)i.SSDIndex;
 				}
 			}
 			else if (ob is Output)
 			{
-				io.Type = (ushort)Types.Output;
+				io.Type = (ushort)InputOutput.ePointType.Output;
 				io.Index = (ushort)ob.SSDIndex;
 			}
 		}
 
 		protected void PutRepeater4585(Repeater4585 LU, ref LoopUnitEBLOne[] ssdlu)
 		{
-			ssdlu[LU.Id].Type = Types4.Repeater4585;
+			ssdlu[LU.Id].Type = (ushort)LoopUnitEBLOne.LoopUnitType.Repeater4585;
 			ssdlu[LU.Id].Address = (ushort)LU.Id;
 			ssdlu[LU.Id].LoopUnitUnion._Repeater4585.SubLoopNumber = (ushort)LU.SubLoopNumber;
 
@@ -87,7 +87,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
 		private void PutIOUnit4460(IO4460 LU, ref LoopUnitEBLOne[] ssdlu)
 		{
-			ssdlu[LU.Id].Type = Types4.IOUnit;
+			ssdlu[LU.Id].Type = (ushort)LoopUnitEBLOne.LoopUnitType.IOUnit;
 			ssdlu[LU.Id].Address = (ushort)LU.Id;
 			// Only the first output of the 4460 is written.
 			ssdlu[LU.Id].LoopUnitUnion.OneRelayOutputUnit4460.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -96,7 +96,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
 		protected void PutOutputUnit4471(SU1WithSCI4471 LU, ref LoopUnitEBLOne[] ssdlu)
 		{
-			ssdlu[LU.Id].Type = Types4.SC1_WithSCIType;
+			ssdlu[LU.Id].Type = (ushort)LoopUnitEBLOne.LoopUnitType.SC1_WithSCIType;
 			ssdlu[LU.Id].Address = (ushort)LU.Id;
 			ssdlu[LU.Id].LoopUnitUnion.AddressableOutputUnitWithPowerSupply4471.Output1 =
 				(ushort)LU.Output.SSDIndex;
@@ -434,8 +434,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
 						switch (SubPanel.Type)
 						{
-							case eSubPanel.GeneralInput:
-							case eSubPanel.QuerriedGeneralInput:
+							case eSubPanel.Input:
+							case eSubPanel.VoiceAlarm:
 								ssd[Unit.Id].Panel[i].Number = (ushort)SubPanel.SubPanelInput.SSDIndex;
 								break;
 							// These panel kinds store only their Type. Number is left as it was.
@@ -445,7 +445,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 								break;
 							case eSubPanel.SystemReset:
 								break;
-							case eSubPanel.GlobalFanControl:
+							case eSubPanel.FanControl:
 								ssd[Unit.Id].Panel[i].Number = SubPanel.SubPanelFanControl.SystemGlobalFanControlId;
 								break;
 							case eSubPanel.OutputGroup:

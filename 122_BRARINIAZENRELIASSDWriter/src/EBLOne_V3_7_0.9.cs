@@ -90,7 +90,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 SetControlUnitType(CUnit.Id, ref this._SSD.System.ControlUnits, 1);
             }
 
-            PutSystem(ref this._SSD.System, ref this._SSD.LCDBottomRow.Text, _Document.FireAlarmSystem, _Document.GetNumberOfInputs((byte)UnitTypes.VESDA) != 0, _Document.GetNumberOfInputs((byte)UnitTypes.Loop_Wide_Cause_and_Effect) != 0, _Document.GetNumberOfInputs((byte)UnitTypes.Generic_Cause_and_Effect) != 0, _Document.GetNumberOfInputs((byte)UnitTypes.Interlocking) != 0, theStringConverter);
+            PutSystem(ref this._SSD.System, ref this._SSD.LCDBottomRow.Text, _Document.FireAlarmSystem, _Document.GetNumberOfInputs((byte)Input.TypeActivatedAlarmTransmitterInput) != 0, _Document.GetNumberOfInputs((byte)Input.TypeActivatedFaultTransmitterInput) != 0, _Document.GetNumberOfInputs((byte)Input.TypeActivatedExtinguishingInput) != 0, _Document.GetNumberOfInputs((byte)Input.TypeActivatedVentilationInput) != 0, theStringConverter);
             PutTwoZoneDependency(_Document.FireAlarmSystem.TwoZoneDependencies, ref this._SSD.System.ZoneDependency);
             PutZoneGroups(_Document.FireAlarmSystem.ZoneGroups, ref this._SSD.System.ZoneGroups);
             PutZones(_Document.Zones, ref this._SSD.Zones);

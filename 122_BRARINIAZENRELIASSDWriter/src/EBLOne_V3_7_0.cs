@@ -8,7 +8,6 @@ using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using Debug = BRARINIA.ZENRELIA.Debug;
 using BRARINIA.ZENRELIA.Formula;
-using BRARINIA.ZENRELIA.Formula.EBL512G3;
 using BRARINIA.ZENRELIA.SSD;
 using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V3_7_0;
@@ -623,17 +622,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdinp.Parameter1 = 0;
                 }
             }
-            else if (theInput.Type.Id == (uint)StandardInputType.Types.Interlock)
+            else if (theInput.Type.Id == Input.TypeInterlockingInput)
             {
                 ssdinp.Parameter1 = (UInt16)theInput.InterlockingIndex;
             }
-            else if (theInput.Type.Id == (uint)StandardInputType.Types.InputActivateOutput)
+            else if (theInput.Type.Id == Input.TypeExternalTimeChannelInput)
             {
                 // Unlike the AlarmPoint branch, this dereferences Trigger without a null check, so
                 // this input type must always have a trigger set.
                 ssdinp.Parameter1 = (UInt16)theInput.Trigger.Id;    //Note this is not a unique output ID; it is just a counter both the EBLGen1SSD and EBLOneSSD generated, so it is valid
             }
-            else if (theInput.Type.Id == (uint)StandardInputType.Types.TimedOutput)
+            else if (theInput.Type.Id == Input.TypeActivateOutputInput)
             {
                 // Type 19 - VistaPro
                 TriggerActivateOutput t = theInput.Trigger as TriggerActivateOutput;
@@ -644,7 +643,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // 1 gives 5 | 512 | 1024 = 1541 (0x0605).
                 ssdinp.Parameter1 = (UInt16)(p.Id | p.Parent.Id << 8 | p.ParentControlUnit.Id << 10);
             }
-            else if (theInput.Type.Id == (uint)StandardInputType.Types.ControlUnitOkStatus)
+            else if (theInput.Type.Id == Input.TypeExternalProgrammableTextFaultInput)
             {
                 if (theInput.Trigger != null)
                 {
@@ -656,7 +655,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdinp.Parameter1 = 0;
                 }
             }
-            else if (theInput.Type.Id == (uint)StandardInputType.Types.GasSensor)
+            else if (theInput.Type.Id == Input.TypeTechnicalWarningInput)
             {
                 if (theInput.Trigger != null)
                 {
@@ -667,7 +666,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdinp.Parameter1 = 0;
                 }
             }
-            else if (theInput.Type.Id == (uint)StandardInputType.Types.FanPhaseFault)
+            else if (theInput.Type.Id == Input.TypeFanPhaseFault)
             {
                 if (theInput.Trigger != null)
                 {
@@ -680,7 +679,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdinp.Parameter1 = 0;
                 }
             }
-            else if (theInput.Type.Id == (uint)StandardInputType.Types.OutputsOffDelay)
+            else if (theInput.Type.Id == Input.TypeFanPhaseFault_2_6)
             {
                 if (theInput.Trigger != null)
                 {

@@ -458,7 +458,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
         public byte Loop;
         public byte LoopAddress;
         public ushort Zone;
-        public byte Address;
+        public ushort Address;
         [MarshalAs(UnmanagedType.U1)]
         public bool MoreOfSameTechnicalNumber;
     }
@@ -1350,5 +1350,317 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
         public bool LEDTestOnInput15;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
         public ushort[] Zones;
+    }
+
+    /// <summary>ControlUnitEBLOne.MasterSlaveMode: no alarm-from-control-unit inputs, this unit owns the first one, another unit does.</summary>
+    public enum ControlUnitMode
+    {
+        Normal = 0,
+        Master = 1,
+        Slave = 2,
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ZoneSSD
+    {
+        public ushort Zone;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct LoopUnitEBLOne
+    {
+        
+        public enum LoopUnitType
+        {
+            SCU4461 = SSDType.IOUnit3361EN5413,
+            IOUnit4461 = SSDType.IOUnit4461,
+            ExitLight = SSDType.ExitLight9916,
+            ExitLight9922 = SSDType.ExitLightMXE9922,
+            ExitLightTranslucent = SSDType.EmergencyLightMXL9921,
+            ExitLightTranslucentGreen = SSDType.ExitLightMXER9923,
+            IOUnit4462 = SSDType.TwoInputsUnit4462,
+            IOUnit3361ForFanControl = SSDType.IOUnitForFanControl3361,
+            IOUnit4461ForFanControl = SSDType.IOUnitForFanControl4461,
+            Sounder = SSDType.Addressable2VoltageOutputUnit3364,
+            Sounder4464 = SSDType.Addressable2VoltageOutputUnit4464,
+            Siren = SSDType.AddressableSiren3377,
+            SoundWithIsolator = SSDType.AddressableSirenWithIsolator4477,
+            VisualAlarmDevice = SSDType.AddressableVADWithIsolator4480,
+            VisualAlarmDeviceWithSiren = SSDType.AddressableVADWithSirenAndIsolator4482,
+            Repeater4585 = SSDType.Repeater4585,
+            IOUnit = SSDType.IOUnit4460,
+            SC1_WithSCIType = SSDType.AddressableOutputUnitWithPowerSupply4471
+        }
+        
+        public ushort Type;
+        public uint Address;
+        public uint SubLoop;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+        public LoopUnitUnion LoopUnitUnion;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct LoopEBLOne
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+        public LoopUnitEBLOne[] LoopUnits;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool DisableAtStartup;
+        public ushort MaxLoopResistance;
+        public ushort CurrentConsumptionQuiescient;
+        public ushort CurrentConsumptionMax;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct TimeChannelEBLOne
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public TimeChannelDay[] Day;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool ManualActivationOnly;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct GeneralInputEBLOne
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+        public ushort Type;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool Activation;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool Supervised;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool SupervisedEN5413;
+        public ushort Parameter1;
+        public ushort Parameter0;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ProgOutputEBLOne
+    {
+        public uint Type;
+        public uint ControlExpression;
+        public uint InterlockingIndex;
+        public uint OutputSignalPeriod;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool Supervised;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool SupervisedByEOL;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool VoltageOutput;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool Activation;
+        public ushort ControlGroup;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ExpansionBoardEBLOne
+    {
+        
+        public enum tType
+        {
+            DetectorExpansionBoard4580 = 1,
+            ReleaseExpansionBoard4581 = 2,
+            IOMatrixExpansionBoardGeneric = 4,
+            IOMatrixExpansionBoardFanControl = 5,
+            IOMatrixExpansionBoardZoneControl = 6,
+            GasDetectionExpansionBoard = 7
+        }
+        
+        public ushort Address;
+        public ushort NMASTLoop;
+        public ushort Type;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+        public ExpansionBoardUnion _ExpansionBoard;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct EBLSystemEBLOne
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
+        public NationalHoliday[] NationalHolidays;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        public byte[] ControlUnits;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        public Algorithm[] Algorithms;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 15)]
+        public TimeChannelEBLOne[] TimeChannels;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool SilenceBuzzerWithDoorSwitch;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool FlashLEDOnMCP;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool GlobalResetOfFanControlOutputs;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool EnhancedDisablement;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool LatchFaults;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool Prewarning;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool RedundantTLON;
+        public BRARINIA.ZENRELIA.Types.eAlarmResetMethod AlarmResetMethod;
+        public BRARINIA.ZENRELIA.Types.eRoutingEquipmentDoorBehaviour DisableRoutingEquipmentByOpenDoor;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool SilenceSwitchDisablesAlarmDevices;
+        public AlertAnnunciationData AlertAnnunciation;
+        public ushort AAFAcknowledgeTime;
+        public ushort AAFInvestigationTime;
+        public FireDoorClosingData FireDoorClosing;
+        public DayLightSavingData DayLightSaving;
+        public ushort DelayedAlarmTime;
+        public ushort PowerSupplyFaultTime;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool ATRActivatedByInput;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool ExtinguishingActivatedByInput;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool FTRActivatedByInput;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool VentilationActivatedByInput;
+        public BRARINIA.ZENRELIA.Types.eGreenPollingLED GreenPollingLED;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool UseEN54_2MenuDuringFireAlarm;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool DisableZoneDoNotDisableMCP;
+        public ushort Wireless4621Language;
+        public ushort Wireless2nd4621Language;
+        public uint WindowsPassword;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1000)]
+        public byte[] ZoneDependency;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1000)]
+        public byte[] ZoneGroups;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
+        public User[] Users;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct ControlUnitEBLOne
+    {
+        public uint SelectiveAlarmReset;
+        public ushort ControlUnitId;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public ushort[] SupervisedOutputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        public ushort[] RelayOutputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public ushort[] GeneralInputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        public byte[] SelectedAlarmPresentationControlUnits;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool DataConverterInstalled;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool MMIBoardMounted;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool PrinterMounted;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool UseSelectiveAlarmReset;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool SuppressBuzzerDuringFault;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool Prewarning;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool DisplayUnitRedundancy;
+        public ushort MasterSlaveMode;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public ushort[] MaxResistanceForSupervisedOutput;
+        public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
+        {
+            if (Value) SelectiveAlarmReset |= (uint)(1 << ControlUnit);
+            else SelectiveAlarmReset &= ~(uint)(1 << ControlUnit);
+        }
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct DUUnitSSDEBLOne
+    {
+        public byte Type;
+        public byte ChangeCounter;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        public byte[] Text;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+        public DUPanel[] Panel;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct DisplayUnitsDataEBLOne
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public DUUnitSSDEBLOne[] Units;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public DUUnitSSDEBLOne[] Units2;
+    }
+
+    /// <summary>The whole image of one EBL One control unit, in download order; the checksum is its last field, the last two bytes of the image.</summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 2)]
+    public struct EBLOneSSD : ISSD
+    {
+        public EBLSystemEBLOne System;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+        public AlarmPoint[] AlarmPoints;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 50)]
+        public ExternalFault[] ExternalFaults;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100)]
+        public TechnicalWarning[] TechnicalWarnings;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        public GeneralInputEBLOne[] Inputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        public OutputSignalPeriod[] OutputSignalPeriods;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 50)]
+        public ControlGroup[] ControlGroups;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 500)]
+        public ControlExpression[] ControlGroupExpressions;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 200)]
+        public ProgOutputEBLOne[] Outputs;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1000)]
+        public ControlExpression[] ControlExpressions;
+        public DownloadInformationSSD DownloadInformation;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
+        public LoopEBLOne[] Loops;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        public ZoneSSD[] Zones;
+        public TextLine H5A4String;
+        public EBLWinData EBLWinData;
+        public ControlUnitEBLOne ControlUnit;
+        public TextLine LCDBottomRow;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100)]
+        public Interlocking[] Interlockings;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public ExpansionBoardEBLOne[] ExpansionBoards;
+        public DisplayUnitsDataEBLOne DisplayUnits;
+        public ushort Version;
+        public ushort Convention;
+        public ZoneAddressTechnicalNumberTable ZoneAddressTechNoTable;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 65532)]
+        public byte[] Data;
+        public ushort checksum;
+        /// <summary>Creates an empty image with every array allocated. The argument is not used; the writers pass 0.</summary>
+        public EBLOneSSD(int unused)
+        {
+            this = SSDImage.Create<EBLOneSSD>();
+        }
+
+        public ushort Checksum
+        {
+            get { return checksum; }
+        }
+
+        public byte[] ToBytes()
+        {
+            return SSDImage.ToBytes(this);
+        }
     }
 }

@@ -50,6 +50,8 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.Common.EBLOne.V3_3_0();
             }
+#endif
+#if TMPBR10
             if (doc.Version == "G3 3.4.0")
             {
                 return new SSDWriter.EBLOne_V3_4_0();
@@ -62,11 +64,11 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.EBLOne_V3_6_0();
             }
+#endif
             if (doc.Version == "G3 3.7.0")
             {
                 return new SSDWriter.EBLOne_V3_7_0();
             }
-#endif
 
             // Any version string not listed above, including "G3 1.x" and "G3 2.1.5", gets null
             // here, so callers must check for null before writing.
@@ -152,6 +154,8 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.Common.V3_3_0();
             }
+#endif
+#if TMPBR10
             if (doc.Version == "G3 3.4.0")
             {
                 return new SSDWriter.EBL512G_V3_4_0();
@@ -164,11 +168,11 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.EBL512G_V3_6_0();
             }
+#endif
             if (doc.Version == "G3 3.7.0")
             {
                 return new SSDWriter.EBL512G_V3_7_0();
             }
-#endif
 
             return null;
         }
@@ -186,7 +190,6 @@ namespace BRARINIA.ZENRELIA
             return CreateSSDWriterG3(doc);
         }
 
-#if NEWER_SSD_IMAGES
         /// <summary>
         /// This always returns a writer and ignores doc.Version. It must be kept in step with the
         /// last entry of each table above when a newer version is added.
@@ -199,6 +202,5 @@ namespace BRARINIA.ZENRELIA
             }
             return new SSDWriter.EBL512G_V3_7_0();
         }
-#endif
     }
 }
