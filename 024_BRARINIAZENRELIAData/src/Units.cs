@@ -158,7 +158,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
         PowerFaultAlarmCondition,
         SystemSilence,
         SystemReset,
-        OutputGroupControl
+        OutputGroupControl,
+        ExtinguishingWater
     }
 
     /// <summary>

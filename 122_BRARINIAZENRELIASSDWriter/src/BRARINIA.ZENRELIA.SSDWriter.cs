@@ -34,204 +34,204 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // the cast itself.
             switch (LU.Type)
             {
-                case Data.Units.LoopUnit._PATTERNCONTROL1204:
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204:
                     PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
                     break;
                 // The four Dalrinor I/O codes go to one writer, which switches on the same code
                 // again. Passing LU.Type through is what picks the record layout and the type code
                 // written.
-                case Data.Units.LoopUnit._DALRINOR101:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._DALRINOR102:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
                     PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._DALRINOR103:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
                     PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._DALRINOR104:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
                 // Zone repeater, annunciator, key/LED driver and annunciator mimic all share one
                 // writer. Anything that type-specific writer does has to hold for all four codes.
-                case Data.Units.LoopUnit._ZONEREPEATER105:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._ANNUNCIATOR106:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._KEYLEDDRIVER107:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._ANNUNCIATORMIMIC108:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._GENERICTYPE:
+                case Data.Units.LoopUnit.GenericEightInEightOut:
                     PutGeneric(LU as Data.Units.GenericEightInEightOut, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._RELAYUNIT4585:
+                case Data.Units.LoopUnit.Repeater4585:
                     PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._OUTPUTUNIT4471:
+                case Data.Units.LoopUnit.OutputUnit4471:
                     PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._IOUNIT4460:
+                case Data.Units.LoopUnit.IOUnit4460:
                     PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._OEL4586:
+                case Data.Units.LoopUnit.ExitLight:
                     PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._DETECTOR4301:
+                case Data.Units.LoopUnit.OpticalSensor4301:
                     PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._MULTIDETECTOR4402:
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402:
                     PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._AMD4400:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400:
                     PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._AMD4400i:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i:
                     PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._OPT4401:
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401:
                     PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._OPT4401i:
+                case Data.Units.LoopUnit.OPT4401i:
                     PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._OPT5401i:
+                case Data.Units.LoopUnit.OPT5401i:
                     PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._MULTIDETECTOR2330:
+                case Data.Units.LoopUnit.AddressableDetectorBase2330:
                     PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._HEATDETECTOR3308:
+                case Data.Units.LoopUnit.HeatSensor3308:
                     PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._MULTIDETECTOR4300:
+                case Data.Units.LoopUnit.MultiSensor4300:
                     PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._CALLPOINT3333:
+                case Data.Units.LoopUnit.ManualCallPoint3333:
                     PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._CONTROL1282:
+                case Data.Units.LoopUnit.ZoneInterface2821:
                     PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._IOUNIT3361:
+                case Data.Units.LoopUnit.IOUnit3361:
                     PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._IOUNIT4461:
+                case Data.Units.LoopUnit.IOUnit4461:
                     PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._IOUNIT4462:
+                case Data.Units.LoopUnit.IOUnit4462:
                     PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._M_I_O_3361_FOR_FAN_CONTROL:
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl:
                     PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._M_I_O_4461_FOR_FAN_CONTROL:
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl:
                     PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._OUTPUT3364:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364:
                     PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._OUTPUT4464:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464:
                     PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._POWERSUPPLY3366:
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366:
                     PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._POWERSUPPLY4466:
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466:
                     PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._SOUNDERCONTROLLER3377:
+                case Data.Units.LoopUnit.AddressableSiren3377:
                     PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._SOUNDERCONTROLLERWITHISOLATOR4477:
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477:
                     PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._VISUALALARMDEVICE4480:
+                case Data.Units.LoopUnit.OutputUnit4480:
                     PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._VISUALALARMDEVICE4482:
+                case Data.Units.LoopUnit.OutputUnit4482:
                     PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._SIRENWITHISOLATOR4487:
+                case Data.Units.LoopUnit.SirenWithIsolator4487:
                     PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._SIREN_BEACON_4479:
+                case Data.Units.LoopUnit.AddressableSounderBase4479:
                     PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._SIREN_BEACON_3378:
+                case Data.Units.LoopUnit.AddressableSounderBase3378:
                     PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._SOUNDER3379:
+                case Data.Units.LoopUnit.AddressableSounderBase3379:
                     PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._M_I_O_4370:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370:
                     PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._MODULARINPUTOUTPUTUNITWITHLOGICINOUT4415:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415:
                     PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._IOUNITAAFC:
+                case Data.Units.LoopUnit.IOUnitAAFC:
                     PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._WIRELESSLAAU4600:
+                case Data.Units.LoopUnit.WirelessLAAU4645:
                     PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._WIRELESSBASESTATION4610:
+                case Data.Units.LoopUnit.WirelessBaseStation:
                     PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._WIRELESSSENSOR4601:
+                case Data.Units.LoopUnit.WirelessSmokeDetector:
                     PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._ADDRESSABLEBEACON4380:
+                case Data.Units.LoopUnit.AddressableBeacon4380:
                     PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._VISUALALARMDEVICE4381:
+                case Data.Units.LoopUnit.VisualAlarmDevice4381:
                     PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._ENHANCEDLIGHTINDICATOR4383:
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383:
                     PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._M_I_O_4418:
+                case Data.Units.LoopUnit.LI4418:
                     PutLI4418(LU as LI4418, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._CALLPOINT2333:
+                case Data.Units.LoopUnit.ManualCallPoint2333:
                     PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._CALLPOINT4333:
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433:
                     PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._HEATDETECTOR2340:
+                case Data.Units.LoopUnit.HeatDetector2340_2341:
                     PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._iD3_CF_ION2300:
+                case Data.Units.LoopUnit.SmokeDetector2300:
                     PutION2300(LU as ION2300, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._OPTICAL2304:
+                case Data.Units.LoopUnit.SmokeDetector2304:
                     PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._ASPECTLAZEER:
+                case Data.Units.LoopUnit.AspectLazeer:
                     PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._ASPECTNITROGRIZZLE:
+                case Data.Units.LoopUnit.AspectNitroGrizzle:
                     PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._WIRELESSMCP4614:
+                case Data.Units.LoopUnit.WirelessManualCallPoint:
                     PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._VAD4483:
+                case Data.Units.LoopUnit.VAD4483:
                     PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._AMD5400i:
+                case Data.Units.LoopUnit.AMD5400i:
                     PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._WIRELESSBASESTATION4630:
+                case Data.Units.LoopUnit.WirelessBaseStation4630:
                     PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits);
                     break;
-                case Data.Units.LoopUnit._WIRELESSMULTISENSOR4621:
+                case Data.Units.LoopUnit.WirelessMultiDetector4621:
                     PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits);
                     break;
                 default:
@@ -253,7 +253,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // 101 has one input and one output. They go into the EightIndex view together with
                 // the sequence number in Index3, so this record has no DalrinorIOUnit.SequenceNumber
                 // field set.
-                case Data.Units.LoopUnit._DALRINOR101:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     ssdlu[LU.Id].Type = 11;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (UInt16)LU.Inputs[0].SSDIndex;
@@ -262,7 +262,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     break;
                 // 103 and 102 share the same layout: four inputs in slots 1 to 4 followed by four
                 // outputs in slots 5 to 8. Only the type code differs, 12 against 13.
-                case Data.Units.LoopUnit._DALRINOR103:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
                     ssdlu[LU.Id].Type = 12;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
@@ -275,7 +275,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (UInt16)LU.Outputs[2].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (UInt16)LU.Outputs[3].SSDIndex;
                     break;
-                case Data.Units.LoopUnit._DALRINOR102:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
                     ssdlu[LU.Id].Type = 13;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
@@ -292,7 +292,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // inputs fill this record's DalrinorIOUnit slots, and the outputs spill into the
                 // EightIndex view of the record at Id + 1. That next slot has to be reserved for
                 // this device, and Id + 1 must still fall inside the array.
-                case Data.Units.LoopUnit._DALRINOR104:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     ssdlu[LU.Id].Type = 14;
                     ssdlu[LU.Id].Address = (UInt16)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;

@@ -27,15 +27,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // type, address and alarm point are written, through the 3361/5413 layout of the
             // union, and the method returns before any IOUnit4461 field or other input and output
             // is read.
-            if (LU.Inputs[0].Type.Id == (ushort)InputUnitType.Sensor)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
-                ssdlu[LU.Id].Type = (ushort)LoopUnitType.SensorInput4461;
+                ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.SensorInput4461;
                 ssdlu[LU.Id].Address = (ushort)LU.Id;
                 ssdlu[LU.Id].LoopUnitUnion._IOUnit3361EN5413SSD.AlarmPoint1 =
                     (ushort)LU.Inputs[0].Trigger.SSDIndex;
                 return;
             }
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.MCPBiu4461;
+            ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.MCPBiu4461;
 		    ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Only the first short-circuit flag is used, and it describes input 0.
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmWhenShortCircuit = LU.AlarmAtShortCircuit[0];
@@ -45,7 +45,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // the flag is false. Non-alarm-point inputs also point at the input itself.
             if (LU.Inputs[0].IsAlarmPointType)
             {
-                if (LU.Inputs[0].Type.Id != (ushort) InputUnitType.CallPoint)
+                if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                 {
                     ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPoint =
                         (ushort) LU.Inputs[0].SSDIndex;
@@ -85,7 +85,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 case ExitLightType.ClassicUniLux:
                 case ExitLightType.ClassicBiLux:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.ClassicExitLight;
+                    ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.ClassicExitLight;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input =
                         (ushort)LU.Inputs[0].SSDIndex;
@@ -99,7 +99,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                             tw.UseTechnicalWarningForFault;
                     break;
                 case ExitLightType.NewInternational:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.NewExitLightInternational;
+                    ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.NewExitLightInternational;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight9922.Input = (ushort) LU.Inputs[0].SSDIndex;
                     TechnicalWarning tw1 = _Document.FindTechnicalWarning(LU.TechncialWarning);
@@ -108,7 +108,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                             tw1.UseTechnicalWarningForFault;
                     break;
                 case ExitLightType.NewUniLux:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.NewExitLightUniLux;
+                    ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.NewExitLightUniLux;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort) LU.Outputs[0].SSDIndex;
@@ -118,7 +118,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                             tw2.UseTechnicalWarningForFault;
                     break;
                 case ExitLightType.NewBiLux:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.NewExitLightBiLux;
+                    ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.NewExitLightBiLux;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = (ushort)LU.Outputs[0].SSDIndex;
@@ -132,7 +132,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         
         public void PutIOUnit4462(IOUnit4462 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.Biu4462;
+            ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.Biu4462;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input1 = (ushort) LU.Inputs[0].SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input2 = (ushort) LU.Inputs[1].SSDIndex;
@@ -145,7 +145,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutIOUnit3361ForFanControl(MIO3361ForFanControl LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) LoopUnitType.FcBiu3361;
+            ssdlu[LU.Id].Type = (ushort) LoopUnit.LoopUnitType.FcBiu3361;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Without a fan control, FanNumber is not written and keeps whatever value the record
             // already held. The phase-fault input, by contrast, is set to 0 explicitly.
@@ -171,7 +171,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         public void PutIOUnit4461ForFanControl(MIO4461ForFanControl LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.FcMcpBiu4461;
+            ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.FcMcpBiu4461;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             // Unlike the 3361 variant, this record also carries a sequence number and two extra
             // inputs, Input1 as the optical input and Input2 as the supervised input.
@@ -201,7 +201,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutSU2_3364(SU23364 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.FireDoorAndGe3364;
+            ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.FireDoorAndGe3364;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit3364.ABDL = LU.FireDoorClosing;
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit3364.Output1 = (ushort) LU.Outputs[0].SSDIndex;
@@ -211,7 +211,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         public void PutSU2_4464(SU24464 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.FireDoorAndGe4464;
+            ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.FireDoorAndGe4464;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.ABDL = LU.FireDoorClosing;
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.Output1 = (ushort) LU.Outputs[0].SSDIndex;
@@ -222,10 +222,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // maximum current and voltage constant, and only outputs 0 and 1 get one. The values
             // are truncated to int before the call, and the result is narrowed to ushort.
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.MaxSerialResistanceOutput0 =
-                (ushort) Formula.ComputeSerialResistance((int) LU.Outputs[0].MinVoltage,
+                (ushort) Formula.Formula.ComputeSerialResistance((int) LU.Outputs[0].MinVoltage,
                     (int) LU.Outputs[0].MaxCurrent, (int) LU.Outputs[0].MinVoltageConstant);
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.MaxSerialResistanceOutput1 =
-                (ushort) Formula.ComputeSerialResistance((int) LU.Outputs[1].MinVoltage,
+                (ushort) Formula.Formula.ComputeSerialResistance((int) LU.Outputs[1].MinVoltage,
                     (int) LU.Outputs[1].MaxCurrent, (int) LU.Outputs[1].MinVoltageConstant);
         }
 
@@ -234,7 +234,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutASI3377(ASI3377 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) LoopUnitType.Siren3377;
+            ssdlu[LU.Id].Type = (ushort) LoopUnit.LoopUnitType.Siren3377;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.Siren3377.Output1 =
                 (ushort) LU.HighPriorityOutput.SSDIndex;
@@ -255,7 +255,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutASI4477(ASI4477 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort) LoopUnitType.Siren4477;
+            ssdlu[LU.Id].Type = (ushort) LoopUnit.LoopUnitType.Siren4477;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4477.Output1 =
                 (ushort) LU.HighPriorityOutput.SSDIndex;
@@ -275,7 +275,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         public void PutVisualAlarmDevice4480(VisualAlarmDevice4480 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.Vad4480;
+            ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.Vad4480;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Output1 = (ushort)LU.VADOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Frequency = LU.Frequency;
@@ -287,7 +287,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         public void PutVisualAlarmDeviceWithSiren4482(VisualAlarmDeviceWithSiren4482 LU, ref LoopUnit[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.VadWithSiren4482;
+            ssdlu[LU.Id].Type = (ushort)LoopUnit.LoopUnitType.VadWithSiren4482;
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Output1 = (ushort)LU.HighPriorityOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Output2 = (ushort)LU.MediumPriorityOutput.SSDIndex;

@@ -38,7 +38,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // Type is set per case, while Address is set for every type before the switch.
             switch (LU.Type)
             {
-				case (ushort)LoopUnit.LoopUnitType.KeypadLEDUnitWithMatrix:
+				case (ushort)Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
                     ssdlu[LU.Id].Type = 0x0010;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -76,7 +76,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                     break;
-				case (ushort)LoopUnit.LoopUnitType.KeypadLEDUnitWithSingleKR_2x4:
+				case (ushort)Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
                     ssdlu[LU.Id].Type = 0x0011;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -101,7 +101,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                     break;
-                case (ushort)LoopUnit.LoopUnitType.KeypadLEDUnitWithDoubleKR_1x8:
+                case (ushort)Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
                     ssdlu[LU.Id].Type = 0x0012;
                     // The double-KR variants hold only outputs, all in the unit's own entry, so Id
                     // + 1 is not touched.
@@ -114,7 +114,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                 break;
-                case (ushort)LoopUnit.LoopUnitType.KeypadLEDUnitWithDoubleKR_2x4:
+                case (ushort)Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     ssdlu[LU.Id].Type = 0x0013;
                     // This 2x4 layout fills only six of the eight index fields, so Outputs needs
                     // at least six items.

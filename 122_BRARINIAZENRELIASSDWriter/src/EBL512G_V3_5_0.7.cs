@@ -21,75 +21,75 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // from the "as" casts, and the writer then fails on its first member access.
             switch (LU.Type)
             {
-                case (uint)LoopUnitType.Dalrinor1204: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204: PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits); break;
                 // All four Dalrinor I/O types go through one writer, which takes the type code
                 // separately because the record layout depends on it.
-                case (uint)LoopUnitType.AmoIO: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.DigitalIO: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.RelayIO: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.UniversalIO: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.KeyLED: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.KeyLOK: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.KeyPad: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.KeySwitch: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.EightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.Repeater: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.SU1WithSCI4471: PutOutputUnit4471(LU as Data.Units.SU1WithSCI4471, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.IO4460: PutIOUnit4460(LU as Data.Units.IO4460, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.ExitLight: PutExitLight(LU as Data.Units.ExitLight, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.GE4301: PutOPT4301(LU as Data.Units.OPT4301, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.MultiDetectorWithCO: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AMD4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AMD4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.OPT4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.OPT4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.OPT5401i: PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.ADB2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AHD3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AMD4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.MCP3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.Ionization2082: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.MIO3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.MIO4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.MIO4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1200: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1201: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1202: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorIOUnit1203: PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210: PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.GenericEightInEightOut: PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.Repeater4585: PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OutputUnit4471: PutOutputUnit4471(LU as Data.Units.SU1WithSCI4471, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4460: PutIOUnit4460(LU as Data.Units.IO4460, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ExitLight: PutExitLight(LU as Data.Units.ExitLight, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OpticalSensor4301: PutOPT4301(LU as Data.Units.OPT4301, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402: PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AnalogMultiDetector4400: PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i: PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401: PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OPT4401i: PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OPT5401i: PutOPT5401i(LU as OPT5401i, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableDetectorBase2330: PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.HeatSensor3308: PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.MultiSensor4300: PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ManualCallPoint3333: PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ZoneInterface2821: PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit3361: PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4461: PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4462: PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits); break;
                 // These two cases use a direct cast, so a class mismatch throws
                 // InvalidCastException here rather than passing null on.
-                case (uint)LoopUnitType.FanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.FanControl2: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.SU23364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.SU24464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.EPS3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.PowerSupplyWithIsolator4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.ASI3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.ASI4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.VisualAlarmDevice4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.VisualAlarmDeviceWithSiren4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.SirenWithIsolator4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.ASB4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.ASB3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.ASB3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.SCI4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.SCI4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AlarmAcknowledgeFacilityControl: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.WirelessLAAU: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AddressableBaseStationForWirelessUnits4610: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.WirelessSmokeDetector: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.VisualAlarmDevice4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.LI4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.MCP2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.MCP4333: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AHD2340: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.ION2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.OPT2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.WirelessManualCallPoint: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.VAD4483: PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AMD5400i: PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits); break;
-                case (uint)LoopUnitType.AddressableBaseStationForWirelessUnits4630: PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits);break;
-				case (uint)LoopUnitType.WirelessMultiDetector4621: PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl: PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl: PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364: PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464: PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366: PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466: PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSiren3377: PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477: PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OutputUnit4480: PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.OutputUnit4482: PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.SirenWithIsolator4487: PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSounderBase4479: PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSounderBase3378: PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableSounderBase3379: PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370: PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415: PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.IOUnitAAFC: PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessLAAU4645: PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessBaseStation: PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessSmokeDetector: PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AddressableBeacon4380: PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.VisualAlarmDevice4381: PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383: PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.LI4418: PutLI4418(LU as LI4418, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ManualCallPoint2333: PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433: PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.HeatDetector2340_2341: PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.SmokeDetector2300: PutION2300(LU as ION2300, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.SmokeDetector2304: PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AspectLazeer: PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AspectNitroGrizzle: PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessManualCallPoint: PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.VAD4483: PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.AMD5400i: PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits); break;
+                case Data.Units.LoopUnit.WirelessBaseStation4630: PutWirelessBaseStation4630(LU as AddressableBaseStationForWirelessUnits4630, ref ssdloop.LoopUnits);break;
+				case Data.Units.LoopUnit.WirelessMultiDetector4621: PutWirelessMultiDetector4621(LU as WirelessMultiDetector4621, ref ssdloop.LoopUnits); break;
             }
         }
 
@@ -102,7 +102,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         {
             switch (p)
             {
-                case (uint)LoopUnitType.AmoIO:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     ssdlu[LU.Id].Type = 11;
                     // The panel address is the same number as the array index, so Id must fit in a
                     // ushort.
@@ -113,7 +113,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     // I/O index.
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber;
                     break;
-                case (uint)LoopUnitType.DigitalIO:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
 
                     ssdlu[LU.Id].Type = 12;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
@@ -130,7 +130,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
 
                     break;
-                case (uint)LoopUnitType.RelayIO:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
 
                     ssdlu[LU.Id].Type = 13;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
@@ -147,7 +147,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     break;
                 // UniversalIO spans two consecutive entries, Id and Id + 1. The caller must not
                 // place another device at Id + 1, because it would be overwritten.
-                case (uint)LoopUnitType.UniversalIO:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
 
                     ssdlu[LU.Id].Type = 14;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;

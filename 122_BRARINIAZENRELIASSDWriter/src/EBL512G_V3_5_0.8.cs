@@ -120,7 +120,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         {
         }
 
-        protected void PutString(StringConverter SC, string S, ref byte[] Dest, int Max, bool fPadWithBlanks)
+        protected void PutString(StringConverter SC, string S, ref byte[] Dest, int Max, bool fPadWithBlanks = false)
         {
             // Padding is applied to the text before conversion, so the padded length is in
             // characters, not bytes. A text already longer than Max is not cut here.
@@ -505,15 +505,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         ssd[DU.Id].Panel[i].Type = (ushort)SubPanel.Type;
                         switch (SubPanel.Type)
                         {
-                            case eSubPanel.SubPanelInputs:
-                            case eSubPanel.SubPanelOutputs:
+                            case eSubPanel.Input:
+                            case eSubPanel.VoiceAlarm:
                                 /* First input */
                                 ssd[DU.Id].Panel[i].Number = (ushort)SubPanel.SubPanelInput.SSDIndex;
                                 break;
-                            case eSubPanel.SubPanelFanControl:
+                            case eSubPanel.FanControl:
                                 ssd[DU.Id].Panel[i].Number = (ushort)SubPanel.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
-                            case eSubPanel.SubPanelOutputGroups:
+                            case eSubPanel.OutputGroup:
                                 /* First output group */
                                 ssd[DU.Id].Panel[i].Number = (ushort)SubPanel.SubPanelOutputGroup.Id;
                                 break;

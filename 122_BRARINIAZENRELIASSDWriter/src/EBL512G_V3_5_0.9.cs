@@ -18,7 +18,7 @@ using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using Loop = BRARINIA.ZENRELIA.Data.Units.Loop;
 using LoopUnit = BRARINIA.ZENRELIA.Data.Units.LoopUnit;
-using NationalHoliday = BRARINIA.ZENRELIA.SSD.V3_5_0.NationalHoliday;
+using NationalHoliday = BRARINIA.ZENRELIA.Data.Units.NationalHoliday;
 
 namespace BRARINIA.ZENRELIA.SSDWriter
 {
@@ -101,10 +101,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         SetControlUnitType(theControlUnit.Id, ref _SSD.Block1.System.ControlUnits, 1);
             
       PutSystem(ref _SSD.Block1.System, ref _SSD.Block1.LCDBottomRow.Text, _Document.FireAlarmSystem,
-        _Document.GetNumberOfInputs((byte)EBLObjectType.DREInputZone) != 0,
-        _Document.GetNumberOfInputs((byte)EBLObjectType.DREInputPoint) != 0,
-        _Document.GetNumberOfInputs((byte)EBLObjectType.ControlButton) != 0,
-        _Document.GetNumberOfInputs((byte)EBLObjectType.ControlButtonPoint) != 0,
+        _Document.GetNumberOfInputs((byte)Input.TypeActivatedAlarmTransmitterInput) != 0,
+        _Document.GetNumberOfInputs((byte)Input.TypeActivatedFaultTransmitterInput) != 0,
+        _Document.GetNumberOfInputs((byte)Input.TypeActivatedExtinguishingInput) != 0,
+        _Document.GetNumberOfInputs((byte)Input.TypeActivatedVentilationInput) != 0,
         theStringConverter);
 
      PutTwoZoneDependency(_Document.FireAlarmSystem.TwoZoneDependencies, ref _SSD.Block1.System.ZoneDependency);

@@ -542,13 +542,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         ssd[Display.Id].Panel[i].Type = (ushort)(int)subpanel.Type;
                         switch (subpanel.Type)
                         {
-                            case eSubPanel.OnlineDelayDayNight:
+                            case eSubPanel.Input:
                                 ssd[Display.Id].Panel[i].Number = (ushort)subpanel.SubPanelInput.SSDIndex;
                                 break;
                             case eSubPanel.FanControl:
                                 ssd[Display.Id].Panel[i].Number = subpanel.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
-                            case eSubPanel.ExtinguishingGas:
+                            case eSubPanel.VoiceAlarm:
                             case eSubPanel.ExtinguishingWater:
                                 ssd[Display.Id].Panel[i].Number = (ushort)subpanel.SubPanelInput.SSDIndex;
                                 break;

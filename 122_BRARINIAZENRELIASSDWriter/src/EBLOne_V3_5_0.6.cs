@@ -23,7 +23,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             ssdlu[LU.Id].Address = (ushort)LU.Id;
             switch (LU.Type)
             {
-                case (byte)LoopUnit.Types.DALRINOR_8_KEY_8_LED:
+                case (byte)Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
                     ssdlu[LU.Id].Type = 16;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -61,7 +61,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                     break;
-                case (byte)LoopUnit.Types.DALRINOR_4_KEY_4_LED:
+                case (byte)Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
                     ssdlu[LU.Id].Type = 17;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.Index = (ushort)LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorKeyLEDUnit.Input1.LatchedKey = LU.Inputs[0].Lathced;
@@ -86,7 +86,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index7 = (ushort)LU.Outputs[6].SSDIndex;
                     ssdlu[LU.Id + 1].LoopUnitUnion.EightIndex.Index8 = (ushort)LU.Outputs[7].SSDIndex;
                     break;
-                case (byte)LoopUnit.Types.DALRINOR_8_IN:
+                case (byte)Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
                     ssdlu[LU.Id].Type = 18;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;
@@ -99,7 +99,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     break;
                 // Only six indexes are written for the relay unit. Index7 and Index8 keep whatever
                 // they held before.
-                case (byte)LoopUnit.Types.DALRINOR_6_RELAY:
+                case (byte)Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     ssdlu[LU.Id].Type = 19;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index1 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[1].SSDIndex;

@@ -375,7 +375,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             ssd.Address =  (ushort)((EBLObject)B).Id;
             ssd.NMASTLoop = (ushort)((EBLObject)B).Parent.Id;
 
-            if (B.BoardType == IOMatrixBoard.eBoardType.GENERIC)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric Generic = (IOMatrixBoardGeneric) B.Device;
                 
@@ -394,7 +394,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssd._ExpansionBoard._ExpansionBoard4582Generic.Inputs[(int)Generic.Inputs[i].Id] = (ushort)Generic.Inputs[i].SSDIndex;
                 }
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.FAN_CONTROL)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
             {
                 IOMatrixBoardFanControl FanControl = (IOMatrixBoardFanControl) B.Device;
                 ssd._ExpansionBoard._ExpansionBoard4582FanControl.LEDTestOnInput15 = B.LEDTestOnLastInput;
@@ -421,9 +421,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         protected ushort IOMatrixBoardTypeToSSDType(IOMatrixBoard B)
         {
-            if (B.BoardType == IOMatrixBoard.eBoardType.GENERIC)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
                 return 4;
-            else if (B.BoardType == IOMatrixBoard.eBoardType.FAN_CONTROL)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
                 return 5;
             else
                 return 6;
