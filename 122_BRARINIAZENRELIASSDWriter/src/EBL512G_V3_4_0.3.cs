@@ -24,29 +24,29 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 			// below, not on the code alone.
 			switch (LU.AlgorithmData.RegularAlgorithm.Id)
             {
-                case AlgorithmsConstants.AMD5400_STANDARD_ALGORITHM:
+                case (int)eAlgorithmId.AMD5400i_I1_7a:
                     algorithm = 0;
                     break;
-                case AlgorithmsConstants.AMD5400_NIGHT_MODE_ALGORITHM:
+                case (int)eAlgorithmId.AMD5400i_I1_7b:
                     algorithm = 1;
                     break;
-                case AlgorithmsConstants.AMD5400_HIGH_SENSITIVITY_ALGORITHM:
+                case (int)eAlgorithmId.AMD5400i_I1_7c:
                     algorithm = 2;
                     break;
-                case AlgorithmsConstants.AMD5400_ATRIUM_ENABLED_ALGORITHM:
+                case (int)eAlgorithmId.AMD5400i_I1_7d:
                     algorithm = 3;
                     break;
-                case AlgorithmsConstants.AMD5400_CULTURE:
+                case (int)eAlgorithmId.AMD5400i_I1_7e:
                     algorithm = 4;
                     break;
 				//AOD algorithms
-				case AlgorithmsConstants.AMD5400_AOD_1_1:
+				case (int)eAlgorithmId.AMD5400i_I1_7a_PSA:
 					algorithm = 0;
 					break;
-				case AlgorithmsConstants.AMD5400_AOD_1_2:
+				case (int)eAlgorithmId.AMD5400i_I1_7b_PSA:
 					algorithm = 1;
 					break;
-				case AlgorithmsConstants.AMD5400_AOD_2_1:
+				case (int)eAlgorithmId.AMD5400i_I1_7c_PSA:
 					algorithm = 2;
 					break;
 			}
@@ -54,29 +54,29 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // when adding or renumbering an algorithm.
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
             {
-                case AlgorithmsConstants.AMD5400_STANDARD_ALGORITHM:
+                case (int)eAlgorithmId.AMD5400i_I1_7a:
                     altAlgorithm = 0;
                     break;
-                case AlgorithmsConstants.AMD5400_NIGHT_MODE_ALGORITHM:
+                case (int)eAlgorithmId.AMD5400i_I1_7b:
                     altAlgorithm = 1;
                     break;
-                case AlgorithmsConstants.AMD5400_HIGH_SENSITIVITY_ALGORITHM:
+                case (int)eAlgorithmId.AMD5400i_I1_7c:
                     altAlgorithm = 2;
                     break;
-                case AlgorithmsConstants.AMD5400_ATRIUM_ENABLED_ALGORITHM:
+                case (int)eAlgorithmId.AMD5400i_I1_7d:
                     altAlgorithm = 3;
                     break;
-                case AlgorithmsConstants.AMD5400_CULTURE:
+                case (int)eAlgorithmId.AMD5400i_I1_7e:
                     altAlgorithm = 4;
                     break;
 				//AOD algorithms
-				case AlgorithmsConstants.AMD5400_AOD_1_1:
+				case (int)eAlgorithmId.AMD5400i_I1_7a_PSA:
 					altAlgorithm = 0;
 					break;
-				case AlgorithmsConstants.AMD5400_AOD_1_2:
+				case (int)eAlgorithmId.AMD5400i_I1_7b_PSA:
 					altAlgorithm = 1;
 					break;
-				case AlgorithmsConstants.AMD5400_AOD_2_1:
+				case (int)eAlgorithmId.AMD5400i_I1_7c_PSA:
 					altAlgorithm = 2;
 					break;
 			}
@@ -126,26 +126,26 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             int algorithm = 0;
             switch (LU.AlgorithmData.RegularAlgorithm.Id)
             {
-                case AlgorithmsConstants.OPT4401_STANDARD_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401_I1_5a:
                     algorithm = 0;
                     break;
-                case AlgorithmsConstants.OPT4401_NIGHT_MODE_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401_I1_5b:
                     algorithm = 1;
                     break;
-                case AlgorithmsConstants.OPT4401_HIGH_SENSITIVITY_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401_I1_5c:
                     algorithm = 2;
                     break;
             }
             int altAlgorithm = 0;
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
             {
-                case AlgorithmsConstants.OPT4401_STANDARD_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401_I1_5a:
                     altAlgorithm = 0;
                     break;
-                case AlgorithmsConstants.OPT4401_NIGHT_MODE_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401_I1_5b:
                     altAlgorithm = 1;
                     break;
-                case AlgorithmsConstants.OPT4401_HIGH_SENSITIVITY_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401_I1_5c:
                     altAlgorithm = 2;
                     break;
             }
@@ -173,26 +173,26 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             int algorithm = 0;
             switch (LU.AlgorithmData.RegularAlgorithm.Id)
             {
-                case AlgorithmsConstants.OPT4401i_STANDARD_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401i_I1_3a:
                     algorithm = 0;
                     break;
-                case AlgorithmsConstants.OPT4401i_NIGHT_MODE_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401i_I1_3b:
                     algorithm = 1;
                     break;
-                case AlgorithmsConstants.OPT4401i_HIGH_SENSITIVITY_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401i_I1_3c:
                     algorithm = 2;
                     break;
             }
             int altAlgorithm = 0;
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
             {
-                case AlgorithmsConstants.OPT4401i_STANDARD_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401i_I1_3a:
                     altAlgorithm = 0;
                     break;
-                case AlgorithmsConstants.OPT4401i_NIGHT_MODE_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401i_I1_3b:
                     altAlgorithm = 1;
                     break;
-                case AlgorithmsConstants.OPT4401i_HIGH_SENSITIVITY_ALGORITHM:
+                case (int)eAlgorithmId.OPT4401i_I1_3c:
                     altAlgorithm = 2;
                     break;
             }
@@ -232,13 +232,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.AltSmokeAlgorithmTC = (ushort)LU.SmokeAlgorithmData.AlternativeAlgorithmTimeChannel.Id;
             // Only the smoke+heat variant gets a separate heat alarm point. Heat-only units write
             // the heat algorithm fields, but this field stays at whatever the array already held.
-            if (LU.Functionality == AMD4300.TYPE_SMOKE_HEAT)
+            if (LU.Functionality == AMD4300.TwoAdresses)
             {
                 ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.HeatAlarmPoint = (ushort)LU.HeatAlarmPoint.SSDIndex;
             }
             // Heat algorithm data is read only for variants that include heat, so a smoke-only
             // unit never touches HeatAlgorithmData.
-            if (LU.Functionality == AMD4300.TYPE_SMOKE_HEAT || LU.Functionality == AMD4300.TYPE_HEAT)
+            if (LU.Functionality == AMD4300.TwoAdresses || LU.Functionality == AMD4300.OneAddressWithOrFunctionality)
             {
                 ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.HeatAlgorithm = (ushort)LU.HeatAlgorithmData.RegularAlgorithm.SSDIndex;
                 ssdlu[LU.Id].LoopUnitUnion.Multisensor4300.AltHeatAlgorithm = (ushort)LU.HeatAlgorithmData.AlternativeAlgorithm.SSDIndex;
@@ -340,7 +340,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // An open-collector first input switches the whole unit to the EN54-13 layout. Only
             // the trigger of input 0 is stored in that case, and the other inputs and the outputs
             // are ignored.
-            if (LU.Inputs[0].Type.Id == AlgorithmsConstants.EN54_DEV_R_OPEN_COLL)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
                 ssdlu[LU.Id].Type = FireCeptSSD.LUTYP_IO_UNIT_EN5413;
 
@@ -360,7 +360,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // and not to the input.
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
-                    if (LU.Inputs[0].Type.Id != AlgorithmsConstants.EN54_DEV_CONTROLLER)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPoint = (ushort)LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit3361.AlarmPointIsInput = true;
@@ -391,7 +391,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         {
             // The EN54-13 branch writes into the 3361 EN54-13 union, so a 4461 with an
             // open-collector input produces the same record shape as a 3361.
-            if (LU.Inputs[0].Type.Id == AlgorithmsConstants.EN54_DEV_R_OPEN_COLL)
+            if (LU.Inputs[0].Type.Id == Input.TypeZoneLineInputEN54_13)
             {
                 ssdlu[LU.Id].Type = FireCeptSSD.LUTYP_IO_UNIT_EN5413;
 
@@ -408,7 +408,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
                 if (LU.Inputs[0].IsAlarmPointType)
                 {
-                    if (LU.Inputs[0].Type.Id != AlgorithmsConstants.EN54_DEV_CONTROLLER)
+                    if (LU.Inputs[0].Type.Id != Input.TypeZoneLineInput)
                     {
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPoint = (ushort)LU.Inputs[0].SSDIndex;
                         ssdlu[LU.Id].LoopUnitUnion.IOUnit4461.AlarmPointIsInput = true;

@@ -25,7 +25,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             switch (LU.Type)
             {
                 // 4 keys and 4 LEDs example
-                case DeviceType.DalrinorLED4K4V1_3_3:  // type A
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:  // type A
                     {
                         #region this has to be contiguous - do not change the order - removing any lines will cause an index mismatch
                         ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_4_0.LoopUnit.TypeCodes.DalrinorKeysLED4;
@@ -72,7 +72,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         #endregion
                     }
                 // 2 keys and 4 LEDs example
-                case DeviceType.DalrinorLED2K4V1_3_3:   // type B
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:   // type B
                     {
                         #region this has to be contiguous - do not change the order - removing any lines will cause an index mismatch
                         ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_4_0.LoopUnit.TypeCodes.DalrinorKeysLED2;
@@ -102,7 +102,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         #endregion
                     }
                 // 8 LEDs example
-                case DeviceType.DalrinorLED8V1_3_3:    // type C
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:    // type C
                     {
                         #region this has to be contiguous - do not change the order - removing any lines will cause an index mismatch
                         ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_4_0.LoopUnit.TypeCodes.DalrinorLED8;
@@ -118,7 +118,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         #endregion
                     }
                 // 2 switches, 2 LED's, 2 relays example
-                case DeviceType.DalrinorLEDSwitchRelay4V1_3_3:     // type D
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:     // type D
                     {
                         #region this has to be contiguous - do not change the order - removing any lines will cause an index mismatch
                         // Types D and E write only six output indexes; Index7 and Index8 keep
@@ -134,7 +134,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         #endregion
                     }
                 // 3 relays example
-                case DeviceType.DalrinorLEDRelay3V1_3_3:     // type E
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204:     // type E
                     {
                         #region this has to be contiguous - do not change the order - removing any lines will cause an index mismatch
                         ssdlu[LU.Id].Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_4_0.LoopUnit.TypeCodes.DalrinorRelayLedSLaveUnit;

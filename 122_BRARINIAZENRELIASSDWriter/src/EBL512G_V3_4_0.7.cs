@@ -32,201 +32,199 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 // Each case passes ssdloop.LoopUnits by ref so the writer fills the slot array
                 // held by this loop.
-                case LoopUnitType.DALRINOR_POWER_SUPPLY_1204:
+                case Data.Units.LoopUnit.DalrinorPowerSupply1204:
                     PutDalrinorPowerSupply1204(LU, ref ssdloop.LoopUnits);
                     break;
                 // The four Dalrinor I/O variants share one writer. The type is passed separately
                 // because it decides the layout, and for 5IO3OUT also the number of slots used.
-                case LoopUnitType.DALRINOR_8IO:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.DALRINOR_7IO1OUT:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
                     PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.DALRINOR_6IO2OUT:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
                     PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.DALRINOR_5IO3OUT:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     PutDalrinorIOUnit(LU.Type, LU as IOUnitBase, ref ssdloop.LoopUnits);
                     break;
                 // The basic, FNE, group and door units are all written as key/LED units.
-                case LoopUnitType.DALRINOR_KEY_LED_BASIC:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1207:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.DALRINOR_KEY_LED_FNE:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1208:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.DALRINOR_KEY_LED_GROUP:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1209:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.DALRINOR_DOOR_UNIT:
+                case Data.Units.LoopUnit.DalrinorKeyLEDUnit1210:
                     PutDalrinorKeyLEDUnit(LU as KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.GENERIC_EIGHT_IN_EIGHT_OUT:
+                case Data.Units.LoopUnit.GenericEightInEightOut:
                     PutGeneric(LU as GenericEightInEightOut, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.REPETER_4585:
+                case Data.Units.LoopUnit.Repeater4585:
                     PutRepeater4585(LU as Repeater4585, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.OUTPUT_UNIT_4471:
+                case Data.Units.LoopUnit.OutputUnit4471:
                     PutOutputUnit4471(LU as SU1WithSCI4471, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.IO_UNIT_4460:
+                case Data.Units.LoopUnit.IOUnit4460:
                     PutIOUnit4460(LU as IO4460, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.EXIT_LIGHT:
+                case Data.Units.LoopUnit.ExitLight:
                     PutExitLight(LU as ExitLight, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.OPT4301:
+                case Data.Units.LoopUnit.OpticalSensor4301:
                     PutOPT4301(LU as OPT4301, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.CO_DETECTOR:
+                case Data.Units.LoopUnit.MultiDetectorWithCO4402:
                     PutCODetector(LU as MultiDetectorWithCO4402, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.AMD4400:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400:
                     PutAMD4400(LU as AMD4400, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.AMD4400i:
+                case Data.Units.LoopUnit.AnalogMultiDetector4400i:
                     PutAMD4400i(LU as AMD4400i, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.OPT4401:
+                case Data.Units.LoopUnit.AnalogPhotoelectricSmokeDetector4401:
                     PutOPT4401(LU as OPT4401, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.OPT4401i:
+                case Data.Units.LoopUnit.OPT4401i:
                     PutOPT4401i(LU as OPT4401i, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ADB2330:
+                case Data.Units.LoopUnit.AddressableDetectorBase2330:
                     PutADB2330(LU as ADB2330, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.AHD3308:
+                case Data.Units.LoopUnit.HeatSensor3308:
                     PutAHD3308(LU as AHD3308, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.AMD4300:
+                case Data.Units.LoopUnit.MultiSensor4300:
                     PutAMD4300(LU as AMD4300, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.MCP3333:
+                case Data.Units.LoopUnit.ManualCallPoint3333:
                     PutMCP3333(LU as MCP3333, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ZI12821:
+                case Data.Units.LoopUnit.ZoneInterface2821:
                     PutZI12821(LU as ZI12821, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.MIO3361:
+                case Data.Units.LoopUnit.IOUnit3361:
                     PutMIO3361(LU as MIO3361, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.MIO4461:
+                case Data.Units.LoopUnit.IOUnit4461:
                     PutMIO4461(LU as MIO4461, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.IO_UNIT_4462:
+                case Data.Units.LoopUnit.IOUnit4462:
                     PutIOUnit4462(LU as IOUnit4462, ref ssdloop.LoopUnits);
                     break;
                 // The two fan-control types use a direct cast, so a class mismatch throws
                 // InvalidCastException here.
-                case LoopUnitType.IO_UNIT_3361_For_FanControl:
+                case Data.Units.LoopUnit.IOUnit3361ForFanControl:
                     PutIOUnit3361ForFanControl((MIO3361ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.IO_UNIT_4461_For_FanControl:
+                case Data.Units.LoopUnit.IOUnit4461ForFanControl:
                     PutIOUnit4461ForFanControl((MIO4461ForFanControl)LU, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.SU2_3364:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit3364:
                     PutSU2_3364(LU as SU23364, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.SU2_4464:
+                case Data.Units.LoopUnit.Addressable2VoltageOutputUnit4464:
                     PutSU2_4464(LU as SU24464, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.EPS3366:
+                case Data.Units.LoopUnit.AddressableExternalPowerSupply3366:
                     PutEPS3366(LU as EPS3366, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.EPS4466:
+                case Data.Units.LoopUnit.PowerSupplyWithIsolator4466:
                     PutEPS4466(LU as PowerSupplyWithIsolator4466, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ASI3377:
+                case Data.Units.LoopUnit.AddressableSiren3377:
                     PutASI3377(LU as ASI3377, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ASI4477:
+                case Data.Units.LoopUnit.AddressableSirenWithIsolator4477:
                     PutASI4477(LU as ASI4477, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.VISUAL_ALARM_DEVICE_4480:
+                case Data.Units.LoopUnit.OutputUnit4480:
                     PutVisualAlarmDevice4480(LU as VisualAlarmDevice4480, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.VISUAL_ALARM_DEVICE_WITH_SIREN_4482:
+                case Data.Units.LoopUnit.OutputUnit4482:
                     PutVisualAlarmDeviceWithSiren4482(LU as VisualAlarmDeviceWithSiren4482, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.SIREN_WITH_ISOLATOR_4487:
+                case Data.Units.LoopUnit.SirenWithIsolator4487:
                     PutSirenWithIsolator4487(LU as SirenWithIsolator4487, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ASB4479:
+                case Data.Units.LoopUnit.AddressableSounderBase4479:
                     PutASB4479(LU as ASB4479, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ASB3378:
+                case Data.Units.LoopUnit.AddressableSounderBase3378:
                     PutASB3378(LU as ASB3378, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ASB3379:
+                case Data.Units.LoopUnit.AddressableSounderBase3379:
                     PutASB3379(LU as ASB3379, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.SCI4370:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4370:
                     PutSCI4370(LU as SCI4370, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.SCI4415:
+                case Data.Units.LoopUnit.ShortCircuitIsolator4415:
                     PutSCI4415(LU as SCI4415, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.IO_UNIT_AAFC:
+                case Data.Units.LoopUnit.IOUnitAAFC:
                     PutIOUnitAAFC(LU as AlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.WIRELESS_LAAU:
+                case Data.Units.LoopUnit.WirelessLAAU4645:
                     PutWirelessLAAU(LU as WirelessAlarmAcknowledgeFacilityControl, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.WIRELESS_BASE_STATION:
+                case Data.Units.LoopUnit.WirelessBaseStation:
                     PutWirelessBaseStation(LU as AddressableBaseStationForWirelessUnits4610, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.WIRELESS_SMOKE_DETECTOR:
+                case Data.Units.LoopUnit.WirelessSmokeDetector:
                     PutWirelessSmokeDetector(LU as WirelessPhotoelectricSmokeDetector4601, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ADDRESSABLE_BEACON_4380:
+                case Data.Units.LoopUnit.AddressableBeacon4380:
                     PutAddressableBeacon4380(LU as AddressableBeacon4380, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.VISUAL_ALARM_DEVICE_4381:
+                case Data.Units.LoopUnit.VisualAlarmDevice4381:
                     PutVisualAlarmDevice4381(LU as VisualAlarmDevice4381, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ENHANCED_LIGHT_INDICATOR_4383:
+                case Data.Units.LoopUnit.EnhancedLightIndicator4383:
                     PutEnhancedLightIndicator4383(LU as EnhancedLightIndicator4383, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.LI4418:
+                case Data.Units.LoopUnit.LI4418:
                     PutLI4418(LU as LI4418, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.MCP2333:
+                case Data.Units.LoopUnit.ManualCallPoint2333:
                     PutMCP2333(LU as MCP2333, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.MCP4433:
+                case Data.Units.LoopUnit.ManualCallPointWithIsolator4433:
                     PutMCP4333(LU as MCP4433, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.AHD2340:
+                case Data.Units.LoopUnit.HeatDetector2340_2341:
                     PutAHD2340(LU as AHD2340_2341, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ION2300:
+                case Data.Units.LoopUnit.SmokeDetector2300:
                     PutION2300(LU as ION2300, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.OPT2304:
+                case Data.Units.LoopUnit.SmokeDetector2304:
                     PutOPT2304(LU as OPT2304, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ASPECT_LAZEER:
+                case Data.Units.LoopUnit.AspectLazeer:
                     PutAspectLazeer(LU as AspectLazeer, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.ASPECT_NITROGRIZZLE:
+                case Data.Units.LoopUnit.AspectNitroGrizzle:
                     PutAspectNitroGrizzle(LU as AspectNitroGrizzle, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.WIRELESS_MCP:
+                case Data.Units.LoopUnit.WirelessManualCallPoint:
                     PutWirelessManualCallPoint(LU as WirelessMCP4614, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.VAD4483:
+                case Data.Units.LoopUnit.VAD4483:
                     PutVAD4483(LU as VAD4483, ref ssdloop.LoopUnits);
                     break;
-                case LoopUnitType.AMD5400i:
+                case Data.Units.LoopUnit.AMD5400i:
                     PutAMD5400i(LU as AMD5400i, ref ssdloop.LoopUnits);
                     break;
-                // MICROW, RESERVED_4 and any type not listed write nothing, so their slot keeps
+                // Any type not listed writes nothing, so its slot keeps
                 // whatever it already held.
-                case LoopUnitType.MICROW:
-                case LoopUnitType.RESERVED_4:
                 default:
                     break;
             }
@@ -247,7 +245,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // the matching type.
             switch (p)
             {
-                case LoopUnitType.DALRINOR_8IO:
+                case Data.Units.LoopUnit.DalrinorIOUnit1200:
                     // 8IO uses the plain index layout. It stores one input index, one output index
                     // and then the sequence number, not an I/O index, in Index3.
                     ssdlu[LU.Id].Type = (ushort)IOUnitType.DALRINOR_8IO;
@@ -258,7 +256,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index2 = (ushort)LU.Outputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.EightIndex.Index3 = (ushort)LU.SequenceNumber;
                     break;
-                case LoopUnitType.DALRINOR_7IO1OUT:
+                case Data.Units.LoopUnit.DalrinorIOUnit1201:
                     ssdlu[LU.Id].Type = (ushort)IOUnitType.DALRINOR_7IO1OUT;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     // For this layout the sequence number is stored without a cast, in its own
@@ -275,7 +273,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput7.Index = (ushort)LU.Outputs[2].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.InputOutput8.Index = (ushort)LU.Outputs[3].SSDIndex;
                     break;
-                case LoopUnitType.DALRINOR_6IO2OUT:
+                case Data.Units.LoopUnit.DalrinorIOUnit1202:
                     ssdlu[LU.Id].Type = (ushort)IOUnitType.DALRINOR_6IO2OUT;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;
@@ -290,7 +288,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     break;
                 // 5IO3OUT takes two consecutive slots, LU.Id and LU.Id + 1. Slot LU.Id + 1 must
                 // exist, and it must not be given to another unit.
-                case LoopUnitType.DALRINOR_5IO3OUT:
+                case Data.Units.LoopUnit.DalrinorIOUnit1203:
                     ssdlu[LU.Id].Type = (ushort)IOUnitType.DALRINOR_5IO3OUT;
                     ssdlu[LU.Id].Address = (ushort)LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.DalrinorIOUnit.SequenceNumber = LU.SequenceNumber;

@@ -414,7 +414,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             ssd.Address = (ushort)B.Id;             // Address (position) on the loop
             ssd.NMASTLoop = (ushort)B.Parent.Id;    // Loop number
 
-            if (B.BoardType == IOMatrixBoard.eBoardType.GENERAL)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 IOMatrixBoardGeneric B4582G = (B.Device as IOMatrixBoardGeneric);
 
@@ -432,7 +432,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     ssd._ExpansionBoard._ExpansionBoard4582Generic.Inputs[B4582G.Inputs[i].Id] = (ushort)B4582G.Inputs[i].SSDIndex;
                 }
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.FAN_CONTROL)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
             {
                 IOMatrixBoardFanControl B4582FA = (B.Device as IOMatrixBoardFanControl);
 
@@ -458,11 +458,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         protected ushort IOMatrixBoardTypeToSSDType(IOMatrixBoard B)
         {
-            if (B.BoardType == IOMatrixBoard.eBoardType.GENERAL)
+            if (B.BoardType == IOMatrixBoard.eBoardType.Generic)
             {
                 return 4;
             }
-            else if (B.BoardType == IOMatrixBoard.eBoardType.FAN_CONTROL)
+            else if (B.BoardType == IOMatrixBoard.eBoardType.FanControl)
             {
                 return 5;
             }

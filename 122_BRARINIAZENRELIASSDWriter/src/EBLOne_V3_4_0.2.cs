@@ -83,20 +83,20 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 {
                     PutString(UTF8, mSOS.Name.Substring(0, 37) + string.Format("({0})", O.Id), ref ssdop.Text, 40, true);
 
-                    Debug.WriteLine("Putting text " + mSOS.Name.Substring(0, 37) + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
+                    ZENRELIA.Debug.WriteLine("Putting text " + mSOS.Name.Substring(0, 37) + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
                 }
                 else
                 {
                     PutString(UTF8, mSOS.Name + string.Format("({0})", O.Id), ref ssdop.Text, 40, true);
 
-                    Debug.WriteLine("Putting text " + mSOS.Name + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
+                    ZENRELIA.Debug.WriteLine("Putting text " + mSOS.Name + string.Format("({0})", O.Id), "EBLOne SSDWriter", "PutOutput");
                 }
             }
             else
             {
                 PutString(UTF8, O.Name, ref ssdop.Text, 40, true);
 
-                Debug.WriteLine("Putting text " + O.Name, "EBLOne SSDWriter", "PutOutput");
+                ZENRELIA.Debug.WriteLine("Putting text " + O.Name, "EBLOne SSDWriter", "PutOutput");
             }
 
             if (O.Group.Id != BRARINIA.ZENRELIA.Data.Units.OutputGroup.NoOutputGroupId)

@@ -31,7 +31,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             switch (LU.LightType)
             {
                 case ExitLightType.KAC:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.eOptimaExitLight;
+                    ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eOptimaExitLight;
                     ssdlu[LU.Id].Address = LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = LU.Outputs[0].SSDIndex;
@@ -47,7 +47,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // differs from the KAC branch; the fields written are the same.
                 case ExitLightType.eZER301:
                 case ExitLightType.eZERA502:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.eExitLight;
+                    ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eExitLight;
                     ssdlu[LU.Id].Address = LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = LU.Outputs[0].SSDIndex;
@@ -60,7 +60,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // This type fills the ExitLight9922 union member, which takes an input index only.
                 // No output index is written here, so Outputs is never read for it.
                 case ExitLightType.eZER901:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.eExitLight9922;
+                    ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eExitLight9922;
                     ssdlu[LU.Id].Address = LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight9922.Input = LU.Inputs[0].SSDIndex;
                     TechnicalWarning technicalWarning3 = _Document.FindTechnicalWarning(LU.TechncialWarning);
@@ -70,7 +70,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     }
                     return;
                 case ExitLightType.DOTLIGHT_ROUTE:
-                    ssdlu[LU.Id].Type = (ushort)LoopUnitType.eDotLightRoute;
+                    ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eDotLightRoute;
                     ssdlu[LU.Id].Address = LU.Id;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Input = LU.Inputs[0].SSDIndex;
                     ssdlu[LU.Id].LoopUnitUnion.ExitLight.Output = LU.Outputs[0].SSDIndex;
@@ -96,7 +96,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutIOUnit4462(IOUnit4462 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eIOUnitWithIsolator4462;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eIOUnitWithIsolator4462;
             ssdlu[LU.Id].Address = LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input1 = LU.Inputs[0].SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.IOUnit4462.Input2 = LU.Inputs[1].SSDIndex;
@@ -109,7 +109,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutIOUnit3361ForFanControl(MIO3361ForFanControl LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eIOUnitForFan3361;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eIOUnitForFan3361;
             ssdlu[LU.Id].Address = LU.Id;
             // With no fan control attached, FanNumber is not written and keeps the slot's previous
             // value. This differs from the phase-fault input below, which is set to 0 explicitly.
@@ -147,7 +147,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutIOUnit4461ForFanControl(MIO4461ForFanControl LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eIOUnitForFan4461;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eIOUnitForFan4461;
             ssdlu[LU.Id].Address = LU.Id;
             ssdlu[LU.Id].LoopUnitUnion._IOUnitForFanControl4461.SequenceNumber = LU.SequenceNumber;
             if (LU.FanControl != null)
@@ -185,7 +185,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutSU2_3364(SU23364 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eTwoVoltageOutputUnit3385;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eTwoVoltageOutputUnit3385;
             ssdlu[LU.Id].Address = LU.Id;
             // The FireDoorClosing setting is stored in the ABDL field.
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit3364.ABDL = LU.FireDoorClosing;
@@ -200,7 +200,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutSU2_4464(SU24464 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eSU2_4464;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eSU2_4464;
             ssdlu[LU.Id].Address = LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.ABDL = LU.FireDoorClosing;
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.Output1 = LU.Outputs[0].SSDIndex;
@@ -209,8 +209,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.Input = LU.Input.SSDIndex;
             // The result of ComputeSerialResistance is cast to ushort. A result outside 0 to 65535
             // does not raise an error; it is truncated or wrapped by the cast.
-            ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.MaxSerialResistanceOutput0 = (ushort)Formula.Formula.ComputeSerialResistance(LU.Outputs[0].MinVoltage, LU.Outputs[0].MaxCurrent, LU.Outputs[0].MinVoltageConstant);
-            ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.MaxSerialResistanceOutput1 = (ushort)Formula.Formula.ComputeSerialResistance(LU.Outputs[1].MinVoltage, LU.Outputs[1].MaxCurrent, LU.Outputs[1].MinVoltageConstant);
+            ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.MaxSerialResistanceOutput0 = (ushort)Formula.Formula.ComputeSerialResistance((int)LU.Outputs[0].MinVoltage, (int)LU.Outputs[0].MaxCurrent, (int)LU.Outputs[0].MinVoltageConstant);
+            ssdlu[LU.Id].LoopUnitUnion.TwoVoltageOutputUnit4464.MaxSerialResistanceOutput1 = (ushort)Formula.Formula.ComputeSerialResistance((int)LU.Outputs[1].MinVoltage, (int)LU.Outputs[1].MaxCurrent, (int)LU.Outputs[1].MinVoltageConstant);
         }
 
         #endregion Door
@@ -223,7 +223,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutASI3377(ASI3377 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eSiren3377;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eSiren3377;
             ssdlu[LU.Id].Address = LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.Siren3377.Output1 = LU.HighPriorityOutput.SSDIndex;
@@ -243,7 +243,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutASI4477(ASI4477 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eSirenWithIsolator4477;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eSirenWithIsolator4477;
             ssdlu[LU.Id].Address = LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4477.Output1 = LU.HighPriorityOutput.SSDIndex;
@@ -265,7 +265,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutVisualAlarmDevice4480(VisualAlarmDevice4480 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eAV_VADWithIsolator4480;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eAV_VADWithIsolator4480;
             ssdlu[LU.Id].Address = LU.Id;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Output1 = LU.VADOutput.SSDIndex;
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithIsolator4480.Frequency = LU.Frequency;
@@ -281,7 +281,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutVisualAlarmDeviceWithSiren4482(VisualAlarmDeviceWithSiren4482 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eAV_VADWithSirenAndIsolator4482;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eAV_VADWithSirenAndIsolator4482;
             ssdlu[LU.Id].Address = LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.AddressableVADWithSirenAndIsolator4482.Output1 = LU.HighPriorityOutput.SSDIndex;
@@ -307,7 +307,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutSirenWithIsolator4487(SirenWithIsolator4487 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            ssdlu[LU.Id].Type = (ushort)LoopUnitType.eSirenWithIsolator4487;
+            ssdlu[LU.Id].Type = (ushort)ZENRELIA.SSD.V3_4_0.LoopUnitType.eSirenWithIsolator4487;
             ssdlu[LU.Id].Address = LU.Id;
 
             ssdlu[LU.Id].LoopUnitUnion.SirenWithIsolator4487.Output1 = LU.HighPriorityOutput.SSDIndex;

@@ -173,29 +173,29 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 case 101:
                     // Types 101 to 104 share one writer, which receives the type so it can choose
                     // the layout and the stored type code.
-                    PutDalrinorIOUnit(LU.Type, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                    PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
                 case 102:
-                    PutDalrinorIOUnit(LU.Type, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                    PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
                 case 103:
-                    PutDalrinorIOUnit(LU.Type, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                    PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
                 case 104:
-                    PutDalrinorIOUnit(LU.Type, LU as Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
+                    PutDalrinorIOUnit(LU.Type, LU as Data.Units.Dalrinor.IOUnitBase, ref ssdloop.LoopUnits);
                     break;
                 case 105:
                     // Types 105 to 108 share one writer, which is not given the type.
-                    PutDalrinorKeyLEDUnit(LU as Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+                    PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
                 case 106:
-                    PutDalrinorKeyLEDUnit(LU as Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+                    PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
                 case 107:
-                    PutDalrinorKeyLEDUnit(LU as Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+                    PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
                 case 108:
-                    PutDalrinorKeyLEDUnit(LU as Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
+                    PutDalrinorKeyLEDUnit(LU as Data.Units.Dalrinor.KeyLEDUnit, ref ssdloop.LoopUnits);
                     break;
                 case 109:
                     // The base loop-unit object is passed without any cast.
@@ -236,7 +236,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// 104), and each value selects a different stored type code and layout. A type outside 101
         /// to 104 leaves the record untouched.
         /// </summary>
-        private void PutDalrinorIOUnit(uint p, Dalrinor.IOUnitBase LU, ref SD.LoopUnitEBLOne[] ssdlu)
+        private void PutDalrinorIOUnit(uint p, Data.Units.Dalrinor.IOUnitBase LU, ref SD.LoopUnitEBLOne[] ssdlu)
         {
             switch (p)
             {

@@ -14,10 +14,6 @@ using BRARINIA.ZENRELIA.SSD;
 using ISSD = BRARINIA.ZENRELIA.SSD.ISSD;
 using BRARINIA.ZENRELIA.SSD.V3_4_0;
 
-using static BRARINIA.ZENRELIA.Constants.EBLOneUtils;
-using static BRARINIA.ZENRELIA.Constants.Conversion;
-using static BRARINIA.ZENRELIA.Constants.NfpaConstants;
-using static BRARINIA.ZENRELIA.Constants.Constants;
 using AlarmPoint = BRARINIA.ZENRELIA.Data.Units.AlarmPoint;
 using ControlUnit = BRARINIA.ZENRELIA.Data.Units.ControlUnit;
 using EBLSystem = BRARINIA.ZENRELIA.Data.Units.EBLSystem;
@@ -444,7 +440,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         switch (P.Type)
                         {
                             case eSubPanel.Input:
-                            case eSubPanel.Verify:
+                            case eSubPanel.VoiceAlarm:
                                 ssd[U.Id].Panel[idx].Number = (byte)(P.SubPanelInput.SSDIndex);
                                 break;
 

@@ -266,7 +266,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     {
                         if (lu.MLAR)
                         {
-                            Items.Add(lu);
+                            Items.Add((IShortCircuitIsolator)lu);
                         }
                     }
 

@@ -39,7 +39,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
                 // An MVENT input is written as an FCS trigger and indexed by its trigger's
                 // SSDIndex, not its own, so the trigger must already have an index assigned.
-                if (si.Type.Id == (uint)eGeneralTypes.MVENT)
+                if (si.Type.Id == Input.TypeZoneLineInput)
                 { io.Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_4_0.InputOutput.eType.FCSTrigger; io.Index = (ushort)si.Trigger.SSDIndex; }
                 else
                 {
@@ -54,7 +54,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 Input i = (Input)ob;
 
-                if (i.Type.Id == (uint)eGeneralTypes.MVENT)
+                if (i.Type.Id == Input.TypeZoneLineInput)
                 { io.Type = (ushort)BRARINIA.ZENRELIA.SSD.V3_4_0.InputOutput.eType.FCSTrigger; io.Index = (ushort)i.Trigger.SSDIndex; }
                 else
                 {
@@ -546,8 +546,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
                         switch (SP.Type)
                         {
-                            case eSubPanel.Input5052:
-                            case eSubPanel.Input5054:
+                            case eSubPanel.Input:
+                            case eSubPanel.VoiceAlarm:
                                 ssd[du.Id].Panel[i].Number = (ushort)SP.SubPanelInput.SSDIndex;
                                 break;
                             case eSubPanel.FanControl:

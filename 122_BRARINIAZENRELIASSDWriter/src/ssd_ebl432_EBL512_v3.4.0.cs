@@ -503,7 +503,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 }
             }
 
-            ProductionSSDWriter.ToDateAndTimeSSD(prodDate, ref ssd.ProductionDate);
+            ToDateAndTimeSSD(prodDate, ref ssd.ProductionDate);
             // The checksum is computed last, after every field has been set.
             ssd.ComputeChecksum();
         }

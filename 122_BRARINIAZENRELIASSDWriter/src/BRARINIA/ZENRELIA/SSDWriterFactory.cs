@@ -51,7 +51,6 @@ namespace BRARINIA.ZENRELIA
                 return new SSDWriter.Common.EBLOne.V3_3_0();
             }
 #endif
-#if TMPBR10
             if (doc.Version == "G3 3.4.0")
             {
                 return new SSDWriter.EBLOne_V3_4_0();
@@ -64,7 +63,6 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.EBLOne_V3_6_0();
             }
-#endif
             if (doc.Version == "G3 3.7.0")
             {
                 return new SSDWriter.EBLOne_V3_7_0();
@@ -155,7 +153,6 @@ namespace BRARINIA.ZENRELIA
                 return new SSDWriter.Common.V3_3_0();
             }
 #endif
-#if TMPBR10
             if (doc.Version == "G3 3.4.0")
             {
                 return new SSDWriter.EBL512G_V3_4_0();
@@ -168,7 +165,6 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.EBL512G_V3_6_0();
             }
-#endif
             if (doc.Version == "G3 3.7.0")
             {
                 return new SSDWriter.EBL512G_V3_7_0();
