@@ -146,8 +146,6 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
         public bool Network5040;
         [MarshalAs(UnmanagedType.U1)]
         public bool DisableZoneDoNotDisableMCP;
-        public ushort Wireless4621Language;
-        public ushort Wireless2nd4621Language;
         public uint WindowsPassword;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1000)]
         public byte[] ZoneDependency;
@@ -293,8 +291,6 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
         [FieldOffset(0)]
         public OPT4401iSSD _OPT4401i;
         [FieldOffset(0)]
-        public OPT5401iSSD _OPT5401i;
-        [FieldOffset(0)]
         public AddressableDetectorBase2330SSD AddressableDetectorBase2330;
         [FieldOffset(0)]
         public HeatSensor3308SSD HeatSensor3308;
@@ -339,17 +335,13 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
         [FieldOffset(0)]
         public WirelessBaseStation4610SSD _WirelessBaseStation4610;
         [FieldOffset(0)]
-        public WirelessBaseStation4630SSD _WirelessBaseStation4630;
-        [FieldOffset(0)]
-        public WirelessMultiDetector4621SSD _WirelessMultiDetector4621;
-        [FieldOffset(0)]
         public AddressableBeacon4380SSD _AddressableBeacon4380;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
-        
+        /// <summary>Unit type codes (Type) the G3 3.4.0 writer names here, as 097 G3.SSDConstants holds them.</summary>
         public enum TypeCodes
         {
             DalrinorKeysLED4 = SSDType.DalrinorEightInputEightLED1207,
@@ -360,15 +352,15 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
             WirelessMCP4614 = SSDType.WirelessManualCallPoint4614,
             UnknownUnit = SSDType.UnknownLoopUnit
         }
-        
-        
+
+        /// <summary>Unit type codes (Type) of the units the 3.4.0 writers share, as 097 G3.SSDConstants holds them.</summary>
         public enum eType
         {
             Repeater4585 = SSDType.Repeater4585,
             IOUnit4460 = SSDType.IOUnit4460,
             AddressableOutputUnitWithPowerSupply4471 = SSDType.AddressableOutputUnitWithPowerSupply4471
         }
-        
+
         public ushort Type;
         public uint Address;
         public uint SubLoop;
@@ -415,9 +407,9 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlUnit
     {
-        
+        /// <summary>MasterSlaveMode: no alarm-from-control-unit inputs, this unit owns the first one, another unit does.</summary>
         public enum eMasterSlaveMode { None = 0, Master = 1, Slave = 2 }
-        
+
         public uint SelectiveAlarmReset;
         public ushort ControlUnitId;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
@@ -445,6 +437,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
         public ushort MasterSlaveMode;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public ushort[] MaxResistanceForSupervisedOutput;
+
+        /// <summary>Sets or clears the bit of a control unit (bit n for unit n) in SelectiveAlarmReset.</summary>
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
         {
             if (Value) SelectiveAlarmReset |= (uint)(1 << ControlUnit);
@@ -478,9 +472,9 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
     public struct InputOutput
     {
         public enum ePointType { Output = 0, NonTriggerableInput = 1, TriggerableInput = 2 }
-        
+        /// <summary>Type as the G3 3.4.0 writer names it: the same codes as ePointType.</summary>
         public enum eType { Output = 0, Input = 1, FCSTrigger = 2 }
-        
+
         [MarshalAs(UnmanagedType.U1)]
         public bool Continue;
         public ushort Type;
@@ -977,16 +971,6 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
-    public struct OPT5401iSSD
-    {
-        public ushort SequenceNumber;
-        public ushort AlarmPoint;
-        public uint Algorithm;
-        public uint AltAlgorithm;
-        public ushort AltAlgorithmTC;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableDetectorBase2330SSD
     {
         public ushort AlarmPoint;
@@ -1261,32 +1245,6 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
-    public struct WirelessBaseStation4630SSD
-    {
-        public ushort NumberOfDetectors;
-        public ushort SequenceNumber;
-        [MarshalAs(UnmanagedType.U1)]
-        public bool MultiHopEnabled;
-        public ushort Channel;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Pack = 2)]
-    public struct WirelessMultiDetector4621SSD
-    {
-        public ushort AlarmPoint;
-        public ushort Output1;
-        public ushort Output2;
-        public ushort Output3;
-        public ushort SoundType1;
-        public ushort SoundType2;
-        public ushort SoundType3;
-        public ushort DetectorMode;
-        public ushort AltAlgorithmTC;
-        public int Algorithm;
-        public int AltAlgorithm;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct AddressableBeacon4380SSD
     {
         public ushort Output;
@@ -1445,7 +1403,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardEBLOne
     {
-        
+        /// <summary>The board type codes (Type), as the G3 writer of this version writes them.</summary>
         public enum tType
         {
             DetectorExpansionBoard4580 = 1,
@@ -1455,7 +1413,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
             IOMatrixExpansionBoardZoneControl = 6,
             GasDetectionExpansionBoard = 7
         }
-        
+
         public ushort Address;
         public ushort NMASTLoop;
         public ushort Type;
@@ -1513,8 +1471,6 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
         public bool UseEN54_2MenuDuringFireAlarm;
         [MarshalAs(UnmanagedType.U1)]
         public bool DisableZoneDoNotDisableMCP;
-        public ushort Wireless4621Language;
-        public ushort Wireless2nd4621Language;
         public uint WindowsPassword;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1000)]
         public byte[] ZoneDependency;
@@ -1556,6 +1512,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_4_0
         public ushort MasterSlaveMode;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public ushort[] MaxResistanceForSupervisedOutput;
+
+        /// <summary>Sets or clears the bit of a control unit (bit n for unit n) in SelectiveAlarmReset.</summary>
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
         {
             if (Value) SelectiveAlarmReset |= (uint)(1 << ControlUnit);

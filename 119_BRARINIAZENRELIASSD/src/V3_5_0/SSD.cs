@@ -349,7 +349,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_5_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
-        
+        /// <summary>The unit type codes (Type) by the names the G3 3.5.0 writer gives them, as 097 G3.SSDConstants holds them.</summary>
         public enum LoopUnitType
         {
             SensorInput4461 = SSDType.IOUnit3361EN5413,
@@ -368,7 +368,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_5_0
             Vad4480 = SSDType.AddressableVADWithIsolator4480,
             VadWithSiren4482 = SSDType.AddressableVADWithSirenAndIsolator4482
         }
-        
+
         public ushort Type;
         public uint Address;
         public uint SubLoop;
@@ -442,6 +442,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_5_0
         public ushort MasterSlaveMode;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public ushort[] MaxResistanceForSupervisedOutput;
+
+        /// <summary>Sets or clears the bit of a control unit (bit n for unit n) in SelectiveAlarmReset.</summary>
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
         {
             if (Value) SelectiveAlarmReset |= (uint)(1 << ControlUnit);
@@ -475,7 +477,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_5_0
     public struct InputOutput
     {
         public enum ePointType { Output = 0, NonTriggerableInput = 1, TriggerableInput = 2 }
-        
+
         [MarshalAs(UnmanagedType.U1)]
         public bool Continue;
         public ushort Type;
@@ -1368,14 +1370,14 @@ namespace BRARINIA.ZENRELIA.SSD.V3_5_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnitEBLOne
     {
-        
+        /// <summary>The unit type codes (Type) by the names the EBL One 3.5.0 writer gives them, as 097 G3.SSDConstants holds them.</summary>
         public enum eLoopUnitTypes
         {
             Repeater_4585 = SSDType.Repeater4585,
             OutputUnit_4460_10A = SSDType.IOUnit4460,
             AddressableOutPutUnit_4471 = SSDType.AddressableOutputUnitWithPowerSupply4471
         }
-        
+
         public ushort Type;
         public uint Address;
         public uint SubLoop;
@@ -1448,7 +1450,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_5_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardEBLOne
     {
-        
+        /// <summary>The board type codes (Type), as the G3 writer of this version writes them.</summary>
         public enum tType
         {
             DetectorExpansionBoard4580 = 1,
@@ -1458,7 +1460,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_5_0
             IOMatrixExpansionBoardZoneControl = 6,
             GasDetectionExpansionBoard = 7
         }
-        
+
         public ushort Address;
         public ushort NMASTLoop;
         public ushort Type;
@@ -1530,9 +1532,9 @@ namespace BRARINIA.ZENRELIA.SSD.V3_5_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ControlUnitEBLOne
     {
-        
+        /// <summary>MasterSlaveMode: no alarm-from-control-unit inputs, this unit owns the first one, another unit does.</summary>
         public enum eMasterSlaveMode { Not_Used = 0, Master = 1, Slave = 2 }
-        
+
         public uint SelectiveAlarmReset;
         public ushort ControlUnitId;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
@@ -1562,6 +1564,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_5_0
         public ushort MasterSlaveMode;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public ushort[] MaxResistanceForSupervisedOutput;
+
+        /// <summary>Sets or clears the bit of a control unit (bit n for unit n) in SelectiveAlarmReset.</summary>
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
         {
             if (Value) SelectiveAlarmReset |= (uint)(1 << ControlUnit);

@@ -422,6 +422,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_6_0
         public ushort MasterSlaveMode;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public ushort[] MaxResistanceForSupervisedOutput;
+
+        /// <summary>Sets or clears the bit of a control unit (bit n for unit n) in SelectiveAlarmReset.</summary>
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
         {
             if (Value) SelectiveAlarmReset |= (uint)(1 << ControlUnit);
@@ -455,7 +457,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_6_0
     public struct InputOutput
     {
         public enum ePointType { Output = 0, NonTriggerableInput = 1, TriggerableInput = 2 }
-        
+
         [MarshalAs(UnmanagedType.U1)]
         public bool Continue;
         public ushort Type;
@@ -1420,7 +1422,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_6_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardEBLOne
     {
-        
+        /// <summary>The board type codes (Type), as the G3 writer of this version writes them.</summary>
         public enum tType
         {
             DetectorExpansionBoard4580 = 1,
@@ -1430,7 +1432,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_6_0
             IOMatrixExpansionBoardZoneControl = 6,
             GasDetectionExpansionBoard = 7
         }
-        
+
         public ushort Address;
         public ushort NMASTLoop;
         public ushort Type;
@@ -1531,6 +1533,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_6_0
         public ushort MasterSlaveMode;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public ushort[] MaxResistanceForSupervisedOutput;
+
+        /// <summary>Sets or clears the bit of a control unit (bit n for unit n) in SelectiveAlarmReset.</summary>
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
         {
             if (Value) SelectiveAlarmReset |= (uint)(1 << ControlUnit);

@@ -349,7 +349,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnit
     {
-        
+        /// <summary>The unit type codes (Type) by the names this version's writer gives them, as 097 G3.SSDConstants holds them.</summary>
         public enum LoopUnitType
         {
             MIO4461Oru8OnloadReleasePointIsInput = SSDType.IOUnit3361EN5413,
@@ -371,7 +371,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
             I4460 = SSDType.IOUnit4460,
             I4471 = SSDType.AddressableOutputUnitWithPowerSupply4471
         }
-        
+
         public ushort Type;
         public uint Address;
         public uint SubLoop;
@@ -445,6 +445,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
         public ushort MasterSlaveMode;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public ushort[] MaxResistanceForSupervisedOutput;
+
+        /// <summary>Sets or clears the bit of a control unit (bit n for unit n) in SelectiveAlarmReset.</summary>
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
         {
             if (Value) SelectiveAlarmReset |= (uint)(1 << ControlUnit);
@@ -478,7 +480,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
     public struct InputOutput
     {
         public enum ePointType { Output = 0, NonTriggerableInput = 1, TriggerableInput = 2 }
-        
+
         [MarshalAs(UnmanagedType.U1)]
         public bool Continue;
         public ushort Type;
@@ -1371,7 +1373,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct LoopUnitEBLOne
     {
-        
+        /// <summary>The unit type codes (Type) by the names this version's EBL One writer gives them, as 097 G3.SSDConstants holds them.</summary>
         public enum LoopUnitType
         {
             SCU4461 = SSDType.IOUnit3361EN5413,
@@ -1393,7 +1395,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
             IOUnit = SSDType.IOUnit4460,
             SC1_WithSCIType = SSDType.AddressableOutputUnitWithPowerSupply4471
         }
-        
+
         public ushort Type;
         public uint Address;
         public uint SubLoop;
@@ -1466,7 +1468,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
     [StructLayout(LayoutKind.Sequential, Pack = 2)]
     public struct ExpansionBoardEBLOne
     {
-        
+        /// <summary>The board type codes (Type), as the G3 writer of this version writes them.</summary>
         public enum tType
         {
             DetectorExpansionBoard4580 = 1,
@@ -1476,7 +1478,7 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
             IOMatrixExpansionBoardZoneControl = 6,
             GasDetectionExpansionBoard = 7
         }
-        
+
         public ushort Address;
         public ushort NMASTLoop;
         public ushort Type;
@@ -1577,6 +1579,8 @@ namespace BRARINIA.ZENRELIA.SSD.V3_7_0
         public ushort MasterSlaveMode;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public ushort[] MaxResistanceForSupervisedOutput;
+
+        /// <summary>Sets or clears the bit of a control unit (bit n for unit n) in SelectiveAlarmReset.</summary>
         public void SetSelectiveAlarmReset(int ControlUnit, bool Value)
         {
             if (Value) SelectiveAlarmReset |= (uint)(1 << ControlUnit);
