@@ -1,6 +1,5 @@
-// BR10: the date record the production image (ProductionSSD) holds, written from 122's
-// LoopTesterProductionSSDWriter. SSD.DateAndTimeSSD belongs to BR9's part of 119: where BR9 writes it
-// too, one copy is kept (it needs these six byte fields).
+// The date record of the production image (ProductionSSD), written from 122's
+// LoopTesterProductionSSDWriter: Pack = 2, one byte a field.
 using System.Runtime.InteropServices;
 
 namespace BRARINIA.ZENRELIA.SSD
