@@ -49,7 +49,6 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.EBLOne.SSDWriterV3_3_0();
             }
-#if NEWER_SSD_IMAGES
             if (doc.Version == "G3 3.4.0")
             {
                 return new SSDWriter.EBLOne_V3_4_0();
@@ -66,7 +65,6 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.EBLOne_V3_7_0();
             }
-#endif
 
             // Any version string not listed above, including "G3 1.x" and "G3 2.1.5", gets null
             // here, so callers must check for null before writing.
@@ -151,7 +149,6 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.G3.SSDWriterV3_3_0();
             }
-#if NEWER_SSD_IMAGES
             if (doc.Version == "G3 3.4.0")
             {
                 return new SSDWriter.EBL512G_V3_4_0();
@@ -168,7 +165,6 @@ namespace BRARINIA.ZENRELIA
             {
                 return new SSDWriter.EBL512G_V3_7_0();
             }
-#endif
 
             return null;
         }
@@ -186,7 +182,6 @@ namespace BRARINIA.ZENRELIA
             return CreateSSDWriterG3(doc);
         }
 
-#if NEWER_SSD_IMAGES
         /// <summary>
         /// This always returns a writer and ignores doc.Version. It must be kept in step with the
         /// last entry of each table above when a newer version is added.
@@ -199,6 +194,5 @@ namespace BRARINIA.ZENRELIA
             }
             return new SSDWriter.EBL512G_V3_7_0();
         }
-#endif
     }
 }
