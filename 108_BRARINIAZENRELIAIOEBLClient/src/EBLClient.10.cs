@@ -54,10 +54,12 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 		}
 
 		/// <summary>
-		/// Writes the SSD of the document's control unit, as VerifySSD does, and downloads it to the
-		/// unit with a control unit downloader; OnSSDDownloadStarted and OnSSDDownloadCompleted report
-		/// the unit's replies. The waits are those the other handlers of the client use: 10 s for a
-		/// step of the unit, 7 s for its system information.
+		/// Stamps the document's control unit for the download (PrepareForDownload: the image VerifySSD
+		/// writes later holds the same stamp), writes its SSD and downloads it to the unit with a
+		/// control unit downloader; a download that does not complete takes the stamp back
+		/// (DownloadFailed). OnSSDDownloadStarted and OnSSDDownloadCompleted report the unit's
+		/// replies. The waits are those the other handlers of the client use: 10 s for a step of the
+		/// unit, 7 s for its system information.
 		/// </summary>
 		public void DownloadToControlUnit(int controlunit)
 		{
@@ -69,8 +71,16 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
 			ControlUnit cu = _Document.FindControlUnit((uint)controlunit);
 			ISSDWriter writer = SSDWriterFactory.CreateSSDWriter(_Document);
-			writer.WriteSSD(_Document, cu, true, new EBL512G3StringConverter("UTF-16 Little Endian"), Convention.Conventions[Convention.GetIndexFromConventionId(_Document.ConventionId)], false);
-			new ControlUnitDownloader(InvokeControl, _Document, _Protocol, writer.SSD.ToBytes(), cu, eMemoryType.ReadAndWrite, 0, 10000, 10000, 7000, 0, cu.GetNumberOfLoopUnits()).Start();
+			IDocument document = _Document;
+			document.PrepareForDownload(cu);
+			writer.WriteSSD(document, cu, true, new EBL512G3StringConverter("UTF-16 Little Endian"), Convention.Conventions[Convention.GetIndexFromConventionId(document.ConventionId)], false);
+			var downloader = new ControlUnitDownloader(InvokeControl, document, _Protocol, writer.SSD.ToBytes(), cu, eMemoryType.ReadAndWrite, 0, 10000, 10000, 7000, 0, cu.GetNumberOfLoopUnits());
+			downloader.OnTaskCompleted += (task, result) =>
+			{
+				if (result == null || result.Code != DownloadEvent.DownloadCompletedSuccessfully)
+					document.DownloadFailed(cu);
+			};
+			downloader.Start();
 		}
 
 		public void AcknowledgeEBL512ExternalFault(int controlunit, int faultnumber)

@@ -186,16 +186,14 @@ namespace BRARINIA.ZENRELIA
         }
 
         /// <summary>
-        /// Survey documents need the type the configured unit expects, and programming
-        /// configurations need one fixed type. Any other document type always fails.
+        /// An installation document (G3, 128 or EBL One) needs the type its control unit expects.
         /// </summary>
         private bool ValidateTypeOfControlUnit(SystemInformationReply R) 
         {
             if (_Document == null)
                 return true;
             if (IsWebserver()) return (R.ControlUnitType == eControlUnitType.MrifV2_0);
-            return (_Document.DocumentType == BRARINIA.ZENRELIA.Data.eDocumentType.Survey                    && R.ControlUnitType == this._ControlUnit.GetControlUnitType()) ||
-                   (_Document.DocumentType == BRARINIA.ZENRELIA.Data.eDocumentType.ProgrammingConfiguration && R.ControlUnitType == eControlUnitType.M9000V4_4);
+            return R.ControlUnitType == this._ControlUnit.GetControlUnitType();
         }
     }
 }

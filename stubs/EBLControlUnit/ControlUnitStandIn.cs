@@ -2,8 +2,9 @@
 // unit can't be had). It listens on 127.0.0.1, speaks the EBLnet text lines (hex frames, one a
 // line), states its protocol version, challenges the client for its licence key and checks the
 // answer (SHA-1 of key and challenge), answers the requests a client sends and raises the events a
-// caller asks for. It keeps the memories (SSD images) that downloads write and uploads read back.
-// The frames are built and read with the G3 message classes.
+// caller asks for. It keeps the memories (SSD images) that downloads write and uploads read back,
+// and the fire alarms and faults it has raised until they are reset or cleared. The frames are
+// built and read with the G3 message classes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +17,7 @@ using BRARINIA.ZENRELIA.Common.Tools;
 using BRARINIA.ZENRELIA.G3.Messages;
 using BRARINIA.ZENRELIA.IMsgDev;
 using BRARINIA.ZENRELIA.Types;
+using LoopUnitFaultMessage = BRARINIA.ZENRELIA.G3.Messages.V3_7.LoopUnitFaultMessage;
 
 namespace EBLControlUnit
 {
@@ -23,7 +25,7 @@ namespace EBLControlUnit
     {
         private readonly TcpListener _Listener;
         private readonly Thread _Thread;
-        private readonly IMessageFactory _Factory = new BRARINIA.ZENRELIA.G3.Messages.V3_7.MessageFactory();
+        private readonly IMessageFactory _Factory = new RequestFactory();
         private readonly List<IMessage> _Received = new List<IMessage>();
         private readonly Random _Random = new Random();
         private TcpClient _Client;
@@ -50,7 +52,10 @@ namespace EBLControlUnit
         /// <summary>The SSD version the unit states in its system information (3.7.0).</summary>
         public ushort SSDVersion { get; set; } = 370;
 
-        /// <summary>The checksum of its SSD the unit states in its system information.</summary>
+        /// <summary>The type of unit it states in its system information (a G3 main unit).</summary>
+        public eControlUnitType ControlUnitType { get; set; } = eControlUnitType._5010_;
+
+        /// <summary>The checksum of its SSD the unit states in its system information (set by a download of a document's image).</summary>
         public ushort SSDChecksum { get; set; }
 
         /// <summary>How long the unit takes to start its application again after a download.</summary>
@@ -92,10 +97,67 @@ namespace EBLControlUnit
             get { lock (_Received) return _Received.ToList(); }
         }
 
+        /// <summary>The fire alarms not reset yet and the faults not cleared yet, oldest first.</summary>
+        private readonly List<AlarmPointFireMessage> _Alarms = new List<AlarmPointFireMessage>();
+        private readonly List<LoopUnitFaultMessage> _Faults = new List<LoopUnitFaultMessage>();
+
         /// <summary>A fire alarm of the detector at zone/address (loop unit on loop, technical address).</summary>
         public void RaiseFireAlarm(ushort zone, byte address, byte loop, byte technicalAddress)
         {
-            Send(new AlarmPointFireMessage(ControlUnit, DateTime.Now, false, zone, address, ControlUnit, loop, technicalAddress, eAlarmSource.Detector, 0, 0));
+            var alarm = new AlarmPointFireMessage(ControlUnit, DateTime.Now, false, zone, address, ControlUnit, loop, technicalAddress, eAlarmSource.Detector, 0, 0);
+            lock (_Alarms)
+                _Alarms.Add(alarm);
+            Send(alarm);
+        }
+
+        /// <summary>A "no reply" fault of the loop unit at loop/technical address (its alarm point zone/address).</summary>
+        public void RaiseFault(byte loop, byte technicalAddress, ushort zone, byte address)
+        {
+            var fault = new LoopUnitFaultMessage(new TechnicalNumber(ControlUnit, loop, technicalAddress), zone, address, 0, BRARINIA.ZENRELIA.G3.Types.eLoopUnitFaultType.NO_REPLY, (byte)FaultState.FAULT_ACTIVATE);
+            lock (_Faults)
+                _Faults.Add(fault);
+            Send(fault);
+        }
+
+        /// <summary>Resets every fire alarm (as the unit's reset key does) and ends every fault.</summary>
+        public void Clear()
+        {
+            lock (_Alarms)
+                _Alarms.Clear();
+            Send(new ResetAllAlarmsRequest(ControlUnit, DateTime.Now, false));
+            List<LoopUnitFaultMessage> faults;
+            lock (_Faults)
+            {
+                faults = _Faults.ToList();
+                _Faults.Clear();
+            }
+            // The id of a fault that ended is the fault's id plus FAULT_DEACTIVATE.
+            foreach (LoopUnitFaultMessage f in faults)
+                Send(new LoopUnitFaultMessage(f.TechNo, f.Zone, f.Address, f.DeviceTypeFlags, f.FaultType, (byte)FaultState.FAULT_DEACTIVATE));
+        }
+
+        /// <summary>
+        /// A command typed on the console: "alarm ZONE ADDRESS [LOOP TECHNICAL-ADDRESS]",
+        /// "fault LOOP TECHNICAL-ADDRESS [ZONE ADDRESS]", "clear"; returns what it did.
+        /// </summary>
+        public string Command(string line)
+        {
+            string[] p = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            int[] n = p.Skip(1).Select(int.Parse).ToArray();
+            switch (p.Length == 0 ? "" : p[0])
+            {
+                case "alarm" when n.Length == 2 || n.Length == 4:
+                    RaiseFireAlarm((ushort)n[0], (byte)n[1], (byte)(n.Length > 2 ? n[2] : 1), (byte)(n.Length > 2 ? n[3] : n[1]));
+                    return string.Format("fire alarm zone {0} address {1}", n[0], n[1]);
+                case "fault" when n.Length == 2 || n.Length == 4:
+                    RaiseFault((byte)n[0], (byte)n[1], (ushort)(n.Length > 2 ? n[2] : 0), (byte)(n.Length > 2 ? n[3] : 0));
+                    return string.Format("fault of loop unit {0} on loop {1}", n[1], n[0]);
+                case "clear":
+                    Clear();
+                    return "alarms reset, faults ended";
+                default:
+                    return "commands: alarm ZONE ADDRESS [LOOP TECHNICAL-ADDRESS] | fault LOOP TECHNICAL-ADDRESS [ZONE ADDRESS] | clear | quit";
+            }
         }
 
         /// <summary>
@@ -230,11 +292,47 @@ namespace EBLControlUnit
         {
             if (M is PingRequest)
             {
+                // The heartbeat: a client restarts its link when no reply comes within 30 s.
                 Send(new PingReply());
             }
             else if (M is SystemInformationRequest && M.GetControlUnitParameter() == ControlUnit)
             {
-                Send(new SystemInformationReply(ControlUnit, DateTime.Now, false, ControlUnit, MajorVersion, MinorVersion, 0, 0, SSDVersion, 0, 0, MaxNoOfLoopUnits, SSDChecksum, 0, 0));
+                // A reader takes the unit type from the byte after the checksum, where the
+                // message writes the text structure version.
+                Send(new SystemInformationReply(ControlUnit, DateTime.Now, false, ControlUnit, MajorVersion, MinorVersion, 0, 0, SSDVersion, 0, 0, MaxNoOfLoopUnits, SSDChecksum, (ushort)ControlUnitType, 0));
+            }
+            else if (M is ActivateTestModeRequest on)
+            {
+                Send(new TestModeActivatedMessage(ControlUnit, DateTime.Now, false, on.Zone));
+            }
+            else if (M is DeActivateTestModeRequest off)
+            {
+                Send(new TestModeDeActivatedMessage(ControlUnit, DateTime.Now, false, off.Zone));
+            }
+            else if (M is AlarmPointResetRequest reset)
+            {
+                ResetAlarms(a => a.Zone == reset.Zone && (reset.Address == 0 || a.Address == reset.Address));
+            }
+            else if (M is ResetAllAlarmsRequest)
+            {
+                ResetAlarms(a => true);
+            }
+            // Each unit of the system answers a global command (control unit 255) with its feedback.
+            else if (M is DisableDeviceTypeRequest disable && disable.ControlUnit == 255)
+            {
+                Send(new GlobalDeviceTypeBlockedFeedbackEvent(ControlUnit, DateTime.Now, false, (byte)disable.DeviceType));
+            }
+            else if (M is ReenableDeviceTypeRequest enable && enable.ControlUnit == 255)
+            {
+                Send(new GlobalDeviceTypeUnBlockedFeedbackEvent(ControlUnit, DateTime.Now, false, (byte)enable.DeviceType));
+            }
+            else if (M is DisableAlertAnnunciationRequest)
+            {
+                Send(new AlertAnnunciationDisabledFeedbackEvent(ControlUnit, DateTime.Now, false));
+            }
+            else if (M is EnableAlertAnnunciationRequest)
+            {
+                Send(new AlertAnnunciationReEnabledFeedbackEvent(ControlUnit, DateTime.Now, false));
             }
             else if (M is GetSerialNumberRequest && M.GetControlUnitParameter() == ControlUnit)
             {
@@ -280,6 +378,9 @@ namespace EBLControlUnit
             else if (M is EndSSDDataRequest end && _Download != null)
             {
                 Memory[end.SSDMemory] = _Download;
+                // A document's image ends with its checksum: the unit states it from now on.
+                if (end.SSDMemory == eMemoryType.ReadAndWrite && _Download.Length >= 2)
+                    SSDChecksum = BitConverter.ToUInt16(_Download, _Download.Length - 2);
                 _Download = null;
                 Send(new EndSSDDataReply(ControlUnit, 0, end.SSDMemory));
                 ThreadPool.QueueUserWorkItem(_ =>
@@ -297,6 +398,22 @@ namespace EBLControlUnit
                 }
                 Send(new EndSSDDataRequest(ControlUnit, upload.SSDMemory));
             }
+        }
+
+        /// <summary>
+        /// Resets the alarms that match: each reset goes out as the unit logs it, with the
+        /// technical number of the point.
+        /// </summary>
+        private void ResetAlarms(Func<AlarmPointFireMessage, bool> match)
+        {
+            List<AlarmPointFireMessage> reset;
+            lock (_Alarms)
+            {
+                reset = _Alarms.Where(match).ToList();
+                _Alarms.RemoveAll(a => reset.Contains(a));
+            }
+            foreach (AlarmPointFireMessage a in reset)
+                Send(new AlarmPointResetEvent(a.Zone, a.Address, a.TechNo));
         }
 
         /// <summary>The image being downloaded, grown to at least length bytes.</summary>
@@ -325,6 +442,49 @@ namespace EBLControlUnit
                 WriteFrame(frame);
             }
             Send(new LoopUnBlockedMessage(ControlUnit, DateTime.Now, false, ControlUnit, loop));
+        }
+
+        /// <summary>
+        /// Reads what clients send: the ping, and the reset of an alarm point as a client writes
+        /// it (zone and address; the unit's own reset event adds the technical number).
+        /// </summary>
+        private class RequestFactory : BRARINIA.ZENRELIA.G3.Messages.V3_7.MessageFactory
+        {
+            public override IMessage CreateMessageNoCheck(byte[] MessageData)
+            {
+                if (MessageData.Length > 2 && BitConverter.ToUInt16(MessageData, 1) == MessageIdDefs.PingRequest)
+                    return new PingRequest(CreateByteArrayReaderFromMessageData(MessageData));
+                if (MessageData.Length > 2 && BitConverter.ToUInt16(MessageData, 1) == ResetAlarmPointId)
+                    return new AlarmPointResetRequest(CreateByteArrayReaderFromMessageData(MessageData));
+                return base.CreateMessageNoCheck(MessageData);
+            }
+        }
+
+        private const ushort ResetAlarmPointId = 1003;
+
+        /// <summary>A client's request to reset an alarm point (address 0: the whole zone).</summary>
+        private class AlarmPointResetRequest : AlarmPointMessage
+        {
+            public AlarmPointResetRequest(ByteArrayReader data) : base(data)
+            {
+            }
+
+            public override string EventDescription => string.Format("Reset alarm point request {0}/{1}", Zone, Address);
+        }
+
+        /// <summary>The reset of an alarm point as the unit sends it, with the point's technical number.</summary>
+        private class AlarmPointResetEvent : ResetAlarmPointRequest
+        {
+            public AlarmPointResetEvent(ushort zone, byte address, TechnicalNumber techNo) : base(0, DateTime.Now, false, zone, address)
+            {
+                TechNo = techNo;
+            }
+
+            protected override void Put(ExpandableByteArrayWriter B)
+            {
+                base.Put(B);
+                TechNo.ToByteArrayWriter(B);
+            }
         }
 
         public void Dispose()

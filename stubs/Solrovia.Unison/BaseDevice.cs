@@ -607,7 +607,19 @@ namespace WELNETEC
                     var pData = new MethodCallData<TMethod>(MainDB.Nodes.FindEntityById(int.Parse(p[1])), (TMethod)Enum.Parse(typeof(TMethod), p[2]));
                     foreach (string[] a in p.Skip(3).Select(x => x.Split('=')))
                         pData.SetParam((MethodParam)int.Parse(a[0]), a[1]);
-                    return CallMethod(pData) + " " + pData.ResponseStatus + " " + pData.ResponseText;
+                    int iLogged;
+                    lock (DebugMessages)
+                        iLogged = DebugMessages.Count;
+                    MethodResponseStatus eStatus = CallMethod(pData);
+                    // The handler's answer to what it sent for the call (queued on its thread
+                    // meanwhile): an error it logs there is the call's result.
+                    LocalThread.Invoke(() => { });
+                    string strError = string.Format("[{0}] ", DebugLevel.Error), strLogged;
+                    lock (DebugMessages)
+                        strLogged = DebugMessages.Skip(iLogged).FirstOrDefault(l => l.Contains(strError));
+                    if (strLogged != null)
+                        return MethodResponseStatus.Failed + " " + strLogged.Substring(strLogged.IndexOf(strError) + strError.Length);
+                    return eStatus + " " + pData.ResponseStatus + " " + pData.ResponseText;
                 }
                 case "status":
                     lock (m_pStatus)

@@ -45,8 +45,10 @@ namespace WELNETEC.Devices.EBL.Protocol
         Normal = 6,
         Clear = 7,
         OPEN = 8,
-        FS_OK = 9,
-        FS_Disabled = 10,
+        // The event status values (EBLConvert.GetValue): a new fault is active (1), an old one
+        // has gone back to normal and is still listed (2).
+        FS_Disabled = New,
+        FS_OK = Old,
     }
 
     public enum EBLControlUnitFaultType

@@ -145,15 +145,18 @@ namespace BRARINIA.ZENRELIA.Common.Tools
 
         #region Encryption of stored passwords
         /// <summary>
-        /// Encrypts Text with a key made from Key (AES, key = SHA-256 of the key text, a random IV in
-        /// front of the cipher text), as Base64.
+        /// Encrypts Text with a key made from Key (AES, key = SHA-256 of the key text, the IV in
+        /// front of the cipher text), as Base64. The IV comes from the key and the text, so a
+        /// document saved twice is the same file (VerifySSD compares images that hold the document).
         /// </summary>
         public static string EncryptString(string Text, string Key)
         {
             using (var aes = Aes.Create())
             {
                 aes.Key = KeyBytes(Key);
-                aes.GenerateIV();
+                byte[] iv = new byte[aes.BlockSize / 8];
+                Array.Copy(KeyBytes(Key + "\n" + Text), iv, iv.Length);
+                aes.IV = iv;
                 using (var ms = new MemoryStream())
                 {
                     ms.Write(aes.IV, 0, aes.IV.Length);

@@ -124,7 +124,11 @@ namespace BRARINIA.ZENRELIA.G3.SSDUploader
                 case eMemoryType.Building:
                     return 1280;
                 case eMemoryType.System:
-                    return 1280;
+                case eMemoryType.ReadAndWrite:
+                    // The whole image a unit holds, however large: every block a data message can
+                    // number (its block id has 16 bits). ReadAndWrite is the memory a download of a
+                    // document writes.
+                    return ushort.MaxValue + 1;
             }
 
             throw new NotSupportedException();
