@@ -47,15 +47,7 @@ namespace BRARINIA.ZENRELIA.Data
         /// <summary>
         /// A solution document (New Zealand and Australia count sounders per loop differently)
         /// </summary>
-        Solution = 5,
-        /// <summary>
-        /// A survey document of a site (downloaded to the unit type it configures)
-        /// </summary>
-        Survey = 6,
-        /// <summary>
-        /// A programming configuration (downloaded to one fixed unit type)
-        /// </summary>
-        ProgrammingConfiguration = 7
+        Solution = 5
     }
 
     /// <summary>

@@ -655,7 +655,6 @@ namespace BRARINIA.ZENRELIA.Types
         HRC_CXCx_S = 18,
         HRC_CX_ER = 19,
         HRC_CX_S = 20,
-        M9000V4_4 = 21,
         MB5040 = 22,
         MIO_3264 = 23,
         MrifV2_0 = 24,
