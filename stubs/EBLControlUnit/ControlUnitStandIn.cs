@@ -383,11 +383,9 @@ namespace EBLControlUnit
                     SSDChecksum = BitConverter.ToUInt16(_Download, _Download.Length - 2);
                 _Download = null;
                 Send(new EndSSDDataReply(ControlUnit, 0, end.SSDMemory));
-                ThreadPool.QueueUserWorkItem(_ =>
-                {
-                    Thread.Sleep(RestartTime);
-                    Send(new ApplicationStartupMessage(ControlUnit));
-                });
+                // The unit restarts: it answers nothing more until its application has started.
+                Thread.Sleep(RestartTime);
+                Send(new ApplicationStartupMessage(ControlUnit));
             }
             else if (M is PrepareSSDUploadRequest upload)
             {

@@ -25,11 +25,8 @@ namespace BRARINIA.Tests
     {
         private const string Key = "4F2A-77C1-9E05";
 
-        /// <summary>
-        /// The format of the project file: the newest G3 format whose image 122 writes today.
-        /// "G3 3.7.0" once the writers of 2.6.0-3.7.0 are in (BR10).
-        /// </summary>
-        private const string Format = "G3 2.5";
+        /// <summary>The format of the project file: the one the program writes today.</summary>
+        private const string Format = "G3 3.7.0";
 
         /// <summary>A project file: one G3 control unit with a detector and a call point on its first loop.</summary>
         private static MemoryStream ProjectFile()
