@@ -48,8 +48,9 @@ namespace Video.Tests
                 Assert.True(properties.WaitOne(5000));
                 Assert.True(dome.CanZoom);
                 Assert.False(dome.CanFocus || dome.CanIris);
-                Assert.Equal(30, dome.Countdown);
                 Assert.True(evented.WaitOne(5000));
+                // The receive thread resets the countdown after raising PtzPropertiesReceived; the event that follows comes after it.
+                Assert.Equal(30, dome.Countdown);
                 dome.Move(MotionDirection.Left, MotionSpeed.Fast);
                 Assert.True(evented.WaitOne(5000));
                 dome.Stop();
