@@ -88,10 +88,12 @@ namespace Solrovia.Tests
         }
 
         // Controller 12 of the list connects to the OpenSolrovia port, logs on with the password of
-        // the list (the first log-on learns the conversation id) and sends an input alarm in ASN.1,
-        // as an 8003 does: a subscriber in this process receives it from the server's bus.
+        // the list (the first log-on learns the conversation id; events from 5, window 8) and sends
+        // 12 input alarms in ASN.1, as an 8003 does, never more than its window unacknowledged: a
+        // subscriber in this process receives each from the server's bus, and the controller gets
+        // an acknowledgement of each (the message log's, through the protocol service), in order.
         [Fact]
-        public void ListedControllerLogsOnAndItsEventReachesABusSubscriber()
+        public void ListedControllerLogsOnAndItsEventsReachABusSubscriberAndAreAcknowledged()
         {
             var address = controller(12);
             using (var server = new Server("className=InputEventMessage"))
@@ -101,17 +103,33 @@ namespace Solrovia.Tests
                 Assert.Equal(FailReason.BadConversationId, expected.Reason);
                 var accepted = logOn(link, address, "panel12", expected.NextConversationId);
                 Assert.Equal(LogOnResult.Success, accepted.Result);
+                byte[] key = Sv9Controller.DecryptKey(sessionKey, accepted.SessionKey);
 
-                var input = new LogicalAddress(0, NodeType.Site, 12, OpenAlveVikType.Input, 3);
-                var alarm = new InputEventMessage(input, address, DateTime.UtcNow, 3, null, null, CauseType.NotApplicable, null, InputEventType.Alarm, false, MessageFormat.None, null);
-                byte[] der = alarm.SerializeMessageUsingAsn1DerFormatter();
-                link.Send(OpenProtocolType.OpenEvent, new EventDataMessage(service, address, expected.NextConversationId, 5, DataEncodingFormat.Asn1Der, der),
-                    Sv9Controller.DecryptKey(sessionKey, accepted.SessionKey));
+                var acknowledged = new List<long>();
+                Action awaitAck = () =>
+                {
+                    var ack = link.Next<EventDataAcknowledgeMessage>(20);
+                    Assert.True(ack != null, server.Host.Output);
+                    acknowledged.Add(ack.SequenceId);
+                };
+                for (int i = 0; i < 12; i++)
+                {
+                    if (i - acknowledged.Count >= accepted.WindowSize)
+                        awaitAck();
+                    var input = new LogicalAddress(0, NodeType.Site, 12, OpenAlveVikType.Input, (ushort)(i + 1));
+                    var alarm = new InputEventMessage(input, address, DateTime.UtcNow, 3, null, null, CauseType.NotApplicable, null, InputEventType.Alarm, false, MessageFormat.None, null);
+                    byte[] der = alarm.SerializeMessageUsingAsn1DerFormatter();
+                    link.Send(OpenProtocolType.OpenEvent, new EventDataMessage(service, address, expected.NextConversationId, 5 + i, DataEncodingFormat.Asn1Der, der), key);
+                }
+                while (acknowledged.Count < 12)
+                    awaitAck();
+                Assert.Equal(Enumerable.Range(5, 12).Select(i => (long)i), acknowledged);
 
-                Assert.True(server.Subscriber.WaitFor(1, TimeSpan.FromSeconds(20)), server.Host.Output);
-                var received = Assert.IsType<InputEventMessage>(server.Subscriber.Last);
-                Assert.Equal(input, received.EventAddress);
-                Assert.Equal(InputEventType.Alarm, received.EventType);
+                Assert.True(server.Subscriber.WaitFor(12, TimeSpan.FromSeconds(20)), server.Host.Output);
+                var received = server.Subscriber.All.Cast<InputEventMessage>().ToList();
+                Assert.Equal(Enumerable.Range(1, 12).Select(i => (long)i), received.Select(m => (long)m.EventAddress.ObjectId));
+                Assert.All(received, m => Assert.Equal(InputEventType.Alarm, m.EventType));
+                Assert.DoesNotContain("Event Sequence ID received", server.Host.Output);
             }
         }
 
