@@ -100,9 +100,10 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
                     sendType = ProtocolMessageType.StatusResponse;
                     break;
                 case MessageType.Response:
-                    // A response addressed from a session node is a session acknowledgement with
-                    // no payload. Any other response goes out as a dedicated message.
-                    sendType = (sendMessage.LogicalSourceAddress.Type == NodeType.Session) ? ProtocolMessageType.Session : ProtocolMessageType.DedicatedMessage;
+                    // A response addressed from a session node, or the message logger's event
+                    // acknowledgement, is a session acknowledgement with no payload. Any other
+                    // response goes out as a dedicated message.
+                    sendType = (sendMessage.LogicalSourceAddress.Type == NodeType.Session || sendMessage.LogicalSourceAddress.Type == NodeType.Logger) ? ProtocolMessageType.Session : ProtocolMessageType.DedicatedMessage;
                     break;
                 default:
                     return UpdateResult.NotProcessed;

@@ -4,7 +4,7 @@ namespace Solrovia.Threading.Collections
 {
     /// <summary>
     /// Hands one dequeued item to the handler, which sets <see cref="Result"/> (Success unless set)
-    /// and <see cref="RetryOnFailure"/> (true unless set).
+    /// and <see cref="RetryOnFailure"/> (false unless set: a failed item is dropped unless the handler asks for a retry).
     /// </summary>
     public class ItemLinedUpEventArgs<T> : EventArgs
     {
@@ -14,7 +14,6 @@ namespace Solrovia.Threading.Collections
             ThreadId = threadId;
             QueueCount = queueCount;
             Result = ItemLinedUpResult.Success;
-            RetryOnFailure = true;
         }
 
         public T Item { get; private set; }

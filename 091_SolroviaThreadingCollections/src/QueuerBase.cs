@@ -617,9 +617,11 @@ namespace Solrovia.Threading.Collections
 										}
 										else
 										{
+											// The item is dropped and the drain goes on with the
+											// rest; an empty queue then sets timeout -1.
 											processRemovedItem(queueSize);
 											pendingRetryCount = 0;
-											timeout = -1;
+											timeout = 0;
 										}
 
 										log.ErrorFormat("Failed to process an item {0}. RetryOnFailure={1}", args.Item, args.RetryOnFailure);

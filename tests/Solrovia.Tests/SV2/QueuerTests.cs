@@ -11,7 +11,7 @@ namespace Solrovia.Tests
         private static readonly TimeSpan wait = TimeSpan.FromSeconds(10);
 
         [Fact]
-        public void HandsOutItemsInOrderAndRetriesAFailedItemFirst()
+        public void HandsOutItemsInOrderAndRetriesAFailedItemFirstOnlyWhenAsked()
         {
             var seen = new List<string>();
             var done = new CountdownEvent(4);
@@ -25,7 +25,10 @@ namespace Solrovia.Tests
                     {
                         failedOnce = true;
                         e.Result = ItemLinedUpResult.Failed;
+                        e.RetryOnFailure = true;
                     }
+                    else if (e.Item == "b")
+                        e.Result = ItemLinedUpResult.Failed; // no retry asked: dropped
                     done.Signal();
                 };
                 queuer.EnqueueBatch(new[] { "a", "b", "c" });
