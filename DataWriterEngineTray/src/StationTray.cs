@@ -39,12 +39,20 @@ namespace DataWriterEngineTray
             });
             notifyIcon.Visible = true;
 
-            // The server's calls come on the socket's threads: they reach the view and the icon through the view's
-            // window, made now, hidden until a record is processed.
+            // The server's calls come on the socket's threads: they reach the view and the icon through the windows
+            // of the view and of each of its controls, made now on this thread (Mono marshals a call only for a
+            // control that has its own), hidden until a record is processed.
             viewForm.EncodingProcessControl.HideOnClose = true;
-            IntPtr window = viewForm.Handle;
+            CreateWindows(viewForm);
             controller.SetView(viewForm);
             controller.Init();
+        }
+
+        private static void CreateWindows(Control control)
+        {
+            IntPtr window = control.Handle;
+            foreach (Control child in control.Controls)
+                CreateWindows(child);
         }
 
         private void ShowState(string state)

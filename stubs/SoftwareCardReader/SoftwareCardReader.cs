@@ -109,15 +109,25 @@ namespace SoftwareCardReader
         }
     }
 
+    /// <summary>The reader's settings: the blank cards its hopper starts with, and whether a card leaves when its removal is awaited.</summary>
     [Serializable]
     public class SoftwareCardReaderConfig : EncodingDeviceConfig
     {
+        public SoftwareCardReaderConfig()
+        {
+            // A reader given no alias is named by the empty one: the server's calls name the reader, and a call
+            // naming none is not matched to the station's methods.
+            Alias = string.Empty;
+        }
+
+        public int HopperCards { get; set; }
+        public bool RemoveWhenAsked { get; set; }
     }
 
     /// <summary>
     /// The reader: a card is taken from the hopper when one is awaited, and with RemoveWhenAsked it goes to the
     /// output stack when its removal is awaited (as a card holder or printer would do); Insert and Remove move
-    /// cards by hand.
+    /// cards by hand. Initialize fills the hopper and sets RemoveWhenAsked from the configuration.
     /// </summary>
     public class SoftwareCardReader : IEncodingDevice
     {
@@ -166,7 +176,16 @@ namespace SoftwareCardReader
             }
         }
 
-        public void Initialize() { }
+        public void Initialize()
+        {
+            var config = Config as SoftwareCardReaderConfig;
+            if (config == null)
+                return;
+            RemoveWhenAsked = config.RemoveWhenAsked;
+            lock (sync)
+                for (int i = 0; i < config.HopperCards; i++)
+                    Hopper.Enqueue(new SoftwareMemoryCard());
+        }
         public void Uninitialize() { }
 
         public bool ConnectToReader()

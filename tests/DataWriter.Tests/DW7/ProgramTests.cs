@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CommonLib;
@@ -9,13 +10,14 @@ using DataWriterEngineSvc;
 using DataWriterEngineTray;
 using DataWriterEntryPointLib;
 using DataWriterLib;
+using DataWriterLib.Database;
 using DataWriterReaderLib;
 using DataWriterStationLib;
 using DataWriterUILib;
 using DevExpress.XtraEditors;
 using SoftwareCardReader;
 using Xunit;
-using StationResources = DataWriterStationLib.Properties.Resources;
+using TaskState = DataWriterLib.TaskState;
 
 namespace DataWriter.Tests
 {
@@ -67,15 +69,16 @@ namespace DataWriter.Tests
         }
 
         [Fact]
-        public void StationProgramConnectsToTheServerProgramAndShowsItselfConnected()
+        public void StationProgramRunsItsAutoStartTaskOntoTheConfiguredCards()
         {
             DataWriterDatabase.Start();
             SaveOperator("dw7station");
+            EncodingTask task = DataWriterDatabase.CreateTask("Station badges", "S-001", "S-002");
             DWSharedConfiguration shared = DWSharedConfiguration.GetSingletonInstance();
             ChipDriverFactory chipDriver = shared.ChipDriver;
             EncodingDeviceConfig[] chipDriverConfigs = shared.ChipDriverConfigs;
             shared.ChipDriver = new SoftwareCardReaderFactory();
-            shared.ChipDriverConfigs = new EncodingDeviceConfig[] { new SoftwareCardReaderConfig { Alias = string.Empty } };
+            shared.ChipDriverConfigs = new EncodingDeviceConfig[] { new SoftwareCardReaderConfig { HopperCards = 10, RemoveWhenAsked = true } };
             // The server on a free port of this machine (its port setting), the station configured for it.
             DWServerConfiguration serverConfig = DWServerConfiguration.GetSingletonInstance();
             int port = serverConfig.Port;
@@ -85,23 +88,34 @@ namespace DataWriter.Tests
             free.Stop();
             var server = new RemoteEncodingServer(serverConfig);
             server.Start();
-            var config = new DWStationConfiguration();
-            config.Server.Uri = "ws://127.0.0.1:" + serverConfig.Port;
-            config.Server.Username = "dw7station";
+            DWStationConfiguration config = DWStationConfiguration.GetSingletonInstance();
+            ServerEntryPoint entryPoint = config.Server;
+            config.Server = new ServerEntryPoint { Uri = "ws://127.0.0.1:" + serverConfig.Port, Username = "dw7station" };
             config.Server.SetPassword("secret");
+            config.AutoStartTask = task.Identifier;
             try
             {
                 using (var tray = new StationTray(config))
                 {
-                    NotifyIcon icon = Screens.Part<NotifyIcon>(tray, "notifyIcon");
-                    Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return icon.Text == StationResources.SessionOpened; }, 20000));
+                    Assert.True(SpinWait.SpinUntil(() =>
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                        return DbLayerQueryFactory.GetInstance(true).CreateEncodingTaskQueryDb().GetEncodingTaskByIdentifier(task.Identifier).Records.All(r => r.State == TaskState.Created);
+                    }, 60000));
                     Assert.Equal("dw7station", RemoteEncodingServer.Sessions.Single().User.Username);
+                    var reader = (SoftwareCardReader.SoftwareCardReader)Screens.Part<StationWorkController>(tray, "controller").Station.GetDevice(string.Empty);
+                    Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return reader.Output.Count == 2; }, 10000));
+                    Assert.Equal(new[] { "S-001", "S-002" }, reader.Output.Select(c => Encoding.UTF8.GetString(c.Memory, 32, 16).TrimEnd('\0')));
+                    Assert.Equal(8, reader.Hopper.Count);
                 }
             }
             finally
             {
                 server.Stop();
                 serverConfig.Port = port;
+                config.Server = entryPoint;
+                config.AutoStartTask = 0;
                 shared.ChipDriver = chipDriver;
                 shared.ChipDriverConfigs = chipDriverConfigs;
             }
