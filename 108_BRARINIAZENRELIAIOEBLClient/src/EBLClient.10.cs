@@ -58,8 +58,9 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 		/// writes later holds the same stamp), writes its SSD and downloads it to the unit with a
 		/// control unit downloader; a download that does not complete takes the stamp back
 		/// (DownloadFailed). OnSSDDownloadStarted and OnSSDDownloadCompleted report the unit's
-		/// replies. The waits are those the other handlers of the client use: 10 s for a step of the
-		/// unit, 7 s for its system information.
+		/// replies; a download refused or ended before the unit's end reply reports false. The waits
+		/// are those the other handlers of the client use: 10 s for a step of the unit, 7 s for its
+		/// system information.
 		/// </summary>
 		public void DownloadToControlUnit(int controlunit)
 		{
@@ -75,10 +76,24 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 			document.PrepareForDownload(cu);
 			writer.WriteSSD(document, cu, true, new EBL512G3StringConverter("UTF-16 Little Endian"), Convention.Conventions[Convention.GetIndexFromConventionId(document.ConventionId)], false);
 			var downloader = new ControlUnitDownloader(InvokeControl, document, _Protocol, writer.SSD.ToBytes(), cu, eMemoryType.ReadAndWrite, 0, 10000, 10000, 7000, 0, cu.GetNumberOfLoopUnits());
+			// The downloader refuses a unit (version, loop units, type) with an event and still
+			// ends "CompletedSuccessfully": only the unit's end reply with status 0 completes it.
+			bool completed = false, ended = false;
+			downloader.OnTaskEvent += (task, e) =>
+			{
+				int code = ((DownloadEvent)e).Code;
+				completed |= code == DownloadEvent.DownloadCompletedSuccessfully;
+				ended |= code == DownloadEvent.DownloadCompletedSuccessfully || code == DownloadEvent.ChecksumError;
+			};
 			downloader.OnTaskCompleted += (task, result) =>
 			{
-				if (result == null || result.Code != DownloadEvent.DownloadCompletedSuccessfully)
+				if (!completed || result == null || result.Code != DownloadEvent.DownloadCompletedSuccessfully)
+				{
 					document.DownloadFailed(cu);
+					// The unit's end reply has reported the download already (HandleMessage).
+					if (!ended)
+						(_OnSSDDownloadCompleted)?.Invoke(DateTime.Now, controlunit, eMemoryType.ReadAndWrite, false);
+				}
 			};
 			downloader.Start();
 		}

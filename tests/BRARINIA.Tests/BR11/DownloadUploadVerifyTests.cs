@@ -28,12 +28,15 @@ namespace BRARINIA.Tests
         /// <summary>The format of the project file: the one the program writes today.</summary>
         private const string Format = "G3 3.7.0";
 
-        /// <summary>A project file: one G3 control unit with a detector and a call point on its first loop.</summary>
-        private static MemoryStream ProjectFile()
+        /// <summary>
+        /// A project file: a new document's control unit (number 0) with a detector and a call point
+        /// on its first loop.
+        /// </summary>
+        private static MemoryStream ProjectFile(eDocumentType type)
         {
             Convention.Create();
             new G3SerializerFactory();
-            var doc = new DocumentG3();
+            var doc = new DocumentG3((int)Convention.Conventions[0].Id, Convention.Conventions[0], type);
             BRARINIA.ZENRELIA.Data.Application.Instance.Document = doc;
             doc.AutoAddFirstControlUnit();
             Loop loop = doc.ControlUnits[0].Loops[0];
@@ -67,29 +70,33 @@ namespace BRARINIA.Tests
         }
 
         /// <summary>A client logged on to the unit, with the project file read.</summary>
-        private static TCPIPEBLClient Connect(ControlUnitStandIn unit)
+        private static TCPIPEBLClient Connect(ControlUnitStandIn unit, eDocumentType type = eDocumentType.SystemG3)
         {
             var client = new TCPIPEBLClient { HostName = "127.0.0.1", Port = unit.Port, LicenseKey = Key, UseHeartBeat = false };
             var started = new ManualResetEventSlim();
+            var answered = new ManualResetEventSlim();
             client.OnClientStarted += (r, data) => started.Set();
+            // The client asks the units for their system information as it starts: the unit's
+            // answer (its checksum before the test sets it) must not reach a downloader's question.
+            client.OnMessage += m => { if (m is SystemInformationReply) answered.Set(); };
             client.Start();
             Assert.True(started.Wait(15000));
-            client.ReadDocument(ProjectFile());
-            unit.ControlUnit = (byte)client.Document.ControlUnits[0].Id;
+            Assert.True(answered.Wait(15000));
+            client.ReadDocument(ProjectFile(type));
             return client;
         }
 
-        /// <summary>DownloadToControlUnit, waiting for the unit's end of download.</summary>
-        private static void Download(TCPIPEBLClient client)
+        /// <summary>DownloadToControlUnit, waiting for its end: the result it reports.</summary>
+        private static bool Download(TCPIPEBLClient client, int wait)
         {
             bool? ok = null;
             var done = new ManualResetEventSlim();
             SSDDownloadCompleted completed = (dt, cu, memory, result) => { ok = result; done.Set(); };
             client.OnSSDDownloadCompleted += completed;
             client.DownloadToControlUnit((int)client.Document.ControlUnits[0].Id);
-            Assert.True(done.Wait(900000), "no end of download");
+            Assert.True(done.Wait(wait), "no end of download");
             client.OnSSDDownloadCompleted -= completed;
-            Assert.True(ok);
+            return ok.Value;
         }
 
         private static SSDVerifyResultRecord Verify(TCPIPEBLClient client)
@@ -111,12 +118,13 @@ namespace BRARINIA.Tests
         [Fact]
         public void ADownloadedDocumentIsReadBackByAnUploadAndVerified()
         {
-            using (var unit = new ControlUnitStandIn(Key))
+            // The unit a new document's control unit stands for: number 0.
+            using (var unit = new ControlUnitStandIn(Key) { ControlUnit = 0 })
             {
                 var client = Connect(unit);
                 try
                 {
-                    Download(client);
+                    Assert.True(Download(client, 900000));
                     // The document's image as the download stamped it.
                     byte[] image = Image(client.Document).SSD.ToBytes();
                     Assert.Equal(image, unit.Memory[eMemoryType.ReadAndWrite]);
@@ -141,23 +149,21 @@ namespace BRARINIA.Tests
             }
         }
 
+        /// <summary>An EBL One document to a G3 unit: the downloader refuses it after the unit's system information.</summary>
         [Fact]
         public void AUnitOfAnotherTypeRefusesTheDocument()
         {
-            using (var unit = new ControlUnitStandIn(Key) { ControlUnitType = eControlUnitType.EBLOne })
+            using (var unit = new ControlUnitStandIn(Key) { ControlUnit = 0 })
             {
-                var client = Connect(unit);
+                var client = Connect(unit, eDocumentType.EBLOne);
                 try
                 {
                     ControlUnit cu = client.Document.ControlUnits[0];
-                    var downloader = new ControlUnitDownloader(null, client.Document, client.Protocol, Image(client.Document).SSD.ToBytes(), cu, eMemoryType.ReadAndWrite, 0, 10000, 10000, 7000, 0, cu.GetNumberOfLoopUnits());
-                    var events = new List<object>();
-                    var done = new ManualResetEventSlim();
-                    downloader.OnTaskEvent += (t, e) => events.Add(e);
-                    downloader.OnTaskCompleted += (t, r) => done.Set();
-                    downloader.Start();
-                    Assert.True(done.Wait(30000));
-                    Assert.Contains(events, e => ((DownloadEvent)e).Code == DownloadEvent.WrongTypeOfControlUnit);
+                    DateTime stamp = cu.LatestDownload;
+                    int downloads = cu.NumberOfDownloads;
+                    Assert.False(Download(client, 30000));
+                    Assert.Equal(stamp, cu.LatestDownload);
+                    Assert.Equal(downloads, cu.NumberOfDownloads);
                     Assert.False(unit.Memory.ContainsKey(eMemoryType.ReadAndWrite));
                 }
                 finally
@@ -171,7 +177,7 @@ namespace BRARINIA.Tests
         public void ADifferentialDownloadSendsOnlyTheBlocksAChangeTouches()
         {
             SSDCache.Folder = Path.Combine(Path.GetTempPath(), "br11-ssdcache-" + Guid.NewGuid());
-            using (var unit = new ControlUnitStandIn(Key))
+            using (var unit = new ControlUnitStandIn(Key) { ControlUnit = 0 })
             {
                 var client = Connect(unit);
                 try
