@@ -98,7 +98,7 @@ namespace DataWriterStationLib
     {
         private readonly IWSEncodingSessions wsSessions;
         private readonly string sessionId;
-        private readonly ListBox lstSessions = new ListBox { Width = 380, Height = 200 };
+        private readonly ListBox lstSessions = new ListBox { Width = 380, Height = 200, FormattingEnabled = true };
 
         public SessionsForm(IWSEncodingSessions wsSessions, string sessionId) : base("Sessions", false)
         {

@@ -1,6 +1,11 @@
 using System;
 using System.Drawing;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
+using DataWriterSelfUILib;
 using DataWriterStationLib;
 using DataWriterStationLib.Properties;
 using DataWriterUILib;
@@ -9,13 +14,13 @@ namespace DataWriterEngineTray
 {
     /// <summary>
     /// The encoding station in the notification area: the icon's text is the station's last connection or session
-    /// state, its menu opens the session (user and password, or API key) and shows the server's tasks, sessions and
-    /// properties. The encoding view of the processes the server runs on this station shows itself for each record.
+    /// state or the last error the server reported, its menu opens the session (user and password, or API key) and
+    /// shows the server's tasks, sessions and properties. The encoding view of the processes the server runs on this station shows itself for each record.
     /// </summary>
     public class StationTray : IDisposable
     {
         private readonly NotifyIcon notifyIcon = new NotifyIcon { Icon = SystemIcons.Application, Text = "DataWriter" };
-        private readonly EncodingProcessWorkControllerForm viewForm = new EncodingProcessWorkControllerForm();
+        private readonly StationViewForm viewForm = new StationViewForm();
         private readonly StationWorkController controller;
 
         public StationTray(DWStationConfiguration config)
@@ -35,7 +40,8 @@ namespace DataWriterEngineTray
                 new MenuItem("Sessions", (s, e) => station.ManageSessions()),
                 new MenuItem("Server", (s, e) => station.ShowServerProperties()),
                 new MenuItem("-"),
-                new MenuItem("Quit", (s, e) => Application.Exit())
+                // A close of the shown view only hides it: the view closes for good on Quit.
+                new MenuItem("Quit", (s, e) => { viewForm.EncodingProcessControl.HideOnClose = false; Application.Exit(); })
             });
             notifyIcon.Visible = true;
 
@@ -44,6 +50,7 @@ namespace DataWriterEngineTray
             // control that has its own), hidden until a record is processed.
             viewForm.EncodingProcessControl.HideOnClose = true;
             CreateWindows(viewForm);
+            viewForm.StationView = (IEncodingProcessView)new ErrorsOnIcon(viewForm.EncodingProcessControl, ShowState).GetTransparentProxy();
             controller.SetView(viewForm);
             controller.Init();
         }
@@ -59,6 +66,56 @@ namespace DataWriterEngineTray
         {
             // The notification area shows at most 63 characters.
             viewForm.BeginInvoke(new Action(() => notifyIcon.Text = state.Length < 64 ? state : state.Substring(0, 63)));
+        }
+
+        /// <summary>The encoding view, that the station reaches through StationView.</summary>
+        private class StationViewForm : EncodingProcessWorkControllerForm, IEncodingProcessViewForm
+        {
+            public IEncodingProcessView StationView;
+
+            IEncodingProcessView IEncodingProcessViewForm.View
+            {
+                get { return StationView; }
+            }
+        }
+
+        /// <summary>
+        /// The view's calls go on to the view; an error the server reports to it also goes on the icon, since the
+        /// view stays hidden until a record is processed and drops the events that come after a process ended.
+        /// </summary>
+        private class ErrorsOnIcon : RealProxy, IRemotingTypeInfo
+        {
+            private readonly EncodingProcessControl view;
+            private readonly Action<string> showError;
+
+            public ErrorsOnIcon(EncodingProcessControl view, Action<string> showError) : base(typeof(IEncodingProcessView))
+            {
+                this.view = view;
+                this.showError = showError;
+            }
+
+            public string TypeName { get; set; }
+
+            /// <summary>The station also takes the view as its record view.</summary>
+            public bool CanCastTo(Type fromType, object o)
+            {
+                return fromType.IsInstanceOfType(view);
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                if (call.MethodName == "NotifyEncodingMessageNotified" && (EncodingMessageType)call.Args[1] == EncodingMessageType.Error)
+                    showError((string)call.Args[2]);
+                try
+                {
+                    return new ReturnMessage(call.MethodBase.Invoke(view, call.Args), null, 0, call.LogicalCallContext, call);
+                }
+                catch (TargetInvocationException e)
+                {
+                    return new ReturnMessage(e.InnerException, call);
+                }
+            }
         }
 
         public void Dispose()

@@ -108,6 +108,18 @@ namespace DataWriter.Tests
                     Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return reader.Output.Count == 2; }, 10000));
                     Assert.Equal(new[] { "S-001", "S-002" }, reader.Output.Select(c => Encoding.UTF8.GetString(c.Memory, 32, 16).TrimEnd('\0')));
                     Assert.Equal(8, reader.Hopper.Count);
+
+                    // The Sessions window, as the icon's menu opens it, names the station's session by its user.
+                    string shown = null;
+                    Screens.WhenShown<SessionsForm>(form =>
+                    {
+                        var list = Screens.Part<ListBox>(form, "lstSessions");
+                        SpinWait.SpinUntil(() => { Application.DoEvents(); return list.Items.Count > 0; }, 10000);
+                        shown = string.Join(", ", list.Items.Cast<object>().Select(list.GetItemText));
+                        form.Close();
+                    });
+                    Screens.Part<NotifyIcon>(tray, "notifyIcon").ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Sessions").PerformClick();
+                    Assert.StartsWith("dw7station (", shown);
                 }
             }
             finally
