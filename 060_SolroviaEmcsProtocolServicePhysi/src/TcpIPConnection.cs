@@ -487,8 +487,9 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
                             {
                                 // BeginWrite was not started, so no callback will release the
                                 // write lock. It has to be released here, or every later Send
-                                // times out.
-                                tcpWriteLock.Release();
+                                // times out. After Dispose has closed it, it is not released.
+                                if (!this.disposeComplete)
+                                    tcpWriteLock.Release();
                             }
                         }
                         finally
