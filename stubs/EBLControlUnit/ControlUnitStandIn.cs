@@ -350,7 +350,7 @@ namespace EBLControlUnit
 
         /// <summary>
         /// The download of an SSD (sleep, prepare, data and packed data blocks, end, restart) and
-        /// its upload (the memory's blocks, then the end request).
+        /// its upload (the memory's blocks, runs of one value packed, then the end request).
         /// </summary>
         private void AnswerSSD(IMessage M)
         {
@@ -391,8 +391,25 @@ namespace EBLControlUnit
             {
                 if (Memory.TryGetValue(upload.SSDMemory, out byte[] image))
                 {
-                    for (int ix = 0; ix < image.Length; ix += 16)
-                        Send(new SSDDataMessage(ControlUnit, upload.SSDMemory, (byte)Math.Min(16, image.Length - ix), image, (uint)ix, (ushort)(ix / 16)));
+                    // Two or more whole blocks of one byte value go out as one packed message, as a
+                    // download sends them; other blocks as data messages.
+                    for (int ix = 0; ix < image.Length; )
+                    {
+                        int runEnd = ix;
+                        while (runEnd < image.Length / 16 * 16 && image[runEnd] == image[ix] && runEnd - ix < 16 * ushort.MaxValue)
+                            runEnd++;
+                        int blocks = (runEnd - ix) / 16;
+                        if (blocks > 1)
+                        {
+                            Send(new SSDPackedDataMessage(ControlUnit, upload.SSDMemory, (ushort)blocks, image[ix], (ushort)(ix / 16)));
+                            ix += 16 * blocks;
+                        }
+                        else
+                        {
+                            Send(new SSDDataMessage(ControlUnit, upload.SSDMemory, (byte)Math.Min(16, image.Length - ix), image, (uint)ix, (ushort)(ix / 16)));
+                            ix += 16;
+                        }
+                    }
                 }
                 Send(new EndSSDDataRequest(ControlUnit, upload.SSDMemory));
             }
