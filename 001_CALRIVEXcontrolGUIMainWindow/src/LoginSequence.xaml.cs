@@ -146,15 +146,19 @@ namespace CALRIVEX.control.GUI.MainWindow
         public event EventHandler<persentChangeEventArgs> percentchange;
         public int isEndReson { get; set; }
         /// <summary>
-        /// The progress handler stays attached only while isLatest runs. End is called without a
-        /// null check, so a handler must be attached before Run starts.
+        /// The progress handler stays attached only while isLatest runs. End is raised only if a
+        /// handler is still attached when the check finishes.
         /// </summary>
         public void Run()
         {
             m_xml.percentchange += new EventHandler<persentChangeEventArgs>(m_xml_percentchange);
             isEndReson = m_xml.isLatest();
             m_xml.percentchange -= new EventHandler<persentChangeEventArgs>(m_xml_percentchange);
-            End(null);
+            AsyncCallback end = End;
+            if (end != null)
+            {
+                end(null);
+            }
         }
 
         void m_xml_percentchange(object sender, persentChangeEventArgs e)
