@@ -37,11 +37,12 @@ namespace CALRIVEX.control.GUI.MainWindow
                 Uri myUri = new Uri(activationUri);
                 string query = myUri.Query;
                 string m = null;
-                // When the link has no query, m is set to "P" but SetInitRegistry is never
-                // reached, because that call lives only in the else branch.
+                // When the link has no query, m is set to "P" and stored like a model given in
+                // the query.
                 if(String.IsNullOrEmpty(query)) {
                     // デフォルトの設定
                     m = "P";
+                    this.SetInitRegistry(m);
                 }
                 else {
                     string[] queryElement = query.Split(new char[] { '&' });

@@ -272,6 +272,7 @@ using CALRIVEX.control.GUI.WriteLog;
 						if (string.IsNullOrEmpty(str))
 						{
 							modelValue = "P";
+							m_model = modelValue;
 						}
 						else
 						{
