@@ -222,10 +222,14 @@ namespace CALRIVEX.control.GUI.MainWindow {
 
             try {
                 // Unless fire and face windows may be open together, the face matching window is
-                // closed before the fire window opens. Any exception while showing, including a
-                // null window, is swallowed.
-                if (m_blnFaceWindow == false) {
-                    m_frmFm.Close();
+                // closed before the fire window opens. A missing face window or a failure while
+                // closing it is logged and does not stop the fire window from opening.
+                if (m_blnFaceWindow == false && m_frmFm != null) {
+                    try {
+                        m_frmFm.Close();
+                    } catch (Exception ce) {
+                        OutputLog.OutputLog("[ERROR]FR_Show " + ce.Message, LogLevel.TRACE);
+                    }
                 }
                 bool win = (this.WindowState == System.Windows.WindowState.Normal);
                 // The show position depends on whether this window is in its normal state and on
@@ -233,7 +237,8 @@ namespace CALRIVEX.control.GUI.MainWindow {
                 falm.Show(win, (int)ActualWidth);
                 ShowCTMode(6); //火災・メンテ表示
                 falm.DisplayWindow(true);
-            } catch {
+            } catch (Exception ex) {
+                OutputLog.OutputLog("[ERROR]FR_Show " + ex.Message, LogLevel.TRACE);
             }
         }
         #endregion
