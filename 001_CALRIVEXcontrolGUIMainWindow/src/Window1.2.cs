@@ -576,7 +576,10 @@ namespace CALRIVEX.control.GUI.MainWindow {
 								eo.MonitorWindowNumber = hposY + 1;
 								for (int i = 0; i < CCNumber; i++)
 								{
-									cc[i].sendmessage(eo);
+									if (cc[i] != null)
+									{
+										cc[i].sendmessage(eo);
+									}
 								}
 								eo.MonSelectNotice = null;
 								eo = null;
