@@ -174,7 +174,6 @@ namespace CALRIVEX.control.GUI.MainWindow
             m_DVRSelectFor = -1;
 
             // DVR PlayControll
-            Ppanel.onManualRecStopClick += new EventHandler<CALRIVEX.control.GUI.PBPanel.PlayCtlElemEventArg>(Ppanel_onManualRecStopClick);
             Ppanel.onPlayCtlElemEvent += new EventHandler<CALRIVEX.control.GUI.PBPanel.PlayCtlElemEventArg>(Ppanel_onPlayCtlElemEvent);
             Ppanel.onGoToDateClick += new EventHandler<CALRIVEX.control.GUI.PBPanel.PlayCtlElemEventArg>(Ppanel_onGoToDateClick);
             Ppanel.onManualRecStartClick += new EventHandler<CALRIVEX.control.GUI.PBPanel.PlayCtlElemEventArg>(Ppanel_onManualRecStartClick);
