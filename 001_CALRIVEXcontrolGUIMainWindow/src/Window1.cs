@@ -504,12 +504,16 @@ namespace CALRIVEX.control.GUI.MainWindow
 
             // Search Start
             int ret = ps.StartSearch();
-            Spanel.IsNowSearching = true;
-            // On a non-zero return only the "Retrieving" message is skipped. The panel stays
-            // disabled and marked busy until an end event clears it.
+            Spanel.IsNowSearching = (ret == 0);
+            // On a non-zero return no end event follows, so the panel is enabled again at once
+            // and is not marked busy.
             if (ret == 0)
             {
                 MsgDisplay(CALRIVEX.control.GUI.MainWindow.Properties.Resources.msg4049);              //"Retrieving."
+            }
+            else
+            {
+                Spanel.SetPanelEnable(true);
             }
             arg = null;
         }
@@ -651,11 +655,11 @@ namespace CALRIVEX.control.GUI.MainWindow
                     {
                         beforeUnitId = _alarmid.unit_id;
                         afterAlarmidList.Add(beforeUnitId);
-                        foreach (globalAlarmid search in arg.alarmid)
+                        foreach (globalAlarmid search in arg.alarmid.Cast<globalAlarmid>().GroupBy(a => a.unit_id).SelectMany(g => g))
                         {
-                            // A new group starts only for a unit not seen before. An alarm from a
-                            // unit already seen is added to the current run, so for units A, B, A
-                            // the second A goes into B's group.
+                            // The alarms are taken grouped by unit, in order of first appearance,
+                            // so each unit forms one run and a new group starts only for a unit
+                            // not seen before.
                             if (afterAlarmidList.IndexOf(search.unit_id) == -1)
                             {
                                 //Global ServerのCam-Map リンク情報を一度セット
