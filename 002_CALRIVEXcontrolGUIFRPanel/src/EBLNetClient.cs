@@ -1043,7 +1043,8 @@ namespace CALRIVEX.control.GUI.FRPanel
         public void AckFault(IDeviation iDev)
         {
             LogOutPut("[FIRE:EBLNET-SDK] EBLNetClass[" + UnitID.ToString() + "]: Call EC.Acknowledge()");
-            EC.Acknowledge(iDev);
+            if (EC != null)
+                EC.Acknowledge(iDev);
         }
     }
 }
