@@ -421,7 +421,7 @@ namespace CALRIVEX.control.GUI.FRPanel
 
             //ソート基準を初期化
             System.Data.DataView dv = dsEvLogFireAlarm.Tables[tableName_Main].DefaultView;
-            // _selectedSortFlag is 0 here, so the initial sort is by Dttm.
+            // _selectedSortFlag is 0 here, so the initial sort is by DttmDT.
             dv.Sort = GetSortString();
 
             dataGrid1.DataContext = dsEvLogFireAlarm.Tables[tableName_Main];
@@ -908,7 +908,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             switch (SortFlagType)
             {
                 case (int)SortFlags.SORTTIME:
-                    strSortName = "Dttm ";
+                    strSortName = "DttmDT ";
                     break;
                 case (int)SortFlags.SORTWEBSVR:
                     strSortName = "WebServerID ";
