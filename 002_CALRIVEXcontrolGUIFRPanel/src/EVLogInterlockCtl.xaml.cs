@@ -150,7 +150,7 @@ namespace CALRIVEX.control.GUI.FRPanel
         {
             InitializeComponent();
 
-            // Every key starts as false, so on first build the sort string reads "Dttm DESC,
+            // Every key starts as false, so on first build the sort string reads "DttmDT DESC,
             // WebServerID DESC, AreaPoint DESC, TextMes DESC".
             _isSortAsc = new bool[(int)SortFlags.SORTLAST];
             LangType = 0;       //標準値は英語
@@ -404,7 +404,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             string strAet;
 
             //単独文字列の取得
-            //例：Dttm ASC
+            //例：DttmDT ASC
             strAet = GetSortKeyName(_selectedSortFlag);
             strAet += " ";
 
@@ -419,7 +419,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             strAet += strTempAet;
 
             // The remaining keys follow in enum order as tie-breakers. With text selected
-            // ascending the result is "TextMes  ASC , Dttm  DESC , WebServerID  DESC , AreaPoint
+            // ascending the result is "TextMes  ASC , DttmDT  DESC , WebServerID  DESC , AreaPoint
             // DESC".
             for (int i = 0; i < (int)SortFlags.SORTLAST; i++)
             {
@@ -427,7 +427,7 @@ namespace CALRIVEX.control.GUI.FRPanel
                 if (i != _selectedSortFlag)
                 {
                     //文字列総合部
-                    //例：Dttm ASC, WebServerID ASC
+                    //例：DttmDT ASC, WebServerID ASC
                     strAet += " , ";
 
                     //単独文字列の取得
@@ -464,7 +464,7 @@ namespace CALRIVEX.control.GUI.FRPanel
                 case (int)SortFlags.SORTTIME:
                     // The column name ends in a space and the caller appends another;
                     // DataView.Sort tolerates the extra whitespace.
-                    strAet = "Dttm ";
+                    strAet = "DttmDT ";
                     break;
 
                 case (int)SortFlags.SORTWEBSVR:
