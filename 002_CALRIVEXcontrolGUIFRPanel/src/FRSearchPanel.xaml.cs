@@ -372,6 +372,8 @@ namespace CALRIVEX.control.GUI.FRPanel
             {
                 this.StartDateTimeAlm.Value = System.DateTime.Now - TimeSpan.FromMinutes(60);
                 this.EndDateTimeAlm.Value = System.DateTime.Now;
+                this.StartDateAlm.Value = this.StartDateTimeAlm.Value;
+                this.EndDateAlm.Value = this.EndDateTimeAlm.Value;
             }
 
             // Clearing the text also makes TextChanged disable the step buttons.
