@@ -115,7 +115,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             dtInterlock.Columns.Add("iIntl", typeof(InterlockingActive));
 
             DataView dv = dtInterlock.DefaultView;
-            // Sets the initial order to Dttm DESC, followed by the other keys, all descending.
+            // Sets the initial order to DttmDT DESC, followed by the other keys, all descending.
             dv.Sort = GetSortString();
 
             dataGrid1.DataContext = dtInterlock;
@@ -461,7 +461,7 @@ namespace CALRIVEX.control.GUI.FRPanel
 
         /// <summary>
         /// Builds a DataView sort string: the selected key first, then every other key in enum
-        /// order as a tiebreak. Example: "Dttm  DESC , WebServerID  DESC , AreaPoint  DESC ..."
+        /// order as a tiebreak. Example: "DttmDT  DESC , WebServerID  DESC , AreaPoint  DESC ..."
         /// </summary>
         private string GetSortString()
         {
@@ -513,9 +513,9 @@ namespace CALRIVEX.control.GUI.FRPanel
             {
 
                 case ( int)SortFlags.SORTTIME:
-                    // Time columns sort as formatted text, not by the DateTime columns, so the
-                    // order follows the display format.
-                    retValStr = "Dttm ";
+                    // The time column sorts by its raw DateTime column, so the order is
+                    // chronological whatever the display format.
+                    retValStr = "DttmDT ";
                     break;
                 case (int)SortFlags.SORTWEBSVR:
                     retValStr = "WebServerID ";
