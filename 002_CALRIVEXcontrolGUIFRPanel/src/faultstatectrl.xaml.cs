@@ -797,7 +797,7 @@ namespace CALRIVEX.control.GUI.FRPanel
         private void btnFaultAck_Click(object sender, RoutedEventArgs e)
         {
             LogOutPut("[FIRE:CALL]btnFaultAck_Click in FaultStateCtrl");
-            DataRowView drathis = (DataRowView)dataGrid1.SelectedItem;
+            DataRowView drathis = ((FrameworkElement)sender).DataContext as DataRowView;
             if (drathis == null)
             {
                 return;
@@ -1101,7 +1101,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             string dir = "ASC";
             
             // The selected key comes first and the other keys follow in SortFlags order as
-            // tie-breakers, for example "ZoneAddr  DESC , Dttm  DESC , WebServerID  DESC , ...".
+            // tie-breakers, for example "ZoneAddr  DESC , DttmDT  DESC , WebServerID  DESC , ...".
             tmp = GetSortKeyName(_selectedSortFlag);
             tmp += " ";
             if (_isSortAsc[_selectedSortFlag])
@@ -1149,7 +1149,7 @@ namespace CALRIVEX.control.GUI.FRPanel
                 case (int)SortFlags.SORTTIME:
                     // Each name must match a column name in dtFault; the trailing space only adds
                     // blanks to the sort string.
-                    tmp = "Dttm ";
+                    tmp = "DttmDT ";
                     break;
                 case (int)SortFlags.SORTWEBSVR:
                     tmp = "WebServerID ";
