@@ -1123,7 +1123,7 @@ namespace CALRIVEX.control.GUI.FRPanel
         }
         /// <summary>
         /// The chosen column comes first, then the rest in enum order as tie-breakers. For example,
-        /// with Zone ascending: "ZoneAddr  ASC , Dttm  DESC , WebServerID  DESC , ...". The doubled
+        /// with Zone ascending: "ZoneAddr  ASC , DttmDT  DESC , WebServerID  DESC , ...". The doubled
         /// spaces come from the trailing space in each key name.
         /// </summary>
         private string GetSortString()
@@ -1172,9 +1172,9 @@ namespace CALRIVEX.control.GUI.FRPanel
             switch (sf)
             {
                 case SortFlags.SORTTIME:
-                    // Dttm is the formatted string, so time sorts as text in the current
-                    // DayFormat, not by DateTime.
-                    sName = "Dttm ";
+                    // DttmDT holds the DateTime value, so time sorts chronologically whatever the
+                    // current DayFormat.
+                    sName = "DttmDT ";
                     break;
                 case SortFlags.SORTWEBSVR:
                     // WebServerID is a string column, so unit "10" sorts before unit "9".
@@ -1265,8 +1265,8 @@ namespace CALRIVEX.control.GUI.FRPanel
             {
                 return _dayFormat;
             }
-            // Changing the format rewrites the display text of every row. Since the time sort uses
-            // Dttm, sort order can change too.
+            // Changing the format rewrites the display text of every row. The time sort uses
+            // DttmDT, so sort order is not affected.
             set
             {
                 _dayFormat = value;
