@@ -79,7 +79,7 @@ namespace Ixdalin.Vms.SDK.Internal.Helpers
     }
 
     /// <summary>
-    /// Runs on the scheduler's callback. Each early return skips ScheduleNext, which ends polling
+    /// Runs on the scheduler's callback. A faulted service skips ScheduleNext, which ends polling
     /// until Start is called again.
     /// </summary>
     private void Polling()
@@ -99,11 +99,16 @@ namespace Ixdalin.Vms.SDK.Internal.Helpers
         {
           pollingScheduler.Stop();
         }
+        else
+        {
+          pollingScheduler.ScheduleNext();
+        }
         return;
       }
 
       if (alarmProperties == null)
       {
+        pollingScheduler.ScheduleNext();
         return;
       }
 
