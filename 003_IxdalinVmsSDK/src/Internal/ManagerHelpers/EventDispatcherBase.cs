@@ -50,6 +50,10 @@ namespace Ixdalin.Vms.SDK.Internal.ManagerHelpers
         /// </summary>
         private volatile bool polling;
         /// <summary>
+        /// True while a poll request is outstanding; written under the listeners lock.
+        /// </summary>
+        private bool pollPending;
+        /// <summary>
         /// Keyed by the registration id the server returns; one receiver can hold several
         /// registrations.
         /// </summary>
@@ -79,15 +83,15 @@ namespace Ixdalin.Vms.SDK.Internal.ManagerHelpers
 
             lock (listeners)
             {
-                // Checked before the add, so polling starts only on the transition from zero
-                // subscribers to one.
+                // Checked before the add, so polling starts on the transition from zero
+                // subscribers to one, or again when no poll request is outstanding.
                 bool isFirstSubscriber = !listeners.Any();
                 // The server call happens inside the lock so the id is added before any poll
                 // result can refer to it.
                 long resposeId = eventManagerSdkService.RegisterForEvents(eventTypes, nonEmptyDeviceIds);
                 listeners.Add(resposeId, new EventReceiverDescriptor(eventReceiver, eventTypes, nonEmptyDeviceIds));
 
-                if (isFirstSubscriber)
+                if (isFirstSubscriber || !pollPending)
                     StartEventPolling();
             }
 
@@ -151,7 +155,11 @@ namespace Ixdalin.Vms.SDK.Internal.ManagerHelpers
                     List<DeviceEvent> deviceEventsForListener = eventList.Where(e => listener.IsSubscribed(e)).ToList();
                     if (deviceEventsForListener.Any())
                     {
-                        dispatchingEvents.Add(listener.EventReceiver, deviceEventsForListener);
+                        List<DeviceEvent> existingEvents;
+                        if (dispatchingEvents.TryGetValue(listener.EventReceiver, out existingEvents))
+                            existingEvents.AddRange(deviceEventsForListener);
+                        else
+                            dispatchingEvents.Add(listener.EventReceiver, deviceEventsForListener);
                     }
                 }
             }
@@ -175,7 +183,18 @@ namespace Ixdalin.Vms.SDK.Internal.ManagerHelpers
         private void StartEventPolling()
         {
             polling = true;
-            BeginGetRecentEvents(OnPollingResult, null);
+            if (pollPending)
+                return;
+            pollPending = true;
+            try
+            {
+                BeginGetRecentEvents(OnPollingResult, null);
+            }
+            catch
+            {
+                pollPending = false;
+                throw;
+            }
         }
 
         /// <summary>
@@ -186,8 +205,14 @@ namespace Ixdalin.Vms.SDK.Internal.ManagerHelpers
             EventsResult eventsResult = null;
             Call(() => eventsResult = EndGetRecentEvents(asyncResult), true);
 
-            if (!polling)
-                return;
+            lock (listeners)
+            {
+                if (!polling)
+                {
+                    pollPending = false;
+                    return;
+                }
+            }
 
             var dispatchingEvents = new Dictionary<EventReceiver, List<DeviceEvent>>();
 
@@ -225,11 +250,26 @@ namespace Ixdalin.Vms.SDK.Internal.ManagerHelpers
             DispatchEventsInternal(dispatchingEvents);
 
             // Polling is checked again because a receiver may have unsubscribed during dispatch.
-            if (polling)
+            bool renew;
+            lock (listeners)
+            {
+                renew = polling;
+                if (!renew)
+                    pollPending = false;
+            }
+            if (renew)
             {
                 // Each poll starts the next one from its own callback, so at most one request is
                 // in flight.
-                Call(() => BeginGetRecentEvents(OnPollingResult, null), true);
+                bool started = false;
+                Call(() => { BeginGetRecentEvents(OnPollingResult, null); started = true; }, true);
+                if (!started)
+                {
+                    lock (listeners)
+                    {
+                        pollPending = false;
+                    }
+                }
             }
         }
 
