@@ -144,6 +144,11 @@ namespace Ixdalin.Vms.SDK.Internal
             var serverSdkFault = exception as FaultException<ServerSdkServiceFault>;
             if (serverSdkFault != null)
             {
+                if (serverSdkFault.Detail is SdkAuthorizationFault)
+                {
+                    return new UnauthorizedAccessSdkException(serverSdkFault.Detail.Message, serverSdkFault);
+                }
+
                 return new SdkException(serverSdkFault.Detail.Message, serverSdkFault);
             }
 
