@@ -1196,7 +1196,8 @@ namespace Ixdalin.Vms.SDK
             catch(Exception x)
             {
                 // Every failure, including the enterprise check, surfaces as SdkException. The
-                // base server connection made earlier is not disposed on this path.
+                // base server connection made earlier and the operator-client proxy are disposed first.
+                Dispose();
                 throw new SdkException(x);
             }
         }
@@ -1222,7 +1223,7 @@ namespace Ixdalin.Vms.SDK
         /// <summary>
         ///     Gets a <see cref="IServerApi.AlarmManager" />
         /// </summary>
-        public override IAlarmManager AlarmManager => clientApiAlarmManager ?? (clientApiAlarmManager = new Internal.ManagersServer.AlarmManager(ServerSdkService, SdkLogger, new PollingAlarmDispatcher((IAlarmManagerSdkService)ServerSdkService, SdkLogger)));
+        public override IAlarmManager AlarmManager => clientApiAlarmManager ?? (clientApiAlarmManager = new Internal.ManagersServer.AlarmManager(ServerSdkService, SdkLogger, clientApiAlarmDispatcher = new PollingAlarmDispatcher((IAlarmManagerSdkService)ServerSdkService, SdkLogger)));
 
         #endregion
 
@@ -1274,6 +1275,12 @@ namespace Ixdalin.Vms.SDK
                 opClientService.Dispose();
             }
 
+            if (disposing)
+            {
+                (clientApiAlarmDispatcher as IDisposable)?.Dispose();
+                clientApiAlarmDispatcher = null;
+            }
+
             disposed = true;
             // The base is disposed last, so the server connection outlives the operator-client
             // proxy during teardown.
@@ -1288,6 +1295,7 @@ namespace Ixdalin.Vms.SDK
 
         private bool disposed;
         private IAlarmManager clientApiAlarmManager;
+        private IAlarmDispatcher clientApiAlarmDispatcher;
 
         #endregion
 
