@@ -89,8 +89,9 @@ namespace DataWriter.Crypto
             AsymmetricEncryptionCryptoOperation dso = o as AsymmetricEncryptionCryptoOperation;
             base.Clone(o);
             // The certificate is cloned rather than shared so editing the copy leaves the original
-            // untouched. PrivateEncrypt is not copied here.
+            // untouched. PrivateEncrypt is copied as well.
             dso.Certificate = Certificate.Clone() as CertificateConfig;
+            dso.PrivateEncrypt = PrivateEncrypt;
         }
 
         /// <summary>
