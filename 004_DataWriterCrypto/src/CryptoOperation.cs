@@ -129,6 +129,8 @@ namespace DataWriter.Crypto
         {
             (o as CryptoOperation).Name = Name;
             (o as CryptoOperation).KeySize = KeySize;
+            (o as CryptoOperation).Action = Action;
+            (o as CryptoOperation).Hash = Hash;
         }
 
         /// <summary>

@@ -108,5 +108,15 @@ namespace DataWriter.Crypto
             this.Clone(operation);
             return operation;
         }
+
+        /// <summary>
+        /// Clone the current instance, its key included.
+        /// </summary>
+        /// <param name="o">The object to clone.</param>
+        public override void Clone(object o)
+        {
+            base.Clone(o);
+            (o as HMACCryptoOperation).Key = this.Key;
+        }
     }
 }
