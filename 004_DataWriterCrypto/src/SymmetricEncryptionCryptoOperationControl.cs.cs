@@ -27,6 +27,7 @@ namespace DataWriter.Crypto
         private DevExpress.XtraEditors.ComboBoxEdit cbMAC;
         private DevExpress.XtraEditors.LabelControl lblMAC;
         private DevExpress.XtraEditors.CheckEdit chkUseUniqueIDAsIV;
+        private bool loadingConfig;
 
         public SymmetricEncryptionCryptoOperationControl()
         {
@@ -41,6 +42,9 @@ namespace DataWriter.Crypto
         private void SymmetricEncryptionCryptoOperationControl_CryptoActionChanged(object sender, EventArgs e)
         {
             lblMAC.Enabled = cbMAC.Enabled = GetSelectedCryptoAction() == CryptoAction.Sign; //si l'opération est une signature il faut pouvoir choisir l'algorithme de MAC
+            // A loaded operation keeps its stored cipher and padding modes.
+            if (!loadingConfig)
+                cbMAC_SelectedIndexChanged(cbMAC, EventArgs.Empty);
         }
 
         /// <summary>
@@ -101,7 +105,9 @@ namespace DataWriter.Crypto
                 cbMAC.SelectedItem = symOp.MACType;
             }
 
+            loadingConfig = true;
             base.SetPluginConfig(operation);
+            loadingConfig = false;
         }
 
         private void cbKeyDiversification_ButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -115,8 +121,8 @@ namespace DataWriter.Crypto
         }
 
         /// <summary>
-        /// This only runs when the MAC selection changes, so the cipher and padding locks below are
-        /// not reapplied when the action alone changes.
+        /// This runs when the MAC selection or the action changes, so the cipher and padding locks
+        /// below are reapplied in both cases.
         /// </summary>
         private void cbMAC_SelectedIndexChanged(object sender, EventArgs e)
         {
