@@ -202,6 +202,7 @@ namespace DataWriterLib
                 }
                 else
                 {
+                    result = false;
                     OnErrorOccured(Resources.CardConnectError);
                 }
 
