@@ -85,15 +85,15 @@ namespace DataWriterLib.Chip
                 obj.Parent_Identifier = this.Identifier;
             }
 
-            // Conditions go right after the first action by priority, otherwise at the front;
+            // Conditions go right after the last condition in the list, otherwise at the front;
             // actions are appended.
             if (obj as ChipCondition != null)
             {
                 int position = 0;
-                ChipAction action = Actions.FirstOrDefault();
-                if (action != null)
+                ChipCondition lastCondition = Childrens.OfType<ChipCondition>().LastOrDefault();
+                if (lastCondition != null)
                 {
-                    position = Childrens.IndexOf(action) + 1;
+                    position = Childrens.IndexOf(lastCondition) + 1;
                 }
 
                 Childrens.Insert(position, obj);
