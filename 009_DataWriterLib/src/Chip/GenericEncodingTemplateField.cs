@@ -1,3 +1,4 @@
+using System;
 using System.CodeDom;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -40,6 +41,7 @@ namespace DataWriterLib.Chip
                     stream.Write(value, 0, value.Length);
                     stream.Seek(0, SeekOrigin.Begin);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    bf.Binder = new ValueBinder();
                     this.value = bf.Deserialize(stream);
                     stream.Close();
                 }
@@ -49,6 +51,18 @@ namespace DataWriterLib.Chip
         }
 
         protected object value;
+
+        private sealed class ValueBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = typeof(object).Assembly.GetType(typeName);
+                Type element = type != null && type.IsArray ? type.GetElementType() : type;
+                if (element != null && (element.IsPrimitive || element == typeof(string) || element == typeof(decimal) || element == typeof(DateTime)))
+                    return type;
+                throw new SerializationException("Unexpected type: " + typeName);
+            }
+        }
 
         #endregion
 
