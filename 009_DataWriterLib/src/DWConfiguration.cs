@@ -143,12 +143,12 @@ namespace DataWriterLib
             }
 
             var result = SerialisationHelper<DWConfiguration>.getXml(this);
-            File.WriteAllText(ConfigurationHelper.GetAbsoluteFileName(Assembly.GetExecutingAssembly(), FileName), result);
+            File.WriteAllText(!string.IsNullOrEmpty(BaseConfigurationFile) ? Path.Combine(BaseConfigurationFile, FileName) : ConfigurationHelper.GetAbsoluteFileName(Assembly.GetExecutingAssembly(), FileName), result);
         }
 
         public static bool IsConfigurationExist()
         {
-            return File.Exists(ConfigurationHelper.GetAbsoluteFileName(Assembly.GetExecutingAssembly(), FileName));
+            return File.Exists(!string.IsNullOrEmpty(BaseConfigurationFile) ? Path.Combine(BaseConfigurationFile, FileName) : ConfigurationHelper.GetAbsoluteFileName(Assembly.GetExecutingAssembly(), FileName));
         }
 
         public void CreateInstancesFromConfig()
@@ -173,7 +173,7 @@ namespace DataWriterLib
 
             if (factory != null)
             {
-                if (this.dbLayerConfigEncoded != null)
+                if (!string.IsNullOrEmpty(this.dbLayerConfigEncoded))
                 {
                     var base64EncodedBytes = Convert.FromBase64String(this.dbLayerConfigEncoded);
                     MemoryStream ms = new MemoryStream();
