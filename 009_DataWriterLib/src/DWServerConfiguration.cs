@@ -161,7 +161,7 @@ namespace DataWriterLib
 		public void SaveToFile()
 		{
 			string xml = SerialisationHelper<DWServerConfiguration>.getXml(this);
-			File.WriteAllText(CommonLib.ConfigurationHelper.GetAbsoluteFileName(Assembly.GetExecutingAssembly(), FileName), xml);
+			File.WriteAllText(!string.IsNullOrEmpty(BaseConfigurationFile) ? Path.Combine(BaseConfigurationFile, FileName) : CommonLib.ConfigurationHelper.GetAbsoluteFileName(Assembly.GetExecutingAssembly(), FileName), xml);
 		}
 
 		public static bool IsConfigurationExist()
