@@ -97,7 +97,7 @@ namespace DataWriterLib
 			try
 			{
 				PipeSecurity ps = new PipeSecurity();
-				SecurityIdentifier sid = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
+				SecurityIdentifier sid = WindowsIdentity.GetCurrent().User;
 				ps.AddAccessRule(new PipeAccessRule(sid, PipeAccessRights.ReadWrite, AccessControlType.Allow));
 
 				using (NamedPipeServerStream server = new NamedPipeServerStream(identifier, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.None, 1024, 1024, ps))
@@ -139,7 +139,7 @@ namespace DataWriterLib
 			finally
 			{
 				if (MaxCalls == 0 || calls < MaxCalls)
-					ListenForArguments(null);
+					ThreadPool.QueueUserWorkItem(new WaitCallback(ListenForArguments));
 				else
 					waitEnd.Set();
 			}
