@@ -97,6 +97,8 @@ namespace DataWriterLib
             DataTemplateActionField copyDTF = copy as DataTemplateActionField;
             base.Clone(copyDTF);
             copyDTF.Name = Name;
+            copyDTF.ActionField = ActionField;
+            copyDTF.Action = Action;
         }
 
     } // end public class DataTemplateActionField : DataTemplateField
