@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using DataWriter.DbLayer;
@@ -46,12 +47,25 @@ namespace DataWriterLib
                 {
                     var memStream = new MemoryStream();
                     var binForm = new BinaryFormatter();
+                    binForm.Binder = new ValueTypeBinder();
                     memStream.Write(value, 0, value.Length);
                     memStream.Seek(0, SeekOrigin.Begin);
                     Value = binForm.Deserialize(memStream);
                     memStream.Close();
                 }
                 else Value = null;
+            }
+        }
+
+        private sealed class ValueTypeBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = Type.GetType(typeName + ", " + assemblyName);
+                var element = type != null && type.IsArray ? type.GetElementType() : type;
+                if (element == null || !(element.IsPrimitive || element.IsEnum || element == typeof(string) || element == typeof(decimal) || element == typeof(DateTime) || element == typeof(TimeSpan) || element == typeof(Guid) || element == typeof(DateTimeOffset) || element == typeof(DBNull)))
+                    throw new SerializationException("Type not permitted: " + typeName);
+                return type;
             }
         }
 
