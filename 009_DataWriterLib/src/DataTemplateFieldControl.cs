@@ -162,13 +162,13 @@ namespace DataWriterLib
             }
 
             // Display names whose row was removed from the list box are deleted from the database
-            // here. They are not taken out of the field's own collection, so that collection can
-            // still hold them after this call.
+            // here and taken out of the field's own collection.
             foreach (FieldDisplayName item in dataTemplateField.FieldDisplayNames.ToArray())
             {
                 if (!lbLanguages.Items.Contains(item))
                 {
                     item.DbLayer.DeleteFromDB(false);
+                    dataTemplateField.FieldDisplayNames.Remove(item);
                 }
             }
 
@@ -182,12 +182,13 @@ namespace DataWriterLib
             }
 
             // Links missing from the list box are deleted from the database, and as with display
-            // names they stay in the field's collection.
+            // names they are taken out of the field's collection.
             foreach (DataTemplateSourceFieldLink item in dataTemplateField.DataTemplateSourceFieldLinks.ToArray())
             {
                 if (!lbLinks.Items.Contains(item))
                 {
                     item.DbLayer.DeleteFromDB(false);
+                    dataTemplateField.DataTemplateSourceFieldLinks.Remove(item);
                 }
             }
         }
