@@ -37,6 +37,14 @@ namespace DataWriterLib
 
         public void SetDataTemplateSourceFieldLink(DataTemplateSourceFieldLink link)
         {
+            maxValue = ulong.MaxValue;
+            isReadyOnly = false;
+            if (link.DataTemplateField != null)
+            {
+                maxValue = link.DataTemplateField.GetMaxValue();
+                isReadyOnly = link.DataTemplateField.IsReadOnly;
+            }
+
             if(link.DataSourceField != null)
             {
                 cbDataSource.SelectedItem = link.DataSourceField.DataSource;
@@ -58,9 +66,6 @@ namespace DataWriterLib
             cbStageService.Properties.Items.Clear();
             if (link.DataTemplateField != null)
             {
-                maxValue = link.DataTemplateField.GetMaxValue();
-                isReadyOnly = link.DataTemplateField.IsReadOnly;
-
                 if (link.DataTemplateField.DataTemplate != null)
                     cbStageService.Properties.Items.AddRange(link.DataTemplateField.DataTemplate.EncodingTemplate.GetAllServices());
             }
