@@ -236,7 +236,7 @@ namespace DataWriterLib
                 }
                 if (HasReadCreationStep)
                 {
-                    CreationStep rStep = new ReadIdStep(record.DbLayer.GetFactory());
+                    CreationStep rStep = new ReadIdStep(record.DbLayer.GetFactory()) { Record = record };
 
                     if (ReadCreationStepFirst)
                     {
