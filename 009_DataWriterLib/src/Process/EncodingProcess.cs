@@ -619,9 +619,16 @@ namespace DataWriterLib.Process
             {
                 CultureSetter.LoadCultureInfoFromConfiguration(true);
             }
-            if (data != null && data is IEnumerable<TaskRecord>)
+            try
             {
-                EncodeRecords((IEnumerable<TaskRecord>)data);
+                if (data != null && data is IEnumerable<TaskRecord>)
+                {
+                    EncodeRecords((IEnumerable<TaskRecord>)data);
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
             }
         }
 
@@ -632,9 +639,16 @@ namespace DataWriterLib.Process
                 CultureSetter.LoadCultureInfoFromConfiguration(true);
             }
             Tuple<IDictionary<string, object>, IList<IEncodingDevice>> t = data as Tuple<IDictionary<string, object>, IList<IEncodingDevice>>;
-            if (t != null)
+            try
             {
-                EncodeOnCard(t.Item1, t.Item2);
+                if (t != null)
+                {
+                    EncodeOnCard(t.Item1, t.Item2);
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
             }
         }
 
@@ -860,23 +874,32 @@ namespace DataWriterLib.Process
             }
             catch (Exception ex3)
             {
-                OnEncodingMessageNotified(EncodingStateView.Error, EncodingMessageType.Error, string.Format("{0} - {1}", Properties.Resources.EncodingFatalError, ex3.Message));
-                log.Error(ex3);
-                Cancel();
+                try
+                {
+                    OnEncodingMessageNotified(EncodingStateView.Error, EncodingMessageType.Error, string.Format("{0} - {1}", Properties.Resources.EncodingFatalError, ex3.Message));
+                }
+                finally
+                {
+                    log.Error(ex3);
+                    Cancel();
+                }
             }
             // Runs after both success and a caught fatal error, so work controllers are quit and
             // the thread is released from the encode stage in either case.
-            UnInitTask();
-            OnEncodingProcessUnloaded();
+            finally
+            {
+                UnInitTask();
+                OnEncodingProcessUnloaded();
+            }
         }
 
         public void EncodeRecords(IEnumerable<TaskRecord> records)
         {
             log.Info("Starting encoding (2)...");
-            InitTask();
             TaskRecord[] reccords = records as TaskRecord[] ?? records.ToArray();
             try
             {
+                InitTask();
                 for (int num = 0, i = 0; i < reccords.Length && !IsCanceled && (NbEncodingRecord == 0 || num < NbEncodingRecord); i++)
                 {
                     TaskRecord taskRecord = reccords.ElementAt(i);
@@ -903,11 +926,20 @@ namespace DataWriterLib.Process
             }
             catch (Exception ex)
             {
-                OnEncodingMessageNotified(EncodingStateView.Error, EncodingMessageType.Error, string.Format("{0} - {1}", Properties.Resources.EncodingFatalError, ex.Message));
-                log.Error(ex);
-                Cancel();
+                try
+                {
+                    OnEncodingMessageNotified(EncodingStateView.Error, EncodingMessageType.Error, string.Format("{0} - {1}", Properties.Resources.EncodingFatalError, ex.Message));
+                }
+                finally
+                {
+                    log.Error(ex);
+                    Cancel();
+                }
             }
-            UnInitTask();
+            finally
+            {
+                UnInitTask();
+            }
         }
 
         static public EncodingProcess GetCurrentThreadEncodingProcess()
