@@ -117,16 +117,15 @@ namespace DataWriterLib.Process
         /// <returns>True if process was canceled</returns>
         public bool CancelProcess(Boolean force=false)
         {
-            // With a view, the result stays false when force is true or the process is already
-            // canceled or ended.
+            // With a view, the result stays false when the process is already canceled or ended.
             Boolean result=false;
             if (this.ProcessView != null)
             {
-                // The user is asked only while the process is still running; the process is
-                // canceled only when the user confirms.
-                if (!this.Process.IsCanceled && !this.Process.IsEnded && !force)
+                // The user is asked only while the process is still running and force is false;
+                // the process is canceled when forced or when the user confirms.
+                if (!this.Process.IsCanceled && !this.Process.IsEnded)
                 {
-                    result = this.ProcessView.AskCancelProcess();
+                    result = force || this.ProcessView.AskCancelProcess();
                     if (result)
                     {
                         process.Cancel();
@@ -178,9 +177,8 @@ namespace DataWriterLib.Process
                     // With a token, the highest index among the records stored for that token is
                     // taken. For example, indexes 3, 7 and 5 give 7.
                     var startRecords = DbLayerQueryFactory.GetInstance(true).CreateTaskRecordQueryDb().GetRecordsByToken(this.Process.Token).OrderByDescending(r => r.Index);
-                    // A single matching record is not enough; at least two are needed, otherwise
-                    // startIndex stays -1.
-                    if (startRecords != null && startRecords.Count() > 1)
+                    // When no record matches, startIndex stays -1.
+                    if (startRecords != null && startRecords.Count() > 0)
                     {
                         startIndex = startRecords.First().Index;
                     }
