@@ -580,8 +580,8 @@ namespace DataWriterLib.Process
 								if (applyFieldValues.ContainsKey(defaultFieldName))
 								{
 									// Converts the given value through its string form into the
-									// current value's type. This needs field.Value to be non-null.
-									object newValue = FieldHelper.GetFieldObjectValue(field.Value.GetType(), FieldHelper.GetFieldStringValue(applyFieldValues[defaultFieldName]));
+									// current value's type, or the field's type when it has no value.
+									object newValue = FieldHelper.GetFieldObjectValue(field.Value?.GetType() ?? field.GetRealFieldWithoutMirroring().GetFieldType(), FieldHelper.GetFieldStringValue(applyFieldValues[defaultFieldName]));
 
 									// We must update the real field and maybe the mirror field (so we cannot call field.Value = newValue directly)
 									field.GetRealFieldWithoutMirroring().Value = newValue; // Write through the mirror (see GetMirrorField())
