@@ -141,6 +141,9 @@ namespace DataWriterLib.Process
 
 		private void processRecord_RecordFieldValueViewSync(object sender, TaskRecordFieldEventArgs e)
 		{
+			if (ProcessRecordView == null)
+				return;
+
 			processRecord_RecordFieldValueViewSync(e.Field);
 		}
 
