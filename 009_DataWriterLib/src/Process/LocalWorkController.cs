@@ -333,11 +333,21 @@ namespace DataWriterLib.Process
         }
 
         /// <summary>
-        /// Ignores EncodeOnCard mode: it goes through the id overload, which starts a plain Encode.
+        /// Looks the task up by id and starts it in EncodeOnCard mode with the given field values.
         /// </summary>
         public override void EncodeOnCard(long taskId, IDictionary<string, object> applyFieldValues)
         {
-            StartEncode(taskId, applyFieldValues);
+            var task =
+                DbLayerQueryFactory.GetSingletonInstance().CreateEncodingTaskQueryDb().GetEncodingTaskByIdentifier(
+                    taskId);
+            if (task != null)
+            {
+                StartEncode(task, EncodeType.EncodeOnCard, applyFieldValues);
+            }
+            else
+            {
+                throw new Exception(string.Format("Cannot found the associated task for id {0}. Encoding process not started.", taskId));
+            }
         }
 
         public override void EncodeSingleCard(string taskName, IDictionary<string, object> applyFieldValues)
