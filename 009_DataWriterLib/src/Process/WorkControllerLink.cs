@@ -55,14 +55,15 @@ namespace DataWriterLib.Process
         }
 
         /// <summary>
-        /// StateBehavior is not copied, and a null WorkController throws here.
+        /// Copies the link settings and a clone of the work controller, if one is set.
         /// </summary>
         public override void Clone(object copy)
         {
             (copy as WorkControllerLink).Trigger = Trigger;
+            (copy as WorkControllerLink).StateBehavior = StateBehavior;
             (copy as WorkControllerLink).TaskIdentifier = TaskIdentifier;
             (copy as WorkControllerLink).ClientTaskName = ClientTaskName;
-            (copy as WorkControllerLink).WorkController = WorkController.Clone() as WorkController;
+            (copy as WorkControllerLink).WorkController = WorkController == null ? null : WorkController.Clone() as WorkController;
         }
 
         /// <summary>
