@@ -89,6 +89,7 @@ namespace DataWriterLib.Service
 
 		public override void Clone(object copy)
 		{
+			base.Clone(copy);
 			(copy as ChipSelfService).IsMSB = IsMSB;
 		}
 	}
