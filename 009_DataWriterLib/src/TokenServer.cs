@@ -153,9 +153,10 @@ namespace DataWriterLib
             {
                 using (var db = DbLayerQueryFactory.GetInstance(true))
                 {
-                    // This counts as valid whenever GetToken finds the value, whatever its state
-                    // or expiration.
-                    return db.CreateEncodingTokenQueryDb().GetToken(token) != null;
+                    // This counts as valid when GetToken finds the value and the token is not
+                    // marked expired; the expiration pass decides when a token expires.
+                    var encTok = db.CreateEncodingTokenQueryDb().GetToken(token);
+                    return encTok != null && encTok.State != EncodingToken.TokenState.Expired;
                 }
             }
         }
