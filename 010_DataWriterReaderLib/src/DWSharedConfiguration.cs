@@ -399,7 +399,9 @@ namespace DataWriterReaderLib
         public void SaveToFile()
         {
             string xmlConfig = SerialisationHelper<DWSharedConfiguration>.getXml(this);
-            string absoluteFileName = GetAbsoluteFileName(DWSharedConfiguration.FileName);
+            string absoluteFileName = !string.IsNullOrEmpty(BaseConfigurationFile)
+                ? Path.Combine(BaseConfigurationFile, DWSharedConfiguration.FileName)
+                : GetAbsoluteFileName(DWSharedConfiguration.FileName);
             File.WriteAllText(absoluteFileName, xmlConfig);
         }
 
