@@ -74,19 +74,23 @@ namespace DataWriterReaderLib
 			lbDevices.Items.Clear();
 			if (config.ChipDriverConfigs == null)
 			{
-				// A missing device list is replaced by one default device, and the caller's config
-				// is changed in place. This step needs ChipDriver to be set.
-				config.ChipDriverConfigs = new EncodingDeviceConfig[1];
-				config.ChipDriverConfigs[0] = config.ChipDriver.CreateEncodingDeviceConfig();
+				// A missing device list is replaced by one default device, or by an empty list when
+				// no driver is set, and the caller's config is changed in place.
+				config.ChipDriverConfigs = new EncodingDeviceConfig[config.ChipDriver != null ? 1 : 0];
+				if (config.ChipDriver != null)
+				{
+					config.ChipDriverConfigs[0] = config.ChipDriver.CreateEncodingDeviceConfig();
+				}
 			}
 			lbDevices.Items.AddRange(config.ChipDriverConfigs);
 			// This fires nupNbDevices_EditValueChanged. The list already holds that many items, so
 			// only the list's visibility and selection are updated.
-			nupNbDevices.Value = config.ChipDriverConfigs.Length;
+			nupNbDevices.Value = Math.Max(1, config.ChipDriverConfigs.Length);
 			if (config.ChipDriverConfigs.Length > 0)
 			{
-				currentDevice = config.ChipDriverConfigs[0];
-				// The selection handler first saves the panel into currentDevice, then loads the
+				currentDevice = null;
+				lbDevices.SelectedIndex = -1;
+				// With currentDevice cleared, the selection handler saves nothing and only loads the
 				// selected device into the panel.
 				lbDevices.SelectedIndex = 0;
 			}
@@ -196,6 +200,7 @@ namespace DataWriterReaderLib
 		private void btnAddReadDevice_Click(object sender, EventArgs e)
 		{
 			DWSharedConfiguration config = new DWSharedConfiguration();
+			config.ChipDriver = cbRFIDDriver.SelectedItem as ChipDriverFactory;
 			if (config.ChipDriver != null)
 			{
 				DWSharedConfiguration.ReadIdConfiguration.ReadIdDeviceConfig device = new DWSharedConfiguration.ReadIdConfiguration.ReadIdDeviceConfig();
