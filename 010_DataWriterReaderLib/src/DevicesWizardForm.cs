@@ -45,6 +45,7 @@ namespace DataWriterReaderLib
 			// Old plugin controls are disposed before a new one is built, so calling this again
 			// replaces the chip config panel rather than stacking a second one.
 			panelRFIDDriverConfig.Controls.DisposeAndClear();
+			panelLowFrequencyConfig.Controls.DisposeAndClear();
 			if (config.ChipDriver != null)
 			{
 				var configPanel = config.ChipDriver.CreatePluginControl();
@@ -55,6 +56,7 @@ namespace DataWriterReaderLib
 				configPanel.Dock = DockStyle.Fill;
 				panelRFIDDriverConfig.Controls.Add(configPanel);
 				rbtnEnableRFIDNo.Checked = !config.RFIDReaderIsEnabled;
+				rbtnEmbedRFIDYes.Checked = config.RFIDReaderIsEmbedded;
 
 				// A second control from the same chip driver serves the low-frequency reader, so
 				// both readers use one plugin type.
