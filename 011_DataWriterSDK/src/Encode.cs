@@ -173,7 +173,18 @@ namespace DataWriterSDK
             {
                 // The job starts from the form's Load event, so it runs only once the form is
                 // shown. In the modal case this method returns only after the form closes.
-                View.FormOwner.Load += (e, u) => Controller.StartTask(taskId);
+                if (View.FormOwner.Visible)
+                    Controller.StartTask(taskId);
+                else
+                {
+                    EventHandler onLoad = null;
+                    onLoad = (e, u) =>
+                    {
+                        View.FormOwner.Load -= onLoad;
+                        Controller.StartTask(taskId);
+                    };
+                    View.FormOwner.Load += onLoad;
+                }
 
                 if (async)
                     View.FormOwner.Show();
@@ -202,7 +213,18 @@ namespace DataWriterSDK
                 this.CheckIsAuthenticated();
                 if (View != null && View.FormOwner != null)
                 {
-                    View.FormOwner.Load += (e, u) => Controller.StartTask(taskName);
+                    if (View.FormOwner.Visible)
+                        Controller.StartTask(taskName);
+                    else
+                    {
+                        EventHandler onLoad = null;
+                        onLoad = (e, u) =>
+                        {
+                            View.FormOwner.Load -= onLoad;
+                            Controller.StartTask(taskName);
+                        };
+                        View.FormOwner.Load += onLoad;
+                    }
 
                     if (async)
                         View.FormOwner.Show();
