@@ -116,15 +116,15 @@ namespace DataWriterStationLib
             if (value != null && value is object[])
                 value = WSProxy.ObjectArrayToByteArray(value as object[]);
 
-            // Always overwritten below. A decimal is converted with truncation (255.9m gives 255)
+            // Kept when maxValue is null. A decimal is converted with truncation (255.9m gives 255)
             // and throws for negatives or values above ulong range. Anything else is parsed from
-            // its text ("65535" gives 65535), and a null maxValue throws.
+            // its text ("65535" gives 65535).
             ulong max_value = ulong.MaxValue;
             if (maxValue is decimal)
             {
                 max_value = decimal.ToUInt64((decimal)maxValue);
             }
-            else
+            else if (maxValue != null)
             {
                 max_value = ulong.Parse(maxValue.ToString());
             }
