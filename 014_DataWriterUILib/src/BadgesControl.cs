@@ -99,7 +99,11 @@ namespace DataWriterUILib
 
         private void barBtnNew_ItemClick(object sender, ItemClickEventArgs e)
         {
-            CreateBadgeForm(this);
+            Badge badge = CreateBadgeForm(this);
+            if (badge != null)
+            {
+                Badges.Add(badge);
+            }
         }
 
         /// <summary>
