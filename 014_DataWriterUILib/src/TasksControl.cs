@@ -857,7 +857,15 @@ namespace DataWriterUILib
         {
             BatchRecordsForm batchForm = new BatchRecordsForm(task, Records);
 
+            // The records go into task.Records, which Records wraps without notice, so the grid is
+            // refreshed as after NewRecord.
+            bool init = task.Records.FirstOrDefault() == null;
             batchForm.ShowDialog(this);
+            gridTaskRecords.RefreshDataSource();
+            if (init)
+            {
+                InitView(gridTaskRecords.MainView as DevExpress.XtraGrid.Views.Base.ColumnView);
+            }
         }
 
         private void barBtnTaskLog_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
