@@ -78,7 +78,7 @@ namespace DataWriterUILib
             panelDatabaseConfig.Controls.DisposeAndClear();
             if (cbDatabase.SelectedIndex > -1)
             {
-                DbLayerQueryFactory q = cbDatabase.SelectedItem as DbLayerQueryFactory;
+                DbLayerFactory q = cbDatabase.SelectedItem as DbLayerFactory;
                 PluginControl<DbLayerConfig> c = q.CreatePluginControl();
                 // A plugin may have no settings control; the panel then stays empty and
                 // Set/GetConfiguration skip plugin settings.
