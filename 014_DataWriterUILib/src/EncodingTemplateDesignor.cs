@@ -701,10 +701,10 @@ namespace DataWriterUILib
                         }
                         else
                         {
-                            parentchipobject.Childrens.Remove(chipobject);
-
                             if (node.Parent != tvChipObjects.Nodes[0])
                             {
+                                parentchipobject.Childrens.Remove(chipobject);
+
                                 TreeListNode newParentNode;
                                 int newIndex;
                                 TreeListNode firstActionNode = GetFirstChildrenActionNode(parentNode.Parent);
@@ -1000,7 +1000,7 @@ namespace DataWriterUILib
             {
                 DataWriterLib.Chip.ChipObject chipObject = node.Tag as DataWriterLib.Chip.ChipObject;
                 chipObject.Template = encodingTemplate;
-                chipObject.Childrens.Add(newObject);
+                chipObject.Childrens.Insert(0, newObject);
 
                 node.Nodes.Insert(0, newNode);
                 OnChipTreeChanged();
