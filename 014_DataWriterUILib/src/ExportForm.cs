@@ -90,6 +90,8 @@ namespace DataWriterUILib
                 template.LoadChipObjects();
                 template.GetAllServicesFields("");
                 this.sample = new EnvSample { EncodingTemplate = template };
+                this.lvCustomFields.Items.Clear();
+                this.lvFlagedXml.Items.Clear();
                 this.sample.DataTemplates.Clear();
                 if (chkDataTemplates.Checked)
                 {
@@ -159,6 +161,9 @@ namespace DataWriterUILib
             if (node.NodeType == XmlNodeType.Attribute)
                 return String.Format("{0}/@{1}", GetXPathToNode(rootNode, ((XmlAttribute)node).OwnerElement), node.Name);
 
+            if (node == rootNode)
+                return "";
+
             if (node.ParentNode == rootNode)
                 return rootNode != null ? String.Format("node()[{0}]", GetNodePosition(node)) : "";
 
@@ -197,17 +202,33 @@ namespace DataWriterUILib
                     var xpath2 = new List<string>();
                     // A leaf value holding both '<' and '>' is parsed as its own XML document, and
                     // each of its leaves is listed under the outer path. Text that is not
-                    // well-formed makes LoadXml throw.
+                    // well-formed is listed as a plain value.
                     if ((xmlNode.Value != null) && xmlNode.Value.Contains('<') & xmlNode.Value.Contains('>'))
                     {
                         var xdoc2 = new XmlDocument();
                         // With no resolver, nothing the embedded text refers to outside itself is
                         // fetched.
                         xdoc2.XmlResolver = null;
-                        xdoc2.LoadXml(xmlNode.Value);
+                        try
+                        {
+                            xdoc2.LoadXml(xmlNode.Value);
+                        }
+                        catch (XmlException)
+                        {
+                            xdoc2 = null;
+                        }
                         // Inner paths are relative to the embedded document's first node and go
                         // into the fourth column.
-                        this.AddToXmlList2(xdoc2.FirstChild, xdoc2.FirstChild, ref names, ref values, ref xpath2);
+                        if (xdoc2 != null)
+                        {
+                            this.AddToXmlList2(xdoc2.FirstChild, xdoc2.FirstChild, ref names, ref values, ref xpath2);
+                        }
+                        else
+                        {
+                            names.Add(xmlNode.Name);
+                            values.Add(xmlNode.Value);
+                            xpath2.Add(string.Empty);
+                        }
                     }
                     else
                     {
