@@ -138,11 +138,16 @@ namespace DataWriterUILib
 			{
 				// Only an ApplicationException whose message starts with "Timeout" counts as a
 				// slow start, and then the tray program is launched whatever the run mode is. Any
-				// other ApplicationException shows no message and leaves the cursor as it is.
+				// other ApplicationException resets the cursor and shows its message.
 				if (!string.IsNullOrEmpty(ex.Message) && ex.Message.StartsWith("Timeout"))
 				{
 					StartDesktopUI();
 					Cursor = Cursors.Default;
+				}
+				else
+				{
+					Cursor = Cursors.Default;
+					XtraMessageBox.Show(ex.Message, "Start error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
 			catch (Exception ex2)
@@ -182,6 +187,11 @@ namespace DataWriterUILib
 				{
 					StartDesktopUI();
 					Cursor = Cursors.Default;
+				}
+				else
+				{
+					Cursor = Cursors.Default;
+					XtraMessageBox.Show(ex.Message, "Restart error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
 			catch (Exception ex2)
