@@ -86,7 +86,7 @@ namespace DataWriterUILib
             // 31 March it is 28 or 29 February. This is a grid filter the user can clear, and the
             // charts below ignore it.
             colDate.FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo(
-                string.Format("[Date] >= '{0:MM/dd/yyyy}'", DateTime.Now.AddMonths(-1)));
+                string.Format(System.Globalization.CultureInfo.InvariantCulture, "[Date] >= '{0:MM/dd/yyyy}'", DateTime.Now.AddMonths(-1)));
 
             // This query is lazy. Each chart's ToList runs it again over allLogs.
             IEnumerable<LogEntry> errorLogs = allLogs.Where
