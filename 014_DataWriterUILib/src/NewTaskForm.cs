@@ -87,6 +87,9 @@ namespace DataWriterUILib
                     {
                         Task = null;
                         MessageBox.Show( ex.Message + ( ex.InnerException != null ? Environment.NewLine + ex.InnerException.Message : "" ), Properties.Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                        this.wizardControl.Enabled = true;
+                        // Cancelled, the finish leaves the wizard open for another try.
+                        e.Cancel = true;
                     }
                 }
                 else
