@@ -707,7 +707,7 @@ namespace DataWriterUILib
                 (encodeRecord ? BarItemVisibility.Always : BarItemVisibility.Never);
 
             this.ribbonPageGroupSources.Visible = encodeRecord;
-            this.ribbonPageGroupEncoding.Visible = deleteTask;
+            this.ribbonPageGroupEncoding.Visible = encodeRecord;
 
             this.barBtnEditCreationSteps.Enabled = modifyTask;
 
@@ -783,7 +783,7 @@ namespace DataWriterUILib
             TaskRecord record = GetCurrentCard();
             if (record != null)
             {
-                TaskRecordFieldUIHelper.CheckTaskRecordFieldValue(layoutViewCard.FocusedColumn, record, e);
+                TaskRecordFieldUIHelper.CheckTaskRecordFieldValue((gridTaskRecords.MainView as DevExpress.XtraGrid.Views.Base.ColumnView).FocusedColumn, record, e);
             }
         }
 
