@@ -7,7 +7,8 @@ using System.Xml.Linq;
 namespace n3rConverter
 {
     /// <summary>
-    /// Writes the converter's log to N3RLOGDIR\NDImageConverterLog_yyyyMMdd.log, one line per
+    /// Writes the converter's log to N3RLOGDIR\NDImageConverterLog_yyyyMMdd.log (the log folder
+    /// when the N3RLOGDIR environment variable is unset or empty), one line per
     /// call, formatted with the templates of conf/logMessage.xml:
     /// &lt;logMessage&gt;&lt;message id="1"&gt;[START] {0}&lt;/message&gt;...&lt;/logMessage&gt;.
     /// Nothing is written until the templates are loaded.
@@ -16,6 +17,7 @@ namespace n3rConverter
     {
         private const string LOGFILEPRE = "NDImageConverterLog_";
         private const string LOGEXT = ".log";
+        private const string LOGDIR = "log";
 
         /// <summary>
         /// Template id for an exception: {0} message, {1} stack trace
@@ -85,7 +87,7 @@ namespace n3rConverter
             string logDir = Environment.GetEnvironmentVariable("N3RLOGDIR");
             if (string.IsNullOrEmpty(logDir))
             {
-                return;
+                logDir = LOGDIR;
             }
             string fileName = Path.Combine(logDir, LOGFILEPRE + DateTime.Now.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture) + LOGEXT);
             try

@@ -634,10 +634,13 @@ namespace n3rConverter
                     }
                 }
 
-                // The log folder comes from the N3RLOGDIR environment variable, not from the
-                // N3RLOGDIR constant. If the variable is unset, the value is null and the calls
-                // below throw into the catch, which only traces the error.
+                // The log folder comes from the N3RLOGDIR environment variable. If the variable
+                // is unset or empty, the N3RLOGDIR constant is used instead.
                 string strLogDir = System.Environment.GetEnvironmentVariable("N3RLOGDIR");
+                if (string.IsNullOrEmpty(strLogDir))
+                {
+                    strLogDir = N3RLOGDIR;
+                }
 
                 if (!Directory.Exists(strLogDir))
                 {
