@@ -365,6 +365,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (AP.Address == 0)
                 {
                     AlarmPointsWithAddressZero.Add(AP.Zone, AP);
+                    ZoneDefinedAlready[AP.Zone - 1] = true;
                     continue;
                 }
 
