@@ -333,9 +333,11 @@ namespace BRARINIA.ZENRELIA.Data
 				// or the indexer throws.
 				if(AP.TwoUnitDependentTimeChannel != null && AP.TwoUnitDependentTimeChannel != Doc.InternalTimeChannels[0])
 				{
-					// Zone numbers are 1-based, so zone 1 uses slot 0. A zone of 0 would index -1
-					// and throw, and a zone above MaxZone runs past the array. The zone-dependency
-					// loop below guards against zero, but this loop does not.
+					// Zone numbers are 1-based, so zone 1 uses slot 0. A zone of 0 or a zone above
+					// MaxZone has no slot and is skipped, as the zone-dependency loop below skips
+					// zero.
+					if(AP.Zone < 1 || AP.Zone > Doc.Constants.MaxZone)
+						continue;
 					zoneReferences[AP.Zone-1]++;
 					if(AP.ParentLoopUnit != null)
 					{
