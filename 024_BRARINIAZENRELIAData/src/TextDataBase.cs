@@ -115,14 +115,15 @@ namespace BRARINIA.ZENRELIA.Data
 			set
 			{
 				// Setting null only unsubscribes and keeps the old document reference. Any
-				// non-null value subscribes again without removing earlier handlers.
-				if (_Document != null && value == null)
+				// non-null value first removes the handlers from the previous document.
+				if (_Document != null)
 				{
 					_Document.OnAdded			-= OnAddedDelegate;
 					_Document.OnRemoved			-= OnRemovedDelegate;
 					_Document.OnReplaced		-= OnReplacedDelegate;
+					_Document.OnEventsResumed	-= Document_OnEventsResumed;
 				}
-				else
+				if (value != null)
 				{
 					_Document					= value;
 					OnAddedDelegate				= OnAdded;
@@ -132,6 +133,7 @@ namespace BRARINIA.ZENRELIA.Data
 					_Document.OnAdded			+= OnAddedDelegate;
 					_Document.OnRemoved			+= OnRemovedDelegate;
 					_Document.OnReplaced		+= OnReplacedDelegate;
+					_Document.OnEventsResumed	+= Document_OnEventsResumed;
 				}
 			}
 		}
