@@ -286,6 +286,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 					Rec.AltAlgTC);
                 a.HeatAlarmPoint.Delayed = Rec.Delayed;
                 a.SmokeAlarmPoint.Delayed = SmokeAlarmPoint.Delayed;
+                a.SmokeAlarmPoint.QuietAlarm = SmokeAlarmPoint.QuietAlarm;
             }
             // The clone shares this unit's cached rows, so a later reference match in
             // CloneFromLoopUnitDGVRecord still works on the clone.
