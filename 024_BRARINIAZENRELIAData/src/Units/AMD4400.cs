@@ -220,9 +220,11 @@ namespace BRARINIA.ZENRELIA.Data.Units
         public override bool EBLEquals(EBLObject obj)
         {
             AMD4400 oAMD4400 = obj as AMD4400;
-            // Another AMD4400 must have an equal disable time channel; this throws if the local
-            // channel is null. For other types only base.EBLEquals decides.
-            return !(oAMD4400 != null && !SmokeDetectorDisableTimeChannel.EBLEquals(oAMD4400.SmokeDetectorDisableTimeChannel)) && base.EBLEquals(obj);
+            // Another AMD4400 must have an equal disable time channel; if the local channel is
+            // null, the other must be null too. For other types only base.EBLEquals decides.
+            return !(oAMD4400 != null && !(SmokeDetectorDisableTimeChannel == null
+                ? oAMD4400.SmokeDetectorDisableTimeChannel == null
+                : SmokeDetectorDisableTimeChannel.EBLEquals(oAMD4400.SmokeDetectorDisableTimeChannel))) && base.EBLEquals(obj);
         }
         private LoopUnitDGVRecord R;
     }
