@@ -56,9 +56,9 @@ namespace BRARINIA.ZENRELIA.Data.Units
         public override bool EBLEquals(EBLObject obj)
         {
             AMD4400i ied = obj as AMD4400i;
-            // SmokeDetectorDisableTimeChannel is dereferenced unguarded, so it must not be null on
-            // this side; a null on the other side is passed to its EBLEquals.
-            return ((ied != null) && ((this.SmokeDetectorDisableTimeChannel.EBLEquals(ied.SmokeDetectorDisableTimeChannel) && (this.SequenceNumber == ied.SequenceNumber)) && base.EBLEquals(obj)));
+            // A null SmokeDetectorDisableTimeChannel on this side equals only a null on the other
+            // side; a null on the other side is passed to its EBLEquals.
+            return ((ied != null) && (((this.SmokeDetectorDisableTimeChannel == null ? ied.SmokeDetectorDisableTimeChannel == null : this.SmokeDetectorDisableTimeChannel.EBLEquals(ied.SmokeDetectorDisableTimeChannel)) && (this.SequenceNumber == ied.SequenceNumber)) && base.EBLEquals(obj)));
         }
 
         /// <summary>

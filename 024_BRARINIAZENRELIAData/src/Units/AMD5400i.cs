@@ -189,9 +189,9 @@ namespace BRARINIA.ZENRELIA.Data.Units
         public override Boolean EBLEquals(EBLObject obj)
         {
             var o = obj as AMD5400i;
-            // SmokeDetectorDisableTimeChannel must be non-null, or this throws. SequenceNumber and
-            // DetectorMode are compared in addition to the base fields.
-            return o != null && SmokeDetectorDisableTimeChannel.EBLEquals(o.SmokeDetectorDisableTimeChannel) &&
+            // A null SmokeDetectorDisableTimeChannel equals only a null on the other side.
+            // SequenceNumber and DetectorMode are compared in addition to the base fields.
+            return o != null && (SmokeDetectorDisableTimeChannel == null ? o.SmokeDetectorDisableTimeChannel == null : SmokeDetectorDisableTimeChannel.EBLEquals(o.SmokeDetectorDisableTimeChannel)) &&
                    SequenceNumber == o.SequenceNumber && DetectorMode == o.DetectorMode &&
                    base.EBLEquals(obj);
         }
