@@ -112,7 +112,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         /// <summary>
         /// The clone takes its name and id from the grid record but shares the ZoneAddresses array
         /// and the cached row R with this object by reference, so editing one changes the other.
-        /// AbortDelayOnHeat is not copied and reverts to false.
+        /// AbortDelayOnHeat is copied along with the other settings.
         /// </summary>
         public override LoopUnit CloneFromLoopUnitDGVRecord(LoopUnitDGVRecord Rec)
         {
@@ -122,6 +122,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
                 AAFCZone = AAFCZone,
                 AAFCType = AAFCType,
                 RepeatCounter = RepeatCounter,
+                AbortDelayOnHeat = AbortDelayOnHeat,
                 R = R
             };
         }
@@ -140,8 +141,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
                         return false;
                     }
                 }
-                // AbortDelayOnHeat is compared here even though the clone above does not carry it
-                // over, so a clone can differ from its source.
+                // AbortDelayOnHeat is compared here; the clone above carries it over.
                 return (AAFCType == a.AAFCType && AAFCZone == a.AAFCZone && RepeatCounter == a.RepeatCounter && AbortDelayOnHeat == a.AbortDelayOnHeat && base.EBLEquals(obj));
             }
             return false;
