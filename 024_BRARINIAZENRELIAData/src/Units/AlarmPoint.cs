@@ -264,8 +264,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
         public override void Assign(EBLObject O)
         {
             base.Assign(O);
-            // A non-AlarmPoint argument copies only the base fields. UsedForFireDoorClosing is not
-            // copied, although EBLEquals compares it.
+            // A non-AlarmPoint argument copies only the base fields. UsedForFireDoorClosing and
+            // AbortDelayOnHeat are copied as well.
             if (O is AlarmPoint o)
             {
                 Address = o.Address;
@@ -280,6 +280,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
                 _QuietAlarm = o._QuietAlarm;
                 _AlarmSource = o._AlarmSource;
                 _NumberOfAlarmPoints = o.NumberOfAlarmPoints;
+                UsedForFireDoorClosing = o.UsedForFireDoorClosing;
+                AbortDelayOnHeat = o.AbortDelayOnHeat;
             }
         }
 
