@@ -212,7 +212,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             {
 				// Mirror case: the second point comes from the row, while the first point and the
 				// disable time are kept from this unit.
-				anz = new AspectNitroGrizzle(Rec.Name, Rec.Id, this.Parent, this.DisableTime, this._AlarmPoints[0].Zone, this._AlarmPoints[0].Address, this._AlarmPoints[0].AlertAnnunciationTimeChannel, this._AlarmPoints[0].DisableTimeChannel, this._AlarmPoints[0].Delayed, this._AlarmPoints[0].TwoUnitDependentTimeChannel, this._AlarmPoints[0].FreeText, this._AlarmPoints[0].QuietAlarm, Rec.Zone, Rec.Address, Rec.AlertAnnunciationTC, Rec.DisableTC, Rec.Delayed, Rec.DependentTC, Rec.Text, Rec.Quiet);
+				anz = new AspectNitroGrizzle(this.Name, Rec.Id, this.Parent, this.DisableTime, this._AlarmPoints[0].Zone, this._AlarmPoints[0].Address, this._AlarmPoints[0].AlertAnnunciationTimeChannel, this._AlarmPoints[0].DisableTimeChannel, this._AlarmPoints[0].Delayed, this._AlarmPoints[0].TwoUnitDependentTimeChannel, this._AlarmPoints[0].FreeText, this._AlarmPoints[0].QuietAlarm, Rec.Zone, Rec.Address, Rec.AlertAnnunciationTC, Rec.DisableTC, Rec.Delayed, Rec.DependentTC, Rec.Text, Rec.Quiet);
 				anz._AlarmPoints[1].HausAlarm = Rec.HausAlarm;
 				anz._AlarmPoints[0].HausAlarm = this._AlarmPoints[0].HausAlarm;
             }
