@@ -1025,6 +1025,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             // current totals must call GetRecords first; the 2218 and 4418 counts are added
             // afterwards because they are not loop units.
             GetTotalConsumptions(loop, loopunits, ref _TotalQuiescentConsumption, ref _TotalMaxConsumption);
+            _TotalQuiescentConsumption += ComputeLimited(NumberOf2218, 0, 0.0, 1) + ComputeLimited(NumberOf4418, 0, 1.6, 5.2);
             _TotalMaxConsumption += ComputeLimited(NumberOf2218, Limit2218, 0, 1) + ComputeLimited(NumberOf4418, Limit4418NormalMode, 1.6, 5.2);
 
             // The unit count adds IO matrix boards and the 2218 and 4418 counts to loop.Count, so
