@@ -289,6 +289,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
                     // On success the deserialized object replaces the current one as is. Units
                     // that are absent from the file are null after this line.
                     _theData = (ConsumptionValueData)deserializer.Deserialize(stream);
+                    SetDefaultValues();
                 }
             }
             catch (Exception)
