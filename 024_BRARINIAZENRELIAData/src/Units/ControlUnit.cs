@@ -986,6 +986,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
 				Id = o.Id;
 				MMI = o.MMI;
 				Printer = o.Printer;
+				DataConverter = o.DataConverter;
 				SuppressBuzzerDuringFault = o.SuppressBuzzerDuringFault;
 				NumberOfProgrammedLoopUnits = o.NumberOfProgrammedLoopUnits;
 				UsePreWarning = o.UsePreWarning;
