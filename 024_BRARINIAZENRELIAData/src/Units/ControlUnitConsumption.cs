@@ -807,14 +807,14 @@ namespace BRARINIA.ZENRELIA.Data.Units
                                     if (du.Channel == 0)
                                     {
                                         amountGermanControlAndIndicatingPanel++;
-                                        amountGermanControlAndIndicatingPanelFATKY = du.NoOfGermanFATKY;
-                                        amountGermanControlAndIndicatingPanelFATS = du.NoOfGermanFATS;
+                                        amountGermanControlAndIndicatingPanelFATKY += du.NoOfGermanFATKY;
+                                        amountGermanControlAndIndicatingPanelFATS += du.NoOfGermanFATS;
                                     }
                                     else
                                     {
                                         amountGermanControlAndIndicatingPanel_CH1++;
-                                        amountGermanControlAndIndicatingPanelFATKY_CH1 = du.NoOfGermanFATKY;
-                                        amountGermanControlAndIndicatingPanelFATS_CH1 = du.NoOfGermanFATS;
+                                        amountGermanControlAndIndicatingPanelFATKY_CH1 += du.NoOfGermanFATKY;
+                                        amountGermanControlAndIndicatingPanelFATS_CH1 += du.NoOfGermanFATS;
                                     }
                                     break;
                                 }
