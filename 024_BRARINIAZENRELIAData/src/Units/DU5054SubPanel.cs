@@ -149,12 +149,12 @@ namespace BRARINIA.ZENRELIA.Data.Units
             var o = obj as DU5054SubPanel;
             if (o != null)
             {
-                // The last clause requires Type to be Input, so two sub-panels of any other type
-                // never compare equal, even when they are identical. Only Input sub-panels also
-                // compare the base fields and the wrapped input.
+                // All sub-panels compare the base fields and the wrapped object (input, fan
+                // control or output group).
                 return CustomText == o.CustomText &&
                     Type == o.Type &&
-                    (Type == eSubPanel.Input && base.EBLEquals(obj) && SubPanelInput.EBLEquals(o.SubPanelInput));
+                    base.EBLEquals(obj) &&
+                    (SubPanelObject == null ? o.SubPanelObject == null : SubPanelObject.EBLEquals(o.SubPanelObject));
             }
             else
                 return false;
