@@ -189,6 +189,9 @@ namespace BRARINIA.ZENRELIA.Data.Units
                 case AustrianFBP:
                     return d.Type == AustrianFBP;
 
+                case FIBSIFAM:
+                    return d.Type == FIBSIFAM;
+
                 case FBAPlusZT:
                     return d.Type == FBAPlusZT;
 
