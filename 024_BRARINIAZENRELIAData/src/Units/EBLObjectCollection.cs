@@ -322,10 +322,12 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
         public override EBLObject Clone()
         {
-            // Always uses the full constructor, so the clone has both the id limit and the count
-            // limit switched on even when this collection had neither.
+            // Always uses the full constructor, then copies the id limit and count limit flags
+            // from this collection.
             EBLObjectCollection<T> C = new EBLObjectCollection<T>(Name, Id, Parent,
                 _MinId, _MaxId, _MaxCount, _RequireUniqueId, _IdExistPattern, _IdOutOfRangePattern, _CollectionOverflowPattern);
+            C._IdLimited = _IdLimited;
+            C._CountLimited = _CountLimited;
             foreach (T It in _Items)
                 C.Add((T)It.Clone());
             return C;
