@@ -359,10 +359,32 @@ namespace BRARINIA.ZENRELIA.Data.Units
         public override EBLObject Clone()
         {
             // The constructor resets all defaults, and Assign then overwrites only the subset it
-            // copies. Fields that Assign skips therefore hold default values in the clone, not
-            // values from this object.
+            // copies. Fields that Assign skips are copied below from this object.
             var newSys = new EBLSystem(_Document, string.Empty);
             newSys.Assign(this);
+            newSys.UserDefinableText = UserDefinableText;
+            newSys.AlarmPointDelayTime = AlarmPointDelayTime;
+            newSys.AAFAcknowledgeTime = AAFAcknowledgeTime;
+            newSys.AAFInvestigationTime = AAFInvestigationTime;
+            newSys.NumberOfAlertAnnunciationZones = NumberOfAlertAnnunciationZones;
+            newSys.AlarmResetMethod = AlarmResetMethod;
+            newSys.LatchFaults = LatchFaults;
+            newSys.GlobalResetOfFanControlOutputs = GlobalResetOfFanControlOutputs;
+            newSys.UseDayLightSaving = UseDayLightSaving;
+            newSys.UsePreWarning = UsePreWarning;
+            newSys.SilenceSwitchDisablesAlarmDevices = SilenceSwitchDisablesAlarmDevices;
+            newSys.RedundantTLON = RedundantTLON;
+            newSys.UseEnhancedDisablement = UseEnhancedDisablement;
+            newSys.WindowsPassword = WindowsPassword;
+            newSys.DisableZoneDoNotDisableMCP = DisableZoneDoNotDisableMCP;
+            newSys.LEDIndicationTextFor9908 = LEDIndicationTextFor9908;
+            newSys.MultipleAlarmsAllowedWithinSameZone = MultipleAlarmsAllowedWithinSameZone;
+            newSys.Wireless4621Language = Wireless4621Language;
+            newSys.Wireless2nd4621Language = Wireless2nd4621Language;
+            newSys.TwoZoneDependencies = TwoZoneDependencies?.ToList();
+            newSys.ZoneGroups = ZoneGroups == null ? null : new BindingList<ZoneGroup>(ZoneGroups.ToList());
+            newSys.OutputGroups = OutputGroups == null ? null : new BindingList<OutputGroup>(OutputGroups.ToList());
+            newSys.UserDataList = UserDataList?.ToList();
             return newSys;
         }
 
