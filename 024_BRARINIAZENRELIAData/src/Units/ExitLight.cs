@@ -147,6 +147,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
             U.Outputs = Outputs; foreach (Output O in U.Outputs) O.Parent = U;
             U.AlarmAtShortCircuit = this.AlarmAtShortCircuit;
             U.LightType = this.LightType;
+            U.UseTechnicalWarningForFault = this.UseTechnicalWarningForFault;
 
             U.R = R;
 
