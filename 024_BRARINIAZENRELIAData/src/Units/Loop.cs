@@ -364,8 +364,9 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
         public uint SuggestSCISequenceNumber()
         {
-            // An entry stays true while no isolator on this loop or directly in a repeater uses
-            // that number. Only numbers 0 to 127 are tracked.
+            // An entry stays true while no isolator directly on this loop uses that number; the
+            // isolators in a repeater are numbered within that repeater, as the validation of
+            // consecutive numbers checks each loop on its own. Only numbers 0 to 127 are tracked.
             var Used = new bool[128];
             for (int i = 0; i < 128; i++)
             {
@@ -378,37 +379,15 @@ namespace BRARINIA.ZENRELIA.Data.Units
                 {
                     Used[l.SequenceNumber] = false;
                 }
-
-                if (o is Repeater4585 r)
-                {
-                    foreach (object s in r.LoopUnits)
-                    {
-                        if (s is IShortCircuitIsolator ll)
-                        {
-                            Used[ll.SequenceNumber] = false;
-                        }
-                    }
-                }
             }
 
-            // When any number is still free, the count of isolators directly on this loop is
-            // returned. The free index itself is not returned. 128 is returned only when all
-            // numbers are taken.
+            // When any number is still free, the lowest free number is returned. 128 is returned
+            // only when all numbers are taken.
             for (int i = 0; i < 128; i++)
             {
                 if (Used[i])
                 {
-                    int Cnt = 0;
-
-                    foreach (object o in LoopUnits)
-                    {
-                        if (o is IShortCircuitIsolator)
-                        {
-                            Cnt++;
-                        }
-                    }
-
-                    return (uint)Cnt;
+                    return (uint)i;
                 }
             }
 
