@@ -38,7 +38,21 @@ namespace BRARINIA.ZENRELIA.Data.Units
                 {
                     Repeater4585 LU = (Repeater4585)L;
 
-                    if (LU.Addresses[0] == NewLU.Id || LU.LoopUnits.IdExist(NewLU))
+                    // Every address of the new unit is compared. The units listed below store
+                    // their Id plus 128 and take the Id itself, which the first test covers.
+                    bool addressClash = LU.Addresses[0] == NewLU.Id;
+                    if (!(NewLU is MCP2333 || NewLU is AHD2340_2341 || NewLU is ION2300 || NewLU is OPT2304 || NewLU is ZI12821 || NewLU is ADB2330))
+                    {
+                        foreach (uint a in NewLU.Addresses)
+                        {
+                            if (a == LU.Addresses[0])
+                            {
+                                addressClash = true;
+                            }
+                        }
+                    }
+
+                    if (addressClash || LU.LoopUnits.IdExist(NewLU))
                     {
                         return true;
                     }
