@@ -160,8 +160,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
 		protected override System.ComponentModel.ListSortDirection SortDirectionCore
 		{
-			// Always reports Ascending, even when the list was sorted descending.
-			get { return ListSortDirection.Ascending; }
+			// Reports the direction of the last applied sort.
+			get { return m_SortDirection; }
 		}
 		#endregion
 
