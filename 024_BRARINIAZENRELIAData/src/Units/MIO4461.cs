@@ -3,6 +3,7 @@ using System;
 using System.Windows.Forms;
 using BRARINIA.ZENRELIA.UnicodeCharacterTable;
 using BRARINIA.ZENRELIA.UIToDataBridge;
+using System.Collections;
 using System.Collections.Generic;
 
 namespace BRARINIA.ZENRELIA.Data.Units
@@ -244,9 +245,9 @@ namespace BRARINIA.ZENRELIA.Data.Units
             MIO4461 dst = obj as MIO4461;
             if (dst != null)
             {
-                // The arrays are compared by reference, so two units with equal but separate
-                // arrays are not equal on this test.
-                return ((AlarmAtShortCircuit == dst.AlarmAtShortCircuit)
+                // The arrays are compared element by element, so two units with equal but separate
+                // arrays are equal on this test.
+                return (StructuralComparisons.StructuralEqualityComparer.Equals(AlarmAtShortCircuit, dst.AlarmAtShortCircuit)
                     && (SequenceNumber == dst.SequenceNumber)
                     && base.EBLEquals(obj));
             }
