@@ -131,8 +131,8 @@ namespace BRARINIA.ZENRELIA.Data.Units
             Rec.RecordData.AltAlg.ReadOnly = Rec.Learning;
             Rec.RecordData.AltAlgTC.ReadOnly = Rec.Learning;
 
-            // The clone shares the cached row of this unit, not the record passed in.
-            U.R = R;
+            // The clone caches the record passed in as its row.
+            U.R = Rec;
             return U;
         }
 
