@@ -260,7 +260,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         /// <summary>
         /// Suggesting a sequence number.
         /// </summary>
-        /// <returns>Number of short circuit isolators in this loop, or 128 if every sequence number is used.</returns>
+        /// <returns>Lowest free sequence number in this loop, or 128 if every sequence number is used.</returns>
         public uint SuggestSCISequenceNumber()
         {
             // One flag per sequence number 0 to 127. Any sequence number of 128 or more indexes
@@ -290,22 +290,14 @@ namespace BRARINIA.ZENRELIA.Data.Units
                     }
                 }
             }
-            // When a free number exists, the result is the count of isolators directly on this
-            // loop, not the free number itself. Example: isolators numbered 0, 1, 5 give 3. The
+            // When a free number exists, the result is the lowest free sequence number.
+            // Example: isolators numbered 0, 1, 5 give 2. The
             // result is 128 only when all 128 are taken.
             for (int j = 0; j < 0x80L; j++)
             {
                 if (flagArray[j])
                 {
-                    int num2 = 0;
-                    foreach (object obj4 in this.LoopUnits)
-                    {
-                        if (obj4 is IShortCircuitIsolator)
-                        {
-                            num2++;
-                        }
-                    }
-                    return (uint)num2;
+                    return (uint)j;
                 }
             }
             return 0x80;
