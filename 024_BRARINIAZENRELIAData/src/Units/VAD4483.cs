@@ -120,6 +120,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         public override LoopUnit CloneFromLoopUnitDGVRecord(LoopUnitDGVRecord Rec)
         {
             VAD4483 U = new VAD4483(Rec.Name, Rec.Id, Parent);
+            U.Coverage = Coverage;
             U.Outputs = Outputs;
             foreach (RelayOutput O in U.Outputs)
             {
