@@ -113,9 +113,10 @@ namespace BRARINIA.ZENRELIA.Data.Units
 
 		public override LoopUnit CloneFromLoopUnitDGVRecord(LoopUnitDGVRecord Rec)
 		{
-			// Only Name and Id come from the edited row. The zone address array and the cached row
-			// are shared by reference with this instance, so the clone reuses the same grid row.
-			return new WirelessAlarmAcknowledgeFacilityControl(Rec.Name, Rec.Id, this.Parent) { ZoneAddresses = this.ZoneAddresses, AAFCZone = this.AAFCZone, R = this.R, RepeatCounter = this.RepeatCounter, AbortDelayOnHeat = this.AbortDelayOnHeat };
+			// Only Name and Id come from the edited row. The zone address array is copied; the
+			// cached row is shared by reference with this instance, so the clone reuses the same
+			// grid row, which RecordChanged repoints at the clone.
+			return new WirelessAlarmAcknowledgeFacilityControl(Rec.Name, Rec.Id, this.Parent) { ZoneAddresses = (ZoneAddress[])this.ZoneAddresses.Clone(), AAFCZone = this.AAFCZone, R = this.R, RepeatCounter = this.RepeatCounter, AbortDelayOnHeat = this.AbortDelayOnHeat };
 		}
 
 		public override bool EBLEquals(EBLObject obj)
