@@ -225,6 +225,9 @@ namespace BRARINIA.ZENRELIA.Data.Units
 			sir.HighPrioritySoundType = this.HighPrioritySoundType;
 			sir.MediumPrioritySoundType = this.MediumPrioritySoundType;
 			sir.LowPrioritySoundType = this.LowPrioritySoundType;
+			sir.AlgorithmData = this.AlgorithmData;
+			sir.SmokeDetectorDisableTimeChannel = this.SmokeDetectorDisableTimeChannel;
+			sir.DetectorMode = this.DetectorMode;
 			// The new unit reuses the cached row. RecordChanged then repoints that row's LoopUnit
 			// at the new unit.
 			sir.R = this.R;
