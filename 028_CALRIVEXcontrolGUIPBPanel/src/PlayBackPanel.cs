@@ -295,7 +295,7 @@ namespace CALRIVEX.control.GUI.PBPanel
                             int[] ids = getSelectedMonID(SYNC_MODE);
                             if (ids.Count() > 0 && _playStatus.Count > 0)
                             {
-                                if (this._playStatus[ids[0]] != PlayStatus.SYNC)
+                                if (this.getPlayStatus(ids[0]) != PlayStatus.SYNC)
                                     FarstflgSync = false;
                             }
                             else
@@ -2905,7 +2905,8 @@ namespace CALRIVEX.control.GUI.PBPanel
             // Pushes a slider drag into the time picker: the date label plus the slider's seconds.
             // The picker's TextChanged then moves the timeline while the slider is enabled.
             DateTime tmpDt = DateTime.Today;
-            DateTime.TryParseExact(TLDateSync.Text, this.DateFormat, null, DateTimeStyles.None, out tmpDt);
+            if (!DateTime.TryParseExact(TLDateSync.Text, this.DateFormat, null, DateTimeStyles.None, out tmpDt))
+                tmpDt = DateTime.Today;
             TimeSpan add = new TimeSpan(0, 0, int.Parse((TLsliderSync.Value * 5).ToString("00000")));
             tmpDt += add;
 
@@ -2915,7 +2916,8 @@ namespace CALRIVEX.control.GUI.PBPanel
         private void InstantTab_PreviewMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             DateTime tmpDt = DateTime.Today;
-            DateTime.TryParseExact(TLDate.Text, this.DateFormat, null, DateTimeStyles.None, out tmpDt);
+            if (!DateTime.TryParseExact(TLDate.Text, this.DateFormat, null, DateTimeStyles.None, out tmpDt))
+                tmpDt = DateTime.Today;
             TimeSpan add = new TimeSpan(0, 0, int.Parse((TLslider.Value * 5).ToString("00000")));
             tmpDt += add;
             assingnmentTime.Value = tmpDt;
