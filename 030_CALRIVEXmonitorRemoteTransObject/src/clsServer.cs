@@ -19,6 +19,7 @@ namespace CALRIVEX.monitor.RemoteTransObject
     {
         private CommonRemote Monitor_Server = null;
         private IpcChannel ServerChannel_Monitor = null;
+        private bool Monitor_Published = false;
         private int MonitorWindowNumber = 0; 
 
         public event CallEventHandler SendReceiveMessage;
@@ -58,6 +59,7 @@ namespace CALRIVEX.monitor.RemoteTransObject
             {
                 // make remote monitor_server instance
                 RemotingServices.Marshal(Monitor_Server, "message1", typeof(CommonRemote));
+                Monitor_Published = true;
             }
             catch (System.Runtime.Remoting.RemotingException objEx)
             {
@@ -93,7 +95,16 @@ namespace CALRIVEX.monitor.RemoteTransObject
 
             if (del != null)
             {
-                del.EndInvoke(ar);
+                try
+                {
+                    del.EndInvoke(ar);
+                }
+                catch (Exception objEx)
+                {
+                    LogWriteClass WriteLog0 = new LogWriteClass("monitor1_log");
+                    WriteLog0.OutputLog("[ERROR]callback" + objEx.Message, LogLevel.ERROR);
+                    WriteLog0.Dispose();
+                }
             }
             ar = null; 
             del = null;
@@ -118,7 +129,7 @@ namespace CALRIVEX.monitor.RemoteTransObject
 
                 if (Monitor_Server != null)
                 {
-                    bool result = RemotingServices.Disconnect(Monitor_Server);
+                    bool result = !Monitor_Published || RemotingServices.Disconnect(Monitor_Server);
                     //確定monitor是否離開    20130903 add => 若無則刪除process時monitor會當機(當機發生於新monitor執行load時無法登入)
                     while (result == false)
                     {
@@ -130,6 +141,7 @@ namespace CALRIVEX.monitor.RemoteTransObject
                     // instance.
                     Monitor_Server.SendReceiveMessage -= Monitor_Server_SendReceiveMessage;
                     Monitor_Server = null;
+                    Monitor_Published = false;
                     OutputLog("Monitor_Server=null", LogLevel.FLOW);
 
                 }
