@@ -450,12 +450,23 @@ namespace CALRIVEX.Lib.EvApi
         /// </summary>
         public MultiStreamCameraInfo(MultiStreamCameraInfo info)
         {
-            // Only CameraID, IsPrimary, ParentCameraID and IsCropped are copied; the name, format,
-            // resolution and the other fields of the copy keep their default values.
+            // Every field is copied; strings are shared by reference, which is safe as they are
+            // immutable.
             this.CameraID = info.CameraID;
             this.IsPrimary = info.IsPrimary;
             this.ParentCameraID = info.ParentCameraID;
             this.IsCropped = info.IsCropped;
+            this.CameraName = info.CameraName;
+            this.DeviceID = info.DeviceID;
+            this.Format = info.Format;
+            this.WidthResolution = info.WidthResolution;
+            this.HeightResolution = info.HeightResolution;
+            this.Quality = info.Quality;
+            this.PTZ = info.PTZ;
+            this.Framerate = info.Framerate;
+            this.Type = info.Type;
+            this.IsCameraEnabled = info.IsCameraEnabled;
+            this.Ch = info.Ch;
         }
     }
     #endregion
@@ -1693,18 +1704,25 @@ namespace CALRIVEX.Lib.EvApi
                     Trace.WriteLine("[Error]AudioOutControl.WriteAudio.waveOutPrepareHeader  return:" + ErrorCode.ToString() );
                     return -6;
                 }
+                //Add Header list
+                lock (waveHdrList)
+                {
+                    waveHdrList.Add(who);
+                }
                 //Send audio
                 ErrorCode = Util.waveOutWrite(hWaveOut, who, (uint)waveHdrSize);
                 if (ErrorCode != 0)
                 {
+                    lock (waveHdrList)
+                    {
+                        waveHdrList.Remove(who);
+                    }
                     System.Runtime.InteropServices.Marshal.FreeHGlobal(who);
                     System.Runtime.InteropServices.Marshal.FreeHGlobal(wo.lpData);
                     Trace.WriteLine("[APIError]AudioOutControl.WriteAudio.waveOutWrite  return:" + ErrorCode.ToString() );
                     return -6;
                 }
 
-                //Add Header list
-                waveHdrList.Add(who);
                 return ret;
             }
             catch (Exception ex)
@@ -1800,12 +1818,15 @@ namespace CALRIVEX.Lib.EvApi
                 }
 
                 //Release buffer
-                while (this.waveHdrList.Count > 0)
+                lock (this.waveHdrList)
                 {
-                    // Any header still in the list is freed here. Entries already removed by
-                    // MM_WOM_DONE are not freed twice.
-                    ReleaseWaveHeader(this.waveHdrList[0]);
-                    this.waveHdrList.RemoveAt(0);
+                    while (this.waveHdrList.Count > 0)
+                    {
+                        // Any header still in the list is freed here. Entries already removed by
+                        // MM_WOM_DONE are not freed twice.
+                        ReleaseWaveHeader(this.waveHdrList[0]);
+                        this.waveHdrList.RemoveAt(0);
+                    }
                 }
             }
             catch (Exception ex)
@@ -1923,10 +1944,13 @@ namespace CALRIVEX.Lib.EvApi
                                 // dwParam1 carries the address of the completed header, the same
                                 // pointer that was added to waveHdrList.
                                 IntPtr ptr = new IntPtr(dwParam1);
-                                this.ReleaseWaveHeader(ptr);
-                                // The entry is removed after freeing so that StopAudio does not
-                                // free the same header again.
-                                this.waveHdrList.Remove(ptr);
+                                lock (this.waveHdrList)
+                                {
+                                    this.ReleaseWaveHeader(ptr);
+                                    // The entry is removed after freeing so that StopAudio does not
+                                    // free the same header again.
+                                    this.waveHdrList.Remove(ptr);
+                                }
                             }
                             catch (Exception ex)
                             {
