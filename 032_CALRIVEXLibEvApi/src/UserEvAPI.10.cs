@@ -1036,6 +1036,7 @@ namespace CALRIVEX.Lib.EvApi
                     DateTime starttime = metaSearch.startTime.AddSeconds(-1 * SearchAdditionalTimeForDST);
                     DateTime endtime = metaSearch.endTime.AddSeconds(SearchAdditionalTimeForDST);
                     rc = search(camera, starttime, endtime, 0, ref metaDataList);
+                    Library.EVAPI_SetNonBlocking(evHandle, 1);
                     if (rc < 0)
                     {
                         return rc;
