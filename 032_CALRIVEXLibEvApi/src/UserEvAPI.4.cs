@@ -557,7 +557,7 @@ namespace CALRIVEX.Lib.EvApi
 
             // Before a single-camera live starts, any multi-live registrations are torn down.
             // Their streams and audio are stopped only if the state is LIVE, but the list is
-            // cleared either way. Their window procedures are not restored here.
+            // cleared either way. Their window procedures are restored before the list is cleared.
             if (0 < MonitorInfoList.Count)
             {
                 //MonitorInfoListに登録されている場合
@@ -587,6 +587,11 @@ namespace CALRIVEX.Lib.EvApi
                             }
                         }
                     }
+                }
+                //WndProcを元に戻す
+                for (int i = 0; i < MonitorInfoList.Count; i++)
+                {
+                    UA.SetWindowLong(MonitorInfoList[i].BaseInfo.WindowHandle, UA.GWL_WNDPROC, MonitorInfoList[i].OriginalWndPorc);
                 }
                 //登録情報消去
                 MonitorInfoList.Clear();
