@@ -79,12 +79,18 @@ namespace CALRIVEX.Lib.EvApi
 					// value yields null.
 					if (num3 == 0)
 					{
-						// The bitmap wraps BitmapBuffer without copying it, so it stays valid only
-						// until the next capture reallocates or overwrites that buffer. The stride
+						// The pixels are copied out of BitmapBuffer, so the returned bitmap stays
+						// valid when a later capture reallocates or overwrites that buffer. The stride
 						// of width * 3 assumes packed 24-bit rows; for example, a width of 640
 						// gives a stride of 1920 bytes. The header height is negated, so a
 						// negative header value becomes a positive bitmap height.
-						return new Bitmap(header.width, -1 * header.height, header.width * 3, PixelFormat.Format24bppRgb, BitmapBuffer);
+						Bitmap copy = new Bitmap(header.width, -1 * header.height, PixelFormat.Format24bppRgb);
+						using (Bitmap source = new Bitmap(header.width, -1 * header.height, header.width * 3, PixelFormat.Format24bppRgb, BitmapBuffer))
+						using (Graphics graphics = Graphics.FromImage(copy))
+						{
+							graphics.DrawImage(source, 0, 0, source.Width, source.Height);
+						}
+						return copy;
 					}
 					if (num2 < 0)
 					{
@@ -181,7 +187,7 @@ namespace CALRIVEX.Lib.EvApi
 								{
 									bitmap = new Bitmap(header.width, -1 * header.height, header.width * 3, PixelFormat.Format24bppRgb, BitmapBuffer);
 								}
-								else if (result < 0)
+								else
 								{
 									return setEventError(ErrorType.APIError, "[EVAPI_GetDib]");
 								}
@@ -247,7 +253,7 @@ namespace CALRIVEX.Lib.EvApi
 						{
 							image = new Bitmap(header2.width, -1 * header2.height, header2.width * 3, PixelFormat.Format24bppRgb, BitmapBuffer);
 						}
-						else if (result < 0)
+						else
 						{
 							return setEventError(ErrorType.APIError, "[EVAPI_GetDib]");
 						}
@@ -372,7 +378,7 @@ namespace CALRIVEX.Lib.EvApi
 				if (num4 > 0)
 				{
 					num2 = header.width;
-					num3 = header.height;
+					num3 = Math.Abs(header.height);
 				}
 				double num5 = (double)num2 / (double)num3;
 				int num6 = lpRect.right - lpRect.left;
