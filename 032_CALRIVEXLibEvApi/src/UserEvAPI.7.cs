@@ -197,7 +197,7 @@ namespace CALRIVEX.Lib.EvApi
          // No video means 0, and video with no audio also means 0; only video with audio covering
          // every segment returns 1.
          if(listVideo.Count < 1) return(0);
-         if(listAudio.Count < 1) return(1);
+         if(listAudio.Count < 1) return(0);
          // Adjacent audio segments are merged first so that a video segment spanning two
          // back-to-back audio records can still be found inside a single span.
          List<DataInfo> combList = CombineContinuousRecored(listAudio);
