@@ -373,14 +373,23 @@ namespace CALRIVEX.Lib.EvApi
         }
 
         /// <summary>
-        /// Releases the callback reference when the window handle goes away, without waiting for
-        /// the finalizer. Other state stays as it is until Close or finalization.
+        /// Releases the callback reference when the window handle goes away and no native session
+        /// is open, without waiting for the finalizer. Other state stays as it is until Close or
+        /// finalization.
         /// </summary>
         protected override void OnHandleDestroyed(EventArgs e)
         {
             // destroy for win
-            callback_delegate = null;
+            if (evHandle == System.IntPtr.Zero)
+                callback_delegate = null;
             base.OnHandleDestroyed(e);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            if (callback_delegate == null)
+                callback_delegate = new EVAPI_CallbackDelegate(callback);
+            base.OnHandleCreated(e);
         }
         #endregion Constructor and Destructor
 
