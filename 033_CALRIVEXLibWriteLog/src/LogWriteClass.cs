@@ -175,12 +175,14 @@ namespace CALRIVEX.Lib.WriteLog
         {
             // If the mutex is not obtained within 10 seconds, the message is dropped. Any
             // exception is discarded, so a file error never reaches the caller.
+            bool blnLocked = false;
             try
             {
                 //ファイル初期化
                 //ファイルStreamのインスタンス化
                 if (objMutex.WaitOne(10000, false))
                 {
+                    blnLocked = true;
 
                     if (!File.Exists(logFileFullName))
                     {
@@ -206,7 +208,10 @@ namespace CALRIVEX.Lib.WriteLog
 
                             // The first line starts with the LogStart timestamp, and its first 25
                             // characters (the length of LogTimeFormat) are that timestamp.
-                            strTime = strTime.Remove(LogTimeFormat.Length);
+                            if (strTime != null && strTime.Length >= LogTimeFormat.Length)
+                            {
+                                strTime = strTime.Remove(LogTimeFormat.Length);
+                            }
 
                             DateTime dtTime;
 
@@ -249,13 +254,18 @@ namespace CALRIVEX.Lib.WriteLog
                             strTime = null;
                         }
                     }
-                    // Released only after the write, and only when WaitOne succeeded.
+                    // Released after the write (or in finally if the write fails), and only when WaitOne succeeded.
                     objMutex.ReleaseMutex();
+                    blnLocked = false;
                 }
             }
             catch { }
             finally
             {
+                if (blnLocked)
+                {
+                    objMutex.ReleaseMutex();
+                }
                 strLog = null;
             }
         }
