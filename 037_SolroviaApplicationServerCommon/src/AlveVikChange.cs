@@ -35,11 +35,13 @@ namespace Solrovia.ApplicationServer.Common
         /// <summary>
         /// Gets the command name.
         /// </summary>
+        [DataMember]
         public SyncCommand? CommandName { get; private set; }
 
         /// <summary>
         /// Gets the site ID.
         /// </summary>
+        [DataMember]
         public long? SiteId { get; private set; }
     }
 }
