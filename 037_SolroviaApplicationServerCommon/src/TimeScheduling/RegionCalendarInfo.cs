@@ -40,11 +40,12 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
             // method tests for it only by Year == 1753.
             DateTime nextDayTypeOccurrenceDate = DateTime.SpecifyKind(new DateTime(1753, 1, 1), DateTimeKind.Utc); // default to empty date.
             nextDayTypeOccurrenceDate = findNextDayTypeOccurenceInCalendar(utcNow, dayTypeId, scheduledTime);
-            // Explicit calendar dates are checked first. The standard week is searched only when
-            // no calendar date matches.
-            if (nextDayTypeOccurrenceDate.Year == 1753)
+            // Explicit calendar dates and the standard week are both searched, and the earlier
+            // match is used.
+            DateTime weeklyOccurrenceDate = findNextWeeklyDayTypeOccurence(utcNow, dayTypeId, scheduledTime);
+            if (nextDayTypeOccurrenceDate.Year == 1753 || (weeklyOccurrenceDate.Year != 1753 && weeklyOccurrenceDate < nextDayTypeOccurrenceDate))
             {
-                nextDayTypeOccurrenceDate = findNextWeeklyDayTypeOccurence(utcNow, dayTypeId, scheduledTime);
+                nextDayTypeOccurrenceDate = weeklyOccurrenceDate;
             }
             return nextDayTypeOccurrenceDate;
         } // GetNextOccurrenceOfDayType
