@@ -33,9 +33,11 @@ namespace Solrovia.ApplicationServer.Common {
         public UploadInfo( long siteNumber, DataTable uploadErrors, ICollection<object> unsavedAlveViks, string errorMessage ) {
             this.siteNumber = siteNumber;
             this.uploadErrors = uploadErrors;
-            // Only a Collection<object> or null may be passed; any other ICollection<object>, such
-            // as a List<object>, makes this cast throw InvalidCastException.
-            this.unsavedAlveViks = (Collection<object>)unsavedAlveViks;
+            // A Collection<object> or null is kept as is; a list is wrapped and any other
+            // ICollection<object> is copied into a new list.
+            this.unsavedAlveViks = unsavedAlveViks == null || unsavedAlveViks is Collection<object>
+                ? (Collection<object>)unsavedAlveViks
+                : new Collection<object>( unsavedAlveViks as IList<object> ?? new List<object>( unsavedAlveViks ) );
             this.errorMessage = errorMessage;
         }
 
