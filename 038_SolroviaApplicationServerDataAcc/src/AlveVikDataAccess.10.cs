@@ -43,10 +43,10 @@ namespace Solrovia.ApplicationServer.DataAccess
         private void savePendingConfigBlockForDeletion(SiteManagerCommon.AlveViks.AlveVik deleteObj)
         {
             var da = Transaction != null ? new ConfigurationDataAccess(Transaction) : new ConfigurationDataAccess();
-            // Zones take the controller-protect path below; every other type is handed to the
+            // Controllers take the controller-protect path below; every other type is handed to the
             // generic deletion path as AlveVikGeneric, so a type that does not derive from
             // it arrives there as null.
-            if(deleteObj.AlveVikType == OpenAlveVikType.Zone)
+            if(deleteObj.AlveVikType == OpenAlveVikType.Controller)
             {
                 // If we are trying to delete a controller from a site with only 1 controller; only the site is saved as protected.
                 // This is a hack to prevent the controller still being stuck in PCS config until it gets pushed for some other
@@ -296,13 +296,16 @@ namespace Solrovia.ApplicationServer.DataAccess
                             case OpenAlveVikType.DoorController:
                                 if (condition.ObjectId != 0)
                                 {
-                                    // From hardware, the key indexes DoorControllers directly, so
-                                    // a missing key throws rather than reaching the null check.
+                                    // From hardware, the key is looked up in DoorControllers (null
+                                    // for a site without readers), so a missing key reaches the
+                                    // null check and is logged.
                                     // Otherwise the key is translated through doorControllerMap,
                                     // which must then be non-null.
                                     if (fromHardware)
                                     {
-                                        DoorController doorController = logicalSite.DoorControllers[condition.ObjectId];
+                                        DoorController doorController = null;
+                                        if (logicalSite.DoorControllers != null)
+                                            logicalSite.DoorControllers.TryGetValue(condition.ObjectId, out doorController);
                                         if (doorController != null)
                                             condition.ObjectId = doorController.Id;
 
