@@ -269,7 +269,7 @@ namespace Solrovia.ApplicationServer.DataAccess
 			}
 
 			//The macro will appear on all the selected sites but for theses sites, the macro will execute if the triggering object is on it
-			ThreadPool.QueueUserWorkItem(new WaitCallback(
+			(new WaitCallback(
 				delegate(object a)
 				{
 					foreach (var siteId in macro.SiteIds)
@@ -290,7 +290,7 @@ namespace Solrovia.ApplicationServer.DataAccess
 							insertMacroPendingBlocks(siteId, macro.LogicalId, true);
 						}
 					}
-				}), null);
+				}))(null);
 		}
 
         /// <summary>
@@ -468,7 +468,7 @@ namespace Solrovia.ApplicationServer.DataAccess
             var timers = GetAlveViksOfOneSite(siteId, OpenAlveVikType.Timers.ToString());
             // Only logical ids referenced by the expression that have no timer row on the site yet
             // are created, so calling this again for the same expression adds no duplicates.
-            foreach (var logicalId in expression.ObjectIds.Except(timers.AsEnumerable().Select(p => (long)p["LogicalId"])))
+            foreach (var logicalId in expression.ObjectIds.Except(timers.AsEnumerable().Select(p => Convert.ToInt64(p["LogicalId"], CultureInfo.InvariantCulture))))
             {
                 var name = "";
 
