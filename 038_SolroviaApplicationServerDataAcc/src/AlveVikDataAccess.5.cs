@@ -389,7 +389,8 @@ namespace Solrovia.ApplicationServer.DataAccess
             var device = deviceAlveVikGeneric.GetUpdatedDataObject() as Device8003Configuration;
             var complianceLevel = device != null ? device.ComplianceLevel : ComplianceLevel.Unknown;
 
-            if (!deviceAlveVikGeneric.ValidateData())
+            var deviceIsValid = deviceAlveVikGeneric.ValidateData();
+            if (!deviceIsValid)
             {
                 logValidationError(errorsTable, unsaved, deviceAlveVikGeneric);
             }
@@ -399,9 +400,10 @@ namespace Solrovia.ApplicationServer.DataAccess
                 logComplianceLevelWarning(errorsTable, deviceAlveVikGeneric, complianceLevel);
             }
 
-            // The device is saved before anything else so its new Id exists when ports and nodes
+            // A valid device is saved before anything else so its new Id exists when ports and nodes
             // below take it as their ParentId.
-            deviceAlveVikGeneric.Id = SaveAlveVik(deviceAlveVikGeneric);
+            if (deviceIsValid)
+                deviceAlveVikGeneric.Id = SaveAlveVik(deviceAlveVikGeneric);
 
             // Devices are saved before the loop over ports and nodes, because a node's ParentId is
             // read from the matching device's Id in the list.
