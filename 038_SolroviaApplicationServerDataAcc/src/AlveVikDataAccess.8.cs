@@ -483,7 +483,7 @@ namespace Solrovia.ApplicationServer.DataAccess
             // distinct key is inserted only once per cache lifetime.
             if (!AlveVikProperties.TryGetValue(propertyName, out propertyId))
             {
-                propertyId = addSolroviaPropertyToDatabase((string)curRow["PropertyPath"], (string)curRow["PropertyName"], (string)curRow["PropertyType"], (string)curRow["Category"]);
+                propertyId = addSolroviaPropertyToDatabase((string)curRow["PropertyPath"], (string)curRow["PropertyName"], (string)curRow["PropertyType"], curRow["Category"] == DBNull.Value ? string.Empty : (string)curRow["Category"]);
                 AlveVikProperties.Add(propertyName, propertyId);
             }
 
