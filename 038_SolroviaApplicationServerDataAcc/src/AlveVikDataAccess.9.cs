@@ -625,7 +625,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                         }
                         else if (prop.PropertyType.IsValueType)
                         {
-                            prop.SetValue(targetObject, 0, null);
+                            prop.SetValue(targetObject, Activator.CreateInstance(Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType), null);
                         }
                     }
                 }
