@@ -449,6 +449,7 @@ namespace Solrovia.ApplicationServer.DataAccess
                     {
                         setAlveVikAreaInfo(hardwareTypeTable, ref areaRow);
                     }
+                    if (areaRow == null) continue;
                     setLinkedAreaInfo(linkedAreasTable, (Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Area)areaRow);
 
                     // Common property values are loaded only for areas that declare common
