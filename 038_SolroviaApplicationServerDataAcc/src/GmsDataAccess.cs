@@ -117,10 +117,10 @@ namespace Solrovia.ApplicationServer.DataAccess
         /// <returns>List of devices for ths site.</returns>
         public DataTable GetGmsDevicesForSite(long siteNumber)
         {
-            // "AreaNo SeqNo" has no comma, so AreaNo comes back under the alias SeqNo and no
-            // AreaNo column is returned, unlike the input and card reader queries.
+            // AreaNo and SeqNo are returned as separate columns, as in the input and card reader
+            // queries.
             string sql =
-                "select RtuNo, AreaNo SeqNo, PointNo, Model, SerialNo, Location from DVCDATA where RtuNo = " +
+                "select RtuNo, AreaNo, SeqNo, PointNo, Model, SerialNo, Location from DVCDATA where RtuNo = " +
                 siteNumber.ToString(CultureInfo.InvariantCulture);
 
             DataTable data;
@@ -144,9 +144,9 @@ namespace Solrovia.ApplicationServer.DataAccess
         /// <returns>List of outputs for this site.</returns>
         public DataTable GetGmsOutputsForSite(long siteNumber)
         {
-            // As with devices, AreaNo is returned under the alias SeqNo.
+            // As with devices, AreaNo and SeqNo are returned as separate columns.
             string sql =
-                "select RtuNo, AreaNo SeqNo, PointNo, Type, Location from OPDATA where RtuNo = " +
+                "select RtuNo, AreaNo, SeqNo, PointNo, Type, Location from OPDATA where RtuNo = " +
                 siteNumber.ToString(CultureInfo.InvariantCulture);
 
             DataTable data;
