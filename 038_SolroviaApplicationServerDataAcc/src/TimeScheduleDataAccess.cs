@@ -309,11 +309,11 @@ namespace Solrovia.ApplicationServer.DataAccess
         {
             try
             {
-                // The audit object type sent here is StandardWeek, the value this call passes.
+                // The audit object type sent here is Region, the value this call passes.
                 this.ExecuteSpParamsVoid("dbo.DeleteRegion", regionId, currentVersion, DateTime.UtcNow,
                     Thread.CurrentPrincipal.Identity.Name,
                     Enum.GetName(typeof(AuditActionType), AuditActionType.Deleted),
-                    Enum.GetName(typeof(AuditSolroviaType), AuditSolroviaType.StandardWeek));
+                    Enum.GetName(typeof(AuditSolroviaType), AuditSolroviaType.Region));
             }
             catch (SqlException ex)
             {
