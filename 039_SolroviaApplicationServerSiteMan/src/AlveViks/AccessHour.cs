@@ -186,7 +186,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 			}
 			catch(Exception error)
 			{
-				(context.Instance as IPropertyObject).DisplayProvider.DisplayError(error);
+				(context.Instance as AccessHour).DisplayProvider.DisplayError(error);
 			}
 
 			return result;
@@ -218,7 +218,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 			}
 			catch(Exception error)
 			{
-				(context.Instance as IPropertyObject).DisplayProvider.DisplayError(error);
+				(context.Instance as AccessHour).DisplayProvider.DisplayError(error);
 			}
 
 			return result;
@@ -257,7 +257,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 			}
 			catch(Exception error)
 			{
-				(context.Instance as IPropertyObject).DisplayProvider.DisplayError(error);
+				(context.Instance as AccessHour).DisplayProvider.DisplayError(error);
 			}
 
 			return result;
@@ -280,7 +280,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 			}
 			catch(Exception error)
 			{
-				(context.Instance as IPropertyObject).DisplayProvider.DisplayError(error);
+				(context.Instance as AccessHour).DisplayProvider.DisplayError(error);
 			}
 
 			return result;
@@ -307,7 +307,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 			}
 			catch(Exception error)
 			{
-				(context.Instance as IPropertyObject).DisplayProvider.DisplayError(error);
+				(context.Instance as AccessHour).DisplayProvider.DisplayError(error);
 			}
 
 			return result;
