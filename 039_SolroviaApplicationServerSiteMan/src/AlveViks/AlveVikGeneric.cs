@@ -703,8 +703,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 if (this.Controller != null)
                 {
                     // only legacy controller do not support security
-                    var ctrl = (Device8003Configuration)DataObject;
-                    if (ctrl.AllowCommandsAndDtpWithoutKeypadUser == false)
+                    var controllerWrapper = this.Controller.GetAlveVik(this.ParentId) as AlveVikGeneric;
+                    var ctrl = controllerWrapper == null ? null : controllerWrapper.DataObject as Device8003Configuration;
+                    if (ctrl != null && ctrl.AllowCommandsAndDtpWithoutKeypadUser == false)
                     {
                         string message;
                         if (!AlveVikGenericValidator.CheckUsersSetup(SiteId, this.Controller, out message))
