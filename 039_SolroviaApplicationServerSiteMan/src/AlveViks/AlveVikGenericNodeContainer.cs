@@ -384,7 +384,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 bool eventOccurred = initializationStrings != value;
                 initializationStrings = value;
 
-                if (initializationStrings > 0 && DataObject is Port8003GprsPortConfiguration && ParentObject.Controller != null)
+                if (initializationStrings > 0 && DataObject is Port8003GprsPortConfiguration && ParentObject != null && ParentObject.Controller != null)
                 {
                     var config = (Port8003GprsPortConfiguration)DataObject;
                     string initStrings = ParentObject.Controller.GetModemString().AsEnumerable().Where(f => f.Field<long>("Id") == initializationStrings).Select(f => f.Field<string>("InitializationString")).FirstOrDefault();
