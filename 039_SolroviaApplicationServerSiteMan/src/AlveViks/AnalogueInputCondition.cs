@@ -294,6 +294,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 string strValue = value as string;
                 if (strValue != null)
                 {
+                    if (!list.ContainsKey(strValue))
+                    {
+                        // The values has not be generated.
+                        GetStandardValues(context);
+                    }
                     ret = list[strValue];
                 }
                 else

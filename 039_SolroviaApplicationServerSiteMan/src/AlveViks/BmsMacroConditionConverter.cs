@@ -201,6 +201,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                 if (stringValue != null)
                 {
+                    if (!(list.ContainsKey(stringValue)))
+                    {
+                        GetStandardValues(context);
+                    }
                     translatedValue = list[stringValue];
                 }
                 else
