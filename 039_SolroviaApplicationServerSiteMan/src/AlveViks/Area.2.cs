@@ -57,7 +57,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 }
                 else
                 {
-                    area.BriefcaseWindowDuration = new TimeSpan(0, 5, 0);
+                    retVal = false;
                 }
             }
             catch (Exception ex)
