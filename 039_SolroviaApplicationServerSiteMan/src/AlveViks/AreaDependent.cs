@@ -23,7 +23,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                IPropertyObject propertyObject = context != null ? context.Instance as IPropertyObject : null;
+                if (propertyObject != null)
+                    propertyObject.DisplayProvider.DisplayError(ex);
             }
 
             return result;
