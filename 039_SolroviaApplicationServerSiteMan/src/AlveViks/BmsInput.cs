@@ -324,6 +324,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 {
                     nextId = rowsOfSameInputTypeConnected.Max(f => f.Field<int>("InternalId")) + 1;
                 }
+                else
+                {
+                    nextId = 1;
+                }
 
                 var maxValue = 0;
 
