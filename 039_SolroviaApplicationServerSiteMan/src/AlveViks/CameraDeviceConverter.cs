@@ -168,7 +168,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             try
             {
                 // A positive value missing from the list triggers a rebuild. Zero and negative
-                // values never do; they go straight to the fallback below with the last build.
+                // values are rebuilt in the fallback below before a label is picked.
                 if (destinationType == typeof(string) && value is int)
                 {
                     if (((int)value) > 0)
@@ -194,6 +194,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     // PhysicalId, so drawing the grid can change the camera.
                     if (string.IsNullOrEmpty(ret) && context != null)
                     {
+                        if (((int)value) <= 0)
+                        {
+                            GetStandardValues(context);
+                        }
                         foreach (KeyValuePair<string, int> kp in list)
                         {
                             if (kp.Key.IndexOf('-') < 0)

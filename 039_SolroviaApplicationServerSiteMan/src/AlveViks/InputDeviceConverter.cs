@@ -171,6 +171,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     AlveVik parentObject = context.Instance as AlveVik;
                     if (string.IsNullOrEmpty(returnValue) && parentObject != null && parentObject.ParentId > 0)
                     {
+                        if ((int)value <= 0)
+                        {
+                            GetStandardValues(context);
+                        }
+
                         // Grabs the displayed name of the available/unused input.
                         foreach (KeyValuePair<string, int> kvp in list)
                         {
