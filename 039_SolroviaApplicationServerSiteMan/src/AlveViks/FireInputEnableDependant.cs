@@ -24,7 +24,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                (context?.Instance as IPropertyObject)?.DisplayProvider?.DisplayError(ex);
             }
 
             return result;

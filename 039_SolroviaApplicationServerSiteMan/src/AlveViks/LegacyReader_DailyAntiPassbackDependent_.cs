@@ -24,7 +24,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                (context?.Instance as IPropertyObject)?.DisplayProvider?.DisplayError(ex);
             }
 
             return result;
@@ -62,7 +62,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                (context?.Instance as IPropertyObject)?.DisplayProvider?.DisplayError(ex);
             }
 
             return result;
@@ -95,7 +95,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                (context?.Instance as IPropertyObject)?.DisplayProvider?.DisplayError(ex);
             }
 
             return result;
@@ -136,7 +136,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                (context?.Instance as IPropertyObject)?.DisplayProvider?.DisplayError(ex);
             }
 
             return isEnabled;
@@ -177,7 +177,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                (context?.Instance as IPropertyObject)?.DisplayProvider?.DisplayError(ex);
             }
 
             return isEnabled;
@@ -209,7 +209,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                (context?.Instance as IPropertyObject)?.DisplayProvider?.DisplayError(ex);
             }
 
             return result;
@@ -235,7 +235,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                (context?.Instance as IPropertyObject)?.DisplayProvider?.DisplayError(ex);
             }
 
             return result;
@@ -264,7 +264,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                (context?.Instance as IPropertyObject)?.DisplayProvider?.DisplayError(ex);
             }
 
             return result;
