@@ -76,7 +76,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.CommunicationPro
         /// Writes the class name row, then each child under propertyPath plus its own suffix, so
         /// rows for the two blocks do not collide.
         /// </summary>
-        public override void GetPropertiesToSave(string propertyPath, System.Data.DataTable propertiesToFill)
+        public override void GetPropertiesToSave(string propertyPath, global::System.Data.DataTable propertiesToFill)
         {
             AlveVik.AddPropertyValue(propertiesToFill, propertyPath, "__ClassName", GetType().FullName);
             // Going through the properties means missing blocks are created with defaults and
