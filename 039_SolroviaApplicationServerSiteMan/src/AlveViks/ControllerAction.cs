@@ -501,9 +501,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             if (RemoteAlveVikType != OpenAlveVikType.undefined)
             {
                 // Errors from the nested action are copied from its own macro into this one.
-                if (!remoteAction.ValidateData(rules))
+                if (!RemoteAction.ValidateData(rules))
                 {
-                    Macro.ErrorMessage += remoteAction.Macro.ErrorMessage;
+                    Macro.ErrorMessage += RemoteAction.Macro.ErrorMessage;
                     valid = false;
                 }
             }
