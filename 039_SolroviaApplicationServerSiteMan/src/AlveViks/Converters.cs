@@ -59,9 +59,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <param name="readOnly">The read only value to set.</param>
         public static void DisableCheckBox(MemberDescriptor descriptor, bool readOnly)
         {
-            // When no ReadOnlyAttribute instance is returned, nothing changes.
+            // When no ReadOnlyAttribute instance, or only a shared static instance, is returned, nothing changes.
             ReadOnlyAttribute attr = (ReadOnlyAttribute)descriptor.Attributes[typeof(ReadOnlyAttribute)];
-            if (attr != null)
+            if (attr != null && !ReferenceEquals(attr, ReadOnlyAttribute.Default) && !ReferenceEquals(attr, ReadOnlyAttribute.Yes) && !ReferenceEquals(attr, ReadOnlyAttribute.No))
             {
                 // ReadOnlyAttribute has no public setter, so its non-public "isReadOnly" field is
                 // written through reflection. If that field is not found, the method does nothing.
