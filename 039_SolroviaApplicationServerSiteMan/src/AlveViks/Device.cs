@@ -1491,6 +1491,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
           default:
             // Port has not been supported
+            filterRows.Append("(1 = 0)");
             break;
         }
 
