@@ -1273,7 +1273,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 ErrorMessage = ResourceManager.GetString("Door_Error_NoSiteId");
                 valid = false;
             }
-            else if (this.IOEnableDoorWarning)
+            else if (this.IOEnableDoorWarning && (this.DoorController.InterfaceType == DoorControllerType.EyelockAccess ? this.IODoorStrikeOutputId <= 0 : this.IODoorWarningOutputId <= 0))
             {
                 // This branch reads DoorController.InterfaceType, so DoorController must be set
                 // before validating a door that has door warning enabled. Eyelock controllers need
