@@ -127,9 +127,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             {
                 if (destinationType == typeof(string) && value is DoorControllerType)
                 {
-                    // Fills the map on first use. A map already built for another instance is
-                    // reused as it stands.
-                    if (list.Count == 0) GetStandardValues(context);
+                    // Fills the map on first use, and rebuilds it for the current instance when
+                    // the value is missing from it.
+                    if (list.Count == 0 || !list.ContainsValue((DoorControllerType)value)) GetStandardValues(context);
                     // A value missing from the map, such as Aperio on hardware other than
                     // 8001/8002, finds no match. It falls through to an empty string.
                     foreach (KeyValuePair<string, DoorControllerType> pair in list)
