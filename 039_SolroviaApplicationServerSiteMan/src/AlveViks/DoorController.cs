@@ -541,6 +541,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                         base.Equals(other)
                         && temp.InterfaceType == InterfaceType
                         && temp.SpareInputUseAsTamper == SpareInputUseAsTamper
+                        && temp.EnableIO == EnableIO
                         && temp.ShortName == ShortName;
                     if(temp.DeviceHardware == null && DeviceHardware == null)
                         return result;
