@@ -207,7 +207,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             catch (Exception ex)
             {
-                (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                if (context != null)
+                {
+                    (context.Instance as IPropertyObject).DisplayProvider.DisplayError(ex);
+                }
             }
 
             return deviceName;
