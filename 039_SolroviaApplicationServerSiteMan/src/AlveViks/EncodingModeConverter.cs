@@ -107,7 +107,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 {
                     // If the base conversion throws NotSupportedException, the error is shown and
                     // the empty string is returned.
-                    returnValue = (string)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException ex)

@@ -109,7 +109,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 }
                 else
                 {
-                    convertTo = (string)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException ex)

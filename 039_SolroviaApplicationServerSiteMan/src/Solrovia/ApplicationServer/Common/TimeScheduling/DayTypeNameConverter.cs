@@ -191,7 +191,7 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
                 }
                 else
                 {
-                    retValue = (String)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException ex)
