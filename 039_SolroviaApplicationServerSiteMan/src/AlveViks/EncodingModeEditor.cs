@@ -192,20 +192,33 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                         {
                             if ((bool)item["Value"])
                             {
-                                // The Name cell is parsed as an enum name, yet getListboxDataTable
-                                // fills it with localized resource text.
-                                encodingModeValue = (int)(EncodingTypeModes)Enum.Parse(typeof(EncodingTypeModes), item["Name"].ToString(), true) | encodingModeValue;
+                                // The Name cell holds localized resource text, which is mapped back
+                                // to its enum value.
+                                encodingModeValue = (int)getEncodingModeFromText(item["Name"].ToString()) | encodingModeValue;
                             }
                             else
                             {
                                 // Clearing uses the inverted flag; for example, Cts unchecked with
                                 // value 0b111 leaves only the other two bits set.
-                                encodingModeValue = ~((int)(EncodingTypeModes)Enum.Parse(typeof(EncodingTypeModes), item["Name"].ToString(), true)) & encodingModeValue;
+                                encodingModeValue = ~((int)getEncodingModeFromText(item["Name"].ToString())) & encodingModeValue;
                             }
                         }
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Returns the mode whose localized text matches the given text, or parses it as an enum name.
+        /// </summary>
+        private static EncodingTypeModes getEncodingModeFromText(string text)
+        {
+            foreach (EncodingTypeModes mode in Enum.GetValues(typeof(EncodingTypeModes)))
+            {
+                if (ResourceManager.GetString("EncodingTypeModes_Enum_" + mode.ToString()) == text)
+                    return mode;
+            }
+            return (EncodingTypeModes)Enum.Parse(typeof(EncodingTypeModes), text, true);
         }
     }
     #endregion
