@@ -93,6 +93,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 					}
 				}
 			}
+			if (result.Length == 0)
+			{
+				return text == null ? base.ConvertFrom(context, culture, value) : context.PropertyDescriptor.GetValue(context.Instance);
+			}
 			return float.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
