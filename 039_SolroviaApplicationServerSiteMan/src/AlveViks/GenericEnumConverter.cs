@@ -37,8 +37,6 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             StandardValuesCollection collection = null;
             try
             {
-                List.Clear();
-
                 collection = new StandardValuesCollection(list.Values);
             }
             catch (Exception ex)
