@@ -200,16 +200,16 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                     if (deviceEntryType == typeof(Device8201ExpansionConfiguration)) {
                         // Gprs card
-                        expansions.Add(port, typeof(Port8003GprsPortConfiguration));
+                        expansions[port] = typeof(Port8003GprsPortConfiguration);
                     }
                     else if (deviceEntryType == typeof(Device8209ExpansionConfiguration)) {
-                        expansions.Add(port, typeof(Port8003DialupPortConfiguration));
+                        expansions[port] = typeof(Port8003DialupPortConfiguration);
                     }
                     else if (deviceEntryType == typeof(Device8203ExpansionConfiguration) ||
                         deviceEntryType == typeof(Device8204ExpansionConfiguration) ||
                         deviceEntryType == typeof(Device8205ExpansionConfiguration) ||
                         deviceEntryType == typeof(Device8207ExpansionConfiguration)) {
-                        expansions.Add(port, typeof(Port8003RS485DeviceLoopPortConfiguration));
+                        expansions[port] = typeof(Port8003RS485DeviceLoopPortConfiguration);
                     }
                 }
             }
