@@ -609,7 +609,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 if ( !ignoreConvertRequest )
                 {
                     ignoreConvertRequest = true;
-                    ( (IPropertyObject)context.Instance ).DisplayProvider.DisplayInfo( "Invalid_Format_HourMinuteSecond", "MessageBoxInfoCaption" );
+                    ( (GpipProtocol)context.Instance ).DisplayProvider.DisplayInfo( "Invalid_Format_HourMinuteSecond", "MessageBoxInfoCaption" );
                     ignoreConvertRequest = false;
                 }
             }
