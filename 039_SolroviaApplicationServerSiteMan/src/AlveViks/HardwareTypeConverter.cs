@@ -26,7 +26,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 		public override bool GetStandardValuesSupported(
 			ITypeDescriptorContext context)
 		{
-			if (context.Instance is Device)
+			if (context != null && context.Instance is Device)
 			{
 				Device device = context.Instance as Device;
 				return device.Id <= 0;
@@ -324,7 +324,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 			}
 			catch (Exception ex)
 			{
-				((IPropertyObject)context.Instance).DisplayProvider.DisplayError(ex);
+				if (context != null)
+				{
+					((IPropertyObject)context.Instance).DisplayProvider.DisplayError(ex);
+				}
 			}
 			return result;
 		}
