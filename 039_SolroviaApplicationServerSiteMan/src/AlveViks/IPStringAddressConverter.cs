@@ -39,16 +39,23 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                         IPAddress Address;
                         if (IPAddress.TryParse(stringValue, out Address))
                             convertedValue = Address.ToString();
+                        else
+                            throw new FormatException("'" + stringValue + "' is not a valid IP address.");
 
-                        // Text that cannot be parsed comes back as an empty string, so the stored
-                        // value is cleared instead of being rejected.
+                        // Text that cannot be parsed is rejected, so the stored value is kept.
                         return convertedValue;
                     }
                 }
             }
             catch (Exception ex)
             {
-                ((IPropertyObject)context.Instance).DisplayProvider.DisplayInfo(ex.Message, "");
+                // The objects edited with this converter (protocol blocks, GPIP protocols, device
+                // hardware, port containers) are no IPropertyObjects: the error then goes to the
+                // caller, which keeps the old value.
+                IPropertyObject propertyObject = context == null ? null : context.Instance as IPropertyObject;
+                if (propertyObject == null)
+                    throw;
+                propertyObject.DisplayProvider.DisplayInfo(ex.Message, "");
             }
             return base.ConvertFrom(context, culture, value);
         }
