@@ -230,13 +230,14 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 						input = (context.Instance as Input);
 					// The map may not have been filled yet if display happens before the dropdown
 					// is opened.
-					if (list.Count == 0)
+					if (list.Count == 0 || (input != null && input.InputCategory != currentCategory))
 						GetStandardValues(context);
 					if (input != null && input.InputCategory != currentCategory)
 					{
 						// Takes the first entry in enumeration order, which follows the order of
 						// the Add calls in setContactIdList for a Dictionary that has had no
 						// removals.
+						if (!list.ContainsValue((ContactId)value))
 						foreach (ContactId current in list.Values)
 						{
 							value = current;
