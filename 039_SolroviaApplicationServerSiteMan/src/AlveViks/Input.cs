@@ -662,11 +662,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 {
                     SelfTestUsingOutput = 0;
                 }
-                // This goes through the SelfTestOnDay setter, which only stores values while the
-                // type is TimedTamperTest.
+                // The backing field is cleared directly, because the SelfTestOnDay setter only
+                // stores values while the type is TimedTamperTest.
                 if (selfTestType != TestType.TimedTamperTest)
                 {
-                    SelfTestOnDay = 0;
+                    selfTestOnDay = 0;
                 }
             }
         }
