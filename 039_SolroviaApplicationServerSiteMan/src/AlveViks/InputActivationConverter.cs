@@ -69,7 +69,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     // shows an empty string.
                     if (inputActivation > 0)
                     {
-                        Input input = context.Instance as Input;
+                        Input input = (context != null) ? context.Instance as Input : null;
+                        if (input == null)
+                            return returnValue;
 						// Because of short-circuiting, the first load does not start the interval,
 						// so the next conversion reloads once more.
 						if (activations == null || refreshMonitor.ShouldRefresh())
@@ -157,7 +159,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                         returnValue = (long)0;
                     else
                     {
-                        Input input = context.Instance as Input;
+                        Input input = (context != null) ? context.Instance as Input : null;
+                        if (input == null)
+                            return returnValue;
 						if (activations == null || refreshMonitor.ShouldRefresh())
 						{
 							activations = AlveVikBasicDetails.GetSiteObjectDetails(input.Controller, OpenAlveVikType.Activation, input.SiteId);
