@@ -50,12 +50,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             string result = string.Empty;
             try
             {
-                // Stored values are thousandths, shown with two decimals in invariant culture. For
-                // example, 1500 gives "1.50" and 1234 gives "1.23", so the third decimal is not
-                // shown.
+                // Stored values are thousandths, shown with at least two decimals in invariant culture. For
+                // example, 1500 gives "1.50" and 1234 gives "1.234", so the third decimal is
+                // shown when it is not zero.
                 if (destinationType == typeof(string) && value is int)
                 {
-                    result = ((decimal)(int)value / 1000).ToString("0.00", CultureInfo.InvariantCulture);
+                    result = ((decimal)(int)value / 1000).ToString("0.00#", CultureInfo.InvariantCulture);
                 }
                 else
                 {
