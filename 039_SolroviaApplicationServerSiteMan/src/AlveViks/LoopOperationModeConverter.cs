@@ -214,6 +214,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 string str = value as string;
                 if (str != null)
                 {
+                    if (list.Count == 0) GetStandardValues(context);
                     // Unknown or stale text throws KeyNotFoundException. This is reported, and
                     // null is returned instead of a mode.
                     retVal = list[str];
