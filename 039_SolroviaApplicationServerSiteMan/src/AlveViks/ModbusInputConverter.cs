@@ -145,6 +145,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             {
                 if (destinationType == typeof(string) && value is int)
                 {
+                    returnValue = (string)base.ConvertTo(context, culture, value, destinationType);
                     foreach (KeyValuePair<string, int> pair in list)
                     {
                         if (pair.Value == (int)value)
