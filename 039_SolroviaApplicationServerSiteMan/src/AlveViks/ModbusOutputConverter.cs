@@ -134,6 +134,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             {
                 if (destinationType == typeof(string) && value is int)
                 {
+                    result = ((int)value).ToString(CultureInfo.InvariantCulture);
                     foreach (var obj in list)
                     {
                         if (obj.Value == (int)value)
