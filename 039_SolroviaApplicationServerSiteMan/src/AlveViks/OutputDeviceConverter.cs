@@ -44,6 +44,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             try
             {
                 list.Clear();
+                listParentId = null;
 
                 if (context != null && context.Instance is Output)
                 {
@@ -64,6 +65,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                         // E.G. if the ParentId points to a Keypad, then only populate the list of
                         // standard values with the physical ids corresponding with the hardware points
                         // of the Keypad, not all output hardware points of an EX1
+                        listParentId = output.ParentId;
                         AlveVik alveVik = output.Controller.GetAlveVik(output.ParentId);
                         if (alveVik is Device)
                         {
@@ -136,6 +138,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 // Is conversion to string supported and physicalId is greater than zero?     
                 if (destinationType == typeof(String) && value is Int32)                          
                 {
+                     // Was the list populated for the current parent device of the output?
+                     Output currentOutput = context != null ? context.Instance as Output : null;
+                     if (currentOutput != null && !Object.Equals(listParentId, currentOutput.ParentId))
+                     {
+                         GetStandardValues(context);
+                     }
+
                      // Is list already populated with this physical id
                      if (((Int32)value) > 0 && !list.ContainsValue((Int32)value))                   
                      {
@@ -424,5 +433,6 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         #endregion       
         
         private Dictionary<String, Int32> list = new Dictionary<string, int>();
+        private Object listParentId;
     }
 }
