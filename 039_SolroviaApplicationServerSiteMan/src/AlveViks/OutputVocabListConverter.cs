@@ -92,6 +92,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 			{
 				if (destinationType == typeof(String) && value is Int32)
 				{
+					if (list.Count == 0)
+						GetStandardValues(context);
 					foreach (KeyValuePair<string, int> i in list)
 					{
 						 // A number missing from the map leaves the text empty.
