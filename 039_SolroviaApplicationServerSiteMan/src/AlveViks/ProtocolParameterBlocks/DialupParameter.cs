@@ -281,7 +281,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParamete
                 ErrorMessage = Solrovia.ResourceManagement.ResourceManager.GetString("DialupParameter_Error_DluPhoneNumberWithPredial");
                 result = false;
             }
-            else if (EnablePreDialDigits && PreDialDigits.Length > MaxPredialDigits)
+            else if (EnablePreDialDigits && PreDialDigits != null && PreDialDigits.Length > MaxPredialDigits)
             {
                 ErrorMessage = Solrovia.ResourceManagement.ResourceManager.GetString("DialupParameter_Error_PredialLength");
                 result = false;
