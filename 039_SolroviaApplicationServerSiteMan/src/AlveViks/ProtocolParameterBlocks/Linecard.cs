@@ -147,44 +147,43 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParamete
             // earlier error.
             bool allOk = true;
 
-            // Regex.Match throws on a null address, so an IP or LLC type with an unset address
-            // raises an exception instead of returning false.
-            if (Line1AddressType == AddressType.IPAddress && !Regex.Match(Line1Address, ValidIpAddressRegEx).Success)
+            // An unset (null) address fails validation for any address type that uses it.
+            if (Line1AddressType == AddressType.IPAddress && (Line1Address == null || !Regex.Match(Line1Address, ValidIpAddressRegEx).Success))
             {
                 ErrorMessage = ResourceManager.GetString("Linecard_Error_Line1IPAddress");
                 allOk = false;
             }
-            else if (Line1AddressType == AddressType.LlcAddress && !Regex.Match(Line1Address, ValidLlcAddressRegEx).Success)
+            else if (Line1AddressType == AddressType.LlcAddress && (Line1Address == null || !Regex.Match(Line1Address, ValidLlcAddressRegEx).Success))
             {
                 ErrorMessage = ResourceManager.GetString("Linecard_Error_Line1LlcAddress");
                 allOk = false;
             }
-            else if (Line1AddressType == AddressType.SnaLuname && Line1Address.Length > MaxSnaLuname)
+            else if (Line1AddressType == AddressType.SnaLuname && (Line1Address == null || Line1Address.Length > MaxSnaLuname))
             {
                 ErrorMessage = ResourceManager.GetString("Linecard_Error_Line1SnaLuname");
                 allOk = false;
             }
-            else if (Line1AddressType == AddressType.X25Address && Line1Address.Length > MaxX25Address)
+            else if (Line1AddressType == AddressType.X25Address && (Line1Address == null || Line1Address.Length > MaxX25Address))
             {
                 ErrorMessage = ResourceManager.GetString("Linecard_Error_Line1X25Address");
                 allOk = false;
             }
-            else if (Line2AddressType == AddressType.IPAddress && !Regex.Match(Line2Address, ValidIpAddressRegEx).Success)
+            else if (Line2AddressType == AddressType.IPAddress && (Line2Address == null || !Regex.Match(Line2Address, ValidIpAddressRegEx).Success))
             {
                 ErrorMessage = ResourceManager.GetString("Linecard_Error_Line2IPAddress");
                 allOk = false;
             }
-            else if (Line2AddressType == AddressType.LlcAddress && !Regex.Match(Line2Address, ValidLlcAddressRegEx).Success)
+            else if (Line2AddressType == AddressType.LlcAddress && (Line2Address == null || !Regex.Match(Line2Address, ValidLlcAddressRegEx).Success))
             {
                 ErrorMessage = ResourceManager.GetString("Linecard_Error_Line2LlcAddress");
                 allOk = false;
             }
-            else if (Line2AddressType == AddressType.SnaLuname && Line2Address.Length > MaxSnaLuname)
+            else if (Line2AddressType == AddressType.SnaLuname && (Line2Address == null || Line2Address.Length > MaxSnaLuname))
             {
                 ErrorMessage = ResourceManager.GetString("Linecard_Error_Line2SnaLuname");
                 allOk = false;
             }
-            else if (Line2AddressType == AddressType.X25Address && Line2Address.Length > MaxX25Address)
+            else if (Line2AddressType == AddressType.X25Address && (Line2Address == null || Line2Address.Length > MaxX25Address))
             {
                 ErrorMessage = ResourceManager.GetString("Linecard_Error_Line2X25Address");
                 allOk = false;
