@@ -56,7 +56,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParamete
         {
             get
             {
-                // Controller is set only when the modem is first created; later changes reach it
+                // Controller is set when the modem is created or assigned; later changes reach it
                 // through the Controller override. Display provider, protocol and port are copied
                 // on every read, so a modem assigned through the setter is brought into line at
                 // the next read.
@@ -74,6 +74,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParamete
             set
             {
                 modemSetting = value;
+                if (modemSetting != null)
+                    modemSetting.Controller = Controller;
             }
         }
 
