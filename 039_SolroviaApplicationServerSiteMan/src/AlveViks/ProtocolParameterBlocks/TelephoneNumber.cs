@@ -396,72 +396,72 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParamete
 
 		/// <summary>
 		/// Stops at the first field that is too long, so ErrorMessage names only that field. Check
-		/// order follows the grid order. Every string is dereferenced for its Length, so a null in
-		/// any field throws instead of returning false. An empty string passes.
+		/// order follows the grid order. A null field is treated as empty and passes, as does an
+		/// empty string.
 		/// </summary>
 		public override bool ValidateData()
 		{
 			bool bResult = true;
 			// Lengths equal to the maximum are allowed: an 18-character number is valid, a
 			// 19-character one is not.
-			if (Comms1.Length > MaxPhoneLength)
+			if (Comms1 != null && Comms1.Length > MaxPhoneLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_Comms1");
 				bResult = false;
 			}
 
-			else if (Alarm1.Length > MaxPhoneLength)
+			else if (Alarm1 != null && Alarm1.Length > MaxPhoneLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_Alarm1");
 				bResult = false;
 			}
 
-			else if (PreDialNumber1.Length > MaxPredialLength)
+			else if (PreDialNumber1 != null && PreDialNumber1.Length > MaxPredialLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_PreDialNumber1");
 				bResult = false;
 			}
-			else if (PostDialNumber1.Length > MaxPredialLength)
+			else if (PostDialNumber1 != null && PostDialNumber1.Length > MaxPredialLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_PostDialNumber1");
 				bResult = false;
 			}
-			else if (Comms2.Length > MaxPhoneLength)
+			else if (Comms2 != null && Comms2.Length > MaxPhoneLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_Comms2");
 				bResult = false;
 			}
-			else if (Alarm2.Length > MaxPhoneLength)
+			else if (Alarm2 != null && Alarm2.Length > MaxPhoneLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_Alarm2");
 				bResult = false;
 			}
-			else if (PreDialNumber2.Length > MaxPredialLength)
+			else if (PreDialNumber2 != null && PreDialNumber2.Length > MaxPredialLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_PreDialNumber2");
 				bResult = false;
 			}
-			else if (PostDialNumber2.Length > MaxPredialLength)
+			else if (PostDialNumber2 != null && PostDialNumber2.Length > MaxPredialLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_PostDialNumber2");
 				bResult = false;
 			}
-			else if (Disaster1.Length > MaxPhoneLength)
+			else if (Disaster1 != null && Disaster1.Length > MaxPhoneLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_Disaster1");
 				bResult = false;
 			}
-			else if (Disaster2.Length > MaxPhoneLength)
+			else if (Disaster2 != null && Disaster2.Length > MaxPhoneLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_Disaster2");
 				bResult = false;
 			}
-			else if (PreDialDisaster.Length > MaxPredialLength)
+			else if (PreDialDisaster != null && PreDialDisaster.Length > MaxPredialLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_PreDialDisaster");
 				bResult = false;
 			}
-			else if (PostDialDisaster.Length > MaxPredialLength)
+			else if (PostDialDisaster != null && PostDialDisaster.Length > MaxPredialLength)
 			{
 				ErrorMessage = ResourceManager.GetString("TelephoneNumber_Error_PostDialDisaster");
 				bResult = false;
