@@ -109,5 +109,71 @@ namespace BRARINIA.Tests
             Assert.Equal(ValidateResult.eResult.SystemError, results[0].Category);
             Assert.Equal(ValidateResult.eResult.Warning, results[1].Category);
         }
+
+        // Issue 61 (Convention.3.cs): a zone holding both an address-zero point and an addressed
+        // point is reported as not unique.
+        [Fact]
+        public void AlarmZoneWithAddressZeroAndAddressedPoints_IsReportedNotUnique()
+        {
+            var mcp = Add(new MCP3333(), 5, "MCP");
+            var zonePoint = new AlarmPoint(mcp) { Zone = 3, Address = 0 };
+            var addressed = new AlarmPoint(mcp) { Zone = 3, Address = 1 };
+            _Doc.Setup(d => d.AlarmPoints).Returns(new[] { zonePoint, addressed });
+            var results = new List<ValidateResult>();
+            _Convention.ValidateAlarmZones(_Doc.Object, results);
+
+            Assert.IsType<AlarmZoneNotUnique>(Assert.Single(results));
+        }
+
+        // Issue 61 (AMD4400i.cs, AMD5400i.cs): detectors built from a grid row without a smoke
+        // detector disable channel compare without throwing.
+        [Fact]
+        public void DetectorsWithoutDisableChannel_CompareEqual()
+        {
+            var alg = new Algorithm();
+            var tc = new InternalTimeChannel();
+            Assert.True(new AMD4400i("D", 1, _Loop, 1, 1, null, null, false, null, "", alg, alg, tc, null)
+                .EBLEquals(new AMD4400i("D", 1, _Loop, 1, 1, null, null, false, null, "", alg, alg, tc, null)));
+            Assert.True(new AMD5400i("D", 1, _Loop, 1, 1, null, null, false, null, "", alg, alg, tc, null)
+                .EBLEquals(new AMD5400i("D", 1, _Loop, 1, 1, null, null, false, null, "", alg, alg, tc, null)));
+        }
+
+        // Issue 61 (EBLObjectCollection.cs): the clone of a collection without id or count limits
+        // takes any id, as the collection itself does.
+        [Fact]
+        public void CloneOfUnlimitedCollection_TakesAnyId()
+        {
+            var clone = (EBLObjectCollection<AlarmPoint>)new EBLObjectCollection<AlarmPoint>("Points").Clone();
+
+            clone.ValidateForAdd(new AlarmPoint { Id = 5 });
+            clone.Add(new AlarmPoint { Id = 5 });
+            Assert.Equal(1, clone.Count);
+        }
+
+        // Issue 61 (Loop.cs): the suggested isolator number is the lowest one free among the
+        // isolators directly on the loop; a repeater's isolators are numbered on their own.
+        [Fact]
+        public void LoopSuggestsTheLowestFreeIsolatorNumber()
+        {
+            Add(new ASI4477("", 0, _Loop, 0), 1, "SCI 0");
+            Add(new ASI4477("", 0, _Loop, 2), 2, "SCI 2");
+            var rep = Add(new Repeater4585("", 0, _Loop), 10, "Repeater");
+            for (uint i = 0; i < 5; i++)
+                rep.AddLoopUnit(new ASI4477("", 20 + i, rep, i));
+
+            Assert.Equal(1u, _Loop.SuggestSCISequenceNumber());
+        }
+
+        // Issue 61 (LoopUnitCollection.cs): a unit whose further address is a repeater's address
+        // clashes with it; a 2000-series unit, stored at its address plus 128, does not.
+        [Fact]
+        public void UnitSpanningARepeatersAddress_ClashesWithIt()
+        {
+            Add(new Repeater4585("", 0, _Loop), 12, "Repeater");
+            Add(new Repeater4585("", 0, _Loop), 130, "Repeater 2");
+
+            Assert.True(_Loop.LoopUnits.IdExist(new ZoneInterfaceFor4Zones9905 { Id = 10 }));
+            Assert.False(_Loop.LoopUnits.IdExist(new MCP2333 { Id = 2 }));
+        }
     }
 }

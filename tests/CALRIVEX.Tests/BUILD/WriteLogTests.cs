@@ -64,5 +64,22 @@ namespace CALRIVEX.Tests
             Assert.Contains("from controller", File.ReadAllText(LogFile("controller_log")));
             Assert.Contains("from monitor", File.ReadAllText(LogFile("monitor2_log")));
         }
+
+        // Issue 61 (033 LogWriteClass): an empty log file, e.g. after a partial write, has no
+        // first line to read a date from.
+        [Fact]
+        public void AnEmptyLogFileIsStartedAgainWithTheLine()
+        {
+            StartLogging("2");
+            Directory.CreateDirectory(BaseDir() + "logs\\");
+            File.WriteAllText(LogFile("unit_log"), "");
+            using (var log = new LogWriteClass("unit_log"))
+            {
+                log.OutputLog("after an empty file", LogLevel.INFO);
+            }
+            string text = File.ReadAllText(LogFile("unit_log"));
+            Assert.Contains("LogStart", text);
+            Assert.Contains(" after an empty file", text);
+        }
     }
 }

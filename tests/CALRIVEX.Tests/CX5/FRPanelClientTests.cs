@@ -143,5 +143,14 @@ namespace CALRIVEX.Tests
                 }
             }
         }
+
+        // Issue 61 (002 EBLNetClient): every member is a no-op after Terminate, Ack included.
+        [Fact]
+        public void AcknowledgingAFaultAfterTerminateDoesNothing()
+        {
+            var client = new EBLNetClient { UnitID = 3 };
+            client.Terminate();
+            client.AckFault(null);
+        }
     }
 }

@@ -59,5 +59,15 @@ namespace DataWriter.Tests
             hmac.Action = CryptoAction.Crypt;
             Assert.Null(hmac.Compute(Encoding.ASCII.GetBytes("data"), null));
         }
+
+        [Fact]
+        public void ClonedOperationComputesAsItsOriginal()
+        {
+            DataWriterDatabase.Start();
+            // RFC 2202 test case 2 (HMAC-SHA1): the clone keeps the hash and the key.
+            var hmac = new HMACCryptoOperation { Key = Encoding.ASCII.GetBytes("Jefe"), Hash = HashType.sha1 };
+            var clone = (HMACCryptoOperation)hmac.Clone();
+            Assert.Equal("EFFCDF6AE5EB2FA2D27416D5F184DF9C259A7C79", Hex(clone.Compute(Encoding.ASCII.GetBytes("what do ya want for nothing?"), null)));
+        }
     }
 }

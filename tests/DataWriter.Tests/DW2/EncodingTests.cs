@@ -115,5 +115,46 @@ namespace DataWriter.Tests
             }
             Assert.Equal("04A1B2C3", record.GetFieldByName("ReadId-0").Value);
         }
+
+        [Fact]
+        public void EncodeOnCardByTaskIdWritesTheGivenValueIntoAFieldWithoutValue()
+        {
+            DataWriterDatabase.Start();
+            EncodingTask task = DataWriterDatabase.CreateTask("On card by id", new string[] { null });
+            var reader = new SoftwareCardReader.SoftwareCardReader();
+            var card = new SoftwareMemoryCard();
+            reader.Insert(card);
+            reader.ConnectToReader();
+            reader.ConnectToCard();
+
+            var controller = new LocalWorkController();
+            controller.Init(false, new List<IEncodingDevice> { reader });
+            using (DataWriterDatabase.ClientReady(controller.NotifyCurrentRecordClientIsReady))
+            {
+                controller.EncodeOnCard(task.Identifier, new Dictionary<string, object> { { "EmployeeId", "C-100" } });
+            }
+            Assert.Equal("C-100", ZoneText(card));
+        }
+
+        [Fact]
+        public void EncodingErrorWithThrowOnErrorStillEndsTheProcess()
+        {
+            DataWriterDatabase.Start();
+            EncodingTask task = DataWriterDatabase.CreateTask("Already encoded", "A-001");
+            // The only record is encoded already, so the card asked for cannot be encoded.
+            task.Records[0].ChangeState(TaskState.Created);
+            var reader = new SoftwareCardReader.SoftwareCardReader();
+            reader.Insert(new SoftwareMemoryCard());
+            reader.ConnectToReader();
+            reader.ConnectToCard();
+
+            var process = new EncodingProcess { CurrentTask = task, ThrowOnError = true };
+            bool unloaded = false;
+            process.EncodingProcessUnloaded += (s, e) => unloaded = true;
+            Assert.ThrowsAny<System.Exception>(() => process.EncodeOnCard(null, new List<IEncodingDevice> { reader }));
+            Assert.True(process.IsCanceled);
+            Assert.True(unloaded);
+            Assert.Null(EncodingProcess.GetCurrentThreadEncodingProcess());
+        }
     }
 }

@@ -49,5 +49,29 @@ namespace DataWriter.Tests
             Assert.True(server.CheckIsValidToken(kept.Value));
             Assert.Null(DbLayerQueryFactory.GetInstance(true).CreateTaskRecordQueryDb().GetRecordByIdentifier(task.Records[0].Identifier).Token);
         }
+
+        [Fact]
+        public void TokenMarkedExpiredIsNoLongerValid()
+        {
+            DataWriterDatabase.Start();
+            DWServerConfiguration config = DWServerConfiguration.GetSingletonInstance();
+            bool autoRemoveTokens = config.AutoRemoveTokens;
+            config.AutoRemoveTokens = false;
+            try
+            {
+                TokenServer server = TokenServer.GetInstance();
+                EncodingToken token = server.CreateToken();
+                token.DbLayer.SaveToDB();
+                Assert.True(server.CheckIsValidToken(token.Value));
+
+                // Kept in the database, as expired tokens are when they are not removed.
+                token.ChangeState(EncodingToken.TokenState.Expired);
+                Assert.False(server.CheckIsValidToken(token.Value));
+            }
+            finally
+            {
+                config.AutoRemoveTokens = autoRemoveTokens;
+            }
+        }
     }
 }

@@ -52,5 +52,38 @@ namespace DataWriter.Tests
             Assert.Equal("DW4", imported.Root.Actions.OfType<WriteZoneAction>().Single().Data);
             Assert.Equal("DW4 exported data", db.CreateDataTemplateQueryDb().GetDataTemplate(imported).Single().Name);
         }
+
+        // A value with angle brackets that is not XML is listed on the flag page as plain text.
+        [Fact]
+        public void ExportWizardListsAValueWithAngleBracketsThatIsNoXml()
+        {
+            DataWriterDatabase.Start();
+            string name = "DW4 bracket template " + Guid.NewGuid().ToString("N");
+            var template = new EncodingTemplate { Name = name, Type = MemoryCardChipFactory.ChipType, Root = new RootChipAction() };
+            template.Root.AddChildren(new WriteZoneAction { Offset = 16, Length = 4, Data = "DW4" });
+            EncodingTemplate.ChangeChipObjectOwner(template.Root, template);
+            template.DbLayer.SaveToDB();
+            new DataTemplate { Name = "DW4 data <staff>", EncodingTemplate = template }.DbLayer.SaveToDB();
+            Screens.SignInAdministrator();
+            string file = Path.Combine(Path.GetTempPath(), "dw4-export-" + Guid.NewGuid().ToString("N") + ".dwt");
+
+            var screen = new EncodingTemplateDesignor();
+            using (Screens.Show(screen))
+            {
+                screen.SetEncodingTemplate(template);
+                Screens.WhenShown<ExportForm>(form =>
+                {
+                    Screens.Part<ListView>(form, "lvTemplates").Items.Cast<ListViewItem>().Single(i => ((EncodingTemplate)i.Tag).Identifier == template.Identifier).Selected = true;
+                    Screens.Part<CheckEdit>(form, "chkDataTemplates").Checked = true;
+                    Screens.Part<TextEdit>(form, "tbxFile").Text = file;
+                    Screens.DismissMessage();
+                    var wizard = Screens.Part<WizardControl>(form, "wizardControl");
+                    for (int page = 0; page < 5 && form.Visible; page++) wizard.GoNext();
+                });
+                Screens.Handle(screen, "barButtonExport_ItemClick", null);
+            }
+
+            Assert.Contains("DW4 data &lt;staff&gt;", File.ReadAllText(file));
+        }
     }
 }

@@ -40,5 +40,83 @@ namespace Solrovia.Tests
             Assert.Equal(PasswordRule.OneUppercaseOneLowercase, converter.ConvertFrom(null, CultureInfo.CurrentCulture, "One Uppercase One Lowercase"));
             Assert.Equal(PasswordRule.OneDigitOneChar, converter.ConvertFrom(null, CultureInfo.CurrentCulture, "One Digit One Char"));
         }
+
+        // Issue 61 (E1): mends of the site objects' converters.
+
+        [Fact]
+        public void EncodingModeConverterConvertsToIntAsItSaysItCan()
+        {
+            var converter = new Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.EncodingModeConverter();
+
+            Assert.True(converter.CanConvertTo(null, typeof(int)));
+            Assert.Equal(5, converter.ConvertTo(null, CultureInfo.InvariantCulture, 5, typeof(int)));
+        }
+
+        // Issue 61, group E2: site-manager converters and parameter blocks (039).
+
+        /// <summary>The property grid's context for one property of the edited object.</summary>
+        private sealed class E2GridContext : ITypeDescriptorContext
+        {
+            public E2GridContext(object instance, string property)
+            {
+                Instance = instance;
+                PropertyDescriptor = TypeDescriptor.GetProperties(instance)[property];
+            }
+            public object Instance { get; private set; }
+            public PropertyDescriptor PropertyDescriptor { get; private set; }
+            public IContainer Container { get { return null; } }
+            public object GetService(Type serviceType) { return null; }
+            public bool OnComponentChanging() { return true; }
+            public void OnComponentChanged() { }
+        }
+
+        /// <summary>Records what the site objects show to the user.</summary>
+        private sealed class E2Display : Attributes.IDisplayError
+        {
+            public readonly List<string> Shown = new List<string>();
+            public void DisplayError(Exception exception) { Shown.Add(exception.Message); }
+            public void DisplayInfo(string message, string caption) { Shown.Add(message); }
+            public System.Windows.Forms.DialogResult DisplayWarning(string message, string caption) { return System.Windows.Forms.DialogResult.OK; }
+            public void DisplayGeneratedInfo(string message, string caption) { Shown.Add(message); }
+            public System.Windows.Forms.DialogResult DisplayGeneratedWarning(string message, string caption) { return System.Windows.Forms.DialogResult.OK; }
+        }
+
+        [Fact]
+        public void HeartbeatTimeInAWrongFormatShowsTheFormatMessageEachTime()
+        {
+            var display = new E2Display();
+            var contactId = new ApplicationServer.SiteManagerCommon.AlveViks.GpipContactId { DisplayProvider = display };
+            var context = new E2GridContext(contactId, "HeatBeatTime");
+            TypeConverter converter = context.PropertyDescriptor.Converter;
+
+            Assert.Equal(new TimeSpan(0, 2, 30), converter.ConvertFrom(context, CultureInfo.InvariantCulture, "0:2:30"));
+            Assert.Equal(new TimeSpan(12, 0, 0), converter.ConvertFrom(context, CultureInfo.InvariantCulture, "2:30"));
+            Assert.Equal(new TimeSpan(12, 0, 0), converter.ConvertFrom(context, CultureInfo.InvariantCulture, "two"));
+            Assert.Equal(new[] { "Invalid_Format_HourMinuteSecond", "Invalid_Format_HourMinuteSecond" }, display.Shown);
+        }
+
+        [Fact]
+        public void IPAddressTextThatDoesNotParseIsRefusedNotStoredAsEmpty()
+        {
+            var contactId = new ApplicationServer.SiteManagerCommon.AlveViks.GpipContactId();
+            var context = new E2GridContext(contactId, "IPAddress");
+            TypeConverter converter = context.PropertyDescriptor.Converter;
+
+            Assert.Equal("10.0.0.7", converter.ConvertFrom(context, CultureInfo.InvariantCulture, "10.0.0.7"));
+            Assert.Equal(string.Empty, converter.ConvertFrom(context, CultureInfo.InvariantCulture, string.Empty));
+            // A typo must not become the empty address: the grid gets the error and keeps the old value.
+            Assert.Throws<FormatException>(() => converter.ConvertFrom(context, CultureInfo.InvariantCulture, "10.0.0.7x"));
+        }
+
+        [Fact]
+        public void ThousandthsShownAndReadBackKeepTheirValue()
+        {
+            var converter = new ApplicationServer.SiteManagerCommon.AlveViks.IntegerToFloatConverter();
+
+            Assert.Equal("1.50", converter.ConvertTo(null, CultureInfo.InvariantCulture, 1500, typeof(string)));
+            // Committing the shown text of 13.234 V must store 13234 again, not 13230.
+            string shown = (string)converter.ConvertTo(null, CultureInfo.InvariantCulture, 13234, typeof(string));
+            Assert.Equal(13234, converter.ConvertFrom(null, CultureInfo.InvariantCulture, shown));
+        }
     }
 }

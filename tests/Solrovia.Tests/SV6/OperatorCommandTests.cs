@@ -62,5 +62,36 @@ namespace Solrovia.Tests
             Assert.Equal(21, received.ObjectId);
             Assert.Equal(15, received.UnlockTime);
         }
+
+        // Issue 61, group D (037).
+        [Fact]
+        public void NextDayTypeOccurrenceTakesTheStandardWeekBeforeALaterCalendarDate()
+        {
+            // Every weekday is day type 1 except Tuesday (2); the calendar also marks a Tuesday
+            // three weeks ahead as day type 2.
+            var week = new Solrovia.ApplicationServer.Common.TimeScheduling.StandardWeek();
+            for (int day = 0; day < 7; day++)
+                week.StandardWeekdayList.Add(new Solrovia.ApplicationServer.Common.TimeScheduling.StandardWeekday(day == 2 ? 2 : 1, day, ""));
+            var region = new Solrovia.ApplicationServer.Common.TimeScheduling.RegionCalendarInfo(1) { StandardWeek = week };
+            region.CalendarYearHolidayToDayType.Add(new Solrovia.ApplicationServer.Common.TimeScheduling.CalendarDay(2026, 3, 24),
+                new Solrovia.ApplicationServer.Common.TimeScheduling.DayType(2, "Holiday", 0));
+
+            // Monday 2 March 2026: the next day of type 2 is the next day, not the calendar date.
+            var next = region.GetNextOccurrenceOfDayType(new System.DateTime(2026, 3, 2, 10, 0, 0, System.DateTimeKind.Utc), 2, new System.TimeSpan(9, 0, 0));
+            Assert.Equal(new System.DateTime(2026, 3, 3), next.Date);
+        }
+
+        [Fact]
+        public void AlveVikChangeKeepsItsCommandAndSiteThroughTheDataContractSerializer()
+        {
+            var serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(Solrovia.ApplicationServer.Common.AlveVikChange));
+            var stream = new MemoryStream();
+            serializer.WriteObject(stream, new Solrovia.ApplicationServer.Common.AlveVikChange(Solrovia.ApplicationServer.Common.SyncCommand.SaveFilter, 42));
+            stream.Position = 0;
+
+            var received = (Solrovia.ApplicationServer.Common.AlveVikChange)serializer.ReadObject(stream);
+            Assert.Equal(Solrovia.ApplicationServer.Common.SyncCommand.SaveFilter, received.CommandName);
+            Assert.Equal(42L, received.SiteId);
+        }
     }
 }

@@ -33,5 +33,118 @@ namespace Solrovia.Tests
             var categories = properties.Cast<PropertyDescriptor>().Select(p => p.Category).ToList();
             Assert.True(categories.IndexOf("Address") < categories.IndexOf("Identification"));
         }
+
+        // Issue 61 (E1): mends of the site objects.
+
+        /// <summary>
+        /// The site manager's data service as far as the compliance check of a port asks it: the port's
+        /// controller record, the site, and the site's users (none).
+        /// </summary>
+        private sealed class SiteDataStandIn : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            private readonly System.Collections.Generic.Dictionary<long, AlveVik> records;
+
+            public SiteDataStandIn(System.Collections.Generic.Dictionary<long, AlveVik> records)
+                : base(typeof(Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IAlveVikController))
+            {
+                this.records = records;
+            }
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage message)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)message;
+                object result = null;
+                if (call.MethodName == "GetAlveVik")
+                    result = records[(long)call.Args[0]];
+                else if (call.MethodName == "GetAlveVikCollectionNodeContentDetail")
+                {
+                    var users = new System.Data.DataTable("Users");
+                    users.Columns.Add("GroupId", typeof(int));
+                    result = Solrovia.Serialization.SerializationUtil.SerializeToByteArrayUsingBinaryFormatter(users);
+                }
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Fact]
+        public void IPPortComplianceCheckAsksForTheUsersOfItsControllersSite()
+        {
+            var controller = new AlveVikGeneric(new Solrovia.Configuration.ConfigurationCommon.Device8003Configuration(), Solrovia.Messaging.OpenAlveVikType.Device8003Configuration, 1) { Id = 5, SiteId = 12 };
+            var site = new Site { SiteNumber = 12, SiteName = "North depot" };
+            var port = new AlveVikGeneric(new Solrovia.Configuration.ConfigurationCommon.Port8003IPPortConfiguration(), Solrovia.Messaging.OpenAlveVikType.Port8003IPPortConfiguration, 1) { ParentId = 5, SiteId = 12 };
+            port.Controller = (Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IAlveVikController)new SiteDataStandIn(
+                new System.Collections.Generic.Dictionary<long, AlveVik> { { 5, controller }, { 12, site } }).GetTransparentProxy();
+
+            Assert.False(port.ValidateDataToMeetComplianceLevel(Solrovia.Core.Attributes.ComplianceLevel.EN50131Grade3));
+            Assert.Contains("No Users For EN", port.ComplianceLevelWarningMessage);
+        }
+
+        [Fact]
+        public void GprsPortContainerWithAnInitializationStringComesBackFromSerialization()
+        {
+            var port = new AlveVikGeneric(new Solrovia.Configuration.ConfigurationCommon.Port8003GprsPortConfiguration(), Solrovia.Messaging.OpenAlveVikType.Port8003Configuration, 3);
+            AlveVikGenericNodeContainer container = port.Container;
+            container.InitializationStrings = 2;
+
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (var stream = new System.IO.MemoryStream())
+            {
+                formatter.Serialize(stream, container);
+                stream.Position = 0;
+                var copy = (AlveVikGenericNodeContainer)formatter.Deserialize(stream);
+
+                Assert.Equal(2, copy.InitializationStrings);
+                Assert.IsType<Solrovia.Configuration.ConfigurationCommon.Port8003GprsPortConfiguration>(copy.DataObject);
+            }
+        }
+
+        [Fact]
+        public void DoorWithItsWarningOutputSetStillHasItsDebounceTimeChecked()
+        {
+            var door = new Door { LogicalId = 2, SiteId = 12, DoorController = new DoorController() };
+            door.IOEnableDoorWarning = true;
+            door.IODoorWarningOutputId = 7;
+            Assert.True(door.ValidateData());
+
+            door.DoorInputDebounceTime = TimeSpan.FromSeconds(10);
+            Assert.False(door.ValidateData());
+            Assert.NotEmpty(door.ErrorMessage);
+        }
+
+        [Fact]
+        public void DoorControllersDifferingOnlyInEnableIOAreNotEqual()
+        {
+            var stored = new DoorController { LogicalId = 4, SiteId = 12, ShortName = "Gate" };
+            var edited = new DoorController { LogicalId = 4, SiteId = 12, ShortName = "Gate" };
+            Assert.True(edited.Equals((AlveVik)stored));
+
+            edited.EnableIO = true;
+            Assert.False(edited.Equals((AlveVik)stored));
+        }
+
+        // Issue 61, group E2: site objects of the site manager (039).
+
+        [Fact]
+        public void ChangingTheSelfTestTypeAwayFromTimedTamperTestClearsTheDay()
+        {
+            var input = new Input();
+            input.SelfTestType = Emcs.Translation.Zendenex.Configuration.TestType.TimedTamperTest;
+            input.SelfTestOnDay = 12;
+            Assert.Equal(12, input.SelfTestOnDay);
+
+            // The day belongs to the timed tamper test only: it must not stay stored (and be sent) with another type.
+            input.SelfTestType = Emcs.Translation.Zendenex.Configuration.TestType.SelfTestWhileInactive;
+            Assert.Equal(0, input.SelfTestOnDay);
+        }
+
+        [Fact]
+        public void ANewTelephoneNumberBlockValidatesWithItsFieldsUnset()
+        {
+            var numbers = new ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParameterBlocks.TelephoneNumber();
+            Assert.True(numbers.ValidateData());
+
+            numbers.Alarm1 = new string('1', 40);
+            Assert.False(numbers.ValidateData());
+        }
     }
 }

@@ -175,6 +175,24 @@ namespace Video.Tests
             }
         }
 
+        // A receiver may hold several registrations; the initial states reach it once for each.
+        [Fact]
+        public void ReceiverRegisteredTwiceGetsTheInitialStates()
+        {
+            using (var api = Connect())
+            {
+                var relay = api.RelayManager.GetRelayByName("Siren");
+                var receiver = new CollectingEventReceiver();
+                Assert.True(api.EventManager.Register(receiver, relay));
+                Assert.True(api.EventManager.Register(receiver, new Device[] { relay }));
+
+                api.RelayManager.GetInitialStates();
+
+                Assert.True(receiver.Events.TryTake(out var state, Wait));
+                Assert.Equal(relay.Id, state.Device.Id);
+            }
+        }
+
         private sealed class CollectingAlarmReceiver : AlarmReceiver
         {
             private readonly BlockingCollection<AlarmData> alarms = new BlockingCollection<AlarmData>();
