@@ -45,6 +45,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParamete
         private const int MaxResponseTimeToMsg = 255;
         private const int MaxMaxRetransAttemptForMsg = 255;
         private const int MaxTimeForPinging = 255;
+        private const int MaxTimeForPingingResponse = 255;
         private const int MaxRetryCountForPinging = 255;
         private const int MaxTimeForRouterPing = 255;
         private const int MaxTimeForRouterResponse = 255;
@@ -574,6 +575,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParamete
             else if (TimeForPinging.TotalSeconds < 0 || TimeForPinging.TotalSeconds > MaxTimeForPinging)
             {
                 ErrorMessage = Solrovia.ResourceManagement.ResourceManager.GetString("UdpIPParameter_Error_TimeForPinging");
+                isValid = false;
+            }
+            else if (TimeForPingingResponse.TotalSeconds < 0 || TimeForPingingResponse.TotalSeconds > MaxTimeForPingingResponse)
+            {
+                ErrorMessage = Solrovia.ResourceManagement.ResourceManager.GetString("UdpIPParameter_Error_ResponseTimeToMsg");
                 isValid = false;
             }
             else if (RetryCountForPinging < 0 || RetryCountForPinging > MaxRetryCountForPinging)
