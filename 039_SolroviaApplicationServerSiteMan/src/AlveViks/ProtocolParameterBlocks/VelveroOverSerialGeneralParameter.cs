@@ -117,7 +117,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParamete
                     "VelveroOverSerialGeneralParameter_Error_UpdateTimeOutOfRange");
                 result = false;
             }
-            else if (AccountId.Length > MaxAccountId)
+            else if (AccountId != null && AccountId.Length > MaxAccountId)
             {
                 ErrorMessage = ResourceManager.GetString(
                     "VelveroOverSerialGeneralParameter_Error_AccountIdTooLong");
