@@ -64,7 +64,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 // duplicate name.
                 list.Add(ResourceManager.GetString("LegacyReader_Enum_ModelType_" + ReaderModelType.NotSupported.ToString()), ReaderModelType.NotSupported);
 
-                LegacyReader reader = context.Instance as LegacyReader;
+                LegacyReader reader = context == null ? null : context.Instance as LegacyReader;
 
                 if (reader != null)
                 {
