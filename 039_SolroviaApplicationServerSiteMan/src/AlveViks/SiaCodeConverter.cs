@@ -156,19 +156,22 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                     // Checks if the editor list has been set so that it can look for the current
                     // editor value.
-                    if (list.Count == 0)
+                    if (list.Count == 0 || (input != null && input.InputCategory != currentCategory))
                     {
                         GetStandardValues(context);
                     }
 
                     if (input != null && input.InputCategory != currentCategory)
                     {
-                        // Gets the first SIA code default its value then break so the dialog can be displayed.
-                        foreach (Sia s in list.Values)
+                        if (!list.ContainsValue((Sia)value))
                         {
-                            value = s;
-                            input.SiaCode = s;
-                            break;
+                            // Gets the first SIA code default its value then break so the dialog can be displayed.
+                            foreach (Sia s in list.Values)
+                            {
+                                value = s;
+                                input.SiaCode = s;
+                                break;
+                            }
                         }
 
                         currentCategory = input.InputCategory;
