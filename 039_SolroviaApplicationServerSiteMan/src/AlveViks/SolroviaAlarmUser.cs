@@ -763,7 +763,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 {
                     long id = Int64.Parse(row["Id"].ToString(), CultureInfo.InvariantCulture);
                     var newSolroviaAlarmUser = Controller.GetAlveVik(id) as SolroviaAlarmUser;
-                    if (newSolroviaAlarmUser.IsTemporaryUser)
+                    if (newSolroviaAlarmUser.IsTemporaryUser && id != this.Id)
                         numTemporaryUser++;
                 }
                 catch (ArgumentException)
