@@ -100,9 +100,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 					HardwareType hardwareType = (alarmUserParent as Controller).HardwareType;
 
 					if (hardwareType == HardwareType.Solrovia1057 || hardwareType == HardwareType.Solrovia1058)
-						return true;
+						return sourceType != typeof(string);
 					else if (hardwareType == HardwareType.Solrovia8001 || hardwareType == HardwareType.Solrovia8002)
-						return true;
+						return sourceType != typeof(string);
 					else
 					{
 						alarmUser.AlarmUserAreaSettings = null;
