@@ -297,8 +297,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     }
 
                     // No hardware type: intervals 0 to 2 are compared, Sunday to Saturday plus
-                    // holidays one to three. The collection is indexed directly, so both sides
-                    // need at least three intervals.
+                    // holidays one to three. Interval 2 is compared only when both sides have it;
+                    // if only one side has it, the schedules differ.
                     if (this.TimeScheduleHardwareType == TimeScheduleHardwareType.None)
                     {
                         isEqual = this.TimeScheduleCollection[0].Monday.Equals(pot.TimeScheduleCollection[0].Monday) &&
@@ -321,6 +321,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                             this.TimeScheduleCollection[1].HolidayOne.Equals(pot.TimeScheduleCollection[1].HolidayOne) &&
                             this.TimeScheduleCollection[1].HolidayTwo.Equals(pot.TimeScheduleCollection[1].HolidayTwo) &&
                             this.TimeScheduleCollection[1].HolidayThree.Equals(pot.TimeScheduleCollection[1].HolidayThree) &&
+                            ((this.TimeScheduleCollection.Count < 3 && pot.TimeScheduleCollection.Count < 3) ||
+                            (this.TimeScheduleCollection.Count > 2 && pot.TimeScheduleCollection.Count > 2 &&
                             this.TimeScheduleCollection[2].Monday.Equals(pot.TimeScheduleCollection[2].Monday) &&
                             this.TimeScheduleCollection[2].Tuesday.Equals(pot.TimeScheduleCollection[2].Tuesday) &&
                             this.TimeScheduleCollection[2].Wednesday.Equals(pot.TimeScheduleCollection[2].Wednesday) &&
@@ -330,7 +332,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                             this.TimeScheduleCollection[2].Sunday.Equals(pot.TimeScheduleCollection[2].Sunday) &&
                             this.TimeScheduleCollection[2].HolidayOne.Equals(pot.TimeScheduleCollection[2].HolidayOne) &&
                             this.TimeScheduleCollection[2].HolidayTwo.Equals(pot.TimeScheduleCollection[2].HolidayTwo) &&
-                            this.TimeScheduleCollection[2].HolidayThree.Equals(pot.TimeScheduleCollection[2].HolidayThree);
+                            this.TimeScheduleCollection[2].HolidayThree.Equals(pot.TimeScheduleCollection[2].HolidayThree)));
                     }
                     else
                         if (this.TimeScheduleHardwareType == TimeScheduleHardwareType.Reader8001)
