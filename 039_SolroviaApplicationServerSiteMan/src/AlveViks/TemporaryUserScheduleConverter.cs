@@ -94,7 +94,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 			try
 			{
 				SolroviaAlarmUser alarmUser = context.Instance as SolroviaAlarmUser;
-				isValid = alarmUser.IsTemporaryUser;
+				isValid = alarmUser.IsTemporaryUser && sourceType != typeof(string);
 			}
 			catch (Exception ex)
 			{
