@@ -294,7 +294,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 // Both tables are written to XML and compared to find out whether anything really
                 // changed. An empty or null new table compares as an empty string.
                 TextWriter tw = new StringWriter(CultureInfo.InvariantCulture);
-                interlocks.WriteXml(tw);
+                if (interlocks != null)
+                    interlocks.WriteXml(tw);
 
                 TextWriter tw1 = new StringWriter(CultureInfo.InvariantCulture);
                 if (value != null && value.Rows.Count > 0)
@@ -302,8 +303,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                 bool isChanged = tw.ToString().CompareTo(tw1.ToString()) != 0;
 
-                // The stored table is replaced even when null. If value is null and a later
-                // assignment comes in, WriteXml on the stored table would be called on null.
+                // The stored table is replaced even when null. A null stored table is then
+                // treated as empty when compared or turned into InterlockData.
                 interlocks = value;
                 
                 // The comma-separated form is rebuilt only when the XML differs, so assigning an
@@ -860,6 +861,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         string constructComaSeparatedInterlockData()
         {
             StringBuilder sb = new StringBuilder();
+            if (interlocks != null)
             foreach(DataRow currentRow in interlocks.Rows)
             {
                 long number = 0;
