@@ -147,6 +147,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             {
                 if (destinationType == typeof(string) && value is int)
                 {
+                    returnValue = ((int)value).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     foreach (KeyValuePair<string, int> item in this.list)
                     {
                         if (item.Value == (int)value)
