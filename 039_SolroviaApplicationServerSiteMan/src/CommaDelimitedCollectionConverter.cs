@@ -35,7 +35,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                     // add each item to list
                     if (item.Trim().Length > 0)
                     {
-                        TElement itemAsElement = (TElement)Convert.ChangeType(item.Trim(), typeof(TElement), culture);
+                        TElement itemAsElement = typeof(TElement).IsEnum
+                            ? (TElement)Enum.Parse(typeof(TElement), item.Trim())
+                            : (TElement)Convert.ChangeType(item.Trim(), typeof(TElement), culture);
                         items.Add(itemAsElement);
                     }
                 }

@@ -56,7 +56,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                     if(item.Trim().Length > 0)
                     {
                         // Add each item to the collection object
-                        TElement collectionItem = (TElement)Convert.ChangeType(item.Trim(), typeof(TElement), culture);
+                        TElement collectionItem = typeof(TElement).IsEnum
+                            ? (TElement)Enum.Parse(typeof(TElement), item.Trim())
+                            : (TElement)Convert.ChangeType(item.Trim(), typeof(TElement), culture);
                         collection.Add(collectionItem);
                     }
                 }
