@@ -107,11 +107,17 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                     p.GetCustomAttributes(OpenAlveVikComparer.translationRelatedAttribute, false).Length > 0)
                     select p;
                 
-                // Each property is added to parentPropertyInfoDict for the path text and removed
-                // at the end of its iteration.
+                // Each property not already on the path is added to parentPropertyInfoDict for the
+                // path text and removed at the end of its iteration.
+                PropertyInfo addedPropInfo = null;
                 foreach (PropertyInfo propInfo in propInfos)
                 {
-                    parentPropertyInfoDict.Add(propInfo, new object());
+                    if (!parentPropertyInfoDict.ContainsKey(propInfo))
+                    {
+                        parentPropertyInfoDict.Add(propInfo, new object());
+                        addedPropInfo = propInfo;
+                    }
+
                     path = GetObjectPath(originalObjectType, parentPropertyInfoDict, -1);
 
                     object fromValue = propInfo.GetValue(fromAlveVik, null);
@@ -262,8 +268,18 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                         }
                     }
 
-                    parentPropertyInfoDict.Remove(propInfo);
+                    if (addedPropInfo != null)
+                    {
+                        parentPropertyInfoDict.Remove(addedPropInfo);
+                        addedPropInfo = null;
+                    }
+
                     path = GetObjectPath(originalObjectType, parentPropertyInfoDict, -1);
+                }
+
+                if (addedPropInfo != null)
+                {
+                    parentPropertyInfoDict.Remove(addedPropInfo);
                 }
 
                 // Removing both objects after the walk lets them be compared again elsewhere in
