@@ -61,6 +61,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         /// <returns>The result of the operator.</returns>
         public static bool operator ==(OpenSolroviaEquatable<T> object1, OpenSolroviaEquatable<T> object2)
         {
+            if (ReferenceEquals(object1, null) || ReferenceEquals(object2, null))
+            {
+                return ReferenceEquals(object1, object2);
+            }
             return AreEqual(object1, object2);
         }
 
@@ -72,6 +76,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
         /// <returns>The result of the operator.</returns>
         public static bool operator !=(OpenSolroviaEquatable<T> object1, OpenSolroviaEquatable<T> object2)
         {
+            if (ReferenceEquals(object1, null) || ReferenceEquals(object2, null))
+            {
+                return !ReferenceEquals(object1, object2);
+            }
             return !AreEqual(object1, object2);
         }
 
