@@ -37,8 +37,8 @@ namespace Solrovia.ApplicationServer.Common
                 DialingRule rule = this[i];
 
                 // Clean source and destination number prefix
-                string cleanSourcePrefix = rule.CleanSourcePrefix;
-                string cleanDestinationPrefix = rule.CleanDestinationPrefix;
+                string cleanSourcePrefix = rule.CleanSourcePrefix ?? string.Empty;
+                string cleanDestinationPrefix = rule.CleanDestinationPrefix ?? string.Empty;
 
                 // See if the source and destination number comply to this rule
                 if (cleanSource.StartsWith(cleanSourcePrefix)
