@@ -63,13 +63,9 @@ namespace Solrovia.ApplicationServer.Common
             string sValue = value as string;
             if (sValue != null)
             {
-                // The lookup is built lazily and then reused; it is only rebuilt when empty or
-                // when GetStandardValues runs, so a later context with different attribute
-                // settings reuses the earlier lookup.
-                if (valueLookup == null || valueLookup.Count == 0)
-                {
-                    valueLookup = CreateLookup(context);
-                }
+                // The lookup is rebuilt for each call so it reflects this context's attribute
+                // settings.
+                valueLookup = CreateLookup(context);
 
                 // It's a string, see if it maps to an enum display string
                 foreach (KeyValuePair<Enum, string> enumValuePair in valueLookup)
@@ -104,20 +100,14 @@ namespace Solrovia.ApplicationServer.Common
             string displayString = String.Empty;
             if (destinationType == typeof(string) && value is Enum)
             {
-                if (valueLookup == null || valueLookup.Count == 0)
-                {
-                    valueLookup = CreateLookup(context);
-                }
+                valueLookup = CreateLookup(context);
                 // The indexer throws KeyNotFoundException for a value outside the lookup, for
                 // example one excluded by AllowedValues.
                 displayString = valueLookup[(Enum)value];
             }
             else if (destinationType == typeof(string) && value is IEnumerable)
             {
-                if (valueLookup == null || valueLookup.Count == 0)
-                {
-                    valueLookup = CreateLookup(context);
-                }
+                valueLookup = CreateLookup(context);
                 StringBuilder sb = new StringBuilder();
                 foreach (object o in (IEnumerable)value)
                 {
@@ -136,7 +126,7 @@ namespace Solrovia.ApplicationServer.Common
             }
             else
             {
-                displayString = (string)base.ConvertTo(context, culture, value, destinationType);
+                return base.ConvertTo(context, culture, value, destinationType);
             }
             return displayString;
         }
@@ -199,9 +189,8 @@ namespace Solrovia.ApplicationServer.Common
             Dictionary<Enum, string> lookup = new Dictionary<Enum, string>();
             SolroviaResourceEnumAttribute propertyMetadata = null;
 
-            // A context with no property descriptor gets no attribute overrides. A null context
-            // throws here.
-            if (context.PropertyDescriptor != null)
+            // A null context or one with no property descriptor gets no attribute overrides.
+            if (context != null && context.PropertyDescriptor != null)
             {
                 propertyMetadata = context.PropertyDescriptor.Attributes[typeof(SolroviaResourceEnumAttribute)] as SolroviaResourceEnumAttribute;
             }
