@@ -135,7 +135,7 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
         public override Boolean Save()
         {
             // Only modified day types are saved. Each one gets this list's controller and display
-            // provider if it lacks them. The result reflects the last day saved, and is true when
+            // provider if it lacks them. The result is false if any save failed, and is true when
             // nothing was modified.
             Boolean success = true;
             foreach (DayType day in DayTypes)
@@ -146,9 +146,11 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
                         day.Controller = controller;
                     if (day.DisplayProvider == null)
                         day.DisplayProvider = DisplayProvider;
-                    success = day.Save();
-                    // The flag is cleared whatever the save returned.
-                    day.IsModified = false;
+                    // The flag is cleared only when the save succeeded.
+                    if (day.Save())
+                        day.IsModified = false;
+                    else
+                        success = false;
                 }
             }
 
