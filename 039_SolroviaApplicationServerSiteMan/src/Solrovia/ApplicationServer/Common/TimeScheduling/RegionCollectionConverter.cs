@@ -168,8 +168,8 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
                     {
                         if (regionNamesText.ToString().Length > 0)
                             regionNamesText.Append(", ");
-                        else
-                            regionNamesText.Append(row["SelectedRegion"].ToString());
+
+                        regionNamesText.Append(row["SelectedRegion"].ToString());
 
                         returnValue = regionNamesText.ToString();
                     }
