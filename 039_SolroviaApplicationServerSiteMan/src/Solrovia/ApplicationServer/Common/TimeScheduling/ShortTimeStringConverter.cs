@@ -134,7 +134,7 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
 		[SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
 		public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
 		{
-			// Stays null if parsing fails.
+			// If parsing fails, the property's current value is kept when known, else null.
 			object returnValue = null;
 			try
 			{
@@ -158,6 +158,10 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
                 {
                     IPropertyObject currentObject = (IPropertyObject)context.Instance;
                     currentObject.DisplayProvider.DisplayError(exc);
+                    if (context.PropertyDescriptor != null)
+                    {
+                        returnValue = context.PropertyDescriptor.GetValue(context.Instance);
+                    }
                 }
 			}
 			return returnValue;
