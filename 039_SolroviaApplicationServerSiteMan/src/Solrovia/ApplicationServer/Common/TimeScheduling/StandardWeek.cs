@@ -257,13 +257,13 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
 
             // The first failing check wins. A weekday error is reported with that weekday's own
             // message.
-            if (standardWeekName.Length == 0)
+            if (String.IsNullOrEmpty(standardWeekName))
             {
                 ErrorMessage = Solrovia.ResourceManagement.ResourceManager.GetString("TimeScheduling_StandardWeekDayError_StandardWeekName");
                 return false;
             }
 
-            foreach (StandardWeekday weekday in standardWeekdayList)
+            foreach (StandardWeekday weekday in StandardWeekdayList)
             {
                 if (!weekday.ValidateData())
                 {
