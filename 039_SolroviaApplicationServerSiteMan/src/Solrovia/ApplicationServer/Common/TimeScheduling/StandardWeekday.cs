@@ -245,7 +245,7 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
 			// and week ids are not included. For example, 1, "Monday", 3 gives
 			// <StandardWeekDay><WeekDayNumber>1</WeekDayNumber><WeekDayName>Monday</WeekDayName><DayTypeId>3</DayTypeId></StandardWeekDay>.
 			return string.Format(CultureInfo.InvariantCulture, ("<StandardWeekDay><WeekDayNumber>{0}</WeekDayNumber><WeekDayName>{1}</WeekDayName><DayTypeId>{2}</DayTypeId></StandardWeekDay>"),
-				weekdayNumber, weekdayName, dayTypeId);
+				weekdayNumber, System.Security.SecurityElement.Escape(weekdayName), dayTypeId);
 		}
 
 		/// <summary>
