@@ -215,9 +215,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
 
             while (result.Ticks == 0)
             {
-                result = new TimeSpan(RandomNumber(0, maxHours),
-                RandomNumber(0, maxMinutes),
-                RandomNumber(0, maxSeconds));
+                result = new TimeSpan(RandomNumber(0, maxHours + 1),
+                RandomNumber(0, maxMinutes + 1),
+                RandomNumber(0, maxSeconds + 1));
             }
 
             return result;
