@@ -877,11 +877,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Configuration
         /// messages to the database.  Saving will stop once an item is added that causes the queue to 
         /// reach the <see cref="MessageUpperQueueThreshold" /> value.
         /// </summary>
-        [LocDisplayName("ApplicationServerConfiguration_PropertyName_MessageUpperQueueThreshold"),
+        [LocDisplayName("ApplicationServerConfiguration_PropertyName_MessageLowerQueueThreshold"),
         LocCategory("ApplicationServerConfiguration_Category_Messaging"),
         PropertyOrder(1),
         MainProperty(true),
-        LocDescription("ApplicationServerConfiguration_Description_MessageUpperQueueThreshold")]
+        LocDescription("ApplicationServerConfiguration_Description_MessageLowerQueueThreshold")]
         public int MessageLowerQueueThreshold
         {
             get
