@@ -86,7 +86,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                 // A missing base simply takes the delta instance itself; the caller writes it back
                 // through the ref argument.
                 baseObject = deltaObject;
-                propertiesProcessed.Add(baseObject, null);
+                propertiesProcessed[baseObject] = null;
             }
             else if ((baseObject != null) && (deltaObject != null))
             {
@@ -138,7 +138,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                                     // Only AlveVik subclass values under int or long keys
                                     // are merged; any other entries in the delta dictionary are
                                     // ignored.
-                                    if (deltaValue.GetType().IsSubclassOf(typeof(AlveVik))
+                                    if (deltaValue != null && deltaValue.GetType().IsSubclassOf(typeof(AlveVik))
                                          && ((deltaKey is int) || (deltaKey is long)))
                                     {
                                         // this is part of configuration block
@@ -281,8 +281,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                         else if (property.PropertyType.IsClass)
                         {
                             // Other class values are merged recursively and replaced only when
-                            // their runtime types differ.
-                            MergeResult mergeDictResult = doMerge(ref baseObjProp, ref deltaObjProp, ref propertiesProcessed, true);
+                            // their runtime types differ. A class with no configuration
+                            // attributes on its properties is merged on all its properties.
+                            MergeResult mergeDictResult = doMerge(ref baseObjProp, ref deltaObjProp, ref propertiesProcessed, baseObjProp == null || RetrievePropertiesInfo(ref baseObjProp, ref deltaObjProp, true).Any());
                             if(mergeDictResult.IsReplaceBaseWithDelta)
                             {
                                 property.SetValue(baseObject, deltaObjProp, null);
