@@ -93,13 +93,13 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         /// <inheritdoc />
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string result = string.Empty;
+            object result = string.Empty;
 
             try
             {
                 if (destinationType == typeof(string) && value is int)
                 {
-                    if (!this.list.ContainsValue((int)value))
+                    if (context != null && !this.list.ContainsValue((int)value))
                     {
                         this.GetStandardValues(context);
                     }
@@ -115,7 +115,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    result = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException ex)

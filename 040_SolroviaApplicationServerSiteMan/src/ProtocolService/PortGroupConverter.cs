@@ -129,7 +129,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                     {
                         retValue = ResourceManager.GetString("ProtocolServicePropertyEA_PortGroup_None");
                     }
-                    else if (!this.list.ContainsValue(intValue))
+                    else if (context != null && !this.list.ContainsValue(intValue))
                     {
                         this.GetStandardValues(context);
                     }

@@ -93,7 +93,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             {
                 if (destinationType == typeof(string) && value is int)
                 {
-                    if (!this.list.ContainsValue((int)value))
+                    if (context != null && !this.list.ContainsValue((int)value))
                     {
                         this.GetStandardValues(context);
                     }

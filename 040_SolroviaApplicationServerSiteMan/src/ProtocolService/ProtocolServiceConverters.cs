@@ -103,7 +103,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string result = string.Empty;
+            object result = string.Empty;
 
             try
             {
@@ -134,7 +134,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    result = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException cannotConvert)
@@ -290,7 +290,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string result = string.Empty;
+            object result = string.Empty;
 
             try
             {
@@ -314,7 +314,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    result = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException cannotConvert)
@@ -460,7 +460,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string result = string.Empty;
+            object result = string.Empty;
 
             try
             {
@@ -484,7 +484,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    result = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException cannotConvert)
@@ -630,7 +630,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string result = string.Empty;
+            object result = string.Empty;
 
             try
             {
@@ -654,7 +654,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    result = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException cannotConvert)
@@ -800,7 +800,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string result = string.Empty;
+            object result = string.Empty;
 
             try
             {
@@ -824,7 +824,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    result = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException cannotConvert)
@@ -970,7 +970,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string result = string.Empty;
+            object result = string.Empty;
 
             try
             {
@@ -994,7 +994,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    result = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException cannotConvert)
@@ -1140,7 +1140,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string result = string.Empty;
+            object result = string.Empty;
 
             try
             {
@@ -1164,7 +1164,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    result = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException cannotConvert)

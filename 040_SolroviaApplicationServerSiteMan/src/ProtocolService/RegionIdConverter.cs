@@ -216,7 +216,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "Not critical to application.")]
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string returnValue = string.Empty;
+            object returnValue = string.Empty;
             try
             {
                 if (destinationType == typeof(string) && value is int)
@@ -232,7 +232,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else 
                 {
-                    returnValue = (string)base.ConvertTo(context, culture, value, destinationType);
+                    returnValue = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (Exception e)
