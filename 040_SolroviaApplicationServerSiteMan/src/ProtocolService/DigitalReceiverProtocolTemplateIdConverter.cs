@@ -43,7 +43,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             // Query the controller of the connection for the list of templates.
-            ExternalConnectionFormat connection = context.Instance as ExternalConnectionFormat;
+            ExternalConnectionFormat connection = context == null ? null : context.Instance as ExternalConnectionFormat;
 
             // If the edited object is not an ExternalConnectionFormat, nothing is queried. The
             // list from the previous call is returned unchanged, or an empty one on first use.
@@ -138,7 +138,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         /// </returns>
         public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
         {
-            string converted = string.Empty;
+            object converted = string.Empty;
 
             try
             {
@@ -166,7 +166,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    converted = (string)base.ConvertTo(context, culture, value, destinationType);
+                    converted = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException exc)
