@@ -121,7 +121,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         /// <returns>Converted type.</returns>
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string retValue = string.Empty;
+            object retValue = string.Empty;
 
             try
             {
@@ -143,7 +143,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    retValue = (string)base.ConvertTo(context, culture, value, destinationType);
+                    retValue = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException ex)
