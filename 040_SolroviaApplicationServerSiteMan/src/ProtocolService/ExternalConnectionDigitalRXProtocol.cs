@@ -243,10 +243,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                         + " PropertyValue=\"" + this.DigitalReceiverFormat.ToString() + "\""
                             + " ChildProperty=\"True\" />" +
             "<Property PropertyName=\"DigitalRxProtocolHeartbeatMessage\""
-                        + " PropertyValue=\"" + HeartbeatMessage + "\""
+                        + " PropertyValue=\"" + System.Security.SecurityElement.Escape(HeartbeatMessage) + "\""
                             + " ChildProperty=\"True\" />" +
             "<Property PropertyName=\"DigitalRxProtocolHeartbeatResponseMessage\""
-                        + " PropertyValue=\"" + HeartbeatResponseMessage + "\""
+                        + " PropertyValue=\"" + System.Security.SecurityElement.Escape(HeartbeatResponseMessage) + "\""
                             + " ChildProperty=\"True\" />" +                          
             "<Property PropertyName=\"DigitalRxProtocolAcknowledgeHeartbeatResponse\""
                         + " PropertyValue=\"" + AcknowledgeHeartbeatResponse.ToString(CultureInfo.InvariantCulture) + "\""
