@@ -139,7 +139,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             {
                 if (destinationType == typeof(string) && value is int)
                 {
-                    if (!list.ContainsValue((int)value))
+                    if (!list.ContainsValue((int)value) && context != null)
                     {
                         GetStandardValues(context);                        
                     }
