@@ -117,7 +117,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             {
                 string stringValue = value as string;
                 double tempValue = 0;
-                if (double.TryParse(stringValue, out tempValue))
+                if (double.TryParse(stringValue, NumberStyles.Float, CultureInfo.InvariantCulture, out tempValue))
                 {
                     retValue = (int)(tempValue * 1000.0);
                 }
