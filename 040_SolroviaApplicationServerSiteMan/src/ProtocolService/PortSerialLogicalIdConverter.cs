@@ -130,7 +130,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         /// <inheritdoc />
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string result = string.Empty;
+            object result = string.Empty;
 
             try
             {
@@ -152,7 +152,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    result = base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException ex)
