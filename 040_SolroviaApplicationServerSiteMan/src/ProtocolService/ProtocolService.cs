@@ -234,6 +234,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             HashSet<Tuple<int, long>> protocolServiceIds = new HashSet<Tuple<int, long>>();
             foreach (DataRow dr in protocolServices.Rows)
             {
+                if (this.id > 0 && Convert.ToInt64(dr["Id"]) == this.id)
+                {
+                    continue;
+                }
+
                 protocolServiceIds.Add(new Tuple<int, long>((int)dr["RegionId"], (long)dr["NodeId"]));
             }
 
