@@ -33,7 +33,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         {
             // When the instance is not an ExternalConnectionFormat, the reload is skipped.
             // Whatever the list already held is returned, which may be nothing.
-            ExternalConnectionFormat protocolServiceBase = context.Instance as ExternalConnectionFormat;
+            ExternalConnectionFormat protocolServiceBase = context != null ? context.Instance as ExternalConnectionFormat : null;
 
             if (protocolServiceBase != null)
             {
@@ -228,7 +228,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "All exceptions handled at this point.")]
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            ExternalConnectionFormat protocolServiceBase = context.Instance as ExternalConnectionFormat;
+            ExternalConnectionFormat protocolServiceBase = context != null ? context.Instance as ExternalConnectionFormat : null;
 
             if (protocolServiceBase != null)
             {
@@ -398,7 +398,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "All exceptions handled at this point.")]
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            ExternalConnectionFormat protocolServiceBase = context.Instance as ExternalConnectionFormat;
+            ExternalConnectionFormat protocolServiceBase = context != null ? context.Instance as ExternalConnectionFormat : null;
 
             if (protocolServiceBase != null)
             {
@@ -568,7 +568,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "All exceptions handled at this point.")]
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            ExternalConnectionFormat protocolServiceBase = context.Instance as ExternalConnectionFormat;
+            ExternalConnectionFormat protocolServiceBase = context != null ? context.Instance as ExternalConnectionFormat : null;
 
             if (protocolServiceBase != null)
             {
@@ -738,7 +738,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "All exceptions handled at this point.")]
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            ExternalConnectionFormat protocolServiceBase = context.Instance as ExternalConnectionFormat;
+            ExternalConnectionFormat protocolServiceBase = context != null ? context.Instance as ExternalConnectionFormat : null;
 
             if (protocolServiceBase != null)
             {
@@ -908,7 +908,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "All exceptions handled at this point.")]
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            ExternalConnectionFormat protocolServiceBase = context.Instance as ExternalConnectionFormat;
+            ExternalConnectionFormat protocolServiceBase = context != null ? context.Instance as ExternalConnectionFormat : null;
 
             if (protocolServiceBase != null)
             {
@@ -1078,7 +1078,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "All exceptions handled at this point.")]
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            ExternalConnectionFormat protocolServiceBase = context.Instance as ExternalConnectionFormat;
+            ExternalConnectionFormat protocolServiceBase = context != null ? context.Instance as ExternalConnectionFormat : null;
 
             if (protocolServiceBase != null)
             {
