@@ -221,6 +221,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             {
                 if (destinationType == typeof(string) && value is int)
                 {
+                    // ensure the dictionary is filled out
+                    if (list.Count == 0 && context != null)
+                    {
+                        GetStandardValues(context);
+                    }
+
                     foreach (System.Collections.Generic.KeyValuePair<string, int> regionDetails in list)
                     {
                         if (regionDetails.Value == ((int)value))
