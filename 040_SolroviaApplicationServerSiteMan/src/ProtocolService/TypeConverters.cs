@@ -16,9 +16,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
     public class PhysicalProtocolTypeConverter : EnumConverter
     {
         /// <summary>
-        /// Maps display text to value. Only GetStandardValues fills it. ConvertTo fills it when
-        /// empty, but ConvertFrom does not, so ConvertFrom on a fresh instance finds no keys until
-        /// one of the other two has run.
+        /// Maps display text to value. Only GetStandardValues fills it. ConvertTo and ConvertFrom
+        /// call it when the map is empty.
         /// </summary>
         private Dictionary<string, PhysicalLayerProtocol> list = new Dictionary<string, PhysicalLayerProtocol>();
 
@@ -170,6 +169,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 string val = value as string; 
                 if (val != null)
                 {
+                    if (list.Count == 0)
+                        GetStandardValues(context);
+
                     // Exact, case-sensitive match on the display text. Text with no entry throws
                     // KeyNotFoundException, which this catch does not handle, so it reaches the
                     // caller.
@@ -327,8 +329,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 string val = value as string; 
                 if (val != null)
                 {
-                    // Needs list filled first. Unknown text throws KeyNotFoundException past this
-                    // catch.
+                    if (list.Count == 0)
+                        GetStandardValues(context);
+
+                    // Unknown text throws KeyNotFoundException past this catch.
                     retVal = list[val];
                 }
                 else
@@ -480,8 +484,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 string val = value as string; 
                 if (val != null)
                 {
-                    // Needs list filled first. Unknown text throws KeyNotFoundException past this
-                    // catch.
+                    if (list.Count == 0)
+                        GetStandardValues(context);
+
+                    // Unknown text throws KeyNotFoundException past this catch.
                     retVal = list[val];
                 }
                 else
@@ -633,8 +639,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 string val = value as string; 
                 if (val != null)
                 {
-                    // Needs list filled first. Unknown text throws KeyNotFoundException past this
-                    // catch.
+                    if (list.Count == 0)
+                        GetStandardValues(context);
+
+                    // Unknown text throws KeyNotFoundException past this catch.
                     retVal = list[val];
                 }
                 else
@@ -785,8 +793,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 string val = value as string; 
                 if (val != null)
                 {
-                    // Needs list filled first. Unknown text throws KeyNotFoundException past this
-                    // catch.
+                    if (list.Count == 0)
+                        GetStandardValues(context);
+
+                    // Unknown text throws KeyNotFoundException past this catch.
                     retVal = list[val];
                 }
                 else
