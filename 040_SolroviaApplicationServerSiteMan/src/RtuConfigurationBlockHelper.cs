@@ -469,13 +469,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
 
                 for (int i = 0; i < firstCollection.Count; i++)
                 {
-                    // The cycle guard is checked before every element. Depth rises for each
-                    // element, so the check sees a growing depth each time round the loop.
+                    // The cycle guard is checked before every element at the collection's own
+                    // depth, and each element is compared one level deeper.
                     if (HasInfiniteLoop(oType, tree,depth))
                         return false;
-                    depth++;
 
-                    if (!IsObjectEqual(firstProperty.GetValue(first, new object[] { i }), secondProperty.GetValue(second, new object[] { i }), attributes, depth, tree))
+                    if (!IsObjectEqual(firstProperty.GetValue(first, new object[] { i }), secondProperty.GetValue(second, new object[] { i }), attributes, depth + 1, tree))
                     {
                         return false;
                     }
@@ -528,15 +527,20 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                     String propName = ((DefaultMemberAttribute)value.GetType().GetCustomAttributes(typeof(DefaultMemberAttribute), true)[0]).MemberName;
                     PropertyInfo property = value.GetType().GetProperty(propName);
 
-                    object innerVal = property.GetValue(value, null);
-                    // This return means only the first property holding a non-null reference value
-                    // is searched; later properties are never looked at. For collections, GetValue
-                    // is called with no index arguments, so it only works for an indexer that
-                    // takes none.
-                    return HasProperty(innerVal, propertyName, attributes);
+                    // Each element is read through the indexer and searched in turn; when none
+                    // matches, the search goes on with the next property.
+                    ICollection collection = (ICollection)value;
+                    for (int i = 0; i < collection.Count; i++)
+                    {
+                        object innerVal = property.GetValue(value, new object[] { i });
+                        if (HasProperty(innerVal, propertyName, attributes))
+                            return true;
+                    }
+                    continue;
                 }
 
-                return HasProperty(value, propertyName, attributes);
+                if (HasProperty(value, propertyName, attributes))
+                    return true;
             }
 
             return false;
