@@ -80,7 +80,7 @@ namespace Solrovia.Client.Common.UITypeEditors
                 if (editorService != null)
                 {
                     // Create a RadDatePicker to return as our drop down
-                    var dateTimePicker = new PropertyRadDatePicker((DateTime) value, editorService, (Attributes.IPropertyObject)context.Instance);
+                    var dateTimePicker = new PropertyRadDatePicker(value != null ? (DateTime) value : DateTime.Today, editorService, (Attributes.IPropertyObject)context.Instance);
                     // The latest date the picker accepts is 31 December 3100.
                     dateTimePicker.MaxDateRange = new DateTime(3100, 12, 31);
                     // Call our drop down control
