@@ -711,13 +711,14 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Tasks
 
                 case TaskRepeatType.MonthlyByDate:
 
-                    // Clamping happens before the month is added. For day 31, a past run on the
-                    // clamped 28th of February moves to the 28th of March, not the 31st.
+                    // getDateTime clamps the day for each month. For day 31, a past run on the
+                    // clamped 28th of February moves to the 31st of March.
                     nextExecution = getDateTime(utcNow.Year, utcNow.Month, recurrence.Day, scheduledDateTime.Hour, scheduledDateTime.Minute, scheduledDateTime.Second);
 
                     if (nextExecution.CompareTo(utcNow) < 0)
                     {
-                        nextExecution = nextExecution.AddMonths(1);
+                        DateTime nextMonth = new DateTime(utcNow.Year, utcNow.Month, 1, 0, 0, 0, DateTimeKind.Utc).AddMonths(1);
+                        nextExecution = getDateTime(nextMonth.Year, nextMonth.Month, recurrence.Day, scheduledDateTime.Hour, scheduledDateTime.Minute, scheduledDateTime.Second);
                     }
 
                     break;
@@ -741,6 +742,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Tasks
                             // (5-0)=5  add five days to reach the first Friday after Sunday
                             nextExecution = nextExecution.AddDays((int)recurrence.DayOfWeek - (int)utcNow.DayOfWeek);
                         }
+                    }
+                    else if (nextExecution.CompareTo(utcNow) < 0)
+                    {
+                        nextExecution = nextExecution.AddDays(7);
                     }
                     break;
 
@@ -866,8 +871,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Tasks
         /// <returns> True if the tasks contain identical information, false if not. </returns>
         public bool Equals(TaskBase other)
         {
-            // other must not be null. If this task has no parameter source, parameters are not
-            // compared. Milliseconds, LastException, StackTrace, UseLocalTime and
+            // other must not be null. Parameter sources match when both are null or their
+            // serialized parameters are equal. Milliseconds, LastException, StackTrace, UseLocalTime and
             // RegionCalendarInfo are ignored.
             return (
                 Id == other.Id &&
@@ -877,7 +882,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.Tasks
                 NextExecution == other.NextExecution &&
                 Recurrence.Equals(other.Recurrence) &&
                 RegionId == other.RegionId &&
-                (ParameterSource == null || ParameterSource.SerializedParameters.Equals(other.ParameterSource.SerializedParameters, StringComparison.InvariantCulture)) && 
+                (ParameterSource == null ? other.ParameterSource == null : (other.ParameterSource != null && ParameterSource.SerializedParameters.Equals(other.ParameterSource.SerializedParameters, StringComparison.InvariantCulture))) && 
                 ScheduledDateTime.TimeOfDay.Hours.Equals(other.ScheduledDateTime.TimeOfDay.Hours) &&
                 ScheduledDateTime.TimeOfDay.Minutes.Equals(other.ScheduledDateTime.TimeOfDay.Minutes) &&
                 ScheduledDateTime.TimeOfDay.Seconds.Equals(other.ScheduledDateTime.TimeOfDay.Seconds) &&
