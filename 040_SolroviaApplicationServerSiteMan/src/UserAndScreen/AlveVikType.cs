@@ -58,7 +58,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.UserAndScreen
         public string ObjectName
         {
             get { return objectName; }
-            set { }
+            set { objectName = value; }
         }
 
         #endregion Browsable
