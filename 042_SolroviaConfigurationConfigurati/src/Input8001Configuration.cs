@@ -450,7 +450,7 @@ namespace Solrovia.Configuration.ConfigurationCommon
         /// The hit count.
         /// </value>
         [Category("AdvancedInstallation")]
-        [Range(1, 16)]
+        [Range(0, 16)]
         [DefaultValue(0)]
         public int HitCount { get; set; }
         #endregion
