@@ -11,7 +11,7 @@ namespace Solrovia.Core.Contracts
     {
         public override NodeCategory Category => NodeCategory.Port;
 
-        [Category("Connection", Order = 2)]
+        [Solrovia.Core.Attributes.Category("Connection", Order = 2)]
         [DisplayList(true)]
         public virtual int PointNumberOnParent { get; set; }
 
