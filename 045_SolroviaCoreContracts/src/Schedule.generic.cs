@@ -40,8 +40,8 @@ namespace Solrovia.Core.Contracts
 
         public override string ToString()
         {
-            // Join is called on Schedules, so a null array makes this throw.
-            return string.Format("Id = {0}, Data = {1}", Id, string.Join<ScheduleRecord>(",", Schedules));
+            // Join is called on Schedules; a null array is shown as empty.
+            return string.Format("Id = {0}, Data = {1}", Id, string.Join<ScheduleRecord>(",", Schedules ?? new ScheduleRecord[0]));
         }
     }
 }

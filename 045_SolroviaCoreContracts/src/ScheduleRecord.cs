@@ -75,8 +75,8 @@ namespace Solrovia.Core.Contracts
 
         public override string ToString()
         {
-            // string.Join throws when Intervals is null.
-            return $"[{DayType} = {string.Join<ScheduleInterval>(",", Intervals)}]";
+            // A null Intervals array is shown as empty.
+            return $"[{DayType} = {string.Join<ScheduleInterval>(",", Intervals ?? new ScheduleInterval[0])}]";
         }
     }
 }
