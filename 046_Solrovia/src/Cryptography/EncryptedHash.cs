@@ -68,20 +68,23 @@ namespace Solrovia.Cryptography
       public override void Initialize()
       {
          outputBuffer.Initialize();
+         hashAlgorithm.Initialize();
       }
 
       protected override void HashCore(byte[] array, int ibStart, int cbSize)
       {
-         var encryptionIV = new Byte[this.blockSize];
-         byte[] hashbuffer = hashAlgorithm.ComputeHash(array, ibStart, cbSize);
-         using (ICryptoTransform transform = encryptionAlgorithm.CreateEncryptor(this.Key, encryptionIV))
-         {
-            transform.TransformBlock(hashbuffer, 0, hashbuffer.Length, this.outputBuffer, 0);
-         }
+         hashAlgorithm.TransformBlock(array, ibStart, cbSize, null, 0);
       }
 
       protected override Byte[] HashFinal()
       {
+         var encryptionIV = new Byte[this.blockSize];
+         hashAlgorithm.TransformFinalBlock(new byte[0], 0, 0);
+         byte[] hashbuffer = hashAlgorithm.Hash;
+         using (ICryptoTransform transform = encryptionAlgorithm.CreateEncryptor(this.Key, encryptionIV))
+         {
+            transform.TransformBlock(hashbuffer, 0, hashbuffer.Length, this.outputBuffer, 0);
+         }
          return outputBuffer;
       }
    }
