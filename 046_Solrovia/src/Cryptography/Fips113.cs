@@ -62,12 +62,12 @@ namespace Solrovia.Cryptography
 
       public override void Initialize()
       {
-         outputBuffer.Initialize();
+         outputBuffer = new byte[blockSize];
       }
 
       protected override void HashCore(byte[] array, int ibStart, int cbSize)
       {
-         byte[] buffer = new byte[blockSize];
+         byte[] buffer = (byte[])outputBuffer.Clone();
          int i = ibStart;
          int j;
          int inputLength = cbSize;
