@@ -99,8 +99,9 @@ namespace Solrovia.Security
             {
                // encrypted password may be padded... so remove the padding first
                int blockSizeBytes = algo.BlockSize / 8;
-               var toDecrypt = new Byte[blockSizeBytes];
-               Buffer.BlockCopy(encryptedPassword, 0, toDecrypt, 0, blockSizeBytes);
+               int cipherLength = encryptedPassword.Length / blockSizeBytes * blockSizeBytes;
+               var toDecrypt = new Byte[cipherLength];
+               Buffer.BlockCopy(encryptedPassword, 0, toDecrypt, 0, cipherLength);
 
                var decryptedBytes = ct.TransformFinalBlock(toDecrypt, 0, toDecrypt.Length);
                plaintextPassword = stringEncoding.GetString(decryptedBytes).TrimEnd(new char[] { '\0' });
