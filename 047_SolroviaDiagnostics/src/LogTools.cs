@@ -60,7 +60,7 @@ namespace Solrovia.Diagnostics
         }
 
         /// <summary>
-        /// Takes the third part from the end of the dot-separated file name, so "app.log.7.txt"
+        /// Takes the third part from the end of the dot-separated file name, so "Solrovia.Server.007.2.log"
         /// gives 7.
         /// </summary>
         public static int? GetSessionNumber(string logFileName)
