@@ -576,7 +576,7 @@ namespace Solrovia.Diagnostics
                 // Patterns are matched against the upper-cased full path, and the dots before LOG
                 // are unescaped, so any character can stand there.
                 var reStr = $"(SOLROVIA.LOG|SOLROVIA\\.{s}.LOG|SOLROVIA\\.{s}\\.\\d+\\.\\d+\\.LOG)";
-                var regex = new Regex(reStr);
+                var regex = new Regex(reStr, RegexOptions.IgnoreCase);
                 // The regex is not anchored, so a match anywhere in the path counts, including in
                 // the directory part.
                 var matchingFiles = files.Where(fn => regex.IsMatch(fn.ToUpper()));
@@ -916,7 +916,8 @@ namespace Solrovia.Diagnostics
                 bld.Append(" ");
             }
 
-            formatException(bld, 0, exception);
+            if (exception != null)
+                formatException(bld, 0, exception);
 
             doLog(level, bld.ToString());
         }
