@@ -41,6 +41,7 @@ namespace Solrovia.Emcs.Cache.DataAccess
                         "dbo.SaveCacheStatus",
                         bytes, lastMessageProcessed,
                         DateTime.UtcNow);
+                    result = true;
                 }
             }
 
