@@ -405,10 +405,9 @@ namespace Solrovia.Emcs.Cache
                 doorStatusList.Values.Any(s => (s.Status & doorIsolateBitMask) != 0))
                 systemGraphicStatus |= SystemStatusMasks.Isolate;
 
-            // All() is true on an empty sequence, so a site with no cached areas reports
-            // NightMode; night mode is only set when every area is in night mode, unlike the other
-            // flags, which need just one object.
-            if (areaStatusList.Values.All(s => (s.Status & areaNightModeBitMask) != 0))
+            // A site with no cached areas does not report NightMode; night mode is only set when
+            // every area is in night mode, unlike the other flags, which need just one object.
+            if (areaStatusList.Values.Any() && areaStatusList.Values.All(s => (s.Status & areaNightModeBitMask) != 0))
                 systemGraphicStatus |= SystemStatusMasks.NightMode;
 
             if (deviceStatusList.Values.Any(s => (s.Status & devicePowerFailBitMask) != 0) ||
