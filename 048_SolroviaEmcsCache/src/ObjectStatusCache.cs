@@ -52,7 +52,8 @@ namespace Solrovia.Emcs.Cache
           objectsByType.Add(typeKey, new List<long>());
         }
 
-        objectsByType[typeKey].Add(status.DBId);
+        if (!objectsByType[typeKey].Contains(status.DBId))
+          objectsByType[typeKey].Add(status.DBId);
       }
       finally
       {
