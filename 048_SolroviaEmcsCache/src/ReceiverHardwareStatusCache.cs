@@ -188,8 +188,16 @@ namespace Solrovia.Emcs.Cache
 			foreach (var changedHardware in changedHardwareList)
 			{
 				// remove the hardware since some DB details may have changed since we last loaded
-				if (communicationHardwareStations.ContainsKey(changedHardware.Key))
-					communicationHardwareStations.Remove(changedHardware.Key);
+				hardwareLock.EnterWriteLock();
+				try
+				{
+					if (communicationHardwareStations.ContainsKey(changedHardware.Key))
+						communicationHardwareStations.Remove(changedHardware.Key);
+				}
+				finally
+				{
+					hardwareLock.ExitWriteLock();
+				}
 
 				// create the address to send to PSI
 				var address = new LogicalAddress(changedHardware.Value.SystemId, changedHardware.Value.CommunicationHardwareType, (uint)changedHardware.Value.LogicalId);
@@ -348,9 +356,9 @@ namespace Solrovia.Emcs.Cache
 
 				foreach (var entry in communicationHardwareStations)
 				{
-					// The cache is matched on LogicalId and type only. systemId is used only in
-					// the database fallback.
+					// The cache is matched on SystemId, LogicalId and type.
 					if (entry.Value.LogicalId == logicalId &&
+						entry.Value.SystemId == systemId &&
 						entry.Value.CommunicationHardwareType == type)
 					{
 						routeAddress = new RoutingAddress(entry.Value.ProtocolServiceLogicalId,
@@ -732,9 +740,10 @@ namespace Solrovia.Emcs.Cache
 			var type = NodeType.Unknown;
 			// To support the renaming from Redcare to IxneDex
 			externalConnectionType = externalConnectionType.Replace(
-				"Redcare", NodeType.IxneDexReceiver.ToString());
-			externalConnectionType = externalConnectionType.Replace(
-				"IxneDex", NodeType.IxneDexReceiver.ToString());
+				"Redcare", "IxneDex");
+			if (!externalConnectionType.Contains(NodeType.IxneDexReceiver.ToString()))
+				externalConnectionType = externalConnectionType.Replace(
+					"IxneDex", NodeType.IxneDexReceiver.ToString());
 			// Any name that does not parse exactly as a NodeType member gives Unknown instead of
 			// an exception.
 			try { type = (NodeType)Enum.Parse(typeof(NodeType), externalConnectionType); }
