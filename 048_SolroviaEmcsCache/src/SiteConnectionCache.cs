@@ -279,9 +279,17 @@ namespace Solrovia.Emcs.Cache
 
     public void RemoveConnectionState(LogicalAddress address)
     {
-      if (connectionStateByLogicalId.ContainsKey(address))
+      objectLock.EnterWriteLock();
+      try
       {
-        connectionStateByLogicalId.Remove(address);
+        if (connectionStateByLogicalId.ContainsKey(address))
+        {
+          connectionStateByLogicalId.Remove(address);
+        }
+      }
+      finally
+      {
+        objectLock.ExitWriteLock();
       }
     }
 
