@@ -137,7 +137,7 @@ namespace Solrovia.Emcs.Cache
                             ShortStatus shortStatus = objectStatusCache.GetStatus(databaseId);
                             // Objects with status 0 are left out, as are unknown placeholders with
                             // status 0.
-                            if (!returnStates.ContainsKey(shortStatus.Address) && shortStatus.Status != 0)
+                            if (shortStatus != null && !returnStates.ContainsKey(shortStatus.Address) && shortStatus.Status != 0)
                             {
                                 returnStates.Add(shortStatus.Address, shortStatus);
                             }
@@ -285,8 +285,8 @@ namespace Solrovia.Emcs.Cache
                     {
                         if (!currentObjects.Contains(id))
                         {
-                            removeAlveVik(id);
                             ShortStatus status = objectStatusCache.GetStatus(id);
+                            removeAlveVik(id);
                             if (status != null)
                             {
                                 connectionCache.RemoveConnectionState(status.Address);
@@ -324,15 +324,23 @@ namespace Solrovia.Emcs.Cache
             // The status is read before removal, because removeAlveVik drops it from the
             // status cache. Its address and old state are still needed for the connection cache
             // and the notification.
-            ShortStatus shortStatus = objectStatusCache.GetStatus(objectId);
-            if (shortStatus != null)
+            objectLock.EnterWriteLock();
+            try
             {
-                int logicalId = shortStatus.Address.ObjectId;
-                removeAlveVik(objectId);
-                connectionCache.RemoveConnectionState(shortStatus.Address);
-                // A deleted object is reported as going to Unknown with status 0.
-                notifyChange(siteNumber, objectType, logicalId, shortStatus.DevicePort, shortStatus.ObjectState, AlveVikState.Unknown, shortStatus.Status, 0, DateTime.UtcNow);
-                returnValue = true;
+                ShortStatus shortStatus = objectStatusCache.GetStatus(objectId);
+                if (shortStatus != null)
+                {
+                    int logicalId = shortStatus.Address.ObjectId;
+                    removeAlveVik(objectId);
+                    connectionCache.RemoveConnectionState(shortStatus.Address);
+                    // A deleted object is reported as going to Unknown with status 0.
+                    notifyChange(siteNumber, objectType, logicalId, shortStatus.DevicePort, shortStatus.ObjectState, AlveVikState.Unknown, shortStatus.Status, 0, DateTime.UtcNow);
+                    returnValue = true;
+                }
+            }
+            finally
+            {
+                objectLock.ExitWriteLock();
             }
 
             return returnValue;
@@ -383,7 +391,7 @@ namespace Solrovia.Emcs.Cache
                                 long parent = relationshipCache.GetParentId(child.DBId);
                                 if (child.Address != null && parent >= 0)
                                 {
-                                    addAlveVik(child.Address.ObjectId, siteNumber, child.Address.ObjectType, child.Address.ObjectId, parent);
+                                    addAlveVik(child.DBId, siteNumber, child.Address.ObjectType, child.Address.ObjectId, parent);
                                     connectionCache.AddConnectionState(child.Address);
                                 }
                             }
@@ -1136,8 +1144,8 @@ namespace Solrovia.Emcs.Cache
                     List<long> deletedIds = new List<long>(tempObjectIds);
                     foreach (long id in deletedIds)
                     {
-                        removeAlveVik(id);
                         ShortStatus status = objectStatusCache.GetStatus(id);
+                        removeAlveVik(id);
                         if (status != null)
                         {
                             connectionCache.RemoveConnectionState(status.Address);
