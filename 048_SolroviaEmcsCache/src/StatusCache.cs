@@ -371,6 +371,12 @@ namespace Solrovia.Emcs.Cache
                     counter++;
                 }
 
+                if (counter >= 600)
+                {
+                    log.Error("Status Cache failed to subscribe to the message bus and has not started.");
+                    return;
+                }
+
                 this.rtuHeartbeat.Start();
 
                 if (log.IsInfoEnabled)
