@@ -134,10 +134,10 @@ namespace Solrovia.Emcs.Configuration
 
                 foreach (XmlNode node in nodeList)
                 {
-                    // The band needs more than two child nodes. Only the first two are read: the
+                    // The band needs at least two child nodes. Only the first two are read: the
                     // first is the lower bound of the services range and the second is the retry
                     // count.
-                    if (node.ChildNodes.Count > 2)
+                    if (node.ChildNodes.Count >= 2)
                     {
                         success = int.TryParse(node.ChildNodes[0].InnerText, out servicesRangeLower);
 
