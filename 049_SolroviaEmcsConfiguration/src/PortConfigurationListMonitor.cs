@@ -34,19 +34,27 @@ namespace Solrovia.Emcs.Configuration
             if (this.CurrentConfigurationData != null)
             {
                 // The remote list is rebuilt wholesale, so servers missing from remoteList are
-                // removed. This runs without CurrentDataLock.
-                this.CurrentConfigurationData.RemoteConfigurationList.Clear();
-
-                foreach (KeyValuePair<long, SerializableDictionary<int, ConfigurationDictionary>> entry in remoteList)
+                // removed. This runs under the CurrentDataLock write lock.
+                this.CurrentDataLock.EnterWriteLock();
+                try
                 {
-                    // Each server gets a new inner dictionary, but the ConfigurationDictionary
-                    // values are added by reference. A repeated inner port key throws from Add.
-                    this.CurrentConfigurationData.RemoteConfigurationList.Add(entry.Key, new SerializableDictionary<int, ConfigurationDictionary>());
+                    this.CurrentConfigurationData.RemoteConfigurationList.Clear();
 
-                    foreach (KeyValuePair<int, ConfigurationDictionary> innerEntry in entry.Value)
+                    foreach (KeyValuePair<long, SerializableDictionary<int, ConfigurationDictionary>> entry in remoteList)
                     {
-                        this.CurrentConfigurationData.RemoteConfigurationList[entry.Key].Add(innerEntry.Key, innerEntry.Value);
+                        // Each server gets a new inner dictionary, but the ConfigurationDictionary
+                        // values are added by reference. A repeated inner port key throws from Add.
+                        this.CurrentConfigurationData.RemoteConfigurationList.Add(entry.Key, new SerializableDictionary<int, ConfigurationDictionary>());
+
+                        foreach (KeyValuePair<int, ConfigurationDictionary> innerEntry in entry.Value)
+                        {
+                            this.CurrentConfigurationData.RemoteConfigurationList[entry.Key].Add(innerEntry.Key, innerEntry.Value);
+                        }
                     }
+                }
+                finally
+                {
+                    this.CurrentDataLock.ExitWriteLock();
                 }
             }
         }
@@ -168,9 +176,19 @@ namespace Solrovia.Emcs.Configuration
         {
             ConfigurationDictionary portConfiguration = null;
 
-            // Read without CurrentDataLock, unlike the local port lookup.
+            // Read under CurrentDataLock, like the local port lookup.
             if (this.CurrentConfigurationData != null)
-                portConfiguration = this.CurrentConfigurationData.GetRemotePortConfiguration(serverId, portId);
+            {
+                this.CurrentDataLock.EnterReadLock();
+                try
+                {
+                    portConfiguration = this.CurrentConfigurationData.GetRemotePortConfiguration(serverId, portId);
+                }
+                finally
+                {
+                    this.CurrentDataLock.ExitReadLock();
+                }
+            }
 
             return portConfiguration;
         }
