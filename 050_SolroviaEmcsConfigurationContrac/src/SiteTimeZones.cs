@@ -17,7 +17,7 @@ namespace Solrovia.Emcs.ConfigurationContracts
     public class SiteTimeZones : ConfigurationData, IDisposable
     {
         [NonSerialized]
-        private readonly TimeZoneConfiguration tzConfig;
+        private TimeZoneConfiguration tzConfig;
 
         /// <summary>
         /// Keys are site IDs and values are system time zone IDs, later passed to
@@ -57,6 +57,8 @@ namespace Solrovia.Emcs.ConfigurationContracts
             TimeZoneInfo result = null;
             try
             {
+                if (tzConfig == null)
+                    tzConfig = new TimeZoneConfiguration();
                 result = tzConfig.GetTimeZoneById(id);
             }
             catch (TimeZoneNotFoundException ex)
@@ -111,7 +113,7 @@ namespace Solrovia.Emcs.ConfigurationContracts
             {
                 // tzConfig is released only on explicit Dispose. When called from the finalizer it
                 // may already have been finalized.
-                if (disposing)
+                if (disposing && tzConfig != null)
                 {
                     tzConfig.Dispose();
                 }
