@@ -348,6 +348,7 @@ namespace Solrovia.Emcs.DataModemLibrary
 
             modemConnectionAsynchronous.DataAvailable += onDataAvailable;
             modemConnectionAsynchronous.WriteComplete += onWriteComplete;
+            modemConnectionAsynchronous.Disconnected += onDisconnected;
 
             synchronousRead = isSynchronousRead;
 
