@@ -141,14 +141,14 @@ namespace Solrovia.Emcs.DataModemLibrary
         public static bool operator ==(ModemInfo modem1, ModemInfo modem2)
         {
             // Compares Guids only, consistent with Equals and GetHashCode.
-            return modem1.guid == modem2.guid;
+            return ReferenceEquals(modem1, modem2) || ((object)modem1 != null && (object)modem2 != null && modem1.guid == modem2.guid);
         }
         /// <summary>
         /// operator !=
         /// </summary>
         public static bool operator !=(ModemInfo modem1, ModemInfo modem2)
         {
-            return modem1.guid != modem2.guid;
+            return !(modem1 == modem2);
         }
         /// <summary>
         /// operator less than
