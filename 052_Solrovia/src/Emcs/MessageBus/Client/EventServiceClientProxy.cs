@@ -67,12 +67,12 @@ namespace Solrovia.Emcs.MessageBus.Client
                 prioritiser.ActiveActiveComponentChanged -= prioritiser_ActiveActiveComponentChanged;
                 prioritiser.CallbacksFailed -= prioritiser_CallbacksFailed;
 
+                // This runs before the observer is disposed because it needs the live client
+                // to reach the server.
+                unsubscribeAll();
+
                 lock (subscriptionsLock)
                 {
-                    // This runs before the observer is disposed because it needs the live client
-                    // to reach the server.
-                    unsubscribeAll();
-
                     subscriptions.Clear();
                     subscriptions = null;
                 }
@@ -215,9 +215,10 @@ namespace Solrovia.Emcs.MessageBus.Client
                     Tuple<ISubscriber, SubscriptionAttributes> ss = subscriptions[i];
                     foreach (ISubscription s in subscriptionsToUnsubscribe)
                     {
-                        // Both attribute equality and an ordinal name match are required for
-                        // removal.
-                        if (ss.Item2.Equals(s.SubscriptionAttributes) &&
+                        // The same subscriber, attribute equality and an ordinal name match are
+                        // all required for removal.
+                        if (ss.Item1.SubscriberUId == subscriberUId &&
+                            ss.Item2.Equals(s.SubscriptionAttributes) &&
                             String.CompareOrdinal(ss.Item2.Name, s.SubscriptionAttributes.Name) == 0)
                         {
                             subscriptions.RemoveAt(i);
@@ -485,8 +486,9 @@ namespace Solrovia.Emcs.MessageBus.Client
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception x)
             {
+                log.Error(EventId.AAResubscribeError, "Error resubscribing", x);
             }
             finally
             {
