@@ -349,6 +349,9 @@ namespace Solrovia.Emcs.MessageBus
                         log.Warn("Service already stopped. Must call Start before stopping.");
 
                     FailoverManager.StopHeartbeat();
+                    FailoverManager.ServerElected -= failoverManager_ServerElected;
+                    FailoverManager.ServerStandby -= this.failoverManager_ServerStandby;
+                    FailoverManager.OnHeartbeat   -= this.failoverManager_OnHeartbeat;
                     // A null address purges every subscriber handler. True also drops local
                     // publishers.
                     purgeSubscriberHandlers(null);
@@ -357,6 +360,18 @@ namespace Solrovia.Emcs.MessageBus
                 finally
                 {
                     rwl.ReleaseWriterLock();
+                }
+
+                if (serviceStatusMonitor != null)
+                {
+                    serviceStatusMonitor.Dispose();
+                    serviceStatusMonitor = null;
+                }
+
+                if (saveStateTimer != null)
+                {
+                    saveStateTimer.Dispose();
+                    saveStateTimer = null;
                 }
                 if (log.IsInfoEnabled) log.Info("EventService Stopped");
             }
