@@ -256,7 +256,8 @@ namespace Solrovia.Emcs.MessageBus.Monitor
                                    {
                                        // Runs on the entry's processor, so it uses the callback
                                        // last stored by Update or cleared by NotifyClientInactive.
-                                       callback.SetLiveLogLevel(level);
+                                       if (callback != null)
+                                           callback.SetLiveLogLevel(level);
                                    });
             }
 
@@ -277,7 +278,8 @@ namespace Solrovia.Emcs.MessageBus.Monitor
             {
                 processor.Send(delegate
                                    {
-                                       callback.SetLogLevel(level);
+                                       if (callback != null)
+                                           callback.SetLogLevel(level);
                                    });
             }
 
