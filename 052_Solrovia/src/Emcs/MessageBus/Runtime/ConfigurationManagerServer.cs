@@ -5,6 +5,9 @@ namespace Solrovia.Emcs.MessageBus.Runtime
     using System;
     using System.Data;
     using System.Diagnostics.CodeAnalysis;
+    using System.IO;
+    using System.Runtime.Serialization;
+    using System.Runtime.Serialization.Formatters.Binary;
     using System.ServiceModel;
     using Solrovia.Diagnostics;
     using Solrovia.Emcs.MessageBus.Configuration;
@@ -54,11 +57,35 @@ namespace Solrovia.Emcs.MessageBus.Runtime
 
         public byte[] GetConfigurationSection(string sectionName, byte[] typeAsBytes) 
         {
-            var type = SerializationUtil.DeserializeFromByteArrayUsingBinaryFormatter<Type>(typeAsBytes); 
+            var type = DeserializeTypeOnly(typeAsBytes); 
 
             ServerConfigurationSection section = ServerConfigurationManager.GetSection(sectionName, type); 
 
             return SerializationUtil.SerializeToByteArrayUsingBinaryFormatter(section);
+        }
+
+        private static Type DeserializeTypeOnly(byte[] typeAsBytes)
+        {
+            var formatter = new BinaryFormatter { Binder = new TypeOnlyBinder() };
+            using (var stream = new MemoryStream(typeAsBytes))
+            {
+                return (Type)formatter.Deserialize(stream);
+            }
+        }
+
+        private sealed class TypeOnlyBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var coreAssembly = typeof(object).Assembly;
+                if (typeName == "System.UnitySerializationHolder"
+                    && new System.Reflection.AssemblyName(assemblyName).Name == coreAssembly.GetName().Name)
+                {
+                    return coreAssembly.GetType(typeName);
+                }
+
+                throw new SerializationException("Unexpected type in configuration section request: " + typeName);
+            }
         }
 
         public byte[] LoadConfiguration(MethodName methodName, byte[] argsAsBytes)
