@@ -649,22 +649,30 @@ namespace Solrovia.Emcs.MessageBus
       /// Loads any asynchronous/durable messages that may be in our queue and places them onto the queue,
       /// followed by the messages that arrived while loading.
       /// </summary>
+      [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]  // Senseless to comply.
       private void loadMessageBacklog()
       {
          // Both queues are emptied before the replay, so anything enqueued earlier is discarded.
          // Backlog entries bypass the startup hold because startingUp is still true.
          var lastMessageUId = 0L;
-         var backlog = implementer.GetBacklog(subscriberInfo.SubscriberUId);
-         matchQueuer.EmptyQueue();
-         messageQueuer.EmptyQueue();
-
-         if (backlog != null)
+         try
          {
-            foreach (var queuedMessage in backlog)
+            var backlog = implementer.GetBacklog(subscriberInfo.SubscriberUId);
+            matchQueuer.EmptyQueue();
+            messageQueuer.EmptyQueue();
+
+            if (backlog != null)
             {
-               QueueMessage(queuedMessage.Key, queuedMessage.Value, true);
-               lastMessageUId = queuedMessage.Key;
+               foreach (var queuedMessage in backlog)
+               {
+                  QueueMessage(queuedMessage.Key, queuedMessage.Value, true);
+                  lastMessageUId = queuedMessage.Key;
+               }
             }
+         }
+         catch (Exception ex)
+         {
+            log.Error("Loading the message backlog failed", ex);
          }
 
          lock (startupLock)
