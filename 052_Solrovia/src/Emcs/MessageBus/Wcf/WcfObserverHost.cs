@@ -272,6 +272,8 @@ namespace Solrovia.Emcs.MessageBus.Wcf
             pingComponent.ClientInactive -= pingComponent_ClientInactive;
             if (null != observerInternalServiceHost)
                 observerInternalServiceHost.Dispose();
+            if (null != observerInternal2ServiceHost)
+                observerInternal2ServiceHost.Close();
         }
 
         [SuppressMessage( "Microsoft.Design", "CA1063:ImplementIDisposableCorrectly" )]
