@@ -248,7 +248,10 @@ namespace Solrovia.Management
 
             // send a Service Delete Command to the level above.
             // This may or may not be addressed to our parent monitor.
-            InterLayerController.PublishToParent(command);
+            if (InterLayerController != null)
+            {
+                InterLayerController.PublishToParent(command);
+            }
             // Success is returned once the delete call and the forward both return, whether or not
             // the parent acts on the command.
             return UpdateResult.Success;
