@@ -83,9 +83,10 @@ namespace Solrovia.Emcs.ProtocolService
 			switch (response.ResponseToType)
 			{
 				// The parameterless constructor leaves commandProcessor null, so a command
-				// response on that instance throws.
+				// response on that instance is not passed on.
 				case MessageType.Command:
-					this.commandProcessor.ProcessCommandResponse(response);
+					if (this.commandProcessor != null)
+						this.commandProcessor.ProcessCommandResponse(response);
 					break;
 				case MessageType.Event:
 					// Only positive event acknowledgements remove the event from the pending
