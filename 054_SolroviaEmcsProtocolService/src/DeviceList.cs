@@ -136,7 +136,8 @@ namespace Solrovia.Emcs.ProtocolService
                         sendLookup.Remove(removeConnection.ConnectionId);
 
                     List<long> daList = null;
-                    if (this.addressLookup.TryGetValue(removeConnection.LogicalDeviceAddress, out daList))
+                    if (existingConnection == removeConnection
+                        && this.addressLookup.TryGetValue(removeConnection.LogicalDeviceAddress, out daList))
                     {
                         // With one or no IDs left, the address entry is removed without checking
                         // which ID it holds.
