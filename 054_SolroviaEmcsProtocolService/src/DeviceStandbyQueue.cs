@@ -111,6 +111,7 @@ namespace Solrovia.Emcs.ProtocolService
 					{
 						// Runs once: the buffered look-back messages are matched first, so topics
 						// already seen just before the region are consumed in order.
+						bool currentMessageReplayed = false;
 						if (outsideTimeRegionQueue != null)
 						{
 							IncomingMessage outMessage = outsideTimeRegionQueue.Dequeue();
@@ -139,10 +140,11 @@ namespace Solrovia.Emcs.ProtocolService
 							// Dropping the window stops further buffering and makes this replay
 							// step run only once.
 							outsideTimeRegionQueue = null;
+							currentMessageReplayed = true;
 						}
 
 						string currentTopic = TryGetCurrentTopic(topicEnumerator);
-						if (!topicMatchingComplete && currentTopic != null)
+						if (!currentMessageReplayed && !topicMatchingComplete && currentTopic != null)
 						{
 							var regexTopic = DeviceStandbyQueue.GetTopicRegex(currentTopic);
 							if (regexTopic.IsMatch(queuedMessage.Message.Topic))
