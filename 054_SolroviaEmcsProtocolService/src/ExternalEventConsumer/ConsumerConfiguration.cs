@@ -90,7 +90,7 @@ namespace Solrovia.Emcs.ProtocolService.ExternalEventConsumer
             get
             {
                 List<Pair<long,long>> list = new List<Pair<long, long>>();
-                siteRangeLock.AcquireReaderLock(0);
+                siteRangeLock.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                     if (siteRanges != null)
@@ -143,7 +143,7 @@ namespace Solrovia.Emcs.ProtocolService.ExternalEventConsumer
 
         internal void UpdateSiteRanges(List<Pair<long, long>> updatedSiteRanges)
         {
-            siteRangeLock.AcquireWriterLock(0);
+            siteRangeLock.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 siteRanges.Clear();
