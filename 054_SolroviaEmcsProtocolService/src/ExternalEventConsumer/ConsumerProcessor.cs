@@ -352,7 +352,7 @@ namespace Solrovia.Emcs.ProtocolService.ExternalEventConsumer
 							ChangeSubscription();
 						}
 						//did we receive change to passive status for sub-system
-						else if (((ActiveConsumerChangedMessage) internalMessage).SubSystemTag == this.Subscriber.SubsystemTag && isActiveConnection)
+						else if (((ActiveConsumerChangedMessage) internalMessage).SubSystemTag == this.Subscriber.SubsystemTag && isActiveConnection && ((ActiveConsumerChangedMessage) internalMessage).ActiveConsumer != this.DetermineLogicalAddress())
 						{
 							isActiveConnection = false;
 							ChangeSubscription();
