@@ -29,6 +29,7 @@ namespace Solrovia.Emcs.ProtocolService
 
 		private readonly CommandTaskManager taskManager;
 		private readonly PublisherProxy publisher;
+		private readonly HashSet<IncomingMessage> retriedMessages = new HashSet<IncomingMessage>();
 
 		/// <summary>
 		/// Priority queues hold at most 20000 messages, with the critical state raised at 6660 and
@@ -145,7 +146,7 @@ namespace Solrovia.Emcs.ProtocolService
 				Message currentMessage = incomingMessage.Message;
 
 				// Process responses that are task instances.
-				ICollection<Message> followMessages = this.taskManager.ProcessMessage(currentMessage);
+				ICollection<Message> followMessages = this.retriedMessages.Remove(incomingMessage) ? null : this.taskManager.ProcessMessage(currentMessage);
 				// Messages produced by task processing go back through the normal queues rather
 				// than being published here.
 				if (followMessages != null)
@@ -210,7 +211,9 @@ namespace Solrovia.Emcs.ProtocolService
 		{
 			// Enqueue can refuse when the queue is full, and the message is then lost without a
 			// log entry.
-			this.incomingLowPriorityQueue.Enqueue(failedMessage);
+			this.retriedMessages.Add(failedMessage);
+			if (!this.incomingLowPriorityQueue.Enqueue(failedMessage))
+				this.retriedMessages.Remove(failedMessage);
 		}
 
 		/// <summary>
@@ -220,8 +223,10 @@ namespace Solrovia.Emcs.ProtocolService
 		/// <returns></returns>
 		public bool Receive(IncomingMessage message, bool morePending = false)
 		{
-			// The message is read here before the null check below, so a null nested message
-			// reaches the counters and logging.
+			// A message without a nested message is dropped before it reaches the counters and
+			// logging.
+			if (message.Message == null)
+				return true;
 			ProtocolPerformanceCategory.Instance.UpdateMessageCounters(message.Message, false);
 			log.Debug(() => string.Format("Incoming : " + message.Message.AsString()));
 
