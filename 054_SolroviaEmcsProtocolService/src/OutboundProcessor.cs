@@ -176,8 +176,8 @@ namespace Solrovia.Emcs.ProtocolService
 					break;
 			}
 
-			// Only Delivered counts as success; Ok from the base send still comes back as Error.
-			return result == UpdateResult.Delivered ? UpdateResult.Delivered : UpdateResult.Error;
+			// Delivered and Ok count as success; any other result comes back as Error.
+			return (result == UpdateResult.Delivered || result == UpdateResult.Ok) ? result : UpdateResult.Error;
 		}
 
 		#region Destructors
