@@ -294,7 +294,8 @@ namespace Solrovia.Emcs.ProtocolService
         {
             // The method returns early when there is no shared subscriber (the sharedUniqueId was
             // null or empty), and also for a null or empty list. In those cases the shared
-            // subscriber's state is left as it was.
+            // subscriber's state is left as it was: its id is the sub-system tag, which a passive
+            // consumer shares with the active one.
             if (this.sharedSubscriber == null || sharedSubscriptionDetails == null || sharedSubscriptionDetails.Count == 0)
                 return;
             
@@ -311,11 +312,9 @@ namespace Solrovia.Emcs.ProtocolService
             this.sharedSubscriber.DesiredSubscriptions = subscriptionArray;
             this.sharedSubscriber.ConsumerAddress = this.DetermineLogicalAddress();
 
-            // Each entry is subscribed one by one. Unlike the primary path, ResubscribeAll is not
-            // called here.
+            // As in the primary path, ResubscribeAll replaces the whole shared set.
             var clonedList = sharedSubscriptionDetails.Select(createCopyOfSubscriptionAttributes).ToArray();
-            foreach (SubscriptionAttributes subscription in clonedList)
-                this.sharedSubscriber.Subscribe(subscription, this.IsPersistent);
+            this.sharedSubscriber.ResubscribeAll(clonedList, this.IsPersistent);
         }
 
         #endregion
