@@ -211,6 +211,8 @@ namespace Solrovia.Emcs.ProtocolService
 									this.unrecognisedDevicesLookup.Remove(controllerAddress);
 									checkDevice = true;
 								}
+								else
+									return true;
 							}
 							else
 								checkDevice = true;
