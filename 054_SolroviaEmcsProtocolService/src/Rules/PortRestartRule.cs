@@ -49,7 +49,9 @@ namespace Solrovia.Emcs.ProtocolService.Rules
                         {
                             FailData data = failLookup[portNumber];
                             // Max failures = 3 within 3 minutes
-                            if (data.Count >= 3 && didFailRecently(data.LastFail))
+                            if (!didFailRecently(data.LastFail))
+                                data.Count = 0;
+                            if (data.Count >= 2)
                             {
                                 restart = true;
                                 failLookup.Remove(portNumber);
