@@ -34,7 +34,7 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
         private bool startOfTextReceived;
         /// <summary>
         /// A value of -1 means the length has not yet been read from the header. Zero is a valid
-        /// read result, but then no frame is ever emitted.
+        /// read result and yields a header-only frame.
         /// </summary>
         private int messageBodyLength;
 
@@ -147,9 +147,9 @@ namespace Solrovia.Emcs.ProtocolService.CommonProtocol
                 messageBodyLength = BitConverter.ToUInt16(lengthBytes, 0);
             }
 
-            // A zero body length never passes this test, so the parser stays stuck until a timeout
-            // reset or a Reset call.
-            if (messageBodyLength > 0 && (fifoBuffer.Length >= (messageBodyLength + messageHeaderLength)))
+            // A zero body length passes this test once the header has arrived, giving a
+            // header-only frame.
+            if (messageBodyLength >= 0 && (fifoBuffer.Length >= (messageBodyLength + messageHeaderLength)))
             {
                 // process the next message
                 byte[] messageBuffer;
