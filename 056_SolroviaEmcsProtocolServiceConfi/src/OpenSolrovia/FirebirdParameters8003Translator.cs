@@ -93,7 +93,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
                 // The Manager address can be an IP address:port, IP address (assumes port 3435) or a string 
                 // representing a high level protocol name. Check if the address string represents an IP name.
 
-                var match = Regex.Match(connection.Address, validIpAddressRegEx);
+                var match = Regex.Match(connection.Address ?? String.Empty, validIpAddressRegEx);
                 // An address that fails the pattern and is null or empty leaves both address
                 // fields at their defaults.
                 if (match.Success)
