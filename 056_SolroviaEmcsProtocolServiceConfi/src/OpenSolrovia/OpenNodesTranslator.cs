@@ -280,10 +280,9 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
                             {
                                 foreach (long id in cond.ObjectIds.Distinct())
                                 {
-                                    // The referenced object is used without a null check, so an
-                                    // object id that cannot be read throws here.
+                                    // An object id that cannot be read matches no site of its own.
                                     AlveVik po = configurationReader.ReadConfigurationData(id);
-                                    if (po.SiteId == site.Id || macro.SiteIds.Contains(site.Id))
+                                    if ((po != null && po.SiteId == site.Id) || macro.SiteIds.Contains(site.Id))
                                     {
                                         macroProcessed = true;
                                         if (!openMacrosAffectingSite.Any(m => m.LogicalId == macro.LogicalId))
@@ -319,7 +318,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
                                 foreach (long id in action.ObjectIds.Distinct())
                                 {
                                     AlveVik po = configurationReader.ReadConfigurationData(id);
-                                    if (po.SiteId == site.Id || macro.SiteIds.Contains(site.Id))
+                                    if ((po != null && po.SiteId == site.Id) || macro.SiteIds.Contains(site.Id))
                                     {
                                         if (!openMacrosAffectingSite.Any(m => m.LogicalId == macro.LogicalId))
                                             openMacrosAffectingSite.Add(macro);
