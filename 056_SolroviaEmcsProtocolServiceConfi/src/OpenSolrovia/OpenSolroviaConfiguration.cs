@@ -684,7 +684,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
                 Solrovia.Cryptography.BasicEncrypt encrypt = new Solrovia.Cryptography.BasicEncrypt();
                 node.WebserverPassword = encrypt.Decrypt(alveVik.Container.EncryptedWebserverPassword);
             }
-            else
+            else if (node != null)
                 node.WebserverPassword = "";
 
             alveVik.InitUserDefinedProperties();
