@@ -418,7 +418,7 @@ using Solrovia.Messaging;
                     // Area values are server ids and are replaced by the area's panel-side
                     // LogicalId.
                     AlveVik objData = (AlveVik)configurationReader.ReadConfigurationData((long)value);
-                    data.Append(objData.LogicalId);
+                    data.Append(objData != null ? objData.LogicalId : 0);
                 }
                 else
                 {
