@@ -265,7 +265,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
                         var nextInteval = timeSchedule.TimeScheduleCollection[idx + 1];
                         property = nextInteval.GetType().GetProperty(getDayPropertyName(dayType));
                         var nextDay = property.GetValue(nextInteval) as OpenTimeSchedulePeriod;
-                        if (day.Stop == nextDay.Start)
+                        if (nextDay != null && day.Stop == nextDay.Start)
                             addEnd = false;
                     }
 
