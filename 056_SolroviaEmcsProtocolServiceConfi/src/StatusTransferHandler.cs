@@ -101,9 +101,8 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest
                     {
                         data.Position = 0;
                         var status = deviceTreeStatusTranslator.ToMessage(data);
-                        // Unlike the short status event, this one is given the fixed value 1 where
-                        // the short status passes the node id.
-                        mess = new SiteDeviceTreeStatusEvent(remoteAddress, remoteAddress, DateTime.UtcNow, 1, null,
+                        // Like the short status event, this one is given the node id of the sender.
+                        mess = new SiteDeviceTreeStatusEvent(remoteAddress, remoteAddress, DateTime.UtcNow, remoteAddress.NodeId, null,
                             null, default(CauseType), null, status, default(MessageFormat), null);
                     }
                     catch (Exception exc)
