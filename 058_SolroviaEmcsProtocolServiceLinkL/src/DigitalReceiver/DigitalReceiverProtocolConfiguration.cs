@@ -119,8 +119,12 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.DigitalReceiver
 			SendHeartbeat = info.GetBoolean(sendHeartbeatTag);
             // Assigning through the property rebuilds the cached byte array. The stored text has
             // already had its brackets converted, so converting again is harmless.
-            HeartbeatMessage = info.GetString(heartbeatMessageTag);
-            HeartbeatResponseMessage = info.GetString(heartbeatResponseMessageTag);
+            string message = info.GetString(heartbeatMessageTag);
+            if (message != null)
+                HeartbeatMessage = message;
+            message = info.GetString(heartbeatResponseMessageTag);
+            if (message != null)
+                HeartbeatResponseMessage = message;
             AcknowledgeHeartbeatResponse = info.GetBoolean(acknowledgeHeartbeatResponseTag);
 		}
 		#endregion Constructors
