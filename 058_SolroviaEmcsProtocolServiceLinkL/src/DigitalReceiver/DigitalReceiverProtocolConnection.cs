@@ -426,9 +426,21 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.DigitalReceiver
                     log.Warn(1200, "EPCP message send failure : " + BitConverter.ToString(e.ElapsedMessage));
 
                     //Discard the last sent message.
-                    message.ReceivedAcknowledge();
                     var lastSentMessage = message.LastSentMessage;
-                    clearLastMessage();
+                    bool isCurrent;
+                    lastMessageLock.AcquireWriterLock(-1);
+                    try
+                    {
+                        isCurrent = this.lastSentMessage == message;
+                        if (isCurrent)
+                        {
+                            message.ReceivedAcknowledge();
+                            clearLastMessage();
+                        }
+                    }
+                    finally { lastMessageLock.ReleaseWriterLock(); }
+                    if (!isCurrent)
+                        return;
                     // The monitor is cleared before the failure is reported, so a send triggered
                     // by DelayedSendFailed can take the slot.
                     this.DelayedSendFailed(lastSentMessage);
