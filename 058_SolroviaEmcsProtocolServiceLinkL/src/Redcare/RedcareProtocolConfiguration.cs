@@ -45,9 +45,9 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.Redcare
                 if (data.ContainsKey(Name + idleTimeoutTag)) idleTimeout = Int32.Parse(data[Name + idleTimeoutTag].ToString(), CultureInfo.InvariantCulture);
                 if (data.ContainsKey(Name + responseTimeoutTag)) responseTimeout = Int32.Parse(data[Name + responseTimeoutTag].ToString(), CultureInfo.InvariantCulture);
                 if (data.ContainsKey(Name + pollFrequencyTag)) pollFrequency = Int32.Parse(data[Name + pollFrequencyTag].ToString(), CultureInfo.InvariantCulture);
-                // The key that is checked differs from the key that is read, so both keys must be
-                // present for the delimiter to be taken from the dictionary.
-                if (data.ContainsKey(MessageFieldDelimiterTag)) messageFieldDelimiter = data["RedcareMessageFieldDelimiter"].ToString();
+                // The delimiter is stored under the Redcare format's key "RedcareMessageFieldDelimiter",
+                // not under this Name; that key is checked and read.
+                if (data.ContainsKey("RedcareMessageFieldDelimiter")) messageFieldDelimiter = data["RedcareMessageFieldDelimiter"].ToString();
             }
             catch (InvalidCastException icex)
             {
