@@ -249,7 +249,7 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer
 					else
 					{
 						// This is the 2nd part of the connection
-						if ((nonActiveClientID == clientId) && (nonActiveServerID == serverId))
+						if ((nonActiveClientID == clientId) && (nonActiveServerID == serverId) && !((activeClientID == clientId) && (activeServerID == serverId)))
 						{
 
 							activeClientID = clientId;
@@ -267,7 +267,7 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer
 						}
 
 						// This is special case for replaying a connection
-						else if ((nonActiveClientID == clientId) && !isServer)
+						else if ((nonActiveClientID == clientId) && !isServer && !((activeClientID == clientId) && (activeServerID == serverId)))
 						{
 							nonActiveServerID = serverId;
 							activeClientID = clientId;
@@ -495,14 +495,18 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer
                     difference = ~(previousSequenceNumbers[choke] - remoteSequenceNumber);
 
                 if (difference >= sequenceWindowSize)
+                {
                     previousSequenceNumbers[choke] = 0;
+                    if (firstEmptySpot == UInt32.MaxValue)
+                        firstEmptySpot = choke;
+                }
 
                 choke++;
             }
 
-            if (!isSequenceNewer)
+            if (isSequenceNewer || notPrevious)
             {
-                if (notPrevious && (firstEmptySpot != UInt32.MaxValue))
+                if (firstEmptySpot != UInt32.MaxValue)
                     previousSequenceNumbers[firstEmptySpot] = sequenceNumber;
             }
 
