@@ -76,6 +76,11 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol
 		private ushort controlData;
 		private bool useGuardByte = false;
 
+		private static ushort ClearField(ushort data, int bitCount, int bitOffset)
+		{
+			return (ushort)(data & ~(((1 << bitCount) - 1) << bitOffset));
+		}
+
 		public bool UseGuardCharacter
 		{
 			get { return useGuardByte; }
@@ -98,9 +103,8 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol
 		public PollType PollMethod
 		{
 			get { return (PollType)BytePacker.UnpackUInt16(controlData, pollMethodBitCount, pollMethodBitOffset); }
-			// Setters in this group OR bits in and never clear them, so assigning a smaller value
-			// after a larger one leaves the old bits set.
-			set { controlData |= BytePacker.PackUInt16((byte)value, pollMethodBitCount, pollMethodBitOffset); }
+			// Setters in this group clear the field's bits before ORing the new value in.
+			set { controlData = (ushort)(ClearField(controlData, pollMethodBitCount, pollMethodBitOffset) | BytePacker.PackUInt16((byte)value, pollMethodBitCount, pollMethodBitOffset)); }
 		}
 
 		public bool IsReceiveSequenceNumberSet
@@ -130,13 +134,13 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol
 		public byte TransmitterId
 		{
 			get { return (byte)BytePacker.UnpackUInt16(controlData, transmitterIdBitCount, transmitterIdBitOffset); }
-			set { controlData |= BytePacker.PackUInt16((byte)value, transmitterIdBitCount, transmitterIdBitOffset); }
+			set { controlData = (ushort)(ClearField(controlData, transmitterIdBitCount, transmitterIdBitOffset) | BytePacker.PackUInt16((byte)value, transmitterIdBitCount, transmitterIdBitOffset)); }
 		}
 
 		public PollType PollResponseMethod
 		{
 			get { return (PollType)BytePacker.UnpackUInt16(controlData, pollResponseMethodBitCount, pollResponseMethodBitOffset); }
-			set { controlData |= BytePacker.PackUInt16((byte)value, pollResponseMethodBitCount, pollResponseMethodBitOffset); }
+			set { controlData = (ushort)(ClearField(controlData, pollResponseMethodBitCount, pollResponseMethodBitOffset) | BytePacker.PackUInt16((byte)value, pollResponseMethodBitCount, pollResponseMethodBitOffset)); }
 		}
 
 		public bool IsDataFieldIncluded
@@ -155,7 +159,7 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol
 		{
 			get { return BytePacker.UnpackUInt16(controlData, subMessagesAcknowledgedBitCount, subMessagesAcknowledgedBitOffset); }
 			// Five bits, so only 0-31 acknowledgements can be represented.
-			set { controlData |= BytePacker.PackUInt16(value, subMessagesAcknowledgedBitCount, subMessagesAcknowledgedBitOffset); }
+			set { controlData = (ushort)(ClearField(controlData, subMessagesAcknowledgedBitCount, subMessagesAcknowledgedBitOffset) | BytePacker.PackUInt16(value, subMessagesAcknowledgedBitCount, subMessagesAcknowledgedBitOffset)); }
 		}
 
 		#endregion
