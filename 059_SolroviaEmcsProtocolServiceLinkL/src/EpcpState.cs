@@ -181,12 +181,26 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol
 
             // Most likely there shouldn't be any unacknowledge messages.
             //
+            RetryMonitor<EpcpMessage, EpcpMessageTimeoutEventArgs> oldDataMonitor, oldControlMonitor;
+            try
+            {
+                state.lastSentMessageLock.WaitOne();
+                oldDataMonitor = state.lastSentDataMessage;
+                state.lastSentDataMessage = null;
+                oldControlMonitor = state.lastSentControlMessage;
+                state.lastSentControlMessage = null;
+            }
+            finally
+            {
+                state.lastSentMessageLock.ReleaseMutex();
+            }
+
             try
             {
                 lastSentMessageLock.WaitOne();
 
-                this.lastSentDataMessage = state.lastSentDataMessage;
-                this.lastSentControlMessage = state.lastSentControlMessage;
+                this.lastSentDataMessage = adoptMonitor(oldDataMonitor, state.ConnectionConfiguration, state.counters);
+                this.lastSentControlMessage = adoptMonitor(oldControlMonitor, state.ConnectionConfiguration, state.counters);
             }
             finally
             {
@@ -199,6 +213,28 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol
             this.transmitterId = state.transmitterId;
 
             this.deviceType = state.deviceType;
+        }
+
+        /// <summary>
+        /// Moves a pending message from a monitor of another state to a monitor reporting to this state.
+        /// </summary>
+        RetryMonitor<EpcpMessage, EpcpMessageTimeoutEventArgs> adoptMonitor(
+            RetryMonitor<EpcpMessage, EpcpMessageTimeoutEventArgs> old,
+            EpcpConfiguration configuration, IPortPerformanceCounters monitorCounters)
+        {
+            if (old == null)
+                return null;
+
+            RetryMonitor<EpcpMessage, EpcpMessageTimeoutEventArgs> adopted = null;
+            EpcpMessage pending = old.LastSentMessage;
+            if (pending != null)
+                adopted = new RetryMonitor<EpcpMessage, EpcpMessageTimeoutEventArgs>(
+                    88, pending, configuration.ResponseTimeout, configuration.Retries,
+                    lastSentMessage_OnMessageTimedOut, monitorCounters);
+
+            old.ReceivedAcknowledge();
+            old.Dispose();
+            return adopted;
         }
 
         /// <summary>
@@ -457,8 +493,8 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol
                     try
                     {
                         lastSentMessageLock.WaitOne();
-                        // A monitor that is not the current data monitor is treated as the control
-                        // message, and the current control monitor is cleared.
+                        // Only the current data or control monitor is cleared. A monitor that has
+                        // already been replaced is ignored.
                         if (monitor == this.lastSentDataMessage)
                         {
                             var dataMessage = this.lastSentDataMessage.LastSentMessage as EpcpDataMessage;
@@ -469,11 +505,15 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol
                             this.lastSentDataMessage = null;
                             wasTheDataMessage = true;
                         }
-                        else
+                        else if (monitor == this.lastSentControlMessage)
                         {
                             wasTheDataMessage = false;
                             monitorToDispose = this.lastSentControlMessage;
                             this.lastSentControlMessage = null;
+                        }
+                        else
+                        {
+                            return;
                         }
                     }
                     finally
