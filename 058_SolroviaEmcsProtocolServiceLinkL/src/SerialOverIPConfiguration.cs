@@ -74,6 +74,10 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer
             {
                 log.Error("Invalid SerialOverIP configuration argument : ", aex);
             }
+            catch (FormatException fex)
+            {
+                log.Error("Invalid SerialOverIP configuration format : ", fex);
+            }
         }
 
         /// <summary>

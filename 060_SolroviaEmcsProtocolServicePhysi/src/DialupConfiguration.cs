@@ -118,6 +118,10 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
             {
                 log.Error("Invalid dialup configuration argument : ", e);
             }
+            catch (FormatException e)
+            {
+                log.Error("Invalid dialup configuration format : ", e);
+            }
         }
 
         public DialupConfiguration()

@@ -94,9 +94,13 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
             }
             catch (ArgumentException ae)
             {
-                // This also catches FormatException from the Parse calls and the failure from
-                // Enum.Parse. OverflowException is not caught and escapes the constructor.
+                // This also catches the failure from Enum.Parse. OverflowException is not caught
+                // and escapes the constructor.
                 log.Error("Invalid serial configuration argument : ", ae);
+            }
+            catch (FormatException fe)
+            {
+                log.Error("Invalid serial configuration format : ", fe);
             }
         }
 

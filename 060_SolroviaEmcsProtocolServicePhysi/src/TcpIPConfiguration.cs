@@ -94,10 +94,9 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
                 throw new ArgumentNullException(nameof(data));
             }
 
-            // Only cast and argument errors are logged and swallowed here. Fields read before the
-            // failing entry keep their values and later ones keep their defaults. A non-numeric
-            // port raises FormatException and one outside the Int32 range raises
-            // OverflowException; neither is caught here.
+            // Cast, argument and format errors are logged and swallowed here. Fields read before
+            // the failing entry keep their values and later ones keep their defaults. A port
+            // outside the Int32 range raises OverflowException, which is not caught here.
             try
             {
                 // Address
@@ -146,6 +145,10 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
             catch (ArgumentException exception)
             {
                 TcpIPConfiguration.log.Error("Invalid TCP/IP configuration argument : ", exception);
+            }
+            catch (FormatException exception)
+            {
+                TcpIPConfiguration.log.Error("Invalid TCP/IP configuration format : ", exception);
             }
         }
 

@@ -64,8 +64,7 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.DigitalReceiver
 				throw new ArgumentNullException("data");
 
 			// A value that fails to parse stops the loading of any later keys, but the earlier
-			// ones stay applied and the constructor does not throw. FormatException is not caught
-			// here and will propagate.
+			// ones stay applied and the constructor does not throw.
 			try
 			{
 				// Each key is "DigitalRxProtocol" plus a tag, for example
@@ -100,6 +99,10 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.DigitalReceiver
             catch (ArgumentException e)
 			{
 				log.Error("Invalid digital receiver configuration argument : ", e);
+			}
+			catch (FormatException e)
+			{
+				log.Error("Invalid digital receiver configuration format : ", e);
 			}
 		}
 		/// <summary>

@@ -57,6 +57,10 @@ namespace Solrovia.Emcs.ProtocolService.LinkLayer.Redcare
             {
                 log.Error("Invalid Redcare configuration argument : ", icex);
             }
+            catch (FormatException icex)
+            {
+                log.Error("Invalid Redcare configuration format : ", icex);
+            }
         }
 
         protected RedcareProtocolConfiguration(SerializationInfo info, StreamingContext context)
