@@ -691,7 +691,12 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
 
             if (modem.IsValid)
             {
-                Connect();
+                if (!Connect())
+                {
+                    log.Error("Modem could not dial : " + physicalAddress);
+                    connection.Dispose();
+                    connection = null;
+                }
             }
             else
             {
