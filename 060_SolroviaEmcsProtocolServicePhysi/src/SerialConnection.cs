@@ -158,8 +158,9 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
                                     // This is the free space left in the write buffer. For
                                     // example, 10000 - 9800 queued leaves 200 free.
                                     bytesToWrite = serialPort.WriteBufferSize - serialPort.BytesToWrite;
-                                    // isPortOpen is refreshed only here, so ConnectionStatus
-                                    // reports Up only after the first pass through this branch.
+                                    // isPortOpen is set here (and cleared by shutdownPort), so
+                                    // ConnectionStatus reports Up only after the first pass
+                                    // through this branch.
                                     isPortOpen = serialPort.IsOpen;
                                 }
                                 catch (Exception ex)
@@ -328,6 +329,7 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
                 serialPortLock.ReleaseMutex();
             }
 
+            isPortOpen = false;
             closing = false;
         }
 
@@ -604,7 +606,7 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
             }
 
             // Start thread to connect serial port and read data.
-            if (serialPortThread == null)
+            if (serialPortThread == null || !serialPortThread.IsAlive)
             {
                 serialPortThread = new Thread(serialPortTask);
 
