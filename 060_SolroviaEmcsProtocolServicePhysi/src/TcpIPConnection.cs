@@ -545,9 +545,13 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
 
             // ClosingConnection here means either that the constructor found the supplied client
             // already connected, or that an earlier BeginConnect is still pending.
-            // CompleteConnection is tried before anything else.
+            // CompleteConnection is tried once the socket reports connected. Until then the
+            // pending connect is left to finish through connectCompleteCallback.
             if (this.state == ConnectionState.ClosingConnection)
             {
+                if (!this.clientExists || !client.Connected)
+                    return false;
+
                 CompleteConnection();
                 if (this.state != ConnectionState.Connected)
                     return false;
