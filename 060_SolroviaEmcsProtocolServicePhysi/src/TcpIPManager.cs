@@ -487,6 +487,8 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
                     this.listenerLock.ReleaseLock();
                 }
 
+                try
+                {
                 if (null != newClient)
                 {
                     // calculate destination address
@@ -504,6 +506,20 @@ namespace Solrovia.Emcs.ProtocolService.PhysicalLayer
                         {
                             this.OnIncomingConnection(this, new ProtocolService.CommonProtocol.IncomingConnectionEventArgs(conn));
                         }
+                    }
+                }
+                }
+                catch (System.Exception exc)
+                {
+                    try
+                    {
+                        if (null != this.counters)
+                        {
+                            this.counters.IncrementSeriousErrorCount("ConnectionErrors", exc);
+                        }
+                    }
+                    catch
+                    {
                     }
                 }
 
