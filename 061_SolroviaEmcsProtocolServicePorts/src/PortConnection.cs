@@ -155,10 +155,9 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                     return false;
                 }
 
-                // Equality rests only on the hash of ToString, so two connections whose layers
-                // have the same type names compare equal, and unequal strings that share a hash
-                // also compare equal.
-                return this.GetHashCode() == pc.GetHashCode();
+                // Equality rests on the port identifier and the chain of layer type names, so
+                // connections on different ports never compare equal.
+                return this.portId == pc.portId && this.ToString() == pc.ToString();
             }
         }
 
