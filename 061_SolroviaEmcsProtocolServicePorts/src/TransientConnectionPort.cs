@@ -262,7 +262,7 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                 try
                 {
                     transientConnectionsListLock.EnterWriteLock();
-                    transientConnections.Add(connection);
+                    if (!transientConnections.Exists(c => ReferenceEquals(c, connection))) transientConnections.Add(connection);
                 }
                 catch (Exception err)
                 {
@@ -283,36 +283,11 @@ namespace Solrovia.Emcs.ProtocolService.Ports
         {
             if (connection != null)
             {
-                List<int> removalIndex = new List<int>();
-                try
-                {
-                    transientConnectionsListLock.EnterReadLock();
-                    for (int index = 0; index < transientConnections.Count; index++)
-                    {
-                        // The indexes are gathered under the read lock and used later under the
-                        // write lock, so the list must not change in between for them to still
-                        // point at the right items.
-                        if (ReferenceEquals(transientConnections[index], connection)) removalIndex.Add(index);
-                    }
-                }
-                catch (Exception err)
-                {
-                    log.Error("Unhandled exception in removeTransientConnection : ", err);
-                }
-                finally
-                {
-                    transientConnectionsListLock.ExitReadLock();
-                }
-
                 try
                 {
                     transientConnectionsListLock.EnterWriteLock();
-                    // The indexes are in ascending order and each RemoveAt shifts later items down
-                    // by one. With more than one match, later indexes point one place further on.
-                    foreach (int index in removalIndex)
-                    {
-                        transientConnections.RemoveAt(index);
-                    }
+                    // Every entry that is the same instance is removed in one pass under the write lock.
+                    transientConnections.RemoveAll(c => ReferenceEquals(c, connection));
                 }
                 finally
                 {
