@@ -164,7 +164,7 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
                     WSHttpBinding wsBinding = new WSHttpBinding();
 
                     // Create the ContractDescription for the application contract type.
-                    ContractDescription contractDescription = new ContractDescription(contractType.FullName);
+                    ContractDescription contractDescription = ContractDescription.GetContract(contractType);
                     // The application endpoint sits at the host's base address.
                     ServiceEndpoint serviceEndpoint = new ServiceEndpoint(contractDescription, wsBinding, new EndpointAddress(serviceAddress));
                     serviceHost.AddServiceEndpoint(serviceEndpoint);
