@@ -89,12 +89,14 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
                 // ignored.
                 if (!this.applicationQueuerLookup.TryGetValue(address, out applicationQueuer))
                 {
-                    applicationQueuer = new ApplicationQueuer(maxApplicationQueueLength, sendXoffs);
-
                     // Upgrading may briefly release the lock, so another thread could add the same
-                    // address first. Add would then throw ArgumentException.
+                    // address first. The lookup is therefore checked again under the writer lock.
                     this.lookupLock.UpgradeToWriterLock(Timeout.Infinite);
-                    this.applicationQueuerLookup.Add(address, applicationQueuer);
+                    if (!this.applicationQueuerLookup.TryGetValue(address, out applicationQueuer))
+                    {
+                        applicationQueuer = new ApplicationQueuer(maxApplicationQueueLength, sendXoffs);
+                        this.applicationQueuerLookup.Add(address, applicationQueuer);
+                    }
                 }
             }
             finally
