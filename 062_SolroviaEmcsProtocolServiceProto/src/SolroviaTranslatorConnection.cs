@@ -69,9 +69,9 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
 
         protected override IPackedMessageTranslator<Messaging.Message> Translator
         {
-            // Anything other than ASN.1, including UNKNOWN, selects the legacy translator, which
-            // is null when there was no configuration.
-            get { return defaultFormat != MessageFormat.ASN1 ? (IPackedMessageTranslator<Messaging.Message>)zendenexTranslator : asn1Translator; }
+            // Anything other than ASN.1, including UNKNOWN, selects the legacy translator; with
+            // no configuration there is none, so ASN.1 is used.
+            get { return defaultFormat != MessageFormat.ASN1 && zendenexTranslator != null ? (IPackedMessageTranslator<Messaging.Message>)zendenexTranslator : asn1Translator; }
         }
 
         protected override IPackedMessageTranslator<Messaging.Message> GetTranslatorWithFormat(MessageFormat format)
