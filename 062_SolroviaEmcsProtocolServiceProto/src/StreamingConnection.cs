@@ -32,6 +32,8 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
 
         private readonly ReaderWriterLockSlim sessionLock = new ReaderWriterLockSlim();
 
+        private readonly object processIdLock = new object();
+
         private static readonly SolroviaLogger log = SolroviaLogger.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         public StreamingConnection(LogicalAddress destinationAddress, int portNumber,
@@ -43,21 +45,24 @@ namespace Solrovia.Emcs.ProtocolService.Protocol.Translation
         }
 
         /// <summary>
-        /// Cycles 0..255 and wraps back to 0 after 255. This is not locked, so concurrent callers
-        /// can receive the same id.
+        /// Cycles 0..255 and wraps back to 0 after 255. This is locked, so concurrent callers
+        /// receive distinct ids.
         /// </summary>
         private byte getNextProcessId()
         {
-            if (lastProcessId == 255)
+            lock (processIdLock)
             {
-                lastProcessId = 0;
-            }
-            else
-            {
-                lastProcessId++;
-            }
+                if (lastProcessId == 255)
+                {
+                    lastProcessId = 0;
+                }
+                else
+                {
+                    lastProcessId++;
+                }
 
-            return lastProcessId;
+                return lastProcessId;
+            }
         }
 
         /// <summary>
