@@ -50,12 +50,14 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.EventProtocol
         {
             // Rules starting as late as next year are kept so a rule taking effect soon still
             // yields transitions; both transitions of each rule are mapped into the current year
-            // and only those not yet past are kept.
+            // and, while the rule lasts, the next year, and only those not yet past are kept.
             var nextChanges = timeZone.GetAdjustmentRules()
                 .Where(adj => currentTime.Year >= adj.DateStart.Year - 1 &&
                               currentTime.Year <= adj.DateEnd.Year)
-                .SelectMany(r => new[] { r.DaylightTransitionStart, r.DaylightTransitionEnd })
-                .Select(r => convertTransition(r, currentTime))
+                .SelectMany(r => new[] { r.DaylightTransitionStart, r.DaylightTransitionEnd }
+                    .SelectMany(tr => new[] { currentTime, currentTime.AddYears(1) }
+                        .Where(y => y.Year <= r.DateEnd.Year)
+                        .Select(y => convertTransition(tr, y))))
                 .Where(t => currentTime <= t)
                 .OrderBy(t => t);
 
@@ -79,10 +81,10 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia.EventProtocol
             else
             {
                 // Week n starts on day (n - 1) * 7 + 1, e.g. week 2 starts on day 8. Week 5 starts
-                // on day 29, which throws for February outside leap years.
+                // on day 29, limited to the month's last day for February outside leap years.
                 var startOfMonth = new DateTime(currentTime.Year,
                     transition.Month,
-                    (transition.Week - 1) * 7 + 1,
+                    Math.Min((transition.Week - 1) * 7 + 1, DateTime.DaysInMonth(currentTime.Year, transition.Month)),
                     transition.TimeOfDay.Hour,
                     transition.TimeOfDay.Minute,
                     transition.TimeOfDay.Second);
