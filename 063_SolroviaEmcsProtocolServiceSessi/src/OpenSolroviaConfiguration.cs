@@ -91,6 +91,14 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
             {
                 log.Error("Invalid Open Solrovia configuration argument : ", e);
             }
+            catch (FormatException e)
+            {
+                log.Error("Invalid Open Solrovia configuration format : ", e);
+            }
+            catch (OverflowException e)
+            {
+                log.Error("Invalid Open Solrovia configuration value : ", e);
+            }
         }
 
         /// <summary>
