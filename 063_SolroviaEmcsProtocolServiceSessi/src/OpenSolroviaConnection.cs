@@ -219,8 +219,8 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
             {
                 try
                 {
-                    // A parse failure is logged and counted but not rethrown. solroviaMessage then
-                    // keeps its value from the last pass, or null on the first pass.
+                    // A parse failure is logged and counted but not rethrown. solroviaMessage is
+                    // then cleared, so no frame from an earlier pass is routed again.
                     solroviaMessage = messageBuilder.CreateMessage(rawData);
                 }
                 catch (SerializationException ex)
@@ -230,6 +230,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
                     {
                         this.Counters.IncrementCounter("DeserializationError");
                     }
+                    solroviaMessage = null;
                 }
 
                 IProtocolMessage checkMessage = null;
