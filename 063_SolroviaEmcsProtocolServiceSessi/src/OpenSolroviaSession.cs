@@ -29,6 +29,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
         private byte[] lastSentMessageMac;
         private int retriesRemaining;
         private readonly int retries;
+        private bool awaitingResponse;
 
         private readonly ISessionAuthenticator authenticator;
         private readonly int controllerOffset;
@@ -144,18 +145,22 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
                 this.sendLock.EnterWriteLock();
                 try
                 {
+                    if (!this.awaitingResponse)
+                    {
+                        return;
+                    }
                     if (this.lastSentMessageData != null)
                     {
                         this.sendConnection.Send(this.lastSentMessageData, this.protocolType, this.lastSentMessageMac);
                     }
+                    // The timer restarts even when nothing is stored, so the countdown still runs to
+                    // an abort.
+                    this.timeOutTimer.Start();
                 }
                 finally
                 {
                     this.sendLock.ExitWriteLock();
                 }
-                // The timer restarts even when nothing is stored, so the countdown still runs to
-                // an abort.
-                this.timeOutTimer.Start();
                 this.retriesRemaining--;
 
                 log.Debug("Open Solrovia Message Timed out (" + retriesRemaining + ").");
@@ -173,7 +178,21 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
         /// </summary>
         protected void AcknowledgeLastSentMessage()
         {
-            this.timeOutTimer.Stop();
+            if (this.disposed)
+            {
+                this.timeOutTimer.Stop();
+                return;
+            }
+            this.sendLock.EnterWriteLock();
+            try
+            {
+                this.awaitingResponse = false;
+                this.timeOutTimer.Stop();
+            }
+            finally
+            {
+                this.sendLock.ExitWriteLock();
+            }
         }
 
         protected void SendMessage(
@@ -231,6 +250,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
                         if (needsResponse)
                         {
                             this.retriesRemaining = this.retries;
+                            this.awaitingResponse = true;
                             this.timeOutTimer.Start();
                             this.lastSentMessageData = wrapper;
                             this.lastSentMessageMac = mac;
