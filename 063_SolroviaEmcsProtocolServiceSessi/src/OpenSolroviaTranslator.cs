@@ -42,6 +42,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
         public OpenSolroviaMessage ToMessage(Stream data)
         {
             OpenSolroviaMessage message = null;
+            var frameStart = data.Position;
 
             var header = new byte[2];
             if (data.Read(header, 0, 2) < 0)
@@ -69,12 +70,12 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia
             var positionMark = data.Position;
 
             // For example, after the six header bytes a 100-byte body needs 6 + 100 + 4 = 110
-            // bytes in the stream. When short, the position goes back to the start so the whole
+            // bytes in the stream. When short, the position goes back to the frame start so the whole
             // frame is parsed again once more bytes arrive.
             if (positionMark + bodyLength + crcSize > data.Length)
             {
                 // not enough bytes for the rest of the message yet, wait for more bytes.
-                data.Position = 0;
+                data.Position = frameStart;
                 return null;
             }
 
