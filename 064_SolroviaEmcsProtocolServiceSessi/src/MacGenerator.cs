@@ -112,17 +112,36 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.Authentication
 
 		byte[] ISessionAuthenticator.ComputeHash(byte[] buffer)
 		{
-			return this.ComputeHash(buffer);
+			return computeHashLocked(() => this.ComputeHash(buffer));
 		}
 
 		byte[] ISessionAuthenticator.ComputeHash(Stream inputStream)
 		{
-			return this.ComputeHash(inputStream);
+			return computeHashLocked(() => this.ComputeHash(inputStream));
 		}
 
 		byte[] ISessionAuthenticator.ComputeHash(byte[] buffer, int offset, int count)
 		{
-			return this.ComputeHash(buffer, offset, count);
+			return computeHashLocked(() => this.ComputeHash(buffer, offset, count));
+		}
+
+		/// <summary>
+		/// Holds the lock from the first block to the final one, so that MACs computed at the same
+		/// time on other threads do not mix their data in the keyed hash.
+		/// </summary>
+		private byte[] computeHashLocked(Func<byte[]> compute)
+		{
+			bool hasLock = false;
+			try
+			{
+				hasLock = keyedHashLock.WaitOne();
+				return compute();
+			}
+			finally
+			{
+				if(hasLock)
+					keyedHashLock.ReleaseMutex();
+			}
 		}
 
 		public ICryptoTransform CreateEncryptor(PaddingMode paddingMode)
@@ -209,7 +228,7 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.Authentication
 			if (mac == null) return false;
 			data[0] = 0x94;
 			int length = data.Length;
-			var calculatedMac = ComputeHash(data, 0, length);
+			var calculatedMac = computeHashLocked(() => ComputeHash(data, 0, length));
 			var isMacValid = calculatedMac.AreContentsEqual(mac);
 			log.Debug(() => string.Format("IsMacValid mac={0} calculatedMac={1} isMacValid={2}", 
 				BitConverter.ToString(mac), BitConverter.ToString(calculatedMac), isMacValid));
@@ -230,24 +249,39 @@ namespace Solrovia.Emcs.ProtocolService.SessionLayer.Authentication
         {
             if (keyedHashAlgorithm != null)
 			{
-				byte[] buff ;
 				bool hasLock = false;
 				try
 				{
 					hasLock = keyedHashLock.WaitOne();
-					buff = keyedHashAlgorithm.ComputeHash(array, ibStart, cbSize);
+					keyedHashAlgorithm.TransformBlock(array, ibStart, cbSize, null, 0);
 				}
 				finally
 				{
 					if(hasLock)
 						keyedHashLock.ReleaseMutex();
 				}
-				outputBuffer = buff;
             }
         }
 
         protected override byte[] HashFinal()
         {
+            if (keyedHashAlgorithm != null)
+			{
+				bool hasLock = false;
+				try
+				{
+					hasLock = keyedHashLock.WaitOne();
+					keyedHashAlgorithm.TransformFinalBlock(new byte[0], 0, 0);
+					outputBuffer = keyedHashAlgorithm.Hash;
+					// Reset for the next MAC, as the keyed hash's own ComputeHash does.
+					keyedHashAlgorithm.Initialize();
+				}
+				finally
+				{
+					if(hasLock)
+						keyedHashLock.ReleaseMutex();
+				}
+            }
             if(outputBuffer == null)
                 return new byte[0];
             return outputBuffer;
