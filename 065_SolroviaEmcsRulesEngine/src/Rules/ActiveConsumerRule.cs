@@ -196,8 +196,8 @@ namespace Solrovia.Emcs.RulesEngine.Rules
         }
         
         /// <summary>
-        /// For the sender itself, only a ConnectionIDChanged or Validate event decides, with
-        /// Restore read as the online state. Any other message from the sender counts as offline.
+        /// For the sender itself, only a ConnectionIDChanged, Validate or Offline event decides, with
+        /// Restore read as the online state. Any other message from the sender counts as online.
         /// For every other consumer, the device monitor decides, and an unknown device counts as
         /// offline.
         /// </summary>
@@ -208,16 +208,19 @@ namespace Solrovia.Emcs.RulesEngine.Rules
             if (consumerAddress == message.GetPrimaryAddress())
             {
                 // If the messsage is sent by the consumer
+                bIsOnline = true;
                 if (message is ThirdPartyApplicationEventMessage)
                 {
-                    if (((ThirdPartyApplicationEventMessage)message).EventType == ThirdPartyApplicationEventType.ConnectionIDChanged)
+                    if (((ThirdPartyApplicationEventMessage)message).EventType == ThirdPartyApplicationEventType.ConnectionIDChanged ||
+                        ((ThirdPartyApplicationEventMessage)message).EventType == ThirdPartyApplicationEventType.Offline)
                     {
                         bIsOnline = ((EventMessage)message).Restore;
                     }
                 }
                 else if (message is GmsEventMessage)
                 {
-                    if (((GmsEventMessage)message).EventType == GmsEventType.Validate)
+                    if (((GmsEventMessage)message).EventType == GmsEventType.Validate ||
+                        ((GmsEventMessage)message).EventType == GmsEventType.Offline)
                     {
                         bIsOnline = ((EventMessage)message).Restore;
                     }
