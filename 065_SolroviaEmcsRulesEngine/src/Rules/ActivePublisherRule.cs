@@ -93,7 +93,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
             {
                 StringBuilder regex = new StringBuilder();
 
-                if (publisherGroupList.Count > 0)
+                if (activePublisherLookup.Count > 0)
                 {
                     regex.Append('(');
                     foreach (LogicalAddress publisher in activePublisherLookup.Keys)
@@ -247,7 +247,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
                 group = updateGroupConfiguration(publisherAddress, publisherGroup);
 
                 // A PortIdAdded without restore makes this publisher active at once.
-                if (!restore)
+                if (!restore && group != null)
                 {
                     // See if this is a better candidate for publisher, or if there is no current publisher, set this one
                     // to be the publisher and send the command
