@@ -190,6 +190,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
                                 {
                                     // Decommissioning runs first and consumes the failed mark, so
                                     // the stored key is reset before a new one is generated.
+                                    var siteFailed = hasSiteFailed(e.EventAddress);
                                     var message2 = decomissionSite(e.EventAddress);
                                     if (message2 != null)
                                         messages.Add(message2);
@@ -197,7 +198,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
                                     // A controller is commissioned only when it was marked as
                                     // failed, or when its stored state is MacDynamicKey or
                                     // Unknown.
-                                    if (hasSiteFailed(e.EventAddress) || deviceCommissionedState == ControllerAuthenticationMode.MacDynamicKey ||
+                                    if (siteFailed || deviceCommissionedState == ControllerAuthenticationMode.MacDynamicKey ||
                                         deviceCommissionedState == ControllerAuthenticationMode.Unknown)
                                     {
                                         ICryptoTransform transformer = null;
