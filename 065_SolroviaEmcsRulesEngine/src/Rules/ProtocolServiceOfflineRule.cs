@@ -63,7 +63,7 @@ namespace Solrovia.Emcs.RulesEngine.Rules
                                     deviceOfflineMessage = new DigitalReceiverEventMessage(info.Address, localServiceAddress, DateTime.UtcNow, info.Address.NodeId, null, null, CauseType.Undefined, null, DigitalReceiverEventType.Offline, false, info.ProtocolServicePortId, info.PortGroupId, MessageFormat.Json, null);
                                     break;
                                 case NodeType.GmsReceiver:
-                                    deviceOfflineMessage = new GmsEventMessage(info.Address, localServiceAddress, DateTime.UtcNow, info.Address.NodeId, null, null, CauseType.Undefined, null, GmsEventType.Undefined, false, info.ProtocolServicePortId, info.PortGroupId, MessageFormat.Json, null);
+                                    deviceOfflineMessage = new GmsEventMessage(info.Address, localServiceAddress, DateTime.UtcNow, info.Address.NodeId, null, null, CauseType.Undefined, null, GmsEventType.Offline, false, info.ProtocolServicePortId, info.PortGroupId, MessageFormat.Json, null);
                                     break;
                                 case NodeType.ThirdParty:
                                     deviceOfflineMessage = new ThirdPartyApplicationEventMessage(info.Address, localServiceAddress, DateTime.UtcNow, info.Address.NodeId, null, null, CauseType.Undefined, null, ThirdPartyApplicationEventType.Offline, false, info.ProtocolServicePortId, info.PortGroupId, MessageFormat.Json, null);
