@@ -151,6 +151,11 @@ namespace Solrovia.Emcs.RulesEngine
             {
                 foreach (var subInfo in subscriptions)
                 {
+                    if (this.subscriptionList.ContainsKey(subInfo.Key))
+                    {
+                        continue;
+                    }
+
                     // A null subscription is simply skipped; the key stays absent and a later
                     // update tries again.
                     var newSub = this.service.Subscribe(this, new SubscriptionAttributes(subInfo.Key, subInfo.Value, null, null, null), true);
