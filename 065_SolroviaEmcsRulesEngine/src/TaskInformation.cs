@@ -71,6 +71,7 @@ namespace Solrovia.Emcs.RulesEngine
             if (this.CurrentSubtask.IsSuccessful)
             {
                 this.currentlyRunningTask++;
+                this.LastUpdateTime = DateTime.UtcNow;
             }
 
             return false;
