@@ -278,7 +278,10 @@ namespace Solrovia.Emcs.RulesEngine
             List<string> taskIdList = null;
             lock (this.controllerTaskLookup)
             {
-                this.controllerTaskLookup.TryGetValue(taskOwner, out taskIdList);
+                if (this.controllerTaskLookup.TryGetValue(taskOwner, out taskIdList))
+                {
+                    taskIdList = new List<string>(taskIdList);
+                }
             }
             if (taskIdList == null)
             {
