@@ -25,11 +25,11 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             if (action.KeypadCategory == Object.KeypadActionCategory.Keypad)
             {
                 // For a remote site the first keypad with a matching address wins. For the local
-                // site SingleOrDefault is used, so two local keypads with the same legacy address
-                // throw instead of one being picked.
+                // site the first matching keypad wins as well, so two local keypads with the same
+                // legacy address do not throw.
                 Object.Keypad keypad = remoteSite > 0 ?
                     (from d in objectCache.GetAlveVikOfAnotherSite(remoteSite, Messaging.OpenAlveVikType.Keypad).OfType<Object.Keypad>() where getLegacyPhysicalAddress(d) == keypadNo select d).FirstOrDefault() :
-                    (from Object.Keypad d in objectCache.GetAlveVikLookup(Messaging.OpenAlveVikType.Keypad).Values where getLegacyPhysicalAddress(d) == keypadNo select d).SingleOrDefault();
+                    (from Object.Keypad d in objectCache.GetAlveVikLookup(Messaging.OpenAlveVikType.Keypad).Values where getLegacyPhysicalAddress(d) == keypadNo select d).FirstOrDefault();
 
                 // If no keypad matches, ObjectId is left as it was, so the action is never pointed
                 // at a keypad number that does not resolve.
