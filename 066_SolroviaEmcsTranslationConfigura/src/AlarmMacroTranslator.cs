@@ -280,7 +280,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
 			if (!lastOne)
 			{
-				// Reader conditions and time schedules that are not tied to a disarmed area count
+				// Reader conditions, area conditions and time schedules that are not tied to a disarmed area count
 				// as qualifiers only. If every rule after the index is one of these, the current
 				// rule is treated as the last real condition.
 				bool isTimeScheduleAAreaOnly = true;
@@ -304,7 +304,8 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 						}
 					}
 					else
-					if (rule.AlveVikType != OpenAlveVikType.Reader)
+					if (rule.AlveVikType != OpenAlveVikType.Reader &&
+					    rule.AlveVikType != OpenAlveVikType.Area)
 					{
 						isTimeScheduleAAreaOnly = false;
 						break;
