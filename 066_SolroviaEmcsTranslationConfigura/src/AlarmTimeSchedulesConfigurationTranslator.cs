@@ -251,7 +251,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
         {
             // Assumption is that all intervals will be execute at the same interval; either at 2- or 10-minute intervals.
             // First, check to see if all time blocks are all started on the 10-minute mark.
-            timeSchedule.Increments = IncrementalStep.TwoMinutes;
+            timeSchedule.Increments = IncrementalStep.TenMinutes;
 
             // First interval.
             int interval = 1;
@@ -285,8 +285,8 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
             // The check runs after all sixteen values of this interval are set, because it reads
             // every one of them.
-            if (!intervalTenMinutes(tsInterval))
-                timeSchedule.Increments = IncrementalStep.TenMinutes;
+            if (intervalTenMinutes(tsInterval))
+                timeSchedule.Increments = IncrementalStep.TwoMinutes;
 
             // Second interval.
             interval = 2;
@@ -316,8 +316,8 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             tsInterval.HolidayOne.Start = binaryBlock.GetStartHolidayShift(interval);
             tsInterval.HolidayOne.Stop = binaryBlock.GetEndHolidayShift(interval);
 
-            if (!intervalTenMinutes(tsInterval))
-                timeSchedule.Increments = IncrementalStep.TenMinutes;
+            if (intervalTenMinutes(tsInterval))
+                timeSchedule.Increments = IncrementalStep.TwoMinutes;
 
             // Third interval.
             interval = 3;
@@ -347,8 +347,8 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             tsInterval.HolidayOne.Start = binaryBlock.GetStartHolidayShift(interval);
             tsInterval.HolidayOne.Stop = binaryBlock.GetEndHolidayShift(interval);
 
-            if (!intervalTenMinutes(tsInterval))
-                timeSchedule.Increments = IncrementalStep.TenMinutes;
+            if (intervalTenMinutes(tsInterval))
+                timeSchedule.Increments = IncrementalStep.TwoMinutes;
 
             // The type follows the final increment: TwoMinutes gives Standard and TenMinutes gives
             // Extended. The hardware type then follows the type: Extended gives Holiday and
