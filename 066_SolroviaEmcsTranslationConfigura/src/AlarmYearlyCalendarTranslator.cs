@@ -204,7 +204,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             bool isSame = true;
 
             // Single() throws if no calendar, or more than one, in the cache has this id.
-            var cObj = (SolroviaCalendar)objectCache.GetAlveVikLookup(OpenAlveVikType.Calendar).Values.Where( c => c.Id == id ).Single();
+            var cObj = (SolroviaCalendar)objectCache.GetAlveVikLookup(OpenAlveVikType.Calendar).Values.Cast<SolroviaCalendar>().Where( c => c.LogicalId == id ).Single();
 
             // Called only with a non-empty recurring holiday string.
             string[] recurringHolidays = calendar.RecurringHolidayOne.Split(new char[] { ',' });

@@ -235,9 +235,9 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
         private static bool isSameCalendar(SolroviaCalendar calendar, long id, IObjectCache objectCache, ref int globalCalendar)
         {
             bool sameCalendar = true;
-            // Matches by database Id, not by logical id; exactly one cached calendar must carry
-            // it, or Single throws.
-            SolroviaCalendar pc = (SolroviaCalendar)objectCache.GetAlveVikLookup(OpenAlveVikType.YearlyCalendar).Values.Where(c => c.Id == id).Single();
+            // Matches by logical id, the value the controller stores; exactly one cached calendar
+            // must carry it, or Single throws.
+            SolroviaCalendar pc = (SolroviaCalendar)objectCache.GetAlveVikLookup(OpenAlveVikType.YearlyCalendar).Values.Cast<SolroviaCalendar>().Where(c => c.LogicalId == id).Single();
 
             string[] recurringDatesOne = String.IsNullOrEmpty(calendar.RecurringHolidayOne) ? null : calendar.RecurringHolidayOne.Split(',');
             string[] recurringDatesTwo = String.IsNullOrEmpty(calendar.RecurringHolidayTwo) ? null : calendar.RecurringHolidayTwo.Split(',');
