@@ -68,6 +68,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 				configurationReader);
 
 			List<ObjectBase> configurations = new List<ObjectBase>();
+			processedCardProfiles.Clear();
 
 			foreach (DataRow row in dataTable.Rows)
 			{
@@ -79,8 +80,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 			foreach (long filteredCardProfileId in cardProfilesToUse)
 			{
 				// processedCardProfiles is filled by getBinaryData during the first loop, so this
-				// loop must run after it; the list is never cleared, so a second call on the same
-				// instance skips profiles handled by the first.
+				// loop must run after it; the list is cleared at the start of each call.
 				if (!processedCardProfiles.Contains(filteredCardProfileId))
 				{
 					// A card profile used by readers but matched by no stored area profile still
