@@ -84,6 +84,9 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             {
                 var BacNet = device.DeviceHardware as DeviceBACnet;
 
+                if (BacNet == null)
+                    return;
+
                 binaryBlock.Version = 0;
 
                 binaryBlock.Address = BacNet.DeviceInstance;
