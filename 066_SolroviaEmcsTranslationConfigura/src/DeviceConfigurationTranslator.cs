@@ -1068,11 +1068,12 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                             var port = (SolroviaPort)physicalIdObjectFilter.SingleOrDefault();
 
                             if(port != null)
-                                if(deviceSolroviaIris.ControllerPortUsed == port.Id)
+                                if(deviceSolroviaIris.ControllerPortUsed == port.Id ||
+                                   deviceSolroviaIris.ControllerPortUsed == address)
                                 {
                                     // Unlike third-party devices, no flag is kept here. The value
-                                    // written here is the physical number, so a second lookup
-                                    // compares it with a port object id again.
+                                    // written here is the physical number, so a later lookup
+                                    // also accepts it directly.
                                     deviceSolroviaIris.ControllerPortUsed = address;
                                     alveVik = device;
                                 }
@@ -1113,7 +1114,8 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                             {
                                 var gpip = (Gpip) (objectCache.GetAlveVikLookup(OpenAlveVikType.Gpip))[address];
 
-                                if (deviceSpiderLock.GpipUsedBySpiderLock == gpip.Id)
+                                if (deviceSpiderLock.GpipUsedBySpiderLock == gpip.Id ||
+                                    deviceSpiderLock.GpipUsedBySpiderLock == address)
                                 {
                                     deviceSpiderLock.GpipUsedBySpiderLock = address;
                                     alveVik = device;
