@@ -714,8 +714,8 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                 }
 
             /// <summary>
-            /// Reuses a condition whose AlarmEvents lists this slot. Otherwise it adds a new
-            /// shared-style condition, leaving EventId at its default.
+            /// Reuses a condition that owns this slot (its EventId) or whose AlarmEvents lists it.
+            /// Otherwise it adds a new shared-style condition, leaving EventId at its default.
             /// </summary>
             private static AreaCondition getAreaCondition(MacroRuleCollection ruleCollection, long eventId)
             {                
@@ -725,7 +725,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                     if (rule.GetType() == typeof(AreaCondition))
                     {
                         AreaCondition areaCondition = (AreaCondition)rule;
-                        if (areaCondition.AlarmEvents.Contains(eventId))
+                        if (areaCondition.EventId == eventId || areaCondition.AlarmEvents.Contains(eventId))
                         {
                             condition = areaCondition;
                             break;
