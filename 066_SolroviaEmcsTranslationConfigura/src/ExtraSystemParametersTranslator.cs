@@ -96,7 +96,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             }
             
             // area.
-            this.getArea(site.SiteNumber, binaryBlock, AlarmPanelOperatingMode.Enhanced);
+            this.getArea(site.SiteNumber, binaryBlock, controller.AlarmPanelOperatingMode);
 
             // keypad.
             this.getKeypad(site.SiteNumber, binaryBlock);
