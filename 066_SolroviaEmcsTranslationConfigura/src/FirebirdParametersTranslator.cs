@@ -74,7 +74,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                 addEntry.EnableFullDataEncryption = fullMessageEncryption;
                 addEntry.EncryptionMacType = encryptionType;
 
-                if (Regex.Match(cc.Address, validIpAddressRegEx).Success)
+                if (cc.Address != null && Regex.Match(cc.Address, validIpAddressRegEx).Success)
                 {
                     string[] toks = cc.Address.Split(':');
                     if(toks.Length > 0)
