@@ -105,7 +105,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 				var settings = input.Settings as ModbusInput;
 				if (settings == null)
 					continue;
-				var device = (BmsDevice) configurationReader.ReadConfigurationData(settings.ParentId);
+				var device = (BmsDevice) configurationReader.ReadConfigurationData(input.ParentId);
 				var deviceModbus = (DeviceModbus) device.DeviceHardware;
 				var port = (SolroviaPort) configurationReader.ReadConfigurationData(deviceModbus.PortNumber);
 				binaryBlock.SetAnalogueInputPortNumber(input.InternalId, port.PhysicalId);
@@ -292,6 +292,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 					device.BmsType = BmsType.Modbus;
 					var deviceModbus = (DeviceModbus) device.DeviceHardware;
 					deviceModbus.PortNumber = binaryBlock.GetDigitalInputPortNumberExtended(id);
+					deviceModbus.PhysicalIdOfPort = true;
 					deviceModbus.DeviceType = getDeviceType(binaryBlock.GetDigitalInputDeviceTypeExtended(id));
 					deviceModbus.Address = binaryBlock.GetDigitalInputDeviceAddressExtended(id);
 					objectCache.StoreAlveVik(device);
@@ -507,6 +508,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 					device.BmsType = BmsType.Modbus;
 					var deviceModbus = (DeviceModbus) device.DeviceHardware;
 					deviceModbus.PortNumber = binaryBlock.GetDigitalOutputPortNumberExtended(id);
+					deviceModbus.PhysicalIdOfPort = true;
 					deviceModbus.DeviceType = getDeviceType(binaryBlock.GetDigitalOutputDeviceTypeExtended(id));
 					deviceModbus.Address = binaryBlock.GetDigitalOutputDeviceAddressExtended(id);
 					objectCache.StoreAlveVik(device);
