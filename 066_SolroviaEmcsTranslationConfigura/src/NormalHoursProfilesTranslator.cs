@@ -206,7 +206,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
                 string temp = sb.ToString();
                 if (!list.ContainsKey(temp))
-                    list.Add(temp, list.Count+1);
+                    list.Add(temp, nextProfileNumber(list));
             }
         }
 
@@ -251,7 +251,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
                 string temp = sb.ToString();
                 if (!list.ContainsKey(temp))
-                    list.Add(temp, list.Count+1);
+                    list.Add(temp, nextProfileNumber(list));
             }
         }
 
@@ -296,7 +296,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
                 string temp = sb.ToString();
                 if (!list.ContainsKey(temp))
-                    list.Add(temp, list.Count+1);
+                    list.Add(temp, nextProfileNumber(list));
             }
         }
 
@@ -338,7 +338,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
                 string temp = sb.ToString();
                 if (!list.ContainsKey(temp))
-                    list.Add(temp, list.Count + 1);
+                    list.Add(temp, nextProfileNumber(list));
             }
         }
 
@@ -382,7 +382,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
                 string temp = sb.ToString();
                 if (!list.ContainsKey(temp))
-                    list.Add(temp, list.Count+1);
+                    list.Add(temp, nextProfileNumber(list));
             }
         }
 
@@ -424,8 +424,19 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
                 string temp = sb.ToString();
                 if (!list.ContainsKey(temp))
-                    list.Add(temp, list.Count+1);
+                    list.Add(temp, nextProfileNumber(list));
             }
+        }
+
+        /// <summary>
+        /// Returns the lowest profile number not yet used in the dictionary.
+        /// </summary>
+        private static int nextProfileNumber(Dictionary<string, int> list)
+        {
+            int number = 1;
+            while (list.ContainsValue(number))
+                number++;
+            return number;
         }
         #endregion
 
