@@ -335,6 +335,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             controller.TftpParameter.FileSize = (UInt16)binaryBlock.TrivialFtpFileSize;
 
             if (binaryBlock.TrivialFtpSendAtMidnight) controller.TftpParameter.TimeType = UpdateTimeType.Midnight;
+            else
 
             // This decodes the same period encoding used when writing the block: 0 means by alarm
             // count, 255 means off, and anything else means by time.
