@@ -75,7 +75,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             portProtocol.LinkLevel.LanMacLevel.FlagSetting.TokenRingSpeedIs16Mbit = binaryBlock.TokenRingSpeed16Mhz;
             portProtocol.LinkLevel.LanMacLevel.FlagSetting.IeeeFramingEnabled = binaryBlock.Enable8023Framing;
             portProtocol.LinkLevel.LanMacLevel.FlagSetting.TokenRingSourceRoutingEnabled = binaryBlock.EnableTokenRingSourceRouting;
-            portProtocol.LinkLevel.LanMacLevel.FlagSetting.LlcTestFrameSendingInhibited = binaryBlock.EnableLlcTestFrames;
+            portProtocol.LinkLevel.LanMacLevel.FlagSetting.LlcTestFrameSendingInhibited = !binaryBlock.EnableLlcTestFrames;
             portProtocol.LinkLevel.LanMacLevel.FlagSetting.SendingOfIPFiltersTo105XAdaptorDisabled = binaryBlock.DisableDownloadOfFiltersTo1053;
             portProtocol.LinkLevel.LanMacLevel.FlagSetting.SendingOfRarpMsgsEnabled = binaryBlock.AllowReverseAddressResolutionProtocol;
             portProtocol.LinkLevel.LanMacLevel.LlcTestMsgTimer = new TimeSpan(0, 0, binaryBlock.TestFrameTimer);
