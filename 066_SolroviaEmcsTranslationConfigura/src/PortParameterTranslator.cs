@@ -377,9 +377,9 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             c.TokenRingSpeed16Mhz = protocol.LinkLevel.LanMacLevel.FlagSetting.TokenRingSpeedIs16Mbit;
             c.Enable8023Framing = protocol.LinkLevel.LanMacLevel.FlagSetting.IeeeFramingEnabled;
             c.EnableTokenRingSourceRouting = protocol.LinkLevel.LanMacLevel.FlagSetting.TokenRingSourceRoutingEnabled;
-            // The model flag says test frame sending is inhibited and is copied unchanged into a
-            // field named for enabling test frames; it is not inverted.
-            c.EnableLlcTestFrames = protocol.LinkLevel.LanMacLevel.FlagSetting.LlcTestFrameSendingInhibited;
+            // The model flag says test frame sending is inhibited, so it is inverted for the
+            // field named for enabling test frames.
+            c.EnableLlcTestFrames = !protocol.LinkLevel.LanMacLevel.FlagSetting.LlcTestFrameSendingInhibited;
             c.DisableDownloadOfFiltersTo1053 = protocol.LinkLevel.LanMacLevel.FlagSetting.SendingOfIPFiltersTo105XAdaptorDisabled;
             c.AllowReverseAddressResolutionProtocol = protocol.LinkLevel.LanMacLevel.FlagSetting.SendingOfRarpMsgsEnabled;
             c.TestFrameTimer = (int)protocol.LinkLevel.LanMacLevel.LlcTestMsgTimer.TotalSeconds;
