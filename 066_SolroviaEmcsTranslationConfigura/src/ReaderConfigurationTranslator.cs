@@ -155,6 +155,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             reader.Location = binaryBlock.ObjectLocation;
             
             // Set DoorController proterties
+            if (reader.DoorController == null) reader.DoorController = new DoorController();
             getInterfaceType(reader, binaryBlock.Interface);
             // An already translated controller with the same hardware kind and address is shared,
             // so two readers on one device point at one DoorController.
