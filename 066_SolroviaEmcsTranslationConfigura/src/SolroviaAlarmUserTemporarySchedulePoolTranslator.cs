@@ -385,15 +385,12 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
 
             int noOfAreas = controller.AlarmPanelOperatingMode == AlarmPanelOperatingMode.EnhanceMode ? 32 : 8 ;
 
-            // Areas set in the block are switched on; areas clear in the block keep whatever
-            // setting they already had.
+            // Areas set in the block are switched on; areas clear in the block are switched off.
             for( int area = 1 ; area <= noOfAreas ; area++ )
             {
-                if( binaryBlock.GetAreasAccessed( schedule, area ) == true )
-                {
-                    SolroviaAlarmUserAreaSetting areaSetting = SolroviaAlarmUserTranslatorHelper.GetCurrentAreaSetting( solroviaAlarmUser, area ) ;
-                    areaSetting.Enabled = true ;
-                }
+                SolroviaAlarmUserAreaSetting areaSetting = SolroviaAlarmUserTranslatorHelper.GetCurrentAreaSetting( solroviaAlarmUser, area ) ;
+                if( areaSetting != null )
+                    areaSetting.Enabled = binaryBlock.GetAreasAccessed( schedule, area ) ;
             }
         }
 
