@@ -114,10 +114,15 @@ namespace Solrovia.Emcs.Translation.DigitalReceiver
             if (data.Position >= data.Length)
                 return null;
 
-            // The buffer is sized from the stream's full Length while reading starts at the
-            // current Position, and the count returned by Read is not checked.
-            byte[] packet = new byte[data.Length];
-            data.Read(packet, 0, packet.Length);
+            // The buffer is sized from the bytes remaining after the current Position, and
+            // reading repeats until the buffer is full or the stream ends.
+            byte[] packet = new byte[data.Length - data.Position];
+            int offset = 0;
+            int read;
+            while (offset < packet.Length && (read = data.Read(packet, offset, packet.Length - offset)) > 0)
+                offset += read;
+            if (offset < packet.Length)
+                Array.Resize(ref packet, offset);
             return ToMessage(packet);
         }
     
@@ -612,6 +617,11 @@ namespace Solrovia.Emcs.Translation.DigitalReceiver
                 log.Error(eCast.Message);
                 isValidMessageCreated = false;
             }
+            catch (OverflowException eOverflow)
+            {
+                log.Error(eOverflow.Message);
+                isValidMessageCreated = false;
+            }
             if (!isValidMessageCreated)
                 messageList.Add((Message)createUntranslatedEventMessage(addressMapEntry, byteData));
         }
@@ -822,8 +832,8 @@ namespace Solrovia.Emcs.Translation.DigitalReceiver
                         openSolroviaZoneNativeType = underlyingType;
                     }
                     // Convert.ChangeType throws OverflowException when the value does not fit the
-                    // property type, for example a negative zone into an unsigned field; that
-                    // exception is not among those caught by the caller.
+                    // property type, for example a negative zone into an unsigned field; the
+                    // caller catches that exception.
                     openSolroviaZoneProperty.SetValue(messageObject, Convert.ChangeType(zoneValue, openSolroviaZoneNativeType, CultureInfo.InvariantCulture), null);
                     return true;
                 }

@@ -274,8 +274,8 @@ namespace Solrovia.Emcs.Translation.IxneDex
 
         /// <summary>
         /// Returns null, not an empty collection, when the stream is already at its end. The buffer
-        /// is sized from the full Length, not the bytes remaining, and only a single Read is
-        /// issued.
+        /// is sized from the bytes remaining after the current Position, and reading repeats until
+        /// the buffer is full or the stream ends.
         /// </summary>
         public ICollection<Message> ToMessage(Stream data)
         {
@@ -283,8 +283,13 @@ namespace Solrovia.Emcs.Translation.IxneDex
                 return null;
             }
 
-            var dataBytes = new byte[data.Length];
-            data.Read(dataBytes, 0, dataBytes.Length);
+            var dataBytes = new byte[data.Length - data.Position];
+            int offset = 0;
+            int read;
+            while (offset < dataBytes.Length && (read = data.Read(dataBytes, offset, dataBytes.Length - offset)) > 0)
+                offset += read;
+            if (offset < dataBytes.Length)
+                Array.Resize(ref dataBytes, offset);
 
             return ToMessage(dataBytes);
         }

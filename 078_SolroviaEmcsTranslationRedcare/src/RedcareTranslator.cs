@@ -364,8 +364,13 @@ namespace Solrovia.Emcs.Translation.Redcare
         {
             if ( data.Position >= data.Length ) return null;
 
-            var messageContents = new byte[data.Length];
-            data.Read( messageContents, 0, messageContents.Length );
+            var messageContents = new byte[data.Length - data.Position];
+            int offset = 0;
+            int read;
+            while ( offset < messageContents.Length && ( read = data.Read( messageContents, offset, messageContents.Length - offset ) ) > 0 )
+                offset += read;
+            if ( offset < messageContents.Length )
+                Array.Resize( ref messageContents, offset );
 
             return this.ToMessage( messageContents );
         }
