@@ -57,8 +57,8 @@ namespace Solrovia.Emcs.Translation.DigitalReceiver
         private OpenSolroviaConversionDictionary openSolroviaConversionLookupTable;
 
         /// <summary>
-        /// Deserialization constructor. It reads back the values only; the lookup tables are not
-        /// rebuilt.
+        /// Deserialization constructor. It reads back the values and rebuilds the lookup tables
+        /// from them.
         /// </summary>
         private DigitalReceiverConfiguration(SerializationInfo info, StreamingContext context)
         {
@@ -74,6 +74,8 @@ namespace Solrovia.Emcs.Translation.DigitalReceiver
             openSolroviaToDigitalReceiverConversionTemplateXML = info.GetString(OpenSolroviaToDigitalReceiverConversionTemplateXMLTag);
             defaultReceiverNumber = info.GetInt32(DefaultReceiverTag);
             defaultLineNumber = info.GetInt32(DefaultLineTag);
+
+            processConfiguration();
         }
 
         /// <summary>

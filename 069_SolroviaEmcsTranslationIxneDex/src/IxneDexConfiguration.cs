@@ -68,6 +68,8 @@ namespace Solrovia.Emcs.Translation.IxneDex
             this.ixneDexToOpenSolroviaConversionTemplateXML = info.GetString(IxneDexToOpenSolroviaConversionTemplateXMLTag);
             this.openSolroviaToIxneDexConversionTemplateXML = info.GetString(OpenSolroviaToIxneDexConversionTemplateXMLTag);
 
+            processConfiguration();
+
         }
 
         /// <summary>

@@ -65,8 +65,8 @@ namespace Solrovia.Emcs.Translation.Redcare
         private readonly RedcarePinEncoding pinEncoding = RedcarePinEncoding.TwoBytesPerPin;
 
         /// <summary>
-        /// Deserialization constructor. It reads back values only; processConfiguration is not
-        /// called, so the lookup tables stay null on an instance restored this way.
+        /// Deserialization constructor. It reads back the values and then calls
+        /// processConfiguration, so the lookup tables are rebuilt.
         /// </summary>
         private RedcareConfiguration(SerializationInfo info, StreamingContext context)
         {
@@ -88,6 +88,8 @@ namespace Solrovia.Emcs.Translation.Redcare
             this.radix = (RedcareRadix)Enum.Parse(typeof(RedcareRadix), info.GetString(RadixTag));
             this.pinEncoding = (RedcarePinEncoding)Enum.Parse(typeof(RedcarePinEncoding),
                 info.GetString(PinEncodingTag));
+
+            this.processConfiguration();
         }
 
         /// <summary>
