@@ -622,6 +622,11 @@ namespace Solrovia.Emcs.Translation.DigitalReceiver
                 log.Error(eOverflow.Message);
                 isValidMessageCreated = false;
             }
+            catch (TargetInvocationException eInvocation)
+            {
+                log.Error(eInvocation.Message);
+                isValidMessageCreated = false;
+            }
             if (!isValidMessageCreated)
                 messageList.Add((Message)createUntranslatedEventMessage(addressMapEntry, byteData));
         }

@@ -605,6 +605,16 @@ namespace Solrovia.Emcs.Translation.IxneDex
                 log.Error(ex.Message);
                 success = false;
             }
+            catch (TargetInvocationException ex)
+            {
+                log.Error(ex.Message);
+                success = false;
+            }
+            catch (OverflowException ex)
+            {
+                log.Error(ex.Message);
+                success = false;
+            }
 
             if (!success)
                 messageList.Add(createUntranslatedEventMessage(siteAddress, byteData));

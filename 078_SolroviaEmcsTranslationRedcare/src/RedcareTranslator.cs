@@ -657,6 +657,11 @@ namespace Solrovia.Emcs.Translation.Redcare
                 addFailedMessage = false;
 
             }
+            catch ( TargetInvocationException tiex )
+            {
+                log.Error( tiex.Message );
+                addFailedMessage = false;
+            }
 
             if ( !addFailedMessage ) messageList.Add( createUntranslatedEventMessage( siteAddress, byteData ) );
         }
