@@ -23,7 +23,7 @@ namespace Solrovia.Emcs.Translation.IxneDex
                     if (entry.Enabled)
                     {
                         // Both bounds are inclusive.
-                        if (objectId >= entry.ObjectIdMinimum && objectId <= entry.ObjectIdMaximum)
+                        if (objectId >= entry.ObjectIdMinimum && (entry.ObjectIdMaximum == -1 || objectId <= entry.ObjectIdMaximum))
                         {
                             // If there's secondary restriction(s) matching against internal values, check here
                             if (entry.ExtraRestrictions.Count > 0)
@@ -45,12 +45,12 @@ namespace Solrovia.Emcs.Translation.IxneDex
                                         if (propertyInfo != null)
                                         {
                                             string[] allowedRestrictionValues = keyValuePair.Value.Split(new[] { ',' });
-                                            // A null property value makes ToString throw below.
+                                            // A null property value counts as a mismatch.
                                             object restrictionValue = propertyInfo.GetValue(message, null);
 
                                             foreach (string allowedRestrictionValue in allowedRestrictionValues)
                                             {
-                                                if (allowedRestrictionValue == restrictionValue.ToString())
+                                                if (restrictionValue != null && allowedRestrictionValue == restrictionValue.ToString())
                                                 {
                                                     propertyValueMatch = true;
                                                     break;

@@ -66,7 +66,7 @@ namespace Solrovia.Emcs.Translation.Redcare
 
                                 foreach (string val in values)
                                 {
-                                    if (val == array.ToString())
+                                    if (array != null && val == array.ToString())
                                     {
                                         found = true;
                                         break;
