@@ -353,7 +353,7 @@ namespace Solrovia.Emcs.Translation.Zendenex
 
         /// <summary>
         /// Stored 0-based in the upper nibble of byte 2 and reported 1-based. Values outside
-        /// 1..MaxPortNumber are ignored without an error.
+        /// 1..16 are ignored without an error.
         /// </summary>
         public int CpuCardPort
         {
@@ -363,7 +363,7 @@ namespace Solrovia.Emcs.Translation.Zendenex
             }
             set
             {
-                if (value > 0 && value <= MaxPortNumber)
+                if (value > 0 && value <= (1 << 4))
                     this.messageData[2] = BytePacker.SetUpperNibble(this.messageData[2], (byte)(value - 1));
             }
         }
