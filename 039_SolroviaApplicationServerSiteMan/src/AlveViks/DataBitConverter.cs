@@ -142,6 +142,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 {
                     // Surrounding spaces are ignored. Unknown text throws KeyNotFoundException,
                     // which this catch does not handle, so it reaches the caller.
+                    if (list.Count == 0) GetStandardValues(context);
                     convert = list[displayText.Trim()];
                 }
                 else

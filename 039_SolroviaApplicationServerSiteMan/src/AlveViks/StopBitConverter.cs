@@ -148,6 +148,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     // Surrounding spaces are ignored. Unknown text throws KeyNotFoundException,
                     // which only a NotSupportedException catch would stop, so it reaches the
                     // caller.
+                    if (list.Count == 0) GetStandardValues(context);
                     convert = list[displayText.Trim()];
                 }
                 else
