@@ -144,6 +144,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     // Surrounding spaces are ignored. Text not in the map throws
                     // KeyNotFoundException, which this catch does not handle, so it reaches the
                     // caller.
+                    if (list.Count == 0) GetStandardValues(context);
                     convert = list[displayText.Trim()];
                 }
                 else
