@@ -40,7 +40,7 @@ namespace Solrovia.ApplicationServer.Common.TimeScheduling
         {
             // Only a Region instance can refresh the cache. For any other instance, the previous
             // entries are returned unchanged.
-            Region region = context.Instance as Region;
+            Region region = context != null ? context.Instance as Region : null;
             if (region != null)
             {
                 try
