@@ -118,5 +118,44 @@ namespace Solrovia.Tests
             string shown = (string)converter.ConvertTo(null, CultureInfo.InvariantCulture, 13234, typeof(string));
             Assert.Equal(13234, converter.ConvertFrom(null, CultureInfo.InvariantCulture, shown));
         }
+
+        // Issue 63: mends of the site objects' converters (039).
+
+        [Fact]
+        public void ShowingAnInputKeepsTheSiaCodeItHasStored()
+        {
+            var input = new ApplicationServer.SiteManagerCommon.AlveViks.Input
+            {
+                InputCategory = Emcs.Translation.Zendenex.Configuration.MainCategory.Fire,
+                SiaCode = ApplicationServer.SiteManagerCommon.AlveViks.Sia.FireTrouble
+            };
+            var context = new E2GridContext(input, "SiaCode");
+            TypeConverter converter = context.PropertyDescriptor.Converter;
+
+            // Only drawing the row: the stored code must stay, and show under its own name.
+            object shown = converter.ConvertTo(context, CultureInfo.CurrentCulture, input.SiaCode, typeof(string));
+            Assert.Equal(ApplicationServer.SiteManagerCommon.AlveViks.Sia.FireTrouble, input.SiaCode);
+            Assert.Equal(ResourceManagement.ResourceManager.GetString("Input_Enum_SIA_FireTrouble"), shown);
+        }
+
+        [Fact]
+        public void ATimeTypedWrongKeepsTheTimeTheIntervalHad()
+        {
+            var interval = new ApplicationServer.Common.TimeScheduling.TimeInterval { DisplayProvider = new E2Display() };
+            interval.TimeOn = new DateTime(1901, 1, 1, 8, 30, 0);
+            var context = new E2GridContext(interval, "TimeOn");
+            TypeConverter converter = context.PropertyDescriptor.Converter;
+
+            // The grid writes back what the converter returns: a typo must not become an empty time.
+            Assert.Equal(new DateTime(1901, 1, 1, 8, 30, 0), converter.ConvertFrom(context, CultureInfo.InvariantCulture, "8:3O"));
+        }
+
+        [Fact]
+        public void ABaudRateTypedBeforeTheListWasOpenedIsRead()
+        {
+            var converter = new ApplicationServer.SiteManagerCommon.AlveViks.SupportedBaudRateConverter();
+
+            Assert.Equal(9600, converter.ConvertFrom(null, CultureInfo.InvariantCulture, "9600"));
+        }
     }
 }

@@ -146,5 +146,32 @@ namespace Solrovia.Tests
             numbers.Alarm1 = new string('1', 40);
             Assert.False(numbers.ValidateData());
         }
+
+        // Issue 63: site objects of the site manager (039).
+
+        [Fact]
+        public void OpenTimeSchedulesInFiveMinuteStepsCanBeCompared()
+        {
+            var stored = new SolroviaOpenTimeSchedule(IncrementalStep.FiveMinutes, TimeScheduleHardwareType.None);
+            var edited = new SolroviaOpenTimeSchedule(IncrementalStep.FiveMinutes, TimeScheduleHardwareType.None);
+            Assert.True(edited.Equals((AlveVik)stored));
+
+            edited.TimeScheduleCollection[1].Monday.Start = TimeSpan.FromHours(8);
+            Assert.False(edited.Equals((AlveVik)stored));
+        }
+
+        [Fact]
+        public void ADayTypeThatFailsToSaveStaysModified()
+        {
+            // A renamed day type whose new name is empty: its save is refused.
+            var day = new ApplicationServer.Common.TimeScheduling.DayType(3, "Holiday", 1);
+            day.DayTypeName = string.Empty;
+            var list = new ApplicationServer.Common.TimeScheduling.DayTypeList();
+            list.DayTypes.Add(day);
+
+            Assert.False(list.Save());
+            // The edit is still pending, so it is saved (or reported) again, not dropped.
+            Assert.True(day.IsModified);
+        }
     }
 }
