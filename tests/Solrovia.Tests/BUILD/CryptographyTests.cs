@@ -87,5 +87,29 @@ namespace Solrovia.Tests
 
             Assert.Equal(cbc.Skip(16).ToArray(), mac.ComputeHash(message));
         }
+
+        [Fact]
+        public void Fips113MacOfAStreamCoversEveryChunk()
+        {
+            // ComputeHash(Stream) hands the data over in chunks of 4096 bytes.
+            byte[] key = Enumerable.Range(1, 16).Select(i => (byte)i).ToArray();
+            byte[] message = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
+            var aes = CryptoConfiguration.CreateSymmetricAlgorithm(CryptoConfiguration.SymmetricAES);
+            aes.Padding = PaddingMode.None;
+            var mac = Fips113.Create(aes);
+            mac.Key = key;
+
+            byte[] padded = new byte[5008];
+            Buffer.BlockCopy(message, 0, padded, 0, message.Length);
+            byte[] cbc;
+            using (var reference = Aes.Create())
+            {
+                reference.Mode = CipherMode.CBC;
+                reference.Padding = PaddingMode.None;
+                cbc = reference.CreateEncryptor(key, new byte[16]).TransformFinalBlock(padded, 0, padded.Length);
+            }
+
+            Assert.Equal(cbc.Skip(cbc.Length - 16).ToArray(), mac.ComputeHash(new System.IO.MemoryStream(message)));
+        }
     }
 }

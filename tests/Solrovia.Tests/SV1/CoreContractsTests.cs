@@ -93,5 +93,11 @@ namespace Solrovia.Tests
             Assert.True(((ReaderEventStateMask)0x0011).HasFlag(ReaderEventStateMask.Lockout));
             Assert.False(((DoorEventStateMask)0x003D).HasFlag(DoorEventStateMask.Ajar));
         }
+
+        [Fact]
+        public void AScheduleWithoutRecordsCanBeShown()
+        {
+            Assert.Equal("Id = 4, Data = ", new Schedule { Id = 4 }.ToString());
+        }
     }
 }

@@ -116,5 +116,15 @@ namespace Solrovia.Tests
             Assert.Equal(16, typeof(Device8003Configuration).GetCustomAttributes<MaximumNodesAttribute>()
                 .Single(a => a.NodeType == typeof(Reader8003Configuration)).Maximum);
         }
+
+        [Fact]
+        public void ADefaultInput8001HitCountPassesItsRangeCheck()
+        {
+            // The site manager refuses a record whose value fails one of its validation attributes.
+            var input = new Input8001Configuration();
+            input.SetDefaults();
+            var hitCount = typeof(Input8001Configuration).GetProperty("HitCount");
+            Assert.True(hitCount.GetCustomAttribute<RangeAttribute>().TryValidate(hitCount.GetValue(input)));
+        }
     }
 }
