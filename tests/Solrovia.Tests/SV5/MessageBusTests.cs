@@ -123,5 +123,19 @@ namespace Solrovia.Tests
             Assert.Equal(Solrovia.Configuration.InvalidLicenseType.MissingLicense, refusal.ReasonInvalid);
             bus.Unsubscribe(subscriber.SubscriberUId);
         }
+
+        // A retry band as the site manager stores it without a description holds two values,
+        // the minimum cost and the retries; the command controller's routing reads it back.
+        [Fact]
+        public void RetryBandOfTwoValuesIsRead()
+        {
+            var bands = new Solrovia.ApplicationServer.SiteManagerCommon.Configuration.RoutingRetryBandCollection
+            {
+                new Solrovia.ApplicationServer.SiteManagerCommon.Configuration.RoutingRetryBand { MinimumCost = 2, Retries = 3 }
+            };
+            var section = new Solrovia.Emcs.Configuration.CommandControllerSection { RoutingRetryBandsXml = bands.ToXml() };
+
+            Assert.Equal(3, section.RoutingRetryBands[2]);
+        }
     }
 }
