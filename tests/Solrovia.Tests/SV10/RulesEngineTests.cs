@@ -65,5 +65,45 @@ namespace Solrovia.Tests
                 Assert.Single(receiver.Sent);
             }
         }
+
+        // A base station reports a port id without naming its port group: the active publisher
+        // rule has no group to choose a publisher in, so it asks for nothing.
+        [Fact]
+        public void ActivePublisherRuleIgnoresAPortIdWithoutAPortGroup()
+        {
+            var address = RulesEngineBase.RulesEngineAddress;
+            var rule = new ActivePublisherRule(address, new DeviceStatusMonitorRule(address), 30000);
+            var station = new LogicalAddress(0, NodeType.BaseStation, 5, OpenAlveVikType.BaseStation, 1);
+            var portAdded = new BaseStationEventMessage(station, station, DateTime.UtcNow, 5, null, null, CauseType.None, null,
+                BaseStationEventType.PortIdAdded, false, MessageFormat.None, null);
+
+            Assert.Empty(rule.ProcessMessage(portAdded));
+        }
+
+        // A GMS receiver came online through protocol service 3; when that service goes offline
+        // the engine reports the receiver offline with the GMS offline event.
+        [Fact]
+        public void ProtocolServiceOfflineReportsItsGmsReceiverOffline()
+        {
+            var receiver = new Receiver();
+            using (var engine = new RulesEngineBase(new IRule[] { new ProtocolServiceOfflineRule(RulesEngineBase.RulesEngineAddress) }))
+            {
+                engine.SetReceiver(receiver);
+                engine.Initialize();
+
+                var gms = new LogicalAddress(0, NodeType.GmsReceiver, 9);
+                var online = new GmsEventMessage(gms, gms, DateTime.UtcNow, 9, null, null, CauseType.None, null, GmsEventType.Offline, true,
+                    2, new Solrovia.Emcs.MessageBus.CompoundId(1, 4), MessageFormat.None, null) { ProtocolServiceSource = 3 };
+                engine.Update(1, online, null);
+                var service = new LogicalAddress(0, NodeType.ProtocolService, 3);
+                engine.Update(2, new ServerEventMessage(service, service, DateTime.UtcNow, CauseType.None, null, null, null,
+                    ServerEventType.Offline, false, MessageFormat.None, null), null);
+
+                var offline = Assert.IsType<GmsEventMessage>(Assert.Single(receiver.Sent));
+                Assert.Equal(gms, offline.EventAddress);
+                Assert.Equal(GmsEventType.Offline, offline.EventType);
+                Assert.False(offline.Restore);
+            }
+        }
     }
 }
