@@ -1,8 +1,14 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
 using Solrovia.Core.Access;
+using Solrovia.Emcs.ProtocolService.ConfigurationRequest;
 using Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia;
+using Solrovia.Messaging;
+using Solrovia.Messaging.Enums;
+using Solrovia.Serialization.Formatters.Asn1;
 using Xunit;
 
 namespace Solrovia.Tests
@@ -33,6 +39,23 @@ namespace Solrovia.Tests
         public void CalendarWithoutHolidaysIsNull()
         {
             Assert.Null(OpenSolroviaCalendarTranslator.ToOpenCalendar(new SolroviaCalendar()));
+        }
+
+        // A device tree status file posted by controller 12 becomes a device tree status event of
+        // node 12, as the short status file of the same controller does.
+        [Fact]
+        public void DeviceTreeStatusIsGivenTheSendersNode()
+        {
+            var controller = new LogicalAddress(3, NodeType.Site, 12, OpenAlveVikType.Controller, 1);
+            var file = new MemoryStream();
+            new Asn1DerFieldFormatter(typeof(SiteDeviceTreeStatus), new StreamingContext(StreamingContextStates.CrossMachine, true))
+                .Serialize(file, new SiteDeviceTreeStatus());
+
+            var handler = new StatusTransferHandler(new LogicalAddress(3, NodeType.ProtocolService, 1));
+            var status = Assert.IsType<SiteDeviceTreeStatusEvent>(handler.PostData("DEVTREE.STS", controller, file));
+
+            Assert.Equal(controller, status.EventAddress);
+            Assert.Equal(12u, status.ObjectId);
         }
     }
 }

@@ -1,10 +1,19 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Solrovia.Emcs.ProtocolService.CommonProtocol;
 using Solrovia.Emcs.ProtocolService.Contracts.Authentication;
 using Solrovia.Emcs.ProtocolService.LinkLayer;
+using Solrovia.Emcs.ProtocolService.LinkLayer.DigitalReceiver;
+using Solrovia.Emcs.ProtocolService.LinkLayer.Redcare;
 using Solrovia.Emcs.ProtocolService.LinkLayer.EpcpProtocol;
 using Solrovia.Emcs.ProtocolService.PhysicalLayer;
 using Solrovia.Emcs.ProtocolService.SessionLayer.OpenSolrovia;
@@ -187,6 +196,95 @@ namespace Solrovia.Tests
             server.ReceiveData(new ProtocolMessage(enquiry), false);
             Assert.Equal(1, serverReplies);
             Assert.Equal(ConnectionState.Connected, client.ConnectionStatus);
+        }
+
+        // A Redcare port's field delimiter is stored as RedcareMessageFieldDelimiter: with "#"
+        // there, a "#MSG#..." frame from the panel is passed up.
+        [Fact]
+        public void RedcareLinkUsesTheStoredFieldDelimiter()
+        {
+            var counters = new PortPerformanceCategory(4);
+            var wire = new UnitTestConnection(counters, "redcare");
+            var configuration = new RedcareProtocolConfiguration(new Dictionary<string, object> { { "RedcareMessageFieldDelimiter", "#" } });
+            var link = new RedcareProtocolConnection(wire, configuration, counters);
+            var up = new Sv9Receiver();
+            link.Receiver = up;
+            try
+            {
+                var frame = "#MSG#1#12345678#0001#0#A#Door open#";
+                link.ReceiveData(new ProtocolMessage(Encoding.ASCII.GetBytes(frame + "\r")), false);
+
+                IProtocolMessage delivered;
+                Assert.True(up.Data.TryTake(out delivered, 2000));
+                Assert.Equal(frame, Encoding.ASCII.GetString(delivered.GetByteData()));
+            }
+            finally
+            {
+                link.Dispose();
+            }
+        }
+
+        // A TCP listener on 127.0.0.1 whose handler fails for one incoming client still hands
+        // the next client over.
+        [Fact]
+        public void ListenerKeepsAcceptingAfterAHandlerFails()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var portNumber = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            var listener = new TcpIPManager(new PortPerformanceCategory(5), new TcpIPConfiguration(new Dictionary<string, object>
+            {
+                { "TcpIPListeningAddress", "127.0.0.1" },
+                { "TcpIPListeningPortNumber", portNumber }
+            }), true);
+            var handed = new BlockingCollection<IProtocolConnection>();
+            var calls = 0;
+            listener.OnIncomingConnection += (sender, e) =>
+            {
+                if (Interlocked.Increment(ref calls) == 1)
+                    throw new InvalidOperationException("the layer above is not ready");
+                handed.Add(e.Connection);
+            };
+            Assert.Equal(InitializeResult.Success, listener.Initialize());
+            try
+            {
+                using (var first = new TcpClient())
+                using (var second = new TcpClient())
+                {
+                    first.Connect(IPAddress.Loopback, portNumber);
+                    var end = DateTime.UtcNow.AddSeconds(10);
+                    while (Volatile.Read(ref calls) == 0 && DateTime.UtcNow < end)
+                        Thread.Sleep(20);
+                    second.Connect(IPAddress.Loopback, portNumber);
+
+                    IProtocolConnection connection;
+                    Assert.True(handed.TryTake(out connection, 5000));
+                    connection.Dispose();
+                }
+            }
+            finally
+            {
+                listener.Close();
+                listener.Dispose();
+            }
+        }
+
+        // Digital receiver settings saved with no heartbeat text (the default) are read back.
+        [Fact]
+        public void DigitalReceiverSettingsWithoutHeartbeatTextAreRestored()
+        {
+            var formatter = new BinaryFormatter();
+            using (var saved = new MemoryStream())
+            {
+                formatter.Serialize(saved, new DigitalReceiverProtocolConfiguration { Retries = 5 });
+                saved.Position = 0;
+
+                var restored = (DigitalReceiverProtocolConfiguration)formatter.Deserialize(saved);
+                Assert.Equal(5, restored.Retries);
+                Assert.Null(restored.HeartbeatMessage);
+            }
         }
     }
 }
