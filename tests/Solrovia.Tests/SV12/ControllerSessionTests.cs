@@ -197,5 +197,40 @@ namespace Solrovia.Tests
                 Assert.True(received.Status.Inputs.Single(i => i.LogicalId == 3).IsStatusBitSet(InputEventType.Alarm));
             }
         }
+
+        /// <summary>A clock stopped at one moment, for the event log-on's daylight-saving monitor.</summary>
+        private sealed class FixedClock : TimeProvider
+        {
+            private readonly DateTime utcNow;
+
+            public FixedClock(DateTime utcNow)
+            {
+                this.utcNow = utcNow;
+            }
+
+            public override DateTime UtcNow
+            {
+                get { return utcNow; }
+            }
+        }
+
+        // A site in Berlin (summer time from the last Sunday of March to the last Sunday of
+        // October): at a log-on in December the next change the monitor gives is next March's.
+        [Fact]
+        public void DaylightSavingsChangeAfterTheYearsLastIsNextYearsFirst()
+        {
+            var zone = TimeZoneInfo.FindSystemTimeZoneById("Europe/Berlin");
+            var utcNow = new DateTime(2026, 12, 14, 11, 0, 0, DateTimeKind.Utc);
+            TimeProvider.Current = new FixedClock(utcNow);
+            try
+            {
+                var next = TimeZoneInfo.ConvertTimeFromUtc(utcNow, zone) + new DaylightSavingsChangeMonitor().TimeUntilDaylightSavingsChange(zone);
+                Assert.Equal(new DateTime(2027, 3, 1), new DateTime(next.Year, next.Month, 1));
+            }
+            finally
+            {
+                TimeProvider.ResetToDefault();
+            }
+        }
     }
 }
