@@ -113,5 +113,57 @@ namespace Solrovia.Tests
             Assert.False(got.FilterInternalAlarms);
             Assert.Equal(PrinterCommandLevel.ESC_PL_PP, got.CommandSupported);
         }
+
+        [Fact]
+        public void UdpPortWithTestFramesInhibitedGoesToItsBlockWithTestFramesOff()
+        {
+            // A new UDP port inhibits LLC test frame sending (the protocol's default).
+            var sent = new SolroviaPort { PortType = SolroviaPortType.Ethernet };
+            sent.PortProtocolName = PortProtocol.UdpTcpOverIPProtocol;
+            var translator = new PortParameterTranslator(2);
+
+            var block = (UdpIPProtocolOnEthernet)translator.ToPelnoZo(sent).Single();
+            Assert.False(block.EnableLlcTestFrames);
+
+            SolroviaPort received = null;
+            var cache = new Fake<IObjectCache>((name, args) =>
+            {
+                if (name == "StoreAlveVik") received = (SolroviaPort)args[0];
+                return name == "get_RemoteAddress" ? new LogicalAddress(1, 1, OpenAlveVikType.Controller, 1)
+                    : name == "GetAlveVikLookup" ? new Dictionary<int, AlveVik>() : null;
+            }).Object;
+            translator.ToOpenSolrovia(new UdpIPProtocolOnEthernet(block.GetBinaryData(), false), cache);
+
+            var got = (UdpTcpOverIPProtocol)received.PortProtocolSetting;
+            Assert.True(got.LinkLevel.LanMacLevel.FlagSetting.LlcTestFrameSendingInhibited);
+        }
+
+        [Fact]
+        public void TemporaryUserLosesAnAreaTheBlockNoLongerGrants()
+        {
+            // The stored temporary user of schedule 1 may enter areas 1 and 2.
+            var user = new SolroviaAlarmUser { LogicalId = 10, UserId = 1, IsTemporaryUser = true };
+            user.AlarmUserAreaSettings = new SolroviaAlarmUserAreaSettingEightAreas();
+            user.AlarmUserAreaSettings.AreaSetting1.Enabled = true;
+            user.AlarmUserAreaSettings.AreaSetting2.Enabled = true;
+            var controller = new Controller();
+            var site = new Site();
+            var cache = new Fake<IObjectCache>((name, args) =>
+                name == "get_RemoteAddress" ? new LogicalAddress(1, 1, OpenAlveVikType.Controller, 1)
+                : name == "GetAlveVikLookup" ? new Dictionary<int, AlveVik> { { 10, user } }
+                : name == "GetAlveVik" ? ((OpenAlveVikType)args[1] == OpenAlveVikType.Controller ? controller
+                    : (OpenAlveVikType)args[1] == OpenAlveVikType.Site ? site
+                    : (OpenAlveVikType)args[1] == OpenAlveVikType.SolroviaAlarmUser && (int)args[0] == 10 ? user : (AlveVik)null)
+                : null).Object;
+
+            // The panel now grants schedule 1 area 1 only.
+            var block = new TemporarySchedulePool();
+            block.SetAlarmUserId(1, 1);
+            block.SetAreasAccessed(1, 1, true);
+            new SolroviaAlarmUserTemporarySchedulePoolTranslator(null).ToOpenSolrovia(new TemporarySchedulePool(block.GetBinaryData()), cache);
+
+            Assert.True(user.AlarmUserAreaSettings.AreaSetting1.Enabled);
+            Assert.False(user.AlarmUserAreaSettings.AreaSetting2.Enabled);
+        }
     }
 }
