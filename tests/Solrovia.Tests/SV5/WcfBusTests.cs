@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Solrovia.Emcs.MessageBus;
 using Solrovia.Emcs.MessageBus.ActiveActive;
 using Solrovia.Emcs.MessageBus.Client;
@@ -42,18 +43,22 @@ namespace Solrovia.Tests
             using (var pingHost = new WcfHost<IServerPing>(address, port, ping, false, true))
             using (var observerHost = new WcfObserverHost(address, port, bus, ping))
             using (var prioritiser = new Prioritiser(list, null, 1))
-            using (var client = new EventServiceClientProxy(prioritiser))
             {
-                Assert.True(pingHost.IsActive);
-                Assert.False(prioritiser.TopPriorityComponent.IsEmpty);
-                Assert.NotNull(client.Subscribe(subscriber, new SubscriptionAttributes("remote", "^messageType=Event;.*eventAddress=" + Regex.Escape(connected.EventAddress.ToString()) + ";")));
+                // The first ping may outlast its one-second send timeout on a loaded machine; the
+                // prioritiser pings again each second, and the client is made once it has answered.
+                Assert.True(SpinWait.SpinUntil(() => !prioritiser.TopPriorityComponent.IsEmpty, TimeSpan.FromSeconds(20)));
+                using (var client = new EventServiceClientProxy(prioritiser))
+                {
+                    Assert.True(pingHost.IsActive);
+                    Assert.NotNull(client.Subscribe(subscriber, new SubscriptionAttributes("remote", "^messageType=Event;.*eventAddress=" + Regex.Escape(connected.EventAddress.ToString()) + ";")));
 
-                System.Threading.Thread.Sleep(300);
-                client.Notify("sv5-remote-publisher", connected);
+                    Thread.Sleep(300);
+                    client.Notify("sv5-remote-publisher", connected);
 
-                Assert.True(subscriber.WaitFor(1, TimeSpan.FromSeconds(20)));
-                Assert.Equal(connected.UniqueId, subscriber.Last.UniqueId);
-                client.Unsubscribe(subscriber.SubscriberUId);
+                    Assert.True(subscriber.WaitFor(1, TimeSpan.FromSeconds(20)));
+                    Assert.Equal(connected.UniqueId, subscriber.Last.UniqueId);
+                    client.Unsubscribe(subscriber.SubscriberUId);
+                }
             }
         }
     }
