@@ -856,8 +856,16 @@ namespace Solrovia.Emcs.Translation.Zendenex
         }
       }
 
-      // This read is done outside the lock, and the entry is always present by this point.
-      return messageConstructorLookup[exceptionType];
+      // This read is done under the reader lock, and the entry is always present by this point.
+      try
+      {
+        constructorLookupLock.AcquireReaderLock(-1);
+        return messageConstructorLookup[exceptionType];
+      }
+      finally
+      {
+        constructorLookupLock.ReleaseReaderLock();
+      }
     }
 
     /// <summary>
@@ -919,8 +927,16 @@ namespace Solrovia.Emcs.Translation.Zendenex
         }
       }
 
-      // This read is done outside the lock, like the one in createMessageConstructorExceptionCase.
-      return functionCodeConstructorLookup[functionCode];
+      // This read is done under the reader lock, like the one in createMessageConstructorExceptionCase.
+      try
+      {
+        constructorLookupLock.AcquireReaderLock(-1);
+        return functionCodeConstructorLookup[functionCode];
+      }
+      finally
+      {
+        constructorLookupLock.ReleaseReaderLock();
+      }
     }
     #endregion
   }
