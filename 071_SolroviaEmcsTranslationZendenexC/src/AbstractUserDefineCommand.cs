@@ -33,6 +33,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands
                                   StreamingContext context)
             : base(info, context)
         {
+            functionCode = (ZendenexFunctionCode)info.GetValue(
+                functionCodeTag, typeof(ZendenexFunctionCode));
+            byteArray = (byte[])info.GetValue(byteArrayTag, typeof(byte[]));
         }
 
         #endregion
