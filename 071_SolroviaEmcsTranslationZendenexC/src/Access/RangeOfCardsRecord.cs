@@ -72,8 +72,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.Access
       /// </summary>
       public bool IncludesFacilityAndIssue
       {
-         // Tests bit 0x01 of byte 0 only; any other bits in that byte are ignored.
-         get { return BytePacker.IsBitSet(this.GetMessageByte(0), (Bitmasks)FlagMasks.IssueFacilityBit); }
+         // Tests bit 0x01 of byte 5 (the flags byte) only; any other bits in that byte are ignored.
+         get { return BytePacker.IsBitSet(this.GetMessageByte(5), (Bitmasks)FlagMasks.IssueFacilityBit); }
       }
 
       /// <summary>
