@@ -310,9 +310,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands
             // too short to hold it throws IndexOutOfRangeException.
             byte commandCode = data[SystemCommandData.CommandTypeOffset + 1];
 
-            // A byte is never negative, so only the upper bound needs checking. A code inside the
-            // table can still give null when its slot is empty.
-            if (commandCode < accessControlCommandTypeLookupTable.Length)
+            // A byte is never negative, so only the upper bound needs checking. A code whose
+            // table slot is empty falls through to the switch below.
+            if (commandCode < accessControlCommandTypeLookupTable.Length && accessControlCommandTypeLookupTable[commandCode] != null)
                 result = accessControlCommandTypeLookupTable[commandCode];
             else
             {
