@@ -63,9 +63,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands.Reader
                 byte[] floorMask = new byte[16];
 
 
-                // Needs at least 21 message bytes, otherwise BlockCopy throws ArgumentException.
+                // Needs at least 22 message bytes, otherwise BlockCopy throws ArgumentException.
                 // Mask bytes beyond the sixteenth are not returned.
-                Buffer.BlockCopy(this.GetBytes(), 5, floorMask, 0, 16);
+                Buffer.BlockCopy(this.GetBytes(), 6, floorMask, 0, 16);
 
                 return floorMask;
             }
