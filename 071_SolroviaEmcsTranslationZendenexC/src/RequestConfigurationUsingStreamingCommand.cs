@@ -2,6 +2,7 @@ using Solrovia.Emcs.Translation.Zendenex.CommonUse;
 using Solrovia.Emcs.Translation.Zendenex.Streaming;
 using System.Runtime.Serialization;
 using System.Collections.ObjectModel;
+using System.Collections.Generic;
 
 namespace Solrovia.Emcs.Translation.Zendenex.Commands
 {
@@ -45,7 +46,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands
         {
             get
             {
-                var tagsCollection = new Collection<string>(base.FieldTags);
+                var tagsCollection = new Collection<string>(new List<string>(base.FieldTags));
                 foreach (string tag in tags)
                 {
                     tagsCollection.Add(tag);
