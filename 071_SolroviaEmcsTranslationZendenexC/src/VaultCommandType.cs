@@ -7,8 +7,6 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands {
 		PerformSeismicDetectorTest = 1,
 		Isolate = 2,
 
-		// How VaultControllerCommand reads its command byte back: 0 is a single vault, any other
-		// value all of them.
 		AccessSingle = OpenVault,
 		AccessAll = 3,
 

@@ -43,7 +43,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands
         /// <summary>
         /// The <see cref="VaultCommandType"/> for this command
         /// </summary>
-        public VaultCommandType CommandType { get { return (GetMessageByte(SystemCommandData.FirstDataOffset) == 0) ? VaultCommandType.AccessSingle: VaultCommandType.AccessAll; } }
+        public VaultCommandType CommandType { get { return (VaultCommandType)GetMessageByte(SystemCommandData.FirstDataOffset); } }
 
         /// <summary>
         /// The vault number for this command
@@ -60,8 +60,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands
 
         /// <summary>
         /// vaultNo goes out unchanged, not minus one like areas and keypads, and "params" is the
-        /// VaultOpenMode byte. CommandType maps a first byte of 0 to AccessSingle, and any other
-        /// value reads back as AccessAll.
+        /// VaultOpenMode byte. CommandType reads the first data byte back as the
+        /// VaultCommandType.
         /// </summary>
         private static readonly string[] tags = new string[] { "commandNumber", "vaultCmd", "vaultNo", "params" };
     }
