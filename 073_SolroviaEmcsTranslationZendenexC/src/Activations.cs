@@ -551,10 +551,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			// cut down to 6 bits by the mask.
 			setField(FieldIndicies.Time + offset, (byte)time, FieldMasks.OutputPointNumber);
 
-			// The minutes flag is only ever set here; passing false leaves an earlier true in
-			// place.
-			if (inMinutes)
-				setBoolField(FieldIndicies.ActivationType + offset, true, FieldMasks.RestrictedMode);
+			// The minutes flag is written on every call, so passing false reports in seconds.
+			setBoolField(FieldIndicies.ActivationType + offset, inMinutes, FieldMasks.RestrictedMode);
 		}
 	
 		/// <summary>
