@@ -490,8 +490,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                // Only values 0 to 4 are accepted.
-                if (value < 0 || value > 4)
+                // Only values 0 to 3 are accepted.
+                if (value < 0 || value > 3)
                     throw new ArgumentOutOfRangeException("value", value.ToString() + " is not a valid value.");
 
                 setField(FieldIndicies.AreaMultiplier, (byte)value, FieldMasks.AreaMultiplier);
