@@ -695,10 +695,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             switch (type)
             {                
                 case CardAccessUserType.None:
+                    setField(index, (byte)CardAccessUserType.FloorLevel, FieldMasks.AlarmUserType);
                     setField(index, 0x00, FieldMasks.ReminderTimes);
                     break;
                 
                 case CardAccessUserType.FloorLevel:
+                    setField(index, (byte)CardAccessUserType.FloorLevel, FieldMasks.AlarmUserType);
                     setField(index, 0x01, FieldMasks.ReminderTimes);
                     break;
                 
