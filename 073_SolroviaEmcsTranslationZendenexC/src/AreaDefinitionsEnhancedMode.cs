@@ -667,20 +667,22 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
                 throw new ArgumentOutOfRangeException("area", area + " is not a valid value.");
 
             int index = area - 1;
-            // Two user types are encoded through the reminder bits rather than the user-type bits.
+            // Two user types share the same user-type bits and are told apart by the reminder bits.
             // GetAlarmUserType reads them back the same way.
             switch (type)
             {
                 case CardAccessUserType.OnlyGeneralUsers:
                     {
-                        // Only the reminder bits are written here. The user-type bits keep
-                        // whatever value they had.
+                        // The user-type bits hold StaffAndNonStaffUsers and the reminder bits
+                        // hold 0.
+                        this.setField((FieldIndicies)(index + (int)FieldIndicies.AlarmUserType), (byte)CardAccessUserType.StaffAndNonStaffUsers, FieldMasks.AlarmUserType);
                         this.setField((FieldIndicies)(index
                             + (int)FieldIndicies.ReminderTimes), (byte)0, FieldMasks.ReminderTimes);
                         break;
                     }
                 case CardAccessUserType.StaffAndNonStaffUsers:
                     {
+                        this.setField((FieldIndicies)(index + (int)FieldIndicies.AlarmUserType), (byte)CardAccessUserType.StaffAndNonStaffUsers, FieldMasks.AlarmUserType);
                         this.setField((FieldIndicies)(index
                             + (int)FieldIndicies.ReminderTimes), (byte)1, FieldMasks.ReminderTimes);
                         break;
