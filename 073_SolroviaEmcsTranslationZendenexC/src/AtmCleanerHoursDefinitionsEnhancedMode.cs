@@ -162,13 +162,19 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             if (area < 1 || area > 32)
                 throw new ArgumentOutOfRangeException("area", area + " is not a valid value.");
 
-            // Zero is rejected here even though GetProfile can return 0. A day is left undefined
-            // only by keeping its byte clear.
-            if (profile < 1 || profile > 32)
+            // Zero clears the entry, leaving the day undefined for this area.
+            if (profile < 0 || profile > 32)
                 throw new ArgumentOutOfRangeException("profile", profile + " is not a valid value.");
 
             // For example, area 3 on Tuesday gives index 64 + 2 = 66.
             int index = (area - 1) + getOffset(day);
+
+            if (profile == 0)
+            {
+                setField(index, 0, FieldMasks.Profile);
+                setBoolField(index, false, FieldMasks.ProfileDefined);
+                return;
+            }
 
             // Profile 7 is stored as 6 in the low five bits. Profile 32 is stored as 31, the
             // largest value the mask allows.
