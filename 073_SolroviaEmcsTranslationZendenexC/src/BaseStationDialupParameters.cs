@@ -215,6 +215,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// </summary>
         private void setBcdField(FieldIndicies offset, String value, Int32 textSize)
         {
+            if (value.Length > textSize * 2)
+                throw new ArgumentOutOfRangeException("value", (textSize * 2).ToString(CultureInfo.InvariantCulture) + " characters at most are expected");
+
             for (Int32 i = 0; i < textSize; i++)
                 setField(offset + i, (byte)0xff);
 

@@ -254,11 +254,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 		/// <summary>
 		/// Encodes a string as packed digits, two per byte, high nibble first. ',' and '*' become
 		/// 10, and '+', 'w' and 'W' become 0x0B. Any other character must be a single decimal
-		/// digit, or Convert.ToByte throws a FormatException. The caller must keep value.Length at
-		/// or below textSize * 2, because the loop does not stop at the field end.
+		/// digit, or Convert.ToByte throws a FormatException. A value longer than textSize * 2
+		/// throws rather than run past the field end.
 		/// </summary>
 		private void setBcdField(FieldIndicies offset, string value, int textSize)
 		{
+			if (value.Length > textSize * 2)
+				throw new ArgumentOutOfRangeException("value", (textSize * 2).ToString(CultureInfo.InvariantCulture) + " characters at most are expected");
+
 			// Clear the field
 			for (int pointer = 0; pointer < textSize; pointer++)
 				this.setField(offset + pointer, (byte)0xFF);
