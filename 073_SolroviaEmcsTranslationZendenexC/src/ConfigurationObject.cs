@@ -136,7 +136,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
                 // For example, 2 h 30 min is 150 minutes, so 150 / 10 + 1 = 16 is stored, and
                 // reading 16 gives (16 - 1) * 10 = 150 minutes. Minutes are truncated to the
                 // 10-minute step, and a result above 255 wraps in the byte cast.
-                int batteryTestTime = ((int)value.TotalMinutes / 10) + 1;
+                int batteryTestTime = value == TimeSpan.Zero ? 0 : ((int)value.TotalMinutes / 10) + 1;
                 setField(FieldIndicies.BatteryTestTime, (byte)batteryTestTime);
             }
         }
@@ -146,8 +146,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// </summary>
         public bool Enabled
         {
-            // This is true for any nonzero byte in the battery test time field, including the
-            // value 1 that a zero TimeSpan produces in the setter.
+            // This is true for any nonzero byte in the battery test time field; a zero TimeSpan
+            // stores 0 in the setter.
             get => getField(FieldIndicies.BatteryTestTime) != 0;
         }
 
