@@ -509,9 +509,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			set
 			{
 				if (this.EnablePreDialDigit)
-					this.setBcdField(FieldIndicies.PhoneNumber, value, PhoneNumberSize - PreDialDigitSize);
+					this.setBcdField(FieldIndicies.PhoneNumber + this.AdjustLinkSize, value, PhoneNumberSize - PreDialDigitSize);
 				else
-					this.setBcdField(FieldIndicies.PhoneNumber, value, PhoneNumberSize);
+					this.setBcdField(FieldIndicies.PhoneNumber + this.AdjustLinkSize, value, PhoneNumberSize);
 			}
 		}
 		#endregion
@@ -529,7 +529,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.MessageResponseTime, (byte)value);
+				this.setField(FieldIndicies.MessageResponseTime + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -545,7 +545,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.MaximumNoResponses, (byte)value);
+				this.setField(FieldIndicies.MaximumNoResponses + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -561,7 +561,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.MaximumInvalidResponses, (byte)value);
+				this.setField(FieldIndicies.MaximumInvalidResponses + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -578,7 +578,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setBoolField(FieldIndicies.EnablePredialDigit, value, FieldMasks.EnablePredialDigit);
+				this.setBoolField(FieldIndicies.EnablePredialDigit + this.AdjustLinkSize, value, FieldMasks.EnablePredialDigit);
 			}
 		}
 
@@ -594,7 +594,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setBoolField(FieldIndicies.EnablePredialDigit, value, FieldMasks.StrictContactIdHandshaking);
+				this.setBoolField(FieldIndicies.EnablePredialDigit + this.AdjustLinkSize, value, FieldMasks.StrictContactIdHandshaking);
 			}
 		}
 
@@ -617,7 +617,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 				// The digit is written only when the flag is already on. EnablePreDialDigit has to
 				// be set before this property, or the value is dropped without notice.
 				if (this.EnablePreDialDigit)
-					this.setBcdField(FieldIndicies.PredialDigits, value, PreDialDigitSize);
+					this.setBcdField(FieldIndicies.PredialDigits + this.AdjustLinkSize, value, PreDialDigitSize);
 			}
 		}
 
@@ -632,7 +632,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.MaximumRetries, (byte)value);
+				this.setField(FieldIndicies.MaximumRetries + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -648,7 +648,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.EchoTime, (byte)value);
+				this.setField(FieldIndicies.EchoTime + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -664,7 +664,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.ModemType, (byte)value, FieldMasks.ModemType);
+				this.setField(FieldIndicies.ModemType + this.AdjustLinkSize, (byte)value, FieldMasks.ModemType);
 			}
 		}
 
@@ -679,7 +679,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setBoolField(FieldIndicies.ModemType, value, FieldMasks.EnableDialTone);
+				this.setBoolField(FieldIndicies.ModemType + this.AdjustLinkSize, value, FieldMasks.EnableDialTone);
 			}
 		}
 
@@ -694,7 +694,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.CallEstablishDelay, (byte)value);
+				this.setField(FieldIndicies.CallEstablishDelay + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -711,7 +711,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.RingsToAnswer, (byte)value, FieldMasks.RingsToAnswer);
+				this.setField(FieldIndicies.RingsToAnswer + this.AdjustLinkSize, (byte)value, FieldMasks.RingsToAnswer);
 			}
 		}
 
@@ -726,7 +726,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setBoolField(FieldIndicies.RingsToAnswer, value, FieldMasks.AnswerOnRedial);
+				this.setBoolField(FieldIndicies.RingsToAnswer + this.AdjustLinkSize, value, FieldMasks.AnswerOnRedial);
 			}
 		}
 
@@ -742,7 +742,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setBoolField(FieldIndicies.RingsToAnswer, value, FieldMasks.AnswerWithListenOnRedial);
+				this.setBoolField(FieldIndicies.RingsToAnswer + this.AdjustLinkSize, value, FieldMasks.AnswerWithListenOnRedial);
 			}
 		}
 
@@ -757,7 +757,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.AnswerEstablishTime, (byte)value);
+				this.setField(FieldIndicies.AnswerEstablishTime + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -773,7 +773,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.EstablishInactivityTime, (byte)value);
+				this.setField(FieldIndicies.EstablishInactivityTime + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -788,7 +788,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.DataInactivityTime, (byte)value);
+				this.setField(FieldIndicies.DataInactivityTime + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -803,7 +803,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.CommandPollTime, (byte)value);
+				this.setField(FieldIndicies.CommandPollTime + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -819,7 +819,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.NumberOfNoResponses, (byte)value);
+				this.setField(FieldIndicies.NumberOfNoResponses + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -834,7 +834,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.CommandResponseTime, (byte)value);
+				this.setField(FieldIndicies.CommandResponseTime + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -849,7 +849,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.PhoneTestTime, (byte)value);
+				this.setField(FieldIndicies.PhoneTestTime + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -865,7 +865,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.SerialCommControllerResetTime, (byte)value);
+				this.setField(FieldIndicies.SerialCommControllerResetTime + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -880,7 +880,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.BaudRate, (byte)value);
+				this.setField(FieldIndicies.BaudRate + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -900,7 +900,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 				if (value < 5 || value > 8)
 					throw new ArgumentOutOfRangeException("value", value.ToString() + " is not a valid value.");
 
-				this.setField(FieldIndicies.Bits, (byte)value);
+				this.setField(FieldIndicies.Bits + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -919,7 +919,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 				if (value < 1 || value > 2)
 					throw new ArgumentOutOfRangeException("value", value.ToString() + " is not a valid value.");
 
-				this.setField(FieldIndicies.Stops, (byte)value);
+				this.setField(FieldIndicies.Stops + this.AdjustLinkSize, (byte)value);
 			} 
 		}
 
@@ -936,7 +936,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.Parity, (byte)value, FieldMasks.Parity);
+				this.setField(FieldIndicies.Parity + this.AdjustLinkSize, (byte)value, FieldMasks.Parity);
 			}
 		} 
 
@@ -952,7 +952,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setBoolField(FieldIndicies.Parity, value, FieldMasks.EnableAutoDataCarrierDetect);
+				this.setBoolField(FieldIndicies.Parity + this.AdjustLinkSize, value, FieldMasks.EnableAutoDataCarrierDetect);
 			}
 		}
 
@@ -967,7 +967,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setBoolField(FieldIndicies.Parity, value, FieldMasks.EnableAutoClearToSend);
+				this.setBoolField(FieldIndicies.Parity + this.AdjustLinkSize, value, FieldMasks.EnableAutoClearToSend);
 			}
 		}
 
@@ -982,7 +982,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setBoolField(FieldIndicies.Parity, value, FieldMasks.EnableAutoRequestToSend);
+				this.setBoolField(FieldIndicies.Parity + this.AdjustLinkSize, value, FieldMasks.EnableAutoRequestToSend);
 			}
 		}
 
@@ -997,7 +997,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.TransmitBufferSize, (byte)value);
+				this.setField(FieldIndicies.TransmitBufferSize + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -1012,7 +1012,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.MaximumIdleTime, (byte)value);
+				this.setField(FieldIndicies.MaximumIdleTime + this.AdjustLinkSize, (byte)value);
 			}
 		} 
 
@@ -1027,7 +1027,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.PhysicalProtocol, (byte)value);
+				this.setField(FieldIndicies.PhysicalProtocol + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -1042,7 +1042,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.ModemString1Index, (byte)value);
+				this.setField(FieldIndicies.ModemString1Index + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
@@ -1057,7 +1057,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 			}
 			set
 			{
-				this.setField(FieldIndicies.ModemString2Index, (byte)value);
+				this.setField(FieldIndicies.ModemString2Index + this.AdjustLinkSize, (byte)value);
 			}
 		}
 
