@@ -392,10 +392,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 					{
 						case GeneralPurposeProtocol.OnSafe:
 						case GeneralPurposeProtocol.SpiderLock:
-							// OnSafe and SpiderLock store the password minus one. A value of 1 or
-							// less is not written at all, so the previous byte stays and a later
-							// read may not return 1.
-							if(value > 1)
+							// OnSafe and SpiderLock store the password minus one. A value below 1
+							// is not written at all, so the previous byte stays.
+							if(value >= 1)
 								setField((FieldIndicies)(offset + (int)FieldIndicies.Password), (byte)(value - 1));
 							break;
 						case GeneralPurposeProtocol.IPSeriesLock:
@@ -406,7 +405,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 							break;
 						case GeneralPurposeProtocol.ContactId:
 						case GeneralPurposeProtocol.Sia:
-							if(value > 1)
+							if(value >= 1)
 								setField((FieldIndicies)(offset + (int)FieldIndicies.SecondPassword), (byte)(value - 1));
 							break;
 					}
