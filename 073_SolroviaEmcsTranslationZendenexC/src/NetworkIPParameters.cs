@@ -533,11 +533,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                // Writes always use the default offset with no AdjustSessionSize, so reads and
-                // writes agree only when ApplicationSize is 14.
-                setField(FieldIndicies.TcpUdpPort, (byte)(value & 0x00ff));
+                // Writes add AdjustSessionSize, so they use the same offset as reads.
+                setField(FieldIndicies.TcpUdpPort + AdjustSessionSize, (byte)(value & 0x00ff));
                 // Only the low 16 bits are kept; higher bits of value are dropped.
-                setField(FieldIndicies.TcpUdpPort + 1, (byte)(value >> 8));
+                setField(FieldIndicies.TcpUdpPort + AdjustSessionSize + 1, (byte)(value >> 8));
 
                 return;
             }
@@ -557,7 +556,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.TimeToLive, (byte)value);
+                setField(FieldIndicies.TimeToLive + AdjustSessionSize, (byte)value);
             }
         } // TimeToLive
 
@@ -574,7 +573,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setIP(FieldIndicies.ControllerIPAddress, value);
+                setIP(FieldIndicies.ControllerIPAddress + AdjustSessionSize, value);
             }
         } // ControllerIPAddress
 
@@ -590,7 +589,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setIP(FieldIndicies.ControllerIPMask, value);
+                setIP(FieldIndicies.ControllerIPMask + AdjustSessionSize, value);
             }
         } // ControllerIPMask
 
@@ -607,7 +606,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setIP(FieldIndicies.RouterIPAddress1, value);
+                setIP(FieldIndicies.RouterIPAddress1 + AdjustSessionSize, value);
             }
         } // RouterIPAddress1
 
@@ -624,7 +623,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setIP(FieldIndicies.RouterIPAddress2, value);
+                setIP(FieldIndicies.RouterIPAddress2 + AdjustSessionSize, value);
             }
         } // RouterIPAddress2
 
@@ -641,7 +640,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.MessageResponseTime, (byte)value);
+                setField(FieldIndicies.MessageResponseTime + AdjustSessionSize, (byte)value);
             }
         } // MessageResponseTime
 
@@ -659,7 +658,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.MessageRetry, (byte)value);
+                setField(FieldIndicies.MessageRetry + AdjustSessionSize, (byte)value);
             }
         } // MessageRetry
 
@@ -674,7 +673,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.PingTime, (byte)value);
+                setField(FieldIndicies.PingTime + AdjustSessionSize, (byte)value);
             }
         } // PingTime
 
@@ -689,7 +688,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.PingResponseTime, (byte)value);
+                setField(FieldIndicies.PingResponseTime + AdjustSessionSize, (byte)value);
             }
         } // PingResponseTime
 
@@ -704,7 +703,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.PingRetry, (byte)value);
+                setField(FieldIndicies.PingRetry + AdjustSessionSize, (byte)value);
             }
         } // PingRetry
 
@@ -723,7 +722,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.RouterPingTime, (byte)value);
+                setField(FieldIndicies.RouterPingTime + AdjustSessionSize, (byte)value);
             }
         } // RouterPingTime
 
@@ -738,7 +737,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.RouterPingResponseTime, (byte)value);
+                setField(FieldIndicies.RouterPingResponseTime + AdjustSessionSize, (byte)value);
             }
         } // RouterPingResponseTime
 
@@ -755,7 +754,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             set
             {
                 // Masked write leaves the three flag bits in the same byte untouched.
-                setField(FieldIndicies.RouterPingRetry, (byte)value, FieldMasks.RouterPingRetry);
+                setField(FieldIndicies.RouterPingRetry + AdjustSessionSize, (byte)value, FieldMasks.RouterPingRetry);
             }
         } // RouterPingRetry
 
@@ -772,9 +771,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                // Writes byte 46 through the RouterPingRetry index, which has the same offset as
+                // Writes the shared byte through the RouterPingRetry index, which has the same offset as
                 // DisableSnmp.
-                setBoolField(FieldIndicies.RouterPingRetry, value, FieldMasks.DisableSnmp);
+                setBoolField(FieldIndicies.RouterPingRetry + AdjustSessionSize, value, FieldMasks.DisableSnmp);
             }
         } // DisableSnmp
 
@@ -794,7 +793,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setBoolField(FieldIndicies.RouterPingRetry, value, FieldMasks.EnableDhcp);
+                setBoolField(FieldIndicies.RouterPingRetry + AdjustSessionSize, value, FieldMasks.EnableDhcp);
             }
         } // EnableDhcp
 
@@ -814,7 +813,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setBoolField(FieldIndicies.RouterPingRetry, value, FieldMasks.EnableWebServer);
+                setBoolField(FieldIndicies.RouterPingRetry + AdjustSessionSize, value, FieldMasks.EnableWebServer);
             }
         } // EnableWebServer
 
@@ -829,7 +828,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.TcpRetries, (byte)value);
+                setField(FieldIndicies.TcpRetries + AdjustSessionSize, (byte)value);
             }
         } // TcpRetries
 
@@ -845,7 +844,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.TcpConnectionAttempts, (byte)value);
+                setField(FieldIndicies.TcpConnectionAttempts + AdjustSessionSize, (byte)value);
             }
         } // TcpConnectionAttempts
 
@@ -866,8 +865,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.TcpKeepAlive, (byte)(value & 0x00ff));
-                setField(FieldIndicies.TcpKeepAlive + 1, (byte)(value >> 8));
+                setField(FieldIndicies.TcpKeepAlive + AdjustSessionSize, (byte)(value & 0x00ff));
+                setField(FieldIndicies.TcpKeepAlive + AdjustSessionSize + 1, (byte)(value >> 8));
 
                 return;
             }
@@ -884,7 +883,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.TcpRetryTimeout, (byte)value);
+                setField(FieldIndicies.TcpRetryTimeout + AdjustSessionSize, (byte)value);
             }
         } // TcpRetryTimeout
 
@@ -899,7 +898,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.TcpInitialRetryTimeout, (byte)value);
+                setField(FieldIndicies.TcpInitialRetryTimeout + AdjustSessionSize, (byte)value);
             }
         } // TcpInitialRetryTimeout
 
@@ -914,7 +913,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.TcpSynchronizedRetryTimeout, (byte)value);
+                setField(FieldIndicies.TcpSynchronizedRetryTimeout + AdjustSessionSize, (byte)value);
             }
         } // TcpSynchronizedRetryTimeout
 
@@ -929,7 +928,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.TcpTypeOfService, (byte)value);
+                setField(FieldIndicies.TcpTypeOfService + AdjustSessionSize, (byte)value);
             }
         } // TcpTypeOfService
 
@@ -950,8 +949,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                setField(FieldIndicies.TcpTimeout, (byte)(value & 0x00ff));
-                setField(FieldIndicies.TcpTimeout + 1, (byte)(value >> 8));
+                setField(FieldIndicies.TcpTimeout + AdjustSessionSize, (byte)(value & 0x00ff));
+                setField(FieldIndicies.TcpTimeout + AdjustSessionSize + 1, (byte)(value >> 8));
 
                 return;
             }
