@@ -102,43 +102,43 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public int SapUsedForLlcTransmissions
         {
             get => getField((FieldIndicies)(AdjustLinkSize + 58));
-            set => setField(FieldIndicies.SapUsedForLlcTransmissions, (byte)value);
+            set => setField((FieldIndicies)(AdjustLinkSize + 58), (byte)value);
         }
 
         public int WindowSizeForLlcMessages
         {
             get => getField((FieldIndicies)(AdjustLinkSize + 59));
-            set => setField(FieldIndicies.WindowSizeForLlcMessages, (byte)value);
+            set => setField((FieldIndicies)(AdjustLinkSize + 59), (byte)value);
         }
 
         public int T1AckTimeLimit
         {
             get => getField((FieldIndicies)(AdjustLinkSize + 60));
-            set => setField(FieldIndicies.T1AckTimeLimit, (byte)value);
+            set => setField((FieldIndicies)(AdjustLinkSize + 60), (byte)value);
         }
 
         public int N2MessageRetry
         {
             get => getField((FieldIndicies)(AdjustLinkSize + 61));
-            set => setField(FieldIndicies.N2MessageRetry, (byte)value);
+            set => setField((FieldIndicies)(AdjustLinkSize + 61), (byte)value);
         }
 
         public int SetAsyncBalancedModeExtendedPollingFrequency
         {
             get => getField((FieldIndicies)(AdjustLinkSize + 62));
-            set => setField(FieldIndicies.SetAsyncBalancedModeExtendedPollingFrequency, (byte)value);
+            set => setField((FieldIndicies)(AdjustLinkSize + 62), (byte)value);
         }
 
         public int RRPollingFrequency
         {
             get => getField((FieldIndicies)(AdjustLinkSize + 63));
-            set => setField(FieldIndicies.RRPollingFrequency, (byte)value);
+            set => setField((FieldIndicies)(AdjustLinkSize + 63), (byte)value);
         }
 
         public bool EnableSetAsyncBalancedModeExtendedPolling
         {
             get => getBoolField((FieldIndicies)(AdjustLinkSize + 64), FieldMasks.EnableSetAsyncBalancedModeExtendedPolling);
-            set => setBoolField(FieldIndicies.EnableSetAsyncBalancedModeExtendedPolling, value, FieldMasks.EnableSetAsyncBalancedModeExtendedPolling);
+            set => setBoolField((FieldIndicies)(AdjustLinkSize + 64), value, FieldMasks.EnableSetAsyncBalancedModeExtendedPolling);
         }
 
         /// <summary>
@@ -148,43 +148,43 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public bool EnableLocalMacAddress
         {
             get => getBoolField((FieldIndicies)(AdjustLinkSize + 65), FieldMasks.EnableSetAsyncBalancedModeExtendedPolling);
-            set => setBoolField(FieldIndicies.EnableLocalMacAddress, value, FieldMasks.EnableSetAsyncBalancedModeExtendedPolling);
+            set => setBoolField((FieldIndicies)(AdjustLinkSize + 65), value, FieldMasks.EnableSetAsyncBalancedModeExtendedPolling);
         }
 
         public bool TokenRingSpeed16Mhz
         {
             get => getBoolField((FieldIndicies)(AdjustLinkSize + 65), FieldMasks.TokenRingSpeed16Mhz);
-            set => setBoolField(FieldIndicies.EnableLocalMacAddress, value, FieldMasks.TokenRingSpeed16Mhz);
+            set => setBoolField((FieldIndicies)(AdjustLinkSize + 65), value, FieldMasks.TokenRingSpeed16Mhz);
         }
 
         public bool Enable8023Framing
         {
             get => getBoolField((FieldIndicies)(AdjustLinkSize + 65), FieldMasks.Enable8023Framing);
-            set => setBoolField(FieldIndicies.EnableLocalMacAddress, value, FieldMasks.Enable8023Framing);
+            set => setBoolField((FieldIndicies)(AdjustLinkSize + 65), value, FieldMasks.Enable8023Framing);
         }
 
         public bool EnableTokenRingSourceRouting
         {
             get => getBoolField((FieldIndicies)(AdjustLinkSize + 65), FieldMasks.EnableTokenRingSourceRouting);
-            set => setBoolField(FieldIndicies.EnableLocalMacAddress, value, FieldMasks.EnableTokenRingSourceRouting);
+            set => setBoolField((FieldIndicies)(AdjustLinkSize + 65), value, FieldMasks.EnableTokenRingSourceRouting);
         }
 
         public bool EnableLlcTestFrames
         {
             get => getBoolField((FieldIndicies)(AdjustLinkSize + 65), FieldMasks.EnableLlcTestFrames);
-            set => setBoolField(FieldIndicies.EnableLocalMacAddress, value, FieldMasks.EnableLlcTestFrames);
+            set => setBoolField((FieldIndicies)(AdjustLinkSize + 65), value, FieldMasks.EnableLlcTestFrames);
         }
 
         public bool DisableDownloadOfFiltersTo1053
         {
             get => getBoolField((FieldIndicies)(AdjustLinkSize + 65), FieldMasks.DisableDownloadOfFiltersTo1053);
-            set => setBoolField(FieldIndicies.EnableLocalMacAddress, value, FieldMasks.DisableDownloadOfFiltersTo1053);
+            set => setBoolField((FieldIndicies)(AdjustLinkSize + 65), value, FieldMasks.DisableDownloadOfFiltersTo1053);
         }
 
         public bool AllowReverseAddressResolutionProtocol
         {
             get => getBoolField((FieldIndicies)(AdjustLinkSize + 65), FieldMasks.AllowReverseAddressResolutionProtocol);
-            set => setBoolField(FieldIndicies.EnableLocalMacAddress, value, FieldMasks.AllowReverseAddressResolutionProtocol);
+            set => setBoolField((FieldIndicies)(AdjustLinkSize + 65), value, FieldMasks.AllowReverseAddressResolutionProtocol);
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             set
             {
                 if (EnableLlcTestFrames == true)
-                    setField(FieldIndicies.TestFrameTimer, (byte)value);
+                    setField((FieldIndicies)(AdjustLinkSize + 66), (byte)value);
             }
         }
 
@@ -250,12 +250,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
                     {
                         // Each part is parsed as base-16. A bad part throws, and any bytes already
                         // written stay changed.
-                        setField(FieldIndicies.MacAddress, Convert.ToByte(values[0], 16));
-                        setField(FieldIndicies.MacAddress + 1, Convert.ToByte(values[1], 16));
-                        setField(FieldIndicies.MacAddress + 2, Convert.ToByte(values[2], 16));
-                        setField(FieldIndicies.MacAddress + 3, Convert.ToByte(values[3], 16));
-                        setField(FieldIndicies.MacAddress + 4, Convert.ToByte(values[4], 16));
-                        setField(FieldIndicies.MacAddress + 5, Convert.ToByte(values[5], 16));
+                        setField((FieldIndicies)(AdjustLinkSize + 67), Convert.ToByte(values[0], 16));
+                        setField((FieldIndicies)(AdjustLinkSize + 67 + 1), Convert.ToByte(values[1], 16));
+                        setField((FieldIndicies)(AdjustLinkSize + 67 + 2), Convert.ToByte(values[2], 16));
+                        setField((FieldIndicies)(AdjustLinkSize + 67 + 3), Convert.ToByte(values[3], 16));
+                        setField((FieldIndicies)(AdjustLinkSize + 67 + 4), Convert.ToByte(values[4], 16));
+                        setField((FieldIndicies)(AdjustLinkSize + 67 + 5), Convert.ToByte(values[5], 16));
                     }
                 }
             }
