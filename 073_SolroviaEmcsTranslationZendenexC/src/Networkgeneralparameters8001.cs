@@ -264,8 +264,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration {
 				throw new System.ArgumentOutOfRangeException("portNumber", portNumber + " is not a valid value.");
 			}
 
-			// Only ports 1, 3, 4, 9, 10 and 11 have a priority byte. Ports 2 and 12 are accepted
-			// but ignored, and nothing is written for them.
+			// Only ports 1, 3, 4, 9, 10, 11 and 12 have a priority byte. Port 2 is accepted but
+			// ignored, and nothing is written for it.
 			switch (portNumber) {
 				case 1: {
 						setField(NetworkGeneralParameters8001FieldIndicies.PortPriority1, (byte)priority);
@@ -291,8 +291,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration {
 						setField(NetworkGeneralParameters8001FieldIndicies.PortPriority11, (byte)priority);
 					}
 					break;
-				case 2:
 				case 12: {
+						setField(NetworkGeneralParameters8001FieldIndicies.PortPriority12, (byte)priority);
+					}
+					break;
+				case 2: {
 						// Do nothing
 					}
 					break;
@@ -335,10 +338,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration {
 						result = (PortPriority)getField(NetworkGeneralParameters8001FieldIndicies.PortPriority11);
 					}
 					break;
-				// Ports 2 and 12 always report PortPriority.None, whatever was passed to
-				// SetPortPriority.
-				case 2:
 				case 12: {
+						result = (PortPriority)getField(NetworkGeneralParameters8001FieldIndicies.PortPriority12);
+					}
+					break;
+				// Port 2 always reports PortPriority.None, whatever was passed to
+				// SetPortPriority.
+				case 2: {
 						// Do nothing
 					}
 					break;
