@@ -118,18 +118,22 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// <param name="size">The number of characters to set.</param>
         protected void SetString(int offset, string value, int size)
         {
-            // A null or empty value leaves the stored bytes as they are, without clearing them.
-            if (string.IsNullOrEmpty(value))
+            // A null value leaves the stored bytes as they are, without clearing them.
+            if (value == null)
             {
                 return;
             }
 
-            // The string is truncated to size. A shorter value writes no terminator, so old bytes
-            // after it remain.
+            // The string is truncated to size. A shorter value is ended with a zero byte.
             for (int i = 0; (i < value.Length) && (i < size); i++)
             {
                 // The byte cast keeps only the low 8 bits of each char.
                 SetMessageByte(offset + i, (byte)value[i]);
+            }
+
+            if (value.Length < size)
+            {
+                SetMessageByte(offset + value.Length, 0);
             }
         }
 
