@@ -2192,7 +2192,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         // Card Profiles
         //
         /// <summary>
-        /// Gets or sets the Card Profile Id. (0-16) 0 is No Profile
+        /// Gets or sets the Card Profile Id. (0-15) 0 is No Profile
         /// </summary>
         [Category("Card Profiles"), Description("Card Profile 1"), DisplayName("Card Profile 1")]
         public int CardProfile1
@@ -2206,12 +2206,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                if(value < 0 || value > MaxCardProfiles) throw new ArgumentOutOfRangeException("value");
+                if(value < 0 || value > MaxCardProfiles - 1) throw new ArgumentOutOfRangeException("value");
                 setField(FieldIndicies.AreaProfile, (byte)value, FieldMasks.EgressInputDebounceTime);
             }
         }
         /// <summary>
-        /// Gets or sets the Card Profile Id. (0-16)
+        /// Gets or sets the Card Profile Id. (0-15)
         /// </summary>
         [Category("Card Profiles"), Description("Card Profile 2"), DisplayName("Card Profile 2")]
         public int CardProfile2
@@ -2222,12 +2222,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                if(value < 0 || value > MaxCardProfiles) throw new ArgumentOutOfRangeException("value");
+                if(value < 0 || value > MaxCardProfiles - 1) throw new ArgumentOutOfRangeException("value");
                 setField(FieldIndicies.CardProfile2, (byte)value, FieldMasks.DoorInputDebounceTime);
             }
         }
         /// <summary>
-        /// Gets or sets the Card Profile Id. (0-16)
+        /// Gets or sets the Card Profile Id. (0-15)
         /// </summary>
         [Category("Card Profiles"), Description("Card Profile 3"), DisplayName("Card Profile 3")]
         public int CardProfile3
@@ -2238,12 +2238,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                if(value < 0 || value > MaxCardProfiles) throw new ArgumentOutOfRangeException("value");
+                if(value < 0 || value > MaxCardProfiles - 1) throw new ArgumentOutOfRangeException("value");
                 setField(FieldIndicies.CardProfile2, (byte)value, FieldMasks.EgressInputDebounceTime);
             }
         }
         /// <summary>
-        /// Gets or sets the Card Profile Id. (0-16)
+        /// Gets or sets the Card Profile Id. (0-15)
         /// </summary>
         [Category("Card Profiles"), Description("Card Profile 4"), DisplayName("Card Profile 4")]
         public int CardProfile4
@@ -2254,12 +2254,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                if(value < 0 || value > MaxCardProfiles) throw new ArgumentOutOfRangeException("value");
+                if(value < 0 || value > MaxCardProfiles - 1) throw new ArgumentOutOfRangeException("value");
                 setField(FieldIndicies.CardProfile4, (byte)value, FieldMasks.DoorInputDebounceTime);
             }
         }
         /// <summary>
-        /// Gets or sets the Card Profile Id. (0-16)
+        /// Gets or sets the Card Profile Id. (0-15)
         /// </summary>
         [Category("Card Profiles"), Description("Card Profile 5"), DisplayName("Card Profile 5")]
         public int CardProfile5
@@ -2270,7 +2270,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             }
             set
             {
-                if(value < 0 || value > MaxCardProfiles) throw new ArgumentOutOfRangeException("value");
+                if(value < 0 || value > MaxCardProfiles - 1) throw new ArgumentOutOfRangeException("value");
                 setField(FieldIndicies.CardProfile4, (byte)value, FieldMasks.EgressInputDebounceTime);
             }
         }
