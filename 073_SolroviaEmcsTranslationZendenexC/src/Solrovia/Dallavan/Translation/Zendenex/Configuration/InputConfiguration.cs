@@ -178,8 +178,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
          }
          set
          {
-            // Accepts 1..32, but only the three 0xE0 bits are kept by the masked write.
-            if (value < 1 || value > 32)
+            // Accepts 1..8, the range the three 0xE0 bits can hold.
+            if (value < 1 || value > 8)
                throw new ArgumentOutOfRangeException("value", value.ToString() + " is not a valid value.");
             setField(FieldIndicies.InputCategory, (byte)(value - 1), FieldMasks.AreaAccess);
          }
@@ -269,7 +269,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
          }
          set
          {
-            if(value < 1 || value > MaxOutputLinkClass)
+            if(value < 1 || value > MaxOutputLinkClass || value > (int)FieldMasks.OutputLinkClass)
                throw new ArgumentOutOfRangeException("value", value.ToString() + " is not a valid value.");
             setField(FieldIndicies.OutputLinkClass, (byte)value, FieldMasks.InputCategory);
          }
