@@ -992,11 +992,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             // The time is masked into bits 0 to 5, so it ranges from 0 to 63. A larger value loses
             // its upper bits to the mask or to the byte cast.
             setField(FieldIndicies.DayDelayAlarmTime, (byte)time, FieldMasks.DayDelayAlarmTime);
-            // The unit bits are only written when inMinutes is true. When it is false they keep
-            // whatever was stored before, so a block already set to minutes keeps reading as
-            // minutes.
-            if (inMinutes)
-                setField(FieldIndicies.DayDelayAlarmTime, (byte)3, FieldMasks.DayDelayAlarmTimeInMinutes);
+            // The unit bits are written every time, 3 for minutes and 0 for seconds.
+            setField(FieldIndicies.DayDelayAlarmTime, (byte)(inMinutes ? 3 : 0), FieldMasks.DayDelayAlarmTimeInMinutes);
         }
 
         /// <summary>
