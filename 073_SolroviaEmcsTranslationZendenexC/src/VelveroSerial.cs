@@ -65,7 +65,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 		}
 
 		/// <summary>
-		/// Two bytes shown as hex with no zero padding. For example, high 0x12 and low 0x34 give
+		/// Two bytes shown as hex, the low byte padded to two digits only when the high byte is
+		/// non-zero. For example, high 0x12 and low 0x34 give
 		/// "1234", and high 0 with low 0x05 gives "5".
 		/// </summary>
 		public string Account
@@ -79,7 +80,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 				// an empty string stores.
 				if (highbyte > 0)
 					result = highbyte.ToString("X", CultureInfo.InvariantCulture);
-				result += lowbyte.ToString("X", CultureInfo.InvariantCulture);
+				result += lowbyte.ToString(highbyte > 0 ? "X2" : "X", CultureInfo.InvariantCulture);
 				return (result);
 			}
 
