@@ -124,6 +124,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
             : base(info, context)
         {
             if (info == null) { throw new ArgumentNullException("info"); }
+            foreach (SerializationEntry entry in info)
+                if (entry.Name == "customEventFunctionCode")
+                    this.functionCode = Convert.ToByte(entry.Value, CultureInfo.InvariantCulture);
             // Extended data is stored under its own serialization entry only when the base state
             // says it is present, matching GetObjectData.
             if (this.HasExtraParameters)
@@ -168,6 +171,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         {
             if (info == null) { throw new ArgumentNullException("info"); }
             base.GetObjectData(info, context);
+            info.AddValue("customEventFunctionCode", this.functionCode);
             // Written only when present so that the deserialization constructor's matching check
             // finds the entry.
             if (this.HasExtraParameters)
