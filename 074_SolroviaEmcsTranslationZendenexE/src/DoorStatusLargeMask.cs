@@ -153,6 +153,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
                 extendedReaderAccessEnabled);
 
 
+            Array.Resize(ref data, LargeByteSize);
             return data;
         }
 
