@@ -106,12 +106,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// <returns></returns>
         public static DoorStatusReportExtraParameters Create(byte[] messageData, int offset)
         {
-            // The first byte is the length prefix. It is capped at BaseSize + 8 = 13, enough for a
-            // large mask, so a prefix of 20 still builds from 13 bytes.
+            // The first byte is the length prefix. It is capped at BaseSize + 10 = 15, enough for a
+            // large mask and the access point bytes, so a prefix of 20 still builds from 15 bytes.
             int count = messageData[offset];
-            if (count > BaseSize + 8)
+            if (count > BaseSize + 10)
             {
-                count = BaseSize + 8;
+                count = BaseSize + 10;
             }
             int arrayOffset = offset;
             // The prefix is skipped only when it lies inside the array; otherwise the offset is
@@ -136,11 +136,19 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
             {
                 return base.GetBytes();
             }
-            // Only the first five base bytes are kept before the mask bytes are appended. Anything
-            // the base held past BaseSize is replaced by the mask's own encoding.
+            // The first five base bytes are kept, then the mask's own encoding, then any base
+            // bytes that follow the mask.
+            byte[] baseBytes = base.GetBytes();
+            byte[] maskBytes = doorStatusMask.GetBytes();
             byte[] bytes = new byte[BaseSize];
-            System.Buffer.BlockCopy(base.GetBytes(), 0, bytes, 0, BaseSize);
-            return BytePacker.ByteConcatenate(new byte[][]{bytes, doorStatusMask.GetBytes()});
+            System.Buffer.BlockCopy(baseBytes, 0, bytes, 0, BaseSize);
+            int tailStart = BaseSize + maskBytes.Length;
+            byte[] tail = new byte[Math.Max(0, baseBytes.Length - tailStart)];
+            if (tail.Length > 0)
+            {
+                System.Buffer.BlockCopy(baseBytes, tailStart, tail, 0, tail.Length);
+            }
+            return BytePacker.ByteConcatenate(new byte[][]{bytes, maskBytes, tail});
         }
 
         /// <summary>
@@ -158,7 +166,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
             base.GetObjectData(info, context);
             // The tag written here must match one the deserialisation constructor tries, or the
             // mask type is lost on the round trip.
-            if (doorStatusMask.GetType() == typeof(DoorStatusLargeMask))
+            if (doorStatusMask != null && doorStatusMask.GetType() == typeof(DoorStatusLargeMask))
             {
                 info.AddValue(doorStatusLargeMaskTag, doorStatusMask);
             }
