@@ -56,7 +56,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
 
         protected InternalAlarmEvent(SolroviaDeviceType deviceType, Byte alarmType, Int32 deviceNumber, Int32 area, Byte devicePhysicalAddress, Byte controllerNumber, SystemStates summaryStatus, Byte elevatorAddress, PointClassType pointClass, Int32 accessPointId, Boolean isOutReader, CardAccessPointType accessPointType, Int32 deviceId, DateTime time,Boolean ignoreStatus)
             : base(BytePacker.ByteConcatenate(new byte[] { (Byte)deviceType, alarmType, deviceNumber > 0 ? (Byte)(deviceNumber - 1) : (Byte)0 }, new Timestamp(time, true).GetBytes())
-                , createExtraParameters(deviceType, area, devicePhysicalAddress, controllerNumber, summaryStatus, elevatorAddress, pointClass, accessPointId, isOutReader, accessPointType, deviceId, ignoreStatus), new DateStamp(time))
+                , createExtraParameters(deviceType, area, devicePhysicalAddress > 0 ? (Byte)(devicePhysicalAddress - 1) : (Byte)0, controllerNumber, summaryStatus, elevatorAddress, pointClass, accessPointId, isOutReader, accessPointType, deviceId, ignoreStatus), new DateStamp(time))
         {
         }
 
