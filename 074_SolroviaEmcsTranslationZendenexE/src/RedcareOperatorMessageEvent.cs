@@ -45,7 +45,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
                 (byte)((commandSequenceNumber & 0xff000000) >> 24),
                 (byte)(final ? 'Y' : 'N'),
                 (byte)(text.Length > 120 ? 120 : text.Length) },
-                System.Text.Encoding.ASCII.GetBytes(text)      //Free form text
+                System.Text.Encoding.ASCII.GetBytes(text.Length > 120 ? text.Substring(0, 120) : text)      //Free form text
                 }))
         {}
 
