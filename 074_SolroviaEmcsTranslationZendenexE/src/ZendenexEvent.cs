@@ -184,9 +184,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
       /// </returns>
       public override int GetHashCode()
       {
-         // Hashes the array returned by GetBytes; byte arrays use reference hashing, so equal
-         // events need not produce equal hash codes.
-         return GetBytes().GetHashCode();
+         // Hashes the contents of the timestamp bytes, which Equals compares, so equal events
+         // produce equal hash codes.
+         int hash = 17;
+         foreach (byte b in Time.GetBytes()) hash = unchecked(hash * 31 + b);
+         return hash;
       }
 
       /// <summary>
