@@ -139,7 +139,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
             var fullstatus = base.GetBytes();
 
             // no extra parameters
-            if (!HasExtraParameters)
+            if (!HasExtraParameters || extraParameters == null)
                 return fullstatus;
 
             // The date is taken off the end of the base bytes so it can be written after the extra
@@ -162,7 +162,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
             var eps = extraParameters.GetBytes();
 
             // check status plus extra parameters plus dateStamp length is below the 29 byte limit
-            if ((fullstatus.Length + eps.Length + 1) > 29)
+            if ((fullstatus.Length + eps.Length + 1 + (date != null ? date.Length : 0)) > 29)
                 date = null;
 
             // Layout is base fields, one length byte, extra parameter bytes, then the date when it
