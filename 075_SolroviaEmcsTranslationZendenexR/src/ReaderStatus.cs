@@ -48,7 +48,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
         private enum ReaderStatusMask
         {
             ReaderStateMask         = 0x03,
-            DoorStateMask           = 0xC0,
+            DoorStateMask           = 0x0C,
             DoorStrikeStateMask     = 0x30,
             DoorContactIsolatedMask = 0x40,
             DoorStrikeIsolatedMask  = 0x80
