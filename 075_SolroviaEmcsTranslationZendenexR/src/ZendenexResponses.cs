@@ -347,6 +347,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
         private NipUploadAccountsToCpuResponse( SerializationInfo info, StreamingContext context )
             :base( BytePacker.ByteConcatenate( new[] { new byte[] { (byte) info.GetInt32( lineTag ), 0, (byte) info.GetInt32( groupNumberTag ), (byte) info.GetInt32( accountEntriesTag ) }, (byte[])info.GetValue( accountDataTag, typeof( byte[] ) ) } ) )
         {
+            initialiseAccounts();
         }
 
         /// <summary>
@@ -406,6 +407,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
             base.GetObjectData( info, context );
             // Stores the raw byte, which is group number minus one, matching how the
             // deserialization constructor writes it straight back into byte 2.
+            info.AddValue( lineTag, (int)GetMessageByte( 0 ) );
             info.AddValue( groupNumberTag, (int)GetMessageByte( 2 ) );
             info.AddValue( accountEntriesTag, accounts.Length );
             info.AddValue( accountDataTag, GetRtuAccountData() );
