@@ -91,6 +91,6 @@ namespace Solrovia.Emcs.Translation.Zendenex.Streaming
         /// Sent after a "Transmitter Busy" control message has been received from the other end,
         /// and the "Maximum Busy Time" period has elapsed.
         /// </summary>
-        TransmitterBusy = 12
+        TransmitterBusy = 13
     }
 }
