@@ -207,12 +207,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Streaming
             /// <summary>
             /// Signifies the start of a new process.
             /// </summary>
-            IsNewProcess = 0x4, // 1 bit
+            IsNewProcess = 0x40, // 1 bit
 
             /// <summary>
             /// Signifies that the receiver is enabled.
             /// </summary>
-            IsReceiver = 0x8, // 1 bit
+            IsReceiver = 0x80, // 1 bit
         }
     }
 }
