@@ -198,11 +198,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                     {
                         case Zendenex.Events.NetworkStatusType.MidLevelCommunicationsFailure:
                             baseStationEventType = BaseStationEventType.MidLevelCommunications;
-                            // Nothing on this path has set restore, so it is still false and this
-                            // line always makes a mid-level communications failure status report a
-                            // restoral. By contrast, BaseStationCommunicationsFailure below maps
+                            // A mid-level communications failure status report is raised as an
+                            // alarm, not a restoral. Likewise, BaseStationCommunicationsFailure below maps
                             // to the same event type with restore left false.
-                            restore = !restore;
+                            restore = false;
                             break;
 
                         case Zendenex.Events.NetworkStatusType.BaseStationCommunicationsFailure:
