@@ -64,15 +64,15 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
             // We only need to correlate responses to commands for RTU commands
             if (message.Type == MessageType.Response && message.LogicalSourceAddress.IsBaseStationDevice)
             {
-                this.lookupLock.AcquireReaderLock(Timeout.Infinite);
+                this.lookupLock.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     var logicalSourceAddress = message.LogicalSourceAddress;
                     if (this.commandLookup.TryGetValue(logicalSourceAddress, out var value) &&
                         message is ResponseMessage responseMessage)
                     {
-                        // The upgrade is needed because the entry is removed below. Other writers
-                        // can run during the upgrade, so the lookup may change before this
+                        // The entry is removed below. The writer lock is already held, so this
+                        // upgrade only nests it and the lookup cannot change before this
                         // returns.
                         this.lookupLock.UpgradeToWriterLock(Timeout.Infinite);
 
@@ -95,8 +95,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 }
                 finally
                 {
-                    // ReleaseLock frees the lock at any level, so it covers both the plain reader
-                    // lock and the writer lock it may have been upgraded to.
+                    // ReleaseLock frees the lock at any level, so it covers both the writer lock
+                    // and the nested level added by the upgrade.
                     this.lookupLock.ReleaseLock();
                 }
             }
