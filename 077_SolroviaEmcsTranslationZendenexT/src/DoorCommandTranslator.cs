@@ -272,10 +272,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 		private static CommandMessage createOpenSolroviaCommand(ZendenexMessage message, LogicalAddress sourceAddress, LogicalAddress siteAddress)
 		{
 			bool restore = false;
-			// Assumes the payload is an AccessControlCommand; any other type fails with a null
-			// reference on the switch.
+			// A payload that is not an AccessControlCommand gives null.
 			var payload = message.Payload as AccessControlCommand;
 			CommandMessage command = null;
+			if (payload == null)
+				return null;
 
 			switch (payload.AccessControlCommandType)
 			{
