@@ -314,7 +314,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 payload = new Solrovia.Emcs.Translation.Zendenex.Commands.Reader.AccessFloorCommand(
                     conversionMessage.ObjectId,
                     conversionMessage.Time,
-                    ConvertStringToByte(conversionMessage.ElevatorFloorLevels.Split(',')));
+                    ConvertStringToByte(conversionMessage.ElevatorFloorLevels.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
             }
             else if (message is Solrovia.Messaging.ElevatorNormalCommand)
             {
@@ -322,7 +322,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 payload = new Solrovia.Emcs.Translation.Zendenex.Commands.Reader.ResetAccessFloorCommand(
                     conversionMessage.ObjectId,
                     conversionMessage.Time,
-                    ConvertStringToByte(conversionMessage.ElevatorFloorLevels.Split(',')));
+                    ConvertStringToByte(conversionMessage.ElevatorFloorLevels.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)));
             }
             else if (message is Solrovia.Messaging.ElevatorForceCommand)
             {
