@@ -558,9 +558,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
         }
 
         /// <summary>
-        /// Event type to panel status. Not a strict inverse: UnlockInterlockOpenContactResolved and
-        /// UnlockHeldContactResolved both become ExtendDoorOpenTime, and UnlockOpenContactResolved,
-        /// which ToZendenex accepts as card access, hits the default.
+        /// Event type to panel status; event types not listed hit the default.
         /// </summary>
         private static CardAccessStatusType convertRtuStatus(ElevatorEventType eventType)
         {
@@ -575,6 +573,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 case ElevatorEventType.UnlockComboOpenContactResolved:
                     return CardAccessStatusType.CardAccepted;
                 case ElevatorEventType.UnlockInterlockOpenContactResolved:
+                    return CardAccessStatusType.NoRequestToExit;
+                case ElevatorEventType.UnlockOpenContactResolved:
+                    return CardAccessStatusType.RequestToExitReceived;
                 case ElevatorEventType.UnlockHeldContactResolved:
                     return CardAccessStatusType.ExtendDoorOpenTime;
                 case ElevatorEventType.UnlockRelocRemainHeldOpenResolved:
