@@ -164,13 +164,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
         internal static DateTime CorrectLegacyUtcDateTime(DateTime utcTime)
         {
             // The event date was built from the current year and the device's month and day, so it
-            // can land in the future. More than 4 hours ahead, the date is taken as last year's:
+            // can land in the future. More than a day ahead, the date is taken as last year's:
             // if it is now early January UTC and the device reports a late-December day, the
-            // result is about 360 days ahead and goes back one year. Between 30 minutes and 4
-            // hours ahead, it goes back one day: now 10:00 and event 11:00 gives yesterday 11:00.
+            // result is about 360 days ahead and goes back one year. Between 30 minutes and a
+            // day ahead, it goes back one day: now 10:00 and event 11:00 gives yesterday 11:00.
             // Up to 30 minutes ahead, and any past time, is returned unchanged.
             var timeDiff = utcTime - DateTime.UtcNow;
-            if (timeDiff > new TimeSpan(4, 0, 0))
+            if (timeDiff > new TimeSpan(1, 0, 0, 0))
             {
                 utcTime = utcTime.AddYears(-1);
             }
