@@ -143,13 +143,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 
                 if (isolateCommand.Restore)
                 {
-                    // I/O device isolations are sent with device type PalmTelephone. The byte cast
-                    // keeps only the low 8 bits of the object id, so 260 is sent as 4.
-                    payload = new DeisolateDeviceCommand(SolroviaDeviceType.PalmTelephone, convertToAlarmType(isolateCommand.IsolatedOptions), (int)(byte)command.ObjectId);
+                    // I/O device isolations are sent with device type PalmTelephone. The ushort cast
+                    // keeps 16 bits of the object id.
+                    payload = new DeisolateDeviceCommand(SolroviaDeviceType.PalmTelephone, convertToAlarmType(isolateCommand.IsolatedOptions), (int)(ushort)command.ObjectId);
                 }
                 else
                 {
-                    payload = new IsolateDeviceCommand(SolroviaDeviceType.PalmTelephone, convertToAlarmType(isolateCommand.IsolatedOptions), (int)(byte)command.ObjectId);
+                    payload = new IsolateDeviceCommand(SolroviaDeviceType.PalmTelephone, convertToAlarmType(isolateCommand.IsolatedOptions), (int)(ushort)command.ObjectId);
                 }
             }
             else if (command is IODeviceInovonicsProgramTransmitterCommand)
@@ -173,7 +173,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 if (!elevatorControllerCommand.Restore)
                 {
                     // Elevator isolations always use AlarmFromDevice and keep 16 bits of the
-                    // object id, unlike I/O device isolations.
+                    // object id, like I/O device isolations.
                     payload = new IsolateDeviceCommand(SolroviaDeviceType.ElevatorController, InternalAlarmType.AlarmFromDevice, (int)(ushort)elevatorControllerCommand.ObjectId);
                 }
                 else
