@@ -205,10 +205,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                                 deviceEventType = IODeviceEventType.Configuration;
                                 break;
                             case RtuStatusType.ConfigDownloadCompleted:
-                                // A completed configuration download is reported as KeypadFire2;
-                                // ToZendenex turns KeypadFire2 into an internal Fire2 alarm, not
-                                // back into this status.
-                                deviceEventType = IODeviceEventType.KeypadFire2;
+                                // A completed configuration download is reported as a software
+                                // download that ended normally.
+                                deviceEventType = IODeviceEventType.SoftwareDownload;
+                                softwareDownloadState = SoftwareDownloadState.ValidSoftwareDownloadEnded;
                                 break;
                             case RtuStatusType.ConfigDownloadCompletedWithoutData:
                             case RtuStatusType.ConfigDownloadCompletedWithoutClocks:
