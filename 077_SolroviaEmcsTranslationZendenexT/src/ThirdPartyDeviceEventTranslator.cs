@@ -240,10 +240,11 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 		                    {
 		                        eventType = ThirdPartyDeviceEventType.InputDuress;
 		                        // The same toggle as for ExternalErrorNormal, applied only when
-		                        // the device is not ACU_TYPE2. On the way back, ToZendenex toggles
+		                        // the device is FIN or IP. On the way back, ToZendenex toggles
 		                        // again for FIN and IP hardware when it maps InputDuress to
 		                        // Door2NotOpened.
-		                        usesLegacyPayload = !usesLegacyPayload;
+		                        if (intAlarmEvent.DeviceType == SolroviaDeviceType.FIN || intAlarmEvent.DeviceType == SolroviaDeviceType.IP)
+		                            usesLegacyPayload = !usesLegacyPayload;
 		                    }
 		                    break;
 		                case InternalAlarmType.PowerFail:
