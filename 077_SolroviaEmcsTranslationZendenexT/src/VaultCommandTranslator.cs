@@ -148,7 +148,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 if (openCommand != null)
                 {                    
                     command = new VaultControllerCommand(VaultCommandType.OpenVault
-                                                        , (byte)(openCommand.ObjectId - 1)
+                                                        , (byte)openCommand.ObjectId
                                                         , openCommand.OpenType == VaultOpenType.Temporary ? VaultOpenMode.Temporary : VaultOpenMode.Permanent) ;
                 }
             }
