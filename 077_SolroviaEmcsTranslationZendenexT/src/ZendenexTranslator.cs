@@ -23,9 +23,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
         private static readonly SolroviaLogger log = SolroviaLogger.GetLogger(MethodBase.GetCurrentMethod().DeclaringType, null);
         private readonly ISiteTimeZones timeZoneConfiguration;
         /// <summary>
-        /// Static and overwritten by each constructor; it is shared across all instances.
+        /// Set by the constructor from the permanent address; each instance keeps its own.
         /// </summary>
-        private static int systemId;
+        private readonly int systemId;
 
         private readonly int protocolServiceId;
         /// <summary>
@@ -66,8 +66,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
             this.controllerOffset = controllerOffset;
             this.sourcePortMapping = sourcePortMapping;
             this.permanentAddress = permanentAddress;
-            // This field is static, so the last instance constructed sets the system id used by
-            // every instance.
+            // Each instance uses the system id of its own permanent address.
             systemId = permanentAddress.SystemId;
             this.timeZoneConfiguration = timeZoneConfiguration;
             this.protocolServiceId = protocolServiceId;
@@ -1058,8 +1057,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 
         /// <summary>
         /// Reads one length-prefixed frame: the first byte is the total length including itself.
-        /// For example, 0x10 reads 15 more bytes. Zero or end of stream returns null. A short read
-        /// leaves the tail zero-filled.
+        /// For example, 0x10 reads 15 more bytes. Zero or end of stream returns null. If the stream
+        /// ends before the frame is complete, the tail is left zero-filled.
         /// </summary>
         public ICollection<Message> ToMessage(Stream data)
         {
@@ -1069,7 +1068,13 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                 byte byLength = (byte)length;
                 byte[] msg = new byte[byLength];
                 msg[0] = byLength;
-                data.Read(msg, 1, byLength - 1);
+                int offset = 1;
+                while (offset < byLength)
+                {
+                    int read = data.Read(msg, offset, byLength - offset);
+                    if (read <= 0) break;
+                    offset += read;
+                }
                 return ToMessage(msg);
             }
             else return null;
