@@ -38,9 +38,10 @@ namespace Solrovia.Emcs.Translation.Redcare
         private int taNumberPositionInMessage;
         [NonSerialized]
         private bool? containsClassicAddressField;
+        private readonly object redcareMessageLock = new object();
 
         public OpenSolroviaToRedcareConversionTemplateEntry()
-        { }
+        { fields = new List<FieldEntry>(); extraRestrictions = new List<SerializableKeyValuePair>(); }
 
         public OpenSolroviaToRedcareConversionTemplateEntry(bool enabled, string openSolroviaMessageType, string openSolroviaEventType,
             bool restore, int objectIdMinimum, int objectIdMaximum, string redcareMessageId, List<FieldEntry> fields)
@@ -166,6 +167,8 @@ namespace Solrovia.Emcs.Translation.Redcare
         /// </summary>
         public string RedcareMessage( string messageFieldDelimiter, RedcareRadix radix, RedcareAddress redcareAddress, int? taNumber )
         {
+            lock (redcareMessageLock)
+            {
             if (redcareMessage != null && redcareMessage.Length > 0)
             {
                 // A position of 0 means no such slot. Only one slot is filled per call, and the
@@ -268,6 +271,7 @@ namespace Solrovia.Emcs.Translation.Redcare
             // The skeleton now ends with at least the trailer digits, so it is never empty. This
             // call returns through the cached branch without recursing again.
             return RedcareMessage( messageFieldDelimiter, radix, redcareAddress, taNumber );
+            }
         }
     }
 }
