@@ -301,7 +301,7 @@ namespace Solrovia.Emcs.Translation.Redcare
                         {
                             try
                             {
-                                int taAddress = int.Parse( fields[ fields.Length - 2 ] );
+                                int taAddress = ( this.configuration.Radix == RedcareRadix.Hexadecimal ) ? int.Parse( fields[ fields.Length - 2 ], NumberStyles.AllowHexSpecifier ) : int.Parse( fields[ fields.Length - 2 ] );
 
                                 if ( configuration.RedcareTAAddressLookupTable == null || !this.configuration.RedcareTAAddressLookupTable.ContainsKey( taAddress ) ) break;
                                 AddressMappingTemplateEntry stateAddressEntry = this.configuration.RedcareTAAddressLookupTable[ taAddress ];
