@@ -359,8 +359,7 @@ namespace Solrovia.Emcs.Utilities
                 }
 
                 //Ignore comms disconnected events and slave RCU bypass events coming from comms router
-                if (controllerEvent.EventType == ControllerEventType.CommsConnected ||
-                    controllerEvent.EventType == ControllerEventType.CommsDisconnected ||
+                if (controllerEvent.EventType == ControllerEventType.CommsDisconnected ||
                     controllerEvent.EventType == ControllerEventType.SlaveRCUBypassed)
                 {
                     bringOnline = false;
