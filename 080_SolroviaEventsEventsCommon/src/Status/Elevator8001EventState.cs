@@ -5,7 +5,7 @@ using Solrovia.Core.Contracts.Status;
 namespace Solrovia.Events.EventsCommon.Status
 {
     /// <summary>
-    /// Represents the state of an elevator node (<see cref="NodeCategory.Elevator1"/>:<see cref="NodeType.Default"/>:<see cref="EventType.Event"/>).
+    /// Represents the state of an elevator node (<see cref="NodeCategory.Elevator"/>:<see cref="NodeType.Default"/>:<see cref="EventType.Event"/>).
     /// Note that a separate instance of this object exists for each elevator node.
     /// </summary>
     public sealed class Elevator8001EventState : NodeStateBase
@@ -13,7 +13,7 @@ namespace Solrovia.Events.EventsCommon.Status
         /// <summary>
         /// Node category that this class is used to describe.
         /// </summary>
-        public override NodeCategory Category => NodeCategory.DualReaderElevator;
+        public override NodeCategory Category => NodeCategory.Elevator;
 
         /// <summary>
         /// Gets or sets a value indicating whether the device is in emergency stop or not.
