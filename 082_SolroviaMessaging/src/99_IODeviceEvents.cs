@@ -227,12 +227,18 @@ namespace Solrovia.Messaging
         }
 
         /// <summary>
-        /// Unlike the power-fail events, this constructor does not read the download state from the
-        /// wrapped message, so StateValue starts at its default value.
+        /// Like the power-fail events, this constructor reads the download state from the
+        /// wrapped message; otherwise StateValue starts at its default value.
         /// </summary>
         public IODeviceSoftwareDownloadEvent(IEventMessage eventMessage)
             : base(eventMessage)
         {
+            var download = eventMessage as IEnumStateEvent<SoftwareDownloadState>;
+
+            if (download != null)
+            {
+                this.stateValue = download.StateValue;
+            }
         }
 
         public IODeviceSoftwareDownloadEvent(
