@@ -429,12 +429,18 @@ namespace Solrovia.Messaging
         }
 
         /// <summary>
-        /// The download state is not read from the wrapped message, so it stays at its default
-        /// value.
+        /// The download state is read from the wrapped message when it carries one; otherwise it
+        /// stays at its default value.
         /// </summary>
         public PowerSupplySoftwareDownloadEvent(IEventMessage eventMessage)
             : base(eventMessage)
         {
+            var download = eventMessage as IEnumStateEvent<SoftwareDownloadState>;
+
+            if (download != null)
+            {
+                this.stateValue = download.StateValue;
+            }
         }
 
         [PropertyPrivateImplementer(DownloadStatusTag)]
