@@ -115,7 +115,27 @@ namespace Solrovia.Messaging
 		/// </summary>
 		public void PostAsn1()
 		{ 
-			objectData = SerializationUtil.DeserializeFromByteArrayUsingBinaryFormatter<ObjectData[]>(Bytes);
+			// Null or empty bytes give no objects.
+			if (Bytes == null || Bytes.Length == 0)
+			{
+				objectData = null;
+				return;
+			}
+			using (var stream = new System.IO.MemoryStream(Bytes))
+			{
+				var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new ObjectDataBinder() };
+				objectData = (ObjectData[])formatter.Deserialize(stream);
+			}
+		}
+
+		private sealed class ObjectDataBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				if (typeName == typeof(ObjectData[]).FullName) return typeof(ObjectData[]);
+				if (typeName == typeof(ObjectData).FullName) return typeof(ObjectData);
+				throw new System.Runtime.Serialization.SerializationException("Unexpected type: " + typeName);
+			}
 		}
 		#endregion
 
