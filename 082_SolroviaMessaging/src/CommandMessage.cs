@@ -192,6 +192,8 @@ namespace Solrovia.Messaging
             set
             {
                 Address = value;
+                this.logicalTargetAddressCached = null;
+                ClearCachedTopic();
             }
         } 
  
@@ -376,7 +378,7 @@ namespace Solrovia.Messaging
 
         protected ICommandMessage CommandMessageBase
         {
-            get { return commandMessage; }
+            get { return commandMessage ?? (commandMessage = new UndefinedCommand()); }
         }
 
         /// <summary>
