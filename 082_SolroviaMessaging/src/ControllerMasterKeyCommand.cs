@@ -67,12 +67,12 @@ namespace Solrovia.Messaging
         }
 
         /// <summary>
-        /// MasterKey is marked for description formatting, so any description built from those
-        /// properties can include the key bytes.
+        /// MasterKey is excluded from logging and description formatting, so descriptions built
+        /// from formatted properties do not include the key bytes.
         /// </summary>
         public const string MasterKeyTag = "MasterKey";
         [PropertyPrivateImplementer(MasterKeyTag)]
-        [DescriptionFormatPropertyAttribute()]
+        [DoNotLog]
         public byte[] MasterKey
         {
             // Returns the wrapped array itself, not a copy.
