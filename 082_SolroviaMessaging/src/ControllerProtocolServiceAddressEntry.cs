@@ -297,7 +297,9 @@ namespace Solrovia.Messaging
         /// <returns>The hash code.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ProtocolServiceAddress ^ IPDestinationPort ^ NonImportantCount
+                ^ (IPAddress == null ? 0 : IPAddress.GetHashCode())
+                ^ (HighLevelAddress == null ? 0 : HighLevelAddress.GetHashCode());
         }
 
         #region Properties
