@@ -331,10 +331,10 @@ namespace Solrovia.Messaging
         [DescriptionFormatProperty(false)]
         public override OpenSolroviaCommandType CommandType
         {
-            // Unlike the sibling controller commands, which return Others, this command reports
-            // SendData; because the property is marked RequiredForLookup, changing the value
-            // changes how the command is looked up.
-            get { return OpenSolroviaCommandType.SendData; }
+            // Like the sibling controller commands, this command reports Others; because the
+            // property is marked RequiredForLookup, changing the value changes how the command is
+            // looked up.
+            get { return OpenSolroviaCommandType.Others; }
         }
 
         /// <summary>
