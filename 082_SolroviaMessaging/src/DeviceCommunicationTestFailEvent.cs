@@ -40,15 +40,15 @@ namespace Solrovia.Messaging
         }
 
         /// <summary>
-        /// Here the fields are assigned directly rather than through the setters, so a wrapped
-        /// CommunicationTestFailEvent is not updated by this constructor.
+        /// Here the values are assigned through the setters, so a wrapped
+        /// CommunicationTestFailEvent is updated by this constructor as well.
         /// </summary>
         public DeviceCommunicationTestFailEvent(LogicalAddress eventAddress, LogicalAddress logicalSourceAddress, DateTime utcTimestamp, int objectId, string objectName, string objectLocation, CauseType cause, int[] linkedEvents, PortType portType, int connectionTableId, int entryInConnectionTable, bool restore, MessageFormat format, byte[] payload)
             : base(eventAddress, logicalSourceAddress, utcTimestamp, objectId, objectName, objectLocation, cause, linkedEvents, DeviceEventType.CommunicationTestFail, restore, format, payload)
         {
-            this.portType = portType;
-            this.connectionTableId = connectionTableId;
-            this.entryInConnectionTable = entryInConnectionTable;
+            this.PortType = portType;
+            this.ConnectionTableId = connectionTableId;
+            this.EntryInConnectionTable = entryInConnectionTable;
         }
 
        
