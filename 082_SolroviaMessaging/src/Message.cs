@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using Solrovia.Attributes;
@@ -244,10 +245,21 @@ namespace Solrovia.Messaging
 
         /// <summary>
         /// Guards topicCached so concurrent readers and setters see either a complete topic or
-        /// null. Being a readonly field initializer, it runs before any constructor body.
+        /// null. Being a field initializer, it runs before any constructor body; binary
+        /// deserialization recreates it.
         /// </summary>
         [NonSerialized]
-        readonly object topicLock = new object();
+        object topicLock = new object();
+
+        /// <summary>
+        /// Recreates the topic lock, which is not serialized.
+        /// </summary>
+        /// <param name="context">The streaming context.</param>
+        [OnDeserializing]
+        private void RestoreTopicLock(StreamingContext context)
+        {
+            topicLock = new object();
+        }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="Message"/> class.
@@ -368,7 +380,7 @@ namespace Solrovia.Messaging
         public string SourceAddress
         {
             get { return MessageBase.SourceAddress; }
-            set { MessageBase.SourceAddress = value; }
+            set { MessageBase.SourceAddress = value; logicalSourceAddressCached = null; ClearCachedTopic(); }
         }
 
         /// <summary>
@@ -397,9 +409,8 @@ namespace Solrovia.Messaging
                 if (LogicalSourceAddressString == null)
                     return null;
 
-                // Parsed once and cached; the cache is cleared only through the
-                // LogicalSourceAddress setter, so writing LogicalSourceAddressString directly
-                // leaves the cached address and the topic stale.
+                // Parsed once and cached; every setter of the source address clears the cache
+                // and the topic.
                 if (logicalSourceAddressCached == null)
                     logicalSourceAddressCached = LogicalAddress.Parse(LogicalSourceAddressString);
 
@@ -430,7 +441,7 @@ namespace Solrovia.Messaging
             // Shares storage with SourceAddress; both names reach the same field on the message
             // base.
             get { return MessageBase.SourceAddress; }
-            set { MessageBase.SourceAddress = value; }
+            set { MessageBase.SourceAddress = value; logicalSourceAddressCached = null; ClearCachedTopic(); }
         }
 
         /// <summary>
@@ -615,9 +626,9 @@ namespace Solrovia.Messaging
                 return false;
             }
 
-            // Assumes LogicalSourceAddress is non-null on this instance; a message with no source
-            // address throws here. Equality matches GetHashCode, which uses SequenceNumber only.
-            return SequenceNumber == msg.SequenceNumber && LogicalSourceAddress.Equals(msg.LogicalSourceAddress);
+            // A message with no source address equals only another with no source address.
+            // Equality matches GetHashCode, which uses SequenceNumber only.
+            return SequenceNumber == msg.SequenceNumber && object.Equals(LogicalSourceAddress, msg.LogicalSourceAddress);
         }
 
         /// <summary>
