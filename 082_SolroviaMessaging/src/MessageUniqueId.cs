@@ -26,8 +26,8 @@ namespace Solrovia.Messaging
         /// <param name="id">The id of the message.</param>
         public MessageUniqueId(BaseLogicalAddress origin, DateTime timeStamp, long id)
         {
-            // Origin may be null when no component address has been set, and then IsEmpty and
-            // ToString throw.
+            // Origin may be null when no component address has been set, and then the id is
+            // reported as empty.
             Origin = origin;
             TimeStamp = timeStamp;
             Id = id;
@@ -68,7 +68,7 @@ namespace Solrovia.Messaging
             get
             {
                 // Empty is decided only by the origin, not by the timestamp or the id.
-                return Origin.IsEmpty;
+                return Origin == null || Origin.IsEmpty;
             }
         }
 
