@@ -80,7 +80,7 @@ namespace Solrovia.Messaging
         private int protocolServiceDestination;
         /// <summary>
         /// Not serialized, and created lazily as an Acknowledgement by MessageBase; IsSuccess reads
-        /// this field directly, so it throws if MessageBase has not been touched first.
+        /// it through MessageBase, so it is created on first use.
         /// </summary>
         [NonSerialized]
         private IResponseMessage responseMessage;
@@ -252,13 +252,11 @@ namespace Solrovia.Messaging
         [Asn1Ignore]
         public bool IsSuccess
         {
-            // Reads the field, not MessageBase, so it depends on the base having been created
-            // already. Every constructor except the parameterless ones sets an address and so
-            // creates it.
-            get { return responseMessage.IsSuccess; }
+            // Reads through MessageBase, so the base is created on first use.
+            get { return ((IResponseMessage)MessageBase).IsSuccess; }
             set
             {
-                responseMessage.IsSuccess = value;
+                ((IResponseMessage)MessageBase).IsSuccess = value;
                 // Ack is part of the topic.
                 ClearCachedTopic();
             }
@@ -290,7 +288,7 @@ namespace Solrovia.Messaging
                     return null;
 
                 // Same lazy-parse pattern as the source address; writing the string directly
-                // leaves this cache stale.
+                // resets this cache.
                 if (logicalTargetAddressCached == null)
                     logicalTargetAddressCached = LogicalAddress.Parse(LogicalTargetAddressString);
 
@@ -320,7 +318,7 @@ namespace Solrovia.Messaging
             // Stored in the base's Address field, so the response target survives round trips
             // through the message base.
             get { return Address; }
-            set { Address = value; }
+            set { Address = value; logicalTargetAddressCached = null; ClearCachedTopic(); }
         }
 
         /// <summary>
@@ -414,8 +412,8 @@ namespace Solrovia.Messaging
             }
             set
             {
-                // Always builds an address, even when the value is null.
-                FailedTargetAddress = new LogicalAddress(value);
+                // Null clears the failure target.
+                FailedTargetAddress = value == null ? null : new LogicalAddress(value);
             }
         }
 
