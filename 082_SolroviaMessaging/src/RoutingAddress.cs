@@ -141,9 +141,10 @@ namespace Solrovia.Messaging
 			var messageBase = obj as RoutingAddress;
 			if (messageBase == null)
 				return false;
-			// Equality compares hash codes only, so two different addresses whose strings collide
-			// compare equal.
-			return messageBase.GetHashCode() == this.GetHashCode();
+			// Equality compares the string forms and the Address values, so colliding hashes or a
+			// null versus empty Address do not compare equal.
+			return string.Equals(messageBase.ToString(), this.ToString(), StringComparison.Ordinal)
+				&& string.Equals(messageBase.Address, this.Address, StringComparison.Ordinal);
 		}
         #endregion
     }
