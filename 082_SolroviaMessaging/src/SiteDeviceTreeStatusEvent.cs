@@ -15,11 +15,11 @@ namespace Solrovia.Messaging
 
 
         /// <summary>
-        /// The default constructor uses SiteEventType.Status, while the full constructor uses
-        /// DeviceTreeStatus, so default-built messages carry a different event type.
+        /// Both constructors use SiteEventType.DeviceTreeStatus, so default-built messages
+        /// carry the same event type.
         /// </summary>
         public SiteDeviceTreeStatusEvent()
-            : base(null, null, DateTime.UtcNow, 0, null, null, CauseType.None, null, SiteEventType.Status, false, MessageFormat.None, null)
+            : base(null, null, DateTime.UtcNow, 0, null, null, CauseType.None, null, SiteEventType.DeviceTreeStatus, false, MessageFormat.None, null)
         {
             // DoNotLog is cleared in both constructors so these events are not marked as excluded
             // from logging.
