@@ -15,6 +15,7 @@ namespace Solrovia.Messaging.Status
 	{
 		#region private fields
 		private static readonly Dictionary<Enum, EventDetails> mappingLookup = new Dictionary<Enum, EventDetails>();
+		private static volatile bool mappingBuilt;
 		#endregion
 
 		/// <summary>
@@ -236,12 +237,13 @@ namespace Solrovia.Messaging.Status
 		/// </summary>
 		private static void initialize()
 		{
-			if (mappingLookup.Count == 0)
+			if (!mappingBuilt)
 			{
 				lock (mappingLookup)
 				{
 					if (mappingLookup.Count == 0)
 						buildMappingLookup();
+					mappingBuilt = true;
 				}
 			}
 		}
