@@ -17,6 +17,8 @@ namespace Solrovia.Messaging.Status
         private static readonly Dictionary<Type, MessageEntry> messageLookup =
             new Dictionary<Type, MessageEntry>();
 
+        private static volatile bool initialized;
+
         /// <summary>
         /// Constructs a dictionary of attributes of OpenMessageType in
         /// a given message.
@@ -84,12 +86,15 @@ namespace Solrovia.Messaging.Status
 
         private static void initialize()
         {
-            if(mappingLookup.Count == 0)
+            if(!initialized)
             {
                 lock (mappingLookup)
                 {
-                    if(mappingLookup.Count == 0)
+                    if(!initialized)
+                    {
                         buildMappingLookup();
+                        initialized = true;
+                    }
                 }
             }
         }
