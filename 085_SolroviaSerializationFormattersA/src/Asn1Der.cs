@@ -156,7 +156,7 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
 
         public static Object ReadEnum(Byte[] data, Int32 length, Type enumType) {
             var intValue = ReadInteger(data, length);
-            if (!Enum.IsDefined(enumType, (int)intValue))
+            if (!Enum.IsDefined(enumType, Enum.ToObject(enumType, intValue)))
             {
                 return null;
             }
