@@ -223,7 +223,7 @@ namespace Solrovia.Serialization.Formatters.Asn1
 				// SetEnum.
 				long intValue = Asn1Der.ReadUnsignedInteger(propertyValue, propertyValue.Length);
 				// Verify that the integer value is a valid enum value
-				if (!Enum.IsDefined(typeof(T), (int)intValue))
+				if (!Enum.IsDefined(typeof(T), Enum.ToObject(typeof(T), intValue)))
 				{
 					found = false;
 					value = default(T);
@@ -301,9 +301,8 @@ namespace Solrovia.Serialization.Formatters.Asn1
 			{
 				IFormatter formatter = GetFormatter(typeof(T));
 				formatter.Serialize(strm, value);
-				// GetBuffer returns the whole internal buffer, which can be longer than the
-				// written data, and that full array is stored.
-				SetByteArray(propertyName, strm.GetBuffer());
+				// ToArray returns only the written data, and that array is stored.
+				SetByteArray(propertyName, strm.ToArray());
 			}
 		}
 	}
