@@ -213,8 +213,8 @@ namespace Solrovia.Server
         {
             if (Convert.IsDBNull(value) || value == null)
                 return null;
-            // Requires a boxed int; a double written by Format(TimeSpan?) throws here.
-            return TimeSpan.FromSeconds((int)value);
+            // Accepts any numeric seconds, including the double written by Format(TimeSpan?).
+            return TimeSpan.FromSeconds(Convert.ToDouble(value));
         }
 
         /// <summary>
