@@ -317,21 +317,29 @@ namespace Solrovia.Threading.Collections
             // Waits indefinitely for the dequeuer to exit before draining, so the two never
             // dequeue concurrently.
             dequeuerStopped.WaitOne(-1, false);
+            if (shutdownConsumerThreadEvent != null)
+            {
+                shutdownConsumerThreadEvent.Reset();
+            }
 
             SortedList<WorkItem> temp = internalQueue;
-            if (temp != null)
+            lock (sync)
             {
-                WorkItem workItem;
-                // Items still queued at stop are disposed if they implement IDisposable. They
-                // never raise OnItemTimeout.
-                while ((temp.Count != 0) && ((workItem = temp.Dequeue()) != null))
+                if (temp != null)
                 {
-                    T item = workItem.Item;
-                    IDisposable disposableItem = item as IDisposable;
-                    if (disposableItem != null) disposableItem.Dispose();
+                    WorkItem workItem;
+                    // Items still queued at stop are disposed if they implement IDisposable. They
+                    // never raise OnItemTimeout.
+                    while ((temp.Count != 0) && ((workItem = temp.Dequeue()) != null))
+                    {
+                        T item = workItem.Item;
+                        IDisposable disposableItem = item as IDisposable;
+                        if (disposableItem != null) disposableItem.Dispose();
+                    }
                 }
+                itemIndex.Clear();
+                Interlocked.Exchange(ref numberOfQueuedItems, 0);
             }
-            Interlocked.Exchange(ref numberOfQueuedItems, 0);
         }
 
         /// <summary>
@@ -529,11 +537,12 @@ namespace Solrovia.Threading.Collections
                     foreach (WorkItem workItem in itemIndex[item])
                     {
                         // SortedList is not sorted after changing property StartTime.
+                        bool wasFirst = internalQueue.IndexOf(workItem) == 0;
                         if (internalQueue.Contains(workItem)) internalQueue.Remove(workItem);
                         workItem.StartTime = DateTime.UtcNow + timeout;
                         internalQueue.Add(workItem);
-                        // Only a move to the front needs the dequeuer to recalculate its wait.
-                        if (internalQueue.IndexOf(workItem) == 0 && forceTimeOutRecalc != null)
+                        // A move to or from the front needs the dequeuer to recalculate its wait.
+                        if ((wasFirst || internalQueue.IndexOf(workItem) == 0) && forceTimeOutRecalc != null)
                         {
                             forceTimeOutRecalc.Set();
                         }
@@ -660,14 +669,10 @@ namespace Solrovia.Threading.Collections
                                 var timeout = temp[0].StartTime - DateTime.UtcNow;
                                 if (timeout > TimeSpan.Zero)
                                 {
-                                    // A negative wait means infinite, so any positive timeout
-                                    // replaces it. A replace (id 2) always takes the new value,
-                                    // because moving an item can make the head later than the
+                                    // The wait always follows the current head, because an add,
+                                    // removal or replace can make it earlier or later than the
                                     // current wait.
-                                    if ((eventId == 2) || ((timeout < dequeueTimeOut) || (dequeueTimeOut < TimeSpan.Zero)))
-                                    {
-                                        dequeueTimeOut = timeout;
-                                    }
+                                    dequeueTimeOut = timeout;
                                     // The head is not yet due, so go back to waiting with the
                                     // recalculated timeout.
                                     continue;
