@@ -18,11 +18,11 @@ namespace WELNETEC.Devices.EBL
         {
             AlarmPointInfo info = GetAlarmPoint(pData.Node);
 
-            if (info != null)
+            if (info == null)
             {
-                // Whatever the node type, a stop is sent for the node's zone first, as long as the
-                // node maps to an alarm point. The type-specific commands below follow it.
-                m_pProt.ControlZone(EBLAlarmControl.AC_StopAlarm, info.Zone);
+                // A node that does not map to an alarm point sends nothing. The type-specific
+                // commands below apply only to nodes with alarm point information.
+                return;
             }
 
             switch (eType)
@@ -208,7 +208,7 @@ namespace WELNETEC.Devices.EBL
                     }
                     break;
                 // Outputs, expansion boards, folders and other non-alarming nodes get no
-                // type-specific command. Only the zone stop above, if any, applies to them.
+                // type-specific command, so nothing is sent for them.
                 case EBLNodeType.LoopNMast:
                 case EBLNodeType.LoopAUT:
                 case EBLNodeType.ExpBoardDET8_1580:
