@@ -27,6 +27,7 @@ namespace WELNETEC.Devices.EBL
                 {
                     DebugLog("StartProtocol() - Is already opened for connect!!!!!!!!!!!", DebugLevel.Error);
                     AddTimer(StartProtocol, 10000);
+                    return;
                 }
 
                 m_bStarted = true;
@@ -43,6 +44,17 @@ namespace WELNETEC.Devices.EBL
 
                 if (m_pProt != null)
                 {
+                    UnListenMain();
+                    UnListenFaults();
+                    UnListenBlocks();
+                    try
+                    {
+                        m_pProt.ExitThread(5000);
+                    }
+                    catch (Exception exExit)
+                    {
+                        DebugLog(exExit.ToString(), DebugLevel.Error);
+                    }
                     m_pProt = null;
                 }
 
