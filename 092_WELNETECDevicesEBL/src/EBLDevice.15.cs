@@ -238,12 +238,12 @@ namespace WELNETEC.Devices.EBL
             int loop, 
             int address)
         {
-            // The first lookup uses zoneAddress and the second uses address, while both
-            // RemoveAlarm calls key the map with address.
+            // The first lookup uses zoneAddress and the second uses address, and each
+            // RemoveAlarm call keys the map with the address used for its lookup.
             var pNode = FindZoneAddressNode(zone, zoneAddress, false);
             if (pNode != null)
             {
-                RemoveAlarm(pNode, zone, address);
+                RemoveAlarm(pNode, zone, zoneAddress);
             }
 
             pNode = FindZoneAddressNode(zone, address, true);
