@@ -43,7 +43,7 @@ namespace WELNETEC.Devices.EBL {
 
             // One text is built for the changed event and reused for every other active block
             // event on the node, so they all show the same cause list.
-            var tmpCauseText = GetBlockedEventCauseText(pNode, pChangedEvent, true, String.Empty, null);
+            var tmpCauseText = GetBlockedEventCauseText(pNode, pChangedEvent, IsNodeEventActive(pNode, pChangedEvent), String.Empty, null);
 
             foreach (var otherBlockEvent in otherBlockEvents)
             {
