@@ -205,8 +205,10 @@ namespace WELNETEC.Devices.EBL
                     throw new NotImplementedException("HandleCookie FaultResetInputOnControlUnit what to be reset ???????????");
 
                 case CookieType.FaultResetEBL512LoopUnitZoneLineInput:
+                    // The payload holds control unit, loop, address, zone, zone address and fault
+                    // type; the fault event carries no input number, so input 0 is sent.
                     m_pProt.FaultResetEBL512LoopUnitZoneLineInputFault((int)cookie[0], (int)cookie[1], (int)cookie[2],
-                        (int)cookie[3], (int)cookie[4], (int)cookie[4], (EBL512LoopFaultType)cookie[4]);
+                        0, (int)cookie[3], (int)cookie[4], (EBL512LoopFaultType)cookie[5]);
 
                     break;
 
