@@ -420,9 +420,8 @@ namespace WELNETEC.Devices.EBL
 				string temp = (string)propertyPageData.GetParam(IdProperties.BlockEventUntilTime);
 				causeText = (string)propertyPageData.GetParam(IdProperties.BlockCauseText);
 
-				// A null stored time fails this check and reaches DateTime.Parse, which throws, so
-				// the method returns false.
-				if (temp != string.Empty)
+				// A null or empty stored time means no re-enable time is set, so it is not parsed.
+				if (!string.IsNullOrEmpty(temp))
 				{
 					dtReenableTime = DateTime.Parse(temp);
 				}
@@ -447,7 +446,7 @@ namespace WELNETEC.Devices.EBL
 				string temp = (string)propertyPageData.GetParam(IdProperties.BlockSmokeEventUntilTime);
 				causeText = (string)propertyPageData.GetParam(IdProperties.BlockExtraCauseText);
 
-				if (temp != string.Empty)
+				if (!string.IsNullOrEmpty(temp))
 				{
 					dtReenableTime = DateTime.Parse(temp);
 				}
