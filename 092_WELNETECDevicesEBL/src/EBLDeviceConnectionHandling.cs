@@ -472,7 +472,7 @@ namespace WELNETEC.Devices.EBL
                         ComUnitErrorPair.SetFaultState(channel, unitNumber, controlUnit, faultState, cookie);
                     else if (sync)
                     {
-                        ComUnitErrorPair.SetFaultState(channel, iFromControlUnit, iToControlUnit, faultState, cookie);
+                        ComUnitErrorPair.SetFaultState(channel, unitNumber, controlUnit, faultState, cookie);
                         SetEventStatus(new EventStatusParams<EBLEvent>(EBLEvent.ControlUnitInterComFault, aNode, 0, false, ComUnitErrorPair.GetStatusText(unitNumber), cookie));
                         SetEventStatus(new EventStatusParams<EBLEvent>(EBLEvent.ControlUnitInterComFault, aNode, 1, false, ComUnitErrorPair.GetStatusText(unitNumber), cookie));
                     }
