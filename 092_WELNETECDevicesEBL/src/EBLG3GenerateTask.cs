@@ -725,6 +725,7 @@ namespace WELNETEC.Devices.EBL
 				case EBLNodeType.ExpBoardBS4_1584:
 				case EBLNodeType.ExpBoard8ZONE_4580:
 				case EBLNodeType.ExpBoard8REL_4581:
+				case EBLNodeType.ExpBoardMatrixIO_4582:
 				case EBLNodeType.ExpBoardIO_4583:
 					{
 						ImpExpansionBoard pBd = (ImpExpansionBoard)pTask.Item;
@@ -1441,7 +1442,7 @@ namespace WELNETEC.Devices.EBL
 			}
 			else if (pInput.Type == EBLInputType.TechnicalWarning)
 			{
-				pTask.Name = string.Format(string.Format("#{0}, {1}", pInput.ExternalFaultId, pInput.ExternalFaultText));
+				pTask.Name = string.Format("#{0}, {1}", pInput.ExternalFaultId, pInput.ExternalFaultText);
 			}
 			else if (pInput.Type == EBLInputType.KeyCabinetAlarm)
 			{
