@@ -602,6 +602,7 @@ namespace WELNETEC.Devices.EBL
 			case EBLNodeType.LoopUnitEPS_4466:
 			case EBLNodeType.LoopUnitVisualAlarmDevice4381:
 			case EBLNodeType.LoopUnitIO_4460:
+			case EBLNodeType.LoopUnit_AddressableVoltageOutput_4471:
 				{
 					LoopUnit pUnit = (LoopUnit)pTask.Item;
 					PPageData<LoopUnitProperties> pPage = pTask.Node.GetPropertyPageData<LoopUnitProperties>(MainDB);
