@@ -124,8 +124,12 @@ namespace WELNETEC.Devices.EBL
 
             foreach (KeyValuePair<int, Dictionary<int, Dictionary<int, ComUnitErrorPairFault>>> Busvalue in ControlUnitPairComError)
             {
-                // Throws KeyNotFoundException if iControlUnit is missing in any net, e.g. after
-                // Clear or for a unit index of 30 or more.
+                // Nets in which iControlUnit is missing, e.g. for a unit index of 30 or more, are
+                // skipped.
+                if (!Busvalue.Value.ContainsKey(iControlUnit))
+                {
+                    continue;
+                }
                 foreach (KeyValuePair<int, ComUnitErrorPairFault> InnerValue in ControlUnitPairComError[Busvalue.Key][iControlUnit])
                 {
                     if ((InnerValue.Value.FaultState != FaultState.OPEN) || InnerValue.Value.Cookie != string.Empty)
@@ -184,7 +188,7 @@ namespace WELNETEC.Devices.EBL
 
                 if (strList != string.Empty)
                 {
-                    if (strResult == string.Empty)
+                    if (strResult == string.Empty || strResult == Resources.S_EBL_NET_ID_ComErrorServiced)
                     {
                         strResult = string.Format("{0} {1} ({2} {3}) ", strControlUints, strList, Resources.S_EBL_NET_ID_ComErrorInfo, Busvalue.Key);
                     }
@@ -195,9 +199,12 @@ namespace WELNETEC.Devices.EBL
                 }
                 else
                 {
-                    // A net with no faults overwrites the whole result, including text built for
-                    // earlier nets, so output depends on net enumeration order.
-                    strResult = Resources.S_EBL_NET_ID_ComErrorServiced;
+                    // A net with no faults sets the serviced text only when no earlier net
+                    // reported a fault.
+                    if (strResult == string.Empty)
+                    {
+                        strResult = Resources.S_EBL_NET_ID_ComErrorServiced;
+                    }
                 }
 
             }
