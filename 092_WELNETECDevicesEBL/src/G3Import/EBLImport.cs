@@ -205,7 +205,7 @@ namespace WELNETEC.Devices.EBL.G3Import
                         }
                         break;
                     case IOMatrixBoard.eBoardType.ZoneControl:
-                        for (int iIndex = 0; iIndex < pIOMatrix.IOMatrixBoardZoneControl.Zones.Count() - 1; iIndex++)
+                        for (int iIndex = 0; iIndex < pIOMatrix.IOMatrixBoardZoneControl.Zones.Count(); iIndex++)
                         {
                             // Each zone control gets its index on the board, not the zone number.
                             // ImpZoneControl reads the zone value itself.
