@@ -304,10 +304,9 @@ public class ImpLoopUnit : IdNameBase
             case LoopUnitTypes.WirelessSmokeDetector:
             case LoopUnitTypes.MultiSensorBase:
                 {
-                    // A non-null but empty alarm point sequence makes First() throw, and the
-                    // constructor then rethrows that as a LoopUnit error. Example: a smoke
-                    // detector whose first point text is "Hall 2" is named "<label>, Hall 2".
-                    if (pLoopUnit.GetAlarmPoints() != null)
+                    // A null or empty alarm point sequence gives the type label alone. Example: a
+                    // smoke detector whose first point text is "Hall 2" is named "<label>, Hall 2".
+                    if (pLoopUnit.GetAlarmPoints() != null && pLoopUnit.GetAlarmPoints().Any())
                     {
                         Name = $"{GetTypeName()}, {pLoopUnit.GetAlarmPoints().First().FreeText}";
                     }
