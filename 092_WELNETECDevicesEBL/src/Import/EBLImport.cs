@@ -719,7 +719,7 @@ namespace WELNETEC.Devices.EBL.Import
                 // Worked example: ID 1203 is stored as "001203". For ADB_2330, AHD_2340, AHD_3308,
                 // EPS_3366 and AAFC the last two digits give Id 3. For all other types the last
                 // three digits give Id 203.
-                if (TechNumber.Length > 0)
+                if (!string.IsNullOrEmpty(TechNumber))
                 {
                     switch (Type)
                     {
@@ -820,8 +820,8 @@ namespace WELNETEC.Devices.EBL.Import
 
         /// <summary>
         /// Checks run in order, and the first matching type wins. A type test matches subclasses
-        /// too, so a SounderOutput satisfies the VoltageOutput test and is stored in
-        /// VoltageOutputs, never in SounderOutputs.
+        /// too, so SounderOutput is tested before VoltageOutput and a SounderOutput is stored in
+        /// SounderOutputs.
         /// </summary>
         protected override void AddChild(EBLImport pObject)
         {
@@ -829,10 +829,10 @@ namespace WELNETEC.Devices.EBL.Import
                 Inputs.Add(pObject as Input);
             else if (pObject is RelayOutput)
                 RelayOutputs.Add(pObject as RelayOutput);
-            else if (pObject is VoltageOutput)
-                VoltageOutputs.Add(pObject as VoltageOutput);
             else if (pObject is SounderOutput)
                 SounderOutputs.Add(pObject as SounderOutput);
+            else if (pObject is VoltageOutput)
+                VoltageOutputs.Add(pObject as VoltageOutput);
             else if (pObject is AlarmPoint)
                 AlarmPoints.Add(pObject as AlarmPoint);
             else if (pObject is AAFZone)
