@@ -287,6 +287,7 @@ namespace BRARINIA.ZENRELIA
 
             for (int LoopIndex = 0; LoopIndex < _Loops.Count; LoopIndex++)
             {
+                int FirstRecord = Records.Count;
                 // Byte 0 of each loop's slice is skipped. Bytes 1 to 255 each give the type code
                 // of one unit address.
                 for (int UnitIndex = 1; UnitIndex < 256; UnitIndex++)
@@ -312,6 +313,7 @@ namespace BRARINIA.ZENRELIA
                         _Has4383 = true;
                 }
                 int NbrOfIsolator = 0;
+                int FirstIsolator = IsolatorRecords.Count;
 
                 // The last 16 * 8 = 128 bytes of each loop's slice, indexes 304 to 431, hold
                 // isolator entries. A zero byte means no entry and takes no isolator number.
@@ -323,16 +325,18 @@ namespace BRARINIA.ZENRELIA
                         IsolatorRecords.Add(new CheckLoopIsolatorRecord((int)SerNumber, NbrOfIsolator++));
                     }
                 }
-            }
 
-            // SeqNbr counts every record in the list from 1 and is not reset per loop. Records
-            // already in the list before this call also advance it.
-            uint SeqNbr = 1;
-            foreach (CheckLoopUnitsRecord R1 in Records)
-            {
-                if (R1.LoopUnitOnLoop is IShortCircuitIsolator)
-                    R1.SequenceNumber = FindSequenceNumberForIsolator(SeqNbr, IsolatorRecords).ToString();
-                SeqNbr++;
+                // SeqNbr counts this loop's records from 1, so it matches the unit address, and is
+                // looked up only among this loop's isolators.
+                List<CheckLoopIsolatorRecord> LoopIsolators = IsolatorRecords.GetRange(FirstIsolator, IsolatorRecords.Count - FirstIsolator);
+                uint SeqNbr = 1;
+                for (int RecordIndex = FirstRecord; RecordIndex < Records.Count; RecordIndex++)
+                {
+                    CheckLoopUnitsRecord R1 = Records[RecordIndex];
+                    if (R1.LoopUnitOnLoop is IShortCircuitIsolator)
+                        R1.SequenceNumber = FindSequenceNumberForIsolator(SeqNbr, LoopIsolators).ToString();
+                    SeqNbr++;
+                }
             }
         }
 
