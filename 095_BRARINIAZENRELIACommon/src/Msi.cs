@@ -58,13 +58,13 @@ namespace BRARINIA.ZENRELIA.Common
             var components = GetInstalledComponents();
             foreach (var product in products)
             {
-                // For each component whose component code equals this product's code, the product
-                // that owns that component is added to Components.
-                foreach (var component in components.Where(c => c.ComponentCode == product.ProductCode))
+                // For each component whose owning product code equals this product's code, that
+                // component is added to Components.
+                foreach (var component in components.Where(c => c.ProductCode == product.ProductCode))
                 {
                     var prod = products.FirstOrDefault(pp => component.ProductCode == pp.ProductCode);
                     if (prod != null)
-                        product.Components.Add(prod);
+                        product.Components.Add(component);
                 }
             }
             return products;
