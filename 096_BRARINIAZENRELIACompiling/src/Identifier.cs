@@ -358,14 +358,13 @@ namespace BRARINIA.ZENRELIA.Compiling
             }
             else if (IsAND)
             {
-                // The && and || short-circuit, so the second Pop only runs when the first value
-                // does not decide the result. If it is skipped, one operand is left behind on the
-                // stack, for example AND after true,false pops false and leaves true.
-                stack.Push(stack.Pop() && stack.Pop());
+                // The & and | operators do not short-circuit, so both operands are always popped
+                // from the stack.
+                stack.Push(stack.Pop() & stack.Pop());
             }
             else if (IsOR)
             {
-                stack.Push(stack.Pop() || stack.Pop());
+                stack.Push(stack.Pop() | stack.Pop());
             }
         }
     }
