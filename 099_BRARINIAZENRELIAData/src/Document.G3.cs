@@ -183,8 +183,8 @@ namespace BRARINIA.ZENRELIA.Data
 			// checking.
 			ControlUnit theControlUnit = Old.ParentControlUnit;
 
-			// The master list is swapped for every type, even when a branch below keeps Old in
-			// place and only copies values into it.
+			// The master list is swapped here; branches below that keep Old in place, and a
+			// replace that returns false, swap it back.
 			_AllObjects.Remove(Old);	// Remove from ALLObjects collection
 			_AllObjects.Add(New);		// Add new to ALLObjects collection
 
@@ -209,6 +209,8 @@ namespace BRARINIA.ZENRELIA.Data
 
 				if (newC != null)
 				{
+					UndoAllObjectsSwap(Old, New);
+
 					foreach (EBLObject Item in oldC.Items)
 					{
 						FireOnRemoved(this, Item);
@@ -239,6 +241,8 @@ namespace BRARINIA.ZENRELIA.Data
             
 				if (newLE != null)
 				{
+					UndoAllObjectsSwap(Old, New);
+
 					// Process the LoopElement
 					oldLE.Name		  		 = newLE.Name;
                     oldLE.DisableAtStartup   = newLE.DisableAtStartup;
@@ -259,6 +263,8 @@ namespace BRARINIA.ZENRELIA.Data
 
 				if (newR != null)
 				{
+					UndoAllObjectsSwap(Old, New);
+
 					// Validation throws a UserErrorException on a bad Id or sub-loop number before
 					// anything is changed.
 					ValidateRepeaterForReplace(oldR, newR);
@@ -503,6 +509,7 @@ namespace BRARINIA.ZENRELIA.Data
                         return true;
                     }
                     // Returns false here without trying the later branches.
+                    UndoAllObjectsSwap(Old, New);
                     return false;
                 }
             }
@@ -520,6 +527,7 @@ namespace BRARINIA.ZENRELIA.Data
                         UpdateDownloadRequiredAllControlUnits(true);
                         return true;
                     }
+                    UndoAllObjectsSwap(Old, New);
                     return false;
                 }
             }
@@ -541,6 +549,7 @@ namespace BRARINIA.ZENRELIA.Data
 					}
 					else
 					{
+						UndoAllObjectsSwap(Old, New);
 						return false;
 					}
 					return true;
@@ -551,6 +560,8 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				WebserverUnit wOld = (Old as WebserverUnit);
 				WebserverUnit wNew = (New as WebserverUnit);
+
+				UndoAllObjectsSwap(Old, New);
 
 				// Changing the address is rejected if another control unit's webserver already
 				// uses it. Keeping the same address is always allowed.
@@ -624,7 +635,14 @@ namespace BRARINIA.ZENRELIA.Data
 				
 			}
 
+            UndoAllObjectsSwap(Old, New);
             return false;
+		}
+
+		private void UndoAllObjectsSwap(EBLObject Old, EBLObject New)
+		{
+			_AllObjects.Remove(New);
+			_AllObjects.Add(Old);
 		}
 
 		/// <summary>
