@@ -228,7 +228,19 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 foreach (AlarmPoint AP in NewAP)
                 {
-                    ValidateAlarmPointZoneAddressValue(AP);
+                    try
+                    {
+                        ValidateAlarmPointZoneAddressValue(AP);
+                    }
+                    catch
+                    {
+                        if (OldAP != null)
+                        {
+                            _AlarmPoints.AddRange(OldAP);
+                            _AlarmPoints.Sort();
+                        }
+                        throw;
+                    }
 
                     // Distributed zones are not allowed. A zone already used on another control
                     // unit rejects the new point, but the same control unit is accepted.
