@@ -401,6 +401,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (cu.DownloadRequired != fDownloadRequired)
                 {
                     cu.DownloadRequired = fDownloadRequired;
+                    FireOnUpdated(this, cu);
 
                     // If the CU is included within an AP's selective alarm presentation collection,
                     // then set the AP's DownloadRequired flag and fire OnUpdated event for the AP.
