@@ -489,9 +489,8 @@ namespace BRARINIA.ZENRELIA.Data
                         if (record.LoopUnit != null)
                         {
                             // An expansion board is looked up on the control unit, not on the
-                            // loop. This first test is not followed by an else, so an expansion
-                            // board record also falls through to the else branch below and is
-                            // searched by loop unit id.
+                            // loop. The tests form one chain, so an expansion board record is not
+                            // also searched by loop unit id.
                             if (record.LoopUnit is ExpansionBoard)
                             {
                                 ExpansionBoard EB = loop.ParentControlUnit.ExpansionBoards.Find((uint)record.Techno.Address);
@@ -502,7 +501,7 @@ namespace BRARINIA.ZENRELIA.Data
                                 }
                             }
 
-                            if (record.LoopUnit is IOMatrixBoard)
+                            else if (record.LoopUnit is IOMatrixBoard)
                             {
                                 IOMatrixBoard Iom = loop.IOMatrixBoards.Find((uint)record.Techno.Address);
                                 if (Iom != null)
