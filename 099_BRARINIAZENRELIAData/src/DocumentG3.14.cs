@@ -657,8 +657,8 @@ namespace BRARINIA.ZENRELIA.Data
             Modified = fModifiedFlag;
             // When the caller passes the modified flag the document is being upgraded, so the
             // version string is forced here; FromStream has already set it from the file.
-            FileStream S = new FileStream(path, FileMode.Open, FileAccess.Read);
-            FromStream(S, true);
+            using (FileStream S = new FileStream(path, FileMode.Open, FileAccess.Read))
+                FromStream(S, true);
             if (fModifiedFlag)
                 Version = "G3 3.7.0"; //Upgrade
             History.Opened();
@@ -717,8 +717,8 @@ namespace BRARINIA.ZENRELIA.Data
             if (File.Exists(FilePath))
                 SaveBackupFile();
             History.Saved();
-            FileStream S = new FileStream(FilePath, FileMode.Create);
-            ToStream(S);
+            using (FileStream S = new FileStream(FilePath, FileMode.Create))
+                ToStream(S);
             if (!silent)
             {
                 // A silent save leaves the Modified flag and the Saved event untouched.
@@ -732,10 +732,13 @@ namespace BRARINIA.ZENRELIA.Data
             System.Windows.Forms.SaveFileDialog SFD = new System.Windows.Forms.SaveFileDialog();
             if (SFD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                FileStream S = new FileStream(SFD.FileName, FileMode.Create);
-                ToStream26(S);
-                Modified = false;
-                FireOnSaved(this, FilePath);
+                using (FileStream S = new FileStream(SFD.FileName, FileMode.Create))
+                    ToStream26(S);
+                if (string.Equals(SFD.FileName, FilePath, StringComparison.OrdinalIgnoreCase))
+                {
+                    Modified = false;
+                    FireOnSaved(this, FilePath);
+                }
             }
         }
 
