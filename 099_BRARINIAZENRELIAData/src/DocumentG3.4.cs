@@ -29,9 +29,9 @@ namespace BRARINIA.ZENRELIA.Data
             zos.SetLevel(9);
 
             this.ToStream(msData);
-            // GetBuffer returns the stream's internal array without copying. Size, CRC and written
+            // ToArray returns exactly the serialized bytes. Size, CRC and written
             // bytes all use buf.Length, so the three stay consistent with each other.
-            byte[] buf = msData.GetBuffer();
+            byte[] buf = msData.ToArray();
 
             // Begin a zip-entry
             ZipEntry entry = new ZipEntry("backup.winG3");
@@ -52,8 +52,8 @@ namespace BRARINIA.ZENRELIA.Data
             zos.Finish();
             zos.Close();
 
-            // The result is msMain's internal array, not a copy.
-            return msMain.GetBuffer();
+            // The result is a copy of exactly the archive bytes written to msMain.
+            return msMain.ToArray();
         }
 
         /// <summary>
@@ -74,9 +74,9 @@ namespace BRARINIA.ZENRELIA.Data
             zos.SetLevel(9);
 
             this.ToStream(msData, CU, this.Version);
-            // The buffer is taken without copying, and its full length is used for Size, CRC and
+            // Exactly the serialized bytes are taken, and their full length is used for Size, CRC and
             // writing.
-            byte[] buf = msData.GetBuffer();
+            byte[] buf = msData.ToArray();
 
             // Begin a zip-entry
             ZipEntry entry = new ZipEntry("backup.winG3");
@@ -97,7 +97,7 @@ namespace BRARINIA.ZENRELIA.Data
             zos.Finish();
             zos.Close();
 
-            return msMain.GetBuffer();
+            return msMain.ToArray();
         }
     }
 }
