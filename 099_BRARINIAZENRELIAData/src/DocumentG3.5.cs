@@ -479,6 +479,7 @@ namespace BRARINIA.ZENRELIA.Data
       }
       AlarmPoint A1 = new AlarmPoint(Zone1, Address1, (EBLObject) null, (EBLObject) null, false, (EBLObject) null, "");
       bool found = false;
+      bool wrapped = false;
       while (!found)
       {
         ControlUnit controlUnitWithZone = this.FindControlUnitWithZone(A1.Zone);
@@ -499,6 +500,9 @@ namespace BRARINIA.ZENRELIA.Data
             Zone1 = 1U;
             Address1 = 1U;
             A1 = new AlarmPoint(Zone1, Address1, (EBLObject) null, (EBLObject) null, false, (EBLObject) null, "");
+            if (wrapped)
+              break;
+            wrapped = true;
           }
         }
         else
