@@ -342,8 +342,9 @@ namespace BRARINIA.ZENRELIA.Data
         }
 
         /// <summary>
-        /// Reads keys until ENDSMOKE or end of stream, and ignores unknown keys. Each key assigns
-        /// value[1] directly, so a key line without a value throws IndexOutOfRangeException.
+        /// Reads keys until ENDSMOKE or end of stream, and ignores unknown keys. Numeric keys read
+        /// value[1] directly, so a numeric key line without a value throws IndexOutOfRangeException,
+        /// while NAME or ABBREVIATION without a value becomes empty.
         /// </summary>
         private Algorithm ReadSmokeAlgorithm()
         {
@@ -359,12 +360,12 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (value[0] == "NAME")
                 {
-                    smokeAlgorithm.Name = value[1];
+                    smokeAlgorithm.Name = value.Length > 1 ? value[1] : string.Empty;
 
                 }
                 else if (value[0] == "ABBREVIATION")
                 {
-                    smokeAlgorithm.Abbreviation = value[1];
+                    smokeAlgorithm.Abbreviation = value.Length > 1 ? value[1] : string.Empty;
                 }
                 else if (value[0] == "LOOPUNITTYPE")
                 {
@@ -415,12 +416,12 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (array[0] == "NAME")
                 {
-                    fixedAlgorithm.Name = array[1];
+                    fixedAlgorithm.Name = array.Length > 1 ? array[1] : string.Empty;
 
                 }
                 else if (array[0] == "ABBREVIATION")
                 {
-                    fixedAlgorithm.Abbreviation = array[1];
+                    fixedAlgorithm.Abbreviation = array.Length > 1 ? array[1] : string.Empty;
 
                 }
                 else if (array[0] == "LOOPUNITTYPE")
@@ -466,12 +467,12 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (array[0] == "NAME")
                 {
-                    diffFixedAlgorithm.Name = array[1];
+                    diffFixedAlgorithm.Name = array.Length > 1 ? array[1] : string.Empty;
 
                 }
                 else if (array[0] == "ABBREVIATION")
                 {
-                    diffFixedAlgorithm.Abbreviation = array[1];
+                    diffFixedAlgorithm.Abbreviation = array.Length > 1 ? array[1] : string.Empty;
                 }
                 else if (array[0] == "LOOPUNITTYPE")
                 {
@@ -531,12 +532,12 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (array[0] == "NAME")
                 {
-                    combinedDecisionAlgorithm.Name = array[1];
+                    combinedDecisionAlgorithm.Name = array.Length > 1 ? array[1] : string.Empty;
 
                 }
                 else if (array[0] == "ABBREVIATION")
                 {
-                    combinedDecisionAlgorithm.Abbreviation = array[1];
+                    combinedDecisionAlgorithm.Abbreviation = array.Length > 1 ? array[1] : string.Empty;
 
                 }
                 else if (array[0] == "LOOPUNITTYPE")
