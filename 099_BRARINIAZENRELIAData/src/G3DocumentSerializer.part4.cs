@@ -16,7 +16,7 @@ namespace BRARINIA.ZENRELIA.Data
             // The date is written as "yyyy-MM-dd", the same pattern ReadNationalHoliday passes to
             // ParseExact. If either pattern changes, saved dates no longer load. For example, 24
             // December 2024 is written as "2024-12-24".
-            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
             // bool.ToString() writes "True" or "False".
             _SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
             // The comment is written last, after DATE. On reading, a COMMENT line therefore
