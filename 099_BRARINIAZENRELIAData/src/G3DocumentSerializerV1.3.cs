@@ -492,7 +492,7 @@ namespace BRARINIA.ZENRELIA.Data
             string name = string.Empty;
             UInt32 id = 0;
 
-            ASB3379 loopUnit_ASB3378 = new ASB3379();
+            ASB3378 loopUnit_ASB3378 = new ASB3378();
 
             for (string[] parts = NextLine(); parts != null && parts.Length > 0 && !CheckEnd(parts, "ENDASB3378"); parts = NextLine())
             {
