@@ -342,8 +342,8 @@ namespace BRARINIA.ZENRELIA.Data
             string[] Values = NextLine();
 
             // The loop stops at the end marker or at end of stream. Keys it does not recognise are
-            // ignored, so older readers tolerate newer fields. A recognised key with no value
-            // throws IndexOutOfRangeException on Values[1].
+            // ignored, so older readers tolerate newer fields. A recognised numeric key with no
+            // value throws IndexOutOfRangeException on Values[1].
             while (Values != null && Values.Length > 0 && !CheckEnd(Values, "ENDSMOKE"))
             {
                 if (Values[0] == "ID")
@@ -355,11 +355,11 @@ namespace BRARINIA.ZENRELIA.Data
                     // Values[1] is the untrimmed remainder of the line, so names may contain
                     // spaces. A name with trailing spaces comes back without them, because the
                     // whole line is trimmed first.
-                    SA.Name = Values[1];
+                    SA.Name = Values.Length > 1 ? Values[1] : string.Empty;
                 }
                 else if (Values[0] == "ABBREVIATION")
                 {
-                    SA.Abbreviation = Values[1];
+                    SA.Abbreviation = Values.Length > 1 ? Values[1] : string.Empty;
                 }
                 else if (Values[0] == "LOOPUNITTYPE")
                 {
@@ -405,11 +405,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Values[0] == "NAME")
                 {
-                    FA.Name = Values[1];
+                    FA.Name = Values.Length > 1 ? Values[1] : string.Empty;
                 }
                 else if (Values[0] == "ABBREVIATION")
                 {
-                    FA.Abbreviation = Values[1];
+                    FA.Abbreviation = Values.Length > 1 ? Values[1] : string.Empty;
                 }
                 else if (Values[0] == "LOOPUNITTYPE")
                 {
@@ -447,11 +447,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Values[0] == "NAME")
                 {
-                    DFA.Name = Values[1];
+                    DFA.Name = Values.Length > 1 ? Values[1] : string.Empty;
                 }
                 else if (Values[0] == "ABBREVIATION")
                 {
-                    DFA.Abbreviation = Values[1];
+                    DFA.Abbreviation = Values.Length > 1 ? Values[1] : string.Empty;
                 }
                 else if (Values[0] == "LOOPUNITTYPE")
                 {
@@ -501,11 +501,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Values[0] == "NAME")
                 {
-                    CDA.Name = Values[1];
+                    CDA.Name = Values.Length > 1 ? Values[1] : string.Empty;
                 }
                 else if (Values[0] == "ABBREVIATION")
                 {
-                    CDA.Abbreviation = Values[1];
+                    CDA.Abbreviation = Values.Length > 1 ? Values[1] : string.Empty;
                 }
                 else if (Values[0] == "LOOPUNITTYPE")
                 {
