@@ -19,7 +19,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "\tID " + NH.Id.ToString());
             // This write format must match the ParseExact pattern in ReadNationalHoliday. Both
             // sides use a zero-padded year-month-day with invariant culture.
-            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
             _SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
             // Comment is written as the rest of the line, so it has to stay on a single line for
             // the block to read back.
