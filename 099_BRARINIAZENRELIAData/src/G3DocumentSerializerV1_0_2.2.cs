@@ -168,6 +168,10 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (TA[0] == "EXTERNALTIMECHANNEL")
                 {
                     I.Trigger = _Doc.FindTimeChannel(TA[1]);
+                    if (I.Trigger != null)
+                    {
+                        I.Trigger.Parent = I;
+                    }
                 }
                 else if (TA[0] == "EXTERNALFAULT")
                 {
