@@ -449,7 +449,7 @@ namespace BRARINIA.ZENRELIA.Data
 
 			// The unit type built here is the one the ENDASB3378 block restores, and the sound
 			// types are set through its SounderOrSiren base.
-			ASB3379 LU = new ASB3379();
+			ASB3378 LU = new ASB3378();
 
 			for(string[] Row = NextLine(); Row != null && Row.Length > 0 && !CheckEnd(Row, "ENDASB3378"); Row = NextLine())
 			{
