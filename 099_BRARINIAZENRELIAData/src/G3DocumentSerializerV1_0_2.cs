@@ -363,8 +363,7 @@ namespace BRARINIA.ZENRELIA.Data
         /// <summary>
         /// The four algorithm readers consume keyword lines until their own END marker or end of
         /// file. Unknown keywords are ignored, so fields added later do not break older readers.
-        /// NAME or ABBREVIATION without a value throws IndexOutOfRangeException, so a name written
-        /// empty cannot be read back.
+        /// NAME or ABBREVIATION without a value is read back as an empty string.
         /// </summary>
         private Algorithm ReadSmokeAlgorithm()
         {
@@ -378,11 +377,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Words[0] == "NAME")
                 {
-                    A.Name = Words[1];
+                    A.Name = Words.Length > 1 ? Words[1] : string.Empty;
                 }
                 else if (Words[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = Words[1];
+                    A.Abbreviation = Words.Length > 1 ? Words[1] : string.Empty;
                 }
                 else if (Words[0] == "LOOPUNITTYPE")
                 {
@@ -425,11 +424,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Words[0] == "NAME")
                 {
-                    A.Name = Words[1];
+                    A.Name = Words.Length > 1 ? Words[1] : string.Empty;
                 }
                 else if (Words[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = Words[1];
+                    A.Abbreviation = Words.Length > 1 ? Words[1] : string.Empty;
                 }
                 else if (Words[0] == "LOOPUNITTYPE")
                 {
@@ -464,11 +463,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Words[0] == "NAME")
                 {
-                    A.Name = Words[1];
+                    A.Name = Words.Length > 1 ? Words[1] : string.Empty;
                 }
                 else if (Words[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = Words[1];
+                    A.Abbreviation = Words.Length > 1 ? Words[1] : string.Empty;
                 }
                 else if (Words[0] == "LOOPUNITTYPE")
                 {
@@ -515,11 +514,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Words[0] == "NAME")
                 {
-                    A.Name = Words[1];
+                    A.Name = Words.Length > 1 ? Words[1] : string.Empty;
                 }
                 else if (Words[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = Words[1];
+                    A.Abbreviation = Words.Length > 1 ? Words[1] : string.Empty;
                 }
                 else if (Words[0] == "LOOPUNITTYPE")
                 {
