@@ -165,6 +165,7 @@ namespace BRARINIA.ZENRELIA.Data
 				else if (L[0] == "EXTERNALTIMECHANNEL")
 				{
 					I.Trigger = _Doc.FindTimeChannel(L[1]);
+					if (I.Trigger != null) I.Trigger.Parent = I;
 				}
 				else if (L[0] == "EXTERNALFAULT")
 				{
