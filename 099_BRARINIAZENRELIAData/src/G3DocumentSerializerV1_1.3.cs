@@ -156,7 +156,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             _SW.WriteLine(Indent + "START NATIONALHOLIDAY");
             _SW.WriteLine(Indent + "\tID " + NH.Id.ToString());
-            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             // bool.ToString writes "True" or "False".
             _SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
             // COMMENT is written with no check for null or line breaks; a comment holding a
