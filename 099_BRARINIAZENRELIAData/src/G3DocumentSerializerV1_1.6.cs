@@ -155,6 +155,7 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					EightOutputsEightInputs9908 U = Read9908();
 					U.Parent = _CurrentControlUnit;
+					C.Add(U);
 				}
 			}
 		}
