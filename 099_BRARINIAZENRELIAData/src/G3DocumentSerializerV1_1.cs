@@ -287,7 +287,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <summary>
 		/// The block reads until "END SMOKE" or end of stream. Keywords may come in any order,
 		/// unknown keywords are ignored, and fields not present keep the constructor's values. A
-		/// known keyword with no value throws on v[1].
+		/// NAME or ABBREVIATION with no value reads as empty; any other known keyword with no
+		/// value throws on v[1].
 		/// </summary>
 		Algorithm ReadSmokeAlgorithm()
 		{
@@ -302,11 +303,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if( v[0] == "NAME" )
 				{
-					SA.Name = v[1];
+					SA.Name = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "ABBREVIATION" )
 				{
-					SA.Abbreviation = v[1];
+					SA.Abbreviation = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "LOOPUNITTYPE" )
 				{
@@ -355,11 +356,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if( v[0] == "NAME" )
 				{
-					IA.Name = v[1];
+					IA.Name = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "ABBREVIATION" )
 				{
-					IA.Abbreviation = v[1];
+					IA.Abbreviation = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "LOOPUNITTYPE" )
 				{
@@ -399,11 +400,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if( v[0] == "NAME" )
 				{
-					DIFA.Name = v[1];
+					DIFA.Name = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "ABBREVIATION" )
 				{
-					DIFA.Abbreviation = v[1];
+					DIFA.Abbreviation = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "LOOPUNITTYPE" )
 				{
@@ -455,11 +456,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if( v[0] == "NAME" )
 				{
-					CDA.Name = v[1];
+					CDA.Name = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "ABBREVIATION" )
 				{
-					CDA.Abbreviation = v[1];
+					CDA.Abbreviation = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "LOOPUNITTYPE" )
 				{
@@ -503,11 +504,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if( v[0] == "NAME" )
 				{
-					CA.Name = v[1];
+					CA.Name = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "ABBREVIATION" )
 				{
-					CA.Abbreviation = v[1];
+					CA.Abbreviation = v.Length > 1 ? v[1] : string.Empty;
 				}
 				else if( v[0] == "LOOPUNITTYPE" )
 				{
