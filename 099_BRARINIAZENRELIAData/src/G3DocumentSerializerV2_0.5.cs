@@ -248,7 +248,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "\tID " + NH.Id.ToString());
             // The date is written in a fixed yyyy-MM-dd format so that ReadNationalHoliday can
             // parse it with ParseExact and the invariant culture.
-            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             _SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
             // NAME is not written here, although the reader accepts it.
             _SW.WriteLine(Indent + "\tCOMMENT " + NH.Comment);
