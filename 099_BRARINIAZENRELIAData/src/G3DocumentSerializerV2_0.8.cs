@@ -736,10 +736,11 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 if (Words[0] == "START" && Words[1] == "9908") 
                 { 
-                    // The unit is read and its Parent is set to the current control unit, but it
-                    // is never added to C here. Only the Parent assignment links it to anything.
+                    // The unit is read, its Parent is set to the current control unit, and it is
+                    // then added to C.
                     EightOutputsEightInputs9908 M = Read9908(); 
                     M.Parent = _CurrentControlUnit; 
+                    C.Add(M);
                 }
                 Words = NextLine();
             }
