@@ -309,7 +309,8 @@ namespace BRARINIA.ZENRELIA.Data
 
         /// <summary>
         /// Called after the "START SMOKE" line was consumed. Reads up to and including the matching
-        /// END line. Unknown keys are ignored, and a known key with no value throws on S[1]. The
+        /// END line. Unknown keys are ignored. A name or abbreviation with no value reads as empty,
+        /// and any other known key with no value throws on S[1]. The
         /// other Read...Algorithm methods follow the same rules.
         /// </summary>
         private Algorithm ReadSmokeAlgorithm()
@@ -320,9 +321,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (S[0] == "ID")
                     A.Id = uint.Parse(S[1]);
                 else if (S[0] == "NAME")
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "ABBREVIATION")
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(S[1]);
                 else if (S[0] == "OFFSETSMOULDERING")
@@ -347,9 +348,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (S[0] == "ID")
                     A.Id = uint.Parse(S[1]);
                 else if (S[0] == "NAME")
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "ABBREVIATION")
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(S[1]);
                 else if (S[0] == "LEVELPREWARNING")
@@ -370,9 +371,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (S[0] == "ID")
                     A.Id = uint.Parse(S[1]);
                 else if (S[0] == "NAME")
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "ABBREVIATION")
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(S[1]);
                 else if (S[0] == "LEVELPREWARNING")
@@ -399,9 +400,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (S[0] == "ID")
                     A.Id = uint.Parse(S[1]);
                 else if (S[0] == "NAME")
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "ABBREVIATION")
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(S[1]);
                 else if (S[0] == "OFFSETPREWARNING")
@@ -424,9 +425,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (S[0] == "ID")
                     A.Id = uint.Parse(S[1]);
                 else if (S[0] == "NAME")
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "ABBREVIATION")
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(S[1]);
                 else if (S[0] == "OFFSETPREWARNING")
@@ -456,7 +457,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (S[0] == "ID")
                     A.Id = uint.Parse(S[1]);
                 else if (S[0] == "NAME")
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else if (S[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(S[1]);
             }
