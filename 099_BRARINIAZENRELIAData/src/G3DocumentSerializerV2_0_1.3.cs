@@ -254,7 +254,7 @@ namespace BRARINIA.ZENRELIA.Data
             this._SW.WriteLine(Indent + "\tID " + NH.Id.ToString());
             // The yyyy-MM-dd form must match ReadNationalHoliday's ParseExact format, so that a
             // date such as 2024-12-25 reads back as the same day.
-            this._SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            this._SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             this._SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
             // COMMENT is written after DATE. When a date fails to parse on reading, the note set
             // in its place is overwritten by this comment line.
