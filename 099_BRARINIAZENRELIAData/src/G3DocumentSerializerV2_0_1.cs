@@ -296,7 +296,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         /// <summary>
         /// Each algorithm reader consumes lines up to and including its END line, skipping unknown
-        /// keywords. A keyword with no value throws, because Tokens[1] is indexed directly.
+        /// keywords. A numeric keyword with no value throws, because Tokens[1] is indexed directly.
         /// </summary>
         private Algorithm ReadSmokeAlgorithm()
         {
@@ -306,9 +306,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Tokens[0] == "ID")
                     A.Id = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "NAME")
-                    A.Name = Tokens[1];
+                    A.Name = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "ABBREVIATION")
-                    A.Abbreviation = Tokens[1];
+                    A.Abbreviation = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "OFFSETSMOULDERING")
@@ -333,9 +333,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Tokens[0] == "ID")
                     A.Id = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "NAME")
-                    A.Name = Tokens[1];
+                    A.Name = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "ABBREVIATION")
-                    A.Abbreviation = Tokens[1];
+                    A.Abbreviation = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "LEVELPREWARNING")
@@ -356,9 +356,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Tokens[0] == "ID")
                     A.Id = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "NAME")
-                    A.Name = Tokens[1];
+                    A.Name = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "ABBREVIATION")
-                    A.Abbreviation = Tokens[1];
+                    A.Abbreviation = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "LEVELPREWARNING")
@@ -385,9 +385,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Tokens[0] == "ID")
                     A.Id = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "NAME")
-                    A.Name = Tokens[1];
+                    A.Name = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "ABBREVIATION")
-                    A.Abbreviation = Tokens[1];
+                    A.Abbreviation = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "OFFSETPREWARNING")
@@ -410,9 +410,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Tokens[0] == "ID")
                     A.Id = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "NAME")
-                    A.Name = Tokens[1];
+                    A.Name = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "ABBREVIATION")
-                    A.Abbreviation = Tokens[1];
+                    A.Abbreviation = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "OFFSETPREWARNING")
@@ -436,7 +436,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Tokens[0] == "ID")
                     A.Id = uint.Parse(Tokens[1]);
                 else if (Tokens[0] == "NAME")
-                    A.Name = Tokens[1];
+                    A.Name = Tokens.Length > 1 ? Tokens[1] : string.Empty;
                 else if (Tokens[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(Tokens[1]);
             }
