@@ -58,10 +58,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (FC != null)
 					WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
 			}
-			else if ((I.Type.Id == (uint)eInputType.FanPhaseFault))
+			else if ((I.Type.Id == (uint)eInputType.FanPhaseFault) && (I.Trigger != null))
 			{
-				// Trigger is not checked for null in this branch, so a fan phase fault input
-				// without a trigger throws here.
+				// A fan phase fault input without a trigger writes no FANPHASEFAULT line.
 				WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
 			}
 
@@ -110,7 +109,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (FC != null)
 					WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
 			}
-			else if ((I.Type.Id == (uint)eInputType.FanPhaseFault))
+			else if ((I.Type.Id == (uint)eInputType.FanPhaseFault) && (I.Trigger != null))
 			{
 				WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
 			}
@@ -159,7 +158,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (FC != null)
 					WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
             }
-			else if ((I.Type.Id == (uint)eInputType.FanPhaseFault))
+			else if ((I.Type.Id == (uint)eInputType.FanPhaseFault) && (I.Trigger != null))
 			{
 				WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
 			}
@@ -298,10 +297,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
 				else if (Line[0] == "FANPHASEFAULT")
 				{
-					// Unlike the other lookups there is no null check, so an unknown fan phase
-					// fault name throws when Parent is set.
-					I.Trigger = _Doc.FindFanPhaseFault(Line[1]);
-					I.Trigger.Parent = I;
+					// When no fan phase fault has this name, Trigger is left null and no parent
+					// is set.
+					I.Trigger = _Doc.FindFanPhaseFault(Line.Length > 1 ? Line[1] : string.Empty);
+					if (I.Trigger != null)
+						I.Trigger.Parent = I;
 				}
 				else if (Line[0] == "START")
                 {
@@ -417,8 +417,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Line[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(Line[1]);
-					I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(Line.Length > 1 ? Line[1] : string.Empty);
+					if (I.Trigger != null)
+						I.Trigger.Parent = I;
 				}
 				else if (Line[0] == "START")
                 {
@@ -530,10 +531,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Line[0] == "FANPHASEFAULT")
                 {
-                    // Throws when no fan phase fault has this name, because Parent is set without
-                    // a null check.
-                    I.Trigger = _Doc.FindFanPhaseFault(Line[1]);
-                    I.Trigger.Parent = I;
+                    // When no fan phase fault has this name, Trigger is left null and no parent
+                    // is set.
+                    I.Trigger = _Doc.FindFanPhaseFault(Line.Length > 1 ? Line[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (Line[0] == "START")
                 {
