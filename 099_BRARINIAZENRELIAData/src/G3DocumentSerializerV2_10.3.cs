@@ -618,7 +618,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tID " + NH.Id.ToString());
             // Written in the fixed yyyy-MM-dd form so that ReadNationalHoliday's exact
             // invariant-culture parse can read it back.
-            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             WL(Indent + "\tRECURRING " + NH.Recurring.ToString());
             WL(Indent + "\tCOMMENT " + NH.Comment);
             WL(Indent + "END NATIONALHOLIDAY");
