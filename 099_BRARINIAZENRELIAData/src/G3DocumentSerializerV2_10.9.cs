@@ -137,13 +137,13 @@ namespace BRARINIA.ZENRELIA.Data
         {
             string[] values = NextLine();
 
-            // Every line before END is taken as a "NAME value" pair and values[1] is used without
-            // checking the key, so each line in this block must have at least two tokens.
+            // Every line before END is taken as a "NAME value" pair without checking the key; a
+            // line holding only the key gives an empty name.
             while (values != null && values.Length != 0 && !CheckEnd(values, "FANPHASEFAULTS"))
             {
                 // Each name becomes a new input created with id 0 and no parent, then goes
                 // straight into the document list rather than through AddSerializing.
-                EBLObject FanPhaseFault = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(values[1], 0, null);
+                EBLObject FanPhaseFault = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(values.Length > 1 ? values[1] : string.Empty, 0, null);
 
                 _Doc.FanPhaseFaults.Add(FanPhaseFault);
 
@@ -198,14 +198,14 @@ namespace BRARINIA.ZENRELIA.Data
         {
             string[] values = NextLine();
 
-            // A line with fewer than two tokens also ends this loop, the same as the END line
-            // does, so a key written with an empty value stops reading the rest of this warning.
-            while (values.Length > 1 && !CheckEnd(values, "TECHNICALWARNING"))
+            // Only an empty line or the END line ends this loop, so a key written with an empty
+            // value is read as empty and the rest of this warning is still read.
+            while (values != null && values.Length != 0 && !CheckEnd(values, "TECHNICALWARNING"))
             {
                 if (values[0] == "TEXT")
                 {
                     string Text = string.Empty;
-                    Assign(ref Text, values);
+                    if (values.Length > 1) Assign(ref Text, values);
                     TW.Text = Text;
                 }
                 else if (values[0] == "ID")
