@@ -140,9 +140,8 @@ namespace BRARINIA.ZENRELIA.Data
             for (string[] Instr = NextLine(); ((Instr != null) && (Instr.Length != 0) && (!CheckEnd(Instr, "FANPHASEFAULTS"))); Instr = NextLine())
             {
                 // Every line inside the block is taken as a fan phase fault name, with no check of
-                // its first token. Instr[1] needs at least two tokens, so a line holding a bare
-                // NAME with no value would throw IndexOutOfRangeException.
-                EBLObject TW = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(Instr[1], 0, null);
+                // its first token. A line holding a bare NAME with no value gives an empty name.
+                EBLObject TW = EBLObjectFactory.Instance.CreateFanPhaseFaultInput((Instr.Length > 1) ? Instr[1] : string.Empty, 0, null);
                 _Doc.FanPhaseFaults.Add(TW);
             }
         }
@@ -190,12 +189,13 @@ namespace BRARINIA.ZENRELIA.Data
 
         private void ReadTechnicalWarning(TechnicalWarning TW)
         {
-            for (string[] Instr = NextLine(); (Instr.Length > 1) && (!CheckEnd(Instr, "TECHNICALWARNING")); Instr = NextLine())
+            for (string[] Instr = NextLine(); ((Instr != null) && (Instr.Length != 0) && (!CheckEnd(Instr, "TECHNICALWARNING"))); Instr = NextLine())
             {
                 if (Instr[0] == "TEXT")
                 {
                     string s = string.Empty;
-                    Assign(ref s, Instr);
+                    if (Instr.Length > 1)
+                        Assign(ref s, Instr);
                     TW.Text = s;
                 }
                 else if (Instr[0] == "ID")
