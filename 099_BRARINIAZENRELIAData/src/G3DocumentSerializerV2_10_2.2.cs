@@ -69,7 +69,7 @@ public partial class G3DocumentSerializerV2_10_2 : IDocumentSerializer {
             if (fanControlHolder != null)
                 WL(Indent + "\tFANCONTROL " + fanControlHolder.SystemGlobalFanControlId.ToString());
         }
-        else if (I.Type.Id == 34u)
+        else if (I.Type.Id == 34u && I.Trigger != null)
         {
             WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
         }
@@ -136,7 +136,7 @@ public partial class G3DocumentSerializerV2_10_2 : IDocumentSerializer {
             if (fanControlHolder != null)
                 WL(Indent + "\tFANCONTROL " + fanControlHolder.SystemGlobalFanControlId.ToString());
         }
-        else if (I.Type.Id == 34u)
+        else if (I.Type.Id == 34u && I.Trigger != null)
         {
             WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
         }
@@ -200,7 +200,7 @@ public partial class G3DocumentSerializerV2_10_2 : IDocumentSerializer {
             if (fanControlHolder != null)
                 WL(Indent + "\tFANCONTROL " + fanControlHolder.SystemGlobalFanControlId.ToString());
         }
-        else if (I.Type.Id == 34u)
+        else if (I.Type.Id == 34u && I.Trigger != null)
         {
             WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
         }
@@ -358,8 +358,11 @@ public partial class G3DocumentSerializerV2_10_2 : IDocumentSerializer {
             }
             else if (parts[0] == "FANPHASEFAULT")
             {
-                I.Trigger = _Doc.FindFanPhaseFault(parts[1]);
-                I.Trigger.Parent = I;
+                I.Trigger = _Doc.FindFanPhaseFault(parts.Length > 1 ? parts[1] : string.Empty);
+                if (I.Trigger != null)
+                {
+                    I.Trigger.Parent = I;
+                }
             }
             else if (parts[0] == "START")
             {
@@ -475,8 +478,9 @@ public partial class G3DocumentSerializerV2_10_2 : IDocumentSerializer {
             }
             else if (parts[0] == "FANPHASEFAULT")
             {
-                I.Trigger = this._Doc.FindFanPhaseFault(parts[1]);
-                I.Trigger.Parent = I;
+                I.Trigger = this._Doc.FindFanPhaseFault(parts.Length > 1 ? parts[1] : string.Empty);
+                if (I.Trigger != null)
+                    I.Trigger.Parent = I;
             }
             else if (parts[0] == "START")
             {
@@ -591,8 +595,9 @@ public partial class G3DocumentSerializerV2_10_2 : IDocumentSerializer {
             }
             else if (parts[0] == "FANPHASEFAULT")
             {
-                I.Trigger = this._Doc.FindFanPhaseFault((parts[1]));
-                I.Trigger.Parent = I;
+                I.Trigger = this._Doc.FindFanPhaseFault(parts.Length > 1 ? parts[1] : string.Empty);
+                if (I.Trigger != null)
+                    I.Trigger.Parent = I;
             }
             else if (parts[0] == "START")
             {
