@@ -88,7 +88,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\tFANCONTROL " + fan.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -160,7 +160,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\tFANCONTROL " + fan.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -231,7 +231,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\tFANCONTROL " + fan.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -390,8 +390,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = this._Doc.FindFanPhaseFault(S[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = this._Doc.FindFanPhaseFault(S.Length > 1 ? S[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (S[0] == "START")
                 {
@@ -518,8 +519,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = this._Doc.FindFanPhaseFault(S[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = this._Doc.FindFanPhaseFault(S.Length > 1 ? S[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (S[0] == "START")
                 {
@@ -643,8 +645,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = this._Doc.FindFanPhaseFault(S[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = this._Doc.FindFanPhaseFault(S.Length > 1 ? S[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (S[0] == "START")
                 {
