@@ -841,7 +841,7 @@ namespace BRARINIA.ZENRELIA.Data
             // The date is written in a fixed ISO format so it reads back the same under any
             // culture. ParseExact with InvariantCulture in the reader depends on this exact
             // pattern.
-            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             WL(Indent + "\tRECURRING " + NH.Recurring);
             WL(Indent + "\tCOMMENT " + NH.Comment);
             WL(Indent + "END NATIONALHOLIDAY");
