@@ -254,7 +254,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "START NATIONALHOLIDAY");
             _SW.WriteLine(Indent + "\tID " + NH.Id);
             // The cast requires Date to hold a value when the holiday is written.
-            _SW.WriteLine(Indent + "\tDATE " + ((DateTime)NH.Date).ToString("yyyy-MM-dd"));
+            _SW.WriteLine(Indent + "\tDATE " + ((DateTime)NH.Date).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             _SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
             _SW.WriteLine(Indent + "\tCOMMENT " + NH.Comment);
             _SW.WriteLine(Indent + "END NATIONALHOLIDAY");
