@@ -222,7 +222,7 @@ namespace BRARINIA.ZENRELIA.Data
 			_SW.WriteLine(Indent + "\tID " + NH.Id.ToString());
 			// The fixed yyyy-MM-dd pattern is the one ReadNationalHoliday expects with ParseExact.
 			// For example, 2024-03-07 round-trips exactly.
-			_SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+			_SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
 			_SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
 			// NAME is not written here. A holiday that is saved and then loaded keeps the Name
 			// from its constructor.
