@@ -328,7 +328,9 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 if (S[0] == "START" && S[1] == "9908")
                 {
-                    Read9908().Parent = _CurrentControlUnit;
+                    EightOutputsEightInputs9908 N = Read9908();
+                    N.Parent = _CurrentControlUnit;
+                    C.Add(N);
                 }
             }
         }
