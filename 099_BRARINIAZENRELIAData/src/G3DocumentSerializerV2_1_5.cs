@@ -309,9 +309,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (L[0] == "ID")
                     (A).Id = uint.Parse(L[1]);
                 else if (L[0] == "NAME")
-                    (A).Name = L[1];
+                    (A).Name = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "ABBREVIATION")
-                    (A).Abbreviation = L[1];
+                    (A).Abbreviation = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "LOOPUNITTYPE")
                     (A).LoopUnitType = uint.Parse(L[1]);
                 else if (L[0] == "OFFSETSMOULDERING")
@@ -337,9 +337,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (L[0] == "ID")
                     (A).Id = uint.Parse(L[1]);
                 else if (L[0] == "NAME")
-                    (A).Name = L[1];
+                    (A).Name = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "ABBREVIATION")
-                    (A).Abbreviation = L[1];
+                    (A).Abbreviation = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "LOOPUNITTYPE")
                     (A).LoopUnitType = uint.Parse(L[1]);
                 else if (L[0] == "LEVELPREWARNING")
@@ -361,9 +361,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (L[0] == "ID")
                     (A).Id = uint.Parse(L[1]);
                 else if (L[0] == "NAME")
-                    (A).Name = L[1];
+                    (A).Name = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "ABBREVIATION")
-                    (A).Abbreviation = L[1];
+                    (A).Abbreviation = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "LOOPUNITTYPE")
                     (A).LoopUnitType = uint.Parse(L[1]);
                 else if (L[0] == "LEVELPREWARNING")
@@ -391,9 +391,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (L[0] == "ID")
                     (A).Id = uint.Parse(L[1]);
                 else if (L[0] == "NAME")
-                    (A).Name = L[1];
+                    (A).Name = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "ABBREVIATION")
-                    (A).Abbreviation = L[1];
+                    (A).Abbreviation = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "LOOPUNITTYPE")
                     (A).LoopUnitType = uint.Parse(L[1]);
                 else if (L[0] == "OFFSETPREWARNING")
@@ -417,9 +417,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (L[0] == "ID")
                     (A).Id = uint.Parse(L[1]);
                 else if (L[0] == "NAME")
-                    (A).Name = L[1];
+                    (A).Name = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "ABBREVIATION")
-                    (A).Abbreviation = L[1];
+                    (A).Abbreviation = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "LOOPUNITTYPE")
                     (A).LoopUnitType = uint.Parse(L[1]);
                 else if (L[0] == "OFFSETPREWARNING")
@@ -446,7 +446,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (L[0] == "ID")
                     (A).Id = uint.Parse(L[1]);
                 else if (L[0] == "NAME")
-                    (A).Name = L[1];
+                    (A).Name = L.Length > 1 ? L[1] : string.Empty;
                 else if (L[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = uint.Parse(L[1]);
             }
