@@ -258,7 +258,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "\tID " + NH.Id.ToString());
             // ToString and ParseExact must use the same pattern, or saved holidays fall back to
             // the current date on reload.
-            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
             _SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
             // COMMENT is written after DATE. On reload, a stored comment therefore replaces any
             // date parse message set while reading DATE.
