@@ -294,14 +294,14 @@ namespace BRARINIA.ZENRELIA.Data
             // unknown keys are skipped, so files carrying extra keys still load.
             while (Line != null && Line.Length != 0 && !CheckEnd(Line, "SMOKE"))
             {
-                // Keys without a value throw here, because Line[1] is read directly instead of
-                // going through Assign.
+                // Numeric keys without a value throw here, because Line[1] is read directly
+                // instead of going through Assign.
                 if (Line[0] == "ID")
                     A.Id = UInt32.Parse(Line[1]);
                 else if (Line[0] == "NAME")
-                    A.Name = Line[1];
+                    A.Name = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "ABBREVIATION")
-                    A.Abbreviation = Line[1];
+                    A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = UInt32.Parse(Line[1]);
                 else if (Line[0] == "OFFSETSMOULDERING")
@@ -328,9 +328,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Line[0] == "ID")
                     A.Id = UInt32.Parse(Line[1]);
                 else if (Line[0] == "NAME")
-                    A.Name = Line[1];
+                    A.Name = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "ABBREVIATION")
-                    A.Abbreviation = Line[1];
+                    A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = UInt32.Parse(Line[1]);
                 else if (Line[0] == "LEVELPREWARNING")
@@ -353,9 +353,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Line[0] == "ID")
                     A.Id = UInt32.Parse(Line[1]);
                 else if (Line[0] == "NAME")
-                    A.Name = Line[1];
+                    A.Name = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "ABBREVIATION")
-                    A.Abbreviation = Line[1];
+                    A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = UInt32.Parse(Line[1]);
                 else if (Line[0] == "LEVELPREWARNING")
@@ -384,9 +384,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Line[0] == "ID")
                     A.Id = UInt32.Parse(Line[1]);
                 else if (Line[0] == "NAME")
-                    A.Name = Line[1];
+                    A.Name = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "ABBREVIATION")
-                    A.Abbreviation = Line[1];
+                    A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = UInt32.Parse(Line[1]);
                 else if (Line[0] == "OFFSETPREWARNING")
@@ -411,9 +411,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Line[0] == "ID")
                     A.Id = UInt32.Parse(Line[1]);
                 else if (Line[0] == "NAME")
-                    A.Name = Line[1];
+                    A.Name = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "ABBREVIATION")
-                    A.Abbreviation = Line[1];
+                    A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = UInt32.Parse(Line[1]);
                 else if (Line[0] == "OFFSETPREWARNING")
@@ -442,7 +442,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Line[0] == "ID")
                     A.Id = UInt32.Parse(Line[1]);
                 else if (Line[0] == "NAME")
-                    A.Name = Line[1];
+                    A.Name = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = UInt32.Parse(Line[1]);
                 Line = NextLine();
