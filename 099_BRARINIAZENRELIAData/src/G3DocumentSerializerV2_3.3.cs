@@ -380,7 +380,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "\tID " + NH.Id.ToString());
             // Written in invariant yyyy-MM-dd, the only format ReadNationalHoliday accepts; for
             // example 2024-12-25.
-            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             _SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
             // NAME is never written although ReadNationalHoliday reads it.
             _SW.WriteLine(Indent + "\tCOMMENT " + NH.Comment);
