@@ -565,7 +565,7 @@ namespace BRARINIA.ZENRELIA.Data {
 			WL(Indent + "\tID " + NH.Id);
 			// The date uses a fixed yyyy-MM-dd pattern so that ReadNationalHoliday can parse it
 			// exactly with the invariant culture, whatever the machine's locale.
-			WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+			WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
 			WL(Indent + "\tRECURRING " + NH.Recurring);
 			WL(Indent + "\tCOMMENT " + NH.Comment);
 			WL(Indent + "END NATIONALHOLIDAY");
