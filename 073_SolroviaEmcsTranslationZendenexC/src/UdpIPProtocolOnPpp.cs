@@ -221,9 +221,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// </value>
         public bool EnableLinkControlProtocolEchoCommands
         {
-            // Reads add AdjustLinkSize to the field offset. The setters pass the plain offset.
+            // Reads and writes both add AdjustLinkSize to the field offset.
             get { return getBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands + AdjustLinkSize, FieldMasks.EnableLinkControlProtocolEchoCommands); }
-            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands, value, FieldMasks.EnableLinkControlProtocolEchoCommands); }
+            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands + AdjustLinkSize, value, FieldMasks.EnableLinkControlProtocolEchoCommands); }
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             get { return getBoolField(FieldIndicies.EnablePasswordAuthenticationProtocol + AdjustLinkSize, FieldMasks.EnablePasswordAuthenticationProtocol); }
             // FieldIndicies.EnableLinkControlProtocolEchoCommands has the same value (0x3A) as
             // this property's own index. Only the mask chooses the bit that is written.
-            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands, value, FieldMasks.EnablePasswordAuthenticationProtocol); }
+            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands + AdjustLinkSize, value, FieldMasks.EnablePasswordAuthenticationProtocol); }
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public bool EnableChallengeHandshake
         {
             get { return getBoolField(FieldIndicies.EnableChallengeHandshake + AdjustLinkSize, FieldMasks.EnableChallengeHandshake); }
-            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands, value, FieldMasks.EnableChallengeHandshake); }
+            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands + AdjustLinkSize, value, FieldMasks.EnableChallengeHandshake); }
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public bool EnableAtPolling
         {
             get { return getBoolField(FieldIndicies.EnableAtPolling + AdjustLinkSize, FieldMasks.EnableAtPolling); }
-            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands, value, FieldMasks.EnableAtPolling); }
+            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands + AdjustLinkSize, value, FieldMasks.EnableAtPolling); }
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public bool IPAddressNegotiation
         {
             get { return getBoolField(FieldIndicies.IpAddressNegotiation + AdjustLinkSize, FieldMasks.IpAddressNegotiation); }
-            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands, value, FieldMasks.IpAddressNegotiation); }
+            set { setBoolField(FieldIndicies.EnableLinkControlProtocolEchoCommands + AdjustLinkSize, value, FieldMasks.IpAddressNegotiation); }
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         {
             get { return (ModemStringType)getField(FieldIndicies.ModemStringToUse + AdjustLinkSize, FieldMasks.ModemStringToUse); }
             // The enum value is cast to byte and then limited by the 0xC0 mask.
-            set { setField(FieldIndicies.EnableLinkControlProtocolEchoCommands, (byte)value, FieldMasks.ModemStringToUse); }
+            set { setField(FieldIndicies.EnableLinkControlProtocolEchoCommands + AdjustLinkSize, (byte)value, FieldMasks.ModemStringToUse); }
         }
 
         /// <summary>
@@ -300,7 +300,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             get { return getField(FieldIndicies.Pings + AdjustLinkSize); }
             // The int is cast to byte, so values outside 0 to 255 wrap, for example 256 becomes 0.
             // The same applies to every plain byte setter below.
-            set { setField(FieldIndicies.Pings, (byte)value); }
+            set { setField(FieldIndicies.Pings + AdjustLinkSize, (byte)value); }
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public int Retry
         {
             get { return getField(FieldIndicies.Retry + AdjustLinkSize); }
-            set { setField(FieldIndicies.Retry, (byte)value); }
+            set { setField(FieldIndicies.Retry + AdjustLinkSize, (byte)value); }
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public int TransmitMessageTime
         {
             get { return getField(FieldIndicies.TransmitMessageTime + AdjustLinkSize); }
-            set { setField(FieldIndicies.TransmitMessageTime, (byte)value); }
+            set { setField(FieldIndicies.TransmitMessageTime + AdjustLinkSize, (byte)value); }
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public int SerialCommunicationControllerResetTime
         {
             get { return getField(FieldIndicies.SerialCommControllerResetTime + AdjustLinkSize); }
-            set { setField(FieldIndicies.SerialCommControllerResetTime, (byte)value); }
+            set { setField(FieldIndicies.SerialCommControllerResetTime + AdjustLinkSize, (byte)value); }
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public BaudRate BaudRate
         {
             get { return (BaudRate)getField(FieldIndicies.BaudRate + AdjustLinkSize); }
-            set { setField(FieldIndicies.BaudRate, (byte)value); }
+            set { setField(FieldIndicies.BaudRate + AdjustLinkSize, (byte)value); }
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
                 // touched.
                 if (value < 5 || value > 8)
                     throw new ArgumentOutOfRangeException("value", value + " is not a valid value.");
-                setField(FieldIndicies.Bits, (byte)value);
+                setField(FieldIndicies.Bits + AdjustLinkSize, (byte)value);
             }
         }
 
@@ -375,7 +375,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
                 // Only 1 or 2 stop bits are accepted.
                 if (value < 1 || value > 2)
                     throw new ArgumentOutOfRangeException("value", value + " is not a valid value.");
-                setField(FieldIndicies.Stops, (byte)value);
+                setField(FieldIndicies.Stops + AdjustLinkSize, (byte)value);
             }
         }
 
@@ -385,7 +385,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public Parity Parity
         {
             get { return (Parity)getField(FieldIndicies.Parity + AdjustLinkSize, FieldMasks.Parity); }
-            set { setField(FieldIndicies.Parity, (byte)value, FieldMasks.Parity); }
+            set { setField(FieldIndicies.Parity + AdjustLinkSize, (byte)value, FieldMasks.Parity); }
         }
 
         /// <summary>
@@ -398,7 +398,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         {
             get { return getBoolField(FieldIndicies.EnableAutoDataCarrierDetect + AdjustLinkSize, FieldMasks.EnableAutoDataCarrierDetect); }
             // Writes through the Parity offset, which is the same byte as this flag.
-            set { setBoolField(FieldIndicies.Parity, value, FieldMasks.EnableAutoDataCarrierDetect); }
+            set { setBoolField(FieldIndicies.Parity + AdjustLinkSize, value, FieldMasks.EnableAutoDataCarrierDetect); }
         }
 
         /// <summary>
@@ -410,7 +410,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public bool EnableAutoClearToSend
         {
             get { return getBoolField(FieldIndicies.EnableAutoClearToSend + AdjustLinkSize, FieldMasks.EnableAutoClearToSend); }
-            set { setBoolField(FieldIndicies.Parity, value, FieldMasks.EnableAutoClearToSend); }
+            set { setBoolField(FieldIndicies.Parity + AdjustLinkSize, value, FieldMasks.EnableAutoClearToSend); }
         }
 
         /// <summary>
@@ -422,7 +422,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public bool EnableAutoRequestToSend
         {
             get { return getBoolField(FieldIndicies.EnableAutoRequestToSend + AdjustLinkSize, FieldMasks.EnableAutoRequestToSend); }
-            set { setBoolField(FieldIndicies.Parity, value, FieldMasks.EnableAutoRequestToSend); }
+            set { setBoolField(FieldIndicies.Parity + AdjustLinkSize, value, FieldMasks.EnableAutoRequestToSend); }
         }
 
         /// <summary>
@@ -431,7 +431,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public int TransmitBufferSize
         {
             get { return getField(FieldIndicies.TransmitBufferSize + AdjustLinkSize); }
-            set { setField(FieldIndicies.TransmitBufferSize, (byte)value); }
+            set { setField(FieldIndicies.TransmitBufferSize + AdjustLinkSize, (byte)value); }
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public int MaximumIdleTime
         {
             get { return getField(FieldIndicies.MaximumIdleTime + AdjustLinkSize); }
-            set { setField(FieldIndicies.MaximumIdleTime, (byte)value); }
+            set { setField(FieldIndicies.MaximumIdleTime + AdjustLinkSize, (byte)value); }
         }
 
         /// <summary>
@@ -449,7 +449,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public PhysicalProtocol2 PhysicalProtocol
         {
             get { return (PhysicalProtocol2)getField(FieldIndicies.PhysicalProtocol + AdjustLinkSize); }
-            set { setField(FieldIndicies.PhysicalProtocol, (byte)value); }
+            set { setField(FieldIndicies.PhysicalProtocol + AdjustLinkSize, (byte)value); }
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             get { return getField(AdjustLinkSize + (int)FieldIndicies.UserName, UserNameSize); }
             // A null value is ignored and leaves the stored name unchanged. Text is written into a
             // fixed 24-byte field.
-            set { if (value != null) setField((int)FieldIndicies.UserName, value, UserNameSize); }
+            set { if (value != null) setField(AdjustLinkSize + (int)FieldIndicies.UserName, value, UserNameSize); }
         }
 
         /// <summary>
@@ -471,7 +471,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
             get { return getField(AdjustLinkSize + (int)FieldIndicies.Password, PasswordSize); }
             // A null value is ignored and leaves the stored password unchanged. Text is written
             // into a fixed 24-byte field.
-            set { if (value != null) setField((int)FieldIndicies.Password, value, PasswordSize); }
+            set { if (value != null) setField(AdjustLinkSize + (int)FieldIndicies.Password, value, PasswordSize); }
         }
 
         /// <summary>
@@ -483,7 +483,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public int ModemString1Index
         {
             get { return getField(FieldIndicies.ModemString1Index + AdjustLinkSize); }
-            set { setField(FieldIndicies.ModemString1Index, (byte)value); }
+            set { setField(FieldIndicies.ModemString1Index + AdjustLinkSize, (byte)value); }
         }
 
         /// <summary>
@@ -495,7 +495,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         public int ModemString2Index
         {
             get { return getField(FieldIndicies.ModemString2Index + AdjustLinkSize); }
-            set { setField(FieldIndicies.ModemString2Index, (byte)value); }
+            set { setField(FieldIndicies.ModemString2Index + AdjustLinkSize, (byte)value); }
         }
 
         #endregion
