@@ -81,6 +81,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses {
 		public override void GetObjectData(SerializationInfo info, StreamingContext context) {
 			if(info == null) throw new ArgumentNullException("info");
 			base.GetObjectData(info, context);
+			info.AddValue(lineTag, (int)GetMessageByte(0));
 			info.AddValue(groupNumberTag, (int)GetMessageByte(2));
 			// The count written is the number of parsed entries, which can differ from byte 3 if
 			// parsing failed.
