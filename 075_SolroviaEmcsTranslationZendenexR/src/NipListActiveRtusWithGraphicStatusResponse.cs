@@ -69,6 +69,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses {
 		public override void GetObjectData(SerializationInfo info, StreamingContext context) {
 			if(info == null) throw new ArgumentNullException("info");
 			base.GetObjectData(info, context);
+			info.AddValue(lineTag, (int)GetMessageByte(0));
 			info.AddValue(accountDataTag, GetRtuAccountData());
 		}
 
