@@ -61,7 +61,7 @@ namespace Solrovia.Messaging
         public string EventAddressString
         {
             get { return this.Address; }
-            set { this.Address = value; }
+            set { this.Address = value; this.eventAddressCached = null; ClearCachedTopic(); }
         } 
 
         /// <summary>
