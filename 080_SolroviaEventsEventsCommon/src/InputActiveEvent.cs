@@ -20,10 +20,9 @@ namespace Solrovia.Events.EventsCommon
         public ConfirmedType ConfirmedStatus { get; set; }
 
         /// <summary>
-        /// DefaultValue(true) only marks the default for serializers and designers. The
-        /// auto-property itself still starts false unless it is set.
+        /// DefaultValue(false) matches the real starting value of the property, which is false.
         /// </summary>
-        [DefaultValue(true)]        
+        [DefaultValue(false)]        
         public bool AreaArmed { get; set; }
 
         public override EventLevel Level => EventLevel.Alarm;
