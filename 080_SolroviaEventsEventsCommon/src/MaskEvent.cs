@@ -42,10 +42,9 @@ namespace Solrovia.Events.EventsCommon
 	    public EventSourceLatchStatus LatchStatus { get; set; }
 
 		/// <summary>
-		/// DefaultValue(true) is metadata only; the bool itself still starts false unless it is
-		/// assigned.
+		/// DefaultValue(false) matches the real starting value of the property, which is false.
 		/// </summary>
-		[DefaultValue(true)]
+		[DefaultValue(false)]
 		public bool AreaArmed { get; set; }
 	}
 }
