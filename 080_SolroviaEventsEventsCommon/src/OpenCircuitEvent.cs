@@ -32,10 +32,9 @@ namespace Solrovia.Events.EventsCommon
         public ConfirmedType ConfirmedStatus { get; set; }
 
         /// <summary>
-        /// DefaultValue(true) does not initialise the property. A new instance still holds false
-        /// until the property is assigned.
+        /// DefaultValue(false) matches the real starting value of the property, which is false.
         /// </summary>
-        [DefaultValue(true)]        
+        [DefaultValue(false)]        
         public bool AreaArmed { get; set; }
         public override string EventName => "OpenCircuit";
 
