@@ -38,9 +38,9 @@ namespace Solrovia.Events.EventsCommon
         public EventSourceLatchStatus LatchStatus { get; set; }
 
 		/// <summary>
-		/// DefaultValue(true) documents a default the auto-property does not apply itself.
+		/// DefaultValue(false) matches the real starting value of the property, which is false.
 		/// </summary>
-		[DefaultValue(true)]
+		[DefaultValue(false)]
 		public bool AreaArmed { get; set; }
 	}
 }
