@@ -31,10 +31,9 @@ namespace Solrovia.Events.EventsCommon
         public ConfirmedType ConfirmedStatus { get; set; }
 
         /// <summary>
-        /// DefaultValue(true) does not set the property. A new instance still starts with AreaArmed
-        /// false.
+        /// DefaultValue(false) matches the real starting value of the property, which is false.
         /// </summary>
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public bool AreaArmed { get; set; }
 
         public override string EventName => "Trouble";
