@@ -64,12 +64,18 @@ namespace Solrovia.Messaging
         }
 
         /// <summary>
-        /// The download state is not read from the wrapped message, so StateValue keeps its default
-        /// value.
+        /// The download state is read from the wrapped message when it carries one; otherwise
+        /// StateValue keeps its default value.
         /// </summary>
         public KeypadSoftwareDownloadEvent(IEventMessage eventMessage)
             : base(eventMessage)
         {
+            var download = eventMessage as IEnumStateEvent<SoftwareDownloadState>;
+
+            if (download != null)
+            {
+                this.stateValue = download.StateValue;
+            }
         }
 
         [PropertyPrivateImplementer(DownloadStatusTag)]
