@@ -36,6 +36,12 @@ namespace Solrovia.Messaging
         public ElevatorControllerSoftwareDownloadEvent(IEventMessage eventMessage)
         : base(eventMessage)
         {
+            var download = eventMessage as IEnumStateEvent<SoftwareDownloadState>;
+
+            if (download != null)
+            {
+                this.stateValue = download.StateValue;
+            }
         }
 
         /// <summary>
