@@ -86,6 +86,12 @@ namespace Solrovia.Messaging
         public DoorControllerSoftwareDownloadEvent(IEventMessage eventMessage)
             : base(eventMessage)
         {
+            var download = eventMessage as IEnumStateEvent<SoftwareDownloadState>;
+
+            if (download != null)
+            {
+                this.stateValue = download.StateValue;
+            }
         }
         /// <summary>
         /// Gets or sets the software download state value.
