@@ -55,7 +55,7 @@ namespace Solrovia.Messaging
         /// Gets or sets the 16 byte master encryption key.
         /// </summary>
         [PropertyPrivateImplementer("MasterKey")]
-        [DescriptionFormatProperty(false)]
+        [DoNotLog]
 		public byte[] MasterKey { get; set; }
 
 
