@@ -14,7 +14,7 @@ namespace Solrovia.Events.EventsCommon.Status
         /// <summary>
         /// Node category that this class is used to describe.
         /// </summary>
-        public override NodeCategory Category => NodeCategory.DigitalInput;
+        public override NodeCategory Category => NodeCategory.Input;
 
         /// <summary>
         /// Gets or sets a value indicating whether the input is active or not.
