@@ -13,7 +13,7 @@ namespace Solrovia.Events.EventsCommon.Status
         /// <summary>
         /// Node category that this class is used to describe.
         /// </summary>
-        public override NodeCategory Category => NodeCategory.DigitalOutput;
+        public override NodeCategory Category => NodeCategory.Output;
 
         /// <summary>
         /// Gets or sets a value indicating whether the output is active or not.
