@@ -18,6 +18,8 @@ namespace Solrovia.Messaging.Status
 
         private static readonly List<string> propertiesToIgnore = new List<string>() { "Address", "Id", "IsUndefined" };
 
+        private static volatile bool initialized;
+
         /// <summary>
         /// Convert the node state to a bit mask.
         /// </summary>
@@ -48,16 +50,23 @@ namespace Solrovia.Messaging.Status
         /// </summary>
         private static void initialize()
         {
-            if (getterDictionary.Count == 0)
+            if (!initialized)
             {
-                // Add all derived nodestate class and get the getters for each property.
-                var classes =
-                    typeof(InputEventState).Assembly.GetTypes()
-                    .Where(t => !t.IsAbstract && typeof(NodeStateBase).IsAssignableFrom(t));
-
-                foreach (var t in classes)
+                lock (getterDictionary)
                 {
-                    addNewStateType(t);
+                    if (getterDictionary.Count == 0)
+                    {
+                        // Add all derived nodestate class and get the getters for each property.
+                        var classes =
+                            typeof(InputEventState).Assembly.GetTypes()
+                            .Where(t => !t.IsAbstract && typeof(NodeStateBase).IsAssignableFrom(t));
+
+                        foreach (var t in classes)
+                        {
+                            addNewStateType(t);
+                        }
+                    }
+                    initialized = true;
                 }
             }
         }
