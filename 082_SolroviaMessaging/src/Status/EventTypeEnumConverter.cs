@@ -17,21 +17,30 @@ namespace Solrovia.Messaging.Status
 		/// </summary>
 		private static readonly Dictionary<OpenAlveVikType, Type> enumTypesLookup = new Dictionary<OpenAlveVikType, Type>();
 
+		private static volatile bool initialized;
+
 		/// <summary>
 		/// Initialize the dictionary to have all the enums from the calling assembly.
 		/// </summary>
 		private static void initialize()
 		{
-			if (enumTypesLookup.Count == 0)
+			if (!initialized)
 			{
-				var enumTypes = Assembly.GetCallingAssembly().GetTypes().Where(t => t.IsEnum);
-				foreach (var enumType in enumTypes)
+				lock (enumTypesLookup)
 				{
-					var objectAttribute = enumType.GetCustomAttribute<EventObjectTypeAttribute>();
-					if (objectAttribute != null)
+					if (enumTypesLookup.Count == 0)
 					{
-						enumTypesLookup[objectAttribute.ObjectType] = enumType;
+						var enumTypes = Assembly.GetCallingAssembly().GetTypes().Where(t => t.IsEnum);
+						foreach (var enumType in enumTypes)
+						{
+							var objectAttribute = enumType.GetCustomAttribute<EventObjectTypeAttribute>();
+							if (objectAttribute != null)
+							{
+								enumTypesLookup[objectAttribute.ObjectType] = enumType;
+							}
+						}
 					}
+					initialized = true;
 				}
 			}
 		}
