@@ -117,7 +117,34 @@ namespace Solrovia.Messaging
 
         public void PostAsn1()
         {
-            newPriorityLists = Bytes.DeserializeFromByteArrayUsingBinaryFormatter<List<ActiveActivePriorityList>>();
+            // Null or empty bytes give no lists.
+            if (Bytes == null || Bytes.Length == 0)
+            {
+                newPriorityLists = null;
+                return;
+            }
+            using (var stream = new System.IO.MemoryStream(Bytes))
+            {
+                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new PriorityListsBinder() };
+                newPriorityLists = (List<ActiveActivePriorityList>)formatter.Deserialize(stream);
+            }
+        }
+
+        private sealed class PriorityListsBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] allowedTypes =
+            {
+                typeof(List<ActiveActivePriorityList>), typeof(ActiveActivePriorityList), typeof(ActiveActivePriorityList[]),
+                typeof(KeyValuePair<ActiveActiveComponent, int>), typeof(KeyValuePair<ActiveActiveComponent, int>[]),
+                typeof(ActiveActiveComponent), typeof(ActiveActiveClass), typeof(NodeType)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = System.Type.GetType(typeName + ", " + assemblyName);
+                if (Array.IndexOf(allowedTypes, type) < 0) throw new System.Runtime.Serialization.SerializationException("Unexpected type: " + typeName);
+                return type;
+            }
         }
     }
 }
