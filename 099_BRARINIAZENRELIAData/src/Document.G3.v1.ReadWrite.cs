@@ -173,6 +173,10 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (A[0] == "EXTERNALTIMECHANNEL")
                 {
                     I.Trigger = _Doc.FindTimeChannel(A[1]);
+                    if (I.Trigger != null)
+                    {
+                        I.Trigger.Parent = I;
+                    }
                 }
 
                 else if (A[0] == "EXTERNALFAULT")
@@ -868,7 +872,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "\tID " + NH.Id.ToString());
             // The date uses a fixed pattern: four-digit year, then two-digit month and day,
             // separated by hyphens.
-            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            _SW.WriteLine(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
             // RECURRING is written as a bool's ToString. It is True or False, in the same form the
             // boolean Assign reads elsewhere.
             _SW.WriteLine(Indent + "\tRECURRING " + NH.Recurring.ToString());
