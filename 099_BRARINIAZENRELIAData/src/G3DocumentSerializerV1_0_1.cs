@@ -167,6 +167,10 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (strLine[0] == "EXTERNALTIMECHANNEL")
                 {
                     I.Trigger = _Doc.FindTimeChannel(strLine[1]);
+                    if (I.Trigger != null)
+                    {
+                        I.Trigger.Parent = I;
+                    }
                 }
                 else if (strLine[0] == "EXTERNALFAULT")
                 {
