@@ -753,7 +753,7 @@ namespace BRARINIA.ZENRELIA.Data
 			WL(Indent + "\tID " + NH.Id.ToString());
 			// The date is written with the same fixed pattern the reader parses with the invariant
 			// culture.
-			WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+			WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
 			WL(Indent + "\tRECURRING " + NH.Recurring.ToString());
 			WL(Indent + "\tCOMMENT " + NH.Comment);
 			WL(Indent + "END NATIONALHOLIDAY");
