@@ -810,7 +810,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tID " + NH.Id);
             // Dates are written in the invariant "yyyy-MM-dd" form, which ParseExact in the reader
             // expects. For example, 2024-01-05 round-trips unchanged.
-            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             WL(Indent + "\tRECURRING " + NH.Recurring);
             // An empty comment still writes the key, so the reader sees "COMMENT" with no value.
             WL(Indent + "\tCOMMENT " + NH.Comment);
