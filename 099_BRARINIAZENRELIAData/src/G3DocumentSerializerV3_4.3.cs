@@ -674,7 +674,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tID " + NH.Id.ToString());
             // The fixed yyyy-MM-dd pattern gives the same text whatever the current culture's date
             // format, though the calendar still comes from the culture.
-            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
             WL(Indent + "\tRECURRING " + NH.Recurring.ToString());
             // The comment is written raw, so a line break inside it would split the entry across
             // lines.
