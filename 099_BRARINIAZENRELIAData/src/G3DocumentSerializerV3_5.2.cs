@@ -608,7 +608,7 @@ namespace BRARINIA.ZENRELIA.Data
       WL(Indent + "\tID " + NH.Id);
       // The date is written with a fixed year-month-day pattern, for example 2024-12-25. A reader
       // has to parse this same pattern.
-      WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+      WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
       WL(Indent + "\tRECURRING " + NH.Recurring);
       WL(Indent + "\tCOMMENT " + NH.Comment);
       WL(Indent + "END NATIONALHOLIDAY");
