@@ -706,7 +706,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tID " + NH.Id);
             // Fixed yyyy-MM-dd pattern, for example 2024-12-25, so the date text does not follow
             // the culture's date order.
-            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
             // Written as "True" or "False" via bool.ToString.
             WL(Indent + "\tRECURRING " + NH.Recurring);
             // The comment is written raw after one space. A comment with a line break would split
