@@ -731,7 +731,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tID " + NH.Id.ToString());
             // A fixed yyyy-MM-dd pattern keeps the date independent of the current culture, for
             // example 2020-12-25.
-            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
             WL(Indent + "\tRECURRING " + NH.Recurring.ToString());
             WL(Indent + "\tCOMMENT " + NH.Comment);
             WL(Indent + "END NATIONALHOLIDAY");
