@@ -849,7 +849,7 @@ namespace BRARINIA.ZENRELIA.Data
             string n = string.Empty;
             uint Id = 0;
 
-            ASB3379 LU = new ASB3379();
+            ASB3378 LU = new ASB3378();
             string[] s = NextLine();
 
             while (s != null && s.Length > 0 && !CheckEnd(s, "ASB3378"))
