@@ -457,11 +457,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -510,11 +510,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -555,11 +555,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -612,11 +612,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -661,11 +661,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -717,7 +717,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
