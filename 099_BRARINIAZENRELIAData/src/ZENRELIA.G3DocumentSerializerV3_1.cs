@@ -484,9 +484,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = System.UInt32.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = System.UInt32.Parse(S[1]);
 				else if (S[0] == "OFFSETSMOULDERING")
@@ -511,9 +511,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = System.UInt32.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = System.UInt32.Parse(S[1]);
 				else if (S[0] == "LEVELPREWARNING")
@@ -534,9 +534,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = System.UInt32.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = System.UInt32.Parse(S[1]);
 				else if (S[0] == "LEVELPREWARNING")
@@ -563,9 +563,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = System.UInt32.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = System.UInt32.Parse(S[1]);
 				else if (S[0] == "OFFSETPREWARNING")
@@ -588,9 +588,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = System.UInt32.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = System.UInt32.Parse(S[1]);
 				else if (S[0] == "OFFSETPREWARNING")
@@ -617,7 +617,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = System.UInt32.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = System.UInt32.Parse(S[1]);
 				}
