@@ -480,11 +480,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -528,11 +528,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -568,11 +568,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -620,11 +620,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -664,11 +664,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -716,7 +716,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
