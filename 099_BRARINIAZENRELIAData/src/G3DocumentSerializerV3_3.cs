@@ -439,9 +439,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (tmpLine[0] == "ID")
                     SA.Id = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "NAME")
-                    SA.Name = tmpLine[1];
+                    SA.Name = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "ABBREVIATION")
-                    SA.Abbreviation = tmpLine[1];
+                    SA.Abbreviation = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "LOOPUNITTYPE")
                     SA.LoopUnitType = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "OFFSETSMOULDERING")
@@ -469,9 +469,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (tmpLine[0] == "ID")
                     FA.Id = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "NAME")
-                    FA.Name = tmpLine[1];
+                    FA.Name = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "ABBREVIATION")
-                    FA.Abbreviation = tmpLine[1];
+                    FA.Abbreviation = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "LOOPUNITTYPE")
                     FA.LoopUnitType = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "LEVELPREWARNING")
@@ -495,9 +495,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (tmpLine[0] == "ID")
                     DFA.Id = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "NAME")
-                    DFA.Name = tmpLine[1];
+                    DFA.Name = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "ABBREVIATION")
-                    DFA.Abbreviation = tmpLine[1];
+                    DFA.Abbreviation = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "LOOPUNITTYPE")
                     DFA.LoopUnitType = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "LEVELPREWARNING")
@@ -527,9 +527,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (tmpLine[0] == "ID")
                     CDA.Id = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "NAME")
-                    CDA.Name = tmpLine[1];
+                    CDA.Name = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "ABBREVIATION")
-                    CDA.Abbreviation = tmpLine[1];
+                    CDA.Abbreviation = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "LOOPUNITTYPE")
                     CDA.LoopUnitType = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "OFFSETPREWARNING")
@@ -555,9 +555,9 @@ namespace BRARINIA.ZENRELIA.Data
                 if (tmpLine[0] == "ID")
                     OA.Id = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "NAME")
-                    OA.Name = tmpLine[1];
+                    OA.Name = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "ABBREVIATION")
-                    OA.Abbreviation = tmpLine[1];
+                    OA.Abbreviation = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "LOOPUNITTYPE")
                     OA.LoopUnitType = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "OFFSETPREWARNING")
@@ -589,7 +589,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (tmpLine[0] == "ID")
                     A.Id = UInt32.Parse(tmpLine[1]);
                 else if (tmpLine[0] == "NAME")
-                    A.Name = tmpLine[1];
+                    A.Name = tmpLine.Length > 1 ? tmpLine[1] : string.Empty;
                 else if (tmpLine[0] == "LOOPUNITTYPE")
                     A.LoopUnitType = UInt32.Parse(tmpLine[1]);
                 tmpLine = NextLine();
