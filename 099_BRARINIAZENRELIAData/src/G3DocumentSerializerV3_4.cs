@@ -450,11 +450,11 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (L[0] == "NAME")
         {
-          A.Name = L[1];
+          A.Name = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "ABBREVIATION")
         {
-          A.Abbreviation = L[1];
+          A.Abbreviation = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "LOOPUNITTYPE")
         {
@@ -499,11 +499,11 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (L[0] == "NAME")
         {
-          A.Name = L[1];
+          A.Name = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "ABBREVIATION")
         {
-          A.Abbreviation = L[1];
+          A.Abbreviation = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "LOOPUNITTYPE")
         {
@@ -540,11 +540,11 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (L[0] == "NAME")
         {
-          A.Name = L[1];
+          A.Name = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "ABBREVIATION")
         {
-          A.Abbreviation = L[1];
+          A.Abbreviation = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "LOOPUNITTYPE")
         {
@@ -592,11 +592,11 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (L[0] == "NAME")
         {
-          A.Name = L[1];
+          A.Name = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "ABBREVIATION")
         {
-          A.Abbreviation = L[1];
+          A.Abbreviation = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "LOOPUNITTYPE")
         {
@@ -637,11 +637,11 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (L[0] == "NAME")
         {
-          A.Name = L[1];
+          A.Name = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "ABBREVIATION")
         {
-          A.Abbreviation = L[1];
+          A.Abbreviation = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "LOOPUNITTYPE")
         {
@@ -688,7 +688,7 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (L[0] == "NAME")
         {
-          A.Name = L[1];
+          A.Name = L.Length > 1 ? L[1] : string.Empty;
         }
         else if (L[0] == "LOOPUNITTYPE")
         {
