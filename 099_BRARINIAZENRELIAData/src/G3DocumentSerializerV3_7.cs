@@ -393,12 +393,12 @@ namespace BRARINIA.ZENRELIA.Data
             SmokeAlgorithm A = new SmokeAlgorithm(_System);
             for (string[] S = NextLine(); S != null && S.Length > 0 && !CheckEnd(S, "SMOKE"); S = NextLine())
             {
-                // These keys need a value; a key alone on its line makes S[1] throw.
+                // The numeric keys need a value; a numeric key alone on its line makes S[1] throw.
                 if (S[0] == "ID") A.Id = uint.Parse(S[1]);
                 else
-                    if (S[0] == "NAME") A.Name = S[1];
+                    if (S[0] == "NAME") A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else
-                        if (S[0] == "ABBREVIATION") A.Abbreviation = S[1];
+                        if (S[0] == "ABBREVIATION") A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else
                             if (S[0] == "LOOPUNITTYPE") A.LoopUnitType = uint.Parse(S[1]);
                 else
@@ -423,9 +423,9 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 if (S[0] == "ID") A.Id = uint.Parse(S[1]);
                 else
-                    if (S[0] == "NAME") A.Name = S[1];
+                    if (S[0] == "NAME") A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else
-                        if (S[0] == "ABBREVIATION") A.Abbreviation = S[1];
+                        if (S[0] == "ABBREVIATION") A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else
                             if (S[0] == "LOOPUNITTYPE") A.LoopUnitType = uint.Parse(S[1]);
                 else
@@ -445,9 +445,9 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 if (S[0] == "ID") A.Id = uint.Parse(S[1]);
                 else
-                    if (S[0] == "NAME") A.Name = S[1];
+                    if (S[0] == "NAME") A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else
-                        if (S[0] == "ABBREVIATION") A.Abbreviation = S[1];
+                        if (S[0] == "ABBREVIATION") A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else
                             if (S[0] == "LOOPUNITTYPE") A.LoopUnitType = uint.Parse(S[1]);
                 else
@@ -473,9 +473,9 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 if (S[0] == "ID") A.Id = uint.Parse(S[1]);
                 else
-                    if (S[0] == "NAME") A.Name = S[1];
+                    if (S[0] == "NAME") A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else
-                        if (S[0] == "ABBREVIATION") A.Abbreviation = S[1];
+                        if (S[0] == "ABBREVIATION") A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else
                             if (S[0] == "LOOPUNITTYPE") A.LoopUnitType = uint.Parse(S[1]);
                 else
@@ -498,9 +498,9 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 if (S[0] == "ID") A.Id = uint.Parse(S[1]);
                 else
-                    if (S[0] == "NAME") A.Name = S[1];
+                    if (S[0] == "NAME") A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else
-                        if (S[0] == "ABBREVIATION") A.Abbreviation = S[1];
+                        if (S[0] == "ABBREVIATION") A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 else
                             if (S[0] == "LOOPUNITTYPE") A.LoopUnitType = uint.Parse(S[1]);
                 else
@@ -528,7 +528,7 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 if (S[0] == "ID") A.Id = uint.Parse(S[1]);
                 else
-                    if (S[0] == "NAME") A.Name = S[1];
+                    if (S[0] == "NAME") A.Name = S.Length > 1 ? S[1] : string.Empty;
                 else
                         if (S[0] == "LOOPUNITTYPE") A.LoopUnitType = uint.Parse(S[1]);
             }
