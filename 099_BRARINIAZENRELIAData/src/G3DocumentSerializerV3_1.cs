@@ -58,7 +58,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (FC != null)
                     WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             
 
@@ -108,7 +108,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (FC != null)
                     WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
 
 			WL(Indent + "END SUPINPUT");
@@ -155,7 +155,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (FC != null)
                     WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             
             WL(Indent + "END KEYINPUT");
@@ -292,7 +292,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (SA[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(SA[1]);
+                    I.Trigger = _Doc.FindFanPhaseFault(SA.Length > 1 ? SA[1] : string.Empty);
                     // Unlike the other lookups, a missing fan phase fault is not null checked and
                     // throws here.
                     I.Trigger.Parent = I;
@@ -381,9 +381,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (SA[0] == "EXTERNALTIMECHANNEL")
                 {
-                    // This reader and ReadKeyInput do not set Parent on a time channel trigger,
-                    // unlike ReadInput.
+                    // ReadKeyInput does not set Parent on a time channel trigger, unlike ReadInput
+                    // and this reader.
                     I.Trigger = _Doc.FindTimeChannel(SA[1]);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (SA[0] == "EXTERNALFAULT")
                 {
@@ -416,8 +418,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (SA[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(SA[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(SA.Length > 1 ? SA[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (SA[0] == "START")
                 {
@@ -529,8 +532,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (SA[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(SA[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(SA.Length > 1 ? SA[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (SA[0] == "START")
                 {
