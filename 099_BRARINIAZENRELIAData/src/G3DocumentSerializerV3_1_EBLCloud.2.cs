@@ -83,7 +83,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\t" + "FANCONTROL " + fanControl.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == 34u)
+            else if (I.Type.Id == 34u && I.Trigger != null)
             {
                 WL(Indent + "\t" + "FANPHASEFAULT " + I.Trigger.Name);
             }
@@ -149,7 +149,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\t" + "FANCONTROL " + fanControl.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == 34u)
+            else if (I.Type.Id == 34u && I.Trigger != null)
             {
                 WL(Indent + "\t" + "FANPHASEFAULT " + I.Trigger.Name);
             }
@@ -216,7 +216,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\t" + "FANCONTROL " + fanControl.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == 34u)
+            else if (I.Type.Id == 34u && I.Trigger != null)
             {
                 WL(Indent + "\t" + "FANPHASEFAULT " + I.Trigger.Name);
             }
@@ -361,10 +361,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (ary[0] == "FANPHASEFAULT")
                 {
-                    // Unlike the other lookups, this result is not checked for null. A name not
-                    // found in the document fails on the next line.
-                    I.Trigger = _Doc.FindFanPhaseFault(ary[1]);
-                    I.Trigger.Parent = I;
+                    // When no fan phase fault has this name, Trigger is left null and no parent
+                    // is set.
+                    I.Trigger = _Doc.FindFanPhaseFault(ary.Length > 1 ? ary[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (ary[0] == "START") 
                 {
@@ -412,7 +413,7 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (ary[0] == "SUP") { Assign(ref A, ary); I.Supervised = A; }
                 else if (ary[0] == "SUPERVISIONMODE") { I.SupervisionMode = (eSupervisionMode)Enum.Parse(typeof(eSupervisionMode), ary[1]); }
                 else if (ary[0] == "IX") { Assign(ref c, ary); I.InterlockingIndex = c; }
-                else if (ary[0] == "EXTERNALTIMECHANNEL") { I.Trigger = _Doc.FindTimeChannel(ary[1]); }
+                else if (ary[0] == "EXTERNALTIMECHANNEL") { I.Trigger = _Doc.FindTimeChannel(ary[1]); if (I.Trigger != null) I.Trigger.Parent = I; }
                 else if (ary[0] == "EXTERNALFAULT") 
                 { 
                     I.Trigger = _Doc.FindExternalFault(uint.Parse(ary[1]));
@@ -443,8 +444,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (ary[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(ary[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(ary.Length > 1 ? ary[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (ary[0] == "START")
                 {
@@ -521,8 +523,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (ary[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(ary[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(ary.Length > 1 ? ary[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (ary[0] == "START")
                 {
