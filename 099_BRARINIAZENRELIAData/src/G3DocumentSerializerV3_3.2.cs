@@ -53,7 +53,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (FC != null)
                     WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
             }
-            else if (I.Type.Id == 34) // FAN PHASE FAULT
+            else if (I.Type.Id == 34 && I.Trigger != null) // FAN PHASE FAULT
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -103,7 +103,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (FC != null)
                     WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
             }
-            else if (I.Type.Id == 34) // FAN PHASE FAULT
+            else if (I.Type.Id == 34 && I.Trigger != null) // FAN PHASE FAULT
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -153,7 +153,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (FC != null)
                     WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
             }
-            else if (I.Type.Id == 34) // FAN PHASE FAULT
+            else if (I.Type.Id == 34 && I.Trigger != null) // FAN PHASE FAULT
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -296,10 +296,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (N[0] == "FANPHASEFAULT")
                 {
-                    // The phase fault is looked up by name, so a renamed or missing entry makes
-                    // the lookup result go straight into Parent without a null test.
-                    I.Trigger = _Doc.FindFanPhaseFault(N[1]);
-                    I.Trigger.Parent = I;
+                    // When no fan phase fault has this name, Trigger is left null and no parent
+                    // is set.
+                    I.Trigger = _Doc.FindFanPhaseFault(N.Length > 1 ? N[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (N[0] == "START")
                 {
@@ -373,8 +374,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (N[0] == "EXTERNALTIMECHANNEL")
                 {
-                    // Unlike ReadInput, this branch does not set Parent on the found time channel.
                     I.Trigger = _Doc.FindTimeChannel(N[1]);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (N[0] == "EXTERNALFAULT")
                 {
@@ -415,8 +417,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (N[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(N[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(N.Length > 1 ? N[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (N[0] == "START")
                 {
@@ -525,8 +528,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (N[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(N[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(N.Length > 1 ? N[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (N[0] == "START")
                 {
