@@ -77,7 +77,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == (uint)eUnitTypes.FanPhase)
+            else if (I.Type.Id == (uint)eUnitTypes.FanPhase && I.Trigger != null)
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -146,7 +146,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == (uint)eUnitTypes.FanPhase)
+            else if (I.Type.Id == (uint)eUnitTypes.FanPhase && I.Trigger != null)
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -215,7 +215,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == (uint)eUnitTypes.FanPhase)
+            else if (I.Type.Id == (uint)eUnitTypes.FanPhase && I.Trigger != null)
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -360,8 +360,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Line[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(Line[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(Line.Length > 1 ? Line[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (Line[0] == "START")
 				{
@@ -442,6 +443,8 @@ namespace BRARINIA.ZENRELIA.Data
                 }else if(Line[0] == "EXTERNALTIMECHANNEL")
                 {
                     I.Trigger = _Doc.FindTimeChannel(Line[1]);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (Line[0] == "EXTERNALFAULT")
                 {
@@ -477,8 +480,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Line[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(Line[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(Line.Length > 1 ? Line[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (Line [0] == "START")
 				{
@@ -590,8 +594,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (Line[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(Line[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(Line.Length > 1 ? Line[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (Line[0] == "START")
                 {
