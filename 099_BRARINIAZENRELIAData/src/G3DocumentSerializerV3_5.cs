@@ -84,7 +84,7 @@ namespace BRARINIA.ZENRELIA.Data
                         WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
                     }
                 }
-                else if (I.Type.Id == 34u)
+                else if (I.Type.Id == 34u && I.Trigger != null)
                 {
                     // Type 34 is written by trigger name, which the reader looks up again with
                     // FindFanPhaseFault.
@@ -160,7 +160,7 @@ namespace BRARINIA.ZENRELIA.Data
                         WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
                     }
                 }
-                else if (I.Type.Id == 34u)
+                else if (I.Type.Id == 34u && I.Trigger != null)
                 {
                     WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
                 }
@@ -402,10 +402,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (PT[0] == "FANPHASEFAULT")
                 {
-                    // Unlike the other lookups this one has no null check, so a fan phase fault
-                    // name not present in the document throws here.
-                    I.Trigger = _Doc.FindFanPhaseFault(PT[1]);
-                    I.Trigger.Parent = I;
+                    // When no fan phase fault has this name, Trigger is left null and no parent
+                    // is set.
+                    I.Trigger = _Doc.FindFanPhaseFault(PT.Length > 1 ? PT[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (PT[0] == "START")
                 {
@@ -487,9 +488,11 @@ namespace BRARINIA.ZENRELIA.Data
 
                 if (PT[0] == "EXTERNALTIMECHANNEL")
                 {
-                    // Here the found time channel does not get its Parent set, unlike the plain
-                    // input reader.
                     I.Trigger = _Doc.FindTimeChannel(PT[1]);
+                    if (I.Trigger != null)
+                    {
+                        I.Trigger.Parent = I;
+                    }
                 }
                 else if (PT[0] == "EXTERNALFAULT")
                 {
@@ -529,8 +532,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (PT[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(PT[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(PT.Length > 1 ? PT[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (PT[0] == "START")
                 {
@@ -647,8 +651,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (PT[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(PT[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(PT.Length > 1 ? PT[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (PT[0] == "START")
                 {
