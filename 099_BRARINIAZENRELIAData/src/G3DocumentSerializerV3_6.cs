@@ -358,7 +358,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (l[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(l[1]);
+                    I.Trigger = _Doc.FindFanPhaseFault(l.Length > 1 ? l[1] : string.Empty);
                     if (I.Trigger != null)
                     {
                         I.Trigger.Parent = I;
@@ -446,6 +446,10 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (l[0] == "EXTERNALTIMECHANNEL")
                 {
                     I.Trigger = _Doc.FindTimeChannel(l[1]);
+                    if (I.Trigger != null)
+                    {
+                        I.Trigger.Parent = I;
+                    }
                 }
                 else if (l[0] == "EXTERNALFAULT")
                 {
@@ -482,7 +486,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (l[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(l[1]);
+                    I.Trigger = _Doc.FindFanPhaseFault(l.Length > 1 ? l[1] : string.Empty);
                     if (I.Trigger != null)
                     {
                         I.Trigger.Parent = I;
@@ -598,7 +602,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (l[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(l[1]);
+                    I.Trigger = _Doc.FindFanPhaseFault(l.Length > 1 ? l[1] : string.Empty);
                     if (I.Trigger != null)
                     {
                         I.Trigger.Parent = I;
