@@ -80,7 +80,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\tFANCONTROL " + theFanControl.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -143,7 +143,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\tFANCONTROL " + theFanControl.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -206,7 +206,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\tFANCONTROL " + theFanControl.SystemGlobalFanControlId.ToString());
                 }
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
             {
                 WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
             }
@@ -363,10 +363,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (tokens[0] == "FANPHASEFAULT")
                 {
-                    // FindFanPhaseFault is dereferenced without a null check, so a name that is
-                    // not found throws here.
-                    I.Trigger = _Doc.FindFanPhaseFault(tokens[1]);
-                    I.Trigger.Parent = I;
+                    // When no fan phase fault has this name, Trigger is left null and no parent
+                    // is set.
+                    I.Trigger = _Doc.FindFanPhaseFault(tokens.Length > 1 ? tokens[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (tokens[0] == "START")
                 {
@@ -459,9 +460,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (tokens[0] == "EXTERNALTIMECHANNEL")
                 {
-                    // Unlike in ReadInput, a time channel read here does not get its Parent set to
-                    // the input.
                     I.Trigger = _Doc.FindTimeChannel(tokens[1]);
+                    if (I.Trigger != null)
+                    {
+                        I.Trigger.Parent = I;
+                    }
                 }
                 else if (tokens[0] == "EXTERNALFAULT")
                 {
@@ -499,8 +502,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (tokens[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(tokens[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(tokens.Length > 1 ? tokens[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (tokens[0] == "START")
                 {
@@ -625,8 +629,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (tokens[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(tokens[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(tokens.Length > 1 ? tokens[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (tokens[0] == "START")
                 {
