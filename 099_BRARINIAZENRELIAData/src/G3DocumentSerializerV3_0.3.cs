@@ -692,7 +692,7 @@ namespace BRARINIA.ZENRELIA.Data
 			this.WL ( Indent + "START NATIONALHOLIDAY" );
 			this.WL ( Indent + "\tID " + NH.Id.ToString () );
 			// The fixed pattern matches the ParseExact pattern used by the reader.
-			this.WL ( Indent + "\tDATE " + NH.Date.ToString ( "yyyy-MM-dd" ) );
+			this.WL ( Indent + "\tDATE " + NH.Date.ToString ( "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture ) );
 			this.WL ( Indent + "\tRECURRING " + NH.Recurring.ToString () );
 			// The holiday name is never written, so a NAME line is handled on load but none comes
 			// from this writer.
