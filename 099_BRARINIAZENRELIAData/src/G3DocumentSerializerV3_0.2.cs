@@ -78,7 +78,7 @@ namespace BRARINIA.ZENRELIA.Data
                                         WL(Indent + "\tFANCONTROL " + fc.SystemGlobalFanControlId.ToString());
                                     }
                                 }
-                                else if (I.Type.Id == 34u)
+                                else if (I.Type.Id == 34u && I.Trigger != null)
                                 {
                                     WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
                                 }
@@ -149,7 +149,7 @@ namespace BRARINIA.ZENRELIA.Data
                                         WL(Indent + "\tFANCONTROL " + fc.SystemGlobalFanControlId.ToString());
                                     }
                                 }
-                                else if (I.Type.Id == 34u)
+                                else if (I.Type.Id == 34u && I.Trigger != null)
                                 {
                                     WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
                                 }
@@ -219,7 +219,7 @@ namespace BRARINIA.ZENRELIA.Data
                                         WL(Indent + "\tFANCONTROL " + fc.SystemGlobalFanControlId.ToString());
                                     }
                                 }
-                                else if (I.Type.Id == 34u)
+                                else if (I.Type.Id == 34u && I.Trigger != null)
                                 {
                                     WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
                                 }
@@ -318,10 +318,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "FANPHASEFAULT")
                 {
-                    // FindFanPhaseFault's result is not checked for null here, unlike the fault
-                    // and warning lookups. An unknown name would throw on the Parent assignment.
-                    I.Trigger = _Doc.FindFanPhaseFault(S[1]);
-                    I.Trigger.Parent = I;
+                    // When no fan phase fault has this name, Trigger is left null and no parent
+                    // is set.
+                    I.Trigger = _Doc.FindFanPhaseFault(S.Length > 1 ? S[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (S[0] == "START")
                 {
@@ -374,7 +375,7 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (S[0] == "SUP") { Assign(ref b, S); I.Supervised = b; }
                 else if (S[0] == "SUPERVISIONMODE") { I.SupervisionMode = (eSupervisionMode)Enum.Parse(typeof(eSupervisionMode), S[1]); }
                 else if (S[0] == "IX") { Assign(ref n, S); I.InterlockingIndex = n; }
-                else if (S[0] == "EXTERNALTIMECHANNEL") { I.Trigger =  _Doc.FindTimeChannel(S[1]); }
+                else if (S[0] == "EXTERNALTIMECHANNEL") { I.Trigger =  _Doc.FindTimeChannel(S[1]); if(I.Trigger != null) I.Trigger.Parent = I; }
                 else if (S[0] == "EXTERNALFAULT") { I.Trigger = _Doc.FindExternalFault(uint.Parse(S[1])); if (I.Trigger != null) I.Trigger.Parent = I; }
                 else if (S[0] == "TECHNICALWARNING") { I.Trigger = _Doc.FindTechnicalWarning(uint.Parse(S[1])); if (I.Trigger != null) I.Trigger.Parent = I; }
                 else if (S[0] == "ACTIVATEDOUTPUT")
@@ -394,8 +395,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(S[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(S.Length > 1 ? S[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (S[0] == "START")
                 {
@@ -462,8 +464,9 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "FANPHASEFAULT")
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(S[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(S.Length > 1 ? S[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (S[0] == "START")
                 {
