@@ -741,7 +741,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\t" + "ID " + NH.Id);
             // Dates are written as yyyy-MM-dd, for example 2020-12-24, the exact pattern
             // ReadNationalHoliday parses with the invariant culture.
-            WL(Indent + "\t" + "DATE " + NH.Date.ToString("yyyy-MM-dd"));
+            WL(Indent + "\t" + "DATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             WL(Indent + "\t" + "RECURRING " + NH.Recurring);
             WL(Indent + "\t" + "COMMENT " + NH.Comment);
             WL(Indent + "END NATIONALHOLIDAY");
