@@ -702,7 +702,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(Indent + "\tID " + NH.Id.ToString());
             // The date is written in the same yyyy-MM-dd form that ReadNationalHoliday parses with
             // the invariant culture. For example, 24 December 2025 is written as 2025-12-24.
-            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
             WL(Indent + "\tRECURRING " + NH.Recurring.ToString());
             WL(Indent + "\tCOMMENT " + NH.Comment);
             WL(Indent + "END NATIONALHOLIDAY");
