@@ -677,7 +677,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             WL(Indent + "START NATIONALHOLIDAY");
             WL(Indent + "\tID " + NH.Id.ToString());
-            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+            WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             WL(Indent + "\tRECURRING " + NH.Recurring.ToString());
             WL(Indent + "\tCOMMENT " + NH.Comment);
             WL(Indent + "END NATIONALHOLIDAY");
