@@ -729,7 +729,7 @@ namespace BRARINIA.ZENRELIA.Data
       WL(Indent + "\tID " + NH.Id.ToString());
       // The date is written in the invariant yyyy-MM-dd form that ReadNationalHoliday parses with
       // ParseExact.
-      WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd"));
+      WL(Indent + "\tDATE " + NH.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
       WL(Indent + "\tRECURRING " + NH.Recurring.ToString());
       WL(Indent + "\tCOMMENT " + NH.Comment);
       WL(Indent + "END NATIONALHOLIDAY");
