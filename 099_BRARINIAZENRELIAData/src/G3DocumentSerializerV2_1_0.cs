@@ -405,12 +405,12 @@ namespace BRARINIA.ZENRELIA.Data
 
         else if (Line[0] == "NAME")
         {
-          A.Name = Line[1];
+          A.Name = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "ABBREVIATION")
         {
-          A.Abbreviation = Line[1];
+          A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "LOOPUNITTYPE")
@@ -460,12 +460,12 @@ namespace BRARINIA.ZENRELIA.Data
 
         else if (Line[0] == "NAME")
         {
-          A.Name = Line[1];
+          A.Name = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "ABBREVIATION")
         {
-          A.Abbreviation = Line[1];
+          A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "LOOPUNITTYPE")
@@ -506,12 +506,12 @@ namespace BRARINIA.ZENRELIA.Data
 
         else if (Line[0] == "NAME")
         {
-          A.Name = Line[1];
+          A.Name = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "ABBREVIATION")
         {
-          A.Abbreviation = Line[1];
+          A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "LOOPUNITTYPE")
@@ -566,12 +566,12 @@ namespace BRARINIA.ZENRELIA.Data
 
         else if (Line[0] == "NAME")
         {
-          A.Name = Line[1];
+          A.Name = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "ABBREVIATION")
         {
-          A.Abbreviation = Line[1];
+          A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "LOOPUNITTYPE")
@@ -616,12 +616,12 @@ namespace BRARINIA.ZENRELIA.Data
 
         else if (Line[0] == "NAME")
         {
-          A.Name = Line[1];
+          A.Name = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "ABBREVIATION")
         {
-          A.Abbreviation = Line[1];
+          A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "LOOPUNITTYPE")
@@ -668,7 +668,7 @@ namespace BRARINIA.ZENRELIA.Data
 
         else if (Line[0] == "NAME")
         {
-          A.Name = Line[1];
+          A.Name = Line.Length > 1 ? Line[1] : string.Empty;
         }
 
         else if (Line[0] == "LOOPUNITTYPE")
