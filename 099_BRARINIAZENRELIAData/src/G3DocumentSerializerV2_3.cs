@@ -303,8 +303,8 @@ public partial class G3DocumentSerializerV2_3 : IDocumentSerializer
 
     /// <summary>
     /// Reads keyword lines until END SMOKE or end of stream. Unknown keywords are ignored. Fields
-    /// that do not appear keep the constructor's values. A known keyword without a value throws on
-    /// array[1].
+    /// that do not appear keep the constructor's values. A name or abbreviation without a value
+    /// reads as empty; any other known keyword without a value throws on array[1].
     /// </summary>
     private Algorithm ReadSmokeAlgorithm()
     {
@@ -316,10 +316,10 @@ public partial class G3DocumentSerializerV2_3 : IDocumentSerializer
                     smokeAlgorithm.Id = uint.Parse(array[1]);
                     break;
                 case "NAME":
-                    smokeAlgorithm.Name = array[1];
+                    smokeAlgorithm.Name = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "ABBREVIATION":
-                    smokeAlgorithm.Abbreviation = array[1];
+                    smokeAlgorithm.Abbreviation = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "LOOPUNITTYPE":
                     smokeAlgorithm.LoopUnitType = uint.Parse(array[1]);
@@ -353,10 +353,10 @@ public partial class G3DocumentSerializerV2_3 : IDocumentSerializer
                     fixedAlgorithm.Id = uint.Parse(array[1]);
                     break;
                 case "NAME":
-                    fixedAlgorithm.Name = array[1];
+                    fixedAlgorithm.Name = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "ABBREVIATION":
-                    fixedAlgorithm.Abbreviation = array[1];
+                    fixedAlgorithm.Abbreviation = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "LOOPUNITTYPE":
                     fixedAlgorithm.LoopUnitType = uint.Parse(array[1]);
@@ -386,10 +386,10 @@ public partial class G3DocumentSerializerV2_3 : IDocumentSerializer
                     diffFixedAlgorithm.Id = uint.Parse(array[1]);
                     break;
                 case "NAME":
-                    diffFixedAlgorithm.Name = array[1];
+                    diffFixedAlgorithm.Name = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "ABBREVIATION":
-                    diffFixedAlgorithm.Abbreviation = array[1];
+                    diffFixedAlgorithm.Abbreviation = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "LOOPUNITTYPE":
                     diffFixedAlgorithm.LoopUnitType = uint.Parse(array[1]);
@@ -429,10 +429,10 @@ public partial class G3DocumentSerializerV2_3 : IDocumentSerializer
                     combinedDecisionAlgorithm.Id = uint.Parse(array[1]);
                     break;
                 case "NAME":
-                    combinedDecisionAlgorithm.Name = array[1];
+                    combinedDecisionAlgorithm.Name = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "ABBREVIATION":
-                    combinedDecisionAlgorithm.Abbreviation = array[1];
+                    combinedDecisionAlgorithm.Abbreviation = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "LOOPUNITTYPE":
                     combinedDecisionAlgorithm.LoopUnitType = uint.Parse(array[1]);
@@ -466,10 +466,10 @@ public partial class G3DocumentSerializerV2_3 : IDocumentSerializer
                     classicAlgorithm.Id = uint.Parse(array[1]);
                     break;
                 case "NAME":
-                    classicAlgorithm.Name = array[1];
+                    classicAlgorithm.Name = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "ABBREVIATION":
-                    classicAlgorithm.Abbreviation = array[1];
+                    classicAlgorithm.Abbreviation = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "LOOPUNITTYPE":
                     classicAlgorithm.LoopUnitType = uint.Parse(array[1]);
@@ -510,7 +510,7 @@ public partial class G3DocumentSerializerV2_3 : IDocumentSerializer
                     algorithm.Id = uint.Parse(array[1]);
                     break;
                 case "NAME":
-                    algorithm.Name = array[1];
+                    algorithm.Name = array.Length > 1 ? array[1] : string.Empty;
                     break;
                 case "LOOPUNITTYPE":
                     algorithm.LoopUnitType = uint.Parse(array[1]);
