@@ -422,16 +422,17 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			SmokeAlgorithm A = new SmokeAlgorithm(_System);
 
-			// The algorithm readers index Line[1] for every keyword they recognize, so a keyword
-			// with no value throws IndexOutOfRangeException. Unknown keywords are skipped.
+			// The algorithm readers index Line[1] for every numeric keyword they recognize, so such a
+			// keyword with no value throws IndexOutOfRangeException; a name or abbreviation with no
+			// value reads as empty. Unknown keywords are skipped.
 			for (string[] Line = NextLine(); (Line != null) && (Line.Length > 0) && (!CheckEnd(Line, "SMOKE")); Line = NextLine())
 			{
 				if (Line[0] == "ID")
 					A.Id = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "NAME")
-					A.Name = Line[1];
+					A.Name = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "ABBREVIATION")
-					A.Abbreviation = Line[1];
+					A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "OFFSETSMOULDERING")
@@ -458,9 +459,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (Line[0] == "ID")
 					A.Id = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "NAME")
-					A.Name = Line[1];
+					A.Name = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "ABBREVIATION")
-					A.Abbreviation = Line[1];
+					A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "LEVELPREWARNING")
@@ -483,9 +484,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (Line[0] == "ID")
 					A.Id = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "NAME")
-					A.Name = Line[1];
+					A.Name = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "ABBREVIATION")
-					A.Abbreviation = Line[1];
+					A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "LEVELPREWARNING")
@@ -514,9 +515,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (Line[0] == "ID")
 					A.Id = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "NAME")
-					A.Name = Line[1];
+					A.Name = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "ABBREVIATION")
-					A.Abbreviation = Line[1];
+					A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "OFFSETPREWARNING")
@@ -541,9 +542,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (Line[0] == "ID")
 					A.Id = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "NAME")
-					A.Name = Line[1];
+					A.Name = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "ABBREVIATION")
-					A.Abbreviation = Line[1];
+					A.Abbreviation = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "OFFSETPREWARNING")
@@ -572,7 +573,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (Line[0] == "ID")
 					A.Id = Convert.ToUInt32(Line[1]);
 				else if (Line[0] == "NAME")
-					A.Name = Line[1];
+					A.Name = Line.Length > 1 ? Line[1] : string.Empty;
 				else if (Line[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = Convert.ToUInt32(Line[1]);
 			}
