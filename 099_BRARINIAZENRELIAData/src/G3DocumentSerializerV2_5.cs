@@ -422,11 +422,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (S[0] == "NAME")
 				{
-					Algorithm.Name = S[1];
+					Algorithm.Name = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "ABBREVIATION")
 				{
-					Algorithm.Abbreviation = S[1];
+					Algorithm.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "LOOPUNITTYPE")
 				{
@@ -468,11 +468,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (S[0] == "NAME")
 				{
-					Algorithm.Name = S[1];
+					Algorithm.Name = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "ABBREVIATION")
 				{
-					Algorithm.Abbreviation = S[1];
+					Algorithm.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "LOOPUNITTYPE")
 				{
@@ -506,11 +506,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (S[0] == "NAME")
 				{
-					Algorithm.Name = S[1];
+					Algorithm.Name = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "ABBREVIATION")
 				{
-					Algorithm.Abbreviation = S[1];
+					Algorithm.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "LOOPUNITTYPE")
 				{
@@ -556,11 +556,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (S[0] == "NAME")
 				{
-					Algorithm.Name = S[1];
+					Algorithm.Name = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "ABBREVIATION")
 				{
-					Algorithm.Abbreviation = S[1];
+					Algorithm.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "LOOPUNITTYPE")
 				{
@@ -598,11 +598,11 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (S[0] == "NAME")
 				{
-					Algorithm.Name = S[1];
+					Algorithm.Name = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "ABBREVIATION")
 				{
-					Algorithm.Abbreviation = S[1];
+					Algorithm.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "LOOPUNITTYPE")
 				{
@@ -643,7 +643,7 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (S[0] == "NAME")
 				{
-					Algorithm.Name = S[1];
+					Algorithm.Name = S.Length > 1 ? S[1] : string.Empty;
 				}
 				else if (S[0] == "LOOPUNITTYPE")
 				{
