@@ -422,14 +422,14 @@ namespace BRARINIA.ZENRELIA.Data
         {
             Algorithm A = new SmokeAlgorithm(_System);
             string[] S = NextLine();
-            // The loop ends on the matching END line, at end of file, or on an empty array. A key
-            // that is present with no value makes S[1] throw. Keys that are not recognised are
+            // The loop ends on the matching END line, at end of file, or on an empty array. A numeric
+            // key that is present with no value makes S[1] throw. Keys that are not recognised are
             // ignored.
             while (S != null && S.Length != 0 && !CheckEnd(S,"SMOKE"))
             {
                 if (S[0] == "ID") { A.Id = UInt32.Parse(S[1]); }
-                else if (S[0] == "NAME") { A.Name = S[1]; }
-                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S[1]; }
+                else if (S[0] == "NAME") { A.Name = S.Length > 1 ? S[1] : string.Empty; }
+                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S.Length > 1 ? S[1] : string.Empty; }
                 else if (S[0] == "LOOPUNITTYPE") { A.LoopUnitType = UInt32.Parse(S[1]); }
                 else if (S[0] == "OFFSETSMOULDERING") { ((SmokeAlgorithm)A).OffsetSmouldering = UInt32.Parse(S[1]); }
                 else if (S[0] == "OFFSETPREWARNING") { ((SmokeAlgorithm)A).OffsetPreWarning = UInt32.Parse(S[1]); }
@@ -447,8 +447,8 @@ namespace BRARINIA.ZENRELIA.Data
             while (S != null && S.Length != 0 && !CheckEnd(S, "FIXED"))
             {
                 if (S[0] == "ID") { A.Id = UInt32.Parse(S[1]); }
-                else if (S[0] == "NAME") { A.Name = S[1]; }
-                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S[1]; }
+                else if (S[0] == "NAME") { A.Name = S.Length > 1 ? S[1] : string.Empty; }
+                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S.Length > 1 ? S[1] : string.Empty; }
                 else if (S[0] == "LOOPUNITTYPE") { A.LoopUnitType = UInt32.Parse(S[1]); }
                 else if (S[0] == "LEVELPREWARNING") { ((FixedAlgorithm)A).LevelPreWarning = UInt32.Parse(S[1]); }
                 else if (S[0] == "LEVELALARM") { ((FixedAlgorithm)A).LevelAlarm = UInt32.Parse(S[1]); }
@@ -464,8 +464,8 @@ namespace BRARINIA.ZENRELIA.Data
             while (S != null && S.Length != 0 && !CheckEnd(S,"DIFFFIXED"))
             {
                 if (S[0] == "ID") { A.Id = UInt32.Parse(S[1]); }
-                else if (S[0] == "NAME") { A.Name = S[1]; }
-                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S[1]; }
+                else if (S[0] == "NAME") { A.Name = S.Length > 1 ? S[1] : string.Empty; }
+                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S.Length > 1 ? S[1] : string.Empty; }
                 else if (S[0] == "LOOPUNITTYPE") { A.LoopUnitType = UInt32.Parse(S[1]); }
                 else if (S[0] == "LEVELPREWARNING") { ((DiffFixedAlgorithm)A).LevelPreWarning = UInt32.Parse(S[1]); }
                 else if (S[0] == "LEVELALARM") { ((DiffFixedAlgorithm)A).LevelAlarm = UInt32.Parse(S[1]); }
@@ -484,8 +484,8 @@ namespace BRARINIA.ZENRELIA.Data
             while (S != null && S.Length != 0 && !CheckEnd(S, "COMBINED"))
             {
                 if (S[0] == "ID") { A.Id = UInt32.Parse(S[1]); }
-                else if (S[0] == "NAME") { A.Name = S[1]; }
-                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S[1]; }
+                else if (S[0] == "NAME") { A.Name = S.Length > 1 ? S[1] : string.Empty; }
+                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S.Length > 1 ? S[1] : string.Empty; }
                 else if (S[0] == "LOOPUNITTYPE") { A.LoopUnitType = UInt32.Parse(S[1]); }
                 else if (S[0] == "OFFSETPREWARNING") { ((CombinedDecisionAlgorithm)A).OffsetPreWarning = UInt32.Parse(S[1]); }
                 else if (S[0] == "OFFSETALARM") { ((CombinedDecisionAlgorithm)A).OffsetAlarm = UInt32.Parse(S[1]); }
@@ -502,8 +502,8 @@ namespace BRARINIA.ZENRELIA.Data
             while (S != null && S.Length != 0 && !CheckEnd(S,"CLASSIC"))
             {
                 if (S[0] == "ID") { A.Id = UInt32.Parse(S[1]); }
-                else if (S[0] == "NAME") { A.Name = S[1]; }
-                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S[1]; }
+                else if (S[0] == "NAME") { A.Name = S.Length > 1 ? S[1] : string.Empty; }
+                else if (S[0] == "ABBREVIATION") { A.Abbreviation = S.Length > 1 ? S[1] : string.Empty; }
                 else if (S[0] == "LOOPUNITTYPE") { A.LoopUnitType = UInt32.Parse(S[1]); }
                 else if (S[0] == "OFFSETPREWARNING") { ((ClassicAlgorithm)A).OffsetPreWarning = UInt32.Parse(S[1]); }
                 else if (S[0] == "OFFSETALARM") { ((ClassicAlgorithm)A).OffsetAlarm = UInt32.Parse(S[1]); }
@@ -525,7 +525,7 @@ namespace BRARINIA.ZENRELIA.Data
             while (S != null && S.Length != 0 && !CheckEnd(S,"AREA"))
             {
                 if (S[0] == "ID") { A.Id = UInt32.Parse(S[1]); }
-                else if (S[0] == "NAME") { A.Name = S[1]; }
+                else if (S[0] == "NAME") { A.Name = S.Length > 1 ? S[1] : string.Empty; }
                 else if (S[0] == "LOOPUNITTYPE") { A.LoopUnitType = UInt32.Parse(S[1]); }
                 S = NextLine();
             }
