@@ -474,8 +474,8 @@ namespace BRARINIA.ZENRELIA.Data
 
         /// <summary>
         /// The algorithm readers take keys in any order. Keys they do not know are skipped, and
-        /// keys not present keep the constructor defaults. A key without a value throws, because
-        /// S[1] is read directly.
+        /// keys not present keep the constructor defaults. A numeric key without a value throws,
+        /// because S[1] is read directly; a name or abbreviation without a value reads as empty.
         /// </summary>
         private Algorithm ReadSmokeAlgorithm()
         {
@@ -490,11 +490,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -537,11 +537,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -576,11 +576,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -627,11 +627,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -670,11 +670,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -719,7 +719,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
