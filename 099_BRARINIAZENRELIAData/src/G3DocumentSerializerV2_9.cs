@@ -521,11 +521,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -571,11 +571,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -613,11 +613,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -667,11 +667,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -713,11 +713,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "ABBREVIATION")
                 {
-                    A.Abbreviation = S[1];
+                    A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
@@ -765,7 +765,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    A.Name = S[1];
+                    A.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "LOOPUNITTYPE")
                 {
