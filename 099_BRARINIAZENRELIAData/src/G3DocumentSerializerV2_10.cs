@@ -529,11 +529,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (NextLineValues[0] == "NAME")
                 {
-                    ResA.Name = NextLineValues[1];
+                    ResA.Name = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "ABBREVIATION")
                 {
-                    ResA.Abbreviation = NextLineValues[1];
+                    ResA.Abbreviation = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "LOOPUNITTYPE")
                 {
@@ -582,11 +582,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (NextLineValues[0] == "NAME")
                 {
-                    ResA.Name = NextLineValues[1];
+                    ResA.Name = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "ABBREVIATION")
                 {
-                    ResA.Abbreviation = NextLineValues[1];
+                    ResA.Abbreviation = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "LOOPUNITTYPE")
                 {
@@ -627,11 +627,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (NextLineValues[0] == "NAME")
                 {
-                    ResA.Name = NextLineValues[1];
+                    ResA.Name = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "ABBREVIATION")
                 {
-                    ResA.Abbreviation = NextLineValues[1];
+                    ResA.Abbreviation = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "LOOPUNITTYPE")
                 {
@@ -684,11 +684,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (NextLineValues[0] == "NAME")
                 {
-                    ResA.Name = NextLineValues[1];
+                    ResA.Name = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "ABBREVIATION")
                 {
-                    ResA.Abbreviation = NextLineValues[1];
+                    ResA.Abbreviation = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "LOOPUNITTYPE")
                 {
@@ -734,11 +734,11 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (NextLineValues[0] == "NAME")
                 {
-                    ResA.Name = NextLineValues[1];
+                    ResA.Name = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "ABBREVIATION")
                 {
-                    ResA.Abbreviation = NextLineValues[1];
+                    ResA.Abbreviation = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "LOOPUNITTYPE")
                 {
@@ -786,7 +786,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (NextLineValues[0] == "NAME")
                 {
-                    ResA.Name = NextLineValues[1];
+                    ResA.Name = NextLineValues.Length > 1 ? NextLineValues[1] : string.Empty;
                 }
                 else if (NextLineValues[0] == "LOOPUNITTYPE")
                 {
