@@ -434,9 +434,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = uint.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = uint.Parse(S[1]);
 				else if (S[0] == "OFFSETSMOULDERING")
@@ -462,9 +462,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = uint.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = uint.Parse(S[1]);
 				else if (S[0] == "LEVELPREWARNING")
@@ -486,9 +486,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = uint.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = uint.Parse(S[1]);
 				else if (S[0] == "LEVELPREWARNING")
@@ -516,9 +516,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = uint.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = uint.Parse(S[1]);
 				else if (S[0] == "OFFSETPREWARNING")
@@ -542,9 +542,9 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = uint.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "ABBREVIATION")
-					A.Abbreviation = S[1];
+					A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = uint.Parse(S[1]);
 				else if (S[0] == "OFFSETPREWARNING")
@@ -570,7 +570,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (S[0] == "ID")
 					A.Id = uint.Parse(S[1]);
 				else if (S[0] == "NAME")
-					A.Name = S[1];
+					A.Name = S.Length > 1 ? S[1] : string.Empty;
 				else if (S[0] == "LOOPUNITTYPE")
 					A.LoopUnitType = uint.Parse(S[1]);
 			}
