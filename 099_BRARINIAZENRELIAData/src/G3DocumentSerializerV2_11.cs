@@ -443,11 +443,11 @@ public partial class G3DocumentSerializerV2_11 : IDocumentSerializer
 			}
 			else if(S[0] == "NAME")
 			{
-				A.Name = S[1];
+				A.Name = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "ABBREVIATION")
 			{
-				A.Abbreviation = S[1];
+				A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "LOOPUNITTYPE")
 			{
@@ -490,11 +490,11 @@ public partial class G3DocumentSerializerV2_11 : IDocumentSerializer
 			}
 			else if(S[0] == "NAME")
 			{
-				A.Name = S[1];
+				A.Name = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "ABBREVIATION")
 			{
-				A.Abbreviation = S[1];
+				A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "LOOPUNITTYPE")
 			{
@@ -528,11 +528,11 @@ public partial class G3DocumentSerializerV2_11 : IDocumentSerializer
 			}
 			else if(S[0] == "NAME")
 			{
-				A.Name = S[1];
+				A.Name = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "ABBREVIATION")
 			{
-				A.Abbreviation = S[1];
+				A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "LOOPUNITTYPE")
 			{
@@ -578,11 +578,11 @@ public partial class G3DocumentSerializerV2_11 : IDocumentSerializer
 			}
 			else if(S[0] == "NAME")
 			{
-				A.Name = S[1];
+				A.Name = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "ABBREVIATION")
 			{
-				A.Abbreviation = S[1];
+				A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "LOOPUNITTYPE")
 			{
@@ -620,11 +620,11 @@ public partial class G3DocumentSerializerV2_11 : IDocumentSerializer
 			}
 			else if(S[0] == "NAME")
 			{
-				A.Name = S[1];
+				A.Name = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "ABBREVIATION")
 			{
-				A.Abbreviation = S[1];
+				A.Abbreviation = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "LOOPUNITTYPE")
 			{
@@ -665,7 +665,7 @@ public partial class G3DocumentSerializerV2_11 : IDocumentSerializer
 			}
 			else if(S[0] == "NAME")
 			{
-				A.Name = S[1];
+				A.Name = S.Length > 1 ? S[1] : string.Empty;
 			}
 			else if(S[0] == "LOOPUNITTYPE")
 			{
