@@ -94,7 +94,7 @@ namespace BRARINIA.ZENRELIA.Data
 					}
 				}
 			}
-			else if (I.Type.Id == 34u)
+			else if (I.Type.Id == 34u && I.Trigger != null)
 			{
 				// Fan phase faults are written by name and looked up by name with
 				// FindFanPhaseFault on reading.
@@ -173,7 +173,7 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 
 			}
-			else if (I.Type.Id == 34u)
+			else if (I.Type.Id == 34u && I.Trigger != null)
 			{
 				WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
 			}
@@ -245,7 +245,7 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 
 			}
-			else if (I.Type.Id == 34u)
+			else if (I.Type.Id == 34u && I.Trigger != null)
 			{
 				WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
 			}
@@ -395,8 +395,9 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (line[0] == "FANPHASEFAULT")
 				{
-					I.Trigger = _Doc.FindFanPhaseFault(line[1]);
-					I.Trigger.Parent = I;
+					I.Trigger = _Doc.FindFanPhaseFault(line.Length > 1 ? line[1] : string.Empty);
+					if (I.Trigger != null)
+						I.Trigger.Parent = I;
 				}
 				else if (line[0] == "START")
 				{
@@ -518,8 +519,9 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (line[0] == "FANPHASEFAULT")
 				{
-					I.Trigger = _Doc.FindFanPhaseFault(line[1]);
-					I.Trigger.Parent = I;
+					I.Trigger = _Doc.FindFanPhaseFault(line.Length > 1 ? line[1] : string.Empty);
+					if (I.Trigger != null)
+						I.Trigger.Parent = I;
 				}
 				else if (line[0] == "START")
 				{
@@ -639,8 +641,9 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (line[0] == "FANPHASEFAULT")
 				{
-					I.Trigger = _Doc.FindFanPhaseFault(line[1]);
-					I.Trigger.Parent = I;
+					I.Trigger = _Doc.FindFanPhaseFault(line.Length > 1 ? line[1] : string.Empty);
+					if (I.Trigger != null)
+						I.Trigger.Parent = I;
 				}
 				else if (line[0] == "START")
 				{
