@@ -51,7 +51,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (FC != null)
 					WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId.ToString());				
 			}
-			else if (I.Type.Id == 34)
+			else if (I.Type.Id == 34 && I.Trigger != null)
 			{
 				WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);				
 			}
@@ -100,7 +100,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (FC != null)
 					WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId.ToString());
 			}
-			else if (I.Type.Id == 34)
+			else if (I.Type.Id == 34 && I.Trigger != null)
 			{
 				WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
 			}
@@ -146,7 +146,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (FC != null)
 					WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId.ToString());
 			}
-			else if (I.Type.Id == 34)
+			else if (I.Type.Id == 34 && I.Trigger != null)
 			{
 				WL(Indent + "\tFANPHASEFAULT " + I.Trigger.Name);
 			}
@@ -287,8 +287,9 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (LA[0] == "FANPHASEFAULT")
 				{
-					I.Trigger = _Doc.FindFanPhaseFault(LA[1]);
-					I.Trigger.Parent = I;
+					I.Trigger = _Doc.FindFanPhaseFault(LA.Length > 1 ? LA[1] : string.Empty);
+					if (I.Trigger != null)
+						I.Trigger.Parent = I;
 				}
 				else if (LA[0] == "START")
 				{
@@ -396,8 +397,9 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (LA[0] == "FANPHASEFAULT")
 				{
-					I.Trigger = _Doc.FindFanPhaseFault(LA[1]);
-					I.Trigger.Parent = I;
+					I.Trigger = _Doc.FindFanPhaseFault(LA.Length > 1 ? LA[1] : string.Empty);
+					if (I.Trigger != null)
+						I.Trigger.Parent = I;
 				}
 				else if (LA[0] == "START")
 				{
@@ -502,8 +504,9 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (LA[0] == "FANPHASEFAULT")
 				{
-					I.Trigger = _Doc.FindFanPhaseFault(LA[1]);
-					I.Trigger.Parent = I;
+					I.Trigger = _Doc.FindFanPhaseFault(LA.Length > 1 ? LA[1] : string.Empty);
+					if (I.Trigger != null)
+						I.Trigger.Parent = I;
 				}
 				else if (LA[0] == "START")
 				{
