@@ -72,7 +72,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\t" + "FANCONTROL " + fc.SystemGlobalFanControlId);
                 }
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
             //TypeID 34 = Fan Control Fan «Phase fault». 
             {
                 // The phase fault is stored by its trigger name and found again by that name on
@@ -144,7 +144,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\t" + "FANCONTROL " + fc.SystemGlobalFanControlId);
                 }
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
             //TypeID 34 = Fan Control Fan «Phase fault». 
             {
                 WL(Indent + "\t" + "FANPHASEFAULT " + I.Trigger.Name);
@@ -208,7 +208,7 @@ namespace BRARINIA.ZENRELIA.Data
                     WL(Indent + "\t" + "FANCONTROL " + fc.SystemGlobalFanControlId);
                 }
             }
-            else if (I.Type.Id == 34)
+            else if (I.Type.Id == 34 && I.Trigger != null)
             //TypeID 34 = Fan Control Fan «Phase fault». 
             {
                 WL(Indent + "\t" + "FANPHASEFAULT " + I.Trigger.Name);
@@ -350,10 +350,11 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (line[0] == "FANPHASEFAULT")
                 //Type 34 «Fan Control phase fault»
                 {
-                    // Unlike the other lookups, there is no null check here. A phase fault name
-                    // that can't be found throws when Parent is set.
-                    I.Trigger = _Doc.FindFanPhaseFault(line[1]);
-                    I.Trigger.Parent = I;
+                    // When no phase fault has this name, Trigger is left null and no parent is
+                    // set.
+                    I.Trigger = _Doc.FindFanPhaseFault(line.Length > 1 ? line[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (line[0] == "START")
                 {
@@ -466,8 +467,9 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (line[0] == "FANPHASEFAULT")
                 //Type 34 «Fan Control phase fault»
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(line[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(line.Length > 1 ? line[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (line[0] == "START")
                 {
@@ -578,8 +580,9 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (line[0] == "FANPHASEFAULT")
                 //Type 34 «Fan Control phase fault»
                 {
-                    I.Trigger = _Doc.FindFanPhaseFault(line[1]);
-                    I.Trigger.Parent = I;
+                    I.Trigger = _Doc.FindFanPhaseFault(line.Length > 1 ? line[1] : string.Empty);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (line[0] == "START")
                 {
