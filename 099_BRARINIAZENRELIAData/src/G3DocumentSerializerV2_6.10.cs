@@ -709,8 +709,8 @@ namespace BRARINIA.ZENRELIA.Data
             while ((St != null) && (St.Length > 0) && (!CheckEnd(St, "FANPHASEFAULTS")))
             {
                 // Every line in the section is treated as a "NAME value" line. The key is not
-                // checked and a single-token line throws. Each entry gets 0 as id and no parent.
-                var ZP = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(St[1], 0, (EBLObject)null);
+                // checked and a single-token line gives an empty name. Each entry gets 0 as id and no parent.
+                var ZP = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(St.Length > 1 ? St[1] : string.Empty, 0, (EBLObject)null);
                 _Doc.FanPhaseFaults.Add(ZP);
 
                 St = NextLine();
