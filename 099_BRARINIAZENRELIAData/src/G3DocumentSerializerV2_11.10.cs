@@ -634,7 +634,7 @@ namespace BRARINIA.ZENRELIA.Data
             string[] V;
             for (V = NextLine(); V != null && V.Length > 0 && !this.CheckEnd(V, "FANPHASEFAULTS"); V = NextLine())
             {
-                EBLObject fpf = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(V[1], 0, null);
+                EBLObject fpf = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(V.Length > 1 ? V[1] : string.Empty, 0, null);
                 _Doc.FanPhaseFaults.Add(fpf);
             }
         }
@@ -681,7 +681,7 @@ namespace BRARINIA.ZENRELIA.Data
         private void ReadTechnicalWarning(TechnicalWarning TW)
         {
             string[] V;
-            for (V = NextLine(); V.Length > 1 && !this.CheckEnd(V, "TECHNICALWARNING"); V = NextLine())
+            for (V = NextLine(); V != null && V.Length > 0 && !this.CheckEnd(V, "TECHNICALWARNING"); V = NextLine())
             {
                 if (V[0] == "TEXT")
                 {
