@@ -113,9 +113,8 @@ namespace BRARINIA.ZENRELIA.Data
             // The writer emits "NAME <name>", so the second token is taken as the name.
             for (var L = NextLine(); L != null && L.Length > 0 && !CheckEnd(L, Enums.csFANPHASEFAULTS); L = NextLine())
             {
-                // Indexing L[1] needs at least two tokens. A line holding only a key therefore
-                // does not fit this format.
-                var FAU = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(L[1], 0, (EBLObject)null);
+                // A line holding only a key gives an empty name.
+                var FAU = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(L.Length > 1 ? L[1] : string.Empty, 0, (EBLObject)null);
 
                 this._Doc.FanPhaseFaults.Add(FAU);
             }
@@ -171,7 +170,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             // Every field is optional. A warning without DISP, LATCHED or BUZZER keeps the
             // defaults set by its constructor.
-            for (var L = NextLine(); L.Length > 1 && !CheckEnd(L, Enums.csTECHNICALWARNING); L = NextLine())
+            for (var L = NextLine(); L != null && L.Length > 0 && !CheckEnd(L, Enums.csTECHNICALWARNING); L = NextLine())
             {
                 if (L[0] == Enums.csTEXT)
                 {
