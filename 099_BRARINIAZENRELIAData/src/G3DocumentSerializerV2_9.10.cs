@@ -124,7 +124,7 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 // The number and the last argument are passed as zero and null. The block stores
                 // only the name, so nothing else of the input is restored.
-                EBLObject E = EBLObjectFactory.Instance.CreateFanPhaseFaultInput( L[1],  0, null);
+                EBLObject E = EBLObjectFactory.Instance.CreateFanPhaseFaultInput( L.Length > 1 ? L[1] : string.Empty,  0, null);
                 _Doc.FanPhaseFaults.Add(E);
             }
             
@@ -170,7 +170,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             // Keys are matched by exact, case-sensitive comparison. A key written under any other
             // spelling is silently ignored.
-            for (string[] L = NextLine(); (L.Length > 1 && (!CheckEnd(L, "TECHNICALWARNING"))); L = NextLine())
+            for (string[] L = NextLine(); ((L != null) && (L.Length != 0) && (!CheckEnd(L, "TECHNICALWARNING"))); L = NextLine())
             {
                 if (L[0] == "TEXT")
                 {
