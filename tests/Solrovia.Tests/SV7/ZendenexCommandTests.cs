@@ -1,0 +1,63 @@
+using System;
+using Solrovia.Emcs.Translation.Zendenex;
+using Solrovia.Emcs.Translation.Zendenex.Commands;
+using Solrovia.Emcs.Translation.Zendenex.Commands.Reader;
+using Solrovia.Emcs.Translation.Zendenex.CommonUse;
+using Solrovia.Emcs.Translation.Zendenex.Configuration;
+using Xunit;
+
+namespace Solrovia.Tests
+{
+    public class ZendenexCommandTests
+    {
+        private static IZendenexPayload roundTrip(IZendenexPayload command)
+        {
+            byte[] bytes = new ZendenexMessage(64, 1, false, false, command).GetBytes();
+            return new ZendenexMessage(bytes, 0).Payload;
+        }
+
+        [Fact]
+        public void CommandsParseBackWithTheirOwnFields()
+        {
+            var mask = new ReaderReportingMask();
+            mask.AddReportingReader(2);
+            Assert.IsType<ModifyReaderStatusReportingCommand>(roundTrip(new ModifyReaderStatusReportingCommand(ReaderStatusReportType.AddReaders, mask)));
+
+            var floor = Assert.IsType<ActivateFloorCommand>(roundTrip(new ActivateFloorCommand(300, 10)));
+            Assert.Equal(300, floor.ActivateTime);
+            Assert.Equal(new byte[] { 0, 0x02, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 }, floor.FloorMask);
+
+            var vault = Assert.IsType<VaultControllerCommand>(roundTrip(new VaultControllerCommand(VaultCommandType.SeismicTest, 2, VaultOpenMode.Temporary)));
+            Assert.Equal(VaultCommandType.SeismicTest, vault.CommandType);
+        }
+
+        [Fact]
+        public void ConfigurationValuesReadBackAsLastSet()
+        {
+            var description = new AreaDescriptions(1) { Description = "Basement" };
+            description.Description = "Roof";
+            Assert.Equal("Roof", description.Description);
+
+            var areas = new AreaDefinitions();
+            areas.SetAlarmUserType(1, CardAccessUserType.MediumSecurity);
+            areas.SetAlarmUserType(1, CardAccessUserType.None);
+            Assert.Equal(CardAccessUserType.None, areas.GetAlarmUserType(1));
+        }
+
+        [Fact]
+        public void SettersFollowAShiftedSessionBlock()
+        {
+            // A controller that reports a 16-byte application block moves every later field by two.
+            byte[] fresh = new UdpIPProtocolOnPpp().GetBinaryData();
+            byte[] data = new byte[fresh.Length + 2];
+            Array.Copy(fresh, 0, data, 0, 19);
+            Array.Copy(fresh, 19, data, 21, fresh.Length - 19);
+            data[4] = 16;
+
+            var block = new UdpIPProtocolOnPpp(data, false) { TimeToLive = 9, Pings = 7 };
+            Assert.Equal(9, block.TimeToLive);
+            Assert.Equal(7, block.Pings);
+            Assert.Equal(NetworkIPParameters.SessionBlockSize, block.SessionSize);
+        }
+    }
+}
