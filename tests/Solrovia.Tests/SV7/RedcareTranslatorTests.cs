@@ -40,5 +40,23 @@ namespace Solrovia.Tests
             Assert.Equal(new LogicalAddress(1, NodeType.Site, 9, OpenAlveVikType.AIO, 1), alarm.EventAddress);
             Assert.Equal(new System.DateTime(2026, 6, 21, 14, 30, 0), alarm.UtcTimestamp);
         }
+
+        [Fact]
+        public void AcceptanceWithAHexadecimalTaNumberAnswersForItsSite()
+        {
+            // Site 9 of system 1 is reached through TA number 26, 1A in hexadecimal.
+            var configuration = new RedcareConfiguration(new Dictionary<string, object>
+            {
+                { "DigitalRxAddressMappingTemplateId", 1 },
+                { "DigitalRxAddressMappingTemplateXML", "<RedcareAddressMappingTemplate><AddressMappingList><AddressMappingTemplateEntry><TANumber>26</TANumber>"
+                    + "<OpenSolroviaAddress><SystemId>1</SystemId><NodeType>Site</NodeType><NodeId>9</NodeId><ObjectType>AIO</ObjectType><ObjectId>1</ObjectId></OpenSolroviaAddress>"
+                    + "</AddressMappingTemplateEntry></AddressMappingList></RedcareAddressMappingTemplate>" },
+                { "RedcareRadix", "Hexadecimal" },
+            });
+            var translator = new RedcareTranslator(configuration, receiver, new RedcareOverrideTemplateCache(null), new OpenSolroviaOverrideTemplateCache(null));
+
+            var accepted = Assert.IsType<ResponseMessage>(translator.ToMessage(Encoding.ASCII.GetBytes("|ACC|5|0|1A|")).Single());
+            Assert.Equal(new LogicalAddress(1, NodeType.Site, 9, OpenAlveVikType.AIO, 1), accepted.LogicalSourceAddress);
+        }
     }
 }

@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using Solrovia.Emcs.Translation.Zendenex;
+using Solrovia.Emcs.Translation.Zendenex.Commands;
 using Solrovia.Emcs.Translation.Zendenex.Commands.Output;
 using Solrovia.Emcs.Translation.Zendenex.CommonUse;
 using Solrovia.Emcs.Translation.Zendenex.Events;
@@ -58,6 +60,55 @@ namespace Solrovia.Tests
             var deactivate = Assert.IsAssignableFrom<DeactivateOrDeisolateOutputCommand>(off.Payload);
             Assert.Equal(5, deactivate.OutputNumber);
             Assert.Equal(DeactivateDeisolateOutputCommandType.Deactivate, deactivate.CommandType);
+        }
+
+        // A network stream that hands over at most three bytes a read.
+        private sealed class TrickleStream : MemoryStream
+        {
+            public TrickleStream(byte[] data) : base(data) { }
+            public override int Read(byte[] buffer, int offset, int count) { return base.Read(buffer, offset, Math.Min(count, 3)); }
+        }
+
+        [Fact]
+        public void TranslatorsOfTwoSystemsEachAddressTheirOwnSystem()
+        {
+            var system7 = new ZendenexTranslator(computer, null);
+            new ZendenexTranslator(new LogicalAddress(8, NodeType.Computer, 1), null);
+
+            InputEventMessage alarm = translate(system7, new ExternalAlarmSetEvent(ExternalAlarmType.GeneralAlarm, 3, 3, 1, VocabularyList.GreatBritain, 0, DateTime.UtcNow));
+            Assert.Equal(new LogicalAddress(7, 42), alarm.EventAddress);
+        }
+
+        [Fact]
+        public void FrameArrivingInPiecesIsReadWhole()
+        {
+            byte[] frame = new ZendenexMessage(42, 0, false, false, new ExternalAlarmSetEvent(ExternalAlarmType.GeneralAlarm, 3, 3, 1, VocabularyList.GreatBritain, 0, DateTime.UtcNow)).GetBytes();
+
+            InputEventMessage alarm = new ZendenexTranslator(computer, null).ToMessage(new TrickleStream(frame)).OfType<InputEventMessage>().Single();
+            Assert.Equal(InputEventType.Alarm, alarm.EventType);
+            Assert.Equal(3u, alarm.ObjectId);
+        }
+
+        [Fact]
+        public void MidLevelCommunicationsFailureReportRaisesTheAlarm()
+        {
+            var report = new NetworkStatusReportEvent(SolroviaNetworkType.BaseStationCommunication, NetworkStatusType.MidLevelCommunicationsFailure, 1, DateTime.UtcNow);
+            byte[] frame = new ZendenexMessage(42, 0, false, false, report).GetBytes();
+
+            BaseStationEventMessage failure = new ZendenexTranslator(computer, null).ToMessage(frame).OfType<BaseStationEventMessage>().Single();
+            Assert.Equal(BaseStationEventType.MidLevelCommunications, failure.EventType);
+            Assert.False(failure.Restore);
+        }
+
+        [Fact]
+        public void OpenVaultCommandOpensTheVaultItNames()
+        {
+            var translator = new ZendenexTranslator(computer, null);
+
+            var frame = new ZendenexMessage(translator.GetBytes(new VaultOpenCommand(computer, new LogicalAddress(7, 42), TimeSpan.FromMinutes(4), 3, VaultOpenType.Temporary)), 0);
+            var open = Assert.IsType<VaultControllerCommand>(frame.Payload);
+            Assert.Equal(VaultCommandType.OpenVault, open.CommandType);
+            Assert.Equal(3, open.Vault);
         }
     }
 }
