@@ -32,5 +32,45 @@ namespace Solrovia.Tests
                 Assert.Equal(0, scheduler.NumberOfEnqueuedItems);
             }
         }
+
+        [Fact]
+        public void FiresAgainAfterAStopWhileFiringAndAStart()
+        {
+            using (var firing = new ManualResetEvent(false))
+            using (var done = new ManualResetEvent(false))
+            using (var scheduler = new Scheduler<string>("sv2"))
+            {
+                scheduler.OnItemTimeout += (s, e) =>
+                {
+                    firing.Set();
+                    if (e.Item == "busy") Thread.Sleep(300);
+                    if (e.Item == "after") done.Set();
+                };
+                scheduler.Enqueue("busy", TimeSpan.Zero);
+                Assert.True(firing.WaitOne(TimeSpan.FromSeconds(10)));
+                scheduler.Stop();
+                scheduler.Start();
+                scheduler.Enqueue("after", TimeSpan.FromMilliseconds(100));
+
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(5)));
+            }
+        }
+
+        [Fact]
+        public void AHeadMovedLaterIsNotFiredAtItsOldTime()
+        {
+            var fired = new List<string>();
+            using (var scheduler = new Scheduler<string>("sv2"))
+            {
+                scheduler.OnItemTimeout += (s, e) => { lock (fired) fired.Add(e.Item); };
+                scheduler.Enqueue("head", TimeSpan.FromMilliseconds(400));
+                scheduler.Enqueue("next", TimeSpan.FromMilliseconds(1500));
+                Thread.Sleep(100);
+                scheduler.Replace("head", TimeSpan.FromSeconds(5), false);
+
+                Thread.Sleep(700);
+                lock (fired) Assert.Empty(fired);
+            }
+        }
     }
 }

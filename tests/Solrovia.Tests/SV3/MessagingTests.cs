@@ -1,6 +1,9 @@
 using System;
+using System.IO;
+using System.Xml.Serialization;
 using Solrovia.Configuration;
 using Solrovia.Core.Contracts;
+using Solrovia.Events.EventsCommon;
 using Solrovia.Emcs.MessageBus;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
@@ -118,6 +121,22 @@ namespace Solrovia.Tests
             Assert.Empty(queuer.Expire(door(1205, 4)));
             Assert.Equal(new CommandMessage[] { stale }, queuer.Expire(site));
             Assert.Same(fresh, queuer.Peek(site));
+        }
+
+        [Fact]
+        public void AWrappedDownloadEventKeepsItsState()
+        {
+            var received = new SoftwareDownloadEvent { StateValue = SoftwareDownloadState.Failed };
+            Assert.Equal(SoftwareDownloadState.Failed, new IODeviceSoftwareDownloadEvent(received).StateValue);
+        }
+
+        [Fact]
+        public void AnArmedShortCircuitStaysArmedThroughXml()
+        {
+            var serializer = new XmlSerializer(typeof(ShortCircuitEvent));
+            var text = new StringWriter();
+            serializer.Serialize(text, new ShortCircuitEvent { AreaArmed = true });
+            Assert.True(((ShortCircuitEvent)serializer.Deserialize(new StringReader(text.ToString()))).AreaArmed);
         }
     }
 }
