@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using BRARINIA.ZENRELIA.Compiling;
 using BRARINIA.ZENRELIA.DotNetResources;
 using Xunit;
@@ -23,6 +24,15 @@ namespace BRARINIA.Tests
             Assert.Equal("2", rpn[1].Parameters[0]);
             Assert.True(rpn[2].IsNOT);
             Assert.True(rpn[3].IsAND);
+        }
+
+        [Fact]
+        public void AndPopsBothOperandsWhenTheTopOneIsFalse()
+        {
+            var and = new Identifier("&", "&", 0, new string[0], new eArgumentType[0]);
+            var stack = new Stack<bool>(new[] { true, false });
+            and.Evaluate(stack);
+            Assert.Equal(new[] { false }, stack.ToArray());
         }
 
         [Fact]

@@ -7,6 +7,8 @@ using Solrovia.Unison;
 using WELNETEC.DataAccessLayer;
 using WELNETEC.Devices;
 using WELNETEC.Devices.EBL;
+using WELNETEC.Devices.EBL.Protocol;
+using WELNETEC.Devices.Reserved;
 using Xunit;
 
 namespace BRARINIA.Tests
@@ -149,6 +151,36 @@ namespace BRARINIA.Tests
                 Thread.Sleep(300);
                 Assert.Equal(1, sent());
             }
+        }
+
+        [Fact]
+        public void AnAlarmResetInResetModeNoneSendsNoResetToThePanel()
+        {
+            using (var site = new Site())
+            {
+                Assert.True(WaitFor(() => site.Connected), "not connected");
+                EBLDevice d = site.Host.Device;
+                site.Unit.RaiseFireAlarm(12, 3, 1, 17);
+                Assert.True(WaitFor(() => site.WasSet(site.Detector, EBLEvent.AlarmFire)), "no fire alarm on the detector");
+                var reset = new MethodCallData<ReservedMethod>(site.Detector, ReservedMethod.AlarmReset)
+                {
+                    Alarm = new AlarmData { Term = new Term { Event = d.GetEvent(EBLEvent.AlarmFire), Node = site.Detector } }
+                };
+                Assert.Equal(Solrovia.Unison.Abstractions.Enums.MethodResponseStatus.Successful, d.CallGlobalMethod(reset));
+                // A later request shows that everything sent before it has reached the panel.
+                d.CallMethod(new MethodCallData<EBLMethod>(site.Zone, EBLMethod.ActivateTestMode));
+                Assert.True(WaitFor(() => site.Unit.Received.OfType<ActivateTestModeRequest>().Any()), "no test mode request");
+                Assert.DoesNotContain(site.Unit.Received, m => m.GetType().Name == "AlarmPointResetRequest");
+            }
+        }
+
+        [Fact]
+        public void AComErrorOnTheFirstNetIsNotReportedAsServiced()
+        {
+            var pairs = new EBLComErrorPairUnitFaults();
+            pairs.SetFaultState(0, 1, 2, FaultState.Faulty, "");
+            Assert.NotEqual(pairs.GetStatusText(5), pairs.GetStatusText(1));
+            Assert.Equal(0, pairs.GetControlUnitPairComErrorNotAcked(30));
         }
 
         [Fact]
