@@ -1,5 +1,8 @@
+using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
 using Xunit;
@@ -129,6 +132,82 @@ namespace BRARINIA.Tests
             restored.Unzip(backup, true);
 
             Assert.Equal(Installation(_Doc), Installation(restored));
+        }
+
+        // Algorithms may have no abbreviation; the key is then written alone on its line.
+        [Theory]
+        [InlineData("G3 1.0")] [InlineData("G3 1.0.1")] [InlineData("G3 1.0.2")] [InlineData("G3 1.1")] [InlineData("G3 3.7.0")]
+        public void AnAlgorithmWithoutAbbreviation_IsReadBack(string version)
+        {
+            foreach (Algorithm a in _Doc.Algorithms.Items)
+                a.Abbreviation = "";
+
+            DocumentG3 opened = Open(Save(SerializerFactory.Instance.CreateSerializer(version), _Doc));
+
+            Assert.Equal(Installation(_Doc), Installation(opened));
+            Assert.Contains(opened.Algorithms.Items, a => a.Abbreviation == "");
+        }
+
+        [Theory]
+        [InlineData("G3 1.0")] [InlineData("G3 1.0.2")] [InlineData("G3 1.1")]
+        public void AnASB3378_IsReadBackAsThatModel(string version)
+        {
+            Loop loop = _CU.Loops[0];
+            var sounder = new ASB3378 { Parent = loop };
+            var parameters = new FormParameters { Parent = loop };
+            _Doc.PrepareFormParameters(parameters, sounder);
+            _Doc.SuggestInitialValues(sounder, parameters);
+            sounder.Id = 7;
+            sounder.Name = "Hall sounder";
+            _Doc.Add(this, sounder);
+
+            DocumentG3 opened = Open(Save(SerializerFactory.Instance.CreateSerializer(version), _Doc));
+
+            Assert.IsType<ASB3378>(opened.ControlUnits[0].Loops[0].FindLoopUnitWithId(7));
+        }
+
+        // The reader parses the holiday date with the invariant culture, whatever the user's
+        // culture was when the file was saved.
+        [Fact]
+        public void AHolidaySavedUnderAThaiCalendar_KeepsItsDate()
+        {
+            _Doc.NationalHolidays.Add(new NationalHoliday(_Doc.FireAlarmSystem) { Date = new DateTime(2026, 12, 24), Comment = "Eve" });
+            var file = new MemoryStream();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            var thai = new CultureInfo("th-TH");
+            thai.DateTimeFormat.Calendar = new ThaiBuddhistCalendar();
+            Thread.CurrentThread.CurrentCulture = thai;
+            try { _Doc.ToStream(file); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+
+            DocumentG3 opened = Open(file.ToArray());
+
+            Assert.Equal(new DateTime(2026, 12, 24), opened.NationalHolidays.Items.Single().Date);
+        }
+
+        // The backup bytes are the zip archive itself, ending with its end-of-central-directory
+        // record.
+        [Fact]
+        public void AControlUnitBackup_EndsWithItsZipDirectory()
+        {
+            _Doc.ToStream(new MemoryStream());
+            byte[] backup = _Doc.Zip(_CU);
+
+            Assert.Equal(new byte[] { 0x50, 0x4B, 0x05, 0x06 }, backup.Skip(backup.Length - 22).Take(4).ToArray());
+        }
+
+        // A loop is replaced in place: the loop in the tree stays in the document's object list.
+        [Fact]
+        public void ReplacingALoop_KeepsItInTheObjectList()
+        {
+            Loop loop = _CU.Loops[0];
+            var edited = new Loop("Basement", loop.Id, null);
+
+            Assert.True(_Doc.Replace(this, loop, edited));
+
+            Assert.Equal("Basement", loop.Name);
+            Assert.Contains(_Doc.AllObjects, o => o == loop);
+            Assert.DoesNotContain(_Doc.AllObjects, o => o == edited);
         }
 
         [Fact]
