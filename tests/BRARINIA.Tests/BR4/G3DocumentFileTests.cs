@@ -136,7 +136,7 @@ namespace BRARINIA.Tests
 
         // Algorithms may have no abbreviation; the key is then written alone on its line.
         [Theory]
-        [InlineData("G3 1.0")] [InlineData("G3 1.0.1")] [InlineData("G3 1.0.2")] [InlineData("G3 1.1")] [InlineData("G3 3.7.0")]
+        [InlineData("G3 1.0")] [InlineData("G3 1.0.1")] [InlineData("G3 1.0.2")] [InlineData("G3 1.1")] [InlineData("G3 2.0")] [InlineData("G3 3.7.0")]
         public void AnAlgorithmWithoutAbbreviation_IsReadBack(string version)
         {
             foreach (Algorithm a in _Doc.Algorithms.Items)
@@ -168,19 +168,20 @@ namespace BRARINIA.Tests
 
         // The reader parses the holiday date with the invariant culture, whatever the user's
         // culture was when the file was saved.
-        [Fact]
-        public void AHolidaySavedUnderAThaiCalendar_KeepsItsDate()
+        [Theory]
+        [InlineData("G3 2.0")] [InlineData("G3 3.7.0")]
+        public void AHolidaySavedUnderAThaiCalendar_KeepsItsDate(string version)
         {
             _Doc.NationalHolidays.Add(new NationalHoliday(_Doc.FireAlarmSystem) { Date = new DateTime(2026, 12, 24), Comment = "Eve" });
-            var file = new MemoryStream();
+            byte[] file;
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             var thai = new CultureInfo("th-TH");
             thai.DateTimeFormat.Calendar = new ThaiBuddhistCalendar();
             Thread.CurrentThread.CurrentCulture = thai;
-            try { _Doc.ToStream(file); }
+            try { file = Save(SerializerFactory.Instance.CreateSerializer(version), _Doc); }
             finally { Thread.CurrentThread.CurrentCulture = culture; }
 
-            DocumentG3 opened = Open(file.ToArray());
+            DocumentG3 opened = Open(file);
 
             Assert.Equal(new DateTime(2026, 12, 24), opened.NationalHolidays.Items.Single().Date);
         }
@@ -219,6 +220,28 @@ namespace BRARINIA.Tests
 
             Assert.Throws<FileVersionException>(() => Open(cut));
             Assert.Throws<FileVersionException>(() => Open(new byte[0]));
+        }
+
+        [Fact]
+        public void ATechnicalWarningWithoutText_KeepsItsFlags()
+        {
+            _Doc.TechnicalWarnings.Add(new TechnicalWarning("", 0, _Doc.FireAlarmSystem) { Latched = true, Buzzer = true });
+
+            TechnicalWarning read = Open(Save(SerializerFactory.Instance.CreateSerializer("G3 2.10.2"), _Doc)).TechnicalWarnings.Single();
+
+            Assert.True(read.Latched);
+            Assert.True(read.Buzzer);
+        }
+
+        [Fact]
+        public void AFanPhaseFaultInputWithoutTrigger_IsSaved()
+        {
+            _CU.Inputs[0].Type = Application.Instance.GetInputType(Input.TypeFanPhaseFault_2_6);
+            _CU.Inputs[0].Trigger = null;
+
+            DocumentG3 opened = Open(Save(SerializerFactory.Instance.CreateSerializer("G3 2.11.0"), _Doc));
+
+            Assert.Equal(Input.TypeFanPhaseFault_2_6, opened.ControlUnits[0].Inputs[0].Type.Id);
         }
     }
 }
