@@ -1022,7 +1022,7 @@ namespace BRARINIA.ZENRELIA.Data
 
 				// Created with 0 and null for the remaining arguments, since the file stores only
 				// the name.
-				EBLObject tmp = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(line[1], 0, null);
+				EBLObject tmp = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(line.Length > 1 ? line[1] : string.Empty, 0, null);
 				this._Doc.FanPhaseFaults.Add(tmp);
 
 				line = this.NextLine();
