@@ -478,8 +478,8 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 // Every line inside the block is taken as a fault, with its name in the second
                 // word. The keyword in the first word is not checked, and a one-word line other
-                // than the END line would have no second word to read.
-                var EF = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(Words[1], 0u, null);
+                // than the END line gives an empty name.
+                var EF = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(Words.Length > 1 ? Words[1] : string.Empty, 0u, null);
                 _Doc.FanPhaseFaults.Add(EF);
                 Words = NextLine();
             }
