@@ -564,7 +564,7 @@ namespace BRARINIA.ZENRELIA.Data
 			while ((A is not null && A.Length != 0 && !(CheckEnd(A, "FANPHASEFAULTS"))))
 			{
 				// Only the name is stored: id 0 and no parent are passed to the factory.
-				EBLObject FanPhaseFault = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(A[1], 0, null);
+				EBLObject FanPhaseFault = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(A.Length > 1 ? A[1] : string.Empty, 0, null);
 				this._Doc.FanPhaseFaults.Add(FanPhaseFault);
 				A = NextLine();
 			}
