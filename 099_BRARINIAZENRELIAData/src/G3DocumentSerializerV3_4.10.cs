@@ -422,11 +422,11 @@ namespace BRARINIA.ZENRELIA.Data
         private void ReadFanPhaseFaults()
         {
             // Every line up to END FANPHASEFAULTS is taken as a name entry regardless of its key,
-            // using Command[1], so each line must have a value; the fault is created with id 0 and
+            // using Command[1] (empty when a line has no value); the fault is created with id 0 and
             // no parent.
             for (string[] Command = NextLine(); Command != null && Command.Length != 0 && (!CheckEnd(Command, "FANPHASEFAULTS")); Command = NextLine())
             {
-                EBLObject EF = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(Command[1], 0, null);
+                EBLObject EF = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(Command.Length > 1 ? Command[1] : string.Empty, 0, null);
                 _Doc.FanPhaseFaults.Add(EF);
             }
         }
