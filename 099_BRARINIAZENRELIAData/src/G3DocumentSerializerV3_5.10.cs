@@ -708,8 +708,8 @@ namespace BRARINIA.ZENRELIA.Data
 			while(parms != null && parms.Length > 0 && CheckEnd(parms, "FANPHASEFAULTS") == false)
 			{
 				// Every line inside the block is taken as a name from parms[1], since only NAME
-				// lines are written. A line with no value throws.
-				var fpf = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(parms[1], 0, null);
+				// lines are written. A line with no value gives an empty name.
+				var fpf = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(parms.Length > 1 ? parms[1] : string.Empty, 0, null);
 				// The id passed is 0 and the parent is null, so fan phase faults are restored by
 				// name only.
 				_Doc.FanPhaseFaults.Add(fpf);
