@@ -638,7 +638,7 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 // The factory is given Id 0 and a null third argument, and each fault is appended
                 // to the document's list as it is read.
-                EBLObject EB = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(Value[1], 0u, null);
+                EBLObject EB = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(Value.Length > 1 ? Value[1] : string.Empty, 0u, null);
                 _Doc.FanPhaseFaults.Add(EB);
             }
         }
@@ -686,7 +686,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             // Fields may come in any order. A missing key keeps the value set by the constructor
             // in ReadTechnicalWarnings.
-            for (string[] Value = NextLine(); Value.Length > 1 && !CheckEnd(Value, "TECHNICALWARNING"); Value = NextLine())
+            for (string[] Value = NextLine(); Value != null && Value.Length != 0 && !CheckEnd(Value, "TECHNICALWARNING"); Value = NextLine())
             {
                 if (Value[0] == "TEXT")
                 {
