@@ -639,8 +639,8 @@ public partial class G3DocumentSerializerV3_7 : IDocumentSerializer
       while(l != null && l.Length != 0 && !CheckEnd(l, "FANPHASEFAULTS"))
       {
         // Every line inside the block is taken as a fan phase fault, with its value in l[1]; the
-        // key itself is not checked. A line with only a key would throw here.
-        EBLObject EF = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(l[1] ,0 , null);
+        // key itself is not checked. A line with only a key gives an empty name.
+        EBLObject EF = EBLObjectFactory.Instance.CreateFanPhaseFaultInput(l.Length > 1 ? l[1] : string.Empty ,0 , null);
         _Doc.FanPhaseFaults.Add(EF);
         l = NextLine();
       }
@@ -698,7 +698,7 @@ public partial class G3DocumentSerializerV3_7 : IDocumentSerializer
     {
       string[] l = NextLine();
 
-      while (l.Length > 1 && !CheckEnd(l, "TECHNICALWARNING"))
+      while (l != null && l.Length != 0 && !CheckEnd(l, "TECHNICALWARNING"))
       {
         if (l[0] == "TEXT")
         {
