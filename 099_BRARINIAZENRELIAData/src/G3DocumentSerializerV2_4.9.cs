@@ -448,7 +448,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (SS[0] == "ID")
                     _CurrentControlUnit.Id = uint.Parse(SS[1]);
                 else if (SS[0] == "NAME")
-                    _CurrentControlUnit.Name = SS[1];
+                    _CurrentControlUnit.Name = SS.Length > 1 ? SS[1] : string.Empty;
                 else if (SS[0] == "NUMDOWNLOADS")
                     _CurrentControlUnit.NumberOfDownloads = int.Parse(SS[1]);
                 else if (SS[0] == "DOWNLOADED")
@@ -636,7 +636,7 @@ namespace BRARINIA.ZENRELIA.Data
             // The ID, NAME and READONLY lines must come before the DAY blocks only in the sense of
             // the write order. Reading accepts them in any order because each line is matched by
             // its key.
-            while (S.Length > 1 && !CheckEnd(S, "TIMECHANNEL"))
+            while (S.Length > 0 && !CheckEnd(S, "TIMECHANNEL"))
             {
                 if (S[0] == "ID")
                 {
