@@ -468,6 +468,8 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (P[0] == "EXTERNALTIMECHANNEL")
                 {
                     I.Trigger = _Doc.FindTimeChannel(P[1]);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (P[0] == "EXTERNALFAULT")
                 {
@@ -577,6 +579,8 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (P[0] == "EXTERNALTIMECHANNEL")
                 {
                     I.Trigger = _Doc.FindTimeChannel(P[1]);
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (P[0] == "EXTERNALFAULT")
                 {
