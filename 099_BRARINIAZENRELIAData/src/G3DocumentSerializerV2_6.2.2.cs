@@ -880,6 +880,17 @@ namespace BRARINIA.ZENRELIA.Data
                                 SkipToEND("EXTERNALFAULTS");
                             }
                         }
+                        else if (sl[1] == "FANPHASEFAULTS")
+                        {
+                            if (fFirstControlUnit)
+                            {
+                                ReadFanPhaseFaults();
+                            }
+                            else
+                            {
+                                SkipToEND("FANPHASEFAULTS");
+                            }
+                        }
                         else if (sl[1] == "TECHNICALWARNINGS")
                         {
                             if (fFirstControlUnit)
