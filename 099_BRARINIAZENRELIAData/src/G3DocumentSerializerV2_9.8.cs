@@ -367,6 +367,7 @@ namespace BRARINIA.ZENRELIA.Data
                     {
                         EightOutputsEightInputs9908 L = Read9908();
                         L.Parent = _CurrentControlUnit;                        
+                        C.Add(L);
                     }
                 }
 
