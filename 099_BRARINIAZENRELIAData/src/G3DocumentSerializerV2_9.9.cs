@@ -714,9 +714,9 @@ namespace BRARINIA.ZENRELIA.Data
 			string[] wl = NextLine();
 			int Day_Nr = 0;
 
-			// Like the day reader, this stops at END TIMECHANNEL or at any line with fewer than
-			// two tokens.
-			while (wl.Length > 1 && !CheckEnd(wl, "TIMECHANNEL"))
+			// This stops at END TIMECHANNEL or at any line with no tokens, so a NAME line with an
+			// empty name is still read.
+			while (wl.Length > 0 && !CheckEnd(wl, "TIMECHANNEL"))
 			{
 				if (wl[0] == "ID")
 				{
