@@ -486,6 +486,18 @@ namespace BRARINIA.ZENRELIA.Data
                             }
                             continue;
                         }
+                        if (SA[1] == "EBLG3CONTROLUNIT_EBLONE")
+                        {
+                            _CurrentControlUnit = new EBLOneControlUnit("", 0, _System);
+                            ReadControlUnit();
+                            _Doc.AddSerializing(this, _CurrentControlUnit);
+                            foreach (InterlockingCombination Comb in _CurrentControlUnit.InterlockingCombinations)
+                            {
+                                Comb.SelectedInput = _Doc.FindInputWithInterlockingIndex(_CurrentControlUnit, (int)Comb.Id);
+                                Comb.SelectedOutput = _Doc.FindOutputWithInterlockingIndex(_CurrentControlUnit, (int)Comb.Id);
+                            }
+                            continue;
+                        }
                         if (SA[1] == "TEXTS")
                         {
                             if (fFirstControlUnit)
