@@ -369,6 +369,10 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 keyEBLG3CONTROLUNIT = "EBLG3CONTROLUNIT_V25";
             }
+            else if (_CurrentControlUnit is EBLOneControlUnit)
+            {
+                keyEBLG3CONTROLUNIT = "EBLG3CONTROLUNIT_EBLONE";
+            }
             // Two OUTPUTS blocks appear in a unit: the first fills the relay outputs and any later
             // one fills the voltage outputs.
             bool outputsReaded = false; //this is relay outputs
@@ -749,7 +753,7 @@ namespace BRARINIA.ZENRELIA.Data
 			var line = this.NextLine();
 			int DayNo = 0;
 
-			while (line.Length > 1)
+			while (line.Length > 0)
 			{
 				if (CheckEnd(line, "TIMECHANNEL"))
 				{
