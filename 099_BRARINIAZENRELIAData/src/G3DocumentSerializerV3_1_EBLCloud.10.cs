@@ -203,7 +203,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			WL(indent + "START SUBPANELOUTPUTGROUP");
 			WL(indent + "\tNAME " + sp.Name);
-			WL(indent + "\tGROUP " + sp.SubPanelOutputGroup.Name);
+			WL(indent + "\tGROUP " + (sp.SubPanelOutputGroup != null ? sp.SubPanelOutputGroup.Name : string.Empty));
 			// INV and ACK must follow NAME and GROUP in this order, because the reader takes them
 			// by position.
 			WL(indent + string.Format("\tINV {0}", sp.InvestigationTime));
@@ -386,12 +386,18 @@ namespace BRARINIA.ZENRELIA.Data
 						S = NextLine();
 						// A NAME line with no value leaves the sub-panel name unchanged.
 						if (S.Length > 1)
-							result.Name = S[1];
+						{
+							string name = "";
+							Assign(ref name, S);
+							result.Name = name;
+						}
 						S = NextLine();
 						// The group is resolved by name against the document's output groups, so
 						// these must already be loaded; if no name matches, SubPanelObject becomes
 						// null.
-						result.SubPanelObject = _Doc.OutputGroups.FirstOrDefault(x => x.Name == S[1]);
+						string groupName = "";
+						Assign(ref groupName, S);
+						result.SubPanelObject = _Doc.OutputGroups.FirstOrDefault(x => x.Name == groupName);
 						S = NextLine();
 						// uint.Parse throws on a missing, negative or non-numeric time.
 						result.InvestigationTime = uint.Parse(S[1]);
