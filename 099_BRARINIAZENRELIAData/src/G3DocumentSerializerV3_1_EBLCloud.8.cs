@@ -153,10 +153,9 @@ namespace BRARINIA.ZENRELIA.Data
             // empty.
             _Doc.FireAlarmSystem.ZoneGroups.Clear();
             string[] r;
-            // The loop ends only on END ZONEGROUPS. If the file ends first, NextLine keeps
-            // returning null and the loop does not stop. Lines outside a ZONEGROUP block are
-            // skipped.
-            while (!IsEnd(r = NextLine(), @"ZONEGROUPS"))
+            // The loop ends on END ZONEGROUPS, or when NextLine returns null at end of file.
+            // Lines outside a ZONEGROUP block are skipped.
+            while ((r = NextLine()) != null && !IsEnd(r, @"ZONEGROUPS"))
             {
                 if (IsStart(r, @"ZONEGROUP"))
                 {
@@ -171,7 +170,7 @@ namespace BRARINIA.ZENRELIA.Data
             // is empty.
             _Doc.OutputGroups.Clear();
             string[] r;
-            while (!IsEnd(r = NextLine(), @"OUTPUTGROUPS"))
+            while ((r = NextLine()) != null && !IsEnd(r, @"OUTPUTGROUPS"))
             {
                 if (IsStart(r, @"OUTPUTGROUP"))
                 {
