@@ -163,6 +163,10 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				ptag = "EBLG3CONTROLUNIT_V25";
 			}
+			else if(_CurrentControlUnit is EBLOneControlUnit)
+			{
+				ptag = "EBLG3CONTROLUNIT_EBLONE";
+			}
 
 			parms = NextLine();
 
