@@ -331,7 +331,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(indent + "\tNAME " + sp.Name);
             // The output group is saved by name only. On reading, it is looked up by name in
             // _Doc.OutputGroups.
-            WL(indent + "\tGROUP " + sp.SubPanelOutputGroup.Name);
+            WL(indent + "\tGROUP " + (sp.SubPanelOutputGroup != null ? sp.SubPanelOutputGroup.Name : string.Empty));
             WL(indent + string.Format("\tINV {0}", sp.InvestigationTime));
             WL(indent + string.Format("\tACK {0}", sp.AcknowledgeTime));
             WL(indent + "END SUBPANELOUTPUTGROUP");
@@ -433,7 +433,7 @@ namespace BRARINIA.ZENRELIA.Data
                         // FirstOrDefault returns null when no output group has this name. This
                         // also happens when the output groups are not yet loaded into _Doc, so in
                         // that case the sub-panel ends up with no object.
-                        sp.SubPanelObject = _Doc.OutputGroups.FirstOrDefault(x => x.Name == Line[1]);
+                        sp.SubPanelObject = Line.Length > 1 ? _Doc.OutputGroups.FirstOrDefault(x => x.Name == Line[1]) : null;
                         Line = NextLine();
                         // UInt32.Parse throws on a missing, negative or non-numeric value. The
                         // time is written as a plain unsigned number by string.Format.
