@@ -170,7 +170,7 @@ namespace BRARINIA.ZENRELIA.Data
                 {
                     Data.Units.EightOutputsEightInputs9908 LU = Read9908();
                     LU.Parent = _CurrentControlUnit;
-
+                    C.Add(LU);
                 }
 
                 S = NextLine();
