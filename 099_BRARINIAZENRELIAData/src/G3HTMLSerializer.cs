@@ -465,8 +465,8 @@ namespace BRARINIA.ZENRELIA.Data
 						,HTMLYesNo(ZLAP.Delayed)
 						,ZLAP.FreeText
 						,ZLAP.AlertAnnunciationTimeChannel
-						,ZLAP.DisableTimeChannel
 						,ZLAP.TwoUnitDependentTimeChannel
+						,ZLAP.DisableTimeChannel
 						,HTMLYesNo(AlarmAtShortCircuit[i])
 						,HTMLYesNo(ZLAP.AlarmSource == eAlarmSource.MCP) // Used as MCP
 						,Supervised);
@@ -1387,7 +1387,7 @@ namespace BRARINIA.ZENRELIA.Data
                   OS.WriteLine("</TABLE>");
                }
 
-               if(L.NumberOf2304 > 0)
+               if(L.GetNumberOfLoopUnits(BRARINIA.ZENRELIA.Data.Units.LoopUnit.HeatDetector2340_2341) > 0)
                {
 						OS.WriteLine(string.Format(Resources.INSTDOC_LoopUnitAlarmPointTitle, Resources.DefaultName2340_2341));
                   OS.WriteLine("<TABLE>"); 
