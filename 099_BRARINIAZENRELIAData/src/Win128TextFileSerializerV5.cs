@@ -147,8 +147,8 @@ namespace BRARINIA.ZENRELIA.Data
 		#region Reading
 		void ReadDocumentHistory()
 		{
-			// History lines are compared untrimmed against the marker and are not stored.
-			while (SR.ReadLine() != "END DOCUMENTHISTORY")
+			// History lines are compared trimmed against the marker and are not stored.
+			for (string L = SR.ReadLine(); L != null && L.Trim() != "END DOCUMENTHISTORY"; L = SR.ReadLine())
 			{
 				// Keep max 500 history items
 				if (_Document.History.Count > 500)
