@@ -1007,9 +1007,9 @@ namespace BRARINIA.ZENRELIA.Data
                         DU.Id = newId;
                     }
                     AddToDoc(DU);
-                    // Add throws if the same key appears twice, which happens when a board lists
-                    // the same display Id twice.
-                    _DisplayUnits.Add(string.Format("D{0:00}{1}{2:00}", _CurrentControlUnit.Id, address, ID), DU);
+                    // When a board lists the same display Id twice, the key refers to the last
+                    // such unit.
+                    _DisplayUnits[string.Format("D{0:00}{1}{2:00}", _CurrentControlUnit.Id, address, ID)] = DU;
                 }
 
 
@@ -1625,6 +1625,7 @@ namespace BRARINIA.ZENRELIA.Data
                     break;
                 case 1:
                     RetVal.Functionality = 2;
+                    RetVal.HeatAlarmPoint.Tag = null;
                     // This sets heat algorithms after ImportAlgorithmData has already queued
                     // HeatAlgorithmData in _Algorithms. UpdateUsedAlgorithmData later changes only
                     // its alternative time channel.
@@ -1636,6 +1637,7 @@ namespace BRARINIA.ZENRELIA.Data
                     break;
                 case 2:
                     RetVal.Functionality = 1;
+                    RetVal.HeatAlarmPoint.Tag = null;
                     RetVal.HeatAlarmPoint.DisableTimeChannel = _Doc.AlwaysOff;
                     RetVal.HeatAlarmPoint.AlertAnnunciationTimeChannel = _Doc.AlwaysOff;
                     RetVal.HeatAlarmPoint.TwoUnitDependentTimeChannel = _Doc.AlwaysOff;
