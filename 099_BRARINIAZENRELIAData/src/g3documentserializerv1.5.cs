@@ -243,7 +243,9 @@ namespace BRARINIA.ZENRELIA.Data
                 else
                     if (Row[0] == "NAME")
                     {
-                        _CurrentControlUnit.Name = Row[1];
+                        string Name = string.Empty;
+                        Assign(ref Name, Row);
+                        _CurrentControlUnit.Name = Name;
                     }
                     else
                         if (Row[0] == "DOWNLOADED")
@@ -446,8 +448,8 @@ namespace BRARINIA.ZENRELIA.Data
             string[] Row = NextLine();
             int Index = 0;
 
-            // A row with fewer than two fields ends the channel as well as the end marker does.
-            while ((Row.Length > 1) && !CheckEnd(Row, "ENDTIMECHANNEL"))
+            // A row with no fields ends the channel as well as the end marker does, so an empty NAME is read.
+            while ((Row.Length > 0) && !CheckEnd(Row, "ENDTIMECHANNEL"))
             {
                 if (Row[0] == "ID")
                 {
