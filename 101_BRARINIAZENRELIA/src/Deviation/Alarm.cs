@@ -51,19 +51,19 @@ namespace BRARINIA.ZENRELIA.Deviation
             try
             {
                 this._Origin = origin;
-                // The DateTime constructor throws ArgumentOutOfRangeException for parts that do
-                // not form a real date, for example day 31 in month 4 or month 13.
-                this._TimeStamp = new DateTime(year, month, day, hour, minute, second, 0);
                 this._ZoneAddress.Zone = (System.UInt32)zone;
                 this._ZoneAddress.Address = (System.UInt32)address;
                 this._TechnicalNumber = technicalNumber;
                 this.HausAlarm = hausalarm;
                 this.Debug(String.Format("New Alarm HausAlarm = {0}", this.HausAlarm));
+                // The DateTime constructor throws ArgumentOutOfRangeException for parts that do
+                // not form a real date, for example day 31 in month 4 or month 13.
+                this._TimeStamp = new DateTime(year, month, day, hour, minute, second, 0);
             }
             catch
             {
                 // An invalid panel date falls back to the local clock, so TimeStamp is always set.
-                // Any assignment after the throwing line in the try block is skipped.
+                // The date is set last in the try block, so the other fields are kept.
                 this._TimeStamp = DateTime.Now;
             }
             // State and source are set outside the try block, so they hold even when the date
@@ -245,7 +245,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
         public override int GetHashCode()
         {
-            return (base.GetHashCode());
+            return (unchecked(this.Zone * 397) ^ this.Address);
         }
 
         public TechnicalNumber TechNo
