@@ -60,7 +60,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return typeof(AlertAnnunciationDisablement).GetHashCode();
 		}
 	}
 }
