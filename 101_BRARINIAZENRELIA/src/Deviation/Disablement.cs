@@ -143,7 +143,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      return _Reason.GetHashCode();
     }
 
     public string EBLSystemName
