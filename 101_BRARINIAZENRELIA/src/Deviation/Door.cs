@@ -146,7 +146,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
     public override int GetHashCode()
     {
-      return base.GetHashCode() ^ ControlUnit ^ _Board ^ _DisplayUnit;
+      return ControlUnit ^ _Board ^ _DisplayUnit;
     }
 
     public void Assign(IDeviation newdeviation)
@@ -272,7 +272,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
     public override int GetHashCode()
     {
-      return base.GetHashCode() ^ ControlUnit;
+      return ControlUnit;
     }
 
     public void Assign(IDeviation newdeviation)
@@ -387,7 +387,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
     public override int GetHashCode()
     {
-      return base.GetHashCode() ^ ControlUnit;
+      return ControlUnit;
     }
 
     public void Assign(IDeviation newdeviation)
@@ -514,7 +514,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
     public override int GetHashCode()
     {
-      return base.GetHashCode() ^ ControlUnit ^ DisplayUnit;
+      return ControlUnit ^ DisplayUnit;
     }
 
     public void Assign(IDeviation newdeviation)
