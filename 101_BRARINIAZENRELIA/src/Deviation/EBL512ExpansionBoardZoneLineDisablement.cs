@@ -74,8 +74,8 @@ namespace BRARINIA.ZENRELIA.Deviation
         {
             // The field assignments set the values that Equals, GetHashCode and ToString read.
             this._ControlUnit = controlunit;
-            this._Input = board;
-            this._Board = loop;
+            this._Board = board;
+            this._Input = loop;
         }
 
 
@@ -139,13 +139,13 @@ namespace BRARINIA.ZENRELIA.Deviation
         }
 
         /// <summary>
-        /// Mixes the three location numbers into the base hash with XOR, so swapping two
+        /// Mixes the three location numbers with XOR, so swapping two
         /// equal-sized numbers gives the same hash, for example input 1 and board 2 against input 2
         /// and board 1.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ _ControlUnit ^ _Input ^ _Board;
+            return _ControlUnit ^ _Input ^ _Board;
         }
 
         #endregion
