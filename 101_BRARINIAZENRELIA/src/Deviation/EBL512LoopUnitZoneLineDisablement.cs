@@ -104,7 +104,7 @@ namespace BRARINIA.ZENRELIA.Deviation
         {
             // The hash depends on TechnicalNumber.GetHashCode, so it needs a non-null technical
             // number.
-            return base.GetHashCode() ^ _TechNo.GetHashCode();
+            return _TechNo.GetHashCode();
         }
         #endregion
     }
