@@ -101,7 +101,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ _ControlUnit ^ _FaultNumber;
+			return (_ControlUnit << 8) | _FaultNumber;
 		}
 		#endregion
 
