@@ -73,18 +73,18 @@ namespace BRARINIA.ZENRELIA.Deviation
       if (obj == null)
         return false;
       ExpansionBoardInputFaultV2_3? c = obj as ExpansionBoardInputFaultV2_3;
-      // Unlike the typed overload, this does not consult base equality, so two faults with the
+      // Like the typed overload, this does not consult base equality, so two faults with the
       // same board, input and type compare equal even if their base state differs.
       return (object) c != null && (int) c.ControlUnit == (int) this._ControlUnit && (int) c.ExpansionBoard == (int) this._ExpansionBoard && (int) c.Input == (int) this._Input && c.FaultType == this._FaultType;
     }
 
-    public bool Equals(ExpansionBoardInputFaultV2_3? F) => F != null && base.Equals((object) F) && (int) F.ControlUnit == (int) this._ControlUnit && (int) F.ExpansionBoard == (int) this._ExpansionBoard && (int) F.Input == (int) this._Input && F.FaultType == this._FaultType;
+    public bool Equals(ExpansionBoardInputFaultV2_3? F) => F != null && (int) F.ControlUnit == (int) this._ControlUnit && (int) F.ExpansionBoard == (int) this._ExpansionBoard && (int) F.Input == (int) this._Input && F.FaultType == this._FaultType;
 
     /// <summary>
     /// XOR of small byte values collides easily, e.g. ControlUnit 1 with Input 2 hashes like
     /// ControlUnit 2 with Input 1; equal objects still hash equal.
     /// </summary>
-    public override int GetHashCode() => base.GetHashCode() ^ (int) this._ControlUnit ^ (int) this._ExpansionBoard ^ (int) this._Input ^ (int) this._FaultType;
+    public override int GetHashCode() => (int) this._ControlUnit ^ (int) this._ExpansionBoard ^ (int) this._Input ^ (int) this._FaultType;
 
     public override string ToString()
     {
