@@ -120,7 +120,7 @@ namespace BRARINIA.ZENRELIA.Deviation
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ ControlUnit ^ Board ^ Unit;
+            return ControlUnit ^ Board ^ Unit;
         }
 
         /// <summary>
