@@ -232,7 +232,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ _Area ^ _Point;
+            return _Area ^ _Point;
         }
 
         #region Object Members
