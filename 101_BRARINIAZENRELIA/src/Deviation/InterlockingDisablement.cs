@@ -73,7 +73,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ _Area ^ _Point;
+			return (_Area * 397) ^ _Point;
 		}
 	}
 }
