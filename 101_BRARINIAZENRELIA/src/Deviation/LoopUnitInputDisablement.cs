@@ -84,7 +84,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ _TechNo.GetHashCode() ^ _Input;
+			return _TechNo.GetHashCode() ^ _Input;
 		}
 	}
 }
