@@ -60,14 +60,14 @@ namespace BRARINIA.ZENRELIA.Deviation
       if (obj == null)
         return false;
       MonitoredInputLoopUnitFault? c = obj as MonitoredInputLoopUnitFault;
-      // Equality covers only the technical number and input; base fields are ignored here yet
-      // still feed GetHashCode.
+      // Equality covers only the technical number and input; base fields are ignored here and
+      // in GetHashCode.
       return (object) c != null && this._TechNo.Equals(c.TechNo) && (int) c.Input == (int) this._Input;
     }
 
     public bool Equals(MonitoredInputLoopUnitFault? F) => F != null && this._TechNo.Equals(F.TechNo) && (int) F.Input == (int) this._Input;
 
-    public override int GetHashCode() => base.GetHashCode() ^ ((object) this._TechNo).GetHashCode() ^ (int) this._Input;
+    public override int GetHashCode() => ((object) this._TechNo).GetHashCode() ^ (int) this._Input;
 
     /// <summary>
     /// The technical number is wrapped in its own pattern before being placed into the fault
