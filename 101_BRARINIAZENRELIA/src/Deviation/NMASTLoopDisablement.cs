@@ -48,6 +48,6 @@ namespace BRARINIA.ZENRELIA.Deviation
     /// XOR of the two numbers is symmetric, so control unit 1 loop 2 hashes like control unit 2
     /// loop 1.
     /// </summary>
-    public override int GetHashCode() => base.GetHashCode() ^ (int) this.ControlUnit ^ (int) this.Loop;
+    public override int GetHashCode() => (int) this.ControlUnit ^ (int) this.Loop;
   }
 }
