@@ -183,7 +183,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
         public override int GetHashCode()
         {
-            return (base.GetHashCode() ^ _Origin ^ _TechNo.GetHashCode() ^ _ZA.GetHashCode());
+            return (_Origin ^ _TechNo.GetHashCode());
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
