@@ -122,10 +122,8 @@ namespace BRARINIA.ZENRELIA.Deviation
 
 		public override int GetHashCode() 
                {
-                        // Mixes in the base hash, which Equals does not consult, so equal objects
-                        // can hash differently unless the base hash depends only on fields they
-                        // share.
-                        return base.GetHashCode() ^ TechLoopNo.GetHashCode() ^ ((int) FaultType) ^ FromSCI ^ ToSCI;
+                        // Uses only the fields that Equals compares.
+                        return TechLoopNo.GetHashCode() ^ ((int) FaultType) ^ FromSCI ^ ToSCI;
 		}
 		#endregion
 
