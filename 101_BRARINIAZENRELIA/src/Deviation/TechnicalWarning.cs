@@ -160,7 +160,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
     public override int GetHashCode()
     {
-      return base.GetHashCode() ^ this._TechnicalWarningNumber;
+      return this._TechnicalWarningNumber.GetHashCode();
     }
 
     public void Assign(IDeviation newdeviation)
