@@ -133,7 +133,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ _Zone;
+            return _Zone.GetHashCode();
         }
 
         #region IDeviation Members
