@@ -97,13 +97,12 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
     }
 
     /// <summary>
-    /// Includes base.GetHashCode, which equality ignores, so equal faults can hash differently.
+    /// Uses only the control unit and fault type, the same fields that equality compares.
     /// </summary>
     public override int
     GetHashCode()
     {
-      return base.GetHashCode() ^
-          _ControlUnit ^
+      return _ControlUnit ^
           (int)_FaultType;
     }
   } // class ControlUnitFault()
