@@ -70,14 +70,13 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
     }
 
     /// <summary>
-    /// Includes the base hash, which equality ignores, so equal faults can hash differently.
+    /// Hashes on control unit and display unit number, the same fields equality uses.
     /// </summary>
     public override int
     GetHashCode()
     {
       return
-        base.GetHashCode() ^
-        ControlUnit ^
+        (ControlUnit << 8) ^
         Unit;
     }
 
