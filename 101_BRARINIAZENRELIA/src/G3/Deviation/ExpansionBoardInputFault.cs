@@ -126,9 +126,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 			{
 				return false;
 			}
-			// This overload leaves base data out of the comparison, but the typed overload
-			// includes it, so the same pair can compare differently depending on the static type
-			// of the argument.
+			// Both overloads leave base data out of the comparison.
 			return C.ControlUnit == this._ControlUnit &&
 				C.ExpansionBoard == this._ExpansionBoard &&
 				C.Input		== this._Input &&
@@ -141,8 +139,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 			{
 				return false;
 			}
-			return base.Equals(F) && 
-                F.ControlUnit == this._ControlUnit &&
+			return F.ControlUnit == this._ControlUnit &&
 				F.ExpansionBoard == this._ExpansionBoard &&
 				F.Input		== this._Input &&
                 F.FaultType == this.FaultType;
@@ -152,20 +149,19 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 		{
 			// FaultType is left out of the hash although both Equals overloads compare it; faults
 			// that differ only in type share a hash code.
-			return base.GetHashCode() ^ (int)_ControlUnit ^ (int)_ExpansionBoard ^ (int)_Input;
+			return (int)_ControlUnit ^ (int)_ExpansionBoard ^ (int)_Input;
 		}
 
         public override string ToString()
         {
             switch (FaultType)
             {
-                // Reads the first zone address without checking the array, so a fault built with
-                // zone 0, or with the default constructor, throws here when its type is
-                // ReportAddress.
+                // A fault built with zone 0, or with the default constructor, has no zone address
+                // and leaves that part of the text empty.
                 case eExpansionBoardInputFaultType.ReportAddress:
                     {
-                        string zoneAdress = String.Format(Texts.ZoneAddressPattern,
-                            _ZoneAddresses[0].Zone, _ZoneAddresses[0].Address);
+                        string zoneAdress = _ZoneAddresses.Length > 0 ? String.Format(Texts.ZoneAddressPattern,
+                            _ZoneAddresses[0].Zone, _ZoneAddresses[0].Address) : "";
                         string cuBoardInput = String.Format(Texts.ExpansionBoardInputPattern,
                             _ControlUnit, _ExpansionBoard, _Input);
                         return String.Format(Texts.GeneralInputLoopUnitFaultPattern,zoneAdress,cuBoardInput).Trim();
