@@ -110,10 +110,8 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 			{
 				return false;
 			}
-			// This typed overload also requires base equality, which the object overload does not
-			// check.
-			return base.Equals(F) && 
-                F.Board == this._Board &&
+			// This typed overload compares the same fields as the object overload.
+			return F.Board == this._Board &&
 				F.ControlUnit		== this._ControlUnit &&
 				F.DeviceTypeBits	== this._DeviceTypeBits &&
 				F.Output			== this._Output;
@@ -121,7 +119,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ (int)_Board ^ (int)_ControlUnit ^ (int)_DeviceTypeBits ^ (int)_Output;
+			return (int)_Board ^ ((int)_ControlUnit << 8) ^ ((int)_DeviceTypeBits << 16) ^ ((int)_Output << 24);
 		}
 
         public override string ToString()
