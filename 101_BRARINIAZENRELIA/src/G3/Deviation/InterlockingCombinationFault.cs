@@ -90,7 +90,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 		{
 			// Area is a ushort, so its upper bits pass straight into the hash, while point touches
 			// only the low byte.
-			return base.GetHashCode() ^ (int)_Area ^ (int)_Point;
+			return (int)_Area ^ (int)_Point;
 		}
 
         public override string ToString()
