@@ -87,7 +87,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ (int)_ControlUnit ^ (int)_KeyCabinet;
+			return ((int)_ControlUnit << 8) ^ (int)_KeyCabinet;
 		}
 
         public override string ToString()
