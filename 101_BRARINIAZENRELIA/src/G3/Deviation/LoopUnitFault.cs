@@ -139,24 +139,22 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
     }
 
     /// <summary>
-    /// This overload also calls base.Equals, so it can give a different result than Equals(object)
-    /// for the same pair.
+    /// This overload gives the same result as Equals(object) for the same pair.
     /// </summary>
     public bool Equals(LoopUnitFault F)
     {
       if(F == null)
         return false;
 
-      return base.Equals(F) && F.TechNo.Equals(this._TechNo) && F.FaultType == this._FaultType;
+      return F.TechNo.Equals(this._TechNo) && F.FaultType == this._FaultType;
     }
 
     /// <summary>
-    /// Folds in the base hash, while Equals(object) does not compare base fields; equal objects can
-    /// hash differently.
+    /// Uses only the fields that Equals(object) compares, so equal objects hash alike.
     /// </summary>
     public override int GetHashCode()
     {
-      return base.GetHashCode() ^ this._TechNo.GetHashCode() ^ (int)this._FaultType;
+      return this._TechNo.GetHashCode() ^ (int)this._FaultType;
     }
 
     /// <summary>
