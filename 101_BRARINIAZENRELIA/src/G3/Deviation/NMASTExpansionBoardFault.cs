@@ -103,9 +103,8 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 			{
 				return false;
 			}
-			// Only this overload compares DeviceTypeFlags; the typed overload and the hash ignore
-			// them, so two faults that differ only in flags are equal through one overload and not
-			// the other.
+			// Both Equals overloads compare DeviceTypeFlags; the hash ignores them, so faults that
+			// differ only in flags are unequal but may share a hash code.
 			return C.ControlUnit == this._ControlUnit &&
 				C.FaultType == this._FaultType &&
 				C.DeviceTypeFlags	== this._DeviceTypeFlags &&
@@ -121,13 +120,13 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
 			return F.ControlUnit == this._ControlUnit &&
 				F.FaultType == this._FaultType &&
+				F.DeviceTypeFlags	== this._DeviceTypeFlags &&
 				F.ExpansionBoard		== this._Board;
         }
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() 
-                ^ (int)_ControlUnit ^ (int)_FaultType 
+			return (int)_ControlUnit ^ (int)_FaultType 
                 ^ (int)_Board;
 		}
 
