@@ -114,7 +114,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ (int)_ControlUnit1 ^ (int)_ControlUnit2 ^ (int)_Channel;
+			return (int)_ControlUnit1 ^ (int)_ControlUnit2 ^ (int)_Channel;
 		}
 
         public override string ToString()
