@@ -119,7 +119,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ (int)_ControlUnit ^ (int)_FaultNumber;
+			return (int)_ControlUnit ^ ((int)_FaultNumber << 8);
 		}
 
 		public override string ToString()
