@@ -143,9 +143,10 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                 throw;
             }
 
-            // On failure of the second request DirUri already points at the new path, so the
-            // caller's state has moved even though an exception is thrown.
+            // On failure of the second request the previous path is restored before the
+            // exception is rethrown.
             Uri OldUri = DirUri;
+            string OldDir = Dir;
 
             Dir = dir;
             DirUri = new Uri(uri, Dir);
@@ -166,6 +167,8 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
             catch (WebException e)
             {
                 LogClass.LOG(LogClass.LogType.Error, e.Message, "Uri " + request.RequestUri.ToString(), e.Status.ToString());
+                DirUri = OldUri;
+                Dir = OldDir;
                 throw;
             }
         }
@@ -349,7 +352,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                     {
                         string listStr = sr.ReadLine();
                         // Fields follow the "ls -l" layout: index 0 holds the permission string, 8
-                        // the name; names containing spaces are cut at the first space.
+                        // on the name.
                         string[] temp = Regex.Split(listStr, "[ ]+");
                         FTPFileList.Add(temp);
                     }
@@ -368,14 +371,15 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                 {
                     // Only bare names are accepted so a listing entry cannot steer the local path
                     // outside rootdir.
-                    if (!IsPlainEntryName(data[data.Length - 1]))
+                    string dirName = string.Join(" ", data.Skip(8));
+                    if (!IsPlainEntryName(dirName))
                     {
-                        LogClass.LOG(LogClass.LogType.Error, "Invalid directory name in server list", "Name\t" + data[data.Length - 1]);
+                        LogClass.LOG(LogClass.LogType.Error, "Invalid directory name in server list", "Name\t" + dirName);
                         continue;
                     }
                     string OldDir = Dir;
-                    ChangeDir(Dir + data[data.Length - 1] + "/");
-                    DownloadAllFile(rootdir + "/" + data[data.Length - 1] + "/");
+                    ChangeDir(Dir + dirName + "/");
+                    DownloadAllFile(rootdir + "/" + dirName + "/");
                     // Dir is restored before ChangeDir so the return path is built from the
                     // parent, not the subdirectory.
                     Dir = OldDir;
@@ -384,11 +388,11 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                 //File
                 else
                 {
-                    // Files use field 8 while directories use the last field; both agree only when
-                    // the name has no spaces.
-                    if (!IsPlainEntryName(data[8]))
+                    // Files use the fields from 8 on, joined back with single spaces.
+                    string fileName = string.Join(" ", data.Skip(8));
+                    if (!IsPlainEntryName(fileName))
                     {
-                        LogClass.LOG(LogClass.LogType.Error, "Invalid file name in server list", "Name\t" + data[8]);
+                        LogClass.LOG(LogClass.LogType.Error, "Invalid file name in server list", "Name\t" + fileName);
                         continue;
                     }
 
@@ -397,7 +401,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                     if (!Directory.Exists(rootdir))
                         Directory.CreateDirectory(rootdir);
 
-                    DownLoad(data[8], rootdir + "/" + data[8]);
+                    DownLoad(fileName, rootdir + "/" + fileName);
                     // progress add
                     if (FileDownload != null)
                     {
@@ -669,7 +673,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                 if (Info[0][0] == 'd')
                 {
                     string OldDir = Dir;
-                    ChangeDir(Dir + Info[Info.Length - 1] + "/");
+                    ChangeDir(Dir + string.Join(" ", Info.Skip(8)) + "/");
                     size += ftpGetFileCount();
                     Dir = OldDir;
                     ChangeDir(Dir);
@@ -726,23 +730,24 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                 if (Info[Info.Length - 1] == "LOCAL")
                     continue;
 
+                string entryName = string.Join(" ", Info.Skip(8));
                 //Directory
                 if (Info[0][0] == 'd')
                 {
                     string OldDir = Dir;
-                    ChangeDir(Dir + Info[Info.Length - 1] + "/");
+                    ChangeDir(Dir + entryName + "/");
                     ftpAllDelete();
                     Dir = OldDir;
                     ChangeDir(Dir);
                     // Removal happens after the recursive delete and after returning to the
                     // parent, because the directory must be empty and resolved from its parent.
-                    DirRemove(Info[Info.Length - 1] + "/");
+                    DirRemove(entryName + "/");
 
                 }
                 //File
                 else
                 {
-                    Delete(Info[Info.Length - 1]);
+                    Delete(entryName);
                     // progress add
                     if (FileDelete != null)
                     {
