@@ -83,7 +83,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
             {
                 NullValueHandling = NullValueHandling.Ignore
             });
-            ((JObject)JsonSchema.SelectToken("interfaces[2]")).Property("actual_metric").Remove();
+            ((JObject)JsonSchema.SelectToken("interfaces[2]"))?.Property("actual_metric")?.Remove();
             var content = JsonSchema.ToString();
             Console.WriteLine(JsonConvert.SerializeObject(JsonSchema).ToString());
             var stringContent = new StringContent(content, Encoding.UTF8, "application/json");
