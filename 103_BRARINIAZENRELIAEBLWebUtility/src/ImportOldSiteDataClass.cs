@@ -466,7 +466,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
 						// Existing links are dropped, so a later STARTWEBLINK block replaces an
 						// earlier one rather than adding to it.
 						siteConfigData.myWebLinkDataArray.Clear();
-						while( line != "ENDWEBLINK" ) {
+						while( line != null && line != "ENDWEBLINK" ) {
 							string linkid = line;
 							string link1 = fparse.ReadLine();
 							string link2 = fparse.ReadLine();
