@@ -61,7 +61,15 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
 			{
 				return false;
 			}
-			string text = File.ReadAllText(_IniFileName, FileEncoding);
+			string text;
+			try
+			{
+				text = File.ReadAllText(_IniFileName, Encoding.GetEncoding(FileEncoding.CodePage, EncoderFallback.ReplacementFallback, DecoderFallback.ExceptionFallback));
+			}
+			catch (DecoderFallbackException)
+			{
+				text = File.ReadAllText(_IniFileName, Encoding.Default);
+			}
 			File.WriteAllText(_IniFileName, text, encoding);
 			LogClass.LOG(LogClass.LogType.Normal, new string[]
 			{
