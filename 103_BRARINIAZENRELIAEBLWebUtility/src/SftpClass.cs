@@ -157,6 +157,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                 {
                     if (myClient.Exists(ftpFileName))
                     {
+                        stream.SetLength(0);
                         myClient.DownloadFile(ftpFileName, stream, null);
                         LogClass.LOG(LogClass.LogType.Normal, new string[]
                         {
@@ -238,7 +239,12 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                 {
                     CreateDirectory(text2);
                 }
+                string before = currentDirectory;
                 ChangeDir(text2);
+                if (currentDirectory == before)
+                {
+                    continue;
+                }
                 UploadAllFile(text);
                 ChangeDir("./");
             }
@@ -256,7 +262,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
             {
                 try
                 {
-                    foreach (var item in myClient.ListDirectory(remoteDirectory))
+                    foreach (var item in myClient.ListDirectory(myClient.WorkingDirectory))
                     {
                         string name = item.Name;
                         if (!name.StartsWith("."))
@@ -264,7 +270,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                             if (item.IsDirectory)
                             {
                                 myClient.ChangeDirectory(item.Name);
-                                DownloadAllFile(item.FullName);
+                                DownloadAllFile(Path.Combine(rootdir, name));
                                 myClient.ChangeDirectory("..");
                             }
                             else
@@ -277,7 +283,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                                 {
                                     Directory.CreateDirectory(rootdir);
                                 }
-                                using (Stream stream = File.OpenWrite(rootdir + name))
+                                using (Stream stream = File.Create(Path.Combine(rootdir, name)))
                                 {
                                     myClient.DownloadFile(name, stream, null);
                                     EventHandler fileDownload = FileDownload;
@@ -390,7 +396,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
             {
                 try
                 {
-                    foreach (var item in myClient.ListDirectory(remoteDirectory))
+                    foreach (var item in myClient.ListDirectory(myClient.WorkingDirectory))
                     {
                         string name = item.Name;
                         if (!name.StartsWith("."))
@@ -420,7 +426,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
             {
                 try
                 {
-                    foreach (var item in myClient.ListDirectory(remoteDirectory))
+                    foreach (var item in myClient.ListDirectory(myClient.WorkingDirectory))
                     {
                         string name = item.Name;
                         if (!name.StartsWith("."))
