@@ -192,12 +192,12 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                 //Transfer to WEBUnit Format
                 fpunit.dhcp = "-";
                 fpunit.rtos_ver = "LNX";
-                fpunit.project = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).hostName).Trim();
-                fpunit.mac = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).hardware).Trim();
-                string tmpmac = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).hardware).Trim();
+                fpunit.project = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).hostName).Split('\0')[0].Trim();
+                fpunit.mac = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).hardware).Split('\0')[0].Trim();
+                string tmpmac = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).hardware).Split('\0')[0].Trim();
                 fpunit.serial = tmpmac.Substring(tmpmac.Length - 5);
-                fpunit.ipaddress = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).ip).Trim();
-                fpunit.subnetmask = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).netmask).Trim();
+                fpunit.ipaddress = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).ip).Split('\0')[0].Trim();
+                fpunit.subnetmask = Encoding.GetEncoding("utf-8").GetString(((FP_I4C_DataStruct)obj).netmask).Split('\0')[0].Trim();
             }
 
             fp_i4c_units.Sort(delegate (WEBUnit x, WEBUnit y)
