@@ -24,8 +24,17 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
+                foreach (string f in Directory.GetFiles(MyGlobal.SettingDir))
+                {
+                    FileInfo fi = new FileInfo(f);
+                    fi.IsReadOnly = false;
+                }
+                Directory.Delete(MyGlobal.SettingDir, true);
+                Directory.CreateDirectory(MyGlobal.SettingDir);
+
                 if (ZIPFileClass.OpenZipFile(openFileDialog.FileName, MyGlobal.SettingDir) == false)
                 {
+                    New();
                     MessageBox.Show("Cannot open site data file.");
                     return;
                 }
