@@ -24,9 +24,9 @@ namespace BRARINIA.ZENRELIA.Formula
             {
                 return 200;
             }
-            // Integer division happens before the multiply, so the quotient is truncated first:
-            // (24 - 10) / 3 = 4, times 5 gives 20, not 23.
-            SeriesResistance = 5 * ((minoutputvoltage - minvolt) / maxcurr);
+            // The multiply happens before the integer division, so only the final quotient is truncated:
+            // 5 * (24 - 10) / 3 gives 23.
+            SeriesResistance = (5 * (minoutputvoltage - minvolt)) / maxcurr;
 
             // The result is clamped to 0..200, so an output voltage below the minimum gives 0.
             if (SeriesResistance > 200)
