@@ -84,8 +84,6 @@ namespace BRARINIA.ZENRELIA
 			Trace.WriteLine( string.Format( "NewEventlog computed checksum: {0:X4}, received {1:X4}", computed, received ) );
 
 			ChecksumOK = ( computed == received );
-		
-			ChecksumOK = true;
 		}
 
 		private List<IMessage> Populate( byte[] value, int startlog, int endlog, int msgsize )
