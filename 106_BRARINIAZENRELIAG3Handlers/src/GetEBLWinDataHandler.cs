@@ -11,6 +11,7 @@ namespace BRARINIA.ZENRELIA.G3.Handlers
         public List<EBLWinDataRecord> Records => _Records;
         private List<EBLWinDataRecord> _Records;
         private int _CurrentIndex;
+        private readonly object _IndexLock = new object();
 
         public GetEBLWinDataHandler(List<EBLWinDataRecord> records, IProtocol protocol, IMessageFactory messageFactory)
         : base(protocol, messageFactory)
@@ -67,10 +68,15 @@ namespace BRARINIA.ZENRELIA.G3.Handlers
         protected override void OnTimerElapsed()
         {
             base.OnTimerElapsed();
-            StopTimer();
-            _Records[_CurrentIndex].TimedOut = true;
-            _CurrentIndex++;
-            Next();
+            lock (_IndexLock)
+            {
+                StopTimer();
+                if (_CurrentIndex >= _Records.Count)
+                    return;
+                _Records[_CurrentIndex].TimedOut = true;
+                _CurrentIndex++;
+                Next();
+            }
         }
 
         public override void OnMessage(IMessage Msg)
@@ -80,14 +86,17 @@ namespace BRARINIA.ZENRELIA.G3.Handlers
                 base.OnMessage(Msg);
                 // The index and unit checks drop late replies from a unit already timed out, so
                 // its data cannot land on the next record.
-                if (_MessageFactory.IsEBLWinDataReply(Msg) && _CurrentIndex < _Records.Count && Msg.GetControlUnitParameter() == CurrentCU)
+                lock (_IndexLock)
                 {
-                    _Records[_CurrentIndex].Data = Msg.GetReplyData();
-                    FireOnEBLWinDataReceived(_Records[_CurrentIndex].ControlUnit, _Records[_CurrentIndex].Data);
-                    // Advance only after the event has fired, so handlers still see this record's
-                    // unit and data.
-                    _CurrentIndex++;
-                    Next();
+                    if (_MessageFactory.IsEBLWinDataReply(Msg) && _CurrentIndex < _Records.Count && Msg.GetControlUnitParameter() == CurrentCU)
+                    {
+                        _Records[_CurrentIndex].Data = Msg.GetReplyData();
+                        FireOnEBLWinDataReceived(_Records[_CurrentIndex].ControlUnit, _Records[_CurrentIndex].Data);
+                        // Advance only after the event has fired, so handlers still see this record's
+                        // unit and data.
+                        _CurrentIndex++;
+                        Next();
+                    }
                 }
             }
             catch (System.Exception e)
