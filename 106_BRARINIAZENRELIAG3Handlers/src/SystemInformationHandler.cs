@@ -42,6 +42,7 @@ namespace BRARINIA.ZENRELIA.G3.Handlers
         public List<SystemInformationRecord> Records => _Records;
         private List<SystemInformationRecord> _Records;
         private int _CurrentIndex;
+        private readonly object _IndexLock = new object();
 
         public SystemInformationHandler(List<SystemInformationRecord> records, IProtocol protocol, IMessageFactory messageFactory)
         : base(protocol, messageFactory)
@@ -94,10 +95,17 @@ namespace BRARINIA.ZENRELIA.G3.Handlers
         protected override void OnTimerElapsed()
         {
             base.OnTimerElapsed();
-            StopTimer();
-            _Records[_CurrentIndex].SetTimedOut();
-            _CurrentIndex++;
-            Next();
+            lock (_IndexLock)
+            {
+                if (_CurrentIndex >= _Records.Count)
+                {
+                    return;
+                }
+                StopTimer();
+                _Records[_CurrentIndex].SetTimedOut();
+                _CurrentIndex++;
+                Next();
+            }
         }
 
         public override void OnMessage(IMessage Msg)
@@ -107,6 +115,7 @@ namespace BRARINIA.ZENRELIA.G3.Handlers
                 base.OnMessage(Msg);
                 // Replies are matched on reply type and current unit, so a stale reply from an
                 // earlier, timed-out unit is dropped.
+                lock (_IndexLock)
                 if (_MessageFactory.IsSystemInformationReply(Msg) && _CurrentIndex < _Records.Count && Msg.GetControlUnitParameter() == CurrentCU)
                 {
                     _Records[_CurrentIndex].SSDChecksum = (ushort)Msg.GetSSDChecksumParameter();
