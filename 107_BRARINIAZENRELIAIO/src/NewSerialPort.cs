@@ -239,9 +239,8 @@ namespace BRARINIA.ZENRELIA.IO
             UInt32 numberOfBytesRead = 0;
             try
             {
-                // ReadBuffer returns 0 when nothing is waiting, so in practice this call returns
-                // without waiting for the timeout.
-                numberOfBytesRead = ReadBuffer(theData, theLength);
+                // The port read waits until data arrives or the timeout expires.
+                numberOfBytesRead = (UInt32)_Port.Read(theData, 0, (int)theLength);
             }
             catch (TimeoutException)
             {
