@@ -151,12 +151,17 @@ namespace BRARINIA.ZENRELIA.IO
                 // closed on this path.
                 return new PingReply( PingReply.eResult.HostNotFound );
             }
-            // Only the first resolved address is pinged; on an IPv6-first host this address may
-            // not suit the IPv4 socket.
-            EndPoint remoteEndPoint = new IPEndPoint( iphe.AddressList[0], 0 );
+            // Only the first resolved IPv4 address is pinged, since the socket is IPv4.
+            IPAddress remoteAddress = Array.Find( iphe.AddressList, a => a.AddressFamily == AddressFamily.InterNetwork );
+            if ( remoteAddress == null )
+            {
+                socket.Close();
+                return new PingReply( PingReply.eResult.HostNotFound );
+            }
+            EndPoint remoteEndPoint = new IPEndPoint( remoteAddress, 0 );
 
             // Create the local endpoint
-            EndPoint localEndPoint = new IPEndPoint( Dns.GetHostEntry( Dns.GetHostName() ).AddressList[0], 0 );
+            EndPoint localEndPoint = new IPEndPoint( IPAddress.Any, 0 );
 
             // Create the ICMP structure.
             IcmpPacket icmpPacket = new IcmpPacket() { Type = ICMP_ECHO, SubCode = 0, CheckSum = UInt16.Parse( "0" ), Identifier = UInt16.Parse( "45" ), SequenceNumber = UInt16.Parse( "0" ) };
@@ -217,7 +222,15 @@ namespace BRARINIA.ZENRELIA.IO
             dwStart = System.Environment.TickCount;
 
             // Send the ICMP packet to the remote endpoint.
-            if ( ( iRC = socket.SendTo( sendbuf, PingPacketSize, SocketFlags.None, remoteEndPoint ) ) == SOCKET_ERROR )
+            try
+            {
+                iRC = socket.SendTo( sendbuf, PingPacketSize, SocketFlags.None, remoteEndPoint );
+            }
+            catch ( SocketException )
+            {
+                iRC = SOCKET_ERROR;
+            }
+            if ( iRC == SOCKET_ERROR )
             {
                 socket.Close();
                 return new PingReply( PingReply.eResult.SocketError );
@@ -234,8 +247,7 @@ namespace BRARINIA.ZENRELIA.IO
             {
                 try
                 {
-                    // Any ICMP packet arriving on the raw socket counts as the reply; nothing
-                    // checks that it is an echo reply from this host.
+                    // Only an echo reply from the target with our identifier counts as the reply.
                     iRC = socket.ReceiveFrom( recvbuf, 256, SocketFlags.None, ref localEndPoint );
                 }
                 catch ( SocketException )
@@ -249,7 +261,7 @@ namespace BRARINIA.ZENRELIA.IO
                     return new PingReply( PingReply.eResult.NoReply );
                 }
                 else
-                    if ( iRC > 0 )
+                    if ( iRC > 0 && IsEchoReply( recvbuf, iRC, sendbuf, localEndPoint, remoteEndPoint ) )
                     {
                         dwStop = System.Environment.TickCount;
                         socket.Close();
@@ -262,6 +274,16 @@ namespace BRARINIA.ZENRELIA.IO
 
             socket.Close();
             return new PingReply( PingReply.eResult.NoReply );
+        }
+
+        private static bool IsEchoReply( byte[] recvbuf, int length, byte[] sendbuf, EndPoint from, EndPoint target )
+        {
+            int offset = ( recvbuf[0] & 0x0F ) * 4;
+            return offset + 8 <= length
+                && ( (IPEndPoint)from ).Address.Equals( ( (IPEndPoint)target ).Address )
+                && recvbuf[offset] == 0
+                && recvbuf[offset + 4] == sendbuf[4]
+                && recvbuf[offset + 5] == sendbuf[5];
         }
 
         /// <summary>
