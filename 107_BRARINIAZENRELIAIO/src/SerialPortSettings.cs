@@ -200,8 +200,8 @@ namespace BRARINIA.ZENRELIA.IO
 		/// </summary>
 		public SerialPortSettings()
 		{
-			mXXOnChar = 11;
-			mXXOffChar = 13;
+			mXXOnChar = 0x11;
+			mXXOffChar = 0x13;
 		}
 		/// <summary>
 		/// Field-by-field copy of another instance. Copy must not be null, since reading its fields
