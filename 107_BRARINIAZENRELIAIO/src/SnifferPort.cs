@@ -28,17 +28,17 @@ namespace BRARINIA.ZENRELIA.IO
                 _OnString(s,waitingForReplyType);
         }
         /// <summary>
-        /// Handlers are wrapped in a new delegate before being combined into _OnString.
+        /// Handlers are combined into _OnString as given.
         /// </summary>
         public event OnStringDelegate OnString
         {
             add
             {
-                _OnString += new OnStringDelegate(value);
+                _OnString += value;
             }
             remove
             {
-                _OnString -= new OnStringDelegate(value);
+                _OnString -= value;
             }
         }
 
