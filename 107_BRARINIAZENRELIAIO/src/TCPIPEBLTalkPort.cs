@@ -78,9 +78,9 @@ public class TCPIPEBLTalkPort : Component, ILowLevelPort
             var ep = new System.Net.IPEndPoint(ip, Port);
             try
             {
-                // An InterNetwork socket takes only IPv4 endpoints. If the first address is IPv6,
-                // the connect fails and is reported as OpenFailed.
-                Client = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork,
+                // The socket takes the family of the chosen address, so IPv4 and IPv6 endpoints
+                // both connect. A failed connect is reported as OpenFailed.
+                Client = new System.Net.Sockets.Socket(ip.AddressFamily,
                     System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
                 Client.Connect(ep);
             }
@@ -173,15 +173,15 @@ public class TCPIPEBLTalkPort : Component, ILowLevelPort
     /// </summary>
     public uint TimedOutRead(ref byte[] theData, uint theLength, uint theTimeOutInMilliSeconds)
     {
-        // For example, a 500 ms timeout at tick 10000 gives a deadline of 10500. Each peek blocks,
-        // so the deadline is only checked between arrivals.
+        // For example, a 500 ms timeout at tick 10000 gives a deadline of 10500. The buffered count
+        // is checked without blocking, so the deadline holds even when nothing arrives.
         var endTickCount = Environment.TickCount + (int)theTimeOutInMilliSeconds;
-        do { }
         while ((endTickCount > Environment.TickCount) &&
-               (Client.Receive(theData, (int)theLength, System.Net.Sockets.SocketFlags.Peek) < theLength));
+               (Client.Available < theLength))
+            System.Threading.Thread.Sleep(1);
 
         // This returns 0 unless theLength bytes are buffered; otherwise they are read in one call.
-        return Client.Receive(theData, (int)theLength, System.Net.Sockets.SocketFlags.Peek) >= theLength
+        return Client.Available >= theLength
             ? (uint)Client.Receive(theData, (int)theLength, System.Net.Sockets.SocketFlags.None)
             : 0;
     }
