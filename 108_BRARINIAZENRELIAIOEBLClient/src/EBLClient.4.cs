@@ -321,14 +321,13 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
         private void FireOnMonitoredOutputLoopUnitFault ( IFaultMessage M )
         {
-            if ( _OnLoopUnitOutputFault != null )
+            if ( _OnLoopUnitOutputFault != null || _OnLoopUnitOutputFaultV2 != null )
             {
                 // The older event only receives common faults; the V2 event receives every fault
-                // type with the type passed along. Nothing is raised at all unless a handler is
-                // attached to the older event, even for non-common types.
+                // type with the type passed along. Each event is raised only when it has handlers.
                 if ( M.GetLoopUnitOutputFaultTypeParameter ( ) == eLoopUnitOutputFaultType.Common )
                 {
-                    _OnLoopUnitOutputFault ( M.TimeStamp, M.IsSynchronised, M.State, M.GetTechnicalNumberParameter ( ), M.GetOutputParameter ( ), M.GetDeviceTypeParameter ( ) );
+                    _OnLoopUnitOutputFault?.Invoke ( M.TimeStamp, M.IsSynchronised, M.State, M.GetTechnicalNumberParameter ( ), M.GetOutputParameter ( ), M.GetDeviceTypeParameter ( ) );
                     _OnLoopUnitOutputFaultV2?.Invoke ( M.TimeStamp, M.IsSynchronised, M.State, M.GetTechnicalNumberParameter ( ), M.GetOutputParameter ( ), M.GetDeviceTypeParameter ( ), M.GetLoopUnitOutputFaultTypeParameter ( ) );
                 }
                 else
