@@ -487,7 +487,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
 		public void DisableAlertAnnunciation()
 		{
-			if (_Protocol.Running)
+			if (_Protocol != null && _Protocol.Running)
 			{
 				_Protocol.PostMessage(MessageFactory.CreateDisableAlertAnnunciationRequest());
 			}
@@ -495,7 +495,7 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 
 		public void EnableAlertAnnunciation()
 		{
-			if (_Protocol.Running)
+			if (_Protocol != null && _Protocol.Running)
 			{
 				_Protocol.PostMessage(MessageFactory.CreateEnableAlertAnnunciationRequest());
 			}
