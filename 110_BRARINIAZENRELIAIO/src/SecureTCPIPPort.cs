@@ -261,9 +261,12 @@ namespace BRARINIA.ZENRELIA.IO
             var decoder = Encoding.UTF8.GetDecoder();
             var chars = new char[decoder.GetCharCount(readBuffer, 0, count)];
             decoder.GetChars(readBuffer, 0, count, chars, 0);
-            EBLnetString.Append(chars);
+            lock (EBLnetString)
+            {
+                EBLnetString.Append(chars);
 
-            Debug.WriteLine(EBLnetString.ToString(), nameof(SecureTCPIPPort), nameof(AddCharsToEBLnetString));
+                Debug.WriteLine(EBLnetString.ToString(), nameof(SecureTCPIPPort), nameof(AddCharsToEBLnetString));
+            }
         }
 
         /// <summary>
@@ -271,16 +274,23 @@ namespace BRARINIA.ZENRELIA.IO
         /// </summary>
         public string GetNextEBLnetString()
         {
-            // Convert the stringbuilder object to a String, then check to see if there's a delimiter in the string.
-            var lineEndPosition = EBLnetString.ToString().IndexOf(MSG_DELIMITER);
-            // Only the first delimiter is taken per call, so several buffered messages come out
-            // one per call. For "A\r\nB\r\n" the first call returns "A" and leaves "B\r\n".
-            if (lineEndPosition > -1)
+            string lineString = null;
+            lock (EBLnetString)
             {
-                // Line end was found, read the line from the beginning of the buffer to the end of the line.  Do not include the delimiter string in the line.
-                var lineString = EBLnetString.ToString().Substring(0, lineEndPosition);
-                // Remove the line, and the delimiter from the beginning of the buffer.
-                EBLnetString.Remove(0, lineEndPosition + MSG_DELIMITER.Length);
+                // Convert the stringbuilder object to a String, then check to see if there's a delimiter in the string.
+                var lineEndPosition = EBLnetString.ToString().IndexOf(MSG_DELIMITER);
+                // Only the first delimiter is taken per call, so several buffered messages come out
+                // one per call. For "A\r\nB\r\n" the first call returns "A" and leaves "B\r\n".
+                if (lineEndPosition > -1)
+                {
+                    // Line end was found, read the line from the beginning of the buffer to the end of the line.  Do not include the delimiter string in the line.
+                    lineString = EBLnetString.ToString().Substring(0, lineEndPosition);
+                    // Remove the line, and the delimiter from the beginning of the buffer.
+                    EBLnetString.Remove(0, lineEndPosition + MSG_DELIMITER.Length);
+                }
+            }
+            if (lineString != null)
+            {
                 // Since we got a string, now is a good time to try to read more from the port.
                 TryReadMore();
                 // Return the string.
