@@ -423,6 +423,12 @@ namespace BRARINIA.ZENRELIA.G3.Messages
             _TechNo.FromByteArrayReader(theData);
         }
 
+        protected override void Put(ExpandableByteArrayWriter B)
+        {
+            base.Put(B);
+            (_TechNo ?? new TechnicalNumber()).ToByteArrayWriter(B);
+        }
+
         public override string EventDescription => string.Format(Texts.Latest.Texts.AcknowledgeAlarmCommandPattern, Zone, Address);
     }
 
