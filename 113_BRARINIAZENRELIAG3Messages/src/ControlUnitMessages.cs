@@ -174,8 +174,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 	}
 
     /// <summary>
-    /// Carries a 32-bit extended origin after the header, but Put is not overridden, so it is only
-    /// read from a frame and never written.
+    /// Carries a 32-bit extended origin after the header; Put writes it and the frame constructor
+    /// reads it back.
     /// </summary>
     public class FireDoorsClosedEvent : Message
     {
@@ -219,6 +219,12 @@ namespace BRARINIA.ZENRELIA.G3.Messages
             _ExtendedOrigin = extendedorigin;
         }
         #endregion
+
+        protected override void Put(ExpandableByteArrayWriter B)
+        {
+            base.Put(B);
+            B.NextLongWord = _ExtendedOrigin;
+        }
         #region ToString
         public override string EventDescription
         {
