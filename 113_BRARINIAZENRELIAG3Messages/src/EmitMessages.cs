@@ -717,9 +717,18 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 		}
 
 		public OutputDisabledMessage(byte origin, DateTime dt, bool isSyncMessage, byte theControlUnit, byte theCard, byte theAddress, byte theOutput, eDisableReason reason)
-			: base(1056, theControlUnit, theCard, theAddress, theOutput)
+			: base(origin, dt, isSyncMessage, 1056, theControlUnit, theCard, theAddress, theOutput)
 		{
 			Reason = reason;
+		}
+
+		//  @see Message.Put
+		protected override void Put(ExpandableByteArrayWriter B)
+		{
+			base.Put(B);
+			B.NextByte = (byte)_DeviceType;
+			B.NextByte = (byte)_Reason;
+			B.NextByte = (byte)(_SirenOrSounderbase ? 1 : 0);
 		}
 
         //  @see Message.EventDescription
@@ -834,9 +843,18 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 		}
 
         public OutputReenabledMessage(byte origin, DateTime dt, bool isSyncMessage, byte theControlUnit, byte theCard, byte theAddress, byte theOutput, eDisableReason reason)
-			: base(1057, theControlUnit, theCard, theAddress, theOutput)
+			: base(origin, dt, isSyncMessage, 1057, theControlUnit, theCard, theAddress, theOutput)
 		{
 			Reason = reason;
+		}
+
+		//  @see Message.Put
+		protected override void Put(ExpandableByteArrayWriter B)
+		{
+			base.Put(B);
+			B.NextByte = (byte)_DeviceType;
+			B.NextByte = (byte)_Reason;
+			B.NextByte = (byte)(_SirenOrSounderbase ? 1 : 0);
 		}
 
         //  @see Message.EventDescription
