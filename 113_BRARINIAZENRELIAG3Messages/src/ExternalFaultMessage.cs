@@ -82,9 +82,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages
         {
             get
             {
-                // Unlike Text, this reads the helper directly and does not fall back when the
-                // helper is null.
-                return _TextMessageHelper.RawText;
+                // Like Text, this falls back to empty data when the helper is null.
+                return _TextMessageHelper != null ? _TextMessageHelper.RawText : new byte[0];
             }
         }
 
