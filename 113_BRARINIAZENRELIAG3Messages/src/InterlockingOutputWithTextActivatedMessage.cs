@@ -43,7 +43,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
         {
             get
             {
-                return string.Format(ControlUnitTexts.Latest.Texts.InterlockingInputActivateEventPattern, this.Area, this.Point);
+                return string.Format(ControlUnitTexts.Latest.Texts.InterlockingOutputActivateEventPattern, this.Area, this.Point);
             }
         }
 
