@@ -29,8 +29,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 
 
     /// <summary>
-    /// SignOnReply reads its random value when decoding but has no Put override, so encoding writes
-    /// only the base fields.
+    /// SignOnReply reads its random value when decoding and writes it again in Put after the base
+    /// fields.
     /// </summary>
     public class SignOnReply : ControlUnitMessage
     {
@@ -50,6 +50,12 @@ namespace BRARINIA.ZENRELIA.G3.Messages
         {
             // The random value is read as a 32-bit long word directly after the base fields.
             mRandom = theData.NextLongWord();
+        }
+
+        protected override void Put(ExpandableByteArrayWriter B)
+        {
+            base.Put(B);
+            B.NextLongWord = mRandom;
         }
 
 
@@ -323,9 +329,15 @@ namespace BRARINIA.ZENRELIA.G3.Messages
         public LogoutReply(ByteArrayReader theData)
             : base(theData)
         {
-            // Like LoginReply, the 32-bit value is truncated to 16 bits, and the class writes
-            // nothing extra on encoding.
+            // Like LoginReply, the 32-bit value is truncated to 16 bits, and Put writes it as a
+            // long word.
             _Result = (ushort)theData.NextLongWord();
+        }
+
+        protected override void Put(ExpandableByteArrayWriter B)
+        {
+            base.Put(B);
+            B.NextLongWord = _Result;
         }
 
         public override string EventDescription => Texts.Latest.Texts.LogoutReplyEventString;
