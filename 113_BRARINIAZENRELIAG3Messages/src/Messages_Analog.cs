@@ -644,8 +644,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
     }
 
     /// <summary>
-    /// The payload is the technical number, then the zone address, then one receiver byte. Put is
-    /// not overridden, so the receiver byte is read but never written.
+    /// The payload is the technical number, then the zone address, then one receiver byte.
     /// </summary>
     public class ClearWeeklyAverageReplyEvent : DirtySensorMessage
     {
@@ -715,6 +714,12 @@ namespace BRARINIA.ZENRELIA.G3.Messages
             BuildStringHelper.SetZoneAddress(ref s, ZoneAddress);
             BuildStringHelper.SetEvent(ref s, "SENSOR RESET REPLY");
             return s;
+        }
+
+        protected override void Put(ExpandableByteArrayWriter B)
+        {
+            base.Put(B);
+            B.NextByte = _Receiver;
         }
 
     }
