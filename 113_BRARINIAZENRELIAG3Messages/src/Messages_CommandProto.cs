@@ -83,9 +83,14 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 
         public COMLoopServiceModeMessage(ByteArrayReader D) : base(D)
         {
-            // Reads the mode byte after the loop. Put is not overridden, so this byte is read but
-            // not written.
+            // Reads the mode byte after the loop. Put writes this byte after the loop.
             _ServiceMode = D.NextByte();
+        }
+
+        protected override void Put(ExpandableByteArrayWriter B)
+        {
+            base.Put(B);
+            B.NextByte = _ServiceMode;
         }
 
         public COMLoopServiceModeMessage(UInt16 MessageId, COMLoopServiceModeMessage.eServiceMode mode, byte cu, byte loop) : base(MessageId, cu, loop)
