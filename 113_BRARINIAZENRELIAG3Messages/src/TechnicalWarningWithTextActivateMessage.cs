@@ -26,8 +26,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 		}
 
 		public TechnicalWarningWithTextActivateMessage(ushort theMessageId)
-			: base(theMessageId)
 		{
+			ExtendedId = theMessageId;
 		}
 
 		/// <summary>
@@ -43,16 +43,18 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 		}
 
 		/// <summary>
-		/// The warning number is ignored here, so the text stays all zeros.
+		/// The text stays all zeros.
 		/// </summary>
 		public TechnicalWarningWithTextActivateMessage(ushort theMessageId, ushort theTechnicalWarningNumber)
-			: base(theMessageId)
+			: base(theTechnicalWarningNumber)
 		{
+			ExtendedId = theMessageId;
 		}
 
 		public TechnicalWarningWithTextActivateMessage(byte origin, ushort theMessageId, DateTime dt, bool isSyncMessage, ushort theTechnicalWarningNumber)
 			: base(origin, dt, isSyncMessage, theTechnicalWarningNumber)
 		{
+			ExtendedId = theMessageId;
 		}
 
 		protected override void Put(ExpandableByteArrayWriter B)
