@@ -43,8 +43,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         }
 
         /// <summary>
-        /// Inverse of DeviceTypeToByte: a stored byte outside the four known values makes the
-        /// DeviceType getter throw.
+        /// Inverse of DeviceTypeToByte: a stored byte outside the four known values is cast
+        /// directly to its output type.
         /// </summary>
         private eOutputType ByteToDeviceType(Byte DeviceType)
         {
@@ -63,13 +63,13 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
                     return eOutputType.SpecialGuard;
 
                 default:
-                    throw new InvalidCastException("");
+                    return (eOutputType)DeviceType;
             }
         }
 
         /// <summary>
-        /// The property validates in both directions, but the constructors store raw bytes without
-        /// checking, so a bad received byte only fails when this getter is read.
+        /// The setter validates, but the getter and the constructors pass raw bytes through
+        /// without checking.
         /// </summary>
         public eOutputType DeviceType { get { return ByteToDeviceType(_DeviceType); } set { _DeviceType = DeviceTypeToByte(value); } }
         /// <summary>
@@ -78,8 +78,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         /// <param name="MessageId">The message id.</param>
         public DeviceTypeMessage(UInt16 MessageId) : base(MessageId)
         {
-            // Starts at 0, which the DeviceType getter accepts only if 0 matches one of the four
-            // known types.
+            // Starts at 0, which the DeviceType getter returns cast to its output type.
             _DeviceType = (Byte) 0;
         }
 
@@ -142,8 +141,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         }
         public override eOutputType GetDeviceTypeParameter()
         {
-            // Unlike DeviceType, this casts without validation, so it never throws for unknown
-            // bytes.
+            // This casts without validation, so it never throws for unknown bytes.
             return (eOutputType)_DeviceType;
         }
     }
