@@ -76,13 +76,13 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 		}
 
 		/// <summary>
-		/// The reader reads only board and fault type and never reads a control unit, while Put
-		/// writes control unit first; a written message does not round-trip through this
-		/// constructor.
+		/// The reader reads control unit, board and fault type in the same order that Put
+		/// writes them.
 		/// </summary>
 		public EBL512ExpansionBoardFaultMessage(ByteArrayReader theData, IMsgDev.FaultState theState)
 			: base(theData, theState)
 		{
+			_ControlUnit = theData.NextByte();
 			_ExpansionBoard = theData.NextByte();
 			faultType = (ExpansionBoardFaultType)theData.NextByte();
 		}
