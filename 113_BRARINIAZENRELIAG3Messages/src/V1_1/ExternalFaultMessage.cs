@@ -108,10 +108,10 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         public byte TextPart { get { return (_TextMessageHelper != null) ? _TextMessageHelper.TextPart : TextPartNoText; }  }
         public string Text { get { return (_TextMessageHelper != null) ? _TextMessageHelper.Text : string.Empty; }  }
         /// <summary>
-        /// No null check here, so messages received in a state other than On have no text helper
-        /// and this property throws NullReferenceException.
+        /// Null-checked because messages received in a state other than On have no text helper;
+        /// an empty array is returned for them.
         /// </summary>
-        public byte[] TextData { get { return _TextMessageHelper.RawText; } }
+        public byte[] TextData { get { return (_TextMessageHelper != null) ? _TextMessageHelper.RawText : new byte[0]; } }
 
         /// <summary>
         /// Puts the message into an SerializableMessageIOStream_LittleEnd as byte array.
