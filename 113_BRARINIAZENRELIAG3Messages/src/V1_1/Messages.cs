@@ -142,7 +142,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 	/// </summary>
 	public class EncapsulatedResetRequest : AlarmPointMessage
 	{
-		private ZENRELIA.Types.TechnicalNumber _TechNo;
+		private ZENRELIA.Types.TechnicalNumber _TechNo=new ZENRELIA.Types.TechnicalNumber();
 		public ZENRELIA.Types.TechnicalNumber TechNo
 		{
 			get { return _TechNo; }
@@ -171,8 +171,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 
 		public EncapsulatedResetRequest(Tools.ByteArrayReader theData) : base(theData) 
 		{
-			// _TechNo has no initializer and this constructor does not create one, so the
-			// technical number is read into whatever the field holds when this line runs.
+			// _TechNo is created by its field initializer, so the technical number is read into
+			// that instance.
 			_TechNo.FromByteArrayReader(theData);
 		}
 		protected override void Put(Tools.ExpandableByteArrayWriter B)
