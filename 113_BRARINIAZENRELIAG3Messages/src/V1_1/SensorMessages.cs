@@ -1291,9 +1291,9 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 		public SensorInformationRequest(ByteArrayReader D)
 			: base(D)
         {
-            // Only the zone address is allocated here; _TechNo is never created in this
-            // constructor, so the call below runs on a null field.
+            // Both objects are allocated here because each one fills itself from the reader.
             _ZoneAddress				= new ZoneAddress();
+            _TechNo						= new TechnicalNumber();
 
 			_TechNo.FromByteArrayReader (D);
 
