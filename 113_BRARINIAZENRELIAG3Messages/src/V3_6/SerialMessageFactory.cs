@@ -15,12 +15,14 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V3_6
 
     public override IMessage CreateMessage(byte[] MessageData)
     {
+      if (MessageData.Length == 0) return null;
       byte len = (byte)(MessageData[0] & 0x7F);
 
       if (len == 0) return new Poll();
       // An even length is rejected as malformed.
       if (len % 2 == 0) return new OddLengthMessage();
 
+      if (MessageData.Length < len + 5) return null;
       ushort calc_crc = CRC16(MessageData, 0, (char)(len + 3));
       ushort crc = System.BitConverter.ToUInt16(MessageData, len + 3);
 
