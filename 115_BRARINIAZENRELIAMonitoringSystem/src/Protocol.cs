@@ -149,7 +149,10 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
         {
             if ((M != null) && (_OutQueue != null))
             {
-                _OutQueue.Enqueue(M);
+                lock (_OutQueue)
+                {
+                    _OutQueue.Enqueue(M);
+                }
             }
         }
 
@@ -160,7 +163,10 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
         {
             if ((M != null) && (_OutQueue != null))
             {
-                _OutQueue.EnqueueFirst(M);
+                lock (_OutQueue)
+                {
+                    _OutQueue.EnqueueFirst(M);
+                }
             }
         }
 
@@ -228,7 +234,10 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
                 {
                     // Pending messages are dropped so only the close request is written; send and
                     // close are tried separately so the port still closes after a failed send.
-                    OutQueue.Clear();
+                    lock (_OutQueue)
+                    {
+                        OutQueue.Clear();
+                    }
                     PostMessage(_MessageFactory.CreateCloseCommunicationRequest());
                     SendMessagesInOutQueue(false);
                 }
