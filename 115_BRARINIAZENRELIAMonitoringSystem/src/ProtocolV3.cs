@@ -151,7 +151,10 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
             Debug.WriteLine(string.Format("PostMessage {0} {1}", M.ExtendedId, M), "ProtocolV3", "PostMessage");
             if (_OutQueue != null)
             {
-                _OutQueue.Enqueue(M);
+                lock (_OutQueue)
+                {
+                    _OutQueue.Enqueue(M);
+                }
             }
         }
 
@@ -164,7 +167,10 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
             Debug.WriteLine(string.Format("SendMessage {0} {1}", M.ExtendedId, M), "ProtocolV3", "SendMessage");
             if (_OutQueue != null)
             {
-                _OutQueue.EnqueueFirst(M);
+                lock (_OutQueue)
+                {
+                    _OutQueue.EnqueueFirst(M);
+                }
             }
         }
 
@@ -172,17 +178,23 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
         protected override void ThreadProcedure()
         {
             bool fStart = true;
+            bool fOpened = false;
 
             try
             {
                 // Receive runs once right after opening, so a read failure here counts as a start
                 // failure and the loop never runs.
                 _Port.Open();
+                fOpened = true;
                 Receive();
             }
             catch (Exception E)
             {
                 fStart = false;
+                if (fOpened)
+                {
+                    try { _Port.Close(); } catch (Exception) { }
+                }
                 InvokeDelegate(_OnStartException, E);
             }
 
@@ -210,11 +222,18 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
                 {
                     // Pending messages are dropped so the close request is the only thing written
                     // on shutdown.
-                    OutQueue.Clear();
+                    lock (_OutQueue)
+                    {
+                        OutQueue.Clear();
+                    }
                     PostMessage(_MessageFactory.CreateCloseCommunicationRequest());
                     // Outgoing event is not raised for the close request; any failure while
                     // closing is swallowed so OnStopped still fires.
                     Send(false);
+                }
+                catch (Exception) { }
+                try
+                {
                     _Port.Close();
                 }
                 catch (Exception) { }
@@ -233,7 +252,11 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
             Debug.WriteLine("Send enter", "ProtocolV3", "Send");
             if (OutQueueSize > 0)
             {
-                IMessage M = _OutQueue.Dequeue();
+                IMessage M;
+                lock (_OutQueue)
+                {
+                    M = _OutQueue.Dequeue();
+                }
                 // The origin id is stamped at send time, so a change to OriginId affects messages
                 // already queued.
                 M.OriginId = _OriginId;
