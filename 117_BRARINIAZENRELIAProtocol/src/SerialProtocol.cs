@@ -564,7 +564,7 @@ namespace BRARINIA.ZENRELIA.Protocol
         _InvokeControl.BeginInvoke(_OnIncomingMessage, M);
         return;
       }
-      _OnIncomingMessage(M);
+      _OnIncomingMessage?.Invoke(M);
     }
 
     protected void FireOnOutgoing(IMessage M)
@@ -574,7 +574,7 @@ namespace BRARINIA.ZENRELIA.Protocol
         _InvokeControl.BeginInvoke(_OnOutgoingMessage, M);
         return;
       }
-      _OnOutgoingMessage(M);
+      _OnOutgoingMessage?.Invoke(M);
     }
 
     protected void FireException(Exception Ex)
@@ -584,7 +584,7 @@ namespace BRARINIA.ZENRELIA.Protocol
         _InvokeControl.BeginInvoke(_OnException, Ex);
         return;
       }
-      _OnException(Ex);
+      _OnException?.Invoke(Ex);
     }
 
     void IProtocol.SendMessage(IMessage M)
