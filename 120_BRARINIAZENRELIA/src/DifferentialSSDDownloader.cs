@@ -41,6 +41,7 @@ namespace BRARINIA.ZENRELIA
 
         protected bool fAborted;
         protected bool fNoReply;
+        protected bool fEndChecksumError;
 
         protected const int MaxNumberOfRepeatedBlocks = 750;
         protected ushort _CUChecksum;
@@ -354,7 +355,7 @@ namespace BRARINIA.ZENRELIA
                                                                         null,
                                                                         (int)CurrentDownloadingUnit.Id));
 
-            } else if (fAborted)
+            } else if (fAborted || Messages.Count > 0)
             {
                 IMessage abortmessage = CreateAbortDownloadMessage();
                 // A subclass may return null here, in which case nothing is posted and the unit
@@ -366,9 +367,9 @@ namespace BRARINIA.ZENRELIA
                 WaitForEndSSDDataReply();
             }
 
-            // True only when every message was handed to the port; it does not report whether the
-            // end reply arrived or the checksum was accepted.
-            return (Messages.Count == 0);
+            // True only when every message was handed to the port and the unit accepted the end
+            // reply's checksum.
+            return (Messages.Count == 0 && GotEndSSDDataReply && !fEndChecksumError);
         }
 
         protected virtual IMessage CreateInformationRequest()
@@ -413,6 +414,7 @@ namespace BRARINIA.ZENRELIA
         protected override void ThreadProcedure()
         {
             bool Ok = true;
+            bool Downloaded = false;
 
             MessageDelegate newhandler = new MessageDelegate(OnMessage);
             // The handler must be attached before the first request goes out so early replies set
@@ -432,9 +434,9 @@ namespace BRARINIA.ZENRELIA
 						(InformationReply != null && ValidateInformationReply(InformationReply)))
 				{
 
-					// This reads InformationReply even when IgnoreSystemInformationReply is set
-					// and no request was made.
-					_CUChecksum = (ushort)InformationReply.GetSSDChecksumParameter();
+					// InformationReply is read only when a reply arrived; when
+					// IgnoreSystemInformationReply is set and no request was made, the checksum keeps its value.
+					if (InformationReply != null) _CUChecksum = (ushort)InformationReply.GetSSDChecksumParameter();
 
 					CreateMessageArray();					
 
@@ -446,13 +448,22 @@ namespace BRARINIA.ZENRELIA
                         {
 							// The restart wait runs only after a complete send; its result is
 							// reported through an event and not used here.
-							if (Download()) WaitForEBLStartUp(60000);
+							if (Download())
+							{
+								Downloaded = true;
+								WaitForEBLStartUp(60000);
+							}
 						}
 					} 
 				}	
 			}
 		
               
+            // A download that did not go through ends as aborted unless no reply or a timeout
+            // already tells why.
+            if (!Downloaded && !fNoReply && !TimedOut)
+                fAborted = true;
+
             Cleanup(newhandler);
         }
 
@@ -474,7 +485,7 @@ namespace BRARINIA.ZENRELIA
 
 
             // Abort takes priority over no-reply, and no-reply over timeout. A null result means
-            // none of these were seen, even if a checksum failure was reported through an event.
+            // none of these were seen: the download went through.
             if (fAborted) tr = new TaskResult("Aborted", (int)(int)DownloadEvent.Type.Abort);
             else if (fNoReply) tr = new TaskResult("NoReplyFromControlUnit", (int)DownloadEvent.Type.NoReplyFromControlUnit);
             else if (TimedOut) tr = new TaskResult("DownloadTimeOut", (int)(int)DownloadEvent.Type.Timeout);
@@ -576,6 +587,7 @@ namespace BRARINIA.ZENRELIA
             else if (IsEndSSDDataReply(theMessage) || (theMessage is EndRS485UnitSSDDataReply))
             {
                 //If we have an incoming end-ssd-data...
+                fEndChecksumError = GetEndSSDChecksumStatus(theMessage) != 0;
                 GotEndSSDDataReply = true;
 
                 //and everything went well...
