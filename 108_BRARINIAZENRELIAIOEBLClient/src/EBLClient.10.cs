@@ -76,8 +76,8 @@ namespace BRARINIA.ZENRELIA.IO.EBLClient
 			document.PrepareForDownload(cu);
 			writer.WriteSSD(document, cu, true, new EBL512G3StringConverter("UTF-16 Little Endian"), Convention.Conventions[Convention.GetIndexFromConventionId(document.ConventionId)], false);
 			var downloader = new ControlUnitDownloader(InvokeControl, document, _Protocol, writer.SSD.ToBytes(), cu, eMemoryType.ReadAndWrite, 0, 10000, 10000, 7000, 0, cu.GetNumberOfLoopUnits());
-			// The downloader refuses a unit (version, loop units, type) with an event and still
-			// ends "CompletedSuccessfully": only the unit's end reply with status 0 completes it.
+			// The downloader refuses a unit (version, loop units, type) with an event and ends
+			// "Aborted": only the unit's end reply with status 0 completes it.
 			bool completed = false, ended = false;
 			downloader.OnTaskEvent += (task, e) =>
 			{

@@ -45,6 +45,7 @@ namespace BRARINIA.ZENRELIA
         protected Boolean AppStartedUp;
         protected Boolean fAborted;
         protected Boolean fNoReply;
+        protected Boolean fEndChecksumError;
         protected Byte ControlUnit;
 
         private static readonly ILog Log = LogManager.GetLogger(typeof(SSDDownloader));
@@ -304,7 +305,7 @@ namespace BRARINIA.ZENRELIA
             {
                 TaskEvent(new DownloadEvent(TASK_NOREPLY, null, ControlUnit));
             }
-            else if (fAborted)
+            else if (fAborted || Messages.Count > 0)
             {
                 IMessage AbortMessage = CreateAbortDownloadMessage();
 
@@ -319,7 +320,7 @@ namespace BRARINIA.ZENRELIA
                 WaitForEndSSDDataReply();
             }
 
-            return Messages.Count == 0;
+            return Messages.Count == 0 && GotEndSSDDataReply && !fEndChecksumError;
         }
 
         protected virtual IMessage CreateEBLWinDataRequest()
@@ -403,6 +404,7 @@ namespace BRARINIA.ZENRELIA
         protected override void ThreadProcedure()
         {
             Boolean ReplyOk = true;
+            Boolean Downloaded = false;
 
             MessageDelegate Incoming = OnMessage;
 
@@ -433,6 +435,7 @@ namespace BRARINIA.ZENRELIA
                         {
                             if (Download())
                             {
+                                Downloaded = true;
                                 TaskEvent(new DownloadEvent(17, null, ControlUnit));
                                 // After a successful download this waits up to 60 seconds for the
                                 // application start-up message.
@@ -445,6 +448,9 @@ namespace BRARINIA.ZENRELIA
 
             // Runs on every path, so the incoming-message handler is always removed and a task
             // result is always reported.
+            if (!Downloaded && !fNoReply && !TimedOut)
+                fAborted = true;
+
             Cleanup(Incoming);
         }
 
@@ -560,6 +566,7 @@ namespace BRARINIA.ZENRELIA
             }
             else if (IsEndSSDDataReply(theMessage) || theMessage is EndRS485UnitSSDDataReply)
             {
+                fEndChecksumError = GetEndSSDChecksumStatus(theMessage) != 0;
                 GotEndSSDDataReply = true;
 
                 // Any non-zero status from the unit is reported as a checksum error.
