@@ -296,8 +296,9 @@ namespace BRARINIA.ZENRELIA
             {
                 TaskStarted();
 
-                // UploadRefused is not reset here, so a value from an earlier run stays set.
+                // All flags are reset at the start of each run.
                 UploadReady = false;
+                UploadRefused = false;
                 SystemInformationReceived = false;
                 BlankSSD = false;
 
@@ -313,7 +314,7 @@ namespace BRARINIA.ZENRELIA
                 {
                     _Protocol.PostMessage(CreatePrepareSSDUploadRequest());
 
-                    while (!UploadReady && !TimedOut && !ShouldStop) Thread.Sleep(2000);
+                    while (!UploadReady && !UploadRefused && !TimedOut && !ShouldStop) Thread.Sleep(2000);
 
                     // Completion is checked first, so an end message arriving together with a
                     // timeout or a stop still counts as completed.
