@@ -61,7 +61,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 // The bound stops at 255, so once the table is full the remaining multisensors are
                 // all given 255 whether or not that slot is free. Slot 0 is never given out
                 // because the search starts at 1.
-                while (AvailableAddress < 255 && ssdloop.LoopUnits[AvailableAddress].Type != 0)
+                while (AvailableAddress < 255 && (ssdloop.LoopUnits[AvailableAddress].Type != 0 || ssdloop.LoopUnits[AvailableAddress - 1].Type == 14 || ssdloop.LoopUnits[AvailableAddress - 1].Type == 16 || ssdloop.LoopUnits[AvailableAddress - 1].Type == 17))
                 {
                     AvailableAddress++;
                 }
