@@ -111,7 +111,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     .Continue = false; 
             }
             if (LU.Items.Count > 9) { PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2); }
-            else { 
+            else if (LU.Items.Count > 8) { 
                 // These clears on the second entry only run when there are at least nine items.
                 // With fewer, slot 1 of LU.Id + 1 is never written, so that entry's Continue flags
                 // keep whatever they held before.
@@ -121,14 +121,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     .InputOutput1.Continue = false; 
             }
             if (LU.Items.Count > 10) { PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3); }
-            else { 
+            else if (LU.Items.Count > 8) { 
                 ssdlu[LU.Id + 1]
                     .LoopUnitUnion
                     ._Generic
                     .InputOutput2.Continue = false; 
             }
             if (LU.Items.Count > 11) { PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4); }
-            else { 
+            else if (LU.Items.Count > 8) { 
                 ssdlu[LU.Id + 1]
                     .LoopUnitUnion
                     ._Generic
@@ -136,7 +136,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     .Continue = false; 
             }
             if (LU.Items.Count > 12) { PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5); }
-            else { 
+            else if (LU.Items.Count > 8) { 
                 ssdlu[LU.Id + 1]
                     .LoopUnitUnion
                     ._Generic
@@ -144,14 +144,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     .Continue = false; 
             }
             if (LU.Items.Count > 13) { PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6); }
-            else { 
+            else if (LU.Items.Count > 8) { 
                 ssdlu[LU.Id + 1]
                     .LoopUnitUnion
                     ._Generic
                     .InputOutput5.Continue = false; 
             }
             if (LU.Items.Count > 14) { PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7); }
-            else { 
+            else if (LU.Items.Count > 8) { 
                 ssdlu[LU.Id + 1]
                     .LoopUnitUnion
                     ._Generic
@@ -159,7 +159,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             }
             // Only sixteen items are mapped here; any item past index 15 is ignored.
             if (LU.Items.Count > 15) { PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8); }
-            else { 
+            else if (LU.Items.Count > 8) { 
                 ssdlu[LU.Id + 1]
                     .LoopUnitUnion
                     ._Generic
