@@ -153,8 +153,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 		{
 			try
 			{
-				// Any failure while building or writing the image is swallowed, and the file may
-				// be left missing or partly written.
+				// Any failure while building or writing the image is passed on to the caller, and
+				// the file may be left missing or partly written.
 				byte[] _mem = GetSSD().ToBytes();
 				using (FileStream fs = new FileStream(Path + FileName, FileMode.Create))
 				{
@@ -164,6 +164,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
