@@ -240,9 +240,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public UInt16 ComputeChecksum(Byte[] D, int StartIndex, int Length)
         {
-            // The CRC always starts at offset 0 of D; StartIndex is not used, so the result
-            // depends only on the first Length bytes.
-            UInt16 checksum = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            UInt16 checksum = Tools.CRC16(D, StartIndex, Length);
             Debug(string.Format("Computed checksum: {0:X4}", checksum));
             return (checksum);
         }
@@ -624,9 +623,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             }
             else if (theInput.Type.Id == Input.TypeExternalTimeChannelInput)
             {
-                // For this type, Trigger must not be null, and it is written as the raw Id, not as
-                // an SSD index.
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                // The trigger is written as the raw Id, not as an SSD index; 0 when no trigger is set.
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == Input.TypeActivateOutputInput)
             {
