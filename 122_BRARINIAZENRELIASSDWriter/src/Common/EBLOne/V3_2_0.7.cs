@@ -112,11 +112,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             {
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
-                // These else branches clear Continue on the second unit's slots even when the
-                // first unit held eight or fewer items. That is safe for chain order only because
-                // the first unit's InputOutput8 has already ended the chain.
+                // These branches clear Continue on the second unit's slots only when the first
+                // unit held more than eight items, so the second unit is otherwise never touched.
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
 
@@ -124,7 +123,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             {
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -133,7 +132,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             {
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -142,7 +141,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             {
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -151,7 +150,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             {
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -160,7 +159,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             {
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -169,7 +168,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             {
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
             }
