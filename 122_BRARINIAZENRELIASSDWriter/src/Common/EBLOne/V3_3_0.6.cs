@@ -108,7 +108,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         /// <summary>
         /// Path and FileName are joined without a separator, so Path must end with one. Any
-        /// failure, including GetSSD returning null, is swallowed and no file is written.
+        /// failure, including GetSSD returning null, is passed on to the caller and no file is
+        /// written.
         /// </summary>
         protected void WriteToFile(string Path, string FileName)
         {
@@ -123,7 +124,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     fs.Close();
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         public void SetChecksum(ushort theChecksum, ref ushort ssd)
