@@ -190,9 +190,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
     
     public UInt16 ComputeChecksum(byte[] D, int StartIndex, int Length)
     {
-      // The CRC always starts at offset 0 of D; StartIndex is ignored, so callers get the checksum
-      // of the first Length bytes.
-      UInt16 CS = Tools.CRC16(D, 0, Length);
+      // The CRC covers Length bytes of D starting at StartIndex.
+      UInt16 CS = Tools.CRC16(D, StartIndex, Length);
       Debug(string.Format("Computed checksum: {0:X4}", CS));
       return CS;
     }
@@ -531,8 +530,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
       }
       else if (theInput.Type.Id == 6)
       {
-        // Type 6 reads Trigger.Id with no null check, so such an input needs a trigger.
-        ssdinp.Parameter1 = (UInt16)theInput.Trigger.Id;
+        // Type 6 writes 0 when no trigger is set.
+        ssdinp.Parameter1 = (UInt16)(theInput.Trigger?.Id ?? 0);
       }
       else if (theInput.Type.Id == 19)
       {
