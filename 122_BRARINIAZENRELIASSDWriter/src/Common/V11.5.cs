@@ -171,7 +171,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <summary>
         /// Writes one loop into its site-specific data record. The spare-address pass at the end
         /// must run only after every unit has been placed, repeater sub-units included, so that
-        /// every slot that is already taken shows a non-zero Type. Otherwise a slot taken later
+        /// every slot that is already taken is known. Otherwise a slot taken later
         /// could be handed out as a second address.
         /// </summary>
         public void PutLoop(Data.Units.Loop L, ref Loop ssdloop)
@@ -212,7 +212,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ushort NMAST_Index = 1;
             foreach (var amd in AMDs)
             {
-                while (NMAST_Index < 0xFF && ssdloop.LoopUnits[NMAST_Index].Type != 0) NMAST_Index++;//SSD初始全0，故直接跳轉至一個空位。
+                while (NMAST_Index < 0xFF && (ssdloop.LoopUnits[NMAST_Index].Type != 0 || ssdloop.LoopUnits[NMAST_Index - 1].Type == 14 || ssdloop.LoopUnits[NMAST_Index - 1].Type == 16 || ssdloop.LoopUnits[NMAST_Index - 1].Type == 17)) NMAST_Index++;//SSD初始全0，故直接跳轉至一個空位。
                 // The post-increment keeps two multisensors from sharing one spare slot. A spare
                 // slot's Type stays 0, so the search alone would find the same slot again.
                 ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = NMAST_Index++;
