@@ -225,12 +225,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
 
         /// <summary>
-        /// StartIndex is not used: the CRC always covers D from offset 0 for Length bytes.
+        /// The CRC covers D from StartIndex for Length bytes.
         /// </summary>
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
             ushort CK = Tools.CRC16(D,
-                                    0,
+                                    StartIndex,
                                     Length);
             Debug(string.Format("Computed checksum: {0:X4}", CK));
             return CK;
@@ -665,8 +665,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             else if (theInput.Type.Id == Input.TypeExternalTimeChannelInput)
             {
-                // Trigger must not be null here, because it is dereferenced without a check.
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                // 0 is written when no trigger is set.
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == Input.TypeActivateOutputInput)
             {
