@@ -207,7 +207,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// </summary>
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            ushort CRC = Tools.CRC16(D, 0, Length);
+            ushort CRC = Tools.CRC16(D, StartIndex, Length);
             Debug(String.Format("Computed checksum: {0:X4}", CRC));
             return CRC;
         }
@@ -561,7 +561,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 if (theInput.Type.Id == 6)
                 {
-                    ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                    if (theInput.Trigger != null)
+                    {
+                        ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                    }
+                    else
+                    {
+                        ssdinp.Parameter1 = 0;
+                    }
                 }
                 else
                 {
