@@ -273,7 +273,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             ushort potentialAdress = 1;
             foreach (Data.Units.AMD4300 amd in idToSet)
             {
-                while (potentialAdress < 255 && ssdloop.LoopUnits[potentialAdress].Type != 0) potentialAdress++;
+                while (potentialAdress < 255 && (ssdloop.LoopUnits[potentialAdress].Type != 0 || ssdloop.LoopUnits[potentialAdress - 1].Type == 16 || ssdloop.LoopUnits[potentialAdress - 1].Type == 17 || ssdloop.LoopUnits[potentialAdress - 1].Type == 14)) potentialAdress++;
                 // The post-increment keeps two multisensors from getting the same free slot. The
                 // second address goes into the multisensor's own record, not the free slot, so
                 // that slot's Type stays 0.
