@@ -490,7 +490,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     fileStream.Close();
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         public void SetChecksum(ushort theChecksum, ref ushort ssd)
