@@ -264,9 +264,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            // The checksum always starts at byte 0 of D; StartIndex is not used, so Length must
-            // count from the array start, not from StartIndex.
-            ushort chk = Tools.CRC16(D, 0, Length);
+            // The checksum covers Length bytes of D beginning at StartIndex.
+            ushort chk = Tools.CRC16(D, StartIndex, Length);
             Debug(string.Format("Computed checksum: {0:X4}", chk));
             return chk;
         }
