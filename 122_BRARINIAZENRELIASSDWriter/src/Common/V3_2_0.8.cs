@@ -552,8 +552,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         /// <summary>
         /// The whole image is built and turned into bytes before the file is opened, and
-        /// FileMode.Create replaces any existing file. Every exception is swallowed, so a failed
-        /// write gives no signal to the caller. Path and FileName are joined with no separator
+        /// FileMode.Create replaces any existing file. Any exception is passed on to the caller,
+        /// so a failed write is reported. Path and FileName are joined with no separator
         /// between them.
         /// </summary>
         protected void WriteToFile(string Path, string FileName)
@@ -570,6 +570,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             catch
             {
+                throw;
             }
         }
 
