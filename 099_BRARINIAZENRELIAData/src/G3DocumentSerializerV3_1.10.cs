@@ -29,6 +29,10 @@ namespace BRARINIA.ZENRELIA.Data
       {
         End = "EBLG3CONTROLUNIT_V25";
       }
+      else if (_CurrentControlUnit is EBLOneControlUnit)
+      {
+        End = "EBLG3CONTROLUNIT_EBLONE";
+      }
 
 
       //------------------------------------------
@@ -441,7 +445,7 @@ namespace BRARINIA.ZENRELIA.Data
       int DayCounter = 0;
 
       Data = NextLine();
-      while ((Data.Length > 1) && !CheckEnd(Data, "TIMECHANNEL"))
+      while ((Data.Length > 0) && !CheckEnd(Data, "TIMECHANNEL"))
       {
         if (Data[0] == "ID")
         {
