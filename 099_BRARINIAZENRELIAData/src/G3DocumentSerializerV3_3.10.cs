@@ -31,6 +31,10 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				S = "EBLG3CONTROLUNIT_V25";
 			}
+			else if (_CurrentControlUnit is EBLOneControlUnit)
+			{
+				S = "EBLG3CONTROLUNIT_EBLONE";
+			}
 
 			// Tracks whether the relay outputs have been read yet; see the OUTPUTS branch below.
 			Boolean OutputsRead = false;
@@ -357,7 +361,7 @@ namespace BRARINIA.ZENRELIA.Data
 
 			string[] A = NextLine();
 			int i = 0;
-			while (A.Length > 1 && !(CheckEnd(A, "TIMECHANNEL")))
+			while (A.Length > 0 && !(CheckEnd(A, "TIMECHANNEL")))
 			{
 				if (A[0] == "ID")
 				{
