@@ -29,6 +29,8 @@ namespace BRARINIA.ZENRELIA.Data
             String EndS = "EBLG3CONTROLUNIT";
             if (_CurrentControlUnit is G3ControlUnitWithMB5012)
                 EndS = "EBLG3CONTROLUNIT_V25";
+            else if (_CurrentControlUnit is EBLOneControlUnit)
+                EndS = "EBLG3CONTROLUNIT_EBLONE";
 
             bool Once = false;
 
@@ -253,9 +255,8 @@ namespace BRARINIA.ZENRELIA.Data
             string[] Command = NextLine();
 
             int a = 0;
-            // A line with fewer than two tokens ends the channel, so both the END line and every
-            // key must carry a value.
-            while ((Command.Length > 1) && !CheckEnd(Command, "TIMECHANNEL"))
+            // The channel ends at its END line; a NAME line with an empty name is still read.
+            while ((Command.Length > 0) && !CheckEnd(Command, "TIMECHANNEL"))
             {
                 if (Command[0] == "ID")
                 {
