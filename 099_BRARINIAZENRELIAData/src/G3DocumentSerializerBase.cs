@@ -368,7 +368,7 @@ namespace BRARINIA.ZENRELIA.Data
                 AlarmZone AZ = new AlarmZone();
                 // The zone number is the first token, so a zone line cannot start with a keyword.
                 AZ.Zone = uint.Parse(S[0]);
-                AZ.Name = S[1];
+                AZ.Name = S.Length > 1 ? S[1] : string.Empty;
                 AZ.AlarmPointCount = 0;
                 _Doc.Zones.AddAlarmZone(AZ);
             }
@@ -1228,7 +1228,7 @@ namespace BRARINIA.ZENRELIA.Data
             WL(indent + "\tNAME " + sp.Name);
             // The output group is saved by name only. On reading, it is looked up by name in
             // _Doc.OutputGroups.
-            WL(indent + "\tGROUP " + sp.SubPanelOutputGroup.Name);
+            WL(indent + "\tGROUP " + (sp.SubPanelOutputGroup != null ? sp.SubPanelOutputGroup.Name : string.Empty));
             WL(indent + string.Format("\tINV {0}", sp.InvestigationTime));
             WL(indent + string.Format("\tACK {0}", sp.AcknowledgeTime));
             WL(indent + "END SUBPANELOUTPUTGROUP");
@@ -1330,7 +1330,7 @@ namespace BRARINIA.ZENRELIA.Data
                         // FirstOrDefault returns null when no output group has this name. This
                         // also happens when the output groups are not yet loaded into _Doc, so in
                         // that case the sub-panel ends up with no object.
-                        sp.SubPanelObject = _Doc.OutputGroups.FirstOrDefault(x => x.Name == Line[1]);
+                        sp.SubPanelObject = Line.Length > 1 ? _Doc.OutputGroups.FirstOrDefault(x => x.Name == Line[1]) : null;
                         Line = NextLine();
                         // UInt32.Parse throws on a missing, negative or non-numeric value. The
                         // time is written as a plain unsigned number by string.Format.
