@@ -201,7 +201,7 @@ namespace BRARINIA.ZENRELIA.Data
             // ReadSubPanel.
             WL(indent + "START SUBPANELOUTPUTGROUP");
             WL(indent + $"\tNAME {sp.Name}");
-            WL(indent + $"\tGROUP {sp.SubPanelOutputGroup.Name}");
+            WL(indent + $"\tGROUP {sp.SubPanelOutputGroup?.Name}");
             WL(indent + $"\tINV {sp.InvestigationTime}");
             WL(indent + $"\tACK {sp.AcknowledgeTime}");
             WL(indent + "END SUBPANELOUTPUTGROUP");
@@ -377,7 +377,7 @@ namespace BRARINIA.ZENRELIA.Data
                         // The output group is looked up by name in _Doc.OutputGroups, so those
                         // groups must already be loaded before display units are read. If no group
                         // has that name, the sub-panel object becomes null.
-                        sp.SubPanelObject = _Doc.OutputGroups.FirstOrDefault(x => x.Name == S[1]);
+                        sp.SubPanelObject = S.Length > 1 ? _Doc.OutputGroups.FirstOrDefault(x => x.Name == S[1]) : null;
                         S = NextLine(); // inv
                         // uint.Parse throws on an empty, negative or non-numeric value, which
                         // aborts the read.
