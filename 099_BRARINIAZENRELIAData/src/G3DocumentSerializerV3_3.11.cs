@@ -205,7 +205,7 @@ namespace BRARINIA.ZENRELIA.Data
     {
       WL(indent + "START SUBPANELOUTPUTGROUP");
       WL(indent + "\tNAME " + sP.Name);
-      WL(indent + "\tGROUP " + sP.SubPanelOutputGroup.Name);
+      WL(indent + "\tGROUP " + (sP.SubPanelOutputGroup != null ? sP.SubPanelOutputGroup.Name : string.Empty));
       WL(indent + string.Format("\tINV {0}", sP.InvestigationTime));
       WL(indent + string.Format("\tACK {0}", sP.AcknowledgeTime));
       WL(indent + "END SUBPANELOUTPUTGROUP");
@@ -401,7 +401,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             // The sub-panel links to an output group by name, so output groups must already be in
             // _Doc.OutputGroups when this runs. If no group has that name, SubPanelObject is null.
-            sP.SubPanelObject = _Doc.OutputGroups.FirstOrDefault(x => x.Name == L[1]);
+            sP.SubPanelObject = L.Length > 1 ? _Doc.OutputGroups.FirstOrDefault(x => x.Name == L[1]) : null;
 
             L = NextLine();
 
