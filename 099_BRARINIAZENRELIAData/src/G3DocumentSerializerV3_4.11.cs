@@ -192,7 +192,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             WL(indent + "START SUBPANELOUTPUTGROUP");
             WL(indent + "\tNAME " + sp.Name);
-            WL(indent + "\tGROUP " + sp.SubPanelOutputGroup.Name);
+            WL(indent + "\tGROUP " + (sp.SubPanelOutputGroup != null ? sp.SubPanelOutputGroup.Name : string.Empty));
             // INV and ACK are written as plain unsigned numbers, because the reader parses them
             // with uint.Parse.
             WL(indent + $"\tINV {sp.InvestigationTime}");
@@ -375,7 +375,7 @@ namespace BRARINIA.ZENRELIA.Data
                         // The group is found by name among the document's output groups, so those
                         // groups must already be loaded when this runs. If no name matches, the
                         // sub-panel object is null. With duplicate names, the first match wins.
-                        sp.SubPanelObject = _Doc.OutputGroups.FirstOrDefault(x => x.Name == f[1]);
+                        sp.SubPanelObject = f.Length > 1 ? _Doc.OutputGroups.FirstOrDefault(x => x.Name == f[1]) : null;
 
                         f = NextLine();
                         // uint.Parse throws on a missing, negative or non-numeric value, which
