@@ -407,7 +407,7 @@ namespace BRARINIA.ZENRELIA.Data
         {
             WL(indent + "START SUBPANELOUTPUTGROUP");
             WL(indent + "\t" + "NAME" + " " + sp.Name);
-            WL(indent + "\t" + "GROUP" + " " + sp.SubPanelOutputGroup.Name);
+            WL(indent + "\t" + "GROUP" + " " + (sp.SubPanelOutputGroup != null ? sp.SubPanelOutputGroup.Name : string.Empty));
             // INV and ACK are written as plain numbers so that uint.Parse can read them back.
             WL(indent + $"\t" + "INV" + $" {sp.InvestigationTime}");
             WL(indent + $"\t" + "ACK" + $" {sp.AcknowledgeTime}");
@@ -582,7 +582,7 @@ namespace BRARINIA.ZENRELIA.Data
                         // The group is matched by name against the document's output groups; if
                         // none matches, FirstOrDefault leaves SubPanelObject null rather than
                         // failing.
-                        sp.SubPanelObject = _Doc.OutputGroups.FirstOrDefault(x => x.Name == S[1]);
+                        sp.SubPanelObject = S.Length > 1 ? _Doc.OutputGroups.FirstOrDefault(x => x.Name == S[1]) : null;
                         S = NextLine();
                         // uint.Parse throws on a missing, negative or non-numeric value, so a
                         // damaged INV or ACK line aborts the whole read.
