@@ -224,7 +224,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (sA[0] == "NAME")
                 {
-                    _CurrentControlUnit.Name = sA[1];
+                    _CurrentControlUnit.Name = sA.Length > 1 ? sA[1] : string.Empty;
                 }
                 else if (sA[0] == "DOWNLOADED")
                 {
@@ -417,8 +417,8 @@ namespace BRARINIA.ZENRELIA.Data
 
             int DayCounter = 0;
 
-            // A line with fewer than two tokens ends the loop, as ENDTIMECHANNEL does.
-            while (sA.Length > 1 && !CheckEnd(sA, "ENDTIMECHANNEL"))
+            // The loop ends at ENDTIMECHANNEL; a NAME line with an empty name is still read.
+            while (sA.Length > 0 && !CheckEnd(sA, "ENDTIMECHANNEL"))
             {
                 if (sA[0] == "ID")
                 {
