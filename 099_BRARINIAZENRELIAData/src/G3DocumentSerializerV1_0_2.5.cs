@@ -204,7 +204,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    _CurrentControlUnit.Name = S[1];
+                    _CurrentControlUnit.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "DOWNLOADED")
                 {
@@ -367,7 +367,7 @@ namespace BRARINIA.ZENRELIA.Data
             string name = string.Empty;
             string[] S = NextLine();
             int nChannel = 0;
-            while (S.Length > 1 && !CheckEnd(S, "ENDTIMECHANNEL"))
+            while (S.Length > 0 && !CheckEnd(S, "ENDTIMECHANNEL"))
             {
                 if (S[0] == "ID")
                 {
