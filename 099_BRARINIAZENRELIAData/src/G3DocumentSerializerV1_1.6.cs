@@ -363,7 +363,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (l[0] == "ID")
 					_CurrentControlUnit.Id = uint.Parse(l[1]);
 				else if (l[0] == "NAME")
-					_CurrentControlUnit.Name = l[1];
+					_CurrentControlUnit.Name = l.Length > 1 ? l[1] : string.Empty;
 				else if (l[0] == "DOWNLOADED")
 				{
 					// The seconds format is tried first because that is what WriteControlUnit
@@ -504,7 +504,7 @@ namespace BRARINIA.ZENRELIA.Data
 
 			int i = 0;
 			string[] l = NextLine();
-			for (; l.Length > 1 && !CheckEnd(l, "TIMECHANNEL"); l = NextLine())
+			for (; l.Length > 0 && !CheckEnd(l, "TIMECHANNEL"); l = NextLine())
 				if (l[0] == "ID")
 				{
 					Assign(ref Id, l);
