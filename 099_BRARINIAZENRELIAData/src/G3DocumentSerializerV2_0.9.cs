@@ -284,7 +284,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (Line[0] == "ID")
                     _CurrentControlUnit.Id = uint.Parse(Line[1]);
                 else if (Line[0] == "NAME")
-                    _CurrentControlUnit.Name = Line[1];
+                    _CurrentControlUnit.Name = Line.Length > 1 ? Line[1] : string.Empty;
                 else if (Line[0] == "DOWNLOADED")
                 {
                     bool bIsGoothEmbeddedDateTimeVersion = false;
@@ -422,7 +422,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             string[] Line = NextLine();
             int Day = 0;
-            while (Line.Length > 1 && !CheckEnd(Line, "TIMECHANNEL"))
+            while (Line.Length > 0 && !CheckEnd(Line, "TIMECHANNEL"))
             {
                 if (Line[0] == "ID")
                 {
