@@ -22,7 +22,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (str[0] == "ID")
 					_CurrentControlUnit.Id = uint.Parse(str[1]);
 				else if (str[0] == "NAME")
-					_CurrentControlUnit.Name = str[1];
+					_CurrentControlUnit.Name = str.Length > 1 ? str[1] : string.Empty;
 				else if (str[0] == "DOWNLOADED")
 				{
 					bool b = false;
@@ -183,7 +183,7 @@ namespace BRARINIA.ZENRELIA.Data
 			string[] str = NextLine();
 			int iDay = 0;
 
-			while (str.Length > 1 && !CheckEnd(str, "TIMECHANNEL"))
+			while (str.Length > 0 && !CheckEnd(str, "TIMECHANNEL"))
 			{
 				if (str[0] == "ID")
 				{
