@@ -25,7 +25,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (tokens[0] == "ID")
 					this._CurrentControlUnit.Id = uint.Parse(tokens[1]);
 				else if (tokens[0] == "NAME")
-					this._CurrentControlUnit.Name = tokens[1];
+					this._CurrentControlUnit.Name = tokens.Length > 1 ? tokens[1] : string.Empty;
 				else if (tokens[0] == "DOWNLOADED")
 				{
 					// Set only when the seconds format parses, so the minutes format is tried only
@@ -207,8 +207,8 @@ namespace BRARINIA.ZENRELIA.Data
 			string S = string.Empty;
 			string[] tokens = this.NextLine();
 			int num = 0;
-			// A line with a single token stops the loop, just as END TIMECHANNEL does.
-			while (tokens.Length > 1 && !this.CheckEnd(tokens, "TIMECHANNEL"))
+			// The loop stops at END TIMECHANNEL; a NAME line with an empty name is still read.
+			while (tokens.Length > 0 && !this.CheckEnd(tokens, "TIMECHANNEL"))
 			{
 				if (tokens[0] == "ID")
 				{
