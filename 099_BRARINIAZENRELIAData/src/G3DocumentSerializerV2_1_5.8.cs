@@ -33,7 +33,7 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (Args[0] == "NAME")
 				{
-					_CurrentControlUnit.Name = Args[1];
+					_CurrentControlUnit.Name = Args.Length > 1 ? Args[1] : string.Empty;
 				}
 				else if (Args[0] == "DOWNLOADED")
 				{
@@ -257,7 +257,7 @@ namespace BRARINIA.ZENRELIA.Data
 			var Args = NextLine();
 
 			var day = 0;
-			while (Args.Length > 1 && !CheckEnd(Args, "TIMECHANNEL"))
+			while (Args.Length > 0 && !CheckEnd(Args, "TIMECHANNEL"))
 			{
 				if (Args[0] == "ID")
 				{
