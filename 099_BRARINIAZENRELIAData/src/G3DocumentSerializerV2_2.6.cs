@@ -270,7 +270,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "NAME")
                 {
-                    _CurrentControlUnit.Name = S[1];
+                    _CurrentControlUnit.Name = S.Length > 1 ? S[1] : string.Empty;
                 }
                 else if (S[0] == "DOWNLOADED")
                 {
@@ -430,7 +430,7 @@ namespace BRARINIA.ZENRELIA.Data
             var Name = string.Empty;
             var S = NextLine();
             var Day = 0;
-            while (S.Length > 1 && !CheckEnd(S, "TIMECHANNEL"))
+            while (S.Length > 0 && !CheckEnd(S, "TIMECHANNEL"))
             {
                 if (S[0] == "ID")
                 {
