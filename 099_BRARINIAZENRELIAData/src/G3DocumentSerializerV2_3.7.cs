@@ -248,7 +248,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (SR[0] == "ID")
                     _CurrentControlUnit.Id = UInt32.Parse(SR[1]);
                 else if (SR[0] == "NAME")
-                    _CurrentControlUnit.Name = SR[1];
+                    _CurrentControlUnit.Name = SR.Length > 1 ? SR[1] : string.Empty;
                 else if (SR[0] == "DOWNLOADED")
                     _CurrentControlUnit.LatestDownload = ParseDownloadedTime(SR);
                 else if (SR[0] == "WINDOWSUSER" && SR.Length > 1)
@@ -454,7 +454,7 @@ namespace BRARINIA.ZENRELIA.Data
             String S = string.Empty;
             String[] SR = NextLine();
             int D = 0;
-            while (SR.Length > 1 && !CheckEnd(SR, "TIMECHANNEL"))
+            while (SR.Length > 0 && !CheckEnd(SR, "TIMECHANNEL"))
             {
                 if (SR[0] == "ID")
                 {
