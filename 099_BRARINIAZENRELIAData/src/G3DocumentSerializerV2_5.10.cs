@@ -33,7 +33,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (split[0] == "ID")
                     _CurrentControlUnit.Id = uint.Parse(split[1]);
                 else if (split[0] == "NAME")
-                    _CurrentControlUnit.Name = split[1];
+                    _CurrentControlUnit.Name = split.Length > 1 ? split[1] : string.Empty;
                 else if (split[0] == "NUMDOWNLOADS")
                     _CurrentControlUnit.NumberOfDownloads = int.Parse(split[1]);
                 else if (split[0] == "DOWNLOADED")
@@ -263,7 +263,7 @@ namespace BRARINIA.ZENRELIA.Data
                 if (split[0] == "ID")
                     _CurrentControlUnit.Id = uint.Parse(split[1]);
                 else if (split[0] == "NAME")
-                    _CurrentControlUnit.Name = split[1];
+                    _CurrentControlUnit.Name = split.Length > 1 ? split[1] : string.Empty;
                 else if (split[0] == "NUMDOWNLOADS")
                     _CurrentControlUnit.NumberOfDownloads = int.Parse(split[1]);
                 else if (split[0] == "DOWNLOADED")
@@ -425,7 +425,7 @@ namespace BRARINIA.ZENRELIA.Data
             string str = String.Empty;
             string[] split = NextLine();
             int iDay = 0;
-            while (split.Length > 1 && !CheckEnd(split, "TIMECHANNEL")) {
+            while (split.Length > 0 && !CheckEnd(split, "TIMECHANNEL")) {
                 if (split[0] == "ID") {
                     Assign(ref id, split);
                     TC.Id = id;
