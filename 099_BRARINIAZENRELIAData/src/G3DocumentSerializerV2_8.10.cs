@@ -114,7 +114,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (LineSplit[0] == "NAME")
                 {
-                    _CurrentControlUnit.Name = LineSplit[1];
+                    _CurrentControlUnit.Name = LineSplit.Length > 1 ? LineSplit[1] : string.Empty;
                 }
                 else if (LineSplit[0] == "NUMDOWNLOADS")
                 {
@@ -423,7 +423,7 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (LineSplit[0] == "NAME")
                 {
-                    _CurrentControlUnit.Name = LineSplit[1];
+                    _CurrentControlUnit.Name = LineSplit.Length > 1 ? LineSplit[1] : string.Empty;
                 }
                 else if (LineSplit[0] == "NUMDOWNLOADS")
                 {
@@ -703,8 +703,8 @@ namespace BRARINIA.ZENRELIA.Data
             string Tmp = string.Empty;
             string[] LineSplit = NextLine();
             int DayIndex = 0;
-            // Ends at END TIMECHANNEL, or at a line with fewer than two tokens.
-            while (LineSplit.Length > 1 && !CheckEnd(LineSplit, "TIMECHANNEL"))
+            // Ends at END TIMECHANNEL; a NAME line with an empty name is still read.
+            while (LineSplit.Length > 0 && !CheckEnd(LineSplit, "TIMECHANNEL"))
             {
                 if (LineSplit[0] == "ID")
                 {
