@@ -583,9 +583,8 @@ namespace BRARINIA.ZENRELIA.Data
       // Scan data
       string[] Line = NextLine();
       int nDay = 0;
-      // As with days, a line with one token or fewer ends the channel scan before its END line.
-      // Reading will then continue with the caller on the wrong line.
-      while (Line.Length > 1 && !CheckEnd(Line, "TIMECHANNEL"))
+      // The channel scan ends at its END line; a NAME line with an empty name is still read.
+      while (Line.Length > 0 && !CheckEnd(Line, "TIMECHANNEL"))
       {
         if (Line[0] == "ID")
         {
