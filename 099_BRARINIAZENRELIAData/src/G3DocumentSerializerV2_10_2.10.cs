@@ -606,7 +606,7 @@ namespace BRARINIA.ZENRELIA.Data
             int DayCount = 0;
             // A line with a single token ends the loop as well as END DAY does. The intervals
             // already read are kept, and the lines after it are left for the caller.
-            while (Line.Length > 1 && !CheckEnd(Line, "TIMECHANNEL"))
+            while (Line.Length > 0 && !CheckEnd(Line, "TIMECHANNEL"))
             {
                 if (Line[0] == "ID")
                 {
