@@ -441,7 +441,7 @@ namespace BRARINIA.ZENRELIA.Data
             int dayIndex = 0;
             // ID and NAME are copied into the channel as soon as they are read, so a missing line
             // leaves the constructor values (an empty name and 0).
-            for (V = NextLine(); V.Length > 1 && !this.CheckEnd(V, "TIMECHANNEL"); V = NextLine())
+            for (V = NextLine(); V.Length > 0 && !this.CheckEnd(V, "TIMECHANNEL"); V = NextLine())
             {
                 if (V[0] == "ID")
                 {
