@@ -26,11 +26,15 @@ namespace BRARINIA.ZENRELIA.Data
             while ((St != null) && (St.Length > 0) && (!CheckEnd(St, "EBLG3CONTROLUNIT")))
             {
                 // Value keys without a length check throw when their value is missing. Only the
-                // four Windows/HASP keys allow an empty value, leaving the field unchanged.
+                // four Windows/HASP keys allow an empty value, leaving the field unchanged; an
+                // empty NAME gives an empty name.
                 if (St[0] == "ID")
                     _CurrentControlUnit.Id = uint.Parse(St[1]);
                 else if (St[0] == "NAME")
-                    _CurrentControlUnit.Name = St[1];
+                {
+                    Assign(ref tmp, St);
+                    _CurrentControlUnit.Name = tmp;
+                }
                 else if (St[0] == "NUMDOWNLOADS")
                     _CurrentControlUnit.NumberOfDownloads = int.Parse(St[1]);
                 else if (St[0] == "DOWNLOADED")
@@ -306,12 +310,15 @@ namespace BRARINIA.ZENRELIA.Data
             string tmp = "";
             while ((St != null) && (St.Length > 0) && (!CheckEnd(St, "EBLG3CONTROLUNIT_V25")))
             {
-                // Only the WINDOWS* and HASPID keys check for a value; for the others a missing
-                // value throws.
+                // Only NAME and the WINDOWS* and HASPID keys check for a value; for the others a
+                // missing value throws.
                 if (St[0] == "ID")
                     _CurrentControlUnit.Id = uint.Parse(St[1]);
                 else if (St[0] == "NAME")
-                    _CurrentControlUnit.Name = St[1];
+                {
+                    Assign(ref tmp, St);
+                    _CurrentControlUnit.Name = tmp;
+                }
                 else if (St[0] == "NUMDOWNLOADS")
                     _CurrentControlUnit.NumberOfDownloads = int.Parse(St[1]);
                 else if (St[0] == "DOWNLOADED")
@@ -542,7 +549,7 @@ namespace BRARINIA.ZENRELIA.Data
             string Name = string.Empty;
             string[] St = NextLine();
             int X = 0;
-            while ((St.Length > 1) && (!CheckEnd(St, "TIMECHANNEL")))
+            while ((St.Length > 0) && (!CheckEnd(St, "TIMECHANNEL")))
             {
                 if (St[0] == "ID")
                 {
