@@ -293,9 +293,10 @@ namespace BRARINIA.ZENRELIA.Data
                 else if (SA[0] == "FANPHASEFAULT")
                 {
                     I.Trigger = _Doc.FindFanPhaseFault(SA.Length > 1 ? SA[1] : string.Empty);
-                    // Unlike the other lookups, a missing fan phase fault is not null checked and
-                    // throws here.
-                    I.Trigger.Parent = I;
+                    // As with the other lookups, a missing fan phase fault leaves the input with
+                    // no trigger.
+                    if (I.Trigger != null)
+                        I.Trigger.Parent = I;
                 }
                 else if (SA[0] == "START")
                 {
