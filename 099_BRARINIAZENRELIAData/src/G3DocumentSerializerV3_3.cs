@@ -291,7 +291,7 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 // Each zone line is "number name", split as by NextLine. The alarm point count is
                 // not stored in the file, so it starts at 0.
-                AlarmZone AZ = new AlarmZone() { Zone = UInt32.Parse(S[0]), Name = S[1], AlarmPointCount = 0 };
+                AlarmZone AZ = new AlarmZone() { Zone = UInt32.Parse(S[0]), Name = S.Length > 1 ? S[1] : String.Empty, AlarmPointCount = 0 };
                 _Doc.Zones.AddAlarmZone(AZ);
             }
         }
