@@ -304,7 +304,7 @@ namespace BRARINIA.ZENRELIA.Data
         AlarmZone AlarmZone = new AlarmZone()
         {
           Zone = uint.Parse(Line[0]),
-          Name = Line[1],
+          Name = Line.Length > 1 ? Line[1] : string.Empty,
           AlarmPointCount = 0
         };
         _Doc.Zones.AddAlarmZone(AlarmZone);
