@@ -265,7 +265,7 @@ namespace BRARINIA.ZENRELIA.Data
                 AlarmZone AZ = new AlarmZone();
                 // The zone number is the first token, so a zone line cannot start with a keyword.
                 AZ.Zone = uint.Parse(S[0]);
-                AZ.Name = S[1];
+                AZ.Name = S.Length > 1 ? S[1] : string.Empty;
                 AZ.AlarmPointCount = 0;
                 _Doc.Zones.AddAlarmZone(AZ);
             }
