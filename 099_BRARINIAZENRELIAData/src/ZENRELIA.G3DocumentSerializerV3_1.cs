@@ -334,7 +334,7 @@ namespace BRARINIA.ZENRELIA.Data
 				// Each zone line is "<number> <name>". The name keeps any inner spaces because of
 				// the two-way split.
 				A.Zone = System.UInt32.Parse(S[0]);
-				A.Name = S[1];
+				A.Name = S.Length > 1 ? S[1] : String.Empty;
 				A.AlarmPointCount = 0;
                 _Doc.Zones.AddAlarmZone(A);
                 }
