@@ -330,7 +330,7 @@ namespace BRARINIA.ZENRELIA.Data
                 AlarmZone Zone = new AlarmZone
                 {
                     Zone = UInt32.Parse(S[0]), 
-                    Name = S[1],
+                    Name = S.Length > 1 ? S[1] : String.Empty,
                     AlarmPointCount = 0
                 };
                 _Doc.Zones.AddAlarmZone(Zone);
