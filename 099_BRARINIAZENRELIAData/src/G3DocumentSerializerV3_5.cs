@@ -233,7 +233,7 @@ namespace BRARINIA.ZENRELIA.Data
                         WL(Indent + "\tFANCONTROL " + FC.SystemGlobalFanControlId);
                     }
                 }
-                else if (((Input)I).Type.Id == 34u)
+                else if ((((Input)I).Type.Id == 34u) && (((Input)I).Trigger != null))
                 {
                     WL(Indent + "\tFANPHASEFAULT " + ((Input)I).Trigger.Name);
                 }
