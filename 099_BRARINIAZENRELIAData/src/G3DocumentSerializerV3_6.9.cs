@@ -140,6 +140,10 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 EndString = "EBLG3CONTROLUNIT_V25";
             }
+            else if (_CurrentControlUnit is EBLOneControlUnit)
+            {
+                EndString = "EBLG3CONTROLUNIT_EBLONE";
+            }
             bool fReadRelayOutput = false;
             string[] Value = NextLine();
             string S = "";
@@ -455,8 +459,7 @@ namespace BRARINIA.ZENRELIA.Data
             string S = string.Empty;
             string[] Value = NextLine();
             int enm = 0;
-            // A line with fewer than two tokens also ends the channel.
-            while (Value.Length > 1 && !CheckEnd(Value, "TIMECHANNEL"))
+            while (Value.Length > 0 && !CheckEnd(Value, "TIMECHANNEL"))
             {
                 if (Value[0] == "ID")
                 {
