@@ -127,11 +127,12 @@ public partial class G3DocumentSerializerV3_7 : IDocumentSerializer
     private void ReadControlUnit()
     {
       // The end keyword must match the suffix the writer added: "_V25" for
-      // G3ControlUnitWithMB5012. No "_EBLONE" variant is chosen here, so an EBLOne unit is only
-      // closed correctly if CheckEnd accepts the block some other way.
+      // G3ControlUnitWithMB5012 and "_EBLONE" for EBLOneControlUnit.
       string endWord = "EBLG3CONTROLUNIT";
       if(_CurrentControlUnit is G3ControlUnitWithMB5012)
         endWord = "EBLG3CONTROLUNIT_V25";
+      else if (_CurrentControlUnit is EBLOneControlUnit)
+        endWord = "EBLG3CONTROLUNIT_EBLONE";
       bool LeadOutputsRead = false;
       
       string[] l = NextLine();
@@ -440,7 +441,7 @@ public partial class G3DocumentSerializerV3_7 : IDocumentSerializer
       int i = 0;
       // A counter of DAY blocks already read in this time channel; it is local, so each time
       // channel starts at Monday.
-      while (l.Length > 1 && !CheckEnd(l, "TIMECHANNEL"))
+      while (l.Length > 0 && !CheckEnd(l, "TIMECHANNEL"))
       {
         if(l[0] == "ID")
         {
