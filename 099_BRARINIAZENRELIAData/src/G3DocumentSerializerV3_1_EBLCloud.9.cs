@@ -22,6 +22,10 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 ControlUnitEndString = "EBLG3CONTROLUNIT_V25";
             }
+            else if (_CurrentControlUnit is EBLOneControlUnit)
+            {
+                ControlUnitEndString = "EBLG3CONTROLUNIT_EBLONE";
+            }
 
             // The file has two "START OUTPUTS" blocks inside a control unit, and only their order
             // tells them apart. This flag routes the first block to relay outputs and any later
@@ -288,8 +292,7 @@ namespace BRARINIA.ZENRELIA.Data
             var Name = string.Empty;
             var Words = NextLine();
             var TaagList = 0;
-            // Field lines must have a value word, since a one-word line stops the loop.
-            while ((Words.Length > 1) && (!CheckEnd(Words, "TIMECHANNEL")))
+            while ((Words.Length > 0) && (!CheckEnd(Words, "TIMECHANNEL")))
             {
                 if (Words[0] == "ID")
                 {
