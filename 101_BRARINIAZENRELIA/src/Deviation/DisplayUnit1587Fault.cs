@@ -131,7 +131,7 @@ namespace BRARINIA.ZENRELIA.Deviation
         public override int GetHashCode()
         {
             // The enum is cast to int so that it can join the XOR with the byte location numbers.
-            return base.GetHashCode() ^ ControlUnit ^ Board ^ DisplayUnit ^ (int)FaultType;
+            return ControlUnit ^ Board ^ DisplayUnit ^ (int)FaultType;
         }
 
         /// <summary>
