@@ -154,7 +154,7 @@ namespace BRARINIA.ZENRELIA.Deviation
         {
             // The fault kind is part of the hash, as it is of equality, so two different faults on
             // one board hash apart in most cases.
-            return base.GetHashCode() ^ ControlUnit ^ ExpansionBoard ^ (int)FaultType;
+            return ControlUnit ^ ExpansionBoard ^ (int)FaultType;
         }
 
         /// <summary>
