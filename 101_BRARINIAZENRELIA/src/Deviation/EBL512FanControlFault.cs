@@ -98,9 +98,9 @@ namespace BRARINIA.ZENRELIA.Deviation
 
         public override int GetHashCode()
         {
-            // The hash is the base hash XOR the two location bytes, so control unit 1 with fan 2
+            // The hash is the XOR of the two location bytes, so control unit 1 with fan 2
             // hashes the same as control unit 2 with fan 1.
-            return base.GetHashCode() ^ ControlUnit ^ Fan;
+            return ControlUnit ^ Fan;
         }
 
         /// <summary>
