@@ -39,6 +39,6 @@ namespace BRARINIA.ZENRELIA.Deviation
 
     public override bool Equals(object obj) => obj is BS4LoopDisablement d && d.ControlUnit == ControlUnit && d.Board == Board && d.Loop == Loop;
 
-    public override int GetHashCode() => base.GetHashCode() ^ ControlUnit ^ Board ^ Loop;
+    public override int GetHashCode() => ControlUnit ^ Board ^ Loop;
   }
 }
