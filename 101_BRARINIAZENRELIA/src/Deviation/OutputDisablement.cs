@@ -117,7 +117,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ _ControlUnit ^ _Card ^ _Address ^ _Output;
+			return _ControlUnit ^ _Card ^ _Address ^ _Output;
 		}
 	}
 }
