@@ -134,7 +134,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ _ControlUnit ^ (int)_Type ^ (_IsGlobal ? 1 : 0);
+            return _ControlUnit ^ (int)_Type ^ (_IsGlobal ? 1 : 0);
         }
     }
 }
