@@ -57,7 +57,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ _ControlUnit;
+			return _ControlUnit;
 		}
 	}
 }
