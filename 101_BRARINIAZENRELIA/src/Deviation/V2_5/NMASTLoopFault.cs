@@ -160,7 +160,7 @@ namespace BRARINIA.ZENRELIA.Deviation.V2_5
 		}
 		public override int GetHashCode ()
 		{
-			return base.GetHashCode() ^ ((int)this.ControlUnit) ^ ((int)this.Loop) ^ ((int)this.SubLoop) ^ ((int)this.FromTechnicalAddress) ^ ((int)this.ToTechnicalAddress) ^ ((int)this.FaultType);
+			return ((int)this.ControlUnit) ^ ((int)this.Loop) ^ ((int)this.SubLoop) ^ ((int)this.FromTechnicalAddress) ^ ((int)this.ToTechnicalAddress) ^ ((int)this.FaultType);
 		}
 
 		public override string ToString()
