@@ -50,8 +50,8 @@ namespace BRARINIA.ZENRELIA.Deviation.V3_0
 		public override int GetHashCode()
 		{
 			// Byte fields are widened to int before XOR, so the hash covers at most the low eight
-			// bits beyond what the base hash adds.
-			return base.GetHashCode() ^ this.ControlUnit ^ this.DisplayUnit ^ this.Channel ^ (byte)FaultType ;
+			// bits.
+			return this.ControlUnit ^ this.DisplayUnit ^ this.Channel ^ (byte)FaultType ;
 		}		
 		#endregion
 
