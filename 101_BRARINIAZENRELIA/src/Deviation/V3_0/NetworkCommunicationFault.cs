@@ -61,7 +61,7 @@ namespace BRARINIA.ZENRELIA.Deviation.V3_0
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ this.Channel ^ this.UnitNumber;
+            return this.Channel ^ this.UnitNumber;
         }
         #endregion
     }
