@@ -82,7 +82,7 @@ namespace BRARINIA.ZENRELIA.Deviation
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ _ControlUnit ^ _Board ^ _Input;
+			return _ControlUnit ^ _Board ^ _Input;
 		}
 	}
 }
