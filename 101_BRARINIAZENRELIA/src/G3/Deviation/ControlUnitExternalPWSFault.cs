@@ -203,13 +203,12 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
     } // Equals
 
     /// <summary>
-    /// Includes the base hash, which equality ignores, so equal faults can hash differently.
+    /// Uses only the control unit and output code, the same fields that equality compares.
     /// </summary>
     public override int
     GetHashCode()
     {
       return
-        base.GetHashCode() ^
         ControlUnit ^
         PWSOut;
     } // GetHashCode
