@@ -91,7 +91,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ (int)_FaultNumber;
+			return (int)_FaultNumber;
 		}
 
         public override string ToString()
