@@ -89,7 +89,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 				return false;
 			}
 			// The base comparison result is discarded, so only the four fields decide equality
-			// here. The typed overload does return false when the base comparison fails.
+			// here. The typed overload compares the same four fields.
 			base.Equals(C);
 			return C.ControlUnit == this._ControlUnit &&
 				(int)C.FaultType == this._FaultType &&
@@ -103,11 +103,6 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 			{
 				return false;
 			}
-            if (!base.Equals(F))
-            {
-                return false;
-            }
-
 			return F.ControlUnit == this._ControlUnit &&
 				(int)F.FaultType == this._FaultType &&
 				F.Loop		== this._Loop &&
@@ -116,8 +111,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() 
-                ^ (int)_ControlUnit^(int)_FaultType ^ (int)_Loop ^ (int)_Board;
+			return (int)_ControlUnit^(int)_FaultType ^ (int)_Loop ^ (int)_Board;
 		}
 
         public override string ToString()
