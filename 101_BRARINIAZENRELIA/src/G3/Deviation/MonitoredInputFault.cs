@@ -97,7 +97,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ (int)_ControlUnit ^ (int)_Input;
+			return (int)_ControlUnit ^ (int)_Input;
 		}
 
         public override string ToString()
