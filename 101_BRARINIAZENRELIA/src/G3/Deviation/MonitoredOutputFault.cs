@@ -106,12 +106,12 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 		}
 
 		/// <summary>
-		/// Mixes in the base hash, so two equal faults hash alike only if the base hash also
-		/// ignores state and time.
+		/// Uses only the fields that Equals compares, so two equal faults hash alike whatever their
+		/// state and time.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode() ^ _ControlUnit ^ _Card ^ _Address ^ _Output ^ _DeviceType;
+			return _ControlUnit ^ _Card ^ _Address ^ _Output ^ _DeviceType;
 		}
 
 		public override string ToString()
