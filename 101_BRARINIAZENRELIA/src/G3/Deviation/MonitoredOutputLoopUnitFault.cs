@@ -130,7 +130,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ _TechNo.GetHashCode() ^ _Output ^ _DeviceType ^ (int)FaultType;
+            return _TechNo.GetHashCode() ^ _Output ^ _DeviceType ^ (int)FaultType;
         }
 
         public override string ToString()
@@ -232,7 +232,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() ^ _TechNo.GetHashCode() ^ _FanControl;
+            return _TechNo.GetHashCode() ^ _FanControl;
         }
 
         public override string ToString()
