@@ -186,9 +186,8 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 		public override int GetHashCode()
 		{
 			// XOR of small byte values collides easily, e.g. loop 1 with FromSCI 2 hashes like
-			// loop 2 with FromSCI 1. Equal objects still hash alike only if the base hash ignores
-			// fields that Equals ignores.
-			return base.GetHashCode() ^ (int)_ControlUnit ^ (int)_Loop ^ (int)_FromSCI ^ (int)_ToSCI ^ (int)_FaultType;
+			// loop 2 with FromSCI 1; equal objects still hash alike.
+			return (int)_ControlUnit ^ (int)_Loop ^ (int)_FromSCI ^ (int)_ToSCI ^ (int)_FaultType;
 		}
 
 		/// <summary>
