@@ -119,13 +119,12 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
     }
 
     /// <summary>
-    /// Combines base hash, control unit and cause; Address is left out, in line with equality.
+    /// Combines control unit and cause; Address is left out, in line with equality.
     /// </summary>
     public override int
     GetHashCode()
     {
-      return base.GetHashCode() ^
-          ControlUnit ^
+      return ControlUnit ^
           (int)Cause;
     }
   } // class RestartFault()
