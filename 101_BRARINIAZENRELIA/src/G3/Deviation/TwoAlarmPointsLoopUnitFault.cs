@@ -101,8 +101,7 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
     }
 
     /// <summary>
-    /// Unlike Equals(object), this overload also requires base.Equals, so the two overloads can
-    /// disagree for the same pair of faults.
+    /// Like Equals(object), this overload compares technical number and fault type only.
     /// </summary>
     public bool
       Equals(TwoAlarmPointsLoopUnitFault F)
@@ -114,20 +113,18 @@ namespace BRARINIA.ZENRELIA.G3.Deviation
 
       return
         (
-          base.Equals(F) &&
           F.TechNo.Equals(this.TechNo) &&
           (F.FaultType == this.FaultType)
         );
     }
 
     /// <summary>
-    /// Hash mixes base, technical number and fault type; TechNo must be set, or this throws.
+    /// Hash mixes technical number and fault type; TechNo must be set, or this throws.
     /// </summary>
     public override int
     GetHashCode()
     {
       return 
-        base.GetHashCode() ^
         TechNo.GetHashCode() ^
         (int)FaultType;
     }
