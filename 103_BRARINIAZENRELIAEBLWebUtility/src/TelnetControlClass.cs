@@ -132,7 +132,7 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
                 IPEndPoint client_ep;
                 client_ep = new IPEndPoint(Dns.GetHostAddresses(host)[0], port);
 
-                clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                clientSocket = new Socket(client_ep.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                 clientSocket.ReceiveTimeout = timeout;
 
                 try
