@@ -26,8 +26,8 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V3_7
     public byte[] TextData { get { return textdata; } }
 
     public TechnicalWarningWithTextActivateMessage(ushort theMessageId)
-        : base(theMessageId)
     {
+      ExtendedId = theMessageId;
     }
 
     private const int textdatalength = 82;
@@ -49,13 +49,15 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V3_7
     }
 
     public TechnicalWarningWithTextActivateMessage(ushort theMessageId, ushort theTechnicalWarningNumber)
-        : base(theMessageId)
+        : base(theTechnicalWarningNumber)
     {
+      ExtendedId = theMessageId;
     }
 
     public TechnicalWarningWithTextActivateMessage(byte origin, ushort theMessageId, System.DateTime dt, bool isSyncMessage, ushort theTechnicalWarningNumber)
         : base(origin, dt, isSyncMessage, theTechnicalWarningNumber)
     {
+      ExtendedId = theMessageId;
     }
 
     /// <summary>
