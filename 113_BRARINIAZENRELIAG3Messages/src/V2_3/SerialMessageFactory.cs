@@ -13,6 +13,10 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V2_3
   {
     public override IMessage CreateMessage(byte[] MessageData)
     {
+      if (MessageData.Length == 0)
+      {
+        return null;
+      }
       byte MessageLen = (byte)(MessageData[0] & 0X7F);
 
       if (MessageLen == 0)
@@ -22,6 +26,10 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V2_3
       else if ((MessageLen % 2) == 0)
       {
         return new OddLengthMessage();
+      }
+      else if (MessageData.Length < MessageLen + 5)
+      {
+        return null;
       }
       else
       {
