@@ -17,6 +17,10 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V2_5
         {
             // The low 7 bits of byte 0 give the payload length. The top bit is masked off and
             // plays no part in the length.
+            if (MessageData.Length == 0)
+            {
+                return null;
+            }
             byte MessageLen = (byte)(MessageData[0] & 127);
             if (MessageLen == 0)
             {
@@ -27,6 +31,10 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V2_5
             if (MessageLen % 2 == 0)
             {
                 return new OddLengthMessage();
+            }
+            if (MessageData.Length < MessageLen + 5)
+            {
+                return null;
             }
             // The CRC covers byte 0 through index MessageLen+2. The received CRC is the
             // little-endian ushort that follows. For example, with MessageLen 5 the CRC covers
