@@ -17,6 +17,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V3_7
     public override IMessage CreateMessage(byte[] MessageData)
     {
       // The high bit of byte 0 is masked off; a length of zero is a poll frame.
+      if (MessageData.Length == 0) return null;
       byte len = (byte)(MessageData[0] & 0x7F);
 
       if (len == 0) return new Poll();
@@ -24,6 +25,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V3_7
 
       // CRC covers len + 3 bytes from the start; the stored CRC sits right after, e.g. len 5 gives
       // CRC over bytes 0..7 read from bytes 8 and 9.
+      if (MessageData.Length < len + 5) return null;
       ushort calc_crc = CRC16(MessageData, 0, (char)(len + 3));
       ushort crc = System.BitConverter.ToUInt16(MessageData, len + 3);
 
