@@ -157,7 +157,10 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
         {
             if (_OutQueue != null)
             {
-                _OutQueue.Enqueue(M);
+                lock (_OutQueue)
+                {
+                    _OutQueue.Enqueue(M);
+                }
             }
         }
 
@@ -168,7 +171,10 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
         {
             if (_OutQueue != null)
             {
-                _OutQueue.EnqueueFirst(M);
+                lock (_OutQueue)
+                {
+                    _OutQueue.EnqueueFirst(M);
+                }
             }
         }
 
@@ -224,7 +230,10 @@ namespace BRARINIA.ZENRELIA.MonitoringSystem
                 {
                     // Pending messages are dropped so only the close request is written; send and
                     // close are tried separately so a failed send still lets the port close.
-                    OutQueue.Clear();
+                    lock (_OutQueue)
+                    {
+                        OutQueue.Clear();
+                    }
                     PostMessage(_MessageFactory.CreateCloseCommunicationRequest());
                     Send(false);
                 }
