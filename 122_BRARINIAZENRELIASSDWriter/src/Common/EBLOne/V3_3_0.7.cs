@@ -211,7 +211,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
         public UInt16 ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            UInt16 usSum = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(D, 0, Length);
+            UInt16 usSum = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(D, StartIndex, Length);
 
             Debug(string.Format("Computed checksum: {0:X4}", usSum));
             return usSum;
@@ -516,7 +516,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             }
             if (theInput.Type.Id == Input.TypeExternalTimeChannelInput)
             {
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
                 return;
             }
             if (theInput.Type.Id == Input.TypeActivateOutputInput)
