@@ -198,12 +198,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         }
 
         /// <summary>
-        /// The checksum always covers D from offset 0 for Length bytes; StartIndex is not passed
-        /// on, so callers must place the data at the start of the buffer.
+        /// The checksum covers D from StartIndex for Length bytes.
         /// </summary>
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            ushort CRC16 = Tools.CRC16(D, 0, Length);
+            ushort CRC16 = Tools.CRC16(D, StartIndex, Length);
             Debug(string.Format("Computed checksum: {0:X4}", CRC16));
             return CRC16;
         }
@@ -506,9 +505,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             else if (theInput.Type.Id == 6) // OutGroup
             {
-                // Unlike the other trigger types, this branch has no null check, so an OutGroup
-                // input must always have a Trigger.
-                ssdinp.Parameter1 = (UInt16)theInput.Trigger.Id;
+                // Like the other trigger types, an OutGroup input without a Trigger writes 0.
+                ssdinp.Parameter1 = (UInt16)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19)// Activate Output/Technical Warning
             {
