@@ -201,9 +201,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            // The checksum always runs from index 0 over Length bytes; StartIndex is not used in
-            // the calculation.
-            ushort theResult = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            ushort theResult = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(D, StartIndex, Length);
             Debug(String.Format("Computed checksum: {0:X4}", theResult));
             return theResult;
         }
@@ -564,8 +563,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             else if (theInput.Type.Id == 6)
             {
-                // Type 6 reads the trigger with no null check, so it must have a trigger.
-                ssdinp.Parameter1 = (ushort)(theInput.Trigger.Id);
+                // Type 6 writes 0 when no trigger is set.
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19)
             {
