@@ -275,9 +275,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         #region Protected methods
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            // The checksum always starts at byte 0 of D; StartIndex is not used, so callers must
-            // pass a Length counted from the start of the buffer.
-            ushort Checksum = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            ushort Checksum = Tools.CRC16(D, StartIndex, Length);
             Debug(string.Format("Computed checksum: {0:X4}", Checksum));
             return Checksum;
         }
