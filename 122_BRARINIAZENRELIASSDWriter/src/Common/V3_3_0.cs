@@ -210,7 +210,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
 		public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
 		{
-			ushort cs = Tools.CRC16(D, 0, Length);
+			ushort cs = Tools.CRC16(D, StartIndex, Length);
 			Debug(string.Format("Computed checksum: {0:X4}", (int)cs));
 			return cs;
 		}
