@@ -202,14 +202,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// Computes the CRC16 checksum
         /// </summary>
         /// <param name="D">The data</param>
-        /// <param name="StartIndex">Not used</param>
+        /// <param name="StartIndex">Start index</param>
         /// <param name="Length">Number of bytes</param>
         /// <returns>The checksum</returns>
         public UInt16 ComputeChecksum(byte[] D, int StartIndex,int Length)
         {
-            // The checksum always starts at offset 0 whatever StartIndex says, and covers Length
-            // bytes.
-            UInt16 Checksum = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(D,0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            UInt16 Checksum = BRARINIA.ZENRELIA.Common.Tools.Tools.CRC16(D, StartIndex, Length);
 
             Debug(String.Format("Computed checksum: {0:X4}", Checksum));
 
@@ -531,8 +530,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             else if (theInput.Type.Id == 6)
             {
-                // Type 6 reads Trigger without a null check, so it needs a trigger to be set.
-                ssdinp.Parameter1 = (UInt16)theInput.Trigger.Id;
+                // Type 6 writes 0 when no trigger is set.
+                ssdinp.Parameter1 = (UInt16)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19)
             {
