@@ -259,9 +259,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            // The whole buffer is checksummed from index 0 over Length bytes; StartIndex is not
-            // used, so callers must pass a Length that counts from the start of D.
-            ushort checksum = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            ushort checksum = Tools.CRC16(D, StartIndex, Length);
 
             Debug(String.Format("Computed checksum: {0:X4}", checksum));
             return checksum;
