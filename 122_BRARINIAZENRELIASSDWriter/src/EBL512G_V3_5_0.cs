@@ -233,9 +233,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 		}
 		public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
 		{
-			// The checksum always covers bytes 0 to Length-1 of the buffer, so callers pass the
-			// total byte count to be covered from the start of the array.
-			ushort num = Tools.CRC16(D, 0, Length);
+			// The CRC covers Length bytes of D starting at StartIndex.
+			ushort num = Tools.CRC16(D, StartIndex, Length);
 			this.Debug(string.Format("Computed checksum: {0:X4}", num));
 			return num;
 		}
