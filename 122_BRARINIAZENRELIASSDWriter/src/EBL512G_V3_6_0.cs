@@ -235,9 +235,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter {
         /* Compute checksum on arr[] of lenght Length */
 
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length) {
-            // Always hashes from index 0 over Length bytes; StartIndex does not move the start, so
-            // callers must pass the length counted from the start of D.
-            ushort theChecksum = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            ushort theChecksum = Tools.CRC16(D, StartIndex, Length);
 
             Debug(String.Format("Computed checksum: {0:X4}", theChecksum));
 
