@@ -259,12 +259,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 		}
 
 		/// <summary>
-		/// Computes a CRC16 over D starting at offset 0 for Length bytes, so StartIndex is not used
-		/// in the calculation.
+		/// Computes a CRC16 over Length bytes of D starting at StartIndex.
 		/// </summary>
 		public UInt16 ComputeChecksum( byte[] D, Int32 StartIndex, Int32 Length )
 		{
-			UInt16 Result = Tools.CRC16( D, 0, Length );
+			UInt16 Result = Tools.CRC16( D, StartIndex, Length );
 			Debug( string.Format( "Computed checksum: {0:X4}", Result ) );
 			return Result;
 		}
