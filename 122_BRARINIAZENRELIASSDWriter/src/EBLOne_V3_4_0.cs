@@ -296,8 +296,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             UInt16 C;
             String T;
 
-            // CRC-16 taken over the first Length bytes of D.
-            C = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            C = Tools.CRC16(D, StartIndex, Length);
 
             T = String.Format("Computed checksum: {0:X4}", C);
 
@@ -724,7 +724,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
             else if (theInput.Type.Id == 6)
             {
-                ssdinp.Parameter1 = (UInt16)theInput.Trigger.Id;
+                ssdinp.Parameter1 = (UInt16)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19)
             {
