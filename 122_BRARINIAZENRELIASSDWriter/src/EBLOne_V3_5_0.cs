@@ -216,9 +216,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            // The CRC always starts at byte 0 of the buffer; StartIndex is not used, so Length
-            // must count from the start of the image.
-            ushort Checksum = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            ushort Checksum = Tools.CRC16(D, StartIndex, Length);
             Debug(string.Format("Computed checksum: {0:X4}", Checksum));
             return Checksum;
         }
@@ -569,8 +568,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
             else if (theInput.Type.Id == 6)
             {
-                // Type 6 reads Trigger.Id with no null check, so this input type needs a trigger.
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                // Type 6 writes 0 when no trigger is set.
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19)
             {
