@@ -278,9 +278,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         }
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            // The CRC always starts at offset 0 and covers Length bytes; StartIndex is not used in
-            // the calculation.
-            ushort Checksum = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            ushort Checksum = Tools.CRC16(D, StartIndex, Length);
 
             Debug(string.Format("Computed checksum: {0:X4}", Checksum));
             return Checksum;
@@ -642,7 +641,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             else if (theInput.Type.Id == 6)
             {
                 // Unlike the other types, this one and type 19 assume a trigger is present.
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             // Activate output
             else if (theInput.Type.Id == 19)
