@@ -260,9 +260,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         public UInt16 ComputeChecksum(Byte[] D, Int32 StartIndex, Int32 Length)
         {
-            // The checksum always starts at byte 0 of D; StartIndex is not used, so Length counts
-            // from the start of the buffer.
-            UInt16 Checksum = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            UInt16 Checksum = Tools.CRC16(D, StartIndex, Length);
             Debug(string.Format("Computed checksum: {0:X4}", (Int32)Checksum));
             return Checksum;
         }
@@ -628,9 +627,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
             else if (theInput.Type.Id == Input.TypeExternalTimeChannelInput)
             {
-                // Unlike the AlarmPoint branch, this dereferences Trigger without a null check, so
-                // this input type must always have a trigger set.
-                ssdinp.Parameter1 = (UInt16)theInput.Trigger.Id;    //Note this is not a unique output ID; it is just a counter both the EBLGen1SSD and EBLOneSSD generated, so it is valid
+                // Like the AlarmPoint branch, 0 is written when no trigger is set.
+                ssdinp.Parameter1 = (UInt16)(theInput.Trigger?.Id ?? 0);    //Note this is not a unique output ID; it is just a counter both the EBLGen1SSD and EBLOneSSD generated, so it is valid
             }
             else if (theInput.Type.Id == Input.TypeActivateOutputInput)
             {
