@@ -300,8 +300,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 		/// <returns>16-bit crc</returns>
 		public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
 		{
-			// The checksum runs over the first Length bytes of D.
-			ushort theChecksum = Tools.CRC16(D, 0, Length);
+			// The CRC covers Length bytes of D starting at StartIndex.
+			ushort theChecksum = Tools.CRC16(D, StartIndex, Length);
 			System.Diagnostics.Trace.WriteLine(string.Format("Computed checksum: {0}", (int)theChecksum));
 			return theChecksum;
 		}
@@ -924,7 +924,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			else if (theInput.Type.Id == 10)
 				_SSD.Block1.Inputs[ix].Parameter1 = (ushort)theInput.InterlockingIndex;
 			else if (theInput.Type.Id == 6)
-				_SSD.Block1.Inputs[ix].Parameter1 = (ushort)theInput.Trigger.Id;
+				_SSD.Block1.Inputs[ix].Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
 			else if (theInput.Type.Id == 19)
 			{
 				// Type 19 expects a TriggerActivateOutput whose selected output sits on a loop
