@@ -166,9 +166,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         {
             ushort i;
 
-            // The CRC always starts at offset 0 whatever StartIndex is. Length is the number of
-            // bytes covered.
-            i = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            i = Tools.CRC16(D, StartIndex, Length);
             System.Diagnostics.Trace.WriteLine(string.Format("Computed checksum: {0}", i));
 
             return i;
@@ -806,9 +805,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             }
             else if (theInput.Type.Id == 6) // SCP
             {
-                // The SCP type stores the trigger's Id, not its SSDIndex. Trigger must not be null
-                // here.
-                _SSD.Block1.Inputs[ix].Parameter1 = (ushort)theInput.Trigger.Id;
+                // The SCP type stores the trigger's Id, not its SSDIndex; 0 when no trigger is set.
+                _SSD.Block1.Inputs[ix].Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19) // Trigger activate output
             {
