@@ -250,7 +250,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
     /// <returns>The calculated CRC checksum according to the CCITT protocol.</returns>
     public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
       {
-      ushort Chk = Tools.CRC16(D, 0, Length);
+      ushort Chk = Tools.CRC16(D, StartIndex, Length);
       Trace.WriteLine(String.Format("Computed checksum: {0}", Chk));
       return Chk;
       }
