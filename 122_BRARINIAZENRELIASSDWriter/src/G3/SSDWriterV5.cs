@@ -132,11 +132,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         }
 
         /// <summary>
-        /// StartIndex is not used. The CRC always starts at offset 0 and covers Length bytes.
+        /// The CRC covers Length bytes of D starting at StartIndex.
         /// </summary>
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            ushort C = Tools.CRC16(D, 0, Length);
+            ushort C = Tools.CRC16(D, StartIndex, Length);
             Trace.WriteLine(string.Format("Computed checksum: {0}", C));
             return C;
         }
@@ -649,7 +649,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             else
                 if (theInput.Type.Id == 10) _SSD.Block1.Inputs[ix].Parameter1 = (UInt16)theInput.InterlockingIndex;
                 else
-                    if (theInput.Type.Id == 6) _SSD.Block1.Inputs[ix].Parameter1 = (UInt16)theInput.Trigger.Id;
+                    if (theInput.Type.Id == 6) _SSD.Block1.Inputs[ix].Parameter1 = (UInt16)(theInput.Trigger?.Id ?? 0);
                     else
                         if (theInput.Type.Id == 19)
                         {
