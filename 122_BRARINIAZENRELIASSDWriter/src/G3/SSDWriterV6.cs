@@ -166,7 +166,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            ushort Checksum = Tools.CRC16(D, 0, Length);
+            ushort Checksum = Tools.CRC16(D, StartIndex, Length);
             Trace.WriteLine(String.Format("Computed checksum: {0}", Checksum));
             return Checksum;
         }
@@ -703,7 +703,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             }
             else if (theInput.Type.Id == 6) // External Fault Input
             {
-                _SSD.Block1.Inputs[ix].Parameter1 = (ushort)(theInput.Trigger.Id);
+                _SSD.Block1.Inputs[ix].Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19) // External Output Input
             {
