@@ -126,8 +126,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.System128
         
         public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
         {
-            // The CRC always starts at byte 0 and covers Length bytes.
-            ushort theChecksum = Tools.CRC16(D, 0, Length);
+            // The CRC covers Length bytes of D starting at StartIndex.
+            ushort theChecksum = Tools.CRC16(D, StartIndex, Length);
 
             Trace.WriteLine(string.Format("Computed checksum: {0}", theChecksum));
             return theChecksum;
@@ -596,7 +596,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.System128
 			}
 			else if (theInput.Type.Id == 6) //ManualCallPoint
 			{
-				_SSD.Block1.Inputs[ix].Parameter1 = (ushort)theInput.Trigger.Id;
+				_SSD.Block1.Inputs[ix].Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
 			}
 			else if (theInput.Type.Id == 19) // TriggerActivateOutput
 			{
