@@ -446,11 +446,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
-                // From here on, a missing item clears a flag in the Id + 1 record even when the
-                // device has 8 items or fewer. That means the Id + 1 entry is always written, and
-                // Id + 1 must be a valid index for every generic device.
+                // From here on, a missing item clears a flag in the Id + 1 record only when the
+                // device has more than 8 items, so the Id + 1 entry is written only when it is this unit's.
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
             #endregion
@@ -460,7 +459,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -471,7 +470,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -482,7 +481,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -493,7 +492,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -504,7 +503,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -515,7 +514,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 // For exactly 16 items, InputOutput8 of the second record keeps whatever Continue
                 // value PutInputOutput gave it. Nothing here clears it.
