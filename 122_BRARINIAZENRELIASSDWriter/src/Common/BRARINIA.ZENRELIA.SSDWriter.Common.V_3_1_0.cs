@@ -395,39 +395,38 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 PutInputOutput(LU.Items[8], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput1);
             else
                 ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8.Continue = false;
-            // Every count of nine or fewer reaches one of the else branches that write into
-            // ssdlu[LU.Id + 1]. The slot at Id + 1 must therefore exist for any generic unit, even
-            // one with a single item. Otherwise IndexOutOfRangeException is thrown.
+            // The else branches below write into ssdlu[LU.Id + 1] only when the unit has more than
+            // eight items, that is when the slot at Id + 1 is its own.
             if(LU.Items.Count > 9)
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput2);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             if(LU.Items.Count > 10)
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput3);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             if(LU.Items.Count > 11)
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput4);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             if(LU.Items.Count > 12)
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput5);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             if(LU.Items.Count > 13)
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput6);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             if(LU.Items.Count > 14)
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput7);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             // With sixteen items, the last one is written by PutInputOutput and no else branch
             // here touches its Continue flag. Whatever PutInputOutput leaves in that flag is what
             // gets stored.
             if(LU.Items.Count > 15)
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput8);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
         }
     }
