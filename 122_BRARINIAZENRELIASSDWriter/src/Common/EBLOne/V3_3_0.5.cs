@@ -121,10 +121,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			{
 				PutInputOutput(LU.Items[9], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput2);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
-				// This clears Continue in slot LU.Id+1 even when there are eight or fewer items.
-				// That means the second slot is touched whenever this method runs.
+				// This clears Continue in slot LU.Id+1 only when there are more than eight items,
+				// so the second slot is touched only when it is this unit's.
 				ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
 			}
 
@@ -132,7 +132,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			{
 				PutInputOutput(LU.Items[10], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput3);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
 			}
@@ -140,7 +140,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			{
 				PutInputOutput(LU.Items[11], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput4);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
 			}
@@ -148,7 +148,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			{
 				PutInputOutput(LU.Items[12], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput5);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
 			}
@@ -156,7 +156,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			{
 				PutInputOutput(LU.Items[13], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput6);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
 			}
@@ -164,7 +164,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			{
 				PutInputOutput(LU.Items[14], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput7);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
 			}
@@ -172,7 +172,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			{
 				PutInputOutput(LU.Items[15], ref ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput8);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
 			}
