@@ -464,8 +464,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 ssdlu[(int)LU.Id].LoopUnitUnion._Generic.InputOutput7.Continue = false;
             }
-            // Slot Id+1 is touched on every call, even for a single item, so Id+1 must be a valid
-            // index whatever Items.Count is.
+            // Slot Id+1 is touched only when the unit has more than eight items.
             if (LU.Items.Count > 8)
             {
                 this.PutInputOutput(LU.Items[8], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput1);
@@ -478,7 +477,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[9], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
@@ -486,7 +485,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[10], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -494,7 +493,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[11], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -502,7 +501,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[12], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -510,7 +509,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[13], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -518,7 +517,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[14], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -529,9 +528,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 this.PutInputOutput(LU.Items[15], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
                 return;
             }
-            // Reached for 15 items or fewer. It clears IO7 of slot Id+1, and for 15 items that is
-            // the last slot written.
-            ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
+            // Reached for 15 items or fewer. It clears IO7 of slot Id+1 when that slot is this
+            // unit's, and for 15 items that is the last slot written.
+            if (LU.Items.Count > 8)
+                ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
         }
 
         /// <summary>
