@@ -414,7 +414,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 // From here on the clears act on record Id + 1, so they only matter once at least
                 // 9 items exist. With 9 items, slot 1 of the second record ends the chain.
@@ -424,7 +424,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -432,7 +432,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -440,7 +440,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -448,7 +448,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -456,7 +456,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -466,7 +466,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // because no later check clears it.
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
             }
