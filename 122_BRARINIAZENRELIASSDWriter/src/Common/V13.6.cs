@@ -448,17 +448,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(lU.Items[9], ref  ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (lU.Items.Count > 8)
             {
-                // This else also runs for every count of 8 or fewer, so slot Id+1 is always
-                // written to. Slot Id+1 must exist even for short lists.
+                // This else runs only for more than 8 items, so slot Id+1 is written to only
+                // when it is this unit's.
                 ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
             if (lU.Items.Count > 10)
             {
                 PutInputOutput(lU.Items[10], ref  ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (lU.Items.Count > 8)
             {
                 ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -466,7 +466,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(lU.Items[11], ref  ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (lU.Items.Count > 8)
             {
                 ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -474,7 +474,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(lU.Items[12], ref  ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (lU.Items.Count > 8)
             {
                 ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -482,7 +482,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(lU.Items[13], ref ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (lU.Items.Count > 8)
             {
                 ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -490,7 +490,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(lU.Items[14], ref ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (lU.Items.Count > 8)
             {
                 ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -500,7 +500,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(lU.Items[15], ref ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (lU.Items.Count > 8)
             {
                 ssdlu[lU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
             }
