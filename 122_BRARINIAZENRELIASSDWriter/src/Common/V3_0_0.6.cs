@@ -393,10 +393,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			{
 				PutInputOutput(LU.Items[9], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
-				// Once item 8 is absent, every later else clears a Continue in entry Id + 1 that
-				// was never set true here. This keeps the second entry's chain closed.
+				// With more than eight items, every later else clears a Continue in entry Id + 1
+				// once its item is absent. This keeps the second entry's chain closed.
 				ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
 			}
 
@@ -405,7 +405,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			{
 				PutInputOutput(LU.Items[10], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
 			}
@@ -415,7 +415,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			{
 				PutInputOutput(LU.Items[11], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
 			}
@@ -424,7 +424,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			{
 				PutInputOutput(LU.Items[12], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
 			}
@@ -433,7 +433,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			{
 				PutInputOutput(LU.Items[13], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
 			}
@@ -442,7 +442,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			{
 				PutInputOutput(LU.Items[14], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
 			}
@@ -453,7 +453,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 				// no later check clears it.
 				PutInputOutput(LU.Items[15], ref ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
 			}
-			else
+			else if (LU.Items.Count > 8)
 			{
 				ssdlu[(int)LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
 			}
