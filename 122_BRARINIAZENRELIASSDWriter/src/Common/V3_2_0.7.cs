@@ -269,18 +269,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
-                // This branch writes slot Id+1 whenever there are at most 9 items, even with no
-                // items at all. Slot Id+1 must therefore exist for every generic unit, not only
-                // for those with more than 8 items.
+                // This branch writes slot Id+1 only when there are exactly 9 items; with 8 or fewer
+                // slot Id+1 is not this unit's and is left alone.
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
             if (LU.Items.Count > 10)
             {
                 this.PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -288,7 +287,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -296,7 +295,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -304,7 +303,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -312,7 +311,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -320,7 +319,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 this.PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 // InputOutput8 of slot Id+1 never has Continue cleared here. With 16 items it
                 // keeps whatever PutInputOutput set for it.
