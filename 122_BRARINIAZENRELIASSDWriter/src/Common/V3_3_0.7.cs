@@ -315,10 +315,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
             // From here on, each step either writes item n or, when item n is missing, clears
             // Continue on entry n - 1. This ends the chain at the last real item. Every later step
-            // also finds its item missing and clears Continue on its own earlier entry, right
-            // through to InputOutput7 of the second slot. For example, with 3 items, entries 1 to
-            // 3 are written and Continue is cleared on entries 3 to 8 of the first slot and
-            // entries 1 to 7 of the second.
+            // also finds its item missing and clears Continue on its own earlier entry, through
+            // InputOutput8 of the first slot, and of the second slot only for more than 8 items.
+            // For example, with 3 items, entries 1 to 3 are written and Continue is cleared on
+            // entries 3 to 8 of the first slot.
             if (LU.Items.Count > 1)
             {
                 PutInputOutput(LU.Items[1], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput2);
@@ -398,7 +398,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
@@ -406,7 +406,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -414,7 +414,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -422,7 +422,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -430,7 +430,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -438,7 +438,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -448,7 +448,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
             }
