@@ -333,8 +333,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 PutInputOutput(LU.Items[0], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1);
             }
             // For example, with 3 items, entries 1 to 3 are written. Continue is then cleared on
-            // entry 3 and on every later entry in both slots. Entry 3 is the first entry where the
-            // flag is cleared.
+            // entry 3 and on every later entry of the first slot. Entry 3 is the first entry where
+            // the flag is cleared.
             if (LU.Items.Count > 1)
             {
                 PutInputOutput(LU.Items[1], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput2);
@@ -407,17 +407,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 // From this point on, the Continue flags that are cleared belong to the second
-                // slot.
+                // slot, which is this unit's only when it has more than eight items.
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
             if (LU.Items.Count > 10)
             {
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -425,7 +425,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -433,7 +433,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -441,7 +441,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -449,7 +449,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -459,7 +459,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
             }
