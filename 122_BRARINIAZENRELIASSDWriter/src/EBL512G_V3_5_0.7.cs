@@ -213,21 +213,21 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             if (LU.Items.Count > 8) PutInputOutput(LU.Items[8], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1);
             else ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8.Continue = false;
             if (LU.Items.Count > 9) PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
-            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
+            else if (LU.Items.Count > 8) ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             if (LU.Items.Count > 10) PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
-            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
+            else if (LU.Items.Count > 8) ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             if (LU.Items.Count > 11) PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
-            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
+            else if (LU.Items.Count > 8) ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             if (LU.Items.Count > 12) PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
-            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
+            else if (LU.Items.Count > 8) ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             if (LU.Items.Count > 13) PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
-            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
+            else if (LU.Items.Count > 8) ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             if (LU.Items.Count > 14) PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
-            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
+            else if (LU.Items.Count > 8) ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             // With 16 items every slot is written and no Continue flag is cleared here. Any flag
             // the last slot carries is whatever PutInputOutput set for it.
             if (LU.Items.Count > 15) PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
-            else ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
+            else if (LU.Items.Count > 8) ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
         }
         #endregion
     }
