@@ -365,7 +365,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
 
             // Worked example with 3 items: InputOutput1-3 are filled. Then InputOutput3-8 of the
-            // first slot and InputOutput1-7 of the second slot all get Continue = false.
+            // first slot get Continue = false; the second slot is left alone.
             if (LU.Items.Count > 2)
             {
                 PutInputOutput(LU.Items[2], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput3);
@@ -415,8 +415,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput7.Continue = false;
             }
             // Item 8 is the first to go into the second slot. The slot at LU.Id + 1 is touched
-            // whenever the list has fewer than 16 items, which is why that array index must always
-            // exist.
+            // only when the list has more than 8 items.
             if (LU.Items.Count > 8)
             {
                 PutInputOutput(LU.Items[8], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1);
@@ -431,7 +430,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
@@ -439,7 +438,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -447,7 +446,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -455,7 +454,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -463,7 +462,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -471,7 +470,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -481,7 +480,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 // InputOutput8 of the second slot never has Continue cleared in this method,
                 // because no seventeenth item is read.
