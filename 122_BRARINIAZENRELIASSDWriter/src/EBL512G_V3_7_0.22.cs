@@ -197,7 +197,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
 
             // With zero items nothing is written, and Continue is cleared on entries 1 to 8 of the
-            // first slot and entries 1 to 7 of the second.
+            // first slot.
             if (LU.Items.Count > 0)
             {
                 PutInputOutput(LU.Items[0], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1);
@@ -210,8 +210,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 // Each missing item clears Continue on the entry before it, so the chain of
                 // entries ends at the last one written. With 3 items, entries 1 to 3 are written,
-                // and Continue is cleared on entry 3 and every later entry through the second
-                // slot's entry 7.
+                // and Continue is cleared on entry 3 and every later entry of the first slot.
                 ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
             if (LU.Items.Count > 2)
@@ -273,15 +272,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
             else
             {
-                // With exactly 8 items this ends the chain in the first slot. The first entry of
-                // the second slot is then cleared by the next test.
+                // With exactly 8 items this ends the chain in the first slot; the second slot is
+                // not this unit's and is left alone.
                 ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8.Continue = false;
             }
             if (LU.Items.Count > 9)
             {
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
@@ -290,7 +289,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -298,7 +297,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -306,7 +305,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -315,7 +314,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -323,7 +322,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -332,7 +331,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 // The second slot's InputOutput8 never has its Continue touched here, so any item
                 // beyond the sixteenth is not written.
