@@ -328,8 +328,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             ssdlu[LU.Id].LoopUnitUnion._Generic.SequenceNumber = LU.SequenceNumber;
 
             // With zero items, slot 1 is never filled, but the else branches below still clear
-            // Continue on slots 1 to 7 and 8 of this record and on slots 1 to 7 of the next
-            // record.
+            // Continue on slots 1 to 8 of this record.
             if (LU.Items.Count > 0)
             {
                 PutInputOutput(LU.Items[0], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput1);
@@ -337,8 +336,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // Each absent item clears the Continue flag of the slot before it, which marks where
             // the channel chain ends. Every later absent index also runs its else branch, so all
             // following slots get Continue cleared as well. For example, with 3 items, slots 1 to
-            // 3 are filled, and slots 3 to 8 of this record and slots 1 to 7 of the next record
-            // have Continue set to false.
+            // 3 are filled, and slots 3 to 8 of this record have Continue set to false.
             if (LU.Items.Count > 1)
             {
                 PutInputOutput(LU.Items[1], ref ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput2);
@@ -420,10 +418,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
-                // This writes to the record at LU.Id + 1 even when the unit has eight or fewer
-                // items, so the next record is always touched by this method.
+                // This writes to the record at LU.Id + 1 only when the unit has more than eight
+                // items, so the next record is touched only when it is this unit's.
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
 
@@ -431,7 +429,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -440,7 +438,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -449,7 +447,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id+1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -458,7 +456,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -467,7 +465,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -476,7 +474,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
             }
