@@ -495,17 +495,17 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
-                // This runs even when the unit has eight or fewer items, so slot Id + 1 is always
-                // written here.
+                // This runs only when the unit has more than eight items, so slot Id + 1 is
+                // written here only when it is this unit's.
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             }
             if (LU.Items.Count > 10)
             {
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             }
@@ -514,7 +514,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             }
@@ -522,7 +522,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             }
@@ -530,7 +530,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             }
@@ -538,7 +538,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             }
@@ -546,7 +546,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
             }
-            else
+            else if (LU.Items.Count > 8)
             {
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
             }
