@@ -366,34 +366,34 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 ssdlu[LU.Id].LoopUnitUnion._Generic.InputOutput8.Continue = false;
             if (LU.Items.Count > 9)
                 PutInputOutput(LU.Items[9], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput1.Continue = false;
             if (LU.Items.Count > 10)
                 PutInputOutput(LU.Items[10], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput2.Continue = false;
             if (LU.Items.Count > 11)
                 PutInputOutput(LU.Items[11], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput3.Continue = false;
             if (LU.Items.Count > 12)
                 PutInputOutput(LU.Items[12], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput4.Continue = false;
             if (LU.Items.Count > 13)
                 PutInputOutput(LU.Items[13], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput5.Continue = false;
             if (LU.Items.Count > 14)
                 PutInputOutput(LU.Items[14], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput6.Continue = false;
             // Nothing follows InputOutput8 of the second record, so no else branch can clear a
             // later Continue flag. With 16 items, the final entry's flag is whatever
             // PutInputOutput left.
             if (LU.Items.Count > 15)
                 PutInputOutput(LU.Items[15], ref ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput8);
-            else
+            else if (LU.Items.Count > 8)
                 ssdlu[LU.Id + 1].LoopUnitUnion._Generic.InputOutput7.Continue = false;
 
         }
