@@ -34,7 +34,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
                 ssdinp.Parameter1 = (ushort)theInput.InterlockingIndex;
             } else
             if (theInput.Type.Id == Input.TypeExternalTimeChannelInput) {
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             } else
             if (theInput.Type.Id == Input.TypeActivateOutputInput) {
                 TriggerActivateOutput tao = theInput.Trigger as TriggerActivateOutput;
