@@ -51,7 +51,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			}
 			else if (theInput.Type.Id == 6)
 			{
-				ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+				ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
 			}
 			else if (theInput.Type.Id == 19)
 			{
