@@ -42,9 +42,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             else if (theInput.Type.Id == 6) // ControlInput
             {
-                // Uses the raw trigger Id with no null check, so a control input requires a
-                // trigger.
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                // Uses the raw trigger Id; 0 when no trigger is set.
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19) // SupervisedControlInput
             {
