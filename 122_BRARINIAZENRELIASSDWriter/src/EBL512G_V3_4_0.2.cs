@@ -47,7 +47,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             if (theInput.Type.Id == 6)  // From time channel
             {
                 // Time channels are referenced by Id here, while alarm points use SSDIndex.
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
                 return;
             }
             if (theInput.Type.Id == 19)  // Trigger reset
