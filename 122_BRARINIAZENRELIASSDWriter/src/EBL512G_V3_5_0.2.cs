@@ -49,7 +49,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
             else if (theInput.Type.Id == 6) // EXTERNAL_EVAC_INPUT
             {
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19) // OUTPUT_MONITOR
             {
