@@ -36,7 +36,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter {
                 ssdinp.Parameter1 = (ushort)theInput.InterlockingIndex;
             }
             else if (theInput.Type.Id == 6) { //Unit malfunction
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19) { //Activate output
                 // The trigger must be a TriggerActivateOutput whose output sits under a LoopUnit.
