@@ -43,9 +43,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 ssdinp.Parameter1 = (ushort)theInput.InterlockingIndex;
             }
             else if (theInput.Type.Id == 6) {
-                // For type 6 the trigger's Id is used as is and is not null-checked, so a type 6
-                // input must have a trigger.
-                ssdinp.Parameter1 = (ushort)theInput.Trigger.Id;
+                // For type 6 the trigger's Id is used as is; 0 when no trigger is set.
+                ssdinp.Parameter1 = (ushort)(theInput.Trigger?.Id ?? 0);
             }
             else if (theInput.Type.Id == 19) {
                 // For type 19 the trigger must be a TriggerActivateOutput whose output sits under
