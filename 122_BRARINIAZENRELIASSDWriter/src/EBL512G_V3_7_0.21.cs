@@ -189,14 +189,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // Unused addresses will be used too
             ushort index = 1;
             // Each AMD4300 needs a second loop address. The first slot from 1 upward whose Type is
-            // still 0 is used, so this must run after every unit on the loop, repeater children
+            // still 0 and that no two-address unit (types 14, 16, 17) uses as its Id + 1 is used,
+            // so this must run after every unit on the loop, repeater children
             // included, has been written. Address 0 is never handed out. Example: if slots 1 and 2
             // are taken and slot 3 is free, the first AMD4300 gets 3 and the next search starts at
             // 4.
             foreach (AMD4300 nmast in NMAST)
             {
                 // Get an unused address
-                while (index < 255 && ssdloop.LoopUnits[index].Type != 0)
+                while (index < 255 && (ssdloop.LoopUnits[index].Type != 0 || ssdloop.LoopUnits[index - 1].Type == 14 || ssdloop.LoopUnits[index - 1].Type == 16 || ssdloop.LoopUnits[index - 1].Type == 17))
                     index++;
 
                 // Set child address to this unit
