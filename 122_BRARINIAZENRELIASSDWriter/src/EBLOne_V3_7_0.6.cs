@@ -203,7 +203,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // value written is 255.
                 while (fillindex < 255)
                 {
-                    if (ssdloop.LoopUnits[fillindex].Type == 0) break;
+                    if (ssdloop.LoopUnits[fillindex].Type == 0 && ssdloop.LoopUnits[fillindex - 1].Type != 14 && ssdloop.LoopUnits[fillindex - 1].Type != 16 && ssdloop.LoopUnits[fillindex - 1].Type != 17) break;
                     fillindex += 1;
                 }
                 // Only the address number is stored. The chosen slot keeps Type 0, so the
