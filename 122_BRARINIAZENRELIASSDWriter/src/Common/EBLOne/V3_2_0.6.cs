@@ -65,7 +65,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         // Skips occupied slots; the scan stops at 255, so once addresses 1..254 are all taken
         // every remaining AMD4300 gets 255. Address 0 is never handed out because the search
         // starts at 1.
-        while ((int)nextAddress < (int)byte.MaxValue && ssdloop.LoopUnits[(int)nextAddress].Type != (ushort)0)
+        while ((int)nextAddress < (int)byte.MaxValue && (ssdloop.LoopUnits[(int)nextAddress].Type != (ushort)0 || ssdloop.LoopUnits[(int)nextAddress - 1].Type == 14 || ssdloop.LoopUnits[(int)nextAddress - 1].Type == 16 || ssdloop.LoopUnits[(int)nextAddress - 1].Type == 17))
           ++nextAddress;
         // Ref into the array element, so the assignment below writes into ssdloop itself rather
         // than into a copy of the struct.
