@@ -65,7 +65,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 				// the next free slot: with slots 1 to 3 in use and two AMD4300s, they get 4 and 5.
 				// The loop also stops at 255, so once the free slots run out, 255 and then higher
 				// values are handed out anyway.
-				while (platform < 255 && ssdloop.LoopUnits[platform].Type != 0)
+				while (platform < 255 && (ssdloop.LoopUnits[platform].Type != 0 || ssdloop.LoopUnits[platform - 1].Type == 16 || ssdloop.LoopUnits[platform - 1].Type == 17))
 				{
 					platform++;
 				}
