@@ -240,7 +240,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
                 // to be written first. If one multisensor were handled before a later unit had
                 // been written, it could be given that unit's address. The search stops at 255, so
                 // once no slot below 255 is free, every remaining multisensor gets 255 or higher.
-                while (address < 255 && ssdloop.LoopUnits[address].Type != 0) {
+                while (address < 255 && (ssdloop.LoopUnits[address].Type != 0 || ssdloop.LoopUnits[address - 1].Type == 14 || ssdloop.LoopUnits[address - 1].Type == 16 || ssdloop.LoopUnits[address - 1].Type == 17)) {
                     address++;
                 }
 
