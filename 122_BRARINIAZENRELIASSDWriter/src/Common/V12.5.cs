@@ -218,7 +218,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Runs only after every unit, including those behind repeaters, has been written,
                 // so a slot with Type 0 is really unused. The scan starts at 1 and stops at 255.
-                for (; temp < 255 && ssdloop.LoopUnits[temp].Type != 0; temp++) ;
+                for (; temp < 255 && (ssdloop.LoopUnits[temp].Type != 0 || ssdloop.LoopUnits[temp - 1].Type == 14 || ssdloop.LoopUnits[temp - 1].Type == 16 || ssdloop.LoopUnits[temp - 1].Type == 17); temp++) ;
                 // temp++ moves past the slot just handed out, so two multisensors never get the
                 // same second address. For example, if slots 1, 2, 3 and 5 are taken, two AMD4300
                 // units get 4 and 6.
