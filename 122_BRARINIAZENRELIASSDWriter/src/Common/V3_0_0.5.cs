@@ -247,7 +247,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			{
 				// The search stops at 255, so once every slot up to 254 is taken, each remaining
 				// multisensor is given 255 whether or not that slot is free.
-				while (i < 255  && ssdloop.LoopUnits[i].Type != 0)
+				while (i < 255  && (ssdloop.LoopUnits[i].Type != 0 || ssdloop.LoopUnits[i - 1].Type == 14 || ssdloop.LoopUnits[i - 1].Type == 16 || ssdloop.LoopUnits[i - 1].Type == 17))
 					i++;
 				// The post-increment stops the next multisensor from reusing the address just
 				// handed out. For example, with slots 1 to 3 occupied, the first multisensor gets
