@@ -174,7 +174,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // LU_SSD_UNKNOWN. Every unit, including those behind repeaters, has already been
                 // written, so occupied addresses are skipped. The search stops at 255, so when the
                 // loop is full every remaining AMD4300 gets 255.
-                for (; secondnmast < 255 && ssdloop.LoopUnits[secondnmast].Type != (ushort)eLoopUnitSSDType.NoUnit; ++secondnmast) { }
+                for (; secondnmast < 255 && (ssdloop.LoopUnits[secondnmast].Type != (ushort)eLoopUnitSSDType.NoUnit || ssdloop.LoopUnits[secondnmast - 1].Type == 16 || ssdloop.LoopUnits[secondnmast - 1].Type == 17); ++secondnmast) { }
                 // The post-increment stops the next AMD4300 from receiving the same address. For
                 // example, if addresses 1 to 3 are occupied and 4 is free, the first AMD4300 gets
                 // 4, and the search for the next one resumes at 5.
