@@ -167,7 +167,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 				// repeaters, has been written, because a slot counts as free while its Type is
 				// still 0. The search starts at 1, so slot 0 is never handed out, and it stops at
 				// 255.
-				for (; AddFirmCnt < 255 && ssdloop.LoopUnits[AddFirmCnt].Type != 0; AddFirmCnt++) ;
+				for (; AddFirmCnt < 255 && (ssdloop.LoopUnits[AddFirmCnt].Type != 0 || ssdloop.LoopUnits[AddFirmCnt - 1].Type == 14 || ssdloop.LoopUnits[AddFirmCnt - 1].Type == 16 || ssdloop.LoopUnits[AddFirmCnt - 1].Type == 17); AddFirmCnt++) ;
 				// The chosen slot's Type stays 0, so the post-increment is what keeps the next
 				// detector from getting the same address. For example, if slots 1 and 2 are taken
 				// and 3 is free, the first AMD4300 gets 3 and the next search starts at 4.
