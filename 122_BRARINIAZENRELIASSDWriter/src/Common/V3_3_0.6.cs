@@ -180,7 +180,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             {
                 // Scans upward for the first slot whose Type is still _NA. The scan stops at 255,
                 // so addresses handed out here stay between 1 and 255.
-                for (; addrCounter < 255 && ssdloop.LoopUnits[addrCounter].Type != (ushort)eLoopUnitSSDType.NoUnit; addrCounter++)
+                for (; addrCounter < 255 && (ssdloop.LoopUnits[addrCounter].Type != (ushort)eLoopUnitSSDType.NoUnit || ssdloop.LoopUnits[addrCounter - 1].Type == 14 || ssdloop.LoopUnits[addrCounter - 1].Type == 16 || ssdloop.LoopUnits[addrCounter - 1].Type == 17); addrCounter++)
                     ;
                 // The post-increment keeps the next search from returning the address just
                 // assigned, since that slot's Type is still _NA.
