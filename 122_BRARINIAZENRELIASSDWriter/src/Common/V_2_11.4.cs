@@ -305,7 +305,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // The scan starts at slot 1 and skips every slot that already holds a unit type.
                 // The search stops at 255, so once the loop is full every remaining multisensor
                 // gets 255 whether or not that slot is free.
-                while (freeAddress < 255 && ssdloop.LoopUnits[freeAddress].Type != 0)
+                while (freeAddress < 255 && (ssdloop.LoopUnits[freeAddress].Type != 0 || ssdloop.LoopUnits[freeAddress - 1].Type == 14 || ssdloop.LoopUnits[freeAddress - 1].Type == 16 || ssdloop.LoopUnits[freeAddress - 1].Type == 17))
                 {
                     freeAddress++;
                 }
