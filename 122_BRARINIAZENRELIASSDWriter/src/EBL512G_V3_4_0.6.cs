@@ -236,7 +236,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // written, which is why second addresses are handed out only after the loop above
                 // finishes.
                 while (addressCounter < 255
-                    && ssdloop.LoopUnits[addressCounter].Type != (ushort)BRARINIA.ZENRELIA.SSD.V3_4_0.LoopUnit.TypeCodes.UnknownUnit)
+                    && (ssdloop.LoopUnits[addressCounter].Type != (ushort)BRARINIA.ZENRELIA.SSD.V3_4_0.LoopUnit.TypeCodes.UnknownUnit || ssdloop.LoopUnits[addressCounter - 1].Type == 14 || ssdloop.LoopUnits[addressCounter - 1].Type == 16 || ssdloop.LoopUnits[addressCounter - 1].Type == 17))
                 {
                     addressCounter++;
                 }
