@@ -194,7 +194,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 			// the next gets 5 or higher.
 			foreach(AMD4300 amd in AMD4300List)
             {
-				while (nextFreeLUIndex < 255 && ssdloop.LoopUnits[nextFreeLUIndex].Type != 0) ++nextFreeLUIndex;
+				while (nextFreeLUIndex < 255 && (ssdloop.LoopUnits[nextFreeLUIndex].Type != 0 || ssdloop.LoopUnits[nextFreeLUIndex - 1].Type == 14 || ssdloop.LoopUnits[nextFreeLUIndex - 1].Type == 16 || ssdloop.LoopUnits[nextFreeLUIndex - 1].Type == 17)) ++nextFreeLUIndex;
 				// The post-increment keeps one free slot from going to two multisensors. The scan
 				// stops at 255 without checking that slot, so with no free slot left the address
 				// stays 255 or above.
