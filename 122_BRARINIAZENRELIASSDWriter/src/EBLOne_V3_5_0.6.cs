@@ -173,7 +173,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // Find the next unit slot from i whose Type is 0, stopping at 255. The search only
                 // moves forward, so each multisensor gets a different slot. If no slot is free, i
                 // stops at 255 and the later multisensors share that value.
-                for (; (i < 255) && (ssdloop.LoopUnits[i].Type != 0); i++) ;
+                for (; (i < 255) && ((ssdloop.LoopUnits[i].Type != 0 || ssdloop.LoopUnits[i - 1].Type == 16 || ssdloop.LoopUnits[i - 1].Type == 17)); i++) ;
                 // Take the found slot as this multisensor's second address, then step i past it so
                 // the next search skips it. Example: if slots 1 to 4 are in use and slot 5 is
                 // free, the first multisensor gets 5 and the next search starts at 6.
