@@ -2,9 +2,12 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
+using BRARINIA.ZENRELIA.Types;
 using Xunit;
 
 namespace BRARINIA.Tests
@@ -231,6 +234,69 @@ namespace BRARINIA.Tests
 
             Assert.True(read.Latched);
             Assert.True(read.Buzzer);
+        }
+
+        // A name may be empty: the NAME line then holds only its key.
+        [Theory]
+        [InlineData("G3 1.0")] [InlineData("G3 1.0.1")] [InlineData("G3 1.0.2")] [InlineData("G3 1.1")]
+        [InlineData("G3 2.0")] [InlineData("G3 2.0.1")] [InlineData("G3 2.1.0")] [InlineData("G3 2.1.5")]
+        [InlineData("G3 2.2")] [InlineData("G3 2.3")] [InlineData("G3 2.4")] [InlineData("G3 2.5")] [InlineData("G3 2.6.0")]
+        [InlineData("G3 2.8.0")] [InlineData("G3 2.9.0")] [InlineData("G3 2.10.0")] [InlineData("G3 2.10.2")]
+        [InlineData("G3 2.11.0")] [InlineData("G3 3.0.0")] [InlineData("G3 3.1.0")] [InlineData("G3 3.2.0")] [InlineData("G3 3.3.0")]
+        [InlineData("G3 3.4.0")] [InlineData("G3 3.6.0")] [InlineData("G3 3.7.0")]
+        public void AControlUnitAndTimeChannelWithoutName_AreReadBack(string version)
+        {
+            _CU.Name = "";
+            var channel = new InternalTimeChannel("", (uint)_Doc.InternalTimeChannels.Count, _Doc.FireAlarmSystem);
+            channel.MondayIntervals.Add(new Interval(10, 20));
+            _Doc.AddSerializing(this, channel);
+
+            DocumentG3 opened = Open(Save(SerializerFactory.Instance.CreateSerializer(version), _Doc));
+
+            Assert.Equal(Installation(_Doc), Installation(opened));
+            Assert.Equal(10, opened.InternalTimeChannels.Items.Last().MondayIntervals.Single().F);
+        }
+
+        // An EBLOne control unit's block ends with END EBLG3CONTROLUNIT_EBLONE; the unit after it
+        // is read as its own.
+        [Theory]
+        [InlineData("G3 3.0.0")] [InlineData("G3 3.1.0")] [InlineData("G3 3.2.0")] [InlineData("G3 3.3.0")] [InlineData("G3 3.4.0")]
+        [InlineData("G3 3.5.0")] [InlineData("G3 3.6.0")] [InlineData("G3 3.7.0")]
+        public void AnEBLOneControlUnit_IsFollowedByTheNextUnit(string version)
+        {
+            var doc = new DocumentG3();
+            Application.Instance.Document = doc;
+            doc.Add(this, doc.CreateControlUnitEBLOne(0));
+            doc.Add(this, doc.CreateControlUnit(1));
+
+            DocumentG3 opened = Open(Save(SerializerFactory.Instance.CreateSerializer(version), doc));
+
+            Assert.Equal(new[] { "EBLOneControlUnit", "G3ControlUnit" }, opened.ControlUnits.Select(cu => cu.GetType().Name).ToArray());
+        }
+
+        // A zone whose name was cleared is written as its number alone.
+        [Theory]
+        [InlineData("G3 2.11.0")] [InlineData("G3 3.1.0")] [InlineData("G3 3.2.0")] [InlineData("G3 3.3.0")]
+        [InlineData("G3 3.4.0")] [InlineData("G3 3.5.0")] [InlineData("G3 3.6.0")] [InlineData("G3 3.7.0")]
+        public void AZoneWithoutName_IsReadBack(string version)
+        {
+            _Doc.Zones.AddAlarmZone(new AlarmZone { Zone = 40, Name = "" });
+
+            DocumentG3 opened = Open(Save(SerializerFactory.Instance.CreateSerializer(version), _Doc));
+
+            Assert.Equal("", opened.Zones.Find(40).Name);
+        }
+
+        // A file cut off inside its zone group list: loading ends instead of reading on for ever.
+        [Fact]
+        public void AFileCutInsideItsZoneGroups_EndsLoading()
+        {
+            string text = Encoding.Unicode.GetString(Save(SerializerFactory.Instance.CreateSerializer("G3 3.2.0"), _Doc));
+            byte[] cut = Encoding.Unicode.GetBytes(text.Substring(0, text.IndexOf("END ZONEGROUPS")));
+
+            Task load = Task.Run(() => { try { Open(cut); } catch (Exception) { } });
+
+            Assert.True(load.Wait(TimeSpan.FromSeconds(30)));
         }
 
         [Fact]
