@@ -49,5 +49,20 @@ namespace BRARINIA.Tests
             Assert.Equal(12007, ack.GetTechnicalNumberParameter().ToInt());
             Assert.Equal(13, ack.GetZone2Parameter());
         }
+
+        [Fact]
+        public void ZoneLineLoopDisablementIsReEnabledOnItsOwnBoardAndInput()
+        {
+            var bridge = new BRARINIA.ZENRELIA.G3.MsgDevBridge.MsgDevBridge("EBL 1", new EBL512G3StringConverter("Unicode"));
+            var disabled = new EBL512LoopDisabledMessage(5, new DateTime(2024, 3, 15, 10, 20, 30), false, new TechnicalLoopNumber(1, eTechnicalLoopNumberType.ExpansionBoardZoneline, 2, 7));
+
+            var disablement = Assert.IsType<EBL512ExpansionBoardZoneLineDisablement>(bridge.CreateDeviation(disabled));
+            Assert.Equal(2, disablement.Board);
+            Assert.Equal(7, disablement.Input);
+
+            var enable = Assert.IsType<EnableEBL512LoopRequest>(bridge.CreateAcknowledgeMessage(disablement));
+            Assert.Equal(2, enable.TechLoopNumber.Board);
+            Assert.Equal(7, enable.TechLoopNumber.Loop);
+        }
     }
 }
