@@ -61,6 +61,60 @@ namespace BRARINIA.Tests
         }
 
         [Fact]
+        public void LoopUnitOutputFaultReachesAClientListeningOnlyToTheV2Event()
+        {
+            using (var unit = new ControlUnitStandIn(Key))
+            {
+                var client = Client(unit, Key, out var started);
+                try
+                {
+                    Assert.Equal(eStartResult.StartedSucessfully, started());
+                    int? output = null;
+                    var fault = new ManualResetEventSlim();
+                    client.OnLoopUnitOutputFaultV2 += (dt, sync, state, techno, o, type, kind) => { output = o; fault.Set(); };
+                    unit.Send(new BRARINIA.ZENRELIA.G3.Messages.V2_4.OutputLoopUnitFaultMessage(unit.ControlUnit, DateTime.Now, false,
+                        new BRARINIA.ZENRELIA.Types.TechnicalNumber(unit.ControlUnit, 1, 5), 2, 0,
+                        BRARINIA.ZENRELIA.Types.eLoopUnitOutputFaultType.Common, (byte)BRARINIA.ZENRELIA.IMsgDev.FaultState.FAULT_ACTIVATE));
+                    Assert.True(fault.Wait(10000));
+                    Assert.Equal(2, output);
+                }
+                finally
+                {
+                    client.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void AlertAnnunciationCommandsAreDroppedWhileNotConnected()
+        {
+            var client = new TCPIPEBLClient();
+            client.DisableAlertAnnunciation();
+            client.EnableAlertAnnunciation();
+        }
+
+        [Fact]
+        public void TalkPortTimedReadEndsAtItsTimeoutWhenNothingArrives()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var port = new BRARINIA.ZENRELIA.IO.TCPIPEBLTalkPort { Host = "127.0.0.1", Port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port };
+            try
+            {
+                Assert.True(port.Open());
+                byte[] data = new byte[4];
+                var read = System.Threading.Tasks.Task.Run(() => port.TimedOutRead(ref data, 4, 300));
+                Assert.True(read.Wait(5000));
+                Assert.Equal(0u, read.Result);
+            }
+            finally
+            {
+                port.Close();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
         public void WrongLicenceKeyIsRefused()
         {
             using (var unit = new ControlUnitStandIn(Key))

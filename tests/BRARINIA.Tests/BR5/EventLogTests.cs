@@ -67,6 +67,12 @@ namespace BRARINIA.Tests
 
             Assert.False(log.ChecksumOK);
             Assert.Empty(log.Alarm);
+
+            var newLog = new BRARINIA.ZENRELIA.NewEventLog(new BRARINIA.ZENRELIA.G3.Messages.V3_7.MessageFactory(),
+                3 * LogSize, 0, 0, LogSize, 2 * LogSize, 999, 999, 999, Entry, Entry, Entry);
+            newLog.Data = block;
+            Assert.False(newLog.ChecksumOK);
+            Assert.Empty(newLog.Alarm);
         }
     }
 }

@@ -56,6 +56,7 @@ namespace BRARINIA.Tests
             Directory.CreateDirectory(Path.Combine(site, "LANG"));
             File.WriteAllText(Path.Combine(site, "CHIP.INI"), "[IP]\r\nDHCP=1\r\n");
             File.WriteAllText(Path.Combine(site, "LANG", "SV.TXT"), "Brand");
+            File.WriteAllText(Path.Combine(site, "MY LOGO.TXT"), "Logo");
             int port = FreePort();
             using (Process server = StartFtpServer(dir, port))
             {
@@ -66,15 +67,19 @@ namespace BRARINIA.Tests
                     ftp.FileUpLoad += (s, e) => uploads++;
                     Assert.Equal(FtpConnectionResults.Success, ftp.Connect("127.0.0.1:" + port, "anonymous", ""));
                     ftp.UploadAllFile(site);
-                    Assert.Equal(2, uploads);
+                    Assert.Equal(3, uploads);
                     Assert.True(ftp.ftpFileExists("chip.ini"));
-                    Assert.Equal(2, ftp.ftpGetFileCount());
+                    Assert.Equal(3, ftp.ftpGetFileCount());
 
                     string back = Path.Combine(dir, "back");
                     ftp.DownloadAllFile(back);
                     Assert.Equal("[IP]\r\nDHCP=1\r\n", File.ReadAllText(Path.Combine(back, "CHIP.INI")));
                     Assert.Equal("Brand", File.ReadAllText(Path.Combine(back, "LANG", "SV.TXT")));
+                    Assert.Equal("Logo", File.ReadAllText(Path.Combine(back, "MY LOGO.TXT")));
                     Assert.False(ftp.DownLoad("NONE.TXT", Path.Combine(dir, "none.txt")));
+
+                    ftp.ftpAllDelete();
+                    Assert.Equal(0, ftp.ftpGetFileCount());
                     ftp.Disconnect();
 
                     Assert.Equal(FtpConnectionResults.CanNotLogIn, new FtpClass().Connect("127.0.0.1:" + port, "nobody", "wrong"));

@@ -90,6 +90,20 @@ namespace BRARINIA.Tests
             Assert.Equal("b@site.local", Xml(settings, "EMAIL.XML", "FIREGAS/ADDRESS2"));
         }
 
+        [Fact]
+        public void OldSiteWhoseWebLinkBlockRunsToTheEndOfTheFileIsImported()
+        {
+            string dir = WebUtilityFolders.Start();
+            string settings = MyGlobal.CurrentSettingDir;
+            File.WriteAllText(Path.Combine(settings, "PROJECT.XML"), "<PROJECTSETTINGS />");
+            File.WriteAllText(Path.Combine(settings, "NETWORK.XML"), "<NETWORKSETTINGS />");
+            string old = Path.Combine(dir, "old.site");
+            File.WriteAllLines(old, new[] { "[WebG3]", "VERSION=WebG3 1.1", "DEVICENAME=Hall", "STARTWEBLINK", "Home", "http://a", "http://b" });
+
+            var import = System.Threading.Tasks.Task.Run(() => ImportOldSiteDataClass.LoadConfigurationFile(old));
+            Assert.True(import.Wait(3000));
+        }
+
         private static string Xml(string dir, string file, string path)
         {
             var doc = new XmlDocument();
