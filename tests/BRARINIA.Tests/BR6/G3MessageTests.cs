@@ -51,6 +51,62 @@ namespace BRARINIA.Tests
             Assert.Equal(frame, fire.GetData());
         }
 
+        private static ByteArrayReader Written(Message m)
+        {
+            return new ByteArrayReader(m.GetData());
+        }
+
+        [Fact]
+        public void MessagesBuiltInCodeAreReadBackWithTheirFields()
+        {
+            var dt = new DateTime(2024, 3, 15, 10, 20, 30);
+
+            var ack = new AcknowledgeAlarmPointRequest(Written(new AcknowledgeAlarmPointRequest(12, 3, new TechnicalNumber(1, 2, 7))));
+            Assert.Equal(12007, ack.TechNo.ToInt());
+
+            Assert.Equal(0x01020304u, new FireDoorsClosedEvent(Written(new FireDoorsClosedEvent(5, dt, false, 0x01020304))).ExtendedOrigin);
+
+            var disabled = new OutputDisabledMessage(5, dt, false, 1, 4, 0, 2, eDisableReason.TimeChannel) { DeviceType = eOutputType.Alarm, SirenOrSounderbase = true };
+            var disabledRead = new OutputDisabledMessage(Written(disabled));
+            Assert.Equal(5, disabledRead.OriginId);
+            Assert.Equal(dt, disabledRead.TimeStamp);
+            Assert.Equal(eOutputType.Alarm, disabledRead.DeviceType);
+            Assert.Equal(eDisableReason.TimeChannel, disabledRead.Reason);
+            Assert.True(disabledRead.SirenOrSounderbase);
+
+            Assert.Equal(9, new ClearWeeklyAverageReplyEvent(Written(new ClearWeeklyAverageReplyEvent(new TechnicalNumber(1, 2, 7), new ZoneAddress(12, 3), 9))).Receiver);
+            Assert.Equal(COMLoopServiceModeMessage.eServiceMode.BDir,
+                new SetServiceModeForCOMLoopRequest(Written(new SetServiceModeForCOMLoopRequest(COMLoopServiceModeMessage.eServiceMode.BDir, 1, 2))).ServiceMode);
+            Assert.Equal(0xCAFEu, new SignOnReply(Written(new SignOnReply(1, 0xCAFE))).Random);
+            Assert.Equal(3, new LogoutReply(Written(new LogoutReply(1, 3))).Result);
+
+            // The with-text technical warning keeps its own id, so its factory reads it back as itself.
+            var warning = Assert.IsType<TechnicalWarningWithTextActivateMessage>(new BRARINIA.ZENRELIA.G3.Messages.V3_6.SerialMessageFactory().CreateMessage(
+                new TechnicalWarningWithTextActivateMessage(TechnicalWarningWithTextActivateMessage.MessageId, 7).GetData()));
+            Assert.Equal(7, warning.TechnicalWarningNumber);
+            Assert.IsType<BRARINIA.ZENRELIA.G3.Messages.V3_7.TechnicalWarningWithTextActivateMessage>(new BRARINIA.ZENRELIA.G3.Messages.V3_7.SerialMessageFactory().CreateMessage(
+                new BRARINIA.ZENRELIA.G3.Messages.V3_7.TechnicalWarningWithTextActivateMessage(5, TechnicalWarningWithTextActivateMessage.MessageId, dt, false, 7).GetData()));
+        }
+
+        [Fact]
+        public void ShortFramesGiveNoMessage()
+        {
+            var factories = new BRARINIA.ZENRELIA.IMsgDev.IMessageFactory[]
+            {
+                new BRARINIA.ZENRELIA.G3.Messages.V2_1.SerialMessageFactory(), new BRARINIA.ZENRELIA.G3.Messages.V2_3.SerialMessageFactory(),
+                new BRARINIA.ZENRELIA.G3.Messages.V2_4.SerialMessageFactory(), new BRARINIA.ZENRELIA.G3.Messages.V2_5.SerialMessageFactory(),
+                new BRARINIA.ZENRELIA.G3.Messages.V3_1.SerialMessageFactory(), new BRARINIA.ZENRELIA.G3.Messages.V3_5.SerialMessageFactory(),
+                new BRARINIA.ZENRELIA.G3.Messages.V3_6.SerialMessageFactory(), new BRARINIA.ZENRELIA.G3.Messages.V3_7.SerialMessageFactory(),
+            };
+            byte[] cut = FireAlarmFrame();
+            Array.Resize(ref cut, cut.Length - 3);
+            foreach (var factory in factories)
+            {
+                Assert.Null(factory.CreateMessage(new byte[0]));
+                Assert.Null(factory.CreateMessage(cut));
+            }
+        }
+
         [Fact]
         public void FactoryPicksTheClassByIdAndVersion()
         {

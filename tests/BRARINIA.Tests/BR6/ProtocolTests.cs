@@ -81,6 +81,74 @@ namespace BRARINIA.Tests
         }
 
         [Fact]
+        public void SerialProtocolRunsWithoutSubscribers()
+        {
+            var port = new SilentPort();
+            var protocol = new SerialProtocol { Port = port, MessageFactory = new BRARINIA.ZENRELIA.G3.Messages.V3_7.SerialMessageFactory() };
+            SerialProtocol.Timeout = 50;
+            SerialProtocol.MaxRetries = 3;
+            var errors = new BlockingCollection<Exception>();
+            protocol.OnException += x => errors.Add(x);
+            protocol.Start();
+            try
+            {
+                // Three unanswered polls and the next one go out with nobody taking the sent frames or the no-reply.
+                for (int i = 0; i < 4; i++)
+                {
+                    Assert.True(port.Frames.TryTake(out byte[] f, 5000));
+                }
+                Assert.Empty(errors);
+                Assert.True(port.IsOpen);
+            }
+            finally
+            {
+                protocol.Stop();
+                protocol.Join();
+            }
+        }
+
+        /// <summary>A line that opens but fails to read or to write.</summary>
+        private class BrokenPort : ILowLevelPort
+        {
+            public bool FailRead;
+            public bool IsOpen { get; private set; }
+            public bool Open() { return IsOpen = true; }
+            public void Close() { IsOpen = false; }
+            public uint Write(byte[] theData, uint theLength) { throw new IOException("write failed"); }
+            public uint ReadBuffer(byte[] Data, uint Max) { return 0; }
+            public uint GetNumberOfBytesInRx() { return 0; }
+            public void PurgeRx() { }
+            public void PurgeTx() { }
+            public string GetNextEBLnetString() { if (FailRead) throw new IOException("read failed"); return null; }
+        }
+
+        [Fact]
+        public void ProtocolV3ClosesItsPortWhenReadingOrWritingFails()
+        {
+            foreach (bool failRead in new[] { true, false })
+            {
+                var port = new BrokenPort { FailRead = failRead };
+                var protocol = new BRARINIA.ZENRELIA.MonitoringSystem.ProtocolV3 { Port = port, MessageFactory = new BRARINIA.ZENRELIA.G3.Messages.V3_7.SerialMessageFactory() };
+                var started = new System.Threading.ManualResetEventSlim();
+                protocol.OnStartException += x => started.Set();
+                protocol.Start();
+                if (failRead)
+                {
+                    Assert.True(started.Wait(5000));
+                }
+                else
+                {
+                    System.Threading.Thread.Sleep(200);
+                    Assert.True(port.IsOpen);
+                }
+                protocol.Stop();
+                protocol.Join();
+
+                Assert.False(port.IsOpen);
+            }
+        }
+
+        [Fact]
         public void MonitoringSystemProtocolPollIsAnsweredOverLoopbackPort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
