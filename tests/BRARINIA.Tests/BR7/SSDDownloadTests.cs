@@ -94,7 +94,7 @@ namespace BRARINIA.Tests
                 {
                     var events = new List<object>();
                     var downloader = new ControlUnitDownloader(null, client.Protocol, Image(), cu, eMemoryType.System, 0, 10000, 10000, 7000, 0, 0);
-                    Run(downloader, events);
+                    Assert.Equal(DownloadEvent.Aborted, Run(downloader, events).Code);
                     Assert.Equal(DownloadEvent.IncompatibleVersion, ((DownloadEvent)events.Last()).Code);
                     Assert.False(unit.Memory.ContainsKey(eMemoryType.System));
                 }

@@ -166,5 +166,32 @@ namespace BRARINIA.Tests
             CheckUnits(image, Offset(ssd, "Loops") + Offset(loop, "LoopUnits"), typeof(ZENRELIA.SSD.Common.EBLOneV3_3_0.LoopUnit),
                 Offset(ssd, "AlarmPoints"), typeof(ZENRELIA.SSD.Common.EBLOneV3_3_0.AlarmPoint));
         }
+
+        // An eight-in/eight-out I/O unit (code 101) at address 1 holds its outputs at address 2;
+        // the multisensor's second address is the next free one after them.
+        [Fact]
+        public void EBLOne_MultisensorSecondAddressSkipsTheOutputSlotOfAnIOUnit()
+        {
+            var doc = new DocumentG3((int)Convention.Conventions[0].Id, Convention.Conventions[0], eDocumentType.EBLOne);
+            Application.Instance.Document = doc;
+            doc.AutoAddFirstControlUnit();
+            Loop loop = doc.ControlUnits[0].Loops[0];
+            foreach (LoopUnit unit in new LoopUnit[] { new BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase(101), new AMD4300() })
+            {
+                var parameters = new FormParameters { Parent = loop };
+                unit.Parent = loop;
+                doc.PrepareFormParameters(parameters, unit);
+                doc.SuggestInitialValues(unit, parameters);
+                unit.Id = unit is AMD4300 ? 3u : 1u;
+                doc.Add(doc, unit);
+            }
+
+            byte[] image = Write(doc, new ZENRELIA.SSDWriter.EBLOne.SSDWriterV3_0_0());
+            Type loopUnit = typeof(ZENRELIA.SSD.Common.EBLOneV3_1_0.LoopUnit);
+            int amd = Offset(typeof(ZENRELIA.SSD.EBLOneSSDV3_0_0.SSD), "Loops") + Offset(typeof(ZENRELIA.SSD.Common.EBLOneV3_1_0.Loop), "LoopUnits")
+                + 3 * Marshal.SizeOf(loopUnit) + Offset(loopUnit, "LoopUnitUnion")
+                + Offset(typeof(ZENRELIA.SSD.Common.EBLOneV3_1_0.Multisensor4300), "SecondNMASTAddress");
+            Assert.Equal(4, BitConverter.ToUInt16(image, amd));
+        }
     }
 }
