@@ -296,12 +296,12 @@ public partial class G3DocumentSerializerV2_11 : IDocumentSerializer
 	{
 		_Doc.Zones.Clear();
 		string[] S = NextLine();
-		// Each line is read as "zone name". A line with no name throws on S[1], and a zone that is
-		// not a number throws on parse. Existing zones are cleared first, so loading replaces them
+		// Each line is read as "zone name". A zone that is not a number throws
+		// on parse. Existing zones are cleared first, so loading replaces them
 		// and does not merge.
 		while(IsEnd(S, "ZONES") == false)
 		{
-			BRARINIA.ZENRELIA.Data.Units.AlarmZone Z = new BRARINIA.ZENRELIA.Data.Units.AlarmZone{ Zone = uint.Parse(S[0]), Name = S[1], AlarmPointCount = 0};
+			BRARINIA.ZENRELIA.Data.Units.AlarmZone Z = new BRARINIA.ZENRELIA.Data.Units.AlarmZone{ Zone = uint.Parse(S[0]), Name = S.Length > 1 ? S[1] : string.Empty, AlarmPointCount = 0};
 			_Doc.Zones.AddAlarmZone(Z);
 			S = NextLine();
 		}
