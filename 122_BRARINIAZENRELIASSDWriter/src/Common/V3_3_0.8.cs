@@ -513,7 +513,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         /// <summary>
         /// Path and FileName are joined directly, so Path must end with a separator. Any exception
-        /// is swallowed, so callers get no signal when the write fails. FileMode.Create replaces an
+        /// is passed on to the caller, so a failed write is reported. FileMode.Create replaces an
         /// existing file.
         /// </summary>
         protected void WriteToFile(string Path, string FileName)
@@ -529,6 +529,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             catch
             {
+                throw;
             }
         }
 
