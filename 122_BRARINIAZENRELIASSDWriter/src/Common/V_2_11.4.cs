@@ -313,7 +313,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // with slots 1 to 3 in use and slot 5 in use, the first multisensor gets 4 and the
                 // second gets 6. Nothing writes a Type into the chosen slot, so only this counter
                 // stops the slot from being reused in this pass.
-                ssdloop.LoopUnits[multisensor.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = freeAddress++;
+                ssdloop.LoopUnits[multisensor.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = freeAddress < 255 ? freeAddress++ : freeAddress;
             }
         }
 
