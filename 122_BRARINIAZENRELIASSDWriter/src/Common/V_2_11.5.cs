@@ -201,8 +201,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         /// <summary>
         /// Writes up to sixteen items across two records. Items 0-7 go into record Id, and items
         /// 8-15 go into record Id + 1. Any items past the sixteenth are ignored. Record Id + 1 is
-        /// written only when more than eight items exist, except for the Continue flag cleared at
-        /// the end of record Id's chain.
+        /// written only when more than eight items exist.
         /// </summary>
         private void PutGeneric(GenericEightInEightOut LU, ref BRARINIA.ZENRELIA.SSD.V_2_11.LoopUnit[] ssdlu)
         {
