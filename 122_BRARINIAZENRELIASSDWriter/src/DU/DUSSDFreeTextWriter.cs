@@ -60,7 +60,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.DU
 
 				// Writes the terminator after each text's slot; converted bytes later fill the
 				// slot before it.
-				freetexts.Data[(6 * _Records.Count + 10) + TextDataSizeTotal - 1] = 0xFF;
+				freetexts.Data[(6 * _Records.Count) + TextDataSizeTotal - 1] = 0xFF;
 			}
 
 			foreach (TextRecord tr in _Records)
