@@ -28,14 +28,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.DU
             PutString(defCnv, du.Header, ref ssd.GeneralControlPanel.Header.Text, 40, false);
 
             ssd.UseDHCP = du.UseDHCP;
-            // The device name is cut to 16 characters before padding, so the 16-byte field is not
-            // overrun.
+            // The device name and the service host name are cut to 16 characters before padding,
+            // so their 16-byte fields are not overrun.
             string theDeviceName = (du.DeviceName.Length>16)? du.DeviceName.Substring(0,16):du.DeviceName;
             PutString(defCnv, theDeviceName, ref ssd.NetworkSetting.DeviceName, 16, true);
             PutString(defCnv, du.IPAddress, ref ssd.NetworkSetting.IPAddress, 16, true);
             PutString(defCnv, du.Netmask, ref ssd.NetworkSetting.Netmask, 16, true);
             PutString(defCnv, du.Gateway, ref ssd.NetworkSetting.Gateway, 16, true);
-            PutString(defCnv, du.EBLServiceSettings.HostName, ref ssd.NetworkSetting.ServerIPAddress, 16, true);
+            string theHostName = (du.EBLServiceSettings.HostName.Length>16)? du.EBLServiceSettings.HostName.Substring(0,16):du.EBLServiceSettings.HostName;
+            PutString(defCnv, theHostName, ref ssd.NetworkSetting.ServerIPAddress, 16, true);
             ssd.NetworkSetting.ServerPort = (ushort)du.EBLServiceSettings.Port;
 
             // The sub-panel count must not exceed the number of SubPanels slots in the image.
@@ -91,7 +92,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.DU
                 PutImageData(ssd, new byte[0]);
 
             ssd.UseDHCP = du.UseDHCP;
-            PutString(defCnv, du.DeviceName, ref ssd.NetworkSetting.DeviceName, 16, true);
+            string theDeviceName = (du.DeviceName.Length>16)? du.DeviceName.Substring(0,16):du.DeviceName;
+            PutString(defCnv, theDeviceName, ref ssd.NetworkSetting.DeviceName, 16, true);
             PutString(defCnv, du.IPAddress, ref ssd.NetworkSetting.IPAddress, 16, true);
             PutString(defCnv, du.Netmask, ref ssd.NetworkSetting.Netmask, 16, true);
             PutString(defCnv, du.Gateway, ref ssd.NetworkSetting.Gateway, 16, true);
