@@ -20,14 +20,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.DU
             ssd.TypeOfUnit = (ushort) du.SSDType;
             this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, du.Header, ref ssd.GeneralControlPanel.Header.Text, 40, false);
             ssd.UseDHCP = du.UseDHCP;
-            // Only DeviceName is cut to 16 characters here; the other network strings are passed
-            // through at full length, and each field holds 16 characters.
+            // DeviceName and the service host name are cut to 16 characters here; the other network
+            // strings are passed through at full length, and each field holds 16 characters.
             string deviceName = du.DeviceName.Length > 16 ? du.DeviceName.Substring(0, 16) : du.DeviceName;
+            string hostName = du.EBLServiceSettings.HostName.Length > 16 ? du.EBLServiceSettings.HostName.Substring(0, 16) : du.EBLServiceSettings.HostName;
             this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, deviceName, ref ssd.NetworkSetting.DeviceName, 16, true);
             this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, du.IPAddress, ref ssd.NetworkSetting.IPAddress, 16, true);
             this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, du.Netmask, ref ssd.NetworkSetting.Netmask, 16, true);
             this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, du.Gateway, ref ssd.NetworkSetting.Gateway, 16, true);
-            this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, du.EBLServiceSettings.HostName, ref ssd.NetworkSetting.ServerIPAddress, 16, true);
+            this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, hostName, ref ssd.NetworkSetting.ServerIPAddress, 16, true);
             ssd.NetworkSetting.ServerPort = (ushort) du.EBLServiceSettings.Port;
             // Sub-panel slots are filled by list position, so the list must not be longer than the
             // fixed SubPanels array, and slots beyond the list keep their earlier contents.
@@ -77,7 +78,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.DU
           else
             this.PutImageData(ssd, new byte[0]);
           ssd.UseDHCP = du.UseDHCP;
-          this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, du.DeviceName, ref ssd.NetworkSetting.DeviceName, 16, true);
+          string deviceName = du.DeviceName.Length > 16 ? du.DeviceName.Substring(0, 16) : du.DeviceName;
+          this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, deviceName, ref ssd.NetworkSetting.DeviceName, 16, true);
           this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, du.IPAddress, ref ssd.NetworkSetting.IPAddress, 16, true);
           this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, du.Netmask, ref ssd.NetworkSetting.Netmask, 16, true);
           this.PutString((BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter) sc, du.Gateway, ref ssd.NetworkSetting.Gateway, 16, true);
