@@ -584,7 +584,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
             catch (Exception)
             {
-                return;
+                throw;
             }
         }
 
