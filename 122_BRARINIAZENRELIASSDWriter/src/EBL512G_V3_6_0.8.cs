@@ -553,7 +553,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 }
             }
             catch
-            { }
+            {
+                throw;
+            }
         }
         #endregion
 
