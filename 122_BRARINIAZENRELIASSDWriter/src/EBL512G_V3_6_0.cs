@@ -209,13 +209,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter {
                 foreach (Loop lp in cu.Loops) {
                     List<IShortCircuitIsolator> lpUnits = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit lpUnit in lp.LoopUnits) {
-                        if (lpUnit.MLAR) {
-                            lpUnits.Add(lpUnit as IShortCircuitIsolator);
+                        if (lpUnit.MLAR && lpUnit is IShortCircuitIsolator isolator) {
+                            lpUnits.Add(isolator);
                         }
                     }
 
                     // MLAR ids are 1-based per loop in SequenceNumber order; units that are not
-                    // IShortCircuitIsolator become null here.
+                    // IShortCircuitIsolator are not included here.
                     lpUnits = lpUnits.OrderBy(x => x.SequenceNumber).ToList();
 
                     int i = 1;
