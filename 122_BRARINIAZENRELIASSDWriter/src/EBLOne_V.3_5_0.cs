@@ -641,8 +641,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         {
             try
             {
-                // Any failure while building or writing the image is swallowed, so a missing or
-                // partial file gives no error to the caller.
+                // Any failure while building or writing the image is passed on to the caller.
                 byte[] Out = GetSSD().ToBytes();
                 // Path and FileName are joined as they are, so Path must end with a separator; an
                 // existing file is replaced.
@@ -652,7 +651,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     fs.Close();
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         public void SetChecksum(ushort theChecksum, ref ushort ssd)
