@@ -210,14 +210,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             int k = 0;
 
             // Only outputs in an output group or with a control expression get an ssdop slot; all
-            // others are skipped, so slot k and the 1-based control expression index j are dense
-            // over the written outputs only. Grouped outputs still consume a j value although they
-            // write no expression.
+            // others are skipped, so slot k is dense over the written outputs only, and the 1-based
+            // control expression index j is dense over the written expressions. Grouped outputs
+            // consume no j value, as they write no expression.
             foreach (BRARINIA.ZENRELIA.Data.Units.Output o in Outputs)
             {
                 if (o.IsInOutputGroup)
                 {
-                    PutOutput(o, j++, ref ssdop[k++]);
+                    PutOutput(o, j, ref ssdop[k++]);
                 }
                 else if (o.HasControlExpression)
                 {
