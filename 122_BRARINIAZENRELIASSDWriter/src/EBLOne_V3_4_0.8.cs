@@ -503,7 +503,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
         /// <summary>
         /// Path and FileName are joined by plain concatenation, so Path must end with a separator.
-        /// Any exception is swallowed, so the caller gets no sign that writing failed.
+        /// Any exception is passed on to the caller, so a failed write is reported.
         /// FileMode.Create replaces an existing file.
         /// </summary>
         protected void WriteToFile(string Path, string FileName)
@@ -519,6 +519,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
             catch
             {
+                throw;
             }
         }
 
