@@ -632,6 +632,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             // IO-Error
             catch
             {
+                throw;
             }
         }
 
