@@ -221,12 +221,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             int oi = 0;   // Output Index
             foreach (Output output in Outputs)
             {
-                // Grouped outputs take an expression number but write no expression, because
-                // PutOutput clears ControlExpression and uses ControlGroup instead; cei still
-                // advances, so numbering stays aligned with ungrouped outputs.
+                // Grouped outputs write no expression, because PutOutput clears ControlExpression
+                // and uses ControlGroup instead; cei does not advance, so numbering stays aligned
+                // with the written expressions.
                 if (output.IsInOutputGroup)
                 {
-                    this.PutOutput(output, cei++, ref ssdop[oi++]);
+                    this.PutOutput(output, cei, ref ssdop[oi++]);
                 }
                 else
                 { 
