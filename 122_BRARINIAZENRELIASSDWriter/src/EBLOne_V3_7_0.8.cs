@@ -516,6 +516,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
