@@ -613,8 +613,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// <param name="FileName"></param>
         protected void WriteToFile(string Path, string FileName)
         {
-            // Any failure while building or writing the file is swallowed, so the caller gets no
-            // sign that nothing was written.
+            // Any failure while building or writing the file is passed on to the caller.
             try
             {
                 byte[] SSDBuffer = GetSSD().ToBytes();
@@ -628,6 +627,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             }
             catch
             {
+                throw;
             }
         }
 
