@@ -205,6 +205,10 @@ namespace BRARINIA.ZENRELIA.Tasks
             // foreground threads have ended.
             _TaskThread.IsBackground = true;
 
+            if (_TimeOutTimer != null)
+            {
+                _TimeOutTimer.Dispose();
+            }
             _TimeOutTimer = null;
 
             _TaskThread.Start();
@@ -394,7 +398,7 @@ namespace BRARINIA.ZENRELIA.Tasks
 		{
             ThreadProcedure();
 			// Runs only after ThreadProcedure returns, which makes Running report false.
-			_TaskThread = null;
+			Interlocked.CompareExchange(ref _TaskThread, null, Thread.CurrentThread);
 			GC.Collect();
 		}
 
