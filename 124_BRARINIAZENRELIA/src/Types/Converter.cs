@@ -49,9 +49,9 @@ namespace BRARINIA.ZENRELIA.Types{
 				case eControlPanelEBL512LoopFaultType.OC_1_CU				: return eEBL512LoopFaultType.OpenCircuit;
 				case eControlPanelEBL512LoopFaultType.OC_0_CU				: return eEBL512LoopFaultType.OpenCircuit;
 
-				// SC_CU_0 maps to OpenCircuit while every other SC_ code maps to ShortCircuit. A
-				// round trip through Convert therefore turns this code into an OC_ code.
-				case eControlPanelEBL512LoopFaultType.SC_CU_0				: return eEBL512LoopFaultType.OpenCircuit; //kun 512!!
+				// SC_CU_0 maps to ShortCircuit like every other SC_ code, so a round trip through
+				// Convert keeps it an SC_ code.
+				case eControlPanelEBL512LoopFaultType.SC_CU_0				: return eEBL512LoopFaultType.ShortCircuit; //kun 512!!
 				case eControlPanelEBL512LoopFaultType.SC_0_1				: return eEBL512LoopFaultType.ShortCircuit;
 				case eControlPanelEBL512LoopFaultType.SC_1_2				: return eEBL512LoopFaultType.ShortCircuit;
 				case eControlPanelEBL512LoopFaultType.SC_2_3				: return eEBL512LoopFaultType.ShortCircuit;
