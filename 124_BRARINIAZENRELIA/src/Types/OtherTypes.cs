@@ -576,9 +576,8 @@ namespace BRARINIA.ZENRELIA.Types
 			W.NextByte = (byte)_MinValueHeat;
 			W.NextByte = (byte)_MaxValueHeat;
 
-			// The Valid flag is not folded back into bit 7 here, so a record that is written and
-			// read again has Valid false.
-			W.NextByte = (byte)_CurrentAlgorithmHeat;
+			// The Valid flag is folded back into bit 7 here, as FromByteArrayReader expects.
+			W.NextByte = (byte)(_CurrentAlgorithmHeat | (_Valid ? 0x80 : 0));
 		}
 	}
 }
