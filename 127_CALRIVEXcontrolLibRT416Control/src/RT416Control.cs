@@ -83,6 +83,7 @@ namespace CALRIVEX.control.Lib.RT416Control
 		private static UInt16 _serverport;
 		private static string _password;
 		private static string _sResult;
+		private static readonly FileListCallBack searchCallback = new FileListCallBack(cbSearch);
 		#endregion
 
         public delegate void FileListCallBack(string ip, int channel, int i, IntPtr record, IntPtr cbpara);
@@ -210,9 +211,9 @@ namespace CALRIVEX.control.Lib.RT416Control
 				return -1;
 			}
 		
-			// The delegate is held in a local only while Search runs; callbacks arriving after the
-			// method returns have nothing keeping it alive.
-			FileListCallBack stSaveFileList = new FileListCallBack(cbSearch);
+			// The delegate is held in a static field, so it stays alive for callbacks that arrive
+			// after the method returns.
+			FileListCallBack stSaveFileList = searchCallback;
 			tcount = count = 0;
 
 			//start search
