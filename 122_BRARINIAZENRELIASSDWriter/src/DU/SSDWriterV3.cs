@@ -31,7 +31,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.DU
             else
                 this.PutImageData(ssd, new byte[0]);
             ssd.UseDHCP = du.UseDHCP;
-            this.PutString(sc, du.DeviceName, ref ssd.NetworkSetting.DeviceName, 16, true);
+            string deviceName = du.DeviceName.Length > 16 ? du.DeviceName.Substring(0, 16) : du.DeviceName;
+            this.PutString(sc, deviceName, ref ssd.NetworkSetting.DeviceName, 16, true);
             this.PutString(sc, du.IPAddress, ref ssd.NetworkSetting.IPAddress, 16, true);
             this.PutString(sc, du.Netmask, ref ssd.NetworkSetting.Netmask, 16, true);
             this.PutString(sc, du.Gateway, ref ssd.NetworkSetting.Gateway, 16, true);
