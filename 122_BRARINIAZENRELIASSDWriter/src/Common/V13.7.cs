@@ -387,8 +387,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
         {
             try
             {
-                // Any failure in building or writing the image is caught and ignored, so the
-                // caller cannot tell whether the file exists.
+                // Any failure in building or writing the image is passed on to the caller.
                 byte[] data = GetSSD().ToBytes();
                 // The path and file name are joined without a separator, so Path must end with
                 // one.
@@ -400,6 +399,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             }
             catch
             {
+                throw;
             }
         }
 
