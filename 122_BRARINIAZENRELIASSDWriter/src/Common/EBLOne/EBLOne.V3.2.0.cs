@@ -149,8 +149,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
             try
             {
-                // Any failure, including GetSSD returning null in this class, is swallowed, and no
-                // file is written.
+                // Any failure, including GetSSD returning null in this class, is passed on to the
+                // caller, and no file is written.
                 byte[] arr = GetSSD().ToBytes();
                 using (FileStream sw = new FileStream(Path + FileName, FileMode.Create))
                 {
@@ -160,6 +160,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             }
             catch
             {
+                throw;
             }
        }
         #endregion
