@@ -397,8 +397,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		}
 		protected void WriteToFile(string Path, string FileName)
 		{
-			// Any failure while building or writing the file is swallowed, so callers get no sign
-			// that nothing was written.
+			// Any failure while building or writing the file is passed on to the caller.
 			try
 			{
 				byte[] data = this.GetSSD().ToBytes();
@@ -410,6 +409,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			}
 			catch
 			{
+				throw;
 			}
 		}
 		public void SetChecksum(ushort theChecksum, ref ushort ssd)
