@@ -2208,6 +2208,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
