@@ -2170,7 +2170,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
                 byte[] B = _SSD.ToBytes();
 
                 // Path and FileName are simply joined, so Path has to end with a separator. Any
-                // error while writing is swallowed.
+                // error while writing is passed on to the caller.
                 using (FileStream F = new FileStream(Path + FileName, FileMode.Create))
                 {
                     F.Write(B, 0, B.Length);
@@ -2179,6 +2179,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             }
             catch
             {
+                throw;
             }
         }
 
