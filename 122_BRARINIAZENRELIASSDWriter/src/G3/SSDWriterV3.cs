@@ -1898,6 +1898,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         }
       catch
         {
+          throw;
         }
       }
     /// <summary>
