@@ -1501,7 +1501,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
             foreach (AMD4300 a in Detectors4300ForSecondaryNMAST)
             {
                 while (Counter < 255 && _SSD.Block1.Loops[i].LoopUnits[Counter].Type != 0) Counter++;
-                _SSD.Block1.Loops[i].LoopUnits[a.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = Counter++;
+                _SSD.Block1.Loops[i].LoopUnits[a.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = Counter < 255 ? Counter++ : Counter;
             }
            
         }
@@ -1741,7 +1741,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
         }
 
         /// <summary>
-        /// Any I/O error is swallowed, and Path is joined to FileName as-is without a separator.
+        /// Any I/O error is passed on to the caller, and Path is joined to FileName as-is without a separator.
         /// </summary>
         private void WriteToFile(string Path, string FileName)
         {
@@ -1754,7 +1754,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
                     F.Close();
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>
