@@ -277,7 +277,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // The post-increment keeps two multisensors from getting the same free slot. The
                 // second address goes into the multisensor's own record, not the free slot, so
                 // that slot's Type stays 0.
-                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = potentialAdress++;
+                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = potentialAdress < 255 ? potentialAdress++ : potentialAdress;
             }
         }
 
