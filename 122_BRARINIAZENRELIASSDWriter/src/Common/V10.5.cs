@@ -239,7 +239,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
                 // A slot counts as free only when its Type is still 0, which is why every unit has
                 // to be written first. If one multisensor were handled before a later unit had
                 // been written, it could be given that unit's address. The search stops at 255, so
-                // once no slot below 255 is free, every remaining multisensor gets 255 or higher.
+                // once no slot below 255 is free, every remaining multisensor gets 255.
                 while (address < 255 && (ssdloop.LoopUnits[address].Type != 0 || ssdloop.LoopUnits[address - 1].Type == 14 || ssdloop.LoopUnits[address - 1].Type == 16 || ssdloop.LoopUnits[address - 1].Type == 17)) {
                     address++;
                 }
@@ -248,7 +248,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
                 // again. For example, if addresses 1 to 3 are taken and 4 is free, the first
                 // multisensor gets 4 and the next search starts at 5. The chosen slot's Type is
                 // not set here, so only this counter stops reuse within the loop.
-                ssdloop.LoopUnits[m4300.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = address++;
+                ssdloop.LoopUnits[m4300.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = address < 255 ? address++ : address;
             }
         }
 
