@@ -178,7 +178,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // The post-increment stops the next AMD4300 from receiving the same address. For
                 // example, if addresses 1 to 3 are occupied and 4 is free, the first AMD4300 gets
                 // 4, and the search for the next one resumes at 5.
-                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = secondnmast++;
+                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = secondnmast < 255 ? secondnmast++ : secondnmast;
             }
         }
 
