@@ -252,7 +252,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 				// The post-increment stops the next multisensor from reusing the address just
 				// handed out. For example, with slots 1 to 3 occupied, the first multisensor gets
 				// 4 and the second resumes the scan at 5.
-				ssdloop.LoopUnits[AMD.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = i++;
+				ssdloop.LoopUnits[AMD.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = i < 255 ? i++ : i;
 			}
 		}
 		/// <summary>
