@@ -215,7 +215,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 while (NMAST_Index < 0xFF && (ssdloop.LoopUnits[NMAST_Index].Type != 0 || ssdloop.LoopUnits[NMAST_Index - 1].Type == 14 || ssdloop.LoopUnits[NMAST_Index - 1].Type == 16 || ssdloop.LoopUnits[NMAST_Index - 1].Type == 17)) NMAST_Index++;//SSD初始全0，故直接跳轉至一個空位。
                 // The post-increment keeps two multisensors from sharing one spare slot. A spare
                 // slot's Type stays 0, so the search alone would find the same slot again.
-                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = NMAST_Index++;
+                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = NMAST_Index < 0xFF ? NMAST_Index++ : NMAST_Index;
             }
         }
         /// <summary>
