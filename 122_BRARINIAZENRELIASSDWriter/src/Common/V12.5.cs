@@ -222,7 +222,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 // temp++ moves past the slot just handed out, so two multisensors never get the
                 // same second address. For example, if slots 1, 2, 3 and 5 are taken, two AMD4300
                 // units get 4 and 6.
-                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = temp++;
+                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = temp < 255 ? temp++ : temp;
             }
         }
 
