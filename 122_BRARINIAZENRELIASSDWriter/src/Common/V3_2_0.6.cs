@@ -171,7 +171,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 				// The chosen slot's Type stays 0, so the post-increment is what keeps the next
 				// detector from getting the same address. For example, if slots 1 and 2 are taken
 				// and 3 is free, the first AMD4300 gets 3 and the next search starts at 4.
-				ssdloop.LoopUnits[AMD.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = AddFirmCnt++;
+				ssdloop.LoopUnits[AMD.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = AddFirmCnt < 255 ? AddFirmCnt++ : AddFirmCnt;
 			}
 		}
 
