@@ -184,7 +184,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     ;
                 // The post-increment keeps the next search from returning the address just
                 // assigned, since that slot's Type is still _NA.
-                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = addrCounter++;
+                ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = addrCounter < 255 ? addrCounter++ : addrCounter;
             }
         }
 
