@@ -72,7 +72,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 // AvailableAddress++ after the assignment keeps two multisensors from sharing one.
                 // Example: with units in slots 1, 2 and 4 and two multisensors, the first gets 3
                 // and the second gets 5.
-                ssdloop.LoopUnits[online.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress =  AvailableAddress++;
+                ssdloop.LoopUnits[online.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = AvailableAddress < 255 ? AvailableAddress++ : AvailableAddress;
             }
         }
         /// <summary>
