@@ -63,14 +63,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 				// there) and claims it as the second NMA address. This relies on every loop unit,
 				// including those behind repeaters, having been written first. Each device takes
 				// the next free slot: with slots 1 to 3 in use and two AMD4300s, they get 4 and 5.
-				// The loop also stops at 255, so once the free slots run out, 255 and then higher
-				// values are handed out anyway.
+				// The loop also stops at 255, so once the free slots run out, 255 is handed out
+				// anyway.
 				while (platform < 255 && (ssdloop.LoopUnits[platform].Type != 0 || ssdloop.LoopUnits[platform - 1].Type == 16 || ssdloop.LoopUnits[platform - 1].Type == 17))
 				{
 					platform++;
 				}
 				// The post-increment stops the next AMD4300 from being given the same slot.
-				ssdloop.LoopUnits[LU.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = platform++;
+				ssdloop.LoopUnits[LU.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = platform < 255 ? platform++ : platform;
 			}
 		}
 
