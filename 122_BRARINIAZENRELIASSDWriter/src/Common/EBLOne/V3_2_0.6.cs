@@ -73,7 +73,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         ushort address = nextAddress;
         // Advances past the address just given so two multisensors never share it. Example: slots
         // 1..3 occupied gives the first AMD4300 address 4, the next starts searching at 5.
-        nextAddress = (ushort)((uint)address + 1U);
+        if ((int)address < (int)byte.MaxValue)
+          nextAddress = (ushort)((uint)address + 1U);
         // Only the address is recorded here; the slot it points at keeps Type 0, so it stays free
         // in the table.
         multisensor.SecondNMASTAddress = address;
