@@ -1584,7 +1584,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.G3
                 {
                     FreeIx++;
                 }
-                _SSD.Block1.Loops[i].LoopUnits[XX.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = FreeIx++;
+                _SSD.Block1.Loops[i].LoopUnits[XX.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = FreeIx < 255 ? FreeIx++ : FreeIx;
             }
         }
 
