@@ -211,14 +211,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 					List<IShortCircuitIsolator> list = new List<IShortCircuitIsolator>();
 					foreach (LoopUnit current2 in current.LoopUnits)
 					{
-						if (current2.MLAR)
+						if (current2.MLAR && current2 is IShortCircuitIsolator)
 						{
 							list.Add((IShortCircuitIsolator)current2);
 						}
 					}
 					// Isolators are numbered from 1 in sequence-number order, separately for each
-					// loop. Units flagged as MLAR must implement IShortCircuitIsolator or the cast
-					// throws.
+					// loop. Units flagged as MLAR that are not IShortCircuitIsolator are left out.
 					list = list.OrderBy((IShortCircuitIsolator x) => x.SequenceNumber).ToList<IShortCircuitIsolator>();
 					int num = 1;
 					foreach (IShortCircuitIsolator current3 in list)
