@@ -232,10 +232,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 					List<IShortCircuitIsolator> MLARs = new List<IShortCircuitIsolator>();
 					foreach ( LoopUnit LU in theLoop.LoopUnits )
 					{
-						if ( LU.MLAR )
+						if ( LU.MLAR && LU is IShortCircuitIsolator )
 						{
-							// Any loop unit flagged MLAR is expected to implement
-							// IShortCircuitIsolator, and the cast throws if it does not.
+							// Loop units flagged MLAR that are not IShortCircuitIsolator are left out.
 							IShortCircuitIsolator SCI = (IShortCircuitIsolator)LU;
 							MLARs.Add( SCI );
 						}
