@@ -496,8 +496,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
 		/// <summary>
 		/// Path and FileName are joined with no separator, so Path must end with one. Any
-		/// exception, including a failure to build the image, is swallowed, so a failed write
-		/// leaves no sign.
+		/// exception, including a failure to build the image, is passed on to the caller.
 		/// </summary>
 		protected void WriteToFile(string Path, string FileName)
 		{
@@ -513,6 +512,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
