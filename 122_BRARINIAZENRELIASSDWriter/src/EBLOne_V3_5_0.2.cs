@@ -234,10 +234,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         public void PutOutputs(List<Output> Outputs, List<EBLObject> TimeChannels, List<EBLObject> ExternalFaults, List<EBLObject> TechnicalWarnings, ref BRARINIA.ZENRELIA.SSD.V3_5_0.ProgOutputEBLOne[] ssdop, ref BRARINIA.ZENRELIA.SSD.V3_5_0.ControlExpression[] ssdexp)
         {
             uint CEIx = 0;
-            // Control expression indices start at 1 for every output that gets a record, including
-            // group-driven ones, whose expression index is cleared again in PutOutput. So output
-            // indices and expression-record positions are counted separately. CEIx grows by the
-            // value returned from PutControlExpression, which includes one extra slot.
+            // Control expression indices start at 1 and count the written expressions only;
+            // group-driven outputs write none and take no index. So output indices and
+            // expression-record positions are counted separately. CEIx grows by the value
+            // returned from PutControlExpression, which includes one extra slot.
             int CIx = 1; // Control expressions start at index 1
             int Ix = 0;
             foreach (Output O in Outputs)
@@ -246,7 +246,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // get no record, and later outputs move up to fill the gap.
                 if (O.IsInOutputGroup == true)
                 {
-                    this.PutOutput(O, CIx++, ref ssdop[Ix++]);
+                    this.PutOutput(O, CIx, ref ssdop[Ix++]);
                 }
                 else if (O.HasControlExpression)
                 {
