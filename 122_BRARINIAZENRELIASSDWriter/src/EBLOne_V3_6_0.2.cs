@@ -289,8 +289,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                                           ref ControlExpression[] ssdexp)
         {
             uint ix = 0;
-            // Expression numbering starts at 1, and grouped outputs also consume a number even
-            // though PutOutput then clears their expression reference to zero.
+            // Expression numbering starts at 1 and counts the written expressions only; grouped
+            // outputs write none and consume no number (PutOutput clears their reference to zero).
             int ExpressionCount = 1;
             int ix2 = 0;
 
@@ -300,7 +300,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // so ssdop positions do not match positions in Outputs.
                 if (O.IsInOutputGroup)
                 {
-                    PutOutput(O, ExpressionCount++, ref ssdop[ix2++]);
+                    PutOutput(O, ExpressionCount, ref ssdop[ix2++]);
                 }
                 else
                 {
