@@ -58,6 +58,16 @@ namespace BRARINIA.Tests
             _Doc.Add(this, unit);
         }
 
+        private void AddTo(EBLObject parent, LoopUnit unit, uint id)
+        {
+            var parameters = new FormParameters { Parent = parent };
+            unit.Parent = parent;
+            _Doc.PrepareFormParameters(parameters, unit);
+            _Doc.SuggestInitialValues(unit, parameters);
+            unit.Id = id;
+            _Doc.Add(this, unit);
+        }
+
         private static ISSDWriter WriterFor(string version, eDocumentType type = eDocumentType.SystemG3)
         {
             var doc = new Mock<IDocument>();
@@ -138,6 +148,39 @@ namespace BRARINIA.Tests
             Assert.IsType<BRARINIA.ZENRELIA.SSDWriter.System128.SSDWriterV6>(WriterFor("G3 2.2", eDocumentType.System128));
             Assert.IsType<BRARINIA.ZENRELIA.SSDWriter.G3.SSDWriterV6>(WriterFor("G3 2.2"));
             Assert.Null(WriterFor("G3 2.2.0"));
+        }
+
+        // Units behind a repeater are counted on the repeater, not on its loop, so a loop can hold
+        // more multisensors than it has free addresses for their second address. The writers hand
+        // out the free ones, then 255, the last address of the loop, to the rest: the 2.11 writer
+        // (G3 2.11.0) and the one of G3 2.2.
+        [Fact]
+        public void G3Image_MultisensorSecondAddressesStayWithinTheLoop()
+        {
+            Loop loop = _CU.Loops[1];
+            var repeater = new Repeater4585();
+            AddTo(loop, repeater, 1);
+            for (uint id = 2; id <= 128; id++)
+                AddTo(repeater, new AMD4300(), id);
+            AddTo(loop, new OPT4301(), 129);
+            AddTo(loop, new OPT4301(), 130);
+
+            var sc = new EBL512G3StringConverter("UTF-16 Little Endian");
+            var writer = new BRARINIA.ZENRELIA.SSDWriter.G3.SSDWriterV_2_11();
+            writer.WriteSSD(_Doc, _CU, false, sc, _Doc.Convention, false);
+            var units = ((BRARINIA.ZENRELIA.SSD.V_2_11.SSD)writer.SSD).Block1.Loops[1].LoopUnits;
+
+            // Addresses 131 to 254 are free and go to the first 124 multisensors.
+            Assert.Equal(131, units[2].LoopUnitUnion.Multisensor4300.SecondNMASTAddress);
+            Assert.Equal(254, units[125].LoopUnitUnion.Multisensor4300.SecondNMASTAddress);
+            for (int id = 126; id <= 128; id++)
+                Assert.Equal(255, units[id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress);
+
+            ISSDWriter g3 = WriterFor("G3 2.2");
+            g3.WriteSSD(_Doc, _CU, false, sc, _Doc.Convention, false);
+            var g3Units = ((V6.SSD)g3.SSD).Block1.Loops[1].LoopUnits;
+            Assert.Equal(254, g3Units[125].LoopUnitUnion.Multisensor4300.SecondNMASTAddress);
+            Assert.Equal(255, g3Units[128].LoopUnitUnion.Multisensor4300.SecondNMASTAddress);
         }
     }
 }
