@@ -193,5 +193,24 @@ namespace BRARINIA.Tests
                 + Offset(typeof(ZENRELIA.SSD.Common.EBLOneV3_1_0.Multisensor4300), "SecondNMASTAddress");
             Assert.Equal(4, BitConverter.ToUInt16(image, amd));
         }
+
+        // A loop unit flagged MLAR that is no short-circuit isolator gets no MLAR id, and the
+        // EBL512 G3 3.4.0 - 3.7.0 and G3 3.3.0 writers still write the image.
+        [Fact]
+        public void EBL512G3_AnMLARFlagOnAUnitWithoutIsolatorDoesNotStopTheImage()
+        {
+            foreach (Func<ISSDWriter> writer in new Func<ISSDWriter>[] { () => new ZENRELIA.SSDWriter.EBL512G_V3_4_0(),
+                () => new ZENRELIA.SSDWriter.EBL512G_V3_5_0(), () => new ZENRELIA.SSDWriter.EBL512G_V3_6_0(), () => new ZENRELIA.SSDWriter.EBL512G_V3_7_0(),
+                () => new ZENRELIA.SSDWriter.G3.SSDWriterV3_3_0() })
+            {
+                DocumentG3 doc = Installation(eDocumentType.SystemG3);
+                LoopUnit opt = doc.ControlUnits[0].Loops[0].LoopUnits.Items.Find(u => u is OPT4301);
+                opt.MLAR = true;
+
+                Write(doc, writer());
+
+                Assert.Equal(0, opt.MLARId);
+            }
+        }
     }
 }
