@@ -132,5 +132,37 @@ namespace BRARINIA.Tests
             Assert.Equal(4u, BitConverter.ToUInt32(image, record + Offset(typeof(V370.AlarmPoint), "Zone")));
             Assert.Equal(3u, BitConverter.ToUInt32(image, record + Offset(typeof(V370.AlarmPoint), "Address")));
         }
+
+        // Issue 69: a grouped output writes no control expression, so it must not use up an
+        // expression number; the output after it refers to the first (and only) written one.
+        [Theory]
+        [InlineData(typeof(BRARINIA.ZENRELIA.SSDWriter.EBLOne.SSDWriterV3_0_0), typeof(BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_0_0.SSD), typeof(BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0.ProgOutput))]
+        [InlineData(typeof(BRARINIA.ZENRELIA.SSDWriter.EBLOne.SSDWriterV3_2_0), typeof(BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_2_0.SSD), typeof(BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_2_0.ProgOutput))]
+        [InlineData(typeof(BRARINIA.ZENRELIA.SSDWriter.EBLOne.SSDWriterV3_3_0), typeof(BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_3_0.SSD), typeof(BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0.ProgOutput))]
+        [InlineData(typeof(BRARINIA.ZENRELIA.SSDWriter.EBLOne_V3_4_0), typeof(BRARINIA.ZENRELIA.SSD.V3_4_0.EBLOneSSD), typeof(BRARINIA.ZENRELIA.SSD.V3_4_0.ProgOutputEBLOne))]
+        [InlineData(typeof(BRARINIA.ZENRELIA.SSDWriter.EBLOne_V3_5_0), typeof(BRARINIA.ZENRELIA.SSD.V3_5_0.EBLOneSSD), typeof(BRARINIA.ZENRELIA.SSD.V3_5_0.ProgOutputEBLOne))]
+        [InlineData(typeof(BRARINIA.ZENRELIA.SSDWriter.EBLOne_V3_6_0), typeof(BRARINIA.ZENRELIA.SSD.V3_6_0.EBLOneSSD), typeof(BRARINIA.ZENRELIA.SSD.V3_6_0.ProgOutputEBLOne))]
+        [InlineData(typeof(BRARINIA.ZENRELIA.SSDWriter.EBLOne_V3_7_0), typeof(V370.EBLOneSSD), typeof(V370.ProgOutputEBLOne))]
+        public void EBLOneWriters_GroupedOutputTakesNoControlExpressionNumber(Type writerType, Type ssd, Type output)
+        {
+            DocumentG3 doc = NewDocument(eDocumentType.EBLOne);
+            var grouped = new ASI3377();
+            var driven = new ASI3377();
+            AddUnit(doc, grouped, 2, 0, null);
+            AddUnit(doc, driven, 5, 0, null);
+            string zone = BRARINIA.ZENRELIA.Compiling.Parser.EBLOneIdentifiers[0].UIString;
+            OutputGroup group = doc.CreateOutputGroup();
+            group.ControlExpression = zone + "(1)";
+            doc.OutputGroups.Add(group);
+            grouped.Outputs[0].Group = group;
+            driven.Outputs[0].ControlExpression = zone + "(2)";
+
+            byte[] image = Write((ISSDWriter)Activator.CreateInstance(writerType), doc);
+            int outputs = Offset(ssd, "Outputs"), size = Marshal.SizeOf(output);
+            int expression = Offset(output, "ControlExpression"), controlGroup = Offset(output, "ControlGroup");
+            Assert.Equal(0u, BitConverter.ToUInt32(image, outputs + expression));
+            Assert.Equal(group.Id, BitConverter.ToUInt16(image, outputs + controlGroup));
+            Assert.Equal(1u, BitConverter.ToUInt32(image, outputs + size + expression));
+        }
     }
 }
