@@ -79,5 +79,25 @@ namespace BRARINIA.Tests
             Assert.Equal(FaultState.Acknowledged, FaultState.REACKNOWLEDGED);
             Assert.Equal(2, (byte)FaultState.eAcknowledged);
         }
+
+        [Fact]
+        public void ShortCircuitFromControlUnitToFirstUnitStaysAShortCircuit()
+        {
+            var code = eControlPanelEBL512LoopFaultType.SC_CU_0;
+            Assert.Equal(eEBL512LoopFaultType.ShortCircuit, Converter.Convert(code));
+            Assert.Equal(code, Converter.Convert(Converter.Convert(code), Converter.FromSCI(code), Converter.ToSCI(code)));
+        }
+
+        [Fact]
+        public void ValidSensorValueRecordIsReadBackValid()
+        {
+            var rec = new SensorValueRecord(eLoopUnitType.None, 1, 2, 3, 4, 5, 6, 7, 8, 9, 3, true);
+            var w = new ExpandableByteArrayWriter();
+            rec.ToByteArrayWriter(w);
+            var back = new SensorValueRecord();
+            back.FromByteArrayReader(new ByteArrayReader(w.Data));
+            Assert.True(back.Valid);
+            Assert.Equal(3, back.CurrentAlgorithmHeat);
+        }
     }
 }

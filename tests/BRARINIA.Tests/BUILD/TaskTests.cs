@@ -63,5 +63,30 @@ namespace BRARINIA.Tests
             Assert.True(t.TimedOut);
             t.Dispose();
         }
+
+        [Fact]
+        public void RestartIsNotTimedOutByTheEarlierRunsTimer()
+        {
+            var t = new CountTask { TimeOut = 300 };
+            TaskResult r = null;
+            var done = new AutoResetEvent(false);
+            t.OnTaskCompleted += (task, res) => { r = res; done.Set(); };
+            t.Start();
+            Thread.Sleep(50);
+            t.Stop();
+            Assert.True(done.WaitOne(5000));
+            t.Join();
+            Assert.Equal(2, r.Code);
+
+            // The first run's timer was left armed; it must not time out the second run.
+            t.TimeOut = 5000;
+            t.Start();
+            Thread.Sleep(600);
+            t.Stop();
+            Assert.True(done.WaitOne(5000));
+            t.Join();
+            Assert.Equal(2, r.Code);
+            t.Dispose();
+        }
     }
 }
