@@ -244,8 +244,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // still UnknownUnit, and the counter then moves past it, so no two multisensors
                 // share a second address. Example: units at 1, 2 and 4 give the first multisensor
                 // 3 and the next 5. If the search reaches 255 the loop stops there and 255 is
-                // assigned without checking that slot, and the counter keeps rising.
-                ssdloop.LoopUnits[multisensor.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = addressCounter++;
+                // assigned without checking that slot to every later multisensor.
+                ssdloop.LoopUnits[multisensor.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = addressCounter < 255 ? addressCounter++ : addressCounter;
             }
         }
 
