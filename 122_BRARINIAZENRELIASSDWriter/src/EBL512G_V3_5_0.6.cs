@@ -197,8 +197,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 				while (nextFreeLUIndex < 255 && (ssdloop.LoopUnits[nextFreeLUIndex].Type != 0 || ssdloop.LoopUnits[nextFreeLUIndex - 1].Type == 14 || ssdloop.LoopUnits[nextFreeLUIndex - 1].Type == 16 || ssdloop.LoopUnits[nextFreeLUIndex - 1].Type == 17)) ++nextFreeLUIndex;
 				// The post-increment keeps one free slot from going to two multisensors. The scan
 				// stops at 255 without checking that slot, so with no free slot left the address
-				// stays 255 or above.
-				ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = nextFreeLUIndex++;
+				// stays 255.
+				ssdloop.LoopUnits[amd.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = nextFreeLUIndex < 255 ? nextFreeLUIndex++ : nextFreeLUIndex;
 			}
 		}
 
