@@ -196,14 +196,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     // Scan for the first slot whose Type is still 0, meaning no unit was written
                     // there, starting from 1. For example, if units occupy slots 1 to 5 and 7, the
                     // first device gets 6 and the next gets 8. The scan stops at 255, so once no
-                    // free slot remains below 255, every later device receives 255 or more.
+                    // free slot remains below 255, every later device receives 255.
                     while ((i < 255) && ((ssdloop.LoopUnits[i].Type != 0 || ssdloop.LoopUnits[i - 1].Type == 14 || ssdloop.LoopUnits[i - 1].Type == 16 || ssdloop.LoopUnits[i - 1].Type == 17)))
                         i++;
 
                     // The post-increment makes the next device's search start past the slot just
                     // handed out, so two devices never share an address. The slot is only
                     // recorded, not marked in LoopUnits, so it relies on i moving forward.
-                    ssdloop.LoopUnits[SCD.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = i++;
+                    ssdloop.LoopUnits[SCD.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = i < 255 ? i++ : i;
                 }
             }
         }
