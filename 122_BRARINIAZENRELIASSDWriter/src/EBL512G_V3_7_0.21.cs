@@ -201,7 +201,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     index++;
 
                 // Set child address to this unit
-                ssdloop.LoopUnits[nmast.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = index++;
+                ssdloop.LoopUnits[nmast.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = index < 255 ? index++ : index;
             }
         }
 
