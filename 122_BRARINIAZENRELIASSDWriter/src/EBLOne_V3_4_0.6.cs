@@ -191,8 +191,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     while (k < 255 && (ssdloop.LoopUnits[k].Type != 0 || ssdloop.LoopUnits[k - 1].Type == 14 || ssdloop.LoopUnits[k - 1].Type == 1040 || ssdloop.LoopUnits[k - 1].Type == 1041)) { k++; };
                     // The post-increment keeps two multisensors from sharing a spare address. If
                     // the scan reaches 255 without a free slot, k stays at 255 and further
-                    // multisensors get 255, 256 and so on without a free-slot check.
-                    ssdloop.LoopUnits[i.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = k++;
+                    // multisensors get 255.
+                    ssdloop.LoopUnits[i.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = k < 255 ? k++ : k;
 
             }
         }
