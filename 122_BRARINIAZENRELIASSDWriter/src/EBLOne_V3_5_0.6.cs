@@ -177,7 +177,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 // Take the found slot as this multisensor's second address, then step i past it so
                 // the next search skips it. Example: if slots 1 to 4 are in use and slot 5 is
                 // free, the first multisensor gets 5 and the next search starts at 6.
-                ushort j = i++;
+                ushort j = i < 255 ? i++ : i;
                 ssdloop.LoopUnits[m.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = j;
             }
         }
