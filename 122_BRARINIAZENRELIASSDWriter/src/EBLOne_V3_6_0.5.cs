@@ -68,12 +68,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             {
                 // Picks the lowest slot whose Type is still 0, so every device must already be
                 // written before this runs. If every slot up to 255 is taken, j stops at 255 and
-                // later multisensors also get 255 or more without a check.
+                // later multisensors also get 255.
                 while (j < 255 && (ssdloop.LoopUnits[j].Type != 0 || ssdloop.LoopUnits[j - 1].Type == 14))
                     j++;
                 // The post-increment stops the next multisensor from reusing this slot. The slot's
                 // own Type stays 0, so the search itself cannot skip it.
-                ssdloop.LoopUnits[Multisensor.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = j++;
+                ssdloop.LoopUnits[Multisensor.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = j < 255 ? j++ : j;
             }
         }
 
