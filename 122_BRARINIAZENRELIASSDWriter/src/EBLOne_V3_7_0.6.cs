@@ -208,7 +208,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 }
                 // Only the address number is stored. The chosen slot keeps Type 0, so the
                 // post-increment is what stops the next AMD4300 from getting the same slot.
-                ssdloop.LoopUnits[dual.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = fillindex++;
+                ssdloop.LoopUnits[dual.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = fillindex < 255 ? fillindex++ : fillindex;
             }
         }
 
