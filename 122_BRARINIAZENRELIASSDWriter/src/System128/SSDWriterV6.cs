@@ -1457,7 +1457,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.System128
 				// earlier, a later unit could be written into a slot that had already been handed
 				// out.
 				for (; j < 255 && _SSD.Block1.Loops[i].LoopUnits[j].Type != 0; j++) { }
-				_SSD.Block1.Loops[i].LoopUnits[AMD4300.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = j++;
+				_SSD.Block1.Loops[i].LoopUnits[AMD4300.Id].LoopUnitUnion.Multisensor4300.SecondNMASTAddress = j < 255 ? j++ : j;
 			}
         }
 
