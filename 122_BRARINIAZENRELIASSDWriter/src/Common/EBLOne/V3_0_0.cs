@@ -216,7 +216,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                     List<IShortCircuitIsolator> MLARLoopUnits = new List<IShortCircuitIsolator>(); ;
                     foreach (LoopUnit lu in l.LoopUnits)
                     {
-                        if (lu.MLAR)
+                        if (lu.MLAR && lu is IShortCircuitIsolator)
                         {
                             MLARLoopUnits.Add((IShortCircuitIsolator)lu);
                         }
