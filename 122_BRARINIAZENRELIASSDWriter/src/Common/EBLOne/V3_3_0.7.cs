@@ -189,7 +189,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
                     foreach (LoopUnit lu in l.LoopUnits)
                     {
-                        if (lu.MLAR)
+                        if (lu.MLAR && lu is IShortCircuitIsolator)
                             enums.Add((IShortCircuitIsolator)lu);
                     }
 
