@@ -165,14 +165,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
           foreach (LoopUnit lu in l.LoopUnits)
           {
-            if (lu.MLAR)
+            if (lu.MLAR && lu is IShortCircuitIsolator)
             {
               isolators.Add((IShortCircuitIsolator)lu);
             }
           }
 
-          // Isolators are numbered 1, 2, 3 … per loop in sequence-number order; every unit flagged
-          // MLAR must implement IShortCircuitIsolator or the cast throws.
+          // Isolators are numbered 1, 2, 3 … per loop in sequence-number order; units flagged
+          // MLAR that are not IShortCircuitIsolator are left out.
           isolators = isolators.OrderBy(x => x.SequenceNumber).ToList();
 
           int iIndex = 1;
