@@ -206,7 +206,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     List<IShortCircuitIsolator> IList = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit lu in loop.LoopUnits)
                     {
-                        if (lu.MLAR)
+                        if (lu.MLAR && lu is IShortCircuitIsolator)
                             IList.Add((IShortCircuitIsolator)lu);
                     }
                     IList = IList.OrderBy(x => x.SequenceNumber).ToList();
