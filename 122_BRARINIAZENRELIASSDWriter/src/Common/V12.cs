@@ -182,7 +182,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
                     foreach (LoopUnit LoopUnit in Loop.LoopUnits)
                     {
-                        if (LoopUnit.MLAR)
+                        if (LoopUnit.MLAR && LoopUnit is IShortCircuitIsolator)
                         {
                             ClosedMLARs.Add((IShortCircuitIsolator)LoopUnit);
                         }
