@@ -173,11 +173,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     List<IShortCircuitIsolator> lrIndex = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit lu in l.LoopUnits)
                     {
-                        if (lu.MLAR)
+                        if (lu.MLAR && lu is IShortCircuitIsolator)
                             lrIndex.Add((IShortCircuitIsolator)lu);
                     }
-                    // MLAR ids restart at 1 on every loop and follow SequenceNumber. The cast
-                    // requires every MLAR loop unit to implement IShortCircuitIsolator.
+                    // MLAR ids restart at 1 on every loop and follow SequenceNumber. MLAR loop
+                    // units that are not IShortCircuitIsolator are left out.
                     lrIndex = lrIndex.OrderBy(x => x.SequenceNumber).ToList();
                     int i = 1;
                     foreach (LoopUnit lu in lrIndex)
