@@ -176,7 +176,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     List<IShortCircuitIsolator> MLARS = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit theLoopUnit in theLoop.LoopUnits)
                     {
-                        if (theLoopUnit.MLAR)
+                        if (theLoopUnit.MLAR && theLoopUnit is IShortCircuitIsolator)
                         {
                             MLARS.Add((IShortCircuitIsolator)theLoopUnit);
                         }
