@@ -242,13 +242,13 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     List<IShortCircuitIsolator> IL = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit lu in lp.LoopUnits)
                     {
-                        if (lu.MLAR)
+                        if (lu.MLAR && lu is IShortCircuitIsolator)
                         {
                             IL.Add((IShortCircuitIsolator)lu);
                         }
                     }
                     // MLAR ids restart at 1 on every loop, in ascending sequence number. A unit
-                    // flagged MLAR must implement IShortCircuitIsolator, or the cast throws.
+                    // flagged MLAR that is not IShortCircuitIsolator is left out.
                     IL = IL.OrderBy(x => x.SequenceNumber).ToList();
                     int MLARId = 1;
                     foreach (IShortCircuitIsolator ssc in IL)
