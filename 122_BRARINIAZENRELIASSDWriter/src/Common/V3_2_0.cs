@@ -249,10 +249,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     List<IShortCircuitIsolator> mlars = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit lu in l.LoopUnits)
                     {
-                        if (lu.MLAR)
+                        if (lu.MLAR && lu is IShortCircuitIsolator)
                         {
-                            // A loop unit marked MLAR must implement IShortCircuitIsolator or this
-                            // cast throws.
                             mlars.Add((IShortCircuitIsolator)lu);
                         }
                     }
