@@ -182,12 +182,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			{
 				foreach (Loop loop in cu.Loops)
 				{
-                    // MLAR ids restart at 1 on every loop and follow SequenceNumber order. Every
-                    // unit flagged MLAR must implement IShortCircuitIsolator or the cast throws.
+                    // MLAR ids restart at 1 on every loop and follow SequenceNumber order. A
+                    // unit flagged MLAR that is not IShortCircuitIsolator is left out.
                     var mLARs = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit loopUnit in loop.LoopUnits)
 					{
-						if (loopUnit.MLAR)
+						if (loopUnit.MLAR && loopUnit is IShortCircuitIsolator)
 						{
                             mLARs.Add((IShortCircuitIsolator)loopUnit);
 						}
