@@ -179,7 +179,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 {
                     List<IShortCircuitIsolator> SCIs = new List<IShortCircuitIsolator>();
                     foreach(LoopUnit unit in loop.LoopUnits)
-                        if (unit.MLAR)
+                        if (unit.MLAR && unit is IShortCircuitIsolator)
                             SCIs.Add((IShortCircuitIsolator)unit);
 
                     // MLAR Ids start at 1 in each loop, ordered by SequenceNumber, and only units
