@@ -264,7 +264,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     List<IShortCircuitIsolator> Items = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit lu in loop.LoopUnits)
                     {
-                        if (lu.MLAR)
+                        if (lu.MLAR && lu is IShortCircuitIsolator)
                         {
                             Items.Add((IShortCircuitIsolator)lu);
                         }
