@@ -189,10 +189,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     List<IShortCircuitIsolator> IsolatorsList = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit u in lp.LoopUnits)
                     {
-                        if (u.MLAR)
+                        if (u.MLAR && u is IShortCircuitIsolator)
                         {
-                            // A unit with MLAR set must also implement IShortCircuitIsolator, or
-                            // this cast throws.
                             IsolatorsList.Add((IShortCircuitIsolator)u);
                         }
                     }
