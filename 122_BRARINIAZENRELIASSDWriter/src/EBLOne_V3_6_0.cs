@@ -257,11 +257,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     List<IShortCircuitIsolator> features = new List<IShortCircuitIsolator>();
 
                     foreach (var loopUnit in loop.LoopUnits)
-                        if (loopUnit.MLAR)
+                        if (loopUnit.MLAR && loopUnit is IShortCircuitIsolator)
                            features.Add((IShortCircuitIsolator)loopUnit);                    
 
-                    // MLAR ids run 1..n per loop in sequence-number order. Every loop unit marked
-                    // MLAR must implement IShortCircuitIsolator, or the cast fails.
+                    // MLAR ids run 1..n per loop in sequence-number order. Loop units marked
+                    // MLAR that are not IShortCircuitIsolator are left out.
                     features = features.OrderBy(x => x.SequenceNumber).ToList();
 
                     int id = 1;
