@@ -224,9 +224,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         }
 
         /// <summary>
-        /// MLAR ids restart at 1 on every loop and follow the units' sequence numbers. Every
-        /// LoopUnit flagged MLAR must implement IShortCircuitIsolator, or the null entry fails in
-        /// the sort.
+        /// MLAR ids restart at 1 on every loop and follow the units' sequence numbers. Loop
+        /// units flagged MLAR that are not IShortCircuitIsolator are left out.
         /// </summary>
         public void InitMLAR(IDocument Doc)
         {
@@ -237,7 +236,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                     List<IShortCircuitIsolator> units = new List<IShortCircuitIsolator>();
                     foreach (LoopUnit u in l.LoopUnits)
                     {
-                        if (u.MLAR == true)
+                        if (u.MLAR && u is IShortCircuitIsolator)
                         {
                             units.Add(u as IShortCircuitIsolator);
                         }
