@@ -215,8 +215,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         {
 
             uint ExpressionIndex = 0;
-            // Expression numbering starts at 1, so the first written output gets index 1. The
-            // value counts written outputs, not positions in the expression array.
+            // Expression numbering starts at 1, so the first written expression gets index 1. The
+            // value counts written expressions, not positions in the expression array.
             int Index = 1;
             int Output = 0;
             foreach (var O in Outputs)
@@ -224,7 +224,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 
                 if (O.IsInOutputGroup)
                 {
-                    this.PutOutput(O, Index++, ref ssdop[Output++]);
+                    this.PutOutput(O, Index, ref ssdop[Output++]);
                     continue;
                 }
 
