@@ -188,16 +188,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
                 // positions in Outputs.
                 if (O.IsInOutputGroup)
                 {
-                    PutOutput(O, CTIX++, ref ssdop[OPIX++]);
+                    PutOutput(O, CTIX, ref ssdop[OPIX++]);
                 }
                 else
                 {
                     if (O.HasControlExpression)
                     {
                         PutOutput(O, CTIX++, ref ssdop[OPIX++]);
-                        // The expression is written only for outputs outside an output group.
-                        // Grouped outputs still use up a control expression number, so CTIX can
-                        // run ahead of the expressions that were actually written.
+                        // The expression is written only for outputs outside an output group,
+                        // and only these use up a control expression number.
                         ix = ix + PutControlExpression(O.ControlExpression, TimeChannels, ExternalFaults, TechnicalWarnings, ix, ref ssdexp);
                     }
                 }
