@@ -193,8 +193,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
         }
         /// <summary>
         /// Writes outputs in list order into consecutive slots. Outputs with neither a group nor a
-        /// control expression are skipped and take no slot. The value n numbers expressions from 1
-        /// and also advances for grouped outputs, which write no records of their own.
+        /// control expression are skipped and take no slot. The value n numbers the written expressions
+        /// from 1; grouped outputs write none and take no number.
         /// </summary>
         public void PutOutputs(List<Output> Outputs, List<EBLObject> TimeChannels, List<EBLObject> ExternalFaults, List<EBLObject> TechnicalWarnings, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0.ProgOutput[] ssdop, ref BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_3_0.ControlExpression[] ssdexp)
         {
@@ -205,7 +205,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
             {
                 if (O.IsInOutputGroup)
                 {
-                    PutOutput(O, n++, ref ssdop[j++]);
+                    PutOutput(O, n, ref ssdop[j++]);
                 }
                 else if (O.HasControlExpression)
                 {
