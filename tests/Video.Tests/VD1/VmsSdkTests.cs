@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using Ixdalin.Vms.SDK;
 using Ixdalin.Vms.SDK.Internal.ServerSdkContracts;
 using IxdalinVmsServer;
@@ -176,12 +177,20 @@ namespace Video.Tests
         }
 
         // A receiver may hold several registrations; the initial states reach it once for each.
+        // Mono's WCF client reads replies without matching them to calls, so no call may overlap the
+        // background poll on one connection: the poll is held in a receiver of a camera event until
+        // the connection is closed.
         [Fact]
         public void ReceiverRegisteredTwiceGetsTheInitialStates()
         {
+            using (var holder = new HoldingEventReceiver())
             using (var api = Connect())
             {
                 var relay = api.RelayManager.GetRelayByName("Siren");
+                Assert.True(api.EventManager.Register(holder, api.CameraManager.GetCameraByName("Entrance")));
+                site.Server.SetDeviceState(site.Camera, "Recording");
+                Assert.True(holder.Holding.Wait(Wait));
+
                 var receiver = new CollectingEventReceiver();
                 Assert.True(api.EventManager.Register(receiver, relay));
                 Assert.True(api.EventManager.Register(receiver, new Device[] { relay }));
@@ -219,6 +228,21 @@ namespace Video.Tests
             public BlockingCollection<EventData> Events { get; } = new BlockingCollection<EventData>();
 
             public override void OnEvent(EventData eventData) => Events.Add(eventData);
+        }
+
+        private sealed class HoldingEventReceiver : EventReceiver, IDisposable
+        {
+            private readonly ManualResetEventSlim release = new ManualResetEventSlim();
+
+            public ManualResetEventSlim Holding { get; } = new ManualResetEventSlim();
+
+            public override void OnEvent(EventData eventData)
+            {
+                Holding.Set();
+                release.Wait();
+            }
+
+            public void Dispose() => release.Set();
         }
     }
 }
