@@ -127,19 +127,19 @@ namespace DataWriterLib
                     
                 // The primary source decides the record count, and the first source is used when
                 // no primary is set.
-                var dataSource2 = PrimaryDataSource ?? DataSources[0];
+                var countingSource = PrimaryDataSource ?? DataSources[0];
                 // A count of zero means all available records. A live source gives an unlimited
                 // task, while any other source gives its remaining count, which may itself be
                 // zero.
                 if (nbRecords == 0)
                 {
-                    if (dataSource2.IsLiveSource)
+                    if (countingSource.IsLiveSource)
                     {
                         task.HasUnlimitedRecords = true;
                     }
                     else
                     {
-                        nbRecords = dataSource2.GetRecordsLeft();
+                        nbRecords = countingSource.GetRecordsLeft();
                     }
                 }
             }

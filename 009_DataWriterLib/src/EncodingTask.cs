@@ -249,13 +249,13 @@ namespace DataWriterLib
                 }
             }
 
-            foreach (DataSource.DataSource dataSource2 in DataTemplateOwner.DataSources)
+            foreach (DataSource.DataSource dataSource in DataTemplateOwner.DataSources)
             {
-                if (!dataSource2.UseAsEntryQueue)
+                if (!dataSource.UseAsEntryQueue)
                 {
-                    dataSource2.SetCurrentDataSourceTaskConfig(dataSource2.DataSourceTaskConfigs.FirstOrDefault((DataSourceTaskConfig d) => d.Task == this));
-                    dataSource2.StartNavigation(false);
-                    dataSource2.AllocateRecordContext(record);
+                    dataSource.SetCurrentDataSourceTaskConfig(dataSource.DataSourceTaskConfigs.FirstOrDefault((DataSourceTaskConfig d) => d.Task == this));
+                    dataSource.StartNavigation(false);
+                    dataSource.AllocateRecordContext(record);
                 }
             }
 
@@ -340,8 +340,8 @@ namespace DataWriterLib
 
         public void CleanRecords()
         {
-            DbLayerQueryFactory q2 = null;
-            EncodingTask task = GetTaskObject(ref q2);
+            DbLayerQueryFactory taskQuery = null;
+            EncodingTask task = GetTaskObject(ref taskQuery);
 
             for (int i = 0; i < task.Records.Count; i++)
             {
@@ -349,21 +349,21 @@ namespace DataWriterLib
 
                 if ((i % 1000) == 0 && i != 0)
                 {
-                    if (q2 != null)
+                    if (taskQuery != null)
                     {
-                        q2.Dispose();
+                        taskQuery.Dispose();
                     }
-                    q2 = null;
-                    task = GetTaskObject(ref q2);
+                    taskQuery = null;
+                    task = GetTaskObject(ref taskQuery);
                 }
             }
 
 
-            if (q2 != null)
+            if (taskQuery != null)
             {
-                q2.Dispose();
+                taskQuery.Dispose();
             }
-            q2 = null;
+            taskQuery = null;
         }
 
         public string GetDescription()

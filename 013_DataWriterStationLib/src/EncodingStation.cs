@@ -255,9 +255,9 @@ namespace DataWriterStationLib
                     // the exception is only logged here.
                     InitWS(true);
                 }
-                catch (Exception e2)
+                catch (Exception ex)
                 {
-                    log.Error("WS init error.", e2);
+                    log.Error("WS init error.", ex);
                 }
             }
         }

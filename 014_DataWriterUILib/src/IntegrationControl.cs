@@ -150,10 +150,10 @@ namespace DataWriterUILib
 					XtraMessageBox.Show(ex.Message, "Start error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
 				Cursor = Cursors.Default;
-				XtraMessageBox.Show(ex2.Message, "Start error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				XtraMessageBox.Show(ex.Message, "Start error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 
 			RefreshServiceStatus();
@@ -194,10 +194,10 @@ namespace DataWriterUILib
 					XtraMessageBox.Show(ex.Message, "Restart error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
 				Cursor = Cursors.Default;
-				XtraMessageBox.Show(ex2.Message, "Restart error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				XtraMessageBox.Show(ex.Message, "Restart error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 
 			RefreshServiceStatus();

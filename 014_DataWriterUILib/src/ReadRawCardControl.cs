@@ -148,25 +148,25 @@ namespace DataWriterUILib
 
         private void DisplayNode(TreeNodeCollection nodes, DeviceLocationNode deviceNode)
         {
-            string val = deviceNode.Name;
+            string label = deviceNode.Name;
             // Builds a label such as "Name - Size: 16 Bytes. Description (mapped value)", using
             // the localized Size and Bytes resources. A size of zero or less omits the size part,
             // and an empty description omits that part.
             if (deviceNode.Size > 0)
-                val += string.Format(" - {0}: {1} {2}", Resources.Size, deviceNode.Size, Resources.Bytes);
+                label += string.Format(" - {0}: {1} {2}", Resources.Size, deviceNode.Size, Resources.Bytes);
             if (!string.IsNullOrEmpty(deviceNode.Description))
-                val += string.Format(". {0}", deviceNode.Description);
+                label += string.Format(". {0}", deviceNode.Description);
             // The map is keyed by the node's UniqueId. With a null map, or an id that is not in
             // it, no suffix is added.
             if (locationMap != null && locationMap.ContainsKey(deviceNode.UniqueId))
-                val += string.Format(" ({0})", locationMap[deviceNode.UniqueId]);
-            var node = nodes.Add(val);
+                label += string.Format(" ({0})", locationMap[deviceNode.UniqueId]);
+            var node = nodes.Add(label);
             // The tree node keeps the DeviceLocationNode so selection code can reach the card
             // data.
             node.Tag = deviceNode;
             // Ajoute les childrens
-            foreach (var deviceNode2 in deviceNode.Childrens)
-                DisplayNode(node.Nodes, deviceNode2);
+            foreach (var childNode in deviceNode.Childrens)
+                DisplayNode(node.Nodes, childNode);
         }
 
         protected override void Dispose(bool disposing)

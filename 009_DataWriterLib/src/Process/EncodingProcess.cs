@@ -708,29 +708,29 @@ namespace DataWriterLib.Process
             // When the template is locked, the password callback is asked again after each wrong
             // password. An empty answer, which is also what a missing callback returns, stops the
             // prompting and the task is canceled.
-            bool flag = encodingTemplate.IsTemplateUnlocked();
-            if (!flag)
+            bool unlocked = encodingTemplate.IsTemplateUnlocked();
+            if (!unlocked)
             {
                 OnEncodingMessageNotified(EncodingStateView.Init, EncodingMessageType.Info, Properties.Resources.TaskLocked);
-                string text;
+                string password;
                 do
                 {
-                    text = OnUnlockPasswordAsked();
-                    if (!string.IsNullOrEmpty(text))
+                    password = OnUnlockPasswordAsked();
+                    if (!string.IsNullOrEmpty(password))
                     {
-                        encodingTemplate.LockPassword = text;
-                        flag = encodingTemplate.IsTemplateUnlocked();
-                        if (!flag)
+                        encodingTemplate.LockPassword = password;
+                        unlocked = encodingTemplate.IsTemplateUnlocked();
+                        if (!unlocked)
                         {
                             OnEncodingMessageNotified(EncodingStateView.Init, EncodingMessageType.Error, Properties.Resources.CannotUnlockTaskRetry);
                         }
                     }
                 }
-                while (!string.IsNullOrEmpty(text) && !flag);
+                while (!string.IsNullOrEmpty(password) && !unlocked);
             }
             // Cancel sets IsCanceled, so the record loops in Encode and EncodeRecords dispatch
             // nothing and fall through to cleanup.
-            if (!flag)
+            if (!unlocked)
             {
                 OnEncodingMessageNotified(EncodingStateView.Init, EncodingMessageType.Error, Properties.Resources.CannotUnlockTask);
                 Cancel();
@@ -801,7 +801,7 @@ namespace DataWriterLib.Process
             try
             {
                 InitTask();
-                int num = 0;
+                int dispatchedCount = 0;
                 TaskRecord taskRecord = null;
                 do
                 {
@@ -812,10 +812,10 @@ namespace DataWriterLib.Process
                     taskRecord = currentTask.Records.FirstOrDefault((TaskRecord r) => r.State == TaskRecordState.Created && (taskRecord == null || r.Identifier > taskRecord.Identifier));
                     // NbEncodingRecord of 0 means no limit. Once the limit or a cancel is hit, the
                     // loop keeps scanning without dispatching until no Created record is left.
-                    if (taskRecord != null && !IsCanceled && (NbEncodingRecord == 0 || num < NbEncodingRecord))
+                    if (taskRecord != null && !IsCanceled && (NbEncodingRecord == 0 || dispatchedCount < NbEncodingRecord))
                     {
                         DispatchRecord(taskRecord, applyFieldValues, currentTask.HasUnlimitedRecords, devices);
-                        num++;
+                        dispatchedCount++;
                     }
                 }
                 while (taskRecord != null);
@@ -823,27 +823,27 @@ namespace DataWriterLib.Process
                 // records have been dispatched, counting those already dispatched above.
                 if (currentTask.HasUnlimitedRecords)
                 {
-                    while (!IsCanceled && (NbEncodingRecord == 0 || num < NbEncodingRecord))
+                    while (!IsCanceled && (NbEncodingRecord == 0 || dispatchedCount < NbEncodingRecord))
                     {
                         if (currentTask.AutoCreateUnlimitedRecords)
                         {
-                            TaskRecord taskRecord2;
+                            TaskRecord newRecord;
                             lock (processLock)
                             {
-                                taskRecord2 = currentTask.CreateNewRecord(null, save: true);
+                                newRecord = currentTask.CreateNewRecord(null, save: true);
                             }
-                            DispatchRecord(taskRecord2, applyFieldValues, syncEntrySources: true, devices);
-                            num++;
+                            DispatchRecord(newRecord, applyFieldValues, syncEntrySources: true, devices);
+                            dispatchedCount++;
                             continue;
                         }
                         // Without auto-creation, only Created records with no Token are taken
                         // here, and the loop polls every 3 seconds until one appears or the
                         // process is canceled.
-                        TaskRecord taskRecord3 = currentTask.Records.FirstOrDefault((TaskRecord r) => r.State == TaskRecordState.Created && r.Token == null);
-                        if (taskRecord3 != null)
+                        TaskRecord pendingRecord = currentTask.Records.FirstOrDefault((TaskRecord r) => r.State == TaskRecordState.Created && r.Token == null);
+                        if (pendingRecord != null)
                         {
-                            DispatchRecord(taskRecord3, applyFieldValues, currentTask.HasUnlimitedRecords, devices);
-                            num++;
+                            DispatchRecord(pendingRecord, applyFieldValues, currentTask.HasUnlimitedRecords, devices);
+                            dispatchedCount++;
                         }
                         else
                         {
@@ -867,20 +867,20 @@ namespace DataWriterLib.Process
                 }
                 // Warns when a fixed count was requested but fewer records could be dispatched,
                 // for example 3 requested and only 2 Created records found.
-                if (NbEncodingRecord != 0 && num != NbEncodingRecord)
+                if (NbEncodingRecord != 0 && dispatchedCount != NbEncodingRecord)
                 {
                     OnEncodingMessageNotified(EncodingStateView.Error, EncodingMessageType.Warning, Properties.Resources.WrongNbEncodedRecords);
                 }
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
                 try
                 {
-                    OnEncodingMessageNotified(EncodingStateView.Error, EncodingMessageType.Error, string.Format("{0} - {1}", Properties.Resources.EncodingFatalError, ex3.Message));
+                    OnEncodingMessageNotified(EncodingStateView.Error, EncodingMessageType.Error, string.Format("{0} - {1}", Properties.Resources.EncodingFatalError, ex.Message));
                 }
                 finally
                 {
-                    log.Error(ex3);
+                    log.Error(ex);
                     Cancel();
                 }
             }
@@ -900,13 +900,13 @@ namespace DataWriterLib.Process
             try
             {
                 InitTask();
-                for (int num = 0, i = 0; i < reccords.Length && !IsCanceled && (NbEncodingRecord == 0 || num < NbEncodingRecord); i++)
+                for (int dispatchedCount = 0, i = 0; i < reccords.Length && !IsCanceled && (NbEncodingRecord == 0 || dispatchedCount < NbEncodingRecord); i++)
                 {
                     TaskRecord taskRecord = reccords.ElementAt(i);
                     if (taskRecord.State == TaskRecordState.Created)
                     {
                         DispatchRecord(taskRecord, null);
-                        num++;
+                        dispatchedCount++;
                     }
                 }
                 WaitForRecordsToComplete();
@@ -988,15 +988,15 @@ namespace DataWriterLib.Process
 
             // The reads below force the related collections to load now, before the record may be
             // handed to another thread.
-            var records = record.Fields.ToArray();
-            records.ForEach(f => f.DataTemplateField.FieldDisplayNames.ToArray());
-            var records2 = CurrentTask.DataTemplateOwner.DataSources.ToArray();
-            records2.ForEach(s => s.DataSourceFields.ToArray());
-            records2.ForEach(s => s.DataSourceTaskConfigs.ToArray());
-            records2.Where(s => s.DefaultDataSourceTaskConfig != null).ToArray();
+            var fields = record.Fields.ToArray();
+            fields.ForEach(f => f.DataTemplateField.FieldDisplayNames.ToArray());
+            var dataSources = CurrentTask.DataTemplateOwner.DataSources.ToArray();
+            dataSources.ForEach(s => s.DataSourceFields.ToArray());
+            dataSources.ForEach(s => s.DataSourceTaskConfigs.ToArray());
+            dataSources.Where(s => s.DefaultDataSourceTaskConfig != null).ToArray();
             
             log.Info(string.Format("Record `{0}` loaded from database.", record.Identifier));
-            EncodingProcessRecord newEncodingProcessRecord = new EncodingProcessRecord(this, record, records2);
+            EncodingProcessRecord newEncodingProcessRecord = new EncodingProcessRecord(this, record, dataSources);
             if (GlobalSession != null)
                 newEncodingProcessRecord.Session = GlobalSession;
             if (devices != null && devices.Count > 0)
