@@ -237,8 +237,7 @@ namespace DataWriterUILib
 			var processesByName = Process.GetProcessesByName("DataWriterEngineTray");
 			if (processesByName.Length != 0)
 			{
-				var array = processesByName;
-				foreach (var process in array)
+				foreach (var process in processesByName)
 				{
 					try
 					{
