@@ -7,7 +7,7 @@ namespace DataWriter.Tests
 {
     public class LicenseTests
     {
-        private static readonly string File = Path.Combine(Path.GetDirectoryName(typeof(LicenseTests).Assembly.Location), "DW1", "flags.lic");
+        private static readonly string File = Path.Combine(Path.GetDirectoryName(typeof(LicenseTests).Assembly.Location), "BaseLibraries", "flags.lic");
 
         [Fact]
         public void FlagsFromLicenceFileCountOnlyLowercaseTrue()
