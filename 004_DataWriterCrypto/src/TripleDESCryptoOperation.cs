@@ -38,11 +38,9 @@ namespace DataWriter.Crypto
                     signedData = desMac.ComputeHash(data);
                     break;
                 case MACType.CMAC: //cipher MAC
-                    // The LibLogicalAccess CMAC interface takes the key as an object, so the byte
-                    // array is boxed before the call.
-                    var diversifiedKeyObject = (object)diversifiedKey;
+                    // The LibLogicalAccess CMAC interface takes the key as an object.
                     ICMAC lCmac = new CMACClass();
-                    object res = lCmac.Compute(diversifiedKeyObject, "3des", data, null, 0);
+                    object res = lCmac.Compute(diversifiedKey, "3des", data, null, 0);
                     if (null != res)
                     {
                         signedData = (byte[])res;

@@ -451,10 +451,9 @@ namespace DataWriterUILib
 			instanceFromFile.CertificatePassword = tbxCertificatePassword.Text;
 			instanceFromFile.ClientCertificateRequired = chkClientCertificateRequired.Checked;
 			instanceFromFile.ClientCertificateIssuer = tbxClientCertificateIssuer.Text;
-			var dWServerConfiguration = instanceFromFile;
 			// Revocation checking is saved as true only when a client certificate is also
 			// required, even if its box was left checked while disabled.
-			dWServerConfiguration.CheckClientCertificateRevocation = dWServerConfiguration.ClientCertificateRequired && chkCheckCertificateRevocation.Checked;
+			instanceFromFile.CheckClientCertificateRevocation = instanceFromFile.ClientCertificateRequired && chkCheckCertificateRevocation.Checked;
 			instanceFromFile.TokenTimeoutMinutes = (int)nupTokenTimeout.Value;
 			instanceFromFile.AutoRemoveTokens = chkAutoRemoveTokens.Checked;
 			instanceFromFile.RemoveRecordsWhenRemovingTokens = chkRemoveRecordsWhenRemovingTokens.Checked;

@@ -55,7 +55,7 @@ namespace DataWriterLib.Chip
 			VoidCondition newCondition = new VoidCondition();
 
 			//copy the chip object
-			base.Clone((object)newCondition);
+			base.Clone(newCondition);
 
 			//return new operation
 			return newCondition;

@@ -487,8 +487,7 @@ namespace DataWriterLib.Process
 						// inside the loop.
 						foreach (var entryDataSource in entrySources.ToArray())
 						{
-							var ds = entryDataSource;
-							lock (ds)
+							lock (entryDataSource)
 							{
 								entryDataSource.StartNavigation(true, Session);
 								if (entryDataSource.GetRecordsLeft(Record) > -1)
