@@ -21,7 +21,7 @@ namespace CALRIVEX.Tests
             using (var con = new NpgsqlConnection("Host=" + Host + ";Database=ASC970DB;Username=TLProcess;Password=DB_PASSWORD_PLACEHOLDER"))
             {
                 con.Open();
-                Run(con, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(RecorderDatabase).Assembly.Location), "BUILD", "schema.sql")));
+                Run(con, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(RecorderDatabase).Assembly.Location), "Storage", "schema.sql")));
                 Run(con, "TRUNCATE tl_set, alm_set, sys_conf, tfalmlog_general, tfalmlog_fire, tfalmlog_interlock, topelog;" +
                     "INSERT INTO sys_conf VALUES ('UNIT_STATUS','ACTIVE');" +
                     "INSERT INTO tl_set VALUES ('dvr1',3,42,'2024-01-01 12:00','2024-01-01 12:30','9','0','motion','n3r')," +
