@@ -8,7 +8,7 @@ namespace CALRIVEX.Tests
 {
     // The face matching screen's alarm list (093): newest first, at most the controller's
     // DisplayFaceMaxNum, with the camera names of the unit's XML server.
-    public class CX3b_FaceMatchingTests
+    public class FaceMatchingTests
     {
         [Fact]
         public void AlarmListKeepsTheNewestUpToTheMaximumWithCameraNames()

@@ -13,7 +13,7 @@ namespace CALRIVEX.Tests
     // The alarm-log and operation-log result panels (ARPanel, ORPanel) read the XML the searches
     // hand the controller and show the times in the controller's day/time formats.
     [Collection("recorder db")]
-    public class CX3b_ResultPanelTests
+    public class ResultPanelTests
     {
         static readonly CultureInfo En = CultureInfo.GetCultureInfo("en-US");
 

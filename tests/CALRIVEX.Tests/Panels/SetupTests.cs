@@ -9,7 +9,7 @@ namespace CALRIVEX.Tests
 {
     // The setup window's panels (Ctrl_Setup): settings stored where the controller reads them and
     // reported under the names its setting handler knows; the alarm suspension list.
-    public class CX3b_SetupTests
+    public class SetupTests
     {
         const string TestKey = ClsRegAccess.STR_REG + "\\UnitTest";
 
