@@ -144,7 +144,7 @@ namespace CALRIVEX.Tests
             }
         }
 
-        // Issue 61 (002 EBLNetClient): every member is a no-op after Terminate, Ack included.
+        // 002 EBLNetClient: every member is a no-op after Terminate, Ack included.
         [Fact]
         public void AcknowledgingAFaultAfterTerminateDoesNothing()
         {

@@ -65,7 +65,7 @@ namespace CALRIVEX.Tests
             Assert.Contains("from monitor", File.ReadAllText(LogFile("monitor2_log")));
         }
 
-        // Issue 61 (033 LogWriteClass): an empty log file, e.g. after a partial write, has no
+        // 033 LogWriteClass: an empty log file, e.g. after a partial write, has no
         // first line to read a date from.
         [Fact]
         public void AnEmptyLogFileIsStartedAgainWithTheLine()
