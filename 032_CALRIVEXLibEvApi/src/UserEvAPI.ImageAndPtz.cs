@@ -29,18 +29,17 @@ namespace CALRIVEX.Lib.EvApi
 					return null;
 				}
 				dib_header_t header = default(dib_header_t);
-				int num = 0;
-				int num2 = 0;
+				int dibSize = 0;
 				uint CameraID = 0;
 				if (MonitorInfoList.Count < 1)
 				{
 					// The first call passes no buffer and returns the byte size needed. The second
 					// call with a buffer of that size fills in the pixels and the header.
-					num2 = Library.EVAPI_GetDib(evHandle, IntPtr.Zero, 0u, ref header);
+					dibSize = Library.EVAPI_GetDib(evHandle, IntPtr.Zero, 0u, ref header);
 				}
 				else
 				{
-					// Only the monitor marked Current is captured. If no entry is Current, num2
+					// Only the monitor marked Current is captured. If no entry is Current, dibSize
 					// stays 0 and the method returns null without raising an error.
 					for (int i = 0; i < MonitorInfoList.Count; i++)
 					{
@@ -48,36 +47,35 @@ namespace CALRIVEX.Lib.EvApi
 						if (monitorInfoInternal.BaseInfo.Current)
 						{
 							CameraID = monitorInfoInternal.BaseInfo.CameraID;
-							num2 = Library.EVAPI_GetDibEx(evHandle, CameraID, IntPtr.Zero, 0u, ref header);
+							dibSize = Library.EVAPI_GetDibEx(evHandle, CameraID, IntPtr.Zero, 0u, ref header);
 							break;
 						}
 					}
 				}
-				if (num2 > 0)
+				if (dibSize > 0)
 				{
-					num = num2;
 					// One native buffer is reused across captures and grown or shrunk to the size
 					// just reported, so every capture method shares it.
 					if (BitmapBuffer == IntPtr.Zero)
 					{
-						BitmapBuffer = Marshal.AllocHGlobal(num);
+						BitmapBuffer = Marshal.AllocHGlobal(dibSize);
 					}
 					else
 					{
-						BitmapBuffer = Marshal.ReAllocHGlobal(BitmapBuffer, (IntPtr)num);
+						BitmapBuffer = Marshal.ReAllocHGlobal(BitmapBuffer, (IntPtr)dibSize);
 					}
-					int num3 = 0;
+					int dibResult = 0;
 					if (MonitorInfoList.Count < 1)
 					{
-						num3 = Library.EVAPI_GetDib(evHandle, BitmapBuffer, (uint)num, ref header);
+						dibResult = Library.EVAPI_GetDib(evHandle, BitmapBuffer, (uint)dibSize, ref header);
 					}
 					else
 					{
-						num3 = Library.EVAPI_GetDibEx(evHandle, CameraID, BitmapBuffer, (uint)num, ref header);
+						dibResult = Library.EVAPI_GetDibEx(evHandle, CameraID, BitmapBuffer, (uint)dibSize, ref header);
 					}
 					// A zero result from the second call means the pixels were written. Any other
 					// value yields null.
-					if (num3 == 0)
+					if (dibResult == 0)
 					{
 						// The pixels are copied out of BitmapBuffer, so the returned bitmap stays
 						// valid when a later capture reallocates or overwrites that buffer. The stride
@@ -92,14 +90,14 @@ namespace CALRIVEX.Lib.EvApi
 						}
 						return copy;
 					}
-					if (num2 < 0)
+					if (dibSize < 0)
 					{
 						setEventError(ErrorType.APIError, "[EVAPI_GetDib]");
 						return null;
 					}
 					return null;
 				}
-				if (num2 < 0)
+				if (dibSize < 0)
 				{
 					setEventError(ErrorType.APIError, "[EVAPI_GetDib]");
 					return null;
@@ -162,28 +160,28 @@ namespace CALRIVEX.Lib.EvApi
 						}
 						return 0;
 					}
-					for (uint num = 0u; num < MonitorInfoList.Count; num++)
+					for (uint monitorIndex = 0u; monitorIndex < MonitorInfoList.Count; monitorIndex++)
 					{
-						MonitorInfoInternal monitorInfoInternal = MonitorInfoList[(int)num];
+						MonitorInfoInternal monitorInfoInternal = MonitorInfoList[(int)monitorIndex];
 						if (monitorInfoInternal.BaseInfo.Current)
 						{
 							Bitmap bitmap = null;
 							dib_header_t header = default(dib_header_t);
-							int num2 = 0;
+							int dibSize = 0;
 							result = Library.EVAPI_GetDibEx(evHandle, monitorInfoInternal.BaseInfo.CameraID, IntPtr.Zero, 0u, ref header);
 							if (result > 0)
 							{
-								num2 = result;
+								dibSize = result;
 								if (BitmapBuffer == IntPtr.Zero)
 								{
-									BitmapBuffer = Marshal.AllocHGlobal(num2);
+									BitmapBuffer = Marshal.AllocHGlobal(dibSize);
 								}
 								else
 								{
-									BitmapBuffer = Marshal.ReAllocHGlobal(BitmapBuffer, (IntPtr)num2);
+									BitmapBuffer = Marshal.ReAllocHGlobal(BitmapBuffer, (IntPtr)dibSize);
 								}
-								int num3 = Library.EVAPI_GetDibEx(evHandle, monitorInfoInternal.BaseInfo.CameraID, BitmapBuffer, (uint)num2, ref header);
-								if (num3 == 0)
+								int dibResult = Library.EVAPI_GetDibEx(evHandle, monitorInfoInternal.BaseInfo.CameraID, BitmapBuffer, (uint)dibSize, ref header);
+								if (dibResult == 0)
 								{
 									bitmap = new Bitmap(header.width, -1 * header.height, header.width * 3, PixelFormat.Format24bppRgb, BitmapBuffer);
 								}
@@ -210,7 +208,7 @@ namespace CALRIVEX.Lib.EvApi
 				{
 					Bitmap image = null;
 					dib_header_t header2 = default(dib_header_t);
-					int num4 = 0;
+					int dibSize = 0;
 					uint CameraID = 0u;
 					if (MonitorInfoList.Count < 1)
 					{
@@ -231,25 +229,25 @@ namespace CALRIVEX.Lib.EvApi
 					}
 					if (result > 0)
 					{
-						num4 = result;
+						dibSize = result;
 						if (BitmapBuffer == IntPtr.Zero)
 						{
-							BitmapBuffer = Marshal.AllocHGlobal(num4);
+							BitmapBuffer = Marshal.AllocHGlobal(dibSize);
 						}
 						else
 						{
-							BitmapBuffer = Marshal.ReAllocHGlobal(BitmapBuffer, (IntPtr)num4);
+							BitmapBuffer = Marshal.ReAllocHGlobal(BitmapBuffer, (IntPtr)dibSize);
 						}
-						int num5 = 0;
+						int dibResult = 0;
 						if (MonitorInfoList.Count < 1)
 						{
-							num5 = Library.EVAPI_GetDib(evHandle, BitmapBuffer, (uint)num4, ref header2);
+							dibResult = Library.EVAPI_GetDib(evHandle, BitmapBuffer, (uint)dibSize, ref header2);
 						}
 						else
 						{
-							num5 = Library.EVAPI_GetDibEx(evHandle, CameraID, BitmapBuffer, (uint)num4, ref header2);
+							dibResult = Library.EVAPI_GetDibEx(evHandle, CameraID, BitmapBuffer, (uint)dibSize, ref header2);
 						}
-						if (num5 == 0)
+						if (dibResult == 0)
 						{
 							image = new Bitmap(header2.width, -1 * header2.height, header2.width * 3, PixelFormat.Format24bppRgb, BitmapBuffer);
 						}
@@ -313,8 +311,8 @@ namespace CALRIVEX.Lib.EvApi
 			{
 				return setEventError(ErrorType.APIError, "[GetStockObject]");
 			}
-			int num = USER32.FillRect(dC, ref lpRect, stockObject);
-			if (num == 0)
+			int fillResult = USER32.FillRect(dC, ref lpRect, stockObject);
+			if (fillResult == 0)
 			{
 				return setEventError(ErrorType.APIError, "[FillRect]");
 			}
@@ -336,11 +334,11 @@ namespace CALRIVEX.Lib.EvApi
 				{
 					return setEventError(ErrorType.NotOpenedYet, "[GetPicturePosition]");
 				}
-				IntPtr intPtr = base.Handle;
-				int num = -1;
+				IntPtr windowHandle = base.Handle;
+				int currentIndex = -1;
 				if (MonitorInfoList.Count < 1)
 				{
-					intPtr = base.Handle;
+					windowHandle = base.Handle;
 				}
 				else
 				{
@@ -349,8 +347,8 @@ namespace CALRIVEX.Lib.EvApi
 						MonitorInfoInternal monitorInfoInternal = MonitorInfoList[i];
 						if (monitorInfoInternal.BaseInfo.Current)
 						{
-							num = i;
-							intPtr = monitorInfoInternal.BaseInfo.WindowHandle;
+							currentIndex = i;
+							windowHandle = monitorInfoInternal.BaseInfo.WindowHandle;
 							// The old position is cleared first, so a later exception leaves zeros
 							// rather than stale values.
 							monitorInfoInternal.BaseInfo.PicturePosTopX = 0;
@@ -363,55 +361,55 @@ namespace CALRIVEX.Lib.EvApi
 						}
 					}
 				}
-				USER32.GetClientRect(intPtr, out USER32.RECT lpRect);
+				USER32.GetClientRect(windowHandle, out USER32.RECT lpRect);
 				int topX = 0;
 				int topY = 0;
 				int bottomX = 0;
 				int bottomY = 0;
-				int num2 = lpRect.right - lpRect.left;
-				int num3 = lpRect.bottom - lpRect.top;
+				int imageWidth = lpRect.right - lpRect.left;
+				int imageHeight = lpRect.bottom - lpRect.top;
 				dib_header_t header = default(dib_header_t);
-				int num4 = 0;
+				int dibSize = 0;
 				// If the image size cannot be read, the client size stands in for it, so the
 				// ratios are equal and the whole area is used.
-				num4 = ((num >= 0) ? Library.EVAPI_GetDibEx(evHandle, MonitorInfoList[num].BaseInfo.CameraID, IntPtr.Zero, 0u, ref header) : Library.EVAPI_GetDib(evHandle, IntPtr.Zero, 0u, ref header));
-				if (num4 > 0)
+				dibSize = ((currentIndex >= 0) ? Library.EVAPI_GetDibEx(evHandle, MonitorInfoList[currentIndex].BaseInfo.CameraID, IntPtr.Zero, 0u, ref header) : Library.EVAPI_GetDib(evHandle, IntPtr.Zero, 0u, ref header));
+				if (dibSize > 0)
 				{
-					num2 = header.width;
-					num3 = Math.Abs(header.height);
+					imageWidth = header.width;
+					imageHeight = Math.Abs(header.height);
 				}
-				double num5 = (double)num2 / (double)num3;
-				int num6 = lpRect.right - lpRect.left;
-				int num7 = lpRect.bottom - lpRect.top;
-				double num8 = (double)num6 / (double)num7;
+				double imageRatio = (double)imageWidth / (double)imageHeight;
+				int areaWidth = lpRect.right - lpRect.left;
+				int areaHeight = lpRect.bottom - lpRect.top;
+				double areaRatio = (double)areaWidth / (double)areaHeight;
 				// When the image is relatively narrower than the area, the bars go left and right.
 				// For example, an 800x400 area with a 640x480 image gives a spare width of 800 -
 				// 400 * 1.333 = 266.67, so topX = 133 and bottomX = 799 - 133 = 666.
-				if (num5 < num8)
+				if (imageRatio < areaRatio)
 				{
-					double num9 = num6 - num7 * num5;
-					topX = Convert.ToInt32(num9 / 2.0);
+					double spareWidth = areaWidth - areaHeight * imageRatio;
+					topX = Convert.ToInt32(spareWidth / 2.0);
 					topY = 0;
-					bottomX = num6 - 1 - Convert.ToInt32(num9 / 2.0);
-					bottomY = num7 - 1;
+					bottomX = areaWidth - 1 - Convert.ToInt32(spareWidth / 2.0);
+					bottomY = areaHeight - 1;
 				}
-				else if (num5 > num8)
+				else if (imageRatio > areaRatio)
 				{
-					double num10 = (double)num7 - (double)num3 * ((double)num6 / (double)num2);
+					double spareHeight = (double)areaHeight - (double)imageHeight * ((double)areaWidth / (double)imageWidth);
 					topX = 0;
-					topY = Convert.ToInt32(num10 / 2.0);
-					bottomX = num6 - 1;
-					bottomY = num7 - 1 - Convert.ToInt32(num10 / 2.0);
+					topY = Convert.ToInt32(spareHeight / 2.0);
+					bottomX = areaWidth - 1;
+					bottomY = areaHeight - 1 - Convert.ToInt32(spareHeight / 2.0);
 				}
 				else
 				{
 					topX = 0;
 					topY = 0;
-					bottomX = num6 - 1;
-					bottomY = num7 - 1;
+					bottomX = areaWidth - 1;
+					bottomY = areaHeight - 1;
 				}
-				Trace.WriteLine("[Info]GetPicturePosition  AreaWidth:" + num6 + "  AreaHeight:" + num7 + "  imageWidth:" + num2 + "  PicturePosTopX:" + topX + "  PicturePosTopY:" + topY + "  PicturePosBottomX:" + bottomX + "  PicturePosBottomY:" + bottomY);
-				if (num < 0)
+				Trace.WriteLine("[Info]GetPicturePosition  AreaWidth:" + areaWidth + "  AreaHeight:" + areaHeight + "  imageWidth:" + imageWidth + "  PicturePosTopX:" + topX + "  PicturePosTopY:" + topY + "  PicturePosBottomX:" + bottomX + "  PicturePosBottomY:" + bottomY);
+				if (currentIndex < 0)
 				{
 					PicturePosTopX = topX;
 					PicturePosTopY = topY;
@@ -420,12 +418,12 @@ namespace CALRIVEX.Lib.EvApi
 				}
 				else
 				{
-					MonitorInfoInternal monitorInfoInternal2 = MonitorInfoList[num];
+					MonitorInfoInternal monitorInfoInternal2 = MonitorInfoList[currentIndex];
 					monitorInfoInternal2.BaseInfo.PicturePosTopX = topX;
 					monitorInfoInternal2.BaseInfo.PicturePosTopY = topY;
 					monitorInfoInternal2.BaseInfo.PicturePosBottomX = bottomX;
 					monitorInfoInternal2.BaseInfo.PicturePosBottomY = bottomY;
-					MonitorInfoList[num] = monitorInfoInternal2;
+					MonitorInfoList[currentIndex] = monitorInfoInternal2;
 				}
 				return 0;
 			}
@@ -520,11 +518,11 @@ namespace CALRIVEX.Lib.EvApi
 				return setEventError(ErrorType.NotOpenedYet, "[CameraID2Index]");
 			}
 			int result = 0;
-			uint num = Library.EVAPI_NumCameras(evHandle);
-			List<uint> list = new List<uint>((int)num);
-			for (uint num2 = 0u; num2 < num; num2++)
+			uint cameraCount = Library.EVAPI_NumCameras(evHandle);
+			List<uint> list = new List<uint>((int)cameraCount);
+			for (uint index = 0u; index < cameraCount; index++)
 			{
-				uint item = Library.EVAPI_GetCameraId(evHandle, num2);
+				uint item = Library.EVAPI_GetCameraId(evHandle, index);
 				list.Add(item);
 			}
 			// IndexOf gives -1 when the ID is not among the cameras the library reports.
@@ -547,17 +545,13 @@ namespace CALRIVEX.Lib.EvApi
 			}
 			// uint.MaxValue from the library means there is no camera at that index. The method
 			// then reports an error and returns 0.
-			uint num = Library.EVAPI_GetCameraId(evHandle, (uint)CameraIndex);
-			if (num == uint.MaxValue)
+			uint cameraId = Library.EVAPI_GetCameraId(evHandle, (uint)CameraIndex);
+			if (cameraId == uint.MaxValue)
 			{
-				int e = -12;
-				string others = "";
-				uint[] array = new uint[1];
-				int[] intValue = new int[1] { CameraIndex };
-				setEventError((ErrorType)e, others, array, intValue);
+				setEventError(ErrorType.GetCameraIDError, "", new uint[1], new int[1] { CameraIndex });
 				return 0u;
 			}
-			return num;
+			return cameraId;
 		}
 
 		/// <summary>
@@ -569,16 +563,16 @@ namespace CALRIVEX.Lib.EvApi
 		{
 			try
 			{
-				bool flag = false;
+				bool isUniversal = false;
 				if (MultiSyncTimeString.IndexOf("U") >= 0)
 				{
-					flag = true;
+					isUniversal = true;
 					// The field itself is rewritten, so once the marker has been stripped, a later
 					// call no longer sees it.
 					MultiSyncTimeString = MultiSyncTimeString.Replace("U", " ");
 				}
 				DateTime dateTime = DateTime.Parse(MultiSyncTimeString);
-				if (!flag)
+				if (!isUniversal)
 				{
 					return dateTime.ToUniversalTime();
 				}
@@ -603,18 +597,15 @@ namespace CALRIVEX.Lib.EvApi
 			{
 				return setEventError(ErrorType.NotOpenedYet, "[Zoom]");
 			}
-			uint num = Library.EVAPI_GetCameraId(evHandle, CameraIndex);
-			if (num == uint.MaxValue)
+			uint cameraId = Library.EVAPI_GetCameraId(evHandle, CameraIndex);
+			if (cameraId == uint.MaxValue)
 			{
-				int e = -12;
-				string others = "[Zoom]";
-				uint[] array = new uint[1];
-				return setEventError((ErrorType)e, others, array, new int[1] { (int)CameraIndex });
+				return setEventError(ErrorType.GetCameraIDError, "[Zoom]", new uint[1], new int[1] { (int)CameraIndex });
 			}
 			// Events are targeted at this one camera only, and any earlier target is dropped.
 			EventTargetCameraID.Clear();
-			EventTargetCameraID.Add(num);
-			Library.EVAPI_PTZSetZoomSpeed(evHandle, num, 30);
+			EventTargetCameraID.Add(cameraId);
+			Library.EVAPI_PTZSetZoomSpeed(evHandle, cameraId, 30);
 			EVAPI_PTZControl eVAPI_PTZControl = EVAPI_PTZControl.PanLeft;
 			// A dir of 6 or 5 starts movement, and any other value stops it. The zoom speed is
 			// fixed at 30 on every call.
@@ -630,7 +621,7 @@ namespace CALRIVEX.Lib.EvApi
 				eVAPI_PTZControl = EVAPI_PTZControl.Stop;
 				break;
 			}
-			Library.EVAPI_PTZZoom(evHandle, num, (int)eVAPI_PTZControl);
+			Library.EVAPI_PTZZoom(evHandle, cameraId, (int)eVAPI_PTZControl);
 			// The library is given a short select after each command so the request is processed.
 			Library.EVAPI_Select(evHandle, 10u);
 			return 0;
@@ -647,46 +638,43 @@ namespace CALRIVEX.Lib.EvApi
 			{
 				return setEventError(ErrorType.NotOpenedYet, "[PanTilt]");
 			}
-			uint num = Library.EVAPI_GetCameraId(evHandle, CameraIndex);
-			if (num == uint.MaxValue)
+			uint cameraId = Library.EVAPI_GetCameraId(evHandle, CameraIndex);
+			if (cameraId == uint.MaxValue)
 			{
-				int e = -12;
-				string others = "[PanTilt]";
-				uint[] array = new uint[1];
-				return setEventError((ErrorType)e, others, array, new int[1] { (int)CameraIndex });
+				return setEventError(ErrorType.GetCameraIDError, "[PanTilt]", new uint[1], new int[1] { (int)CameraIndex });
 			}
 			EventTargetCameraID.Clear();
-			EventTargetCameraID.Add(num);
+			EventTargetCameraID.Add(cameraId);
 			// dir 1 and 2 pan at -1 and +1, dir 3 and 4 tilt at -1 and +1, and 0 stops both axes.
 			// Any other value sends nothing but still returns 0.
 			switch (dir)
 			{
 			case 1:
-				Library.EVAPI_PTZSetPanSpeed(evHandle, num, speed);
-				Library.EVAPI_PTZPan(evHandle, num, -1);
+				Library.EVAPI_PTZSetPanSpeed(evHandle, cameraId, speed);
+				Library.EVAPI_PTZPan(evHandle, cameraId, -1);
 				Library.EVAPI_Select(evHandle, 10u);
 				break;
 			case 2:
-				Library.EVAPI_PTZSetPanSpeed(evHandle, num, speed);
-				Library.EVAPI_PTZPan(evHandle, num, 1);
+				Library.EVAPI_PTZSetPanSpeed(evHandle, cameraId, speed);
+				Library.EVAPI_PTZPan(evHandle, cameraId, 1);
 				Library.EVAPI_Select(evHandle, 10u);
 				break;
 			case 4:
-				Library.EVAPI_PTZSetTiltSpeed(evHandle, num, speed);
-				Library.EVAPI_PTZTilt(evHandle, num, 1);
+				Library.EVAPI_PTZSetTiltSpeed(evHandle, cameraId, speed);
+				Library.EVAPI_PTZTilt(evHandle, cameraId, 1);
 				Library.EVAPI_Select(evHandle, 10u);
 				break;
 			case 3:
-				Library.EVAPI_PTZSetTiltSpeed(evHandle, num, speed);
-				Library.EVAPI_PTZTilt(evHandle, num, -1);
+				Library.EVAPI_PTZSetTiltSpeed(evHandle, cameraId, speed);
+				Library.EVAPI_PTZTilt(evHandle, cameraId, -1);
 				Library.EVAPI_Select(evHandle, 10u);
 				break;
 			case 0:
 				// Stopping sends pan and tilt as separate commands, each followed by its own
 				// select.
-				Library.EVAPI_PTZPan(evHandle, num, 0);
+				Library.EVAPI_PTZPan(evHandle, cameraId, 0);
 				Library.EVAPI_Select(evHandle, 10u);
-				Library.EVAPI_PTZTilt(evHandle, num, 0);
+				Library.EVAPI_PTZTilt(evHandle, cameraId, 0);
 				Library.EVAPI_Select(evHandle, 10u);
 				break;
 			}
@@ -704,17 +692,14 @@ namespace CALRIVEX.Lib.EvApi
 			{
 				return setEventError(ErrorType.NotOpenedYet, "[PresetSet]");
 			}
-			uint num = Library.EVAPI_GetCameraId(evHandle, CameraIndex);
-			if (num == uint.MaxValue)
+			uint cameraId = Library.EVAPI_GetCameraId(evHandle, CameraIndex);
+			if (cameraId == uint.MaxValue)
 			{
-				int e = -12;
-				string others = "[PresetSet]";
-				uint[] array = new uint[1];
-				return setEventError((ErrorType)e, others, array, new int[1] { (int)CameraIndex });
+				return setEventError(ErrorType.GetCameraIDError, "[PresetSet]", new uint[1], new int[1] { (int)CameraIndex });
 			}
 			EventTargetCameraID.Clear();
-			EventTargetCameraID.Add(num);
-			Library.EVAPI_PTZGotoPreset(evHandle, num, presetNo);
+			EventTargetCameraID.Add(cameraId);
+			Library.EVAPI_PTZGotoPreset(evHandle, cameraId, presetNo);
 			Library.EVAPI_Select(evHandle, 10u);
 			return 0;
 		}
@@ -730,20 +715,17 @@ namespace CALRIVEX.Lib.EvApi
 			{
 				return setEventError(ErrorType.NotOpenedYet, "[PresetReg]");
 			}
-			uint num = Library.EVAPI_GetCameraId(evHandle, CameraIndex);
-			if (num == uint.MaxValue)
+			uint cameraId = Library.EVAPI_GetCameraId(evHandle, CameraIndex);
+			if (cameraId == uint.MaxValue)
 			{
-				int e = -12;
-				string others = "[PresetReg]";
-				uint[] array = new uint[1];
-				return setEventError((ErrorType)e, others, array, new int[1] { (int)CameraIndex });
+				return setEventError(ErrorType.GetCameraIDError, "[PresetReg]", new uint[1], new int[1] { (int)CameraIndex });
 			}
 			EventTargetCameraID.Clear();
-			EventTargetCameraID.Add(num);
+			EventTargetCameraID.Add(cameraId);
 			// The preset is named after its own number before the current position is stored under
 			// it.
-			Library.EVAPI_PTZRenamePreset(evHandle, num, (int)presetNo, presetNo.ToString());
-			Library.EVAPI_PTZSetPreset(evHandle, num, (int)presetNo);
+			Library.EVAPI_PTZRenamePreset(evHandle, cameraId, (int)presetNo, presetNo.ToString());
+			Library.EVAPI_PTZSetPreset(evHandle, cameraId, (int)presetNo);
 			Library.EVAPI_Select(evHandle, 10u);
 			return 0;
 		}
@@ -766,14 +748,14 @@ namespace CALRIVEX.Lib.EvApi
 				{
 					return setEventError(ErrorType.ParameterError, "index is out of range. (DeviceIndex:" + DeviceIndex.ToString() + ")");
 				}
-				uint num = Library.EVAPI_GetDeviceId(evHandle, DeviceIndex);
+				uint deviceId = Library.EVAPI_GetDeviceId(evHandle, DeviceIndex);
 				// A device ID of 0 means the index did not resolve.
-				if (num == 0)
+				if (deviceId == 0)
 				{
 					return setEventError(ErrorType.GetDeviceIDError, "");
 				}
-				uint num2 = Library.EVAPI_NumAudios(evHandle, (int)num);
-				return (int)num2;
+				uint audioCount = Library.EVAPI_NumAudios(evHandle, (int)deviceId);
+				return (int)audioCount;
 			}
 			catch (Exception ex)
 			{
@@ -791,51 +773,51 @@ namespace CALRIVEX.Lib.EvApi
 			Trace.WriteLine("CALRIVEX.Lib.EvApi.UserEvAPI.GetAudioInfo(" + DeviceIndex.ToString() + ", " + AudioIndex.ToString() + ")");
 			try
 			{
-				int num = 0;
+				int result = 0;
 				if (evHandle == IntPtr.Zero)
 				{
-					num = setEventError(ErrorType.NotOpenedYet, "[GetDeviceInfo]");
+					result = setEventError(ErrorType.NotOpenedYet, "[GetDeviceInfo]");
 					return null;
 				}
 				if (CheckDeviceIndexRange(DeviceIndex) != 0)
 				{
-					num = setEventError(ErrorType.ParameterError, "index is out of range. (DeviceIndex:" + DeviceIndex.ToString() + ")");
+					result = setEventError(ErrorType.ParameterError, "index is out of range. (DeviceIndex:" + DeviceIndex.ToString() + ")");
 					return null;
 				}
 				if (CheckAudioIndexRange(DeviceIndex, AudioIndex) != 0)
 				{
-					num = setEventError(ErrorType.ParameterError, "index is out of range. (AudioIndex:" + AudioIndex.ToString() + ")");
+					result = setEventError(ErrorType.ParameterError, "index is out of range. (AudioIndex:" + AudioIndex.ToString() + ")");
 					return null;
 				}
-				uint num2 = Library.EVAPI_GetDeviceId(evHandle, DeviceIndex);
-				if (num2 == 0)
+				uint deviceId = Library.EVAPI_GetDeviceId(evHandle, DeviceIndex);
+				if (deviceId == 0)
 				{
-					num = setEventError(ErrorType.GetDeviceIDError, "");
+					result = setEventError(ErrorType.GetDeviceIDError, "");
 					return null;
 				}
-				uint num3 = Library.EVAPI_GetAudioId(evHandle, (int)num2, AudioIndex);
-				if (num3 == 0)
+				uint audioId = Library.EVAPI_GetAudioId(evHandle, (int)deviceId, AudioIndex);
+				if (audioId == 0)
 				{
-					num = setEventError(ErrorType.GetAudioIDError, "");
+					result = setEventError(ErrorType.GetAudioIDError, "");
 					return null;
 				}
 				EVAPI_AudioStream info = default(EVAPI_AudioStream);
 				// The name buffer is 256 bytes. cb and cbName tell the library the struct size and
 				// buffer capacity, and both must be set before the call.
-				int num4 = 256;
-				IntPtr intPtr = Marshal.AllocHGlobal(num4);
+				int nameBufferSize = 256;
+				IntPtr nameBuffer = Marshal.AllocHGlobal(nameBufferSize);
 				info.cb = (uint)Marshal.SizeOf(info);
-				info.name = intPtr;
-				info.cbName = (uint)num4;
-				num = Library.EVAPI_GetAudioInfo(evHandle, num3, ref info);
-				if (num < 0)
+				info.name = nameBuffer;
+				info.cbName = (uint)nameBufferSize;
+				result = Library.EVAPI_GetAudioInfo(evHandle, audioId, ref info);
+				if (result < 0)
 				{
-					num = setEventError(ErrorType.GetAudioInfoError, "");
+					result = setEventError(ErrorType.GetAudioInfoError, "");
 					return null;
 				}
 				AudioInfo audioInfo = new AudioInfo();
-				audioInfo.DeviceID = (int)num2;
-				audioInfo.AudioID = (int)num3;
+				audioInfo.DeviceID = (int)deviceId;
+				audioInfo.AudioID = (int)audioId;
 				// The name is copied into a managed string before the native buffer is freed.
 				audioInfo.Name = Marshal.PtrToStringAnsi(info.name);
 				audioInfo.Type = (int)info.type;
@@ -845,7 +827,7 @@ namespace CALRIVEX.Lib.EvApi
 				audioInfo.SamplesPerBuffer = (int)info.samplesPerBuffer;
 				Marshal.FreeHGlobal(info.name);
 				info.name = IntPtr.Zero;
-				intPtr = IntPtr.Zero;
+				nameBuffer = IntPtr.Zero;
 				return audioInfo;
 			}
 			catch (Exception ex)
@@ -867,19 +849,19 @@ namespace CALRIVEX.Lib.EvApi
 				return (int)base.Invoke(new Func<IntPtr, int>(MultiAudioRcvEnable), WindowHandle);
 			}
 			Trace.WriteLine("CALRIVEX.Lib.EvApi.UserEvAPI.MultiAudioRcvEnable(" + WindowHandle.ToString() + ")");
-			int num = 0;
-			int num2 = -1;
+			int result = 0;
+			int monitorIndex = -1;
 			for (int i = 0; i < MonitorInfoList.Count; i++)
 			{
 				if (MonitorInfoList[i].BaseInfo.WindowHandle == WindowHandle)
 				{
-					num2 = i;
+					monitorIndex = i;
 					break;
 				}
 			}
 			// An unregistered handle is rejected before any flag changes, so the previous
 			// selection stays intact.
-			if (num2 < 0)
+			if (monitorIndex < 0)
 			{
 				return setEventError(ErrorType.ParameterError, "Specified WindowHandle is not registered.");
 			}
@@ -908,8 +890,8 @@ namespace CALRIVEX.Lib.EvApi
 					uint audioInIDFromCameraID = GetAudioInIDFromCameraID(monitorInfoInternal2.BaseInfo.CameraID);
 					if (0 < audioInIDFromCameraID)
 					{
-						num = Library.EVAPI_RecvStream(evHandle, audioInIDFromCameraID, 0);
-						if (num < 0)
+						result = Library.EVAPI_RecvStream(evHandle, audioInIDFromCameraID, 0);
+						if (result < 0)
 						{
 							return setEventError(ErrorType.SetAudioFrameError, "[EVAPI_RecvStream(" + evHandle.ToString() + ", " + audioInIDFromCameraID.ToString() + ", 0)]");
 						}
@@ -929,8 +911,8 @@ namespace CALRIVEX.Lib.EvApi
 							if (0 < audioInIDFromCameraID2)
 							{
 								AudioOutSetup(audioInIDFromCameraID2);
-								num = Library.EVAPI_RecvStream(evHandle, audioInIDFromCameraID2, 1);
-								if (num < 0)
+								result = Library.EVAPI_RecvStream(evHandle, audioInIDFromCameraID2, 1);
+								if (result < 0)
 								{
 									return setEventError(ErrorType.SetAudioFrameError, "[EVAPI_RecvStream(" + evHandle.ToString() + ", " + audioInIDFromCameraID2.ToString() + ", 1)]");
 								}
