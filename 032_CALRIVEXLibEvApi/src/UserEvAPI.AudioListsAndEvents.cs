@@ -102,7 +102,7 @@ namespace CALRIVEX.Lib.EvApi
          {
             // Parse failures are reported with the code -100 instead of throwing, so callers see
             // the same negative-return convention as other errors.
-            return(setEventError((ErrorType)(-100), e.ToString(), new uint[] {0}, new int[] {(int)CameraIndex}));
+            return(setEventError(ErrorType.Exception, e.ToString(), new uint[] {0}, new int[] {(int)CameraIndex}));
          }
 
          // Dealing with case where search interval == 0
@@ -129,7 +129,7 @@ namespace CALRIVEX.Lib.EvApi
          // error -12.
          if (cam == uint.MaxValue)
          {   
-            return(setEventError((ErrorType)(-12), "[SearchVideoAudioList]", new uint[] {0}, new int[] {(int)CameraIndex}));
+            return(setEventError(ErrorType.GetCameraIDError, "[SearchVideoAudioList]", new uint[] {0}, new int[] {(int)CameraIndex}));
          }
          
          uint cam1;
@@ -318,7 +318,7 @@ namespace CALRIVEX.Lib.EvApi
 			}
 			catch (Exception e)
 			{
-				return(setEventError((ErrorType)(-100), e.ToString(), new uint[] {0}, new int[] {(int)CameraIndex}));
+				return(setEventError(ErrorType.Exception, e.ToString(), new uint[] {0}, new int[] {(int)CameraIndex}));
 			}
 
 			// Dealing with case where search interval == 0
@@ -341,7 +341,7 @@ namespace CALRIVEX.Lib.EvApi
 			uint cam = Library.EVAPI_GetCameraId(evHandle, CameraIndex);
 			if (cam == uint.MaxValue)
 			{
-				return(setEventError((ErrorType)(-12), "[SearchVideoAudioList]", new uint[] {0}, new int[] {(int)CameraIndex}));
+				return(setEventError(ErrorType.GetCameraIDError, "[SearchVideoAudioList]", new uint[] {0}, new int[] {(int)CameraIndex}));
 			}
 
 			uint cam1;
