@@ -1007,7 +1007,7 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
         /// A query error is reported as E_PARAMERR here, unlike the synchronous searches. The event
         /// is still raised, carrying the rows read so far.
         /// </summary>
-        private void ConcreteAlmData(string SQLstring, NpgsqlConnection obj, int syncmode)
+        private void ConcreteAlmData(string SQLstring, NpgsqlConnection connection, int syncmode)
         {
             ArrayList result = new ArrayList();
             result.Clear();
@@ -1021,7 +1021,7 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
 
                 if (!string.IsNullOrEmpty(SQLstring))
                 {
-                    using (NpgsqlCommand command = new NpgsqlCommand(SQLstring, obj))
+                    using (NpgsqlCommand command = new NpgsqlCommand(SQLstring, connection))
                     {
                         using (NpgsqlDataReader dr = command.ExecuteReader())
                         {
@@ -1057,14 +1057,14 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
 
             if (onAlmDataReturn != null)
             {
-                // obj.Host is read before the connection is closed below.
-                onAlmDataReturn(errcode, result, syncmode, obj.Host);
+                // connection.Host is read before the connection is closed below.
+                onAlmDataReturn(errcode, result, syncmode, connection.Host);
             }
 
-            PostgreSQLDisconnect(obj);
+            PostgreSQLDisconnect(connection);
         }
 
-        private void ConcreteRecordData(string SQLstring, NpgsqlConnection obj, int syncmode)
+        private void ConcreteRecordData(string SQLstring, NpgsqlConnection connection, int syncmode)
         {
             ArrayList result = new ArrayList();
             int errcode = E_SUCCESS;
@@ -1076,7 +1076,7 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
                 if (!string.IsNullOrEmpty(SQLstring))
                 {
                     SearchResult SResult;
-                    using (NpgsqlCommand command = new NpgsqlCommand(SQLstring, obj))
+                    using (NpgsqlCommand command = new NpgsqlCommand(SQLstring, connection))
                     {
                         using (NpgsqlDataReader dr = command.ExecuteReader())
                         {
@@ -1112,10 +1112,10 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
 
             if (onRecordDataReturn != null)
             {
-                onRecordDataReturn(errcode, result, syncmode, obj.Host);
+                onRecordDataReturn(errcode, result, syncmode, connection.Host);
             }
 
-            PostgreSQLDisconnect(obj);
+            PostgreSQLDisconnect(connection);
 
         }
 
