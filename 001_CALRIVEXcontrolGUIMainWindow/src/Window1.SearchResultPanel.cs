@@ -86,11 +86,9 @@ namespace CALRIVEX.control.GUI.MainWindow
 
             try
             {
-                object obj;
                 Monitor.Enter(syncLock = syncObject, ref __lockTaken);
 
-                obj = str;
-                ErrCamList.Add(obj);
+                ErrCamList.Add(str);
             }
             finally
             {
