@@ -28,7 +28,7 @@ namespace Solrovia.Tests
     /// Collects what a layer hands up: connections and data (stands where the translation layer or
     /// the controller's application would be).
     /// </summary>
-    internal sealed class Sv9Receiver : IDataReceiver
+    internal sealed class RecordingReceiver : IDataReceiver
     {
         public readonly BlockingCollection<ConnectData> Connects = new BlockingCollection<ConnectData>();
         public readonly BlockingCollection<IProtocolMessage> Data = new BlockingCollection<IProtocolMessage>();
@@ -55,10 +55,10 @@ namespace Solrovia.Tests
     /// <summary>
     /// The host's device list (from the message bus in the server) and its message sink.
     /// </summary>
-    internal sealed class Sv9Host : IDeviceConfigurationList, IIncomingMessageProcessor
+    internal sealed class TestDeviceHost : IDeviceConfigurationList, IIncomingMessageProcessor
     {
         public readonly BlockingCollection<Message> Messages = new BlockingCollection<Message>();
-        public bool IsDeviceKnown(LogicalAddress deviceAddress, string serialNumber) { return deviceAddress.Equals(Sv9Port.Controller); }
+        public bool IsDeviceKnown(LogicalAddress deviceAddress, string serialNumber) { return deviceAddress.Equals(TestSessionPort.Controller); }
         public ControllerType GetControllerType(LogicalAddress deviceAddress) { return ControllerType.Unknown; }
         public bool AllowUnknownDeviceConnection { get { return false; } }
         public event EventHandler<ConfigurationListChangeArgs> OnDelete { add { } remove { } }
@@ -74,7 +74,7 @@ namespace Solrovia.Tests
     /// A TCP listener port on 127.0.0.1 with the SerialOverIP link and the OpenSolrovia session on
     /// top, put together the way a port stacks its layer factories.
     /// </summary>
-    internal sealed class Sv9Port : IDisposable
+    internal sealed class TestSessionPort : IDisposable
     {
         public static readonly LogicalAddress Service = new LogicalAddress(3, NodeType.ProtocolService, 1);
         public static readonly LogicalAddress Controller = new LogicalAddress(3, NodeType.Site, 12, OpenAlveVikType.Controller, 1);
@@ -85,14 +85,14 @@ namespace Solrovia.Tests
         });
 
         public readonly IPortPerformanceCounters Counters = new PortPerformanceCategory(1);
-        public readonly Sv9Receiver Upper = new Sv9Receiver();
-        public readonly Sv9Host Host = new Sv9Host();
+        public readonly RecordingReceiver Upper = new RecordingReceiver();
+        public readonly TestDeviceHost Host = new TestDeviceHost();
         public readonly int PortNumber;
         public IProtocolConnection Top;
         private readonly TcpIPManager physical;
         private readonly OpenSolroviaConnectionManager session;
 
-        public Sv9Port()
+        public TestSessionPort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -140,7 +140,7 @@ namespace Solrovia.Tests
     /// OpenSolrovia messages encoded and MACed as a controller does (HMAC-SHA1 over the DER body
     /// with its first byte set to 0x94).
     /// </summary>
-    internal sealed class Sv9Controller : IDataReceiver, IDisposable
+    internal sealed class TestController : IDataReceiver, IDisposable
     {
         public readonly IProtocolConnection Link;
         public readonly BlockingCollection<object> Received = new BlockingCollection<object>();
@@ -150,12 +150,12 @@ namespace Solrovia.Tests
         private readonly OpenSolroviaTranslator frames = new OpenSolroviaTranslator();
         private byte[] pending = new byte[0];
 
-        public Sv9Controller(Sv9Port port)
-            : this(port.PortNumber, Sv9Port.Service, Sv9Port.Controller, true)
+        public TestController(TestSessionPort port)
+            : this(port.PortNumber, TestSessionPort.Service, TestSessionPort.Controller, true)
         {
         }
 
-        public Sv9Controller(int portNumber, LogicalAddress service, LogicalAddress address, bool serialOverIP)
+        public TestController(int portNumber, LogicalAddress service, LogicalAddress address, bool serialOverIP)
         {
             this.service = service;
             this.address = address;

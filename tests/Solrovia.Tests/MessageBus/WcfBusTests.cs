@@ -14,12 +14,12 @@ using Xunit;
 
 namespace Solrovia.Tests
 {
-    [Collection("SV5 bus")]
+    [Collection("Message bus")]
     public class WcfBusTests
     {
         private readonly EventServiceImplementer bus;
 
-        public WcfBusTests(Sv5BusFixture fixture)
+        public WcfBusTests(MessageBusFixture fixture)
         {
             bus = fixture.Bus;
         }
@@ -32,8 +32,8 @@ namespace Solrovia.Tests
         {
             var address = WcfSection.Current.Server.Address;
             var port = WcfSection.Current.Server.Port;
-            var connected = Sv5Server.ConnectedEvent(301, null);
-            var subscriber = new RecordingSubscriber("sv5-remote", new LogicalAddress(0, NodeType.Gms, 5));
+            var connected = TestServer.ConnectedEvent(301, null);
+            var subscriber = new RecordingSubscriber("bus-remote", new LogicalAddress(0, NodeType.Gms, 5));
             var list = new ActiveActivePriorityList(ActiveActiveClass.PeerProcessing, NodeType.MessageBus)
             {
                 new KeyValuePair<ActiveActiveComponent, int>(new ActiveActiveComponent(address, port), 1)
@@ -53,7 +53,7 @@ namespace Solrovia.Tests
                     Assert.NotNull(client.Subscribe(subscriber, new SubscriptionAttributes("remote", "^messageType=Event;.*eventAddress=" + Regex.Escape(connected.EventAddress.ToString()) + ";")));
 
                     Thread.Sleep(300);
-                    client.Notify("sv5-remote-publisher", connected);
+                    client.Notify("bus-remote-publisher", connected);
 
                     Assert.True(subscriber.WaitFor(1, TimeSpan.FromSeconds(20)));
                     Assert.Equal(connected.UniqueId, subscriber.Last.UniqueId);

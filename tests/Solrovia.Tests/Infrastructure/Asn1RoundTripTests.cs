@@ -7,11 +7,11 @@ using Xunit;
 
 namespace Solrovia.Tests
 {
-    public enum Sv2Severity { Low = 1, High = 7 }
+    public enum SampleSeverity { Low = 1, High = 7 }
 
     [Serializable]
     [Asn1Class(UniversalType.Set)]
-    public class Sv2Address
+    public class SampleAddress
     {
         public long NodeId { get; set; }
         public string Name { get; set; }
@@ -19,18 +19,18 @@ namespace Solrovia.Tests
 
     [Serializable]
     [Asn1Class(UniversalType.Set)]
-    public class Sv2AlarmMessage
+    public class SampleAlarmMessage
     {
         public int Sequence { get; set; }
         public string Text { get; set; }
         public string Comment { get; set; }
-        public Sv2Severity Severity { get; set; }
+        public SampleSeverity Severity { get; set; }
         public bool Acknowledged { get; set; }
         public byte[] Payload { get; set; }
         public DateTime RaisedUtc { get; set; }
         public TimeSpan Delay { get; set; }
         public int? Zone { get; set; }
-        public Sv2Address Source { get; set; }
+        public SampleAddress Source { get; set; }
         public int[] Points { get; set; }
         public List<string> Tags { get; set; }
         [Asn1Ignore]
@@ -41,33 +41,33 @@ namespace Solrovia.Tests
     /// Like the bus messages: no class attribute, so explicit type tags use the hash of its name.
     /// </summary>
     [Serializable]
-    public class Sv2StatusMessage : Sv2AlarmMessage
+    public class SampleStatusMessage : SampleAlarmMessage
     {
     }
 
     public class Asn1RoundTripTests
     {
-        private static T sample<T>() where T : Sv2AlarmMessage, new()
+        private static T sample<T>() where T : SampleAlarmMessage, new()
         {
             return new T
             {
                 Sequence = -300,
                 Text = "Door forced \u00e9 " + new string('x', 300),
                 Comment = null,
-                Severity = Sv2Severity.High,
+                Severity = SampleSeverity.High,
                 Acknowledged = true,
                 Payload = new byte[] { 0, 0x80, 0xFF },
                 RaisedUtc = new DateTime(2024, 5, 6, 7, 8, 9, DateTimeKind.Utc),
                 Delay = TimeSpan.FromMilliseconds(1500),
                 Zone = 12,
-                Source = new Sv2Address { NodeId = 5000000000L, Name = "Panel" },
+                Source = new SampleAddress { NodeId = 5000000000L, Name = "Panel" },
                 Points = new[] { 1, 200, 70000 },
                 Tags = new List<string> { "a", "b" },
                 Cached = "not encoded"
             };
         }
 
-        private static void assertSame(Sv2AlarmMessage expected, Sv2AlarmMessage actual)
+        private static void assertSame(SampleAlarmMessage expected, SampleAlarmMessage actual)
         {
             Assert.Equal(expected.Sequence, actual.Sequence);
             Assert.Equal(expected.Text, actual.Text);
@@ -88,27 +88,27 @@ namespace Solrovia.Tests
         [Fact]
         public void TypedFormatterRoundTripsAnAttributedMessageAsADerSet()
         {
-            var formatter = new Asn1DerFormatter(typeof(Sv2AlarmMessage), false, new StreamingContext());
-            byte[] bytes = formatter.ToByteArray(sample<Sv2AlarmMessage>());
+            var formatter = new Asn1DerFormatter(typeof(SampleAlarmMessage), false, new StreamingContext());
+            byte[] bytes = formatter.ToByteArray(sample<SampleAlarmMessage>());
 
             // A constructed universal SET (long form length), its members under context tags [0], [1] ...
             Assert.Equal(new byte[] { 0x31, 0x82 }, new[] { bytes[0], bytes[1] });
             Assert.Equal(0x80, bytes[4]);
-            assertSame(sample<Sv2AlarmMessage>(), formatter.FromByteArray<Sv2AlarmMessage>(bytes));
+            assertSame(sample<SampleAlarmMessage>(), formatter.FromByteArray<SampleAlarmMessage>(bytes));
         }
 
         [Fact]
         public void ExplicitTypeTagsLetAnUntypedFormatterFindTheMessageType()
         {
-            var lookup = new HashTypeLookup(new List<Assembly> { typeof(Sv2StatusMessage).Assembly });
+            var lookup = new HashTypeLookup(new List<Assembly> { typeof(SampleStatusMessage).Assembly });
             var writer = new Asn1DerFormatter(true);
             var reader = new Asn1DerFormatter(lookup, true);
 
-            byte[] bytes = writer.ToByteArray(sample<Sv2StatusMessage>());
+            byte[] bytes = writer.ToByteArray(sample<SampleStatusMessage>());
             object decoded = reader.FromByteArray<object>(bytes);
 
             Assert.Equal(0x9F, bytes[0]); // context specific, high tag number form
-            assertSame(sample<Sv2StatusMessage>(), Assert.IsType<Sv2StatusMessage>(decoded));
+            assertSame(sample<SampleStatusMessage>(), Assert.IsType<SampleStatusMessage>(decoded));
         }
 
         [Fact]

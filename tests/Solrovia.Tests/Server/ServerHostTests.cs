@@ -19,8 +19,8 @@ using Xunit;
 
 namespace Solrovia.Tests
 {
-    [CollectionDefinition("SV10 server", DisableParallelization = true)]
-    public class Sv10ServerCollection
+    [CollectionDefinition("Server host", DisableParallelization = true)]
+    public class ServerHostCollection
     {
     }
 
@@ -30,7 +30,7 @@ namespace Solrovia.Tests
     /// the bus on 127.0.0.1:19300. The panel's link and the bus client run on this process's thread
     /// pool, so the test runs alone, after the others.
     /// </summary>
-    [Collection("SV10 server")]
+    [Collection("Server host")]
     public class ServerHostTests
     {
         private const string busAddress = "127.0.0.1";
@@ -113,7 +113,7 @@ namespace Solrovia.Tests
                 Assert.True(host.WaitFor("Port 1 online", TimeSpan.FromSeconds(60)), host.Output);
                 Assert.True(host.WaitFor("Rules engine started", TimeSpan.FromSeconds(30)), host.Output);
 
-                var subscriber = new RecordingSubscriber("sv10-alarms", new LogicalAddress(0, NodeType.Gms, 10));
+                var subscriber = new RecordingSubscriber("server-alarms", new LogicalAddress(0, NodeType.Gms, 10));
                 var list = new ActiveActivePriorityList(ActiveActiveClass.PeerProcessing, NodeType.MessageBus)
                 {
                     new KeyValuePair<ActiveActiveComponent, int>(new ActiveActiveComponent(busAddress, busPort), 1)
@@ -124,7 +124,7 @@ namespace Solrovia.Tests
                     var end = DateTime.UtcNow.AddSeconds(20);
                     while (prioritiser.TopPriorityComponent.IsEmpty && DateTime.UtcNow < end)
                         Thread.Sleep(100);
-                    Assert.NotNull(client.Subscribe(subscriber, new SubscriptionAttributes("sv10", "^messageType=Event;.*className=InputEventMessage;")));
+                    Assert.NotNull(client.Subscribe(subscriber, new SubscriptionAttributes("server", "^messageType=Event;.*className=InputEventMessage;")));
                     Thread.Sleep(300);
 
                     var time = new DateTime(2026, 6, 21, 14, 30, 15);
@@ -138,7 +138,7 @@ namespace Solrovia.Tests
                     // losing a frame: the panel then connects again and sends the rest again.
                     for (int attempt = 0; attempt < 3 && subscriber.Count < events.Length; attempt++)
                     {
-                        using (var panel = new Sv9Panel(panelPort))
+                        using (var panel = new TestPanel(panelPort))
                         {
                             for (int i = subscriber.Count; i < events.Length && panel.Link.IsClearToSend; i++)
                             {

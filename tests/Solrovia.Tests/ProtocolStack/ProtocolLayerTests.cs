@@ -31,8 +31,8 @@ namespace Solrovia.Tests
 
         private static EventLogOnMessage logOn(long conversationId)
         {
-            var encryptedKey = Sv9Port.Secrets.EncryptSessionKey(Sv9Port.Controller, sessionKey, HashType.Sha1, KeyAlgorithmType.AesHash);
-            return new EventLogOnMessage(Sv9Port.Service, Sv9Port.Controller, conversationId, "SN-12", 5, 8, ControllerAuthenticationMode.Untrusted,
+            var encryptedKey = TestSessionPort.Secrets.EncryptSessionKey(TestSessionPort.Controller, sessionKey, HashType.Sha1, KeyAlgorithmType.AesHash);
+            return new EventLogOnMessage(TestSessionPort.Service, TestSessionPort.Controller, conversationId, "SN-12", 5, 8, ControllerAuthenticationMode.Untrusted,
                 KeyAlgorithmType.AesHash, MacType.Hmac, encryptedKey, null, HashType.Sha1, null, 1, ControllerType.Unknown, 1, 0, 0, "8003");
         }
 
@@ -42,8 +42,8 @@ namespace Solrovia.Tests
         [Fact]
         public void ListenerPassesControllerEventUpThroughLinkAndSession()
         {
-            using (var port = new Sv9Port())
-            using (var controller = new Sv9Controller(port))
+            using (var port = new TestSessionPort())
+            using (var controller = new TestController(port))
             {
                 Assert.Equal(ConnectionState.Connected, controller.Link.ConnectionStatus);
 
@@ -56,20 +56,20 @@ namespace Solrovia.Tests
                 var accepted = controller.Next<EventLogOnResponseMessage>();
                 Assert.Equal(LogOnResult.Success, accepted.Result);
                 var connect = port.Upper.SessionConnect();
-                Assert.Equal(Sv9Port.Controller, connect.RemoteAddress);
+                Assert.Equal(TestSessionPort.Controller, connect.RemoteAddress);
                 Assert.Equal(ControllerProtocolType.RemoteEvents, connect.ProtocolType);
 
                 // The log-on response hands over the next session key, encrypted under the first.
-                var nextKey = Sv9Controller.DecryptKey(sessionKey, accepted.SessionKey);
+                var nextKey = TestController.DecryptKey(sessionKey, accepted.SessionKey);
                 var payload = new byte[] { 0x30, 0x03, 0x02, 0x01, 0x07 };
                 controller.Send(OpenProtocolType.OpenEvent,
-                    new EventDataMessage(Sv9Port.Service, Sv9Port.Controller, expected.NextConversationId, 5, DataEncodingFormat.Asn1Der, payload), nextKey);
+                    new EventDataMessage(TestSessionPort.Service, TestSessionPort.Controller, expected.NextConversationId, 5, DataEncodingFormat.Asn1Der, payload), nextKey);
 
                 IProtocolMessage up;
                 Assert.True(port.Upper.Data.TryTake(out up, 10000));
                 var eventData = Assert.IsType<SessionProtocolMessage>(up);
                 Assert.Equal(ProtocolMessageType.EventData, eventData.MessageType);
-                Assert.Equal(Sv9Port.Controller, eventData.RemoteAddress);
+                Assert.Equal(TestSessionPort.Controller, eventData.RemoteAddress);
                 Assert.Equal(5, eventData.SequenceId);
                 Assert.Equal(payload, eventData.GetByteData());
             }
@@ -80,8 +80,8 @@ namespace Solrovia.Tests
         [Fact]
         public void LogOnWithWrongMacIsRefused()
         {
-            using (var port = new Sv9Port())
-            using (var controller = new Sv9Controller(port))
+            using (var port = new TestSessionPort())
+            using (var controller = new TestController(port))
             {
                 controller.Send(OpenProtocolType.OpenEvent, logOn(1), new byte[16]);
 
@@ -89,7 +89,7 @@ namespace Solrovia.Tests
                 Assert.True(port.Host.Messages.TryTake(out refused, 10000));
                 var failure = Assert.IsType<ControllerEventMessage>(refused);
                 Assert.Equal(ControllerEventType.MasterKeyFail, failure.EventType);
-                Assert.Equal(Sv9Port.Controller, failure.EventAddress);
+                Assert.Equal(TestSessionPort.Controller, failure.EventAddress);
                 object response;
                 Assert.False(controller.Received.TryTake(out response, 500));
                 Assert.Null(port.Upper.SessionConnect(500).RemoteAddress);
@@ -102,8 +102,8 @@ namespace Solrovia.Tests
         [Fact]
         public void CommandFromAboveGoesDownToTheController()
         {
-            using (var port = new Sv9Port())
-            using (var controller = new Sv9Controller(port))
+            using (var port = new TestSessionPort())
+            using (var controller = new TestController(port))
             {
                 controller.SendAlive();
                 var end = DateTime.UtcNow.AddSeconds(10);
@@ -111,14 +111,14 @@ namespace Solrovia.Tests
                     Thread.Sleep(20);
 
                 var command = new byte[] { 0x30, 0x02, 0x05, 0x00 };
-                var sent = Task.Run(() => port.Top.Send(new SessionProtocolMessage(ProtocolMessageType.StatusCommand, Sv9Port.Controller, command), false));
+                var sent = Task.Run(() => port.Top.Send(new SessionProtocolMessage(ProtocolMessageType.StatusCommand, TestSessionPort.Controller, command), false));
 
                 for (long nextId = 500; nextId < 502; nextId++)
                 {
                     var request = controller.Next<CommandLogOnMessage>();
                     Assert.NotNull(request);
-                    var key = Sv9Port.Secrets.DecryptSessionKey(Sv9Port.Controller, request.SessionKey, request.HashAlgorithm, request.KeyAlgorithm, ControllerAuthenticationMode.None);
-                    controller.Send(OpenProtocolType.OpenCommand, new CommandLogOnResponseMessage(Sv9Port.Service, Sv9Port.Controller, request.SessionId,
+                    var key = TestSessionPort.Secrets.DecryptSessionKey(TestSessionPort.Controller, request.SessionKey, request.HashAlgorithm, request.KeyAlgorithm, ControllerAuthenticationMode.None);
+                    controller.Send(OpenProtocolType.OpenCommand, new CommandLogOnResponseMessage(TestSessionPort.Service, TestSessionPort.Controller, request.SessionId,
                         LogOnResult.Success, FailReason.None, nextId, "SN-12", null, null, null, DataEncodingFormat.None), key);
                 }
 
@@ -144,8 +144,8 @@ namespace Solrovia.Tests
             var b = new EpcpConnection(wireB, configuration, counters);
             wireA.MessageAvailable += (s, e) => { var m = e.GetMessage(); Task.Run(() => wireB.ReceiveData(new ProtocolMessage(m), false)); };
             wireB.MessageAvailable += (s, e) => { var m = e.GetMessage(); Task.Run(() => wireA.ReceiveData(new ProtocolMessage(m), false)); };
-            var upA = new Sv9Receiver();
-            var upB = new Sv9Receiver();
+            var upA = new RecordingReceiver();
+            var upB = new RecordingReceiver();
             a.Receiver = upA;
             b.Receiver = upB;
             try
@@ -207,7 +207,7 @@ namespace Solrovia.Tests
             var wire = new UnitTestConnection(counters, "redcare");
             var configuration = new RedcareProtocolConfiguration(new Dictionary<string, object> { { "RedcareMessageFieldDelimiter", "#" } });
             var link = new RedcareProtocolConnection(wire, configuration, counters);
-            var up = new Sv9Receiver();
+            var up = new RecordingReceiver();
             link.Receiver = up;
             try
             {

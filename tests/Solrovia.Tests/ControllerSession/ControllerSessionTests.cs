@@ -25,7 +25,7 @@ namespace Solrovia.Tests
     /// site 12, password panel12; site 13, blacklisted; port 2 on 127.0.0.1:3436). The controllers
     /// are played with the session layer's own message classes, each knowing only its password.
     /// </summary>
-    [Collection("SV10 server")]
+    [Collection("Server host")]
     public class ControllerSessionTests
     {
         private const int controllerPort = 3436;
@@ -47,7 +47,7 @@ namespace Solrovia.Tests
             return secrets.EncryptSessionKey(address, sessionKey, HashType.Sha1, KeyAlgorithmType.AesHash);
         }
 
-        private static EventLogOnResponseMessage logOn(Sv9Controller link, LogicalAddress address, string password, long conversationId, int seconds = 10)
+        private static EventLogOnResponseMessage logOn(TestController link, LogicalAddress address, string password, long conversationId, int seconds = 10)
         {
             link.Send(OpenProtocolType.OpenEvent, new EventLogOnMessage(service, address, conversationId, "SN", 5, 8, ControllerAuthenticationMode.Untrusted,
                 KeyAlgorithmType.AesHash, MacType.Hmac, encryptedKey(address, password), null, HashType.Sha1, null, 1, ControllerType.Solrovia8003, 1, 0, 0, "8003"), sessionKey);
@@ -58,7 +58,7 @@ namespace Solrovia.Tests
         private sealed class Server : IDisposable
         {
             public readonly ServerHostTests.RunningHost Host = new ServerHostTests.RunningHost();
-            public readonly RecordingSubscriber Subscriber = new RecordingSubscriber("sv12", new LogicalAddress(0, NodeType.Gms, 12));
+            public readonly RecordingSubscriber Subscriber = new RecordingSubscriber("session", new LogicalAddress(0, NodeType.Gms, 12));
             private readonly Prioritiser prioritiser;
             private readonly EventServiceClientProxy client;
 
@@ -75,7 +75,7 @@ namespace Solrovia.Tests
                 var end = DateTime.UtcNow.AddSeconds(20);
                 while (prioritiser.TopPriorityComponent.IsEmpty && DateTime.UtcNow < end)
                     Thread.Sleep(100);
-                Assert.NotNull(client.Subscribe(Subscriber, new SubscriptionAttributes("sv12", "^messageType=Event;.*" + topic + ";")));
+                Assert.NotNull(client.Subscribe(Subscriber, new SubscriptionAttributes("session", "^messageType=Event;.*" + topic + ";")));
             }
 
             public void Dispose()
@@ -97,13 +97,13 @@ namespace Solrovia.Tests
         {
             var address = controller(12);
             using (var server = new Server("className=InputEventMessage"))
-            using (var link = new Sv9Controller(controllerPort, service, address, false))
+            using (var link = new TestController(controllerPort, service, address, false))
             {
                 var expected = logOn(link, address, "panel12", 1);
                 Assert.Equal(FailReason.BadConversationId, expected.Reason);
                 var accepted = logOn(link, address, "panel12", expected.NextConversationId);
                 Assert.Equal(LogOnResult.Success, accepted.Result);
-                byte[] key = Sv9Controller.DecryptKey(sessionKey, accepted.SessionKey);
+                byte[] key = TestController.DecryptKey(sessionKey, accepted.SessionKey);
 
                 var acknowledged = new List<long>();
                 Action awaitAck = () =>
@@ -141,15 +141,15 @@ namespace Solrovia.Tests
         {
             using (new Server("className=ControllerEventMessage"))
             {
-                using (var listed = new Sv9Controller(controllerPort, service, controller(12), false))
+                using (var listed = new TestController(controllerPort, service, controller(12), false))
                     Assert.Equal(FailReason.BadConversationId, logOn(listed, controller(12), "panel12", 1).Reason);
-                using (var unlisted = new Sv9Controller(controllerPort, service, controller(99), false))
+                using (var unlisted = new TestController(controllerPort, service, controller(99), false))
                 {
                     var refused = logOn(unlisted, controller(99), "panel99", 1);
                     Assert.Equal(LogOnResult.Fail, refused.Result);
                     Assert.Equal(FailReason.UnknownDevice, refused.Reason);
                 }
-                using (var blacklisted = new Sv9Controller(controllerPort, service, controller(13), false))
+                using (var blacklisted = new TestController(controllerPort, service, controller(13), false))
                     Assert.Null(logOn(blacklisted, controller(13), "panel13", 1, 3));
             }
         }
@@ -175,7 +175,7 @@ namespace Solrovia.Tests
             byte[] data = file.ToArray();
 
             using (var server = new Server("eventType=ShortStatus"))
-            using (var link = new Sv9Controller(controllerPort, service, address, false))
+            using (var link = new TestController(controllerPort, service, address, false))
             {
                 Func<long, DataTransferLogOnResponseMessage> logOnUpload = transferId =>
                 {
@@ -186,7 +186,7 @@ namespace Solrovia.Tests
                 long id = logOnUpload(1).NextTransferId;
                 var accepted = logOnUpload(id);
                 Assert.Equal(LogOnResult.Success, accepted.Result);
-                byte[] key = Sv9Controller.DecryptKey(sessionKey, accepted.SessionKey);
+                byte[] key = TestController.DecryptKey(sessionKey, accepted.SessionKey);
                 link.Send(OpenProtocolType.OpenDataTransfer, new DataTransferDataMessage(service, address, id, true, 0, data), key);
                 Assert.NotNull(link.Next<DataTransferAcknowledgeMessage>());
                 link.Send(OpenProtocolType.OpenDataTransfer, new DataTransferEndMessage(service, address, id, EndReason.None), key);

@@ -47,12 +47,12 @@ namespace Solrovia.Tests
         [Fact]
         public void ListenerPortPassesZendenexAlarmUpToAMessage()
         {
-            int portNumber = Sv9PortHost.FreePort();
-            using (var host = new Sv9PortHost())
+            int portNumber = TestPortHost.FreePort();
+            using (var host = new TestPortHost())
             {
                 IPort port = host.Open(11, zendenexListener(portNumber));
                 Assert.True(port.IsOnline);
-                using (var panel = new Sv9Panel(portNumber))
+                using (var panel = new TestPanel(portNumber))
                 {
                     Assert.True(panel.Link.IsClearToSend);
                     var alarm = new ExternalAlarmSetEvent(ExternalAlarmType.GeneralAlarm, 3, 3, 1, VocabularyList.GreatBritain, 0, new DateTime(2026, 6, 21, 14, 30, 15));
@@ -75,11 +75,11 @@ namespace Solrovia.Tests
         [Fact]
         public void CommandOnThePortConnectionReachesThePanel()
         {
-            int portNumber = Sv9PortHost.FreePort();
-            using (var host = new Sv9PortHost())
+            int portNumber = TestPortHost.FreePort();
+            using (var host = new TestPortHost())
             {
                 host.Open(12, zendenexListener(portNumber));
-                using (var panel = new Sv9Panel(portNumber))
+                using (var panel = new TestPanel(portNumber))
                 {
                     // The line comes up first, then the EPCP link over it.
                     Tuple<object, ConnectData> connected;
@@ -112,7 +112,7 @@ namespace Solrovia.Tests
             receiver.Start();
             try
             {
-                using (var host = new Sv9PortHost())
+                using (var host = new TestPortHost())
                 {
                     host.Open(13, new ConfigurationDictionary
                     {
@@ -129,11 +129,11 @@ namespace Solrovia.Tests
                         { "DigitalRxProtocolHeartbeatMessage", "1011           @    [DC4]" },
                         { "DigitalRxProtocolHeartbeatResponseMessage", "[ACK]" },
                         { "DigitalRxProtocolTemplateId", 1 },
-                        { "DigitalRxProtocolTemplateXML", Sv9PortHost.Template("DigitalReceiverProtocolTemplate.xml") },
+                        { "DigitalRxProtocolTemplateXML", TestPortHost.Template("DigitalReceiverProtocolTemplate.xml") },
                         { "DigitalRxAddressMappingTemplateId", 1 },
-                        { "DigitalRxAddressMappingTemplateXML", Sv9PortHost.Template("DigitalReceiverAddressMappingTemplate.xml") },
+                        { "DigitalRxAddressMappingTemplateXML", TestPortHost.Template("DigitalReceiverAddressMappingTemplate.xml") },
                         { "DigitalRxDigitalRxToOpenSolroviaConversionTemplateId", 1 },
-                        { "DigitalRxDigitalRxToOpenSolroviaConversionTemplateXML", Sv9PortHost.Template("DigitalReceiverToOpenSolroviaConversionTemplate.xml") },
+                        { "DigitalRxDigitalRxToOpenSolroviaConversionTemplateXML", TestPortHost.Template("DigitalReceiverToOpenSolroviaConversionTemplate.xml") },
                         { "DigitalRxDefaultReceiver", 1 },
                         { "DigitalRxDefaultLine", 1 },
                     });
@@ -171,7 +171,7 @@ namespace Solrovia.Tests
             taken.Start();
             try
             {
-                using (var host = new Sv9PortHost())
+                using (var host = new TestPortHost())
                 {
                     IPort port = host.Open(14, zendenexListener(((IPEndPoint)taken.LocalEndpoint).Port));
                     Assert.False(port.IsOnline);
@@ -179,9 +179,9 @@ namespace Solrovia.Tests
                     Assert.Equal(PortEventType.StartFail, failure.EventType);
                     Assert.False(failure.Restore);
                     Assert.Equal(14u, failure.ObjectId);
-                    Assert.Equal(Sv9Port.Service, failure.LogicalSourceAddress);
+                    Assert.Equal(TestSessionPort.Service, failure.LogicalSourceAddress);
 
-                    var settings = zendenexListener(Sv9PortHost.FreePort());
+                    var settings = zendenexListener(TestPortHost.FreePort());
                     settings["PhysicalProtocol"] = "UdpIP";
                     Assert.Null(host.Open(15, settings));
                 }

@@ -24,14 +24,14 @@ namespace Solrovia.Tests
             using (var security = new ControllerSecurityMonitor())
             {
                 DeviceConfigurationListDatabase.UpdateData(table, false, devices);
-                security.ApplyConfiguration(Sv9Port.Secrets);
-                var factory = new AuthenticatorFactory(new Sv9Host(), security, new ControllerBlacklistMonitor(), devices, AuthenticationSection.DefaultSettings);
+                security.ApplyConfiguration(TestSessionPort.Secrets);
+                var factory = new AuthenticatorFactory(new TestDeviceHost(), security, new ControllerBlacklistMonitor(), devices, AuthenticationSection.DefaultSettings);
 
                 byte[] key;
                 Assert.Null(factory.BuildSessionAuthenticator(unknown, 1, out key));
-                Assert.NotNull(factory.BuildSessionAuthenticator(Sv9Port.Controller, 2, out key));
-                Assert.True(devices.IsDeviceKnown(Sv9Port.Controller, "sn12"));
-                Assert.False(devices.IsDeviceKnown(Sv9Port.Controller, "SN99"));
+                Assert.NotNull(factory.BuildSessionAuthenticator(TestSessionPort.Controller, 2, out key));
+                Assert.True(devices.IsDeviceKnown(TestSessionPort.Controller, "sn12"));
+                Assert.False(devices.IsDeviceKnown(TestSessionPort.Controller, "SN99"));
             }
         }
     }

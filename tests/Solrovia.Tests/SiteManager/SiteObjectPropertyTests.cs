@@ -6,8 +6,8 @@ using Xunit;
 
 namespace Solrovia.Tests
 {
-    // The site objects load WinForms (editors, the property grid): the SV6 classes run one after another.
-    [Collection("SV6 forms")]
+    // The site objects load WinForms (editors, the property grid): the classes of this collection run one after another.
+    [Collection("Site object forms")]
     public class SiteObjectPropertyTests
     {
         [Fact]

@@ -16,7 +16,7 @@ namespace Solrovia.Tests
             var seen = new List<string>();
             var done = new CountdownEvent(4);
             bool failedOnce = false;
-            using (var queuer = new Queuer<string>(QueuerFullBehaviour.ThrowException, 10, ThreadPriority.Normal, "sv2"))
+            using (var queuer = new Queuer<string>(QueuerFullBehaviour.ThrowException, 10, ThreadPriority.Normal, "queuer"))
             {
                 queuer.OnItemLinedUpEventHandler += (s, e) =>
                 {
@@ -43,8 +43,8 @@ namespace Solrovia.Tests
         {
             using (var release = new ManualResetEvent(false))
             using (var first = new ManualResetEvent(false))
-            using (var throwing = new Queuer<int>(QueuerFullBehaviour.ThrowException, 2, ThreadPriority.Normal, "sv2-throw"))
-            using (var dropping = new Queuer<int>(QueuerFullBehaviour.RemoveFirstOut, 2, ThreadPriority.Normal, "sv2-drop"))
+            using (var throwing = new Queuer<int>(QueuerFullBehaviour.ThrowException, 2, ThreadPriority.Normal, "queuer-throw"))
+            using (var dropping = new Queuer<int>(QueuerFullBehaviour.RemoveFirstOut, 2, ThreadPriority.Normal, "queuer-drop"))
             {
                 EventHandler<ItemLinedUpEventArgs<int>> block = (s, e) => { first.Set(); release.WaitOne(); };
                 throwing.OnItemLinedUpEventHandler += block;

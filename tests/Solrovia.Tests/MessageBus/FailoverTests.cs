@@ -26,10 +26,10 @@ namespace Solrovia.Tests
         [Fact]
         public void ElectionFollowsPriorityAndHeartbeats()
         {
-            Sv5Server.Configure();
+            TestServer.Configure();
             var timing = new Timing();
-            var a = new FailoverManager(timing) { ServiceType = "Sv5Election", ServiceHost = "hostA", ServicePort = 1, Priority = 2 };
-            var b = new FailoverManager(timing) { ServiceType = "Sv5Election", ServiceHost = "hostB", ServicePort = 2, Priority = 1 };
+            var a = new FailoverManager(timing) { ServiceType = "TestElection", ServiceHost = "hostA", ServicePort = 1, Priority = 2 };
+            var b = new FailoverManager(timing) { ServiceType = "TestElection", ServiceHost = "hostB", ServicePort = 2, Priority = 1 };
             int aElected = 0, aStandby = 0;
             a.ServerElected += (s, e) => Interlocked.Increment(ref aElected);
             a.ServerStandby += (s, e) => Interlocked.Increment(ref aStandby);

@@ -8,8 +8,8 @@ using Xunit;
 
 namespace Solrovia.Tests
 {
-    // The site objects load WinForms (editors, the property grid): the SV6 classes run one after another.
-    [Collection("SV6 forms")]
+    // The site objects load WinForms (editors, the property grid): the classes of this collection run one after another.
+    [Collection("Site object forms")]
     public class SiteTemplateZipTests
     {
         [Fact]
@@ -27,7 +27,7 @@ namespace Solrovia.Tests
             var template = new SolroviaSiteTemplate(site) { Label = "Depot", Description = "Standard depot" };
             Assert.True(template.IsValidTemplate());
 
-            string folder = Path.Combine(Path.GetTempPath(), "sv6-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "site-template-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "depot.zip");
             try
@@ -67,7 +67,7 @@ namespace Solrovia.Tests
             template.LogicalSiteTemplate.Region = 2;
             Assert.False(template.IsValidTemplate());
 
-            string folder = Path.Combine(Path.GetTempPath(), "sv6-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "site-template-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             try
             {

@@ -11,11 +11,11 @@ using Solrovia.Messaging.Enums;
 namespace Solrovia.Tests
 {
     /// <summary>
-    /// Runs the SV5 tests on the server configuration 052 ships (Server.config, copied beside the
+    /// Runs the message bus tests on the server configuration 052 ships (Server.config, copied beside the
     /// tests): under xunit with app domains off, the process reads the test host's own .config,
     /// so Mono's configuration system is pointed at that file before the first read.
     /// </summary>
-    internal static class Sv5Server
+    internal static class TestServer
     {
         private static readonly object sync = new object();
         private static bool configured;
@@ -26,7 +26,7 @@ namespace Solrovia.Tests
             {
                 if (configured)
                     return;
-                var file = Path.Combine(Path.GetDirectoryName(typeof(Sv5Server).Assembly.Location), "SV5", "Server.config");
+                var file = Path.Combine(Path.GetDirectoryName(typeof(TestServer).Assembly.Location), "MessageBus", "Server.config");
                 var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
                 setup.ConfigurationFile = file;
                 var field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);

@@ -10,11 +10,11 @@ using Xunit;
 namespace Solrovia.Tests
 {
     /// <summary>One message bus of this process, started on the shipped server configuration.</summary>
-    public sealed class Sv5BusFixture : IDisposable
+    public sealed class MessageBusFixture : IDisposable
     {
-        public Sv5BusFixture()
+        public MessageBusFixture()
         {
-            Sv5Server.Configure();
+            TestServer.Configure();
             Bus = new EventServiceImplementer();
             Bus.Start();
         }
@@ -27,18 +27,18 @@ namespace Solrovia.Tests
         }
     }
 
-    [CollectionDefinition("SV5 bus")]
-    public class Sv5BusCollection : ICollectionFixture<Sv5BusFixture>
+    [CollectionDefinition("Message bus")]
+    public class MessageBusCollection : ICollectionFixture<MessageBusFixture>
     {
     }
 
-    [Collection("SV5 bus")]
+    [Collection("Message bus")]
     public class MessageBusTests
     {
         private static readonly TimeSpan wait = TimeSpan.FromSeconds(15);
         private readonly EventServiceImplementer bus;
 
-        public MessageBusTests(Sv5BusFixture fixture)
+        public MessageBusTests(MessageBusFixture fixture)
         {
             bus = fixture.Bus;
         }
@@ -54,18 +54,18 @@ namespace Solrovia.Tests
 
         private static SubscriptionAttributes eventsOf(ControllerConnectedEvent connected, string negative = null)
         {
-            return new SubscriptionAttributes("sv5", "^messageType=Event;.*eventAddress=" + Regex.Escape(connected.EventAddress.ToString()) + ";", negativeSubscriptionAttribute: negative);
+            return new SubscriptionAttributes("bus", "^messageType=Event;.*eventAddress=" + Regex.Escape(connected.EventAddress.ToString()) + ";", negativeSubscriptionAttribute: negative);
         }
 
         [Fact]
         public void PublishedMessageReachesItsSubscriberOnly()
         {
-            var mine = Sv5Server.ConnectedEvent(101, null);
-            var other = Sv5Server.ConnectedEvent(102, null);
-            var subscriber = new RecordingSubscriber("sv5-pubsub", new LogicalAddress(0, NodeType.Gms, 1));
+            var mine = TestServer.ConnectedEvent(101, null);
+            var other = TestServer.ConnectedEvent(102, null);
+            var subscriber = new RecordingSubscriber("bus-pubsub", new LogicalAddress(0, NodeType.Gms, 1));
             subscribe(subscriber, eventsOf(mine));
 
-            var publisher = new Publisher(bus, "sv5-publisher");
+            var publisher = new Publisher(bus, "bus-publisher");
             publisher.Notify(other);
             publisher.Notify(mine);
 
@@ -79,11 +79,11 @@ namespace Solrovia.Tests
         [Fact]
         public void NegativeAttributeKeepsMatchingMessagesAway()
         {
-            var connected = Sv5Server.ConnectedEvent(103, null);
-            var subscriber = new RecordingSubscriber("sv5-negative", new LogicalAddress(0, NodeType.Gms, 2));
+            var connected = TestServer.ConnectedEvent(103, null);
+            var subscriber = new RecordingSubscriber("bus-negative", new LogicalAddress(0, NodeType.Gms, 2));
             subscribe(subscriber, eventsOf(connected, "className=ControllerEventMessage;"));
 
-            new Publisher(bus, "sv5-publisher").Notify(connected);
+            new Publisher(bus, "bus-publisher").Notify(connected);
 
             Assert.False(subscriber.WaitFor(1, TimeSpan.FromSeconds(1)));
             bus.Unsubscribe(subscriber.SubscriberUId);
@@ -92,13 +92,13 @@ namespace Solrovia.Tests
         [Fact]
         public void XoffHoldsMessagesUntilRestored()
         {
-            var connected = Sv5Server.ConnectedEvent(104, null);
+            var connected = TestServer.ConnectedEvent(104, null);
             var consumer = new LogicalAddress(0, NodeType.Gms, 3);
-            var subscriber = new RecordingSubscriber("sv5-xoff", consumer);
+            var subscriber = new RecordingSubscriber("bus-xoff", consumer);
             subscribe(subscriber, eventsOf(connected));
 
             bus.XoffSubscription(consumer, false);
-            new Publisher(bus, "sv5-publisher").Notify(connected);
+            new Publisher(bus, "bus-publisher").Notify(connected);
             Assert.False(subscriber.WaitFor(1, TimeSpan.FromSeconds(2)));
 
             bus.XoffSubscription(consumer, true);
@@ -112,7 +112,7 @@ namespace Solrovia.Tests
         [Fact]
         public void LicenceCheckRefusesWithoutLicence()
         {
-            var subscriber = new RecordingSubscriber("sv5-licence", new LogicalAddress(0, NodeType.Gms, 4));
+            var subscriber = new RecordingSubscriber("bus-licence", new LogicalAddress(0, NodeType.Gms, 4));
             subscribe(subscriber, new SubscriptionAttributes("licence", ".*className=InvalidLicenseSystemMessage;"));
             using (new ManagementService(bus))
             {

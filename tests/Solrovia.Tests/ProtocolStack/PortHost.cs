@@ -22,7 +22,7 @@ namespace Solrovia.Tests
     /// configuration manager in the server), the sink of port events, and a device manager's
     /// handling of what no device connection takes (it marks the data processed).
     /// </summary>
-    internal sealed class Sv9PortHost : IPortConfigurationList, IMessageReceiver, IDataTransferHandler
+    internal sealed class TestPortHost : IPortConfigurationList, IMessageReceiver, IDataTransferHandler
     {
         public readonly PortConfigurationList Ports = new PortConfigurationList();
         public readonly BlockingCollection<Message> PortEvents = new BlockingCollection<Message>();
@@ -30,9 +30,9 @@ namespace Solrovia.Tests
         public readonly BlockingCollection<Tuple<object, ConnectData>> Connections = new BlockingCollection<Tuple<object, ConnectData>>();
         public readonly PortManager Manager;
 
-        public Sv9PortHost()
+        public TestPortHost()
         {
-            Manager = new PortManager(Sv9Port.Service, this, new SiteTimeZoneMonitor(), new Sv9Host(), null, this, this, null, null);
+            Manager = new PortManager(TestSessionPort.Service, this, new SiteTimeZoneMonitor(), new TestDeviceHost(), null, this, this, null, null);
         }
 
         public static int FreePort()
@@ -46,7 +46,7 @@ namespace Solrovia.Tests
 
         public static string Template(string name)
         {
-            return File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Sv9PortHost).Assembly.Location), "templates", name));
+            return File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(TestPortHost).Assembly.Location), "templates", name));
         }
 
         public IPort Open(int portId, ConfigurationDictionary settings)
@@ -84,13 +84,13 @@ namespace Solrovia.Tests
     /// A Zendenex panel that dials the port: TCP client, SerialOverIP (client end) and EPCP, as
     /// the port's own link layers are.
     /// </summary>
-    internal sealed class Sv9Panel : IDataReceiver, IDisposable
+    internal sealed class TestPanel : IDataReceiver, IDisposable
     {
         public readonly EpcpConnection Link;
         public readonly BlockingCollection<byte[]> Received = new BlockingCollection<byte[]>();
         private readonly IProtocolConnection physical;
 
-        public Sv9Panel(int portNumber)
+        public TestPanel(int portNumber)
         {
             var counters = new PortPerformanceCategory(7);
             physical = new TcpIPManager(counters, new TcpIPConfiguration(new Dictionary<string, object>()), false).CreateConnection("127.0.0.1:" + portNumber, null);

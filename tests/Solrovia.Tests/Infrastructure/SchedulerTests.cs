@@ -13,7 +13,7 @@ namespace Solrovia.Tests
         {
             var fired = new List<string>();
             using (var done = new ManualResetEvent(false))
-            using (var scheduler = new Scheduler<string>("sv2"))
+            using (var scheduler = new Scheduler<string>("scheduler"))
             {
                 scheduler.OnItemTimeout += (s, e) =>
                 {
@@ -38,7 +38,7 @@ namespace Solrovia.Tests
         {
             using (var firing = new ManualResetEvent(false))
             using (var done = new ManualResetEvent(false))
-            using (var scheduler = new Scheduler<string>("sv2"))
+            using (var scheduler = new Scheduler<string>("scheduler"))
             {
                 scheduler.OnItemTimeout += (s, e) =>
                 {
@@ -60,7 +60,7 @@ namespace Solrovia.Tests
         public void AHeadMovedLaterIsNotFiredAtItsOldTime()
         {
             var fired = new List<string>();
-            using (var scheduler = new Scheduler<string>("sv2"))
+            using (var scheduler = new Scheduler<string>("scheduler"))
             {
                 scheduler.OnItemTimeout += (s, e) => { lock (fired) fired.Add(e.Item); };
                 scheduler.Enqueue("head", TimeSpan.FromMilliseconds(400));

@@ -14,7 +14,7 @@ namespace Solrovia.Tests
         {
             var changes = new List<RtuHeartbeatEventArgs>();
             var changed = new AutoResetEvent(false);
-            var heartbeat = Sv5Server.ConnectedEvent(201, TimeSpan.FromSeconds(1));
+            var heartbeat = TestServer.ConnectedEvent(201, TimeSpan.FromSeconds(1));
             using (var monitor = new ControllerHeartbeatMonitor(new List<LogicalAddress>(), TimeSpan.FromMinutes(30), 1))
             {
                 monitor.OfflineStatusChanged += (s, e) => { lock (changes) changes.Add(e); changed.Set(); };
