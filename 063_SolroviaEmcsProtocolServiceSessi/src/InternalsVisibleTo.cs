@@ -1,4 +1,4 @@
 using System.Runtime.CompilerServices;
 
-// The SV9 tests play the controller's side of the OpenSolrovia session with the layer's own message classes.
+// The protocol stack tests play the controller's side of the OpenSolrovia session with the layer's own message classes.
 [assembly: InternalsVisibleTo("Solrovia.Tests")]

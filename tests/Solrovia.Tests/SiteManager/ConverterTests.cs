@@ -41,7 +41,7 @@ namespace Solrovia.Tests
             Assert.Equal(PasswordRule.OneDigitOneChar, converter.ConvertFrom(null, CultureInfo.CurrentCulture, "One Digit One Char"));
         }
 
-        // Issue 61 (E1): mends of the site objects' converters.
+        // Mends of the site objects' converters.
 
         [Fact]
         public void EncodingModeConverterConvertsToIntAsItSaysItCan()
@@ -52,12 +52,12 @@ namespace Solrovia.Tests
             Assert.Equal(5, converter.ConvertTo(null, CultureInfo.InvariantCulture, 5, typeof(int)));
         }
 
-        // Issue 61, group E2: site-manager converters and parameter blocks (039).
+        // Site-manager converters and parameter blocks (039).
 
         /// <summary>The property grid's context for one property of the edited object.</summary>
-        private sealed class E2GridContext : ITypeDescriptorContext
+        private sealed class GridContext : ITypeDescriptorContext
         {
-            public E2GridContext(object instance, string property)
+            public GridContext(object instance, string property)
             {
                 Instance = instance;
                 PropertyDescriptor = TypeDescriptor.GetProperties(instance)[property];
@@ -71,7 +71,7 @@ namespace Solrovia.Tests
         }
 
         /// <summary>Records what the site objects show to the user.</summary>
-        private sealed class E2Display : Attributes.IDisplayError
+        private sealed class RecordingDisplay : Attributes.IDisplayError
         {
             public readonly List<string> Shown = new List<string>();
             public void DisplayError(Exception exception) { Shown.Add(exception.Message); }
@@ -84,9 +84,9 @@ namespace Solrovia.Tests
         [Fact]
         public void HeartbeatTimeInAWrongFormatShowsTheFormatMessageEachTime()
         {
-            var display = new E2Display();
+            var display = new RecordingDisplay();
             var contactId = new ApplicationServer.SiteManagerCommon.AlveViks.GpipContactId { DisplayProvider = display };
-            var context = new E2GridContext(contactId, "HeatBeatTime");
+            var context = new GridContext(contactId, "HeatBeatTime");
             TypeConverter converter = context.PropertyDescriptor.Converter;
 
             Assert.Equal(new TimeSpan(0, 2, 30), converter.ConvertFrom(context, CultureInfo.InvariantCulture, "0:2:30"));
@@ -99,7 +99,7 @@ namespace Solrovia.Tests
         public void IPAddressTextThatDoesNotParseIsRefusedNotStoredAsEmpty()
         {
             var contactId = new ApplicationServer.SiteManagerCommon.AlveViks.GpipContactId();
-            var context = new E2GridContext(contactId, "IPAddress");
+            var context = new GridContext(contactId, "IPAddress");
             TypeConverter converter = context.PropertyDescriptor.Converter;
 
             Assert.Equal("10.0.0.7", converter.ConvertFrom(context, CultureInfo.InvariantCulture, "10.0.0.7"));
@@ -119,7 +119,7 @@ namespace Solrovia.Tests
             Assert.Equal(13234, converter.ConvertFrom(null, CultureInfo.InvariantCulture, shown));
         }
 
-        // Issue 63: mends of the site objects' converters (039).
+        // Mends of the site objects' converters (039).
 
         [Fact]
         public void ShowingAnInputKeepsTheSiaCodeItHasStored()
@@ -129,7 +129,7 @@ namespace Solrovia.Tests
                 InputCategory = Emcs.Translation.Zendenex.Configuration.MainCategory.Fire,
                 SiaCode = ApplicationServer.SiteManagerCommon.AlveViks.Sia.FireTrouble
             };
-            var context = new E2GridContext(input, "SiaCode");
+            var context = new GridContext(input, "SiaCode");
             TypeConverter converter = context.PropertyDescriptor.Converter;
 
             // Only drawing the row: the stored code must stay, and show under its own name.
@@ -141,9 +141,9 @@ namespace Solrovia.Tests
         [Fact]
         public void ATimeTypedWrongKeepsTheTimeTheIntervalHad()
         {
-            var interval = new ApplicationServer.Common.TimeScheduling.TimeInterval { DisplayProvider = new E2Display() };
+            var interval = new ApplicationServer.Common.TimeScheduling.TimeInterval { DisplayProvider = new RecordingDisplay() };
             interval.TimeOn = new DateTime(1901, 1, 1, 8, 30, 0);
-            var context = new E2GridContext(interval, "TimeOn");
+            var context = new GridContext(interval, "TimeOn");
             TypeConverter converter = context.PropertyDescriptor.Converter;
 
             // The grid writes back what the converter returns: a typo must not become an empty time.

@@ -63,7 +63,6 @@ namespace Solrovia.Tests
             Assert.Equal(15, received.UnlockTime);
         }
 
-        // Issue 61, group D (037).
         [Fact]
         public void NextDayTypeOccurrenceTakesTheStandardWeekBeforeALaterCalendarDate()
         {

@@ -15,7 +15,7 @@ namespace Solrovia.Tests
     [Collection("Site object forms")]
     public class ProtocolServiceSettingsTests
     {
-        // Issue 63: mends of the protocol-service settings, converters and tasks (040).
+        // Mends of the protocol-service settings, converters and tasks (040).
 
         [Fact]
         public void TemplateIdConvertsToLongAsItSaysItCan()

@@ -34,7 +34,7 @@ namespace Solrovia.Tests
             Assert.True(categories.IndexOf("Address") < categories.IndexOf("Identification"));
         }
 
-        // Issue 61 (E1): mends of the site objects.
+        // Mends of the site objects.
 
         /// <summary>
         /// The site manager's data service as far as the compliance check of a port asks it: the port's
@@ -122,7 +122,7 @@ namespace Solrovia.Tests
             Assert.False(edited.Equals((AlveVik)stored));
         }
 
-        // Issue 61, group E2: site objects of the site manager (039).
+        // Site objects of the site manager (039).
 
         [Fact]
         public void ChangingTheSelfTestTypeAwayFromTimedTamperTestClearsTheDay()
@@ -147,7 +147,7 @@ namespace Solrovia.Tests
             Assert.False(numbers.ValidateData());
         }
 
-        // Issue 63: site objects of the site manager (039).
+        // Site objects of the site manager (039).
 
         [Fact]
         public void OpenTimeSchedulesInFiveMinuteStepsCanBeCompared()
