@@ -260,10 +260,10 @@ namespace Solrovia.Emcs.Translation.Encoding
             // high, so the output keeps the byte order: {0x12, 0xAB} gives "12AB".
             while (i >= 0)
             {
-                var b1 = (byte)(bcdData[i + startIndex] & 0x0F);
-                StringArray[d--] = string.Format(CultureInfo.InvariantCulture, "{0:X}", b1)[0];
-                var b2 = (byte)((bcdData[i + startIndex] & 0xF0) >> 4);
-                StringArray[d--] = string.Format(CultureInfo.InvariantCulture, "{0:X}", b2)[0];
+                var lowNibble = (byte)(bcdData[i + startIndex] & 0x0F);
+                StringArray[d--] = string.Format(CultureInfo.InvariantCulture, "{0:X}", lowNibble)[0];
+                var highNibble = (byte)((bcdData[i + startIndex] & 0xF0) >> 4);
+                StringArray[d--] = string.Format(CultureInfo.InvariantCulture, "{0:X}", highNibble)[0];
                 i--;
             }
 
@@ -306,19 +306,19 @@ namespace Solrovia.Emcs.Translation.Encoding
             var multiplier = 1;
             while (i >= 0)
             {
-                var b1 = (byte)(bcdData[i + startIndex] & 0x0F);
+                var lowNibble = (byte)(bcdData[i + startIndex] & 0x0F);
                 // Non-digit nibbles (0xA to 0xF) add nothing but still advance the multiplier, so
                 // they act as zero digits; {0x1F} gives 10.
-                if (b1 < 10)
+                if (lowNibble < 10)
                 {
-                    value += (uint)(b1 * multiplier);
+                    value += (uint)(lowNibble * multiplier);
                 }
 
                 multiplier *= 10;
-                var b2 = (byte)((bcdData[i + startIndex] & 0xF0) >> 4);
-                if (b2 < 10)
+                var highNibble = (byte)((bcdData[i + startIndex] & 0xF0) >> 4);
+                if (highNibble < 10)
                 {
-                    value += (uint)(b2 * multiplier);
+                    value += (uint)(highNibble * multiplier);
                 }
 
                 multiplier *= 10;

@@ -44,13 +44,13 @@ namespace Solrovia.Emcs.RulesEngine.Rules
             /// </summary>
             public int CompareTo(object obj)
             {
-                var obj2 = obj as ConsumerEntry;
+                var other = obj as ConsumerEntry;
 
-                if (Priority == obj2.Priority)
+                if (Priority == other.Priority)
                 {
-                    return Address.CompareTo(obj2.Address);
+                    return Address.CompareTo(other.Address);
                 }
-                return Priority.CompareTo(obj2.Priority);
+                return Priority.CompareTo(other.Priority);
             }
         }
     }
