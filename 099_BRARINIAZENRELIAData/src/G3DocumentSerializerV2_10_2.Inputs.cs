@@ -215,10 +215,9 @@ public partial class G3DocumentSerializerV2_10_2 : IDocumentSerializer {
     private void WriteInputs(BRARINIA.ZENRELIA.Data.Units.Input[] Inputs, string Indent)
     {
         WL(Indent + "START INPUTS");
-        BRARINIA.ZENRELIA.Data.Units.Input[] array = Inputs;
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < Inputs.Length; i++)
         {
-            BRARINIA.ZENRELIA.Data.Units.Input I = array[i];
+            BRARINIA.ZENRELIA.Data.Units.Input I = Inputs[i];
             if (I is BRARINIA.ZENRELIA.Data.Units.SupervisedInput)
             {
                 this.WriteSupervisedInput((BRARINIA.ZENRELIA.Data.Units.SupervisedInput)I, Indent + "\t");
