@@ -35,8 +35,8 @@ namespace BRARINIA.ZENRELIA.Data
         private WebserverUnit ReadWebserverUnit()
         {
             WebserverUnit NewWebserverUnit = new WebserverUnit("", 0, this._CurrentControlUnit);
-            uint num = 0u;
-            string text = String.Empty;
+            uint uintValue = 0u;
+            string strValue = String.Empty;
 
             string[] ALine = NextLine();
             while (ALine != null)
@@ -45,9 +45,9 @@ namespace BRARINIA.ZENRELIA.Data
                 // section. Unknown keys are skipped, and a repeated key overwrites the earlier
                 // value.
                 if (ALine.Length == 0 || CheckEnd(ALine, "WEBSERVERUNIT")) { break; }
-                else if (ALine[0] == "NAME") { Assign(ref text, ALine); NewWebserverUnit.Name = text; }
-                else if (ALine[0] == "ID") { Assign(ref num, ALine); NewWebserverUnit.Id = num; }
-                else if (ALine[0] == "HID") { Assign(ref text, ALine); NewWebserverUnit.HardwareId = text; }
+                else if (ALine[0] == "NAME") { Assign(ref strValue, ALine); NewWebserverUnit.Name = strValue; }
+                else if (ALine[0] == "ID") { Assign(ref uintValue, ALine); NewWebserverUnit.Id = uintValue; }
+                else if (ALine[0] == "HID") { Assign(ref strValue, ALine); NewWebserverUnit.HardwareId = strValue; }
                 ALine = NextLine();
             }
 
@@ -113,16 +113,16 @@ namespace BRARINIA.ZENRELIA.Data
             // The type is set here because the section body holds no type key.
             NewWebserverUnit.Type = WebserverUnit.UnitType.Gateway5088;
 
-            uint num = 0u;
-            string text = String.Empty;
+            uint uintValue = 0u;
+            string strValue = String.Empty;
 
             string[] ALine = NextLine();
             while (ALine != null)
             {
                 if (ALine.Length == 0 || CheckEnd(ALine, "GATEWAY5088")) { break; }
-                else if (ALine[0] == "NAME") { Assign(ref text, ALine); NewWebserverUnit.Name = text; }
-                else if (ALine[0] == "ID") { Assign(ref num, ALine); NewWebserverUnit.Id = num; }
-                else if (ALine[0] == "HID") { Assign(ref text, ALine); NewWebserverUnit.HardwareId = text; }
+                else if (ALine[0] == "NAME") { Assign(ref strValue, ALine); NewWebserverUnit.Name = strValue; }
+                else if (ALine[0] == "ID") { Assign(ref uintValue, ALine); NewWebserverUnit.Id = uintValue; }
+                else if (ALine[0] == "HID") { Assign(ref strValue, ALine); NewWebserverUnit.HardwareId = strValue; }
                 ALine = NextLine();
             }
 

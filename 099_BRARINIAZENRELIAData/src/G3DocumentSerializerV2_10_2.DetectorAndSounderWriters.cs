@@ -9,11 +9,11 @@ namespace BRARINIA.ZENRELIA.Data
 			// Holiday entries are read until the END NATIONALHOLIDAYS line. A line with fewer than
 			// two tokens, such as a blank line, also ends the loop, so a blank line inside the
 			// block drops every holiday after it.
-			for (string[] array = NextLine(); array.Length > 1 && !CheckEnd(array, "NATIONALHOLIDAYS"); array = NextLine())
+			for (string[] line = NextLine(); line.Length > 1 && !CheckEnd(line, "NATIONALHOLIDAYS"); line = NextLine())
 			{
 				// Any other line inside the block is skipped without error. Only a START
 				// NATIONALHOLIDAY line creates an entry.
-				if (array[0] == "START" && array[1] == "NATIONALHOLIDAY")
+				if (line[0] == "START" && line[1] == "NATIONALHOLIDAY")
 				{
 					// Each holiday is built against the current system. ReadNationalHoliday reads
 					// the rest of the entry, and the holiday is registered only after that

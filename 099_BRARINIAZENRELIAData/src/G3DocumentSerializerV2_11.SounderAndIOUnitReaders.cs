@@ -19,7 +19,7 @@ namespace BRARINIA.ZENRELIA.Data
     {
       // The locals are scratch holders shared by every key; each Assign overwrites them before the
       // value is copied into the unit, so values do not carry from one key to the next.
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       MCP3333 mcp3333 = new MCP3333();
       // Each unit's block is read until the matching end tag, a null line or an empty token array,
@@ -28,8 +28,8 @@ namespace BRARINIA.ZENRELIA.Data
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          mcp3333.Name = text;
+          this.Assign(ref strValue, s);
+          mcp3333.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -56,15 +56,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadMCP2333()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       MCP2333 mcp2333 = new MCP2333();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "MCP2333"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          mcp2333.Name = text;
+          this.Assign(ref strValue, s);
+          mcp2333.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -86,9 +86,9 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadMCP4333()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
-      bool flag = false;
+      bool boolValue = false;
       // The block tag is "MCP4333", but the object built is an MCP4433, so the tag passed to
       // CheckEnd must stay "MCP4333" to match what the file holds.
       MCP4433 mcp4433 = new MCP4433();
@@ -98,8 +98,8 @@ namespace BRARINIA.ZENRELIA.Data
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          mcp4433.Name = text;
+          this.Assign(ref strValue, s);
+          mcp4433.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -115,15 +115,15 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (s[0] == "MLAR")
         {
-          this.Assign(ref flag, s);
-          mcp4433.MLAR = flag;
+          this.Assign(ref boolValue, s);
+          mcp4433.MLAR = boolValue;
         }
         else if (s[0] == "SERIAL")
         {
-          this.Assign(ref text, s);
+          this.Assign(ref strValue, s);
           // The serial is stored as text first and then parsed by the unit's own serial-number
           // object, so the saved form must be the one FromSaveString accepts.
-          mcp4433.SerialNumber.FromSaveString(text);
+          mcp4433.SerialNumber.FromSaveString(strValue);
         }
         else if (s[0] == "START" && s[1] == "ALARMPOINTS")
         {
@@ -140,15 +140,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadZI12821()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       ZI12821 zi12821 = new ZI12821();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "ZI12821"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          zi12821.Name = text;
+          this.Assign(ref strValue, s);
+          zi12821.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -169,15 +169,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadSCI4370()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       SCI4370 sci4370 = new SCI4370();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "SCI4370"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          sci4370.Name = text;
+          this.Assign(ref strValue, s);
+          sci4370.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -195,15 +195,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadSCI4415()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       SCI4415 sci4415 = new SCI4415();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "SCI4415"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          sci4415.Name = text;
+          this.Assign(ref strValue, s);
+          sci4415.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -221,15 +221,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadDalrinor1204()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       PowerSupply1204 powerSupply1204 = new PowerSupply1204();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "DALRINOR1204"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          powerSupply1204.Name = text;
+          this.Assign(ref strValue, s);
+          powerSupply1204.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -242,16 +242,16 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadEPS3366()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
-      float value = 0.0f;
+      float floatValue = 0.0f;
       EPS3366 eps3366 = new EPS3366();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "EPS3366"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          eps3366.Name = text;
+          this.Assign(ref strValue, s);
+          eps3366.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -262,23 +262,23 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (s[0] == "CONSUMPTIONNORMAL")
         {
-          this.Assign(ref value, s);
-          eps3366.Consumption.VoltageOutput.QuiescentValue = value;
+          this.Assign(ref floatValue, s);
+          eps3366.Consumption.VoltageOutput.QuiescentValue = floatValue;
         }
         else if (s[0] == "CONSUMPTIONALARM")
         {
-          this.Assign(ref value, s);
-          eps3366.Consumption.VoltageOutput.ActiveValue = value;
+          this.Assign(ref floatValue, s);
+          eps3366.Consumption.VoltageOutput.ActiveValue = floatValue;
         }
         else if (s[0] == "REQBATTERYBACKUPNORMAL")
         {
-          this.Assign(ref value, s);
-          eps3366.Consumption.Battery.RequiredBatteryBackupTimeOnNormal = value;
+          this.Assign(ref floatValue, s);
+          eps3366.Consumption.Battery.RequiredBatteryBackupTimeOnNormal = floatValue;
         }
         else if (s[0] == "REQBATTERYBACKUPALARM")
         {
-          this.Assign(ref value, s);
-          eps3366.Consumption.Battery.RequiredBatteryBackupTimeOnAlarm = value;
+          this.Assign(ref floatValue, s);
+          eps3366.Consumption.Battery.RequiredBatteryBackupTimeOnAlarm = floatValue;
         }
       }
       return (LoopUnit) eps3366;
@@ -286,16 +286,16 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadEPS4466()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
-      float value = 0.0f;
+      float floatValue = 0.0f;
       PowerSupplyWithIsolator4466 supplyWithIsolator4466 = new PowerSupplyWithIsolator4466();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "EPS4466"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          supplyWithIsolator4466.Name = text;
+          this.Assign(ref strValue, s);
+          supplyWithIsolator4466.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -304,9 +304,9 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (s[0] == "SERIAL")
         {
-          this.Assign(ref text, s);
+          this.Assign(ref strValue, s);
           // SERIAL and SEQUENCENUMBER may appear in either order, since each is handled alone.
-          supplyWithIsolator4466.SerialNumber.FromSaveString(text);
+          supplyWithIsolator4466.SerialNumber.FromSaveString(strValue);
         }
         else if (s[0] == "SEQUENCENUMBER")
         {
@@ -315,23 +315,23 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (s[0] == "CONSUMPTIONNORMAL")
         {
-          this.Assign(ref value, s);
-          supplyWithIsolator4466.Consumption.VoltageOutput.QuiescentValue = value;
+          this.Assign(ref floatValue, s);
+          supplyWithIsolator4466.Consumption.VoltageOutput.QuiescentValue = floatValue;
         }
         else if (s[0] == "CONSUMPTIONALARM")
         {
-          this.Assign(ref value, s);
-          supplyWithIsolator4466.Consumption.VoltageOutput.ActiveValue = value;
+          this.Assign(ref floatValue, s);
+          supplyWithIsolator4466.Consumption.VoltageOutput.ActiveValue = floatValue;
         }
         else if (s[0] == "REQBATTERYBACKUPNORMAL")
         {
-          this.Assign(ref value, s);
-          supplyWithIsolator4466.Consumption.Battery.RequiredBatteryBackupTimeOnNormal = value;
+          this.Assign(ref floatValue, s);
+          supplyWithIsolator4466.Consumption.Battery.RequiredBatteryBackupTimeOnNormal = floatValue;
         }
         else if (s[0] == "REQBATTERYBACKUPALARM")
         {
-          this.Assign(ref value, s);
-          supplyWithIsolator4466.Consumption.Battery.RequiredBatteryBackupTimeOnAlarm = value;
+          this.Assign(ref floatValue, s);
+          supplyWithIsolator4466.Consumption.Battery.RequiredBatteryBackupTimeOnAlarm = floatValue;
         }
       }
       return (LoopUnit) supplyWithIsolator4466;
@@ -339,15 +339,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadIOUnit4460()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       BRARINIA.ZENRELIA.Data.Units.IO4460 io4460 = new BRARINIA.ZENRELIA.Data.Units.IO4460();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "IO4460"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          io4460.Name = text;
+          this.Assign(ref strValue, s);
+          io4460.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -367,15 +367,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadSU14471()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       SU1WithSCI4471 su1WithSci4471 = new SU1WithSCI4471();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "SU14471"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          su1WithSci4471.Name = text;
+          this.Assign(ref strValue, s);
+          su1WithSci4471.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -407,15 +407,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadSU23364()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       SU23364 su23364 = new SU23364();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "SU23364"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          su23364.Name = text;
+          this.Assign(ref strValue, s);
+          su23364.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -441,15 +441,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadSU24464()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       SU24464 su24464 = new SU24464();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "SU24464"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          su24464.Name = text;
+          this.Assign(ref strValue, s);
+          su24464.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -458,8 +458,8 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (s[0] == "SERIAL")
         {
-          this.Assign(ref text, s);
-          su24464.SerialNumber.FromSaveString(text);
+          this.Assign(ref strValue, s);
+          su24464.SerialNumber.FromSaveString(strValue);
         }
         else if (s[0] == "FDC")
         {
@@ -502,15 +502,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadASI3377()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       ASI3377 asi3377 = new ASI3377();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "ASI3377"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          asi3377.Name = text;
+          this.Assign(ref strValue, s);
+          asi3377.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -531,15 +531,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadASI4477()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       ASI4477 asi4477 = new ASI4477();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "ASI4477"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          asi4477.Name = text;
+          this.Assign(ref strValue, s);
+          asi4477.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -570,15 +570,15 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadASB3378()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       ASB3378 asb3378 = new ASB3378();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "ASB3378"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          asb3378.Name = text;
+          this.Assign(ref strValue, s);
+          asb3378.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -599,16 +599,16 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadASB3379()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
-      bool flag = false;
+      bool boolValue = false;
       ASB3379 asb3379 = new ASB3379();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "ASB3379"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          asb3379.Name = text;
+          this.Assign(ref strValue, s);
+          asb3379.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -630,8 +630,8 @@ namespace BRARINIA.ZENRELIA.Data
         {
           // HIGHSOUND is read as a bool; like the other keys it may come before or after the
           // outputs block.
-          this.Assign(ref flag, s);
-          asb3379.HighSoundOutput = flag;
+          this.Assign(ref boolValue, s);
+          asb3379.HighSoundOutput = boolValue;
         }
       }
       return (LoopUnit) asb3379;
@@ -639,16 +639,16 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadMIO3361()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
-      bool flag = false;
+      bool boolValue = false;
       MIO3361 mio3361 = new MIO3361();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "MIO3361"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          mio3361.Name = text;
+          this.Assign(ref strValue, s);
+          mio3361.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -657,15 +657,15 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (s[0] == "ALARMWHENSHORTCIRCUIT1")
         {
-          this.Assign(ref flag, s);
+          this.Assign(ref boolValue, s);
           // ALARMWHENSHORTCIRCUIT1 and 2 map to array slots 0 and 1, so the key number is one more
           // than the index.
-          mio3361.AlarmAtShortCircuit[0] = flag;
+          mio3361.AlarmAtShortCircuit[0] = boolValue;
         }
         else if (s[0] == "ALARMWHENSHORTCIRCUIT2")
         {
-          this.Assign(ref flag, s);
-          mio3361.AlarmAtShortCircuit[1] = flag;
+          this.Assign(ref boolValue, s);
+          mio3361.AlarmAtShortCircuit[1] = boolValue;
         }
         else if (s[0] == "START")
         {
@@ -684,7 +684,7 @@ namespace BRARINIA.ZENRELIA.Data
     /// </summary>
     private LoopUnit ReadDalrinorIOUnit(uint lutype)
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       // The constructor gets lutype, so the type code read from the file stays with the unit once
       // it is built.
@@ -695,8 +695,8 @@ namespace BRARINIA.ZENRELIA.Data
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          ioUnit.Name = text;
+          this.Assign(ref strValue, s);
+          ioUnit.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -722,7 +722,7 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadDalrinorKeyLEDUnit(uint lutype)
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       // The key and LED unit reads only name, id and its inputs and outputs; it has no sequence
       // number key.
@@ -731,8 +731,8 @@ namespace BRARINIA.ZENRELIA.Data
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          keyLedUnit.Name = text;
+          this.Assign(ref strValue, s);
+          keyLedUnit.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -752,16 +752,16 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadMIO4461()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
-      bool flag = false;
+      bool boolValue = false;
       MIO4461 mio4461 = new MIO4461();
       for (string[] s = this.NextLine(); s != null && s.Length != 0 && !this.CheckEnd(s, "MIO4461"); s = this.NextLine())
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          mio4461.Name = text;
+          this.Assign(ref strValue, s);
+          mio4461.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -777,18 +777,18 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (s[0] == "ALARMWHENSHORTCIRCUIT1")
         {
-          this.Assign(ref flag, s);
-          mio4461.AlarmAtShortCircuit[0] = flag;
+          this.Assign(ref boolValue, s);
+          mio4461.AlarmAtShortCircuit[0] = boolValue;
         }
         else if (s[0] == "ALARMWHENSHORTCIRCUIT2")
         {
-          this.Assign(ref flag, s);
-          mio4461.AlarmAtShortCircuit[1] = flag;
+          this.Assign(ref boolValue, s);
+          mio4461.AlarmAtShortCircuit[1] = boolValue;
         }
         else if (s[0] == "SERIAL")
         {
-          this.Assign(ref text, s);
-          mio4461.SerialNumber.FromSaveString(text);
+          this.Assign(ref strValue, s);
+          mio4461.SerialNumber.FromSaveString(strValue);
         }
         else if (s[0] == "START")
         {
@@ -803,7 +803,7 @@ namespace BRARINIA.ZENRELIA.Data
 
     private LoopUnit ReadIO4462()
     {
-      string text = string.Empty;
+      string strValue = string.Empty;
       uint number = 0;
       BRARINIA.ZENRELIA.Data.Units.IOUnit4462 ioUnit4462 = new BRARINIA.ZENRELIA.Data.Units.IOUnit4462();
       // Only INPUTS is handled for this unit; a START OUTPUTS line is ignored and does not open a
@@ -812,8 +812,8 @@ namespace BRARINIA.ZENRELIA.Data
       {
         if (s[0] == "NAME")
         {
-          this.Assign(ref text, s);
-          ioUnit4462.Name = text;
+          this.Assign(ref strValue, s);
+          ioUnit4462.Name = strValue;
         }
         else if (s[0] == "ID")
         {
@@ -822,8 +822,8 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (s[0] == "SERIAL")
         {
-          this.Assign(ref text, s);
-          ioUnit4462.SerialNumber.FromSaveString(text);
+          this.Assign(ref strValue, s);
+          ioUnit4462.SerialNumber.FromSaveString(strValue);
         }
         else if (s[0] == "SCI")
         {

@@ -254,7 +254,7 @@ namespace BRARINIA.ZENRELIA.Data
             DisplayUnit DU = new DisplayUnit("", 0, _CurrentControlUnit);
             uint u = 0;
             int n = 0;
-            bool flag = false;
+            bool boolValue = false;
             String sVal = String.Empty;
             String[] sl;
             for (sl = NextLine(); sl != null && sl.Length > 0 && !CheckEnd(sl, "DISPLAYUNIT"); sl = NextLine())
@@ -276,23 +276,23 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (sl[0] == "BUZZERDISABLED")
                 {
-                    Assign(ref flag, sl);
-                    DU.BuzzerDisabled = flag;
+                    Assign(ref boolValue, sl);
+                    DU.BuzzerDisabled = boolValue;
                 }
                 else if (sl[0] == "EXTERNALPS")
                 {
-                    Assign(ref flag, sl);
-                    DU.ExternalPowerSupply = flag;
+                    Assign(ref boolValue, sl);
+                    DU.ExternalPowerSupply = boolValue;
                 }
                 else if (sl[0] == "IS5054")
                 {
-                    Assign(ref flag, sl);
-                    DU.Is5054 = flag;
+                    Assign(ref boolValue, sl);
+                    DU.Is5054 = boolValue;
                 }
                 else if (sl[0] == "FBPPRINTER")
                 {
-                    Assign(ref flag, sl);
-                    DU.FBPPrinter = flag;
+                    Assign(ref boolValue, sl);
+                    DU.FBPPrinter = boolValue;
                 }
                 else if (sl[0] == "NUMBEROFFATKY")
                 {
@@ -330,7 +330,7 @@ namespace BRARINIA.ZENRELIA.Data
             DisplayUnit5054 DU = new DisplayUnit5054("", 0, _CurrentControlUnit);
             uint u = 0;
             int n = 0;
-            bool flag = false;
+            bool boolValue = false;
             String sVal = String.Empty;
             String[] sl;
             for (sl = NextLine(); sl != null && sl.Length > 0 && !CheckEnd(sl, "DISPLAYUNIT5054"); sl = NextLine())
@@ -352,23 +352,23 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (sl[0] == "BUZZERDISABLED")
                 {
-                    Assign(ref flag, sl);
-                    DU.BuzzerDisabled = flag;
+                    Assign(ref boolValue, sl);
+                    DU.BuzzerDisabled = boolValue;
                 }
                 else if (sl[0] == "EXTERNALPS")
                 {
-                    Assign(ref flag, sl);
-                    DU.ExternalPowerSupply = flag;
+                    Assign(ref boolValue, sl);
+                    DU.ExternalPowerSupply = boolValue;
                 }
                 else if (sl[0] == "IS5054")
                 {
-                    Assign(ref flag, sl);
-                    DU.Is5054 = flag;
+                    Assign(ref boolValue, sl);
+                    DU.Is5054 = boolValue;
                 }
                 else if (sl[0] == "USEDHCP")
                 {
-                    Assign(ref flag, sl);
-                    DU.UseDHCP = flag;
+                    Assign(ref boolValue, sl);
+                    DU.UseDHCP = boolValue;
                 }
                 // This test starts a new if chain, so a line already matched above is also checked
                 // here; only SERVERPORT is paired with the START branch below, which keeps nested

@@ -60,30 +60,30 @@ namespace BRARINIA.ZENRELIA.Data
             uint sid = 0;
             string sname = string.Empty;
 
-            for (string[] text = this.NextLine(); text != null; text = this.NextLine())
+            for (string[] line = this.NextLine(); line != null; line = this.NextLine())
             {
                 // An empty token line ends the block, just as the END marker does.
-                if (text.Length == 0)
+                if (line.Length == 0)
                     break;
-                if (CheckEnd(text, "GATEWAY5088"))
+                if (CheckEnd(line, "GATEWAY5088"))
                     break;
 
-                if (text[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    Assign(ref sname, text);
+                    Assign(ref sname, line);
                     WU.Name = sname;
                 }
-                else if (text[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    Assign(ref sid, text);
+                    Assign(ref sid, line);
                     WU.Id = sid;
 
                 }
-                else if (text[0] == "HID")
+                else if (line[0] == "HID")
                 {
                     // The HID value is parsed through the same sname variable as NAME. WU.Name was
                     // already assigned, so it keeps its own value.
-                    Assign(ref sname, text);
+                    Assign(ref sname, line);
                     WU.HardwareId = sname;
                 }
 

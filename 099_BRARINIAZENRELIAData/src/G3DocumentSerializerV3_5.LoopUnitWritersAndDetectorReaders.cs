@@ -316,8 +316,8 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit Read4601()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             WirelessPhotoelectricSmokeDetector4601 _detector = new WirelessPhotoelectricSmokeDetector4601();
 
             string[] tokens = NextLine();
@@ -326,13 +326,13 @@ namespace BRARINIA.ZENRELIA.Data
                 #region Switch
                 if (tokens[0] == "NAME")
                 {
-                    Assign(ref str, tokens);
-                    _detector.Name = str;
+                    Assign(ref strValue, tokens);
+                    _detector.Name = strValue;
                 }
                 else if (tokens[0] == "ID")
                 {
-                    Assign(ref num, tokens);
-                    _detector.Id = num;
+                    Assign(ref uintValue, tokens);
+                    _detector.Id = uintValue;
                 }
                 else if (tokens[0] == "HIGHPRIORITYSOUNDTYPE")
                 {
@@ -382,9 +382,9 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit Read4621()
         {
-            string str = string.Empty;
+            string strValue = string.Empty;
             int intResult = 0;
-            uint num = 0;
+            uint uintValue = 0;
             WirelessMultiDetector4621 _detector = new WirelessMultiDetector4621();
 
             string[] tokens = NextLine();
@@ -393,19 +393,19 @@ namespace BRARINIA.ZENRELIA.Data
                 #region Switch
                 if (tokens[0] == "NAME")
                 {
-                    Assign(ref str, tokens);
-                    _detector.Name = str;
+                    Assign(ref strValue, tokens);
+                    _detector.Name = strValue;
                 }
                 else if (tokens[0] == "ID")
                 {
-                    Assign(ref num, tokens);
-                    _detector.Id = num;
+                    Assign(ref uintValue, tokens);
+                    _detector.Id = uintValue;
                 }
                 else if (tokens[0] == "DETECTIONMODE")
                 {
-                    Assign(ref str, tokens);
+                    Assign(ref strValue, tokens);
                     // Enum.Parse is case-sensitive and throws on an unknown name.
-                    _detector.DetectorMode = (eDetectionMode)Enum.Parse(typeof(eDetectionMode), str);
+                    _detector.DetectorMode = (eDetectionMode)Enum.Parse(typeof(eDetectionMode), strValue);
                 }
                 else if (tokens[0] == "HIGHPRIORITYSOUNDTYPE")
                 {
@@ -424,8 +424,8 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (tokens[0] == "SERIAL")
                 {
-                    Assign(ref str, tokens);
-                    _detector.SerialNumber.FromSaveString(str);
+                    Assign(ref strValue, tokens);
+                    _detector.SerialNumber.FromSaveString(strValue);
                 }
                 else if (tokens[0] == "SDDISTC") //Smoke Detector Disable Time Channel
                 {
@@ -471,8 +471,8 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit Read4610()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             AddressableBaseStationForWirelessUnits4610 _detector = new AddressableBaseStationForWirelessUnits4610();
 
             string[] tokens = NextLine();
@@ -481,20 +481,20 @@ namespace BRARINIA.ZENRELIA.Data
                 #region Switch
                 if (tokens[0] == "NAME")
                 {
-                    Assign(ref str, tokens);
-                    _detector.Name = str;
+                    Assign(ref strValue, tokens);
+                    _detector.Name = strValue;
                 }
                 else if (tokens[0] == "ID")
                 {
-                    Assign(ref num, tokens);
-                    _detector.Id = num;
+                    Assign(ref uintValue, tokens);
+                    _detector.Id = uintValue;
                 }
                 else if (tokens[0] == "SEQUENCENUMBER")
                 {
-                    // num is reused from ID. A SEQUENCENUMBER line that fails to assign would
+                    // uintValue is reused from ID. A SEQUENCENUMBER line that fails to assign would
                     // leave the ID value in place, depending on Assign.
-                    Assign(ref num, tokens);
-                    _detector.SequenceNumber = num;
+                    Assign(ref uintValue, tokens);
+                    _detector.SequenceNumber = uintValue;
                 }
                 #endregion
                 tokens = NextLine();
@@ -507,8 +507,8 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit Read4630()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             int channel = 0;
             bool mh = false;
             AddressableBaseStationForWirelessUnits4630 _detector = new AddressableBaseStationForWirelessUnits4630();
@@ -519,18 +519,18 @@ namespace BRARINIA.ZENRELIA.Data
                 #region Switch
                 if (tokens[0] == "NAME")
                 {
-                    Assign(ref str, tokens);
-                    _detector.Name = str;
+                    Assign(ref strValue, tokens);
+                    _detector.Name = strValue;
                 }
                 else if (tokens[0] == "ID")
                 {
-                    Assign(ref num, tokens);
-                    _detector.Id = num;
+                    Assign(ref uintValue, tokens);
+                    _detector.Id = uintValue;
                 }
                 else if (tokens[0] == "SEQUENCENUMBER")
                 {
-                    Assign(ref num, tokens);
-                    _detector.SequenceNumber = num;
+                    Assign(ref uintValue, tokens);
+                    _detector.SequenceNumber = uintValue;
                 }
                 else if (tokens[0] == "CHANNEL")
                 {
@@ -552,8 +552,8 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit Read4614()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             WirelessMCP4614 _detector = new WirelessMCP4614();
 
             string[] tokens = NextLine();
@@ -562,13 +562,13 @@ namespace BRARINIA.ZENRELIA.Data
                 #region Switch
                 if (tokens[0] == "NAME")
                 {
-                    Assign(ref str, tokens);
-                    _detector.Name = str;
+                    Assign(ref strValue, tokens);
+                    _detector.Name = strValue;
                 }
                 else if (tokens[0] == "ID")
                 {
-                    Assign(ref num, tokens);
-                    _detector.Id = num;
+                    Assign(ref uintValue, tokens);
+                    _detector.Id = uintValue;
                 }
                 else if (tokens[0] == "START")
                 {
@@ -592,8 +592,8 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadOPT4301()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             OPT4301 _pam = new OPT4301();
 
             string[] tokens = NextLine();
@@ -602,13 +602,13 @@ namespace BRARINIA.ZENRELIA.Data
                 #region Switch
                 if (tokens[0] == "NAME")
                 {
-                    Assign(ref str, tokens);
-                    _pam.Name = str;
+                    Assign(ref strValue, tokens);
+                    _pam.Name = strValue;
                 }
                 else if (tokens[0] == "ID")
                 {
-                    Assign(ref num, tokens);
-                    _pam.Id = num;
+                    Assign(ref uintValue, tokens);
+                    _pam.Id = uintValue;
                 }
                 else if (tokens[0] == "START")
                 {
@@ -639,8 +639,8 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadAspectLazeer()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             EBLObject __obj = null;
             AspectLazeer _pam = new AspectLazeer();
 
@@ -650,20 +650,20 @@ namespace BRARINIA.ZENRELIA.Data
                 #region Switchcle
                 if (tokens[0] == "NAME")
                 {
-                    Assign(ref str, tokens);
-                    _pam.Name = str;
+                    Assign(ref strValue, tokens);
+                    _pam.Name = strValue;
                 }
                 else if (tokens[0] == "ID")
                 {
-                    Assign(ref num, tokens);
-                    _pam.Id = num;
+                    Assign(ref uintValue, tokens);
+                    _pam.Id = uintValue;
                 }
                 else if (tokens[0] == "DISABLETIME")
                 {
-                    Assign(ref num, tokens);
+                    Assign(ref uintValue, tokens);
                     // DISABLETIME is read as uint and cast to int, so a value above int.MaxValue
                     // wraps to a negative number.
-                    _pam.SpecificInformation.DisableTime = (int)num;
+                    _pam.SpecificInformation.DisableTime = (int)uintValue;
                 }
                 else if (tokens[0] == "DETECTIONTYPE")
                 {
@@ -704,8 +704,8 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadAspectNitroGrizzle()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             AspectNitroGrizzle _pam = new AspectNitroGrizzle();
 
             string[] tokens = NextLine();
@@ -714,18 +714,18 @@ namespace BRARINIA.ZENRELIA.Data
                 #region Switchcle
                 if (tokens[0] == "NAME")
                 {
-                    Assign(ref str, tokens);
-                    _pam.Name = str;
+                    Assign(ref strValue, tokens);
+                    _pam.Name = strValue;
                 }
                 else if (tokens[0] == "ID")
                 {
-                    Assign(ref num, tokens);
-                    _pam.Id = num;
+                    Assign(ref uintValue, tokens);
+                    _pam.Id = uintValue;
                 }
                 else if (tokens[0] == "DISABLETIME")
                 {
-                    Assign(ref num, tokens);
-                    _pam.DisableTime = (int)num;
+                    Assign(ref uintValue, tokens);
+                    _pam.DisableTime = (int)uintValue;
                 }
                 else if (tokens[0] == "START")
                 {
@@ -753,8 +753,8 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadAMD4400()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             AMD4400 _ad = new AMD4400();
 
             string[] tokens = NextLine();
@@ -763,13 +763,13 @@ namespace BRARINIA.ZENRELIA.Data
                 #region Switch
                 if (tokens[0] == "NAME")
                 {
-                    Assign(ref str, tokens);
-                    _ad.Name = str;
+                    Assign(ref strValue, tokens);
+                    _ad.Name = strValue;
                 }
                 else if (tokens[0] == "ID")
                 {
-                    Assign(ref num, tokens);
-                    _ad.Id = num;
+                    Assign(ref uintValue, tokens);
+                    _ad.Id = uintValue;
                 }
                 else if (tokens[0] == "SDDISTC")
                 {
@@ -780,8 +780,8 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (tokens[0] == "SERIAL")
                 {
-                    Assign(ref str, tokens);
-                    _ad.SerialNumber.FromSaveString(str);
+                    Assign(ref strValue, tokens);
+                    _ad.SerialNumber.FromSaveString(strValue);
                 }
                 else if (tokens[0] == "START")
                 {

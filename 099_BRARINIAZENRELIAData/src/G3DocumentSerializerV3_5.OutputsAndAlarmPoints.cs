@@ -116,7 +116,7 @@ namespace BRARINIA.ZENRELIA.Data
     {
       uint tmpL = 0;
       int tmpOL = 0;
-      string str = string.Empty;
+      string strValue = string.Empty;
       var S = NextLine(R);
       // This default of 1023 stays in place when the block has no IX line. Set it before the loop
       // so that a present IX line can overwrite it.
@@ -130,8 +130,8 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (S[0] == "NAME")
         {
-          Assign(ref str, S);
-          RO.Name = str;
+          Assign(ref strValue, S);
+          RO.Name = strValue;
         }
         else if (S[0] == "LOGIC") Assign(ref RO.Activation, S);
         else if (S[0] == "OUTPUTSIGNALPERIOD") RO.SignalPeriod = _Doc.FindOutputSignalPeriod(S[1]);
@@ -156,7 +156,7 @@ namespace BRARINIA.ZENRELIA.Data
       uint tmpL = 0;
       int tmpOL = 0;
       float tmpF = 0;
-      string str = string.Empty;
+      string strValue = string.Empty;
       string[] S = NextLine(R);
       // This default of 1023 stays in place when the block has no IX line. Set it before the loop
       // so that a present IX line can overwrite it.
@@ -170,8 +170,8 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (S[0] == "NAME")
         {
-          Assign(ref str, S);
-          SO.Name = str;
+          Assign(ref strValue, S);
+          SO.Name = strValue;
         }
         else if (S[0] == "LOGIC") Assign(ref SO.Activation, S);
         else if (S[0] == "SUPERVISED") Assign(ref SO.Supervised, S);
@@ -303,7 +303,7 @@ namespace BRARINIA.ZENRELIA.Data
     private void ReadAlarmPoint(AlarmPoint AP)
     {
       uint tmpL = 0;
-      string str = string.Empty;
+      string strValue = string.Empty;
       bool tmpBl = false;
       EBLObject eblObject = null;
       // A null line ends the loop as well as an END AP line, so a truncated file returns the
@@ -363,8 +363,8 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (S[0] == "TEXT")
         {
-          Assign(ref str, S);
-          AP.FreeText = str;
+          Assign(ref strValue, S);
+          AP.FreeText = strValue;
         }
         else if (S[0] == "SRC")
           AP.AlarmSource = (eAlarmSource) Enum.Parse(typeof(eAlarmSource), S[1]);
@@ -431,7 +431,7 @@ namespace BRARINIA.ZENRELIA.Data
     private void ReadZoneLineAlarmPoint(ZoneLineAlarmPoint AP)
     {
       uint tmpL = 0;
-      string str = string.Empty;
+      string strValue = string.Empty;
       bool tmpBl = false;
       EBLObject eblObject = null;
       for (var S = NextLine(); S != null && (S.Length != 0 && !CheckEnd(S, "ZAP")); S = NextLine())
@@ -489,8 +489,8 @@ namespace BRARINIA.ZENRELIA.Data
         }
         else if (S[0] == "TEXT")
         {
-          Assign(ref str, S);
-          AP.FreeText = str;
+          Assign(ref strValue, S);
+          AP.FreeText = strValue;
         }
         else if (S[0] == "ADOH")
         {
@@ -566,13 +566,13 @@ namespace BRARINIA.ZENRELIA.Data
     private void ReadAlgorithmDataListForMultiSensor(AlgorithmData[] AD, uint Functionality)
     {
       var S = NextLine();
-      var num = 0;
+      var ix = 0;
       while (S != null && S.Length > 1 && !CheckEnd(S, "ALGORITHMDATALIST"))
       {
-        // Only the first ALGDAT block goes to AD[0]. Since num never leaves 1, every later block
+        // Only the first ALGDAT block goes to AD[0]. Since ix never leaves 1, every later block
         // is read into AD[1], and the last one wins.
         if (S[0] == "START" && S[1] == "ALGDAT")
-          switch (num)
+          switch (ix)
           {
             case 0:
               // With PHEAT functionality both entries are read as SP_PHEAT. Otherwise the first
@@ -582,7 +582,7 @@ namespace BRARINIA.ZENRELIA.Data
                 ReadAlgorithmData(AD[0], (uint) eAlgorithmType.SP_PHEAT, (uint) eLoopUnitType.LOOP_UNIT_TYPE_PHEAT);
               else
                 ReadAlgorithmData(AD[0], (uint) eAlgorithmType.SENSOR, (uint) eLoopUnitType.LOOP_UNIT_TYPE_PHEAT);
-              num = 1;
+              ix = 1;
               break;
             case 1:
               if (Functionality == (uint) eDetectorFunctionality.PHEAT)

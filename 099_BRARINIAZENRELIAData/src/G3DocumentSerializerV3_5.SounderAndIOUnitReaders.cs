@@ -15,11 +15,11 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadEPS3366()
 		{
-			string str = string.Empty;
+			string strValue = string.Empty;
 			uint id = 0;
 			// One float holds all four consumption and battery values. Each branch assigns it just
 			// before copying it, so a value never carries over from one key to the next.
-			float value = 0;
+			float floatValue = 0;
 
 			EPS3366 eps = new EPS3366();
 
@@ -31,8 +31,8 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					eps.Name = str;
+					Assign(ref strValue, tokens);
+					eps.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
@@ -41,23 +41,23 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (tokens[0] == "CONSUMPTIONNORMAL")
 				{
-					Assign(ref value, tokens);
-					eps.Consumption.VoltageOutput.QuiescentValue = value;
+					Assign(ref floatValue, tokens);
+					eps.Consumption.VoltageOutput.QuiescentValue = floatValue;
 				}
 				else if (tokens[0] == "CONSUMPTIONALARM")
 				{
-					Assign(ref value, tokens);
-					eps.Consumption.VoltageOutput.ActiveValue = value;
+					Assign(ref floatValue, tokens);
+					eps.Consumption.VoltageOutput.ActiveValue = floatValue;
 				}
 				else if (tokens[0] == "REQBATTERYBACKUPNORMAL")
 				{
-					Assign(ref value, tokens);
-					eps.Consumption.Battery.RequiredBatteryBackupTimeOnNormal = value;
+					Assign(ref floatValue, tokens);
+					eps.Consumption.Battery.RequiredBatteryBackupTimeOnNormal = floatValue;
 				}
 				else if (tokens[0] == "REQBATTERYBACKUPALARM")
 				{
-					Assign(ref value, tokens);
-					eps.Consumption.Battery.RequiredBatteryBackupTimeOnAlarm = value;
+					Assign(ref floatValue, tokens);
+					eps.Consumption.Battery.RequiredBatteryBackupTimeOnAlarm = floatValue;
 				}
 			}
 
@@ -69,9 +69,9 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadEPS4466()
 		{
-			string str = string.Empty;
+			string strValue = string.Empty;
 			uint id = 0;
-			float value = 0;
+			float floatValue = 0;
 
 			PowerSupplyWithIsolator4466 eps = new PowerSupplyWithIsolator4466();
 
@@ -80,8 +80,8 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					eps.Name = str;
+					Assign(ref strValue, tokens);
+					eps.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
@@ -92,8 +92,8 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					// The serial goes through FromSaveString on the unit's existing SerialNumber
 					// object, not through an assignment, so the unit keeps its own instance.
-					Assign(ref str, tokens);
-					eps.SerialNumber.FromSaveString(str);
+					Assign(ref strValue, tokens);
+					eps.SerialNumber.FromSaveString(strValue);
 				}
 				else if (tokens[0] == "SEQUENCENUMBER")
 				{
@@ -104,23 +104,23 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (tokens[0] == "CONSUMPTIONNORMAL")
 				{
-					Assign(ref value, tokens);
-					eps.Consumption.VoltageOutput.QuiescentValue = value;
+					Assign(ref floatValue, tokens);
+					eps.Consumption.VoltageOutput.QuiescentValue = floatValue;
 				}
 				else if (tokens[0] == "CONSUMPTIONALARM")
 				{
-					Assign(ref value, tokens);
-					eps.Consumption.VoltageOutput.ActiveValue = value;
+					Assign(ref floatValue, tokens);
+					eps.Consumption.VoltageOutput.ActiveValue = floatValue;
 				}
 				else if (tokens[0] == "REQBATTERYBACKUPNORMAL")
 				{
-					Assign(ref value, tokens);
-					eps.Consumption.Battery.RequiredBatteryBackupTimeOnNormal = value;
+					Assign(ref floatValue, tokens);
+					eps.Consumption.Battery.RequiredBatteryBackupTimeOnNormal = floatValue;
 				}
 				else if (tokens[0] == "REQBATTERYBACKUPALARM")
 				{
-					Assign(ref value, tokens);
-					eps.Consumption.Battery.RequiredBatteryBackupTimeOnAlarm = value;
+					Assign(ref floatValue, tokens);
+					eps.Consumption.Battery.RequiredBatteryBackupTimeOnAlarm = floatValue;
 				}
 			}
 
@@ -132,8 +132,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadIOUnit4460()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			IO4460 iou = new IO4460();
 
@@ -142,18 +142,18 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					iou.Name = str;
+					Assign(ref strValue, tokens);
+					iou.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					iou.Id = u;
+					Assign(ref uintValue, tokens);
+					iou.Id = uintValue;
 				}
 				else if (tokens[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref u, tokens);
-					iou.SequenceNumber = u;
+					Assign(ref uintValue, tokens);
+					iou.SequenceNumber = uintValue;
 				}
 				else if (tokens[0] == "START" && tokens[1] == "OUTPUTS")
 					ReadOutputs(iou.GetOutputs());
@@ -167,8 +167,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadSU14471()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			SU1WithSCI4471 su = new SU1WithSCI4471();
 
@@ -177,28 +177,28 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					su.Name = str;
+					Assign(ref strValue, tokens);
+					su.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					su.Id = u;
+					Assign(ref uintValue, tokens);
+					su.Id = uintValue;
 				}
 				else if (tokens[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref u, tokens);
-					su.SequenceNumber = u;
+					Assign(ref uintValue, tokens);
+					su.SequenceNumber = uintValue;
 				}
 				else if (tokens[0] == "MAXCURRENT0")
 				{
-					Assign(ref u, tokens);
-					su.Output.MaxCurrent = u;
+					Assign(ref uintValue, tokens);
+					su.Output.MaxCurrent = uintValue;
 				}
 				else if (tokens[0] == "MINVOLTAGE0")
 				{
-					Assign(ref u, tokens);
-					su.Output.MinVoltage = u;
+					Assign(ref uintValue, tokens);
+					su.Output.MinVoltage = uintValue;
 				}
 				else if (tokens[0] == "START" && tokens[1] == "OUTPUTS")
 					ReadOutputs(su.GetOutputs());
@@ -212,8 +212,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadSU23364()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			SU23364 su = new SU23364();
 
@@ -222,13 +222,13 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					su.Name = str;
+					Assign(ref strValue, tokens);
+					su.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					su.Id = u;
+					Assign(ref uintValue, tokens);
+					su.Id = uintValue;
 				}
 				else if (tokens[0] == "FDC")
 					Assign(ref su.FireDoorClosing, tokens);
@@ -244,8 +244,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadSU24464()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			SU24464 su = new SU24464();
 
@@ -254,40 +254,40 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					su.Name = str;
+					Assign(ref strValue, tokens);
+					su.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					su.Id = u;
+					Assign(ref uintValue, tokens);
+					su.Id = uintValue;
 				}
 				else if (tokens[0] == "SERIAL")
 				{
-					Assign(ref str, tokens);
-					su.SerialNumber.FromSaveString(str);
+					Assign(ref strValue, tokens);
+					su.SerialNumber.FromSaveString(strValue);
 				}
 				else if (tokens[0] == "FDC")
 					Assign(ref su.FireDoorClosing, tokens);
 				else if (tokens[0] == "MAXCURRENT0")
 				{
-					Assign(ref u, tokens);
-					su.Outputs[0].MaxCurrent = u;
+					Assign(ref uintValue, tokens);
+					su.Outputs[0].MaxCurrent = uintValue;
 				}
 				else if (tokens[0] == "MAXCURRENT1")
 				{
-					Assign(ref u, tokens);
-					su.Outputs[1].MaxCurrent = u;
+					Assign(ref uintValue, tokens);
+					su.Outputs[1].MaxCurrent = uintValue;
 				}
 				else if (tokens[0] == "MINVOLTAGE0")
 				{
-					Assign(ref u, tokens);
-					su.Outputs[0].MinVoltage = u;
+					Assign(ref uintValue, tokens);
+					su.Outputs[0].MinVoltage = uintValue;
 				}
 				else if (tokens[0] == "MINVOLTAGE1")
 				{
-					Assign(ref u, tokens);
-					su.Outputs[1].MinVoltage = u;
+					Assign(ref uintValue, tokens);
+					su.Outputs[1].MinVoltage = uintValue;
 				}
 				else if (tokens[0] == "START")
 				{
@@ -307,8 +307,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadASI3377()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			ASI3377 asi = new ASI3377();
 
@@ -317,13 +317,13 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					asi.Name = str;
+					Assign(ref strValue, tokens);
+					asi.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					asi.Id = u;
+					Assign(ref uintValue, tokens);
+					asi.Id = uintValue;
 				}
 				else if (tokens[0] == "HIGHPRIORITYSOUNDTYPE")
 					asi.HighPrioritySoundType = (eSoundType)Enum.Parse(typeof(eSoundType), tokens[1]);
@@ -343,8 +343,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadASI4477()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			ASI4477 asi = new ASI4477();
 
@@ -353,13 +353,13 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					asi.Name = str;
+					Assign(ref strValue, tokens);
+					asi.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					asi.Id = u;
+					Assign(ref uintValue, tokens);
+					asi.Id = uintValue;
 				}
 				else if (tokens[0] == "HIGHPRIORITYSOUNDTYPE")
 					asi.HighPrioritySoundType = (eSoundType)Enum.Parse(typeof(eSoundType), tokens[1]);
@@ -374,8 +374,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (tokens[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref u, tokens);
-					asi.SequenceNumber = u;
+					Assign(ref uintValue, tokens);
+					asi.SequenceNumber = uintValue;
 				}
 			}
 
@@ -383,8 +383,8 @@ namespace BRARINIA.ZENRELIA.Data
 		}
 		LoopUnit ReadASB3378()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			ASB3378 asb = new ASB3378();
 
@@ -393,13 +393,13 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					asb.Name = str;
+					Assign(ref strValue, tokens);
+					asb.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					asb.Id = u;
+					Assign(ref uintValue, tokens);
+					asb.Id = uintValue;
 				}
 				else if (tokens[0] == "HIGHPRIORITYSOUNDTYPE")
 					asb.HighPrioritySoundType = (eSoundType)Enum.Parse(typeof(eSoundType), tokens[1]);
@@ -418,9 +418,9 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadASB3379()
 		{
-			string str = string.Empty;
-			uint u = 0;
-			bool bo = false;
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
 
 			ASB3379 asb = new ASB3379();
 
@@ -429,13 +429,13 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					asb.Name = str;
+					Assign(ref strValue, tokens);
+					asb.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					asb.Id = u;
+					Assign(ref uintValue, tokens);
+					asb.Id = uintValue;
 				}
 				else if (tokens[0] == "HIGHPRIORITYSOUNDTYPE")
 					asb.HighPrioritySoundType = (eSoundType)Enum.Parse(typeof(eSoundType), tokens[1]);
@@ -450,8 +450,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (tokens[0] == "HIGHSOUND")
 				{
-					Assign(ref bo, tokens);
-					asb.HighSoundOutput = bo;
+					Assign(ref boolValue, tokens);
+					asb.HighSoundOutput = boolValue;
 				}
 			}
 
@@ -463,9 +463,9 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadMIO3361()
 		{
-			string str = string.Empty;
-			uint u = 0;
-			bool bo = false;
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
 
 			MIO3361 mio = new MIO3361();
 
@@ -474,23 +474,23 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					mio.Name = str;
+					Assign(ref strValue, tokens);
+					mio.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					mio.Id = u;
+					Assign(ref uintValue, tokens);
+					mio.Id = uintValue;
 				}
 				else if (tokens[0] == "ALARMWHENSHORTCIRCUIT1")
 				{
-					Assign(ref bo, tokens);
-					mio.AlarmAtShortCircuit[0] = bo;
+					Assign(ref boolValue, tokens);
+					mio.AlarmAtShortCircuit[0] = boolValue;
 				}
 				else if (tokens[0] == "ALARMWHENSHORTCIRCUIT2")
 				{
-					Assign(ref bo, tokens);
-					mio.AlarmAtShortCircuit[1] = bo;
+					Assign(ref boolValue, tokens);
+					mio.AlarmAtShortCircuit[1] = boolValue;
 				}
 				else if (tokens[0] == "START")
 				{
@@ -510,8 +510,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadDalrinorIOUnit(uint lutype)
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			IOUnitBase iou = new IOUnitBase(lutype);
 
@@ -520,18 +520,18 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					iou.Name = str;
+					Assign(ref strValue, tokens);
+					iou.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					iou.Id = u;
+					Assign(ref uintValue, tokens);
+					iou.Id = uintValue;
 				}
 				else if (tokens[0] == "SCI")
 				{
-					Assign(ref u, tokens);
-					iou.SequenceNumber = u;
+					Assign(ref uintValue, tokens);
+					iou.SequenceNumber = uintValue;
 				}
 				else if (tokens[0] == "START")
 				{
@@ -550,8 +550,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadDalrinorKeyLEDUnit(uint lutype)
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 			KeyLEDUnit kuid = new KeyLEDUnit(lutype);
 
 			string[] tokens;
@@ -559,13 +559,13 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					kuid.Name = str;
+					Assign(ref strValue, tokens);
+					kuid.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					kuid.Id = u;
+					Assign(ref uintValue, tokens);
+					kuid.Id = uintValue;
 				}
 				else if (tokens[0] == "START")
 				{
@@ -580,9 +580,9 @@ namespace BRARINIA.ZENRELIA.Data
 		}
 		LoopUnit ReadMIO4461()
 		{
-			string str = string.Empty;
-			uint u = 0;
-			bool bo = false;
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
 
 			MIO4461 mio = new MIO4461();
 
@@ -591,33 +591,33 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					mio.Name = str;
+					Assign(ref strValue, tokens);
+					mio.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					mio.Id = u;
+					Assign(ref uintValue, tokens);
+					mio.Id = uintValue;
 				}
 				else if (tokens[0] == "SCI")
 				{
-					Assign(ref u, tokens);
-					mio.SequenceNumber = u;
+					Assign(ref uintValue, tokens);
+					mio.SequenceNumber = uintValue;
 				}
 				else if (tokens[0] == "ALARMWHENSHORTCIRCUIT1")
 				{
-					Assign(ref bo, tokens);
-					mio.AlarmAtShortCircuit[0] = bo;
+					Assign(ref boolValue, tokens);
+					mio.AlarmAtShortCircuit[0] = boolValue;
 				}
 				else if (tokens[0] == "ALARMWHENSHORTCIRCUIT2")
 				{
-					Assign(ref bo, tokens);
-					mio.AlarmAtShortCircuit[1] = bo;
+					Assign(ref boolValue, tokens);
+					mio.AlarmAtShortCircuit[1] = boolValue;
 				}
 				else if (tokens[0] == "SERIAL")
 				{
-					Assign(ref str, tokens);
-					mio.SerialNumber.FromSaveString(str);
+					Assign(ref strValue, tokens);
+					mio.SerialNumber.FromSaveString(strValue);
 				}
 				else if (tokens[0] == "START")
 				{
@@ -632,8 +632,8 @@ namespace BRARINIA.ZENRELIA.Data
 		}
 		LoopUnit ReadIO4462()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			IOUnit4462 io = new IOUnit4462();
 
@@ -642,23 +642,23 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					io.Name = str;
+					Assign(ref strValue, tokens);
+					io.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					io.Id = u;
+					Assign(ref uintValue, tokens);
+					io.Id = uintValue;
 				}
 				else if (tokens[0] == "SERIAL")
 				{
-					Assign(ref str, tokens);
-					io.SerialNumber.FromSaveString(str);
+					Assign(ref strValue, tokens);
+					io.SerialNumber.FromSaveString(strValue);
 				}
 				else if (tokens[0] == "SCI")
 				{
-					Assign(ref u, tokens);
-					io.SequenceNumber = u;
+					Assign(ref uintValue, tokens);
+					io.SequenceNumber = uintValue;
 				}
 				else if (tokens[0] == "START" && tokens[1] == "INPUTS")
 					ReadInputs(io.GetInputs(), false);
@@ -668,8 +668,8 @@ namespace BRARINIA.ZENRELIA.Data
 		}
 		LoopUnit ReadExitLight()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			ExitLight el = new ExitLight();
 
@@ -678,13 +678,13 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					el.Name = str;
+					Assign(ref strValue, tokens);
+					el.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					el.Id = u;
+					Assign(ref uintValue, tokens);
+					el.Id = uintValue;
 				}
 				else if (tokens[0] == "LIGHTTYPE")
 					el.LightType = (ExitLightType)Enum.Parse(typeof(ExitLightType), tokens[1]);
@@ -705,9 +705,9 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadMIO3361ForFanControl()
 		{
-			string str = string.Empty;
-			bool bo = false;
-			uint u = 0;
+			string strValue = string.Empty;
+			bool boolValue = false;
+			uint uintValue = 0;
 
 			MIO3361ForFanControl mff = new MIO3361ForFanControl();
 
@@ -716,63 +716,63 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					mff.Name = str;
+					Assign(ref strValue, tokens);
+					mff.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					mff.Id = u;
+					Assign(ref uintValue, tokens);
+					mff.Id = uintValue;
 				}
 				else if (tokens[0] == "SUPERVISED")
 				{
-					Assign(ref bo, tokens);
-					mff.InputSupervised = bo;
+					Assign(ref boolValue, tokens);
+					mff.InputSupervised = boolValue;
 				}
 				else if (tokens[0] == "FANCONTROL")
 				{
-					Assign(ref u, tokens);
+					Assign(ref uintValue, tokens);
 					// FANCONTROL is read as a uint and narrowed to ushort without a check. A saved
 					// value above 65535 wraps: for example, 65537 becomes 1.
-					mff.FanControlSystemGlobalId = (ushort)u;
+					mff.FanControlSystemGlobalId = (ushort)uintValue;
 				}
 				else if (tokens[0] == "SUPPLYAIRFAN")
 				{
-					Assign(ref bo, tokens);
-					mff.SupplyAirFan = bo;
+					Assign(ref boolValue, tokens);
+					mff.SupplyAirFan = boolValue;
 				}
 				else if (tokens[0] == "LATCHOUTPUT")
 				{
-					Assign(ref bo, tokens);
-					mff.OutputLatched = bo;
+					Assign(ref boolValue, tokens);
+					mff.OutputLatched = boolValue;
 				}
 				else if (tokens[0] == "LATCHOUTPUTSTOPRELAY")
 				{
-					Assign(ref bo, tokens);
-					mff.OutputStopRelayLatched = bo;
+					Assign(ref boolValue, tokens);
+					mff.OutputStopRelayLatched = boolValue;
 				}
 				else if (tokens[0] == "ENHANCED")
 				{
-					Assign(ref bo, tokens);
-					mff.EnhancedFanControl = bo;
+					Assign(ref boolValue, tokens);
+					mff.EnhancedFanControl = boolValue;
 				}
 				else if (tokens[0] == "FAULTDETECTIONTIME")
 				{
-					Assign(ref u, tokens);
-					mff.FaultDetectionTime = u;
+					Assign(ref uintValue, tokens);
+					mff.FaultDetectionTime = uintValue;
 				}
 				else if (tokens[0] == "ACTIVATION")
 				{
-					Assign(ref bo, tokens);
-					mff.Activation = bo;
+					Assign(ref boolValue, tokens);
+					mff.Activation = boolValue;
 				}
 				else if (tokens[0] == "FANPHASEFAULT")
 				{
-					Assign(ref str, tokens);
+					Assign(ref strValue, tokens);
 					// The phase fault is saved by name and looked up in the document. Anything
 					// referenced here has to be loaded before this unit is read, or the lookup
 					// runs without it.
-					mff.FanPhaseFault = _Doc.FindFanPhaseFault(str);
+					mff.FanPhaseFault = _Doc.FindFanPhaseFault(strValue);
 				}
 				else if (tokens[0] == "START")
 				{
@@ -796,9 +796,9 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadMIO4461ForFanControl()
 		{
-			string str = string.Empty;
-			bool bo = false;
-			uint u = 0;
+			string strValue = string.Empty;
+			bool boolValue = false;
+			uint uintValue = 0;
 
 			MIO4461ForFanControl mff = new MIO4461ForFanControl();
 
@@ -807,68 +807,68 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					mff.Name = str;
+					Assign(ref strValue, tokens);
+					mff.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					mff.Id = u;
+					Assign(ref uintValue, tokens);
+					mff.Id = uintValue;
 				}
 				else if (tokens[0] == "SCI")
 				{
-					Assign(ref u, tokens);
-					mff.SequenceNumber = u;
+					Assign(ref uintValue, tokens);
+					mff.SequenceNumber = uintValue;
 				}
 				else if (tokens[0] == "SERIAL")
 				{
-					Assign(ref str, tokens);
-					mff.SerialNumber.FromSaveString(str);
+					Assign(ref strValue, tokens);
+					mff.SerialNumber.FromSaveString(strValue);
 				}
 				else if (tokens[0] == "SUPERVISED")
 				{
-					Assign(ref bo, tokens);
-					mff.InputSupervised = bo;
+					Assign(ref boolValue, tokens);
+					mff.InputSupervised = boolValue;
 				}
 				else if (tokens[0] == "FANCONTROL")
 				{
-					Assign(ref u, tokens);
-					mff.FanControlSystemGlobalId = (ushort)u;
+					Assign(ref uintValue, tokens);
+					mff.FanControlSystemGlobalId = (ushort)uintValue;
 				}
 				else if (tokens[0] == "SUPPLYAIRFAN")
 				{
-					Assign(ref bo, tokens);
-					mff.SupplyAirFan = bo;
+					Assign(ref boolValue, tokens);
+					mff.SupplyAirFan = boolValue;
 				}
 				else if (tokens[0] == "LATCHOUTPUT")
 				{
-					Assign(ref bo, tokens);
-					mff.OutputLatched = bo;
+					Assign(ref boolValue, tokens);
+					mff.OutputLatched = boolValue;
 				}
 				else if (tokens[0] == "LATCHOUTPUTSTOPRELAY")
 				{
-					Assign(ref bo, tokens);
-					mff.OutputStopRelayLatched = bo;
+					Assign(ref boolValue, tokens);
+					mff.OutputStopRelayLatched = boolValue;
 				}
 				else if (tokens[0] == "ENHANCED")
 				{
-					Assign(ref bo, tokens);
-					mff.EnhancedFanControl = bo;
+					Assign(ref boolValue, tokens);
+					mff.EnhancedFanControl = boolValue;
 				}
 				else if (tokens[0] == "FAULTDETECTIONTIME")
 				{
-					Assign(ref u, tokens);
-					mff.FaultDetectionTime = u;
+					Assign(ref uintValue, tokens);
+					mff.FaultDetectionTime = uintValue;
 				}
 				else if (tokens[0] == "ACTIVATION")
 				{
-					Assign(ref bo, tokens);
-					mff.Activation = bo;
+					Assign(ref boolValue, tokens);
+					mff.Activation = boolValue;
 				}
 				else if (tokens[0] == "FANPHASEFAULT")
 				{
-					Assign(ref str, tokens);
-					mff.FanPhaseFault = _Doc.FindFanPhaseFault(str);
+					Assign(ref strValue, tokens);
+					mff.FanPhaseFault = _Doc.FindFanPhaseFault(strValue);
 				}
 				else if (tokens[0] == "START")
 				{
@@ -886,8 +886,8 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadAddressableBeacon4380()
 		{
-			string str = string.Empty;
-			uint u = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 
 			AddressableBeacon4380 ab = new AddressableBeacon4380();
 
@@ -896,13 +896,13 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					ab.Name = str;
+					Assign(ref strValue, tokens);
+					ab.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					ab.Id = u;
+					Assign(ref uintValue, tokens);
+					ab.Id = uintValue;
 				}
 				else if (tokens[0] == "START" && tokens[1] == "OUTPUTS")
 					ReadOutputs(ab.GetOutputs());
@@ -915,9 +915,9 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		LoopUnit ReadVisualAlarmDevice4381()
 		{
-			string str = string.Empty;
-			uint u = 0;
-			bool bo = false;
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
 
 			VisualAlarmDevice4381 vad = new VisualAlarmDevice4381();
 
@@ -926,23 +926,23 @@ namespace BRARINIA.ZENRELIA.Data
 			{
 				if (tokens[0] == "NAME")
 				{
-					Assign(ref str, tokens);
-					vad.Name = str;
+					Assign(ref strValue, tokens);
+					vad.Name = strValue;
 				}
 				else if (tokens[0] == "ID")
 				{
-					Assign(ref u, tokens);
-					vad.Id = u;
+					Assign(ref uintValue, tokens);
+					vad.Id = uintValue;
 				}
 				else if (tokens[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref u, tokens);
-					vad.SequenceNumber = u;
+					Assign(ref uintValue, tokens);
+					vad.SequenceNumber = uintValue;
 				}
 				else if (tokens[0] == "MLAR")
 				{
-					Assign(ref bo, tokens);
-					vad.MLAR = bo;
+					Assign(ref boolValue, tokens);
+					vad.MLAR = boolValue;
 				}
 				else if (tokens[0] == "START" && tokens[1] == "OUTPUTS")
 					ReadOutputs(vad.GetOutputs());

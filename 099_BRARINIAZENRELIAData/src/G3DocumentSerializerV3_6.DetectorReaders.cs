@@ -12,87 +12,87 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			// The three scratch variables are shared by all keys of their type, so a key that
 			// Assign does not change keeps the previous key's value.
-			string value = string.Empty;
-			uint value2 = 0;
-			bool value3 = false;
-			Data.Units.AMD4400i aMD4400i = new Data.Units.AMD4400i();
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
+			Data.Units.AMD4400i lu = new Data.Units.AMD4400i();
 			// The loop stops at the matching end marker, at end of input (null) or at an empty
 			// line, so an empty line ends the block early and any lines after it are left for the
 			// caller.
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "AMD4400i"); array = NextLine())
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "AMD4400i"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					aMD4400i.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					// ID and SEQUENCENUMBER both go through value2; each assignment reads the
+					// ID and SEQUENCENUMBER both go through uintValue; each assignment reads the
 					// value straight after Assign, so the sharing is harmless as long as that
 					// order is kept.
-					Assign(ref value2, array);
-					aMD4400i.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (line[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
-					aMD4400i.SequenceNumber = value2;
+					Assign(ref uintValue, line);
+					lu.SequenceNumber = uintValue;
 				}
-				else if (array[0] == "SDDISTC")
+				else if (line[0] == "SDDISTC")
 				{
-					AssignTimeChannel(ref aMD4400i.SmokeDetectorDisableTimeChannel, array);
+					AssignTimeChannel(ref lu.SmokeDetectorDisableTimeChannel, line);
 				}
-				else if (array[0] == "ONLYHEAT")
+				else if (line[0] == "ONLYHEAT")
 				{
-					Assign(ref value3, array);
-					aMD4400i.OnlyHeatDetection = value3;
+					Assign(ref boolValue, line);
+					lu.OnlyHeatDetection = boolValue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (line[0] == "SERIAL")
 				{
-					Assign(ref value, array);
+					Assign(ref strValue, line);
 					// The serial number object is filled in place from its saved text instead of
 					// being replaced.
-					aMD4400i.SerialNumber.FromSaveString(value);
+					lu.SerialNumber.FromSaveString(strValue);
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
 					// Only START lines are checked for a second token here; a START line with no
 					// second token would throw IndexOutOfRangeException.
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
 						// Alarm points are read into the collection the unit already owns, then
 						// each one is pointed back at this unit, so Parent is only set after all
 						// points have been read.
-						ReadAlarmPoints(aMD4400i.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in aMD4400i.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = aMD4400i;
+							alarmPoint.Parent = lu;
 						}
 					}
-					else if (array[1] == "ALGORITHMDATALIST")
+					else if (line[1] == "ALGORITHMDATALIST")
 					{
 						// ONLYHEAT has to be read before the algorithm list, since the flag
 						// chooses between reading with 1 or 4 here; a later ONLYHEAT line would
 						// not change a list already read.
-						if (aMD4400i.OnlyHeatDetection)
+						if (lu.OnlyHeatDetection)
 						{
 							ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 							{
-								aMD4400i.AlgorithmData
+								lu.AlgorithmData
 							}, 1u, 96u);
 						}
 						else
 						{
 							ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 							{
-								aMD4400i.AlgorithmData
+								lu.AlgorithmData
 							}, 4u, 96u);
 						}
 					}
 				}
 			}
-			return aMD4400i;
+			return lu;
 		}
 
 		/// <summary>
@@ -102,85 +102,85 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private Data.Units.LoopUnit ReadAMD5400i()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			bool value3 = false;
-			Data.Units.AMD5400i aMD5400i = new Data.Units.AMD5400i();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "AMD5400i"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
+			Data.Units.AMD5400i lu = new Data.Units.AMD5400i();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "AMD5400i"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					aMD5400i.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					aMD5400i.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (line[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
-					aMD5400i.SequenceNumber = value2;
+					Assign(ref uintValue, line);
+					lu.SequenceNumber = uintValue;
 				}
-				else if (array[0] == "DETECTIONMODE")
+				else if (line[0] == "DETECTIONMODE")
 				{
-					Assign(ref value, array);
+					Assign(ref strValue, line);
 					// Enum.Parse is case-sensitive here and throws on a name that is not a member
 					// of eDetectionMode, so an unknown mode aborts the whole load rather than
 					// being skipped.
-					aMD5400i.DetectorMode = (Types.eDetectionMode)Enum.Parse(typeof(Types.eDetectionMode), value);
+					lu.DetectorMode = (Types.eDetectionMode)Enum.Parse(typeof(Types.eDetectionMode), strValue);
 				}
-				else if (array[0] == "SDDISTC")
+				else if (line[0] == "SDDISTC")
 				{
-					AssignTimeChannel(ref aMD5400i.SmokeDetectorDisableTimeChannel, array);
+					AssignTimeChannel(ref lu.SmokeDetectorDisableTimeChannel, line);
 				}
-				else if (array[0] == "ONLYHEAT")
+				else if (line[0] == "ONLYHEAT")
 				{
-					Assign(ref value3, array);
-					aMD5400i.OnlyHeatDetection = value3;
+					Assign(ref boolValue, line);
+					lu.OnlyHeatDetection = boolValue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (line[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					aMD5400i.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, line);
+					lu.SerialNumber.FromSaveString(strValue);
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
-						ReadAlarmPoints(aMD5400i.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in aMD5400i.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = aMD5400i;
+							alarmPoint.Parent = lu;
 						}
 					}
-					else if (array[1] == "ALGORITHMDATALIST")
+					else if (line[1] == "ALGORITHMDATALIST")
 					{
 						// ONLYHEAT must appear before START ALGORITHMDATALIST in the file, because
 						// the branch is chosen from the flag as read so far; if the flag came
 						// later the list would be read with the count for the other mode.
-						if (aMD5400i.OnlyHeatDetection)
+						if (lu.OnlyHeatDetection)
 						{
 							// The second argument differs by mode: 1 when only heat detection is
 							// on, 4 otherwise, while the last argument stays 117 for this unit
 							// type.
 							ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 							{
-								aMD5400i.AlgorithmData
+								lu.AlgorithmData
 							}, 1u, 117u);
 						}
 						else
 						{
 							ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 							{
-								aMD5400i.AlgorithmData
+								lu.AlgorithmData
 							}, 4u, 117u);
 						}
 					}
 				}
 			}
-			return aMD5400i;
+			return lu;
 		}
 
 		/// <summary>
@@ -189,29 +189,29 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadCODetector()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			bool value3 = false;
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
 			Data.Units.MultiDetectorWithCO4402 multiDetectorWithCO = new Data.Units.MultiDetectorWithCO4402();
 			// This block ends with the marker "CODETECTOR", not the class name.
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "CODETECTOR"); array = NextLine())
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "CODETECTOR"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					multiDetectorWithCO.Name = value;
+					Assign(ref strValue, line);
+					multiDetectorWithCO.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					multiDetectorWithCO.Id = value2;
+					Assign(ref uintValue, line);
+					multiDetectorWithCO.Id = uintValue;
 				}
-				else if (array[0] == "SMOKEONLYREQUIRECO")
+				else if (line[0] == "SMOKEONLYREQUIRECO")
 				{
-					Assign(ref value3, array);
-					multiDetectorWithCO.SmokeOnlyRequireCO = value3;
+					Assign(ref boolValue, line);
+					multiDetectorWithCO.SmokeOnlyRequireCO = boolValue;
 				}
-				else if (array[0] == "START" && array[1] == "APS")
+				else if (line[0] == "START" && line[1] == "APS")
 				{
 					ReadAlarmPoints(multiDetectorWithCO.GetAlarmPoints());
 					foreach (Data.Units.AlarmPoint alarmPoint in multiDetectorWithCO.GetAlarmPoints())
@@ -229,48 +229,48 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadOPT4401()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.OPT4401 oPT = new Data.Units.OPT4401();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "OPT4401"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.OPT4401 lu = new Data.Units.OPT4401();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "OPT4401"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					oPT.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					oPT.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (line[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					oPT.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, line);
+					lu.SerialNumber.FromSaveString(strValue);
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
-						ReadAlarmPoints(oPT.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in oPT.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = oPT;
+							alarmPoint.Parent = lu;
 						}
 					}
-					else if (array[1] == "ALGORITHMDATALIST")
+					else if (line[1] == "ALGORITHMDATALIST")
 					{
 						// OPT4401 has no heat-only mode, so the list is always read with 4, with
 						// 79 as the last argument.
 						ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 						{
-							oPT.AlgorithmData
+							lu.AlgorithmData
 						}, 4u, 79u);
 					}
 				}
 			}
-			return oPT;
+			return lu;
 		}
 
 		/// <summary>
@@ -279,51 +279,51 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadOPT4401i()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.OPT4401i oPT4401i = new Data.Units.OPT4401i();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "OPT4401i"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.OPT4401i lu = new Data.Units.OPT4401i();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "OPT4401i"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					oPT4401i.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					oPT4401i.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (line[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
-					oPT4401i.SequenceNumber = value2;
+					Assign(ref uintValue, line);
+					lu.SequenceNumber = uintValue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (line[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					oPT4401i.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, line);
+					lu.SerialNumber.FromSaveString(strValue);
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
-						ReadAlarmPoints(oPT4401i.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in oPT4401i.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = oPT4401i;
+							alarmPoint.Parent = lu;
 						}
 					}
-					else if (array[1] == "ALGORITHMDATALIST")
+					else if (line[1] == "ALGORITHMDATALIST")
 					{
 						ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 						{
-							oPT4401i.AlgorithmData
+							lu.AlgorithmData
 						}, 4u, 112u);
 					}
 				}
 			}
-			return oPT4401i;
+			return lu;
 		}
 
 		/// <summary>
@@ -332,51 +332,51 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadOPT5401i()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.OPT5401i oPT5401i = new Data.Units.OPT5401i();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "OPT5401i"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.OPT5401i lu = new Data.Units.OPT5401i();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "OPT5401i"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					oPT5401i.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					oPT5401i.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (line[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
-					oPT5401i.SequenceNumber = value2;
+					Assign(ref uintValue, line);
+					lu.SequenceNumber = uintValue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (line[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					oPT5401i.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, line);
+					lu.SerialNumber.FromSaveString(strValue);
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
-						ReadAlarmPoints(oPT5401i.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in oPT5401i.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = oPT5401i;
+							alarmPoint.Parent = lu;
 						}
 					}
-					else if (array[1] == "ALGORITHMDATALIST")
+					else if (line[1] == "ALGORITHMDATALIST")
 					{
 						ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 						{
-							oPT5401i.AlgorithmData
+							lu.AlgorithmData
 						}, 4u, 121u);
 					}
 				}
 			}
-			return oPT5401i;
+			return lu;
 		}
 
 		/// <summary>
@@ -385,40 +385,40 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadADB2330()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			bool value3 = false;
-			Data.Units.ADB2330 aDB = new Data.Units.ADB2330();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "ADB2330"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
+			Data.Units.ADB2330 lu = new Data.Units.ADB2330();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "ADB2330"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					aDB.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					aDB.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
-						ReadAlarmPoints(aDB.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in aDB.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = aDB;
+							alarmPoint.Parent = lu;
 						}
 					}
 				}
-				else if (array[0] == "EXTLED")
+				else if (line[0] == "EXTLED")
 				{
-					Assign(ref value3, array);
-					aDB.UseExternalLine = value3;
+					Assign(ref boolValue, line);
+					lu.UseExternalLine = boolValue;
 				}
 			}
-			return aDB;
+			return lu;
 		}
 
 		/// <summary>
@@ -427,43 +427,43 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadION2300()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.ION2300 iON = new Data.Units.ION2300();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "ION2300"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.ION2300 lu = new Data.Units.ION2300();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "ION2300"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					iON.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					iON.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
-						ReadAlarmPoints(iON.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in iON.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = iON;
+							alarmPoint.Parent = lu;
 						}
 					}
-					else if (array[1] == "ALGORITHMDATALIST")
+					else if (line[1] == "ALGORITHMDATALIST")
 					{
 						// ION2300 and OPT2304 read their list with 3; the last argument is 75 and
 						// 76 respectively.
 						ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 						{
-							iON.AlgorithmData
+							lu.AlgorithmData
 						}, 3u, 75u);
 					}
 				}
 			}
-			return iON;
+			return lu;
 		}
 
 		/// <summary>
@@ -472,41 +472,41 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadOPT2304()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.OPT2304 oPT = new Data.Units.OPT2304();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "OPT2304"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.OPT2304 lu = new Data.Units.OPT2304();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "OPT2304"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					oPT.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					oPT.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
-						ReadAlarmPoints(oPT.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in oPT.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = oPT;
+							alarmPoint.Parent = lu;
 						}
 					}
-					else if (array[1] == "ALGORITHMDATALIST")
+					else if (line[1] == "ALGORITHMDATALIST")
 					{
 						ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 						{
-							oPT.AlgorithmData
+							lu.AlgorithmData
 						}, 3u, 76u);
 					}
 				}
 			}
-			return oPT;
+			return lu;
 		}
 
 		/// <summary>
@@ -515,42 +515,42 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadAHD3308()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.AHD3308 aHD = new Data.Units.AHD3308();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "AHD3308"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.AHD3308 lu = new Data.Units.AHD3308();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "AHD3308"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					aHD.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					aHD.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
-						ReadAlarmPoints(aHD.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in aHD.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = aHD;
+							alarmPoint.Parent = lu;
 						}
 					}
-					else if (array[1] == "ALGORITHMDATALIST")
+					else if (line[1] == "ALGORITHMDATALIST")
 					{
 						// AHD3308 reads its list with 1 and 3.
 						ReadAlgorithmDataList(new Data.Units.AlgorithmData[1]
 						{
-							aHD.AlgorithmData
+							lu.AlgorithmData
 						}, 1u, 3u);
 					}
 				}
 			}
-			return aHD;
+			return lu;
 		}
 
 		/// <summary>
@@ -559,31 +559,31 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadAHD2340_2341()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.AHD2340_2341 aHD = new Data.Units.AHD2340_2341();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "AHD2340_2341"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.AHD2340_2341 lu = new Data.Units.AHD2340_2341();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "AHD2340_2341"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					aHD.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					aHD.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "START" && array[1] == "APS")
+				else if (line[0] == "START" && line[1] == "APS")
 				{
-					ReadAlarmPoints(aHD.GetAlarmPoints());
-					foreach (Data.Units.AlarmPoint alarmPoint in aHD.GetAlarmPoints())
+					ReadAlarmPoints(lu.GetAlarmPoints());
+					foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 					{
-						alarmPoint.Parent = aHD;
+						alarmPoint.Parent = lu;
 					}
 				}
 			}
-			return aHD;
+			return lu;
 		}
 
 		/// <summary>
@@ -592,55 +592,55 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadAAFC()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			bool value3 = false;
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
 			Data.Units.AlarmAcknowledgeFacilityControl alarmAcknowledgeFacilityControl = new Data.Units.AlarmAcknowledgeFacilityControl();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "AAFC"); array = NextLine())
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "AAFC"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					alarmAcknowledgeFacilityControl.Name = value;
+					Assign(ref strValue, line);
+					alarmAcknowledgeFacilityControl.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					alarmAcknowledgeFacilityControl.Id = value2;
+					Assign(ref uintValue, line);
+					alarmAcknowledgeFacilityControl.Id = uintValue;
 				}
-				else if (array[0] == "TYPE")
+				else if (line[0] == "TYPE")
 				{
 					// TYPE is parsed from the raw second token with no Assign step, and Enum.Parse
 					// throws on a name that is not in eAAFCType.
-					alarmAcknowledgeFacilityControl.AAFCType = (Types.eAAFCType)Enum.Parse(typeof(Types.eAAFCType), array[1]);
+					alarmAcknowledgeFacilityControl.AAFCType = (Types.eAAFCType)Enum.Parse(typeof(Types.eAAFCType), line[1]);
 				}
-				else if (array[0] == "AAFZONE")
+				else if (line[0] == "AAFZONE")
 				{
-					Assign(ref value2, array);
-					alarmAcknowledgeFacilityControl.AAFCZone = value2;
+					Assign(ref uintValue, line);
+					alarmAcknowledgeFacilityControl.AAFCZone = uintValue;
 				}
-				else if (array[0] == "REPEATCOUNTER")
+				else if (line[0] == "REPEATCOUNTER")
 				{
-					Assign(ref value2, array);
+					Assign(ref uintValue, line);
 					// The stored uint is cast to int; values above int.MaxValue wrap to negative
 					// numbers in this unchecked cast.
-					alarmAcknowledgeFacilityControl.RepeatCounter = (int)value2;
+					alarmAcknowledgeFacilityControl.RepeatCounter = (int)uintValue;
 				}
-				else if (array[0] == "ABORTDELAYONHEAT")
+				else if (line[0] == "ABORTDELAYONHEAT")
 				{
-					Assign(ref value3, array);
-					alarmAcknowledgeFacilityControl.AbortDelayOnHeat = value3;
+					Assign(ref boolValue, line);
+					alarmAcknowledgeFacilityControl.AbortDelayOnHeat = boolValue;
 				}
-				else if (array[0] == "START" && array[1] == "ZONEADDRESSES")
+				else if (line[0] == "START" && line[1] == "ZONEADDRESSES")
 				{
 					// Exactly five entries are filled, so ZoneAddresses must hold at least five
 					// elements or the index throws.
 					for (int i = 0; i < 5; i++)
 					{
-						array = NextLine();
-						alarmAcknowledgeFacilityControl.ZoneAddresses[i].Zone = uint.Parse(array[0]);
-						array = NextLine();
-						alarmAcknowledgeFacilityControl.ZoneAddresses[i].Address = uint.Parse(array[0]);
+						line = NextLine();
+						alarmAcknowledgeFacilityControl.ZoneAddresses[i].Zone = uint.Parse(line[0]);
+						line = NextLine();
+						alarmAcknowledgeFacilityControl.ZoneAddresses[i].Address = uint.Parse(line[0]);
 					}
 				}
 			}
@@ -653,47 +653,47 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadWirelessAAFC()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			bool value3 = false;
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
 			Data.Units.WirelessAlarmAcknowledgeFacilityControl wirelessAlarmAcknowledgeFacilityControl = new Data.Units.WirelessAlarmAcknowledgeFacilityControl();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "WAAFC"); array = NextLine())
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "WAAFC"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					wirelessAlarmAcknowledgeFacilityControl.Name = value;
+					Assign(ref strValue, line);
+					wirelessAlarmAcknowledgeFacilityControl.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					wirelessAlarmAcknowledgeFacilityControl.Id = value2;
+					Assign(ref uintValue, line);
+					wirelessAlarmAcknowledgeFacilityControl.Id = uintValue;
 				}
-				else if (array[0] == "AAFZONE")
+				else if (line[0] == "AAFZONE")
 				{
-					Assign(ref value2, array);
-					wirelessAlarmAcknowledgeFacilityControl.AAFCZone = value2;
+					Assign(ref uintValue, line);
+					wirelessAlarmAcknowledgeFacilityControl.AAFCZone = uintValue;
 				}
-				else if (array[0] == "REPEATCOUNTER")
+				else if (line[0] == "REPEATCOUNTER")
 				{
-					Assign(ref value2, array);
-					wirelessAlarmAcknowledgeFacilityControl.RepeatCounter = (int)value2;
+					Assign(ref uintValue, line);
+					wirelessAlarmAcknowledgeFacilityControl.RepeatCounter = (int)uintValue;
 				}
-				else if (array[0] == "ABORTDELAYONHEAT")
+				else if (line[0] == "ABORTDELAYONHEAT")
 				{
-					Assign(ref value3, array);
-					wirelessAlarmAcknowledgeFacilityControl.AbortDelayOnHeat = value3;
+					Assign(ref boolValue, line);
+					wirelessAlarmAcknowledgeFacilityControl.AbortDelayOnHeat = boolValue;
 				}
-				else if (array[0] == "START" && array[1] == "ZONEADDRESSES")
+				else if (line[0] == "START" && line[1] == "ZONEADDRESSES")
 				{
 					// The wireless control uses the same five zone and address pairs as the wired
 					// one, but has no TYPE key.
 					for (int i = 0; i < 5; i++)
 					{
-						array = NextLine();
-						wirelessAlarmAcknowledgeFacilityControl.ZoneAddresses[i].Zone = uint.Parse(array[0]);
-						array = NextLine();
-						wirelessAlarmAcknowledgeFacilityControl.ZoneAddresses[i].Address = uint.Parse(array[0]);
+						line = NextLine();
+						wirelessAlarmAcknowledgeFacilityControl.ZoneAddresses[i].Zone = uint.Parse(line[0]);
+						line = NextLine();
+						wirelessAlarmAcknowledgeFacilityControl.ZoneAddresses[i].Address = uint.Parse(line[0]);
 					}
 				}
 			}
@@ -706,50 +706,50 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadAMD4300()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.AMD4300 aMD = new Data.Units.AMD4300();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "AMD4300"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.AMD4300 lu = new Data.Units.AMD4300();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "AMD4300"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					aMD.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					aMD.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "FUNCTIONALITY")
+				else if (line[0] == "FUNCTIONALITY")
 				{
 					// FUNCTIONALITY is written straight into the unit's field by reference, and it
 					// must come before START ALGORITHMDATALIST because the multi-sensor reader is
 					// given its value at that point.
-					Assign(ref aMD.Functionality, array);
+					Assign(ref lu.Functionality, line);
 				}
-				else if (array[0] == "START")
+				else if (line[0] == "START")
 				{
-					if (array[1] == "APS")
+					if (line[1] == "APS")
 					{
-						ReadAlarmPoints(aMD.GetAlarmPoints());
-						foreach (Data.Units.AlarmPoint alarmPoint in aMD.GetAlarmPoints())
+						ReadAlarmPoints(lu.GetAlarmPoints());
+						foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 						{
-							alarmPoint.Parent = aMD;
+							alarmPoint.Parent = lu;
 						}
 					}
-					else if (array[1] == "ALGORITHMDATALIST")
+					else if (line[1] == "ALGORITHMDATALIST")
 					{
 						// The smoke data goes first and the heat data second in this array.
 						ReadAlgorithmDataListForMultiSensor(new Data.Units.AlgorithmData[2]
 						{
-							aMD.SmokeAlgorithmData,
-							aMD.HeatAlgorithmData
-						}, aMD.Functionality);
+							lu.SmokeAlgorithmData,
+							lu.HeatAlgorithmData
+						}, lu.Functionality);
 					}
 				}
 			}
-			return aMD;
+			return lu;
 		}
 
 		/// <summary>
@@ -758,38 +758,38 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadMCP3333()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.MCP3333 mCP = new Data.Units.MCP3333();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "MCP3333"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.MCP3333 lu = new Data.Units.MCP3333();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "MCP3333"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					mCP.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 					continue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					mCP.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 					continue;
 				}
-				else if (array[0] != "START" || !(array[1] == "APS"))
+				else if (line[0] != "START" || !(line[1] == "APS"))
 				{
 					continue;
 				}
-				ReadAlarmPoints(mCP.GetAlarmPoints());
-				foreach (Data.Units.AlarmPoint alarmPoint in mCP.GetAlarmPoints())
+				ReadAlarmPoints(lu.GetAlarmPoints());
+				foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 				{
-					alarmPoint.Parent = mCP;
+					alarmPoint.Parent = lu;
 					// Every alarm point of a call point gets the first internal time channel as
 					// its disable channel, overriding anything read for the point, so
 					// _Doc.InternalTimeChannels must hold at least one element before this runs.
 					alarmPoint.DisableTimeChannel = _Doc.InternalTimeChannels[0];
 				}
 			}
-			return mCP;
+			return lu;
 		}
 
 		/// <summary>
@@ -798,35 +798,35 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadMCP2333()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.MCP2333 mCP = new Data.Units.MCP2333();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "MCP2333"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.MCP2333 lu = new Data.Units.MCP2333();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "MCP2333"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					mCP.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 					continue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					mCP.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 					continue;
 				}
-				else if (array[0] != "START" || !(array[1] == "APS"))
+				else if (line[0] != "START" || !(line[1] == "APS"))
 				{
 					continue;
 				}
-				ReadAlarmPoints(mCP.GetAlarmPoints());
-				foreach (Data.Units.AlarmPoint alarmPoint in mCP.GetAlarmPoints())
+				ReadAlarmPoints(lu.GetAlarmPoints());
+				foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 				{
-					alarmPoint.Parent = mCP;
+					alarmPoint.Parent = lu;
 					alarmPoint.DisableTimeChannel = _Doc.InternalTimeChannels[0];
 				}
 			}
-			return mCP;
+			return lu;
 		}
 
 		/// <summary>
@@ -835,57 +835,57 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadMCP4333()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			bool value3 = false;
-			Data.Units.MCP4433 mCP = new Data.Units.MCP4433();
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			bool boolValue = false;
+			Data.Units.MCP4433 lu = new Data.Units.MCP4433();
 			// The end marker is "MCP4333" while the unit built is MCP4433, so files must use the
 			// marker as written here.
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "MCP4333"); array = NextLine())
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "MCP4333"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					mCP.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 					continue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					mCP.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 					continue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (line[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
-					mCP.SequenceNumber = value2;
+					Assign(ref uintValue, line);
+					lu.SequenceNumber = uintValue;
 					continue;
 				}
-				else if (array[0] == "MLAR")
+				else if (line[0] == "MLAR")
 				{
 					// MLAR is stored as a plain boolean flag on the unit.
-					Assign(ref value3, array);
-					mCP.MLAR = value3;
+					Assign(ref boolValue, line);
+					lu.MLAR = boolValue;
 					continue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (line[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					mCP.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, line);
+					lu.SerialNumber.FromSaveString(strValue);
 					continue;
 				}
-				else if (array[0] != "START" || !(array[1] == "APS"))
+				else if (line[0] != "START" || !(line[1] == "APS"))
 				{
 					continue;
 				}
-				ReadAlarmPoints(mCP.GetAlarmPoints());
-				foreach (Data.Units.AlarmPoint alarmPoint in mCP.GetAlarmPoints())
+				ReadAlarmPoints(lu.GetAlarmPoints());
+				foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 				{
-					alarmPoint.Parent = mCP;
+					alarmPoint.Parent = lu;
 					alarmPoint.DisableTimeChannel = _Doc.InternalTimeChannels[0];
 				}
 			}
-			return mCP;
+			return lu;
 		}
 
 		/// <summary>
@@ -894,31 +894,31 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadZI12821()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.ZI12821 zI = new Data.Units.ZI12821();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "ZI12821"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.ZI12821 lu = new Data.Units.ZI12821();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "ZI12821"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					zI.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					zI.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "START" && array[1] == "APS")
+				else if (line[0] == "START" && line[1] == "APS")
 				{
-					ReadAlarmPoints(zI.GetAlarmPoints());
-					foreach (Data.Units.AlarmPoint alarmPoint in zI.GetAlarmPoints())
+					ReadAlarmPoints(lu.GetAlarmPoints());
+					foreach (Data.Units.AlarmPoint alarmPoint in lu.GetAlarmPoints())
 					{
-						alarmPoint.Parent = zI;
+						alarmPoint.Parent = lu;
 					}
 				}
 			}
-			return zI;
+			return lu;
 		}
 
 		/// <summary>
@@ -927,28 +927,28 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadSCI4370()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.SCI4370 sCI = new Data.Units.SCI4370();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "SCI4370"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.SCI4370 lu = new Data.Units.SCI4370();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "SCI4370"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					sCI.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					sCI.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (line[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
-					sCI.SequenceNumber = value2;
+					Assign(ref uintValue, line);
+					lu.SequenceNumber = uintValue;
 				}
 			}
-			return sCI;
+			return lu;
 		}
 
 		/// <summary>
@@ -957,28 +957,28 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadSCI4415()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
-			Data.Units.SCI4415 sCI = new Data.Units.SCI4415();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "SCI4415"); array = NextLine())
+			string strValue = string.Empty;
+			uint uintValue = 0;
+			Data.Units.SCI4415 lu = new Data.Units.SCI4415();
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "SCI4415"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					sCI.Name = value;
+					Assign(ref strValue, line);
+					lu.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					sCI.Id = value2;
+					Assign(ref uintValue, line);
+					lu.Id = uintValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (line[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
-					sCI.SequenceNumber = value2;
+					Assign(ref uintValue, line);
+					lu.SequenceNumber = uintValue;
 				}
 			}
-			return sCI;
+			return lu;
 		}
 
 		/// <summary>
@@ -987,22 +987,22 @@ namespace BRARINIA.ZENRELIA.Data
 		/// <returns>The loaded LoopUnit.</returns>
 		private Data.Units.LoopUnit ReadDalrinor1204()
 		{
-			string value = string.Empty;
-			uint value2 = 0;
+			string strValue = string.Empty;
+			uint uintValue = 0;
 			Data.Units.Dalrinor.PowerSupply1204 powerSupply = new Data.Units.Dalrinor.PowerSupply1204();
 			// The power supply block ends at "DALRINOR1204" and keeps only name and id; every other
 			// line is read and skipped.
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "DALRINOR1204"); array = NextLine())
+			for (string[] line = NextLine(); line != null && line.Length != 0 && !CheckEnd(line, "DALRINOR1204"); line = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (line[0] == "NAME")
 				{
-					Assign(ref value, array);
-					powerSupply.Name = value;
+					Assign(ref strValue, line);
+					powerSupply.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (line[0] == "ID")
 				{
-					Assign(ref value2, array);
-					powerSupply.Id = value2;
+					Assign(ref uintValue, line);
+					powerSupply.Id = uintValue;
 				}
 			}
 			return powerSupply;

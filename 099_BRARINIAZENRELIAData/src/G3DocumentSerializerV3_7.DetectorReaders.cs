@@ -18,84 +18,84 @@ namespace BRARINIA.ZENRELIA.Data
         {
             // One string, one uint and one bool are reused for every key. Each assignment copies
             // the value out right away, so a later key does not change an earlier property.
-            string str = string.Empty;
-            uint num = 0;
-            bool flag = false;
-            AMD4400i ei = new AMD4400i();
+            string strValue = string.Empty;
+            uint uintValue = 0;
+            bool boolValue = false;
+            AMD4400i lu = new AMD4400i();
             // Reads lines until NextLine returns null, an empty line comes back, or CheckEnd
             // matches the closing tag for this section. The same loop shape is used by every
             // reader below.
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "AMD4400i")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "AMD4400i")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    ei.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    lu.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    ei.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    lu.Id = uintValue;
                 }
-                else if (strArray[0] == "SEQUENCENUMBER")
+                else if (line[0] == "SEQUENCENUMBER")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    ei.SequenceNumber = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    lu.SequenceNumber = uintValue;
                 }
-                else if (strArray[0] == "SDDISTC")
+                else if (line[0] == "SDDISTC")
                 {
                     // The time channel is written directly through a ref to the field, not through
                     // a property.
-                    this.AssignTimeChannel(ref ei.SmokeDetectorDisableTimeChannel, strArray);
+                    this.AssignTimeChannel(ref lu.SmokeDetectorDisableTimeChannel, line);
                 }
-                else if (strArray[0] == "ONLYHEAT")
+                else if (line[0] == "ONLYHEAT")
                 {
-                    this.Assign<bool>(ref flag, strArray);
-                    ei.OnlyHeatDetection = flag;
+                    this.Assign<bool>(ref boolValue, line);
+                    lu.OnlyHeatDetection = boolValue;
                 }
-                else if (strArray[0] == "SERIAL")
+                else if (line[0] == "SERIAL")
                 {
-                    this.Assign<string>(ref str, strArray);
+                    this.Assign<string>(ref strValue, line);
                     // The serial is parsed by the SerialNumber object already held by the unit,
                     // not assigned as a new value.
-                    ei.SerialNumber.FromSaveString(str);
+                    lu.SerialNumber.FromSaveString(strValue);
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
                     // A START line must have a second token. A bare "START" throws
                     // IndexOutOfRangeException on strArray[1].
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
                         // The points are filled in place first, and only then linked back to their
                         // owner. Parent must be set after reading, because points created during
                         // ReadAlarmPoints do not know their unit.
-                        this.ReadAlarmPoints(ei.GetAlarmPoints());
-                        foreach (AlarmPoint point in ei.GetAlarmPoints())
+                        this.ReadAlarmPoints(lu.GetAlarmPoints());
+                        foreach (AlarmPoint point in lu.GetAlarmPoints())
                         {
-                            point.Parent = ei;
+                            point.Parent = lu;
                         }
                     }
-                    else if (strArray[1] == "ALGORITHMDATALIST")
+                    else if (line[1] == "ALGORITHMDATALIST")
                     {
                         // OnlyHeatDetection is read from the ONLYHEAT line earlier in the section.
                         // A file that puts the ALGORITHMDATALIST block before ONLYHEAT is read
                         // with the default flag and gets four entries instead of one.
-                        if (ei.OnlyHeatDetection)
+                        if (lu.OnlyHeatDetection)
                         {
                             // A heat-only detector carries one algorithm entry. The last argument
                             // is passed through unchanged and is specific to this device type.
-                            this.ReadAlgorithmDataList(new AlgorithmData[] { ei.AlgorithmData }, 1, 0x60);
+                            this.ReadAlgorithmDataList(new AlgorithmData[] { lu.AlgorithmData }, 1, 0x60);
                         }
                         else
                         {
                             // With smoke detection active, four algorithm entries are read into
                             // the same single AlgorithmData.
-                            this.ReadAlgorithmDataList(new AlgorithmData[] { ei.AlgorithmData }, 4, 0x60);
+                            this.ReadAlgorithmDataList(new AlgorithmData[] { lu.AlgorithmData }, 4, 0x60);
                         }
                     }
                 }
             }
-            return ei;
+            return lu;
         }
 
         /// <summary>
@@ -103,76 +103,76 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadAMD5400i()
         {
-            string str = string.Empty;
-            uint num = 0;
-            bool flag = false;
-            AMD5400i ei = new AMD5400i();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "AMD5400i")); strArray = this.NextLine())
+            string strValue = string.Empty;
+            uint uintValue = 0;
+            bool boolValue = false;
+            AMD5400i lu = new AMD5400i();
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "AMD5400i")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    ei.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    lu.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    ei.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    lu.Id = uintValue;
                 }
-                else if (strArray[0] == "SEQUENCENUMBER")
+                else if (line[0] == "SEQUENCENUMBER")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    ei.SequenceNumber = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    lu.SequenceNumber = uintValue;
                 }
-                else if (strArray[0] == "DETECTIONMODE")
+                else if (line[0] == "DETECTIONMODE")
                 {
-                    this.Assign<string>(ref str, strArray);
+                    this.Assign<string>(ref strValue, line);
                     // Enum.Parse is case-sensitive here and throws ArgumentException for a name
                     // that is not in eDetectionMode. It throws ArgumentNullException if Assign
-                    // left str null.
-                    ei.DetectorMode = (eDetectionMode) Enum.Parse(typeof(eDetectionMode), str);
+                    // left strValue null.
+                    lu.DetectorMode = (eDetectionMode) Enum.Parse(typeof(eDetectionMode), strValue);
                 }
-                else if (strArray[0] == "SDDISTC")
+                else if (line[0] == "SDDISTC")
                 {
-                    this.AssignTimeChannel(ref ei.SmokeDetectorDisableTimeChannel, strArray);
+                    this.AssignTimeChannel(ref lu.SmokeDetectorDisableTimeChannel, line);
                 }
-                else if (strArray[0] == "ONLYHEAT")
+                else if (line[0] == "ONLYHEAT")
                 {
-                    this.Assign<bool>(ref flag, strArray);
-                    ei.OnlyHeatDetection = flag;
+                    this.Assign<bool>(ref boolValue, line);
+                    lu.OnlyHeatDetection = boolValue;
                 }
-                else if (strArray[0] == "SERIAL")
+                else if (line[0] == "SERIAL")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    ei.SerialNumber.FromSaveString(str);
+                    this.Assign<string>(ref strValue, line);
+                    lu.SerialNumber.FromSaveString(strValue);
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
-                        this.ReadAlarmPoints(ei.GetAlarmPoints());
-                        foreach (AlarmPoint point in ei.GetAlarmPoints())
+                        this.ReadAlarmPoints(lu.GetAlarmPoints());
+                        foreach (AlarmPoint point in lu.GetAlarmPoints())
                         {
-                            point.Parent = ei;
+                            point.Parent = lu;
                         }
                     }
-                    else if (strArray[1] == "ALGORITHMDATALIST")
+                    else if (line[1] == "ALGORITHMDATALIST")
                     {
                         // As in ReadAMD4400i, ONLYHEAT has to appear before this block to take
                         // effect. Both branches share the same last argument, which differs from
                         // the AMD4400i value.
-                        if (ei.OnlyHeatDetection)
+                        if (lu.OnlyHeatDetection)
                         {
-                            this.ReadAlgorithmDataList(new AlgorithmData[] { ei.AlgorithmData }, 1, 0x75);
+                            this.ReadAlgorithmDataList(new AlgorithmData[] { lu.AlgorithmData }, 1, 0x75);
                         }
                         else
                         {
-                            this.ReadAlgorithmDataList(new AlgorithmData[] { ei.AlgorithmData }, 4, 0x75);
+                            this.ReadAlgorithmDataList(new AlgorithmData[] { lu.AlgorithmData }, 4, 0x75);
                         }
                     }
                 }
             }
-            return ei;
+            return lu;
         }
 
         /// <summary>
@@ -182,66 +182,66 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadCODetector()
         {
-            string str = string.Empty;
-            uint num = 0;
-            bool flag = false;
-            MultiDetectorWithCO4402 ei = new MultiDetectorWithCO4402();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "CODETECTOR")); strArray = this.NextLine())
+            string strValue = string.Empty;
+            uint uintValue = 0;
+            bool boolValue = false;
+            MultiDetectorWithCO4402 lu = new MultiDetectorWithCO4402();
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "CODETECTOR")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    ei.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    lu.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    ei.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    lu.Id = uintValue;
                 }
-                else if (strArray[0] == "SMOKEONLYREQUIRECO")
+                else if (line[0] == "SMOKEONLYREQUIRECO")
                 {
-                    this.Assign<bool>(ref flag, strArray);
-                    ei.SmokeOnlyRequireCO = flag;
+                    this.Assign<bool>(ref boolValue, line);
+                    lu.SmokeOnlyRequireCO = boolValue;
                 }
-                else if ((strArray[0] == "START") && (strArray[1] == "APS"))
+                else if ((line[0] == "START") && (line[1] == "APS"))
                 {
-                    this.ReadAlarmPoints(ei.GetAlarmPoints());
-                    foreach (AlarmPoint point in ei.GetAlarmPoints())
+                    this.ReadAlarmPoints(lu.GetAlarmPoints());
+                    foreach (AlarmPoint point in lu.GetAlarmPoints())
                     {
-                        point.Parent = ei;
+                        point.Parent = lu;
                     }
                 }
             }
-            return ei;
+            return lu;
         }
 
         private LoopUnit ReadOPT4401()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             OPT4401 opt = new OPT4401();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "OPT4401")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "OPT4401")); line = this.NextLine())
             {
                 // Keys are matched exactly and case-sensitively. A line whose first token matches
                 // none of them is ignored.
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    opt.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    opt.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    opt.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    opt.Id = uintValue;
                 }
-                else if (strArray[0] == "SERIAL")
+                else if (line[0] == "SERIAL")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    opt.SerialNumber.FromSaveString(str);
+                    this.Assign<string>(ref strValue, line);
+                    opt.SerialNumber.FromSaveString(strValue);
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
                         this.ReadAlarmPoints(opt.GetAlarmPoints());
                         foreach (AlarmPoint point in opt.GetAlarmPoints())
@@ -249,7 +249,7 @@ namespace BRARINIA.ZENRELIA.Data
                             point.Parent = opt;
                         }
                     }
-                    else if (strArray[1] == "ALGORITHMDATALIST")
+                    else if (line[1] == "ALGORITHMDATALIST")
                     {
                         // Always four entries, with no heat-only variant. The last argument is
                         // specific to OPT4401 and is passed through as is.
@@ -262,34 +262,34 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadOPT4401i()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             OPT4401i opti = new OPT4401i();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "OPT4401i")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "OPT4401i")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    opti.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    opti.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    opti.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    opti.Id = uintValue;
                 }
-                else if (strArray[0] == "SEQUENCENUMBER")
+                else if (line[0] == "SEQUENCENUMBER")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    opti.SequenceNumber = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    opti.SequenceNumber = uintValue;
                 }
-                else if (strArray[0] == "SERIAL")
+                else if (line[0] == "SERIAL")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    opti.SerialNumber.FromSaveString(str);
+                    this.Assign<string>(ref strValue, line);
+                    opti.SerialNumber.FromSaveString(strValue);
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
                         this.ReadAlarmPoints(opti.GetAlarmPoints());
                         foreach (AlarmPoint point in opti.GetAlarmPoints())
@@ -297,7 +297,7 @@ namespace BRARINIA.ZENRELIA.Data
                             point.Parent = opti;
                         }
                     }
-                    else if (strArray[1] == "ALGORITHMDATALIST")
+                    else if (line[1] == "ALGORITHMDATALIST")
                     {
                         // Same call as OPT4401 except for the last argument, which differs per
                         // device type.
@@ -310,34 +310,34 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadOPT5401i()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             OPT5401i opti = new OPT5401i();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "OPT5401i")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "OPT5401i")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    opti.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    opti.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    opti.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    opti.Id = uintValue;
                 }
-                else if (strArray[0] == "SEQUENCENUMBER")
+                else if (line[0] == "SEQUENCENUMBER")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    opti.SequenceNumber = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    opti.SequenceNumber = uintValue;
                 }
-                else if (strArray[0] == "SERIAL")
+                else if (line[0] == "SERIAL")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    opti.SerialNumber.FromSaveString(str);
+                    this.Assign<string>(ref strValue, line);
+                    opti.SerialNumber.FromSaveString(strValue);
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
                         this.ReadAlarmPoints(opti.GetAlarmPoints());
                         foreach (AlarmPoint point in opti.GetAlarmPoints())
@@ -345,7 +345,7 @@ namespace BRARINIA.ZENRELIA.Data
                             point.Parent = opti;
                         }
                     }
-                    else if (strArray[1] == "ALGORITHMDATALIST")
+                    else if (line[1] == "ALGORITHMDATALIST")
                     {
                         // As for OPT4401i, with this type's own last argument.
                         this.ReadAlgorithmDataList(new AlgorithmData[] { opti.AlgorithmData }, 4, 0x79);
@@ -357,25 +357,25 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadADB2330()
         {
-            string str = string.Empty;
-            uint num = 0;
-            bool flag = false;
+            string strValue = string.Empty;
+            uint uintValue = 0;
+            bool boolValue = false;
             ADB2330 adb = new ADB2330();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "ADB2330")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "ADB2330")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    adb.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    adb.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    adb.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    adb.Id = uintValue;
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
                         this.ReadAlarmPoints(adb.GetAlarmPoints());
                         foreach (AlarmPoint point in adb.GetAlarmPoints())
@@ -384,10 +384,10 @@ namespace BRARINIA.ZENRELIA.Data
                         }
                     }
                 }
-                else if (strArray[0] == "EXTLED")
+                else if (line[0] == "EXTLED")
                 {
-                    this.Assign<bool>(ref flag, strArray);
-                    adb.UseExternalLine = flag;
+                    this.Assign<bool>(ref boolValue, line);
+                    adb.UseExternalLine = boolValue;
                 }
             }
             return adb;
@@ -395,24 +395,24 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadION2300()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             ION2300 ion = new ION2300();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "ION2300")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "ION2300")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    ion.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    ion.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    ion.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    ion.Id = uintValue;
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
                         this.ReadAlarmPoints(ion.GetAlarmPoints());
                         foreach (AlarmPoint point in ion.GetAlarmPoints())
@@ -420,7 +420,7 @@ namespace BRARINIA.ZENRELIA.Data
                             point.Parent = ion;
                         }
                     }
-                    else if (strArray[1] == "ALGORITHMDATALIST")
+                    else if (line[1] == "ALGORITHMDATALIST")
                     {
                         // Three algorithm entries for this device. The last argument is passed
                         // through unchanged.
@@ -433,24 +433,24 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadOPT2304()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             OPT2304 opt = new OPT2304();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "OPT2304")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "OPT2304")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    opt.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    opt.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    opt.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    opt.Id = uintValue;
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
                         this.ReadAlarmPoints(opt.GetAlarmPoints());
                         foreach (AlarmPoint point in opt.GetAlarmPoints())
@@ -458,7 +458,7 @@ namespace BRARINIA.ZENRELIA.Data
                             point.Parent = opt;
                         }
                     }
-                    else if (strArray[1] == "ALGORITHMDATALIST")
+                    else if (line[1] == "ALGORITHMDATALIST")
                     {
                         // Three entries, as for ION2300, with its own last argument.
                         this.ReadAlgorithmDataList(new AlgorithmData[] { opt.AlgorithmData }, 3, 0x4c);
@@ -470,24 +470,24 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadAHD3308()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             AHD3308 ahd = new AHD3308();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "AHD3308")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "AHD3308")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    ahd.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    ahd.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    ahd.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    ahd.Id = uintValue;
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
                         this.ReadAlarmPoints(ahd.GetAlarmPoints());
                         foreach (AlarmPoint point in ahd.GetAlarmPoints())
@@ -495,7 +495,7 @@ namespace BRARINIA.ZENRELIA.Data
                             point.Parent = ahd;
                         }
                     }
-                    else if (strArray[1] == "ALGORITHMDATALIST")
+                    else if (line[1] == "ALGORITHMDATALIST")
                     {
                         // A single algorithm entry for this heat device.
                         this.ReadAlgorithmDataList(new AlgorithmData[] { ahd.AlgorithmData }, 1, 3);
@@ -510,22 +510,22 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadAHD2340_2341()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             AHD2340_2341 _d = new AHD2340_2341();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "AHD2340_2341")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "AHD2340_2341")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    _d.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    _d.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    _d.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    _d.Id = uintValue;
                 }
-                else if ((strArray[0] == "START") && (strArray[1] == "APS"))
+                else if ((line[0] == "START") && (line[1] == "APS"))
                 {
                     this.ReadAlarmPoints(_d.GetAlarmPoints());
                     foreach (AlarmPoint point in _d.GetAlarmPoints())
@@ -539,49 +539,49 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadAAFC()
         {
-            string str = string.Empty;
-            uint num = 0;
-            bool flag = false;
+            string strValue = string.Empty;
+            uint uintValue = 0;
+            bool boolValue = false;
             AlarmAcknowledgeFacilityControl control = new AlarmAcknowledgeFacilityControl();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "AAFC")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "AAFC")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    control.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    control.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    control.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    control.Id = uintValue;
                 }
-                else if (strArray[0] == "TYPE")
+                else if (line[0] == "TYPE")
                 {
                     // TYPE takes strArray[1] directly instead of going through Assign. A TYPE line
                     // with no value throws IndexOutOfRangeException.
-                    str = strArray[1];
+                    strValue = line[1];
                     // Enum.Parse throws ArgumentException when the saved name is not an eAAFCType
                     // member.
-                    control.AAFCType = (eAAFCType) Enum.Parse(typeof(eAAFCType), str);
+                    control.AAFCType = (eAAFCType) Enum.Parse(typeof(eAAFCType), strValue);
                 }
-                else if (strArray[0] == "AAFZONE")
+                else if (line[0] == "AAFZONE")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    control.AAFCZone = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    control.AAFCZone = uintValue;
                 }
-                else if (strArray[0] == "REPEATCOUNTER")
+                else if (line[0] == "REPEATCOUNTER")
                 {
-                    this.Assign<uint>(ref num, strArray);
+                    this.Assign<uint>(ref uintValue, line);
                     // The uint is cast to int unchecked, so a saved value above int.MaxValue
                     // becomes negative. For example, 4294967295 becomes -1.
-                    control.RepeatCounter = (int) num;
+                    control.RepeatCounter = (int) uintValue;
                 }
-                else if (strArray[0] == "ABORTDELAYONHEAT")
+                else if (line[0] == "ABORTDELAYONHEAT")
                 {
-                    this.Assign<bool>(ref flag, strArray);
-                    control.AbortDelayOnHeat = flag;
+                    this.Assign<bool>(ref boolValue, line);
+                    control.AbortDelayOnHeat = boolValue;
                 }
-                else if ((strArray[0] == "START") && (strArray[1] == "ZONEADDRESSES"))
+                else if ((line[0] == "START") && (line[1] == "ZONEADDRESSES"))
                 {
                     // Expects exactly five zone/address pairs, read as ten single-value lines in
                     // the order zone, address, zone, address and so on. A short block throws when
@@ -589,12 +589,12 @@ namespace BRARINIA.ZENRELIA.Data
                     // uint.Parse.
                     for (int i = 0; i < 5; i++)
                     {
-                        strArray = this.NextLine();
+                        line = this.NextLine();
                         // Only the first token of each line is used. ZoneAddresses must already
                         // hold at least five entries.
-                        control.ZoneAddresses[i].Zone = uint.Parse(strArray[0]);
-                        strArray = this.NextLine();
-                        control.ZoneAddresses[i].Address = uint.Parse(strArray[0]);
+                        control.ZoneAddresses[i].Zone = uint.Parse(line[0]);
+                        line = this.NextLine();
+                        control.ZoneAddresses[i].Address = uint.Parse(line[0]);
                     }
                 }
             }
@@ -606,48 +606,48 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadWirelessAAFC()
         {
-            string str = string.Empty;
-            uint num = 0;
-            bool flag = false;
+            string strValue = string.Empty;
+            uint uintValue = 0;
+            bool boolValue = false;
             WirelessAlarmAcknowledgeFacilityControl control = new WirelessAlarmAcknowledgeFacilityControl();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "WAAFC")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "WAAFC")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    control.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    control.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    control.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    control.Id = uintValue;
                 }
-                else if (strArray[0] == "AAFZONE")
+                else if (line[0] == "AAFZONE")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    control.AAFCZone = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    control.AAFCZone = uintValue;
                 }
-                else if (strArray[0] == "REPEATCOUNTER")
+                else if (line[0] == "REPEATCOUNTER")
                 {
-                    this.Assign<uint>(ref num, strArray);
+                    this.Assign<uint>(ref uintValue, line);
                     // The unchecked cast is the same as in ReadAAFC, so values above int.MaxValue
                     // wrap to negative.
-                    control.RepeatCounter = (int) num;
+                    control.RepeatCounter = (int) uintValue;
                 }
-                else if (strArray[0] == "ABORTDELAYONHEAT")
+                else if (line[0] == "ABORTDELAYONHEAT")
                 {
-                    this.Assign<bool>(ref flag, strArray);
-                    control.AbortDelayOnHeat = flag;
+                    this.Assign<bool>(ref boolValue, line);
+                    control.AbortDelayOnHeat = boolValue;
                 }
-                else if ((strArray[0] == "START") && (strArray[1] == "ZONEADDRESSES"))
+                else if ((line[0] == "START") && (line[1] == "ZONEADDRESSES"))
                 {
                     // The same fixed block of five zone/address pairs as in ReadAAFC.
                     for (int i = 0; i < 5; i++)
                     {
-                        strArray = this.NextLine();
-                        control.ZoneAddresses[i].Zone = uint.Parse(strArray[0]);
-                        strArray = this.NextLine();
-                        control.ZoneAddresses[i].Address = uint.Parse(strArray[0]);
+                        line = this.NextLine();
+                        control.ZoneAddresses[i].Zone = uint.Parse(line[0]);
+                        line = this.NextLine();
+                        control.ZoneAddresses[i].Address = uint.Parse(line[0]);
                     }
                 }
             }
@@ -656,30 +656,30 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadAMD4300()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             AMD4300 amd = new AMD4300();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "AMD4300")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "AMD4300")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    amd.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    amd.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    amd.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    amd.Id = uintValue;
                 }
-                else if (strArray[0] == "FUNCTIONALITY")
+                else if (line[0] == "FUNCTIONALITY")
                 {
                     // Functionality is read straight into the field. It has to come before the
                     // ALGORITHMDATALIST block, since that block uses it to decide what to read.
-                    this.Assign(ref amd.Functionality, strArray);
+                    this.Assign(ref amd.Functionality, line);
                 }
-                else if (strArray[0] == "START")
+                else if (line[0] == "START")
                 {
-                    if (strArray[1] == "APS")
+                    if (line[1] == "APS")
                     {
                         this.ReadAlarmPoints(amd.GetAlarmPoints());
                         foreach (AlarmPoint point in amd.GetAlarmPoints())
@@ -687,7 +687,7 @@ namespace BRARINIA.ZENRELIA.Data
                             point.Parent = amd;
                         }
                     }
-                    else if (strArray[1] == "ALGORITHMDATALIST")
+                    else if (line[1] == "ALGORITHMDATALIST")
                     {
                         // Smoke data comes first and heat data second in the array.
                         // ReadAlgorithmDataListForMultiSensor receives both, together with the
@@ -701,22 +701,22 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadMCP3333()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             MCP3333 mcp = new MCP3333();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "MCP3333")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "MCP3333")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    mcp.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    mcp.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    mcp.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    mcp.Id = uintValue;
                 }
-                else if ((strArray[0] == "START") && (strArray[1] == "APS"))
+                else if ((line[0] == "START") && (line[1] == "APS"))
                 {
                     this.ReadAlarmPoints(mcp.GetAlarmPoints());
                     foreach (AlarmPoint point in mcp.GetAlarmPoints())
@@ -734,22 +734,22 @@ namespace BRARINIA.ZENRELIA.Data
 
         private LoopUnit ReadMCP2333()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             MCP2333 mcp = new MCP2333();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "MCP2333")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "MCP2333")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    mcp.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    mcp.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    mcp.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    mcp.Id = uintValue;
                 }
-                else if ((strArray[0] == "START") && (strArray[1] == "APS"))
+                else if ((line[0] == "START") && (line[1] == "APS"))
                 {
                     this.ReadAlarmPoints(mcp.GetAlarmPoints());
                     foreach (AlarmPoint point in mcp.GetAlarmPoints())
@@ -769,38 +769,38 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadMCP4333()
         {
-            string str = string.Empty;
-            uint num = 0;
-            bool flag = false;
+            string strValue = string.Empty;
+            uint uintValue = 0;
+            bool boolValue = false;
             MCP4433 mcp = new MCP4433();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "MCP4333")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "MCP4333")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    mcp.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    mcp.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    mcp.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    mcp.Id = uintValue;
                 }
-                else if (strArray[0] == "SEQUENCENUMBER")
+                else if (line[0] == "SEQUENCENUMBER")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    mcp.SequenceNumber = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    mcp.SequenceNumber = uintValue;
                 }
-                else if (strArray[0] == "MLAR")
+                else if (line[0] == "MLAR")
                 {
-                    this.Assign<bool>(ref flag, strArray);
-                    mcp.MLAR = flag;
+                    this.Assign<bool>(ref boolValue, line);
+                    mcp.MLAR = boolValue;
                 }
-                else if (strArray[0] == "SERIAL")
+                else if (line[0] == "SERIAL")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    mcp.SerialNumber.FromSaveString(str);
+                    this.Assign<string>(ref strValue, line);
+                    mcp.SerialNumber.FromSaveString(strValue);
                 }
-                else if ((strArray[0] == "START") && (strArray[1] == "APS"))
+                else if ((line[0] == "START") && (line[1] == "APS"))
                 {
                     this.ReadAlarmPoints(mcp.GetAlarmPoints());
                     foreach (AlarmPoint point in mcp.GetAlarmPoints())
@@ -820,22 +820,22 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadZI12821()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             ZI12821 zi = new ZI12821();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "ZI12821")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "ZI12821")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    zi.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    zi.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    zi.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    zi.Id = uintValue;
                 }
-                else if ((strArray[0] == "START") && (strArray[1] == "APS"))
+                else if ((line[0] == "START") && (line[1] == "APS"))
                 {
                     this.ReadAlarmPoints(zi.GetAlarmPoints());
                     foreach (AlarmPoint point in zi.GetAlarmPoints())
@@ -853,25 +853,25 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadSCI4370()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             SCI4370 sci = new SCI4370();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "SCI4370")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "SCI4370")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    sci.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    sci.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    sci.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    sci.Id = uintValue;
                 }
-                else if (strArray[0] == "SEQUENCENUMBER")
+                else if (line[0] == "SEQUENCENUMBER")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    sci.SequenceNumber = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    sci.SequenceNumber = uintValue;
                 }
             }
             return sci;
@@ -882,25 +882,25 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadSCI4415()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             SCI4415 sci = new SCI4415();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "SCI4415")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "SCI4415")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    sci.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    sci.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    sci.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    sci.Id = uintValue;
                 }
-                else if (strArray[0] == "SEQUENCENUMBER")
+                else if (line[0] == "SEQUENCENUMBER")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    sci.SequenceNumber = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    sci.SequenceNumber = uintValue;
                 }
             }
             return sci;
@@ -911,20 +911,20 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         private LoopUnit ReadDalrinor1204()
         {
-            string str = string.Empty;
-            uint num = 0;
+            string strValue = string.Empty;
+            uint uintValue = 0;
             Units.Dalrinor.PowerSupply1204 supply = new Units.Dalrinor.PowerSupply1204();
-            for (string[] strArray = this.NextLine(); strArray != null && (strArray.Length != 0 && !this.CheckEnd(strArray, "DALRINOR1204")); strArray = this.NextLine())
+            for (string[] line = this.NextLine(); line != null && (line.Length != 0 && !this.CheckEnd(line, "DALRINOR1204")); line = this.NextLine())
             {
-                if (strArray[0] == "NAME")
+                if (line[0] == "NAME")
                 {
-                    this.Assign<string>(ref str, strArray);
-                    supply.Name = str;
+                    this.Assign<string>(ref strValue, line);
+                    supply.Name = strValue;
                 }
-                else if (strArray[0] == "ID")
+                else if (line[0] == "ID")
                 {
-                    this.Assign<uint>(ref num, strArray);
-                    supply.Id = num;
+                    this.Assign<uint>(ref uintValue, line);
+                    supply.Id = uintValue;
                 }
             }
             return supply;

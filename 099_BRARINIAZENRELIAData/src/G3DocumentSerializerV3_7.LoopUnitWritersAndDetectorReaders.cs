@@ -494,7 +494,7 @@ namespace BRARINIA.ZENRELIA.Data
         LoopUnit Read4601()
         {
             string sName = string.Empty;
-            uint i32 = 0;
+            uint u32 = 0;
 
             WirelessPhotoelectricSmokeDetector4601 wpsd = new WirelessPhotoelectricSmokeDetector4601();
             for (string[] tokens = NextLine(); tokens != null && tokens.Length > 0 && !CheckEnd(tokens, "4601"); tokens = NextLine())
@@ -506,8 +506,8 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (tokens[TOKEN_COMMAND] == "ID")
                 {
-                    Assign(ref i32, tokens);
-                    wpsd.Id = i32;
+                    Assign(ref u32, tokens);
+                    wpsd.Id = u32;
                 }
                 else if (tokens[TOKEN_COMMAND] == "HIGHPRIORITYSOUNDTYPE")
                 {
@@ -648,7 +648,7 @@ namespace BRARINIA.ZENRELIA.Data
         LoopUnit Read4610()
         {
             string sName = string.Empty;
-            uint i32 = 0;
+            uint u32 = 0;
 
             AddressableBaseStationForWirelessUnits4610 bs4610 = new AddressableBaseStationForWirelessUnits4610();
             for (string[] tokens = NextLine(); tokens != null && tokens.Length > 0 && !CheckEnd(tokens, "4610"); tokens = NextLine())
@@ -660,15 +660,15 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (tokens[TOKEN_COMMAND] == "ID")
                 {
-                    Assign(ref i32, tokens);
-                    bs4610.Id = i32;
+                    Assign(ref u32, tokens);
+                    bs4610.Id = u32;
                 }
                 else if (tokens[TOKEN_COMMAND] == "SEQUENCENUMBER")
                 {
                     // The same uint temporary is shared with ID. This is harmless because each
                     // value is stored before the next Assign.
-                    Assign(ref i32, tokens);
-                    bs4610.SequenceNumber = i32;
+                    Assign(ref u32, tokens);
+                    bs4610.SequenceNumber = u32;
                 }
             }
 
@@ -728,7 +728,7 @@ namespace BRARINIA.ZENRELIA.Data
         LoopUnit Read4614()
         {
             string s = string.Empty;
-            uint i32 = 0;
+            uint u32 = 0;
 
             WirelessMCP4614 mcp4614 = new WirelessMCP4614();
             for (string[] tokens = NextLine(); tokens != null && tokens.Length > 0 && !CheckEnd(tokens, "4614"); tokens = NextLine())
@@ -740,8 +740,8 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (tokens[TOKEN_COMMAND] == "ID")
                 {
-                    Assign(ref i32, tokens);
-                    mcp4614.Id = i32;
+                    Assign(ref u32, tokens);
+                    mcp4614.Id = u32;
                 }
                 else if (tokens[TOKEN_COMMAND] == "START")
                 {
