@@ -5,7 +5,7 @@ namespace BRARINIA.ZENRELIA.G3
 {
     public partial class UserSettings
     {
-        // Backing fields of the properties in UserSettings.2.cs; defaults are set by its constructor.
+        // Backing fields of the properties in UserSettings.Properties.cs; defaults are set by its constructor.
         private bool _AskToSetClockInControlUnit;
         private bool _AutoArrangeSequenceNumbers;
         private string _BootFileName;
