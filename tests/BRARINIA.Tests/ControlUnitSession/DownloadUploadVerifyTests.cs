@@ -176,7 +176,7 @@ namespace BRARINIA.Tests
         [Fact]
         public void ADifferentialDownloadSendsOnlyTheBlocksAChangeTouches()
         {
-            SSDCache.Folder = Path.Combine(Path.GetTempPath(), "br11-ssdcache-" + Guid.NewGuid());
+            SSDCache.Folder = Path.Combine(Path.GetTempPath(), "br-ssdcache-" + Guid.NewGuid());
             using (var unit = new ControlUnitStandIn(Key) { ControlUnit = 0 })
             {
                 var client = Connect(unit);

@@ -110,7 +110,7 @@ namespace BRARINIA.Tests
             Assert.Equal(ValidateResult.eResult.Warning, results[1].Category);
         }
 
-        // Issue 61 (Convention.3.cs): a zone holding both an address-zero point and an addressed
+        // A zone holding both an address-zero point and an addressed
         // point is reported as not unique.
         [Fact]
         public void AlarmZoneWithAddressZeroAndAddressedPoints_IsReportedNotUnique()
@@ -125,7 +125,7 @@ namespace BRARINIA.Tests
             Assert.IsType<AlarmZoneNotUnique>(Assert.Single(results));
         }
 
-        // Issue 61 (AMD4400i.cs, AMD5400i.cs): detectors built from a grid row without a smoke
+        // Detectors built from a grid row without a smoke
         // detector disable channel compare without throwing.
         [Fact]
         public void DetectorsWithoutDisableChannel_CompareEqual()
@@ -138,7 +138,7 @@ namespace BRARINIA.Tests
                 .EBLEquals(new AMD5400i("D", 1, _Loop, 1, 1, null, null, false, null, "", alg, alg, tc, null)));
         }
 
-        // Issue 61 (EBLObjectCollection.cs): the clone of a collection without id or count limits
+        // The clone of a collection without id or count limits
         // takes any id, as the collection itself does.
         [Fact]
         public void CloneOfUnlimitedCollection_TakesAnyId()
@@ -150,7 +150,7 @@ namespace BRARINIA.Tests
             Assert.Equal(1, clone.Count);
         }
 
-        // Issue 61 (Loop.cs): the suggested isolator number is the lowest one free among the
+        // The suggested isolator number is the lowest one free among the
         // isolators directly on the loop; a repeater's isolators are numbered on their own.
         [Fact]
         public void LoopSuggestsTheLowestFreeIsolatorNumber()
@@ -164,7 +164,7 @@ namespace BRARINIA.Tests
             Assert.Equal(1u, _Loop.SuggestSCISequenceNumber());
         }
 
-        // Issue 61 (LoopUnitCollection.cs): a unit whose further address is a repeater's address
+        // A unit whose further address is a repeater's address
         // clashes with it; a 2000-series unit, stored at its address plus 128, does not.
         [Fact]
         public void UnitSpanningARepeatersAddress_ClashesWithIt()

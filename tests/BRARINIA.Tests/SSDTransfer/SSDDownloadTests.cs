@@ -122,7 +122,7 @@ namespace BRARINIA.Tests
         [Fact]
         public void DifferentialDownloadSendsOnlyTheChangedBlocks()
         {
-            SSDCache.Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "br7-ssdcache-" + Guid.NewGuid());
+            SSDCache.Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "br-ssdcache-" + Guid.NewGuid());
             Convention.Create();
             var doc = new DocumentG3 { SiteIdentifier = Guid.NewGuid() };
             doc.AutoAddFirstControlUnit();

@@ -53,7 +53,7 @@ namespace BRARINIA.Tests
         public void EventLogIsSavedAsHtml()
         {
             var alarm = new AlarmPointFireMessage(1, new DateTime(2026, 3, 4, 5, 6, 0), false, 12, 3, 1, 1, 17, eAlarmSource.Detector, 0, 0);
-            string file = Path.Combine(Path.GetTempPath(), "br7-eventlog.html");
+            string file = Path.Combine(Path.GetTempPath(), "br-eventlog.html");
             new G3HTMLEventLogSaver().Save(new List<IMessage> { alarm }, null, new List<IMessage>(), null, null, file);
             string html = File.ReadAllText(file);
             Assert.Contains(System.Net.WebUtility.HtmlEncode(alarm.EventDescription), html);

@@ -33,7 +33,7 @@ namespace BRARINIA.Tests
             return doc;
         }
 
-        // As the configuration tool adds a unit (see BR3): suggested values first, then the
+        // As the configuration tool adds a unit (see ProjectDocumentTests): suggested values first, then the
         // user's address, name and alarm text.
         private void AddUnit(DocumentG3 doc, LoopUnit unit, uint id, uint zone, string text)
         {
@@ -133,7 +133,7 @@ namespace BRARINIA.Tests
             Assert.Equal(3u, BitConverter.ToUInt32(image, record + Offset(typeof(V370.AlarmPoint), "Address")));
         }
 
-        // Issue 69: a grouped output writes no control expression, so it must not use up an
+        // A grouped output writes no control expression, so it must not use up an
         // expression number; the output after it refers to the first (and only) written one.
         [Theory]
         [InlineData(typeof(BRARINIA.ZENRELIA.SSDWriter.EBLOne.SSDWriterV3_0_0), typeof(BRARINIA.ZENRELIA.SSD.EBLOneSSDV3_0_0.SSD), typeof(BRARINIA.ZENRELIA.SSD.Common.EBLOneV3_1_0.ProgOutput))]

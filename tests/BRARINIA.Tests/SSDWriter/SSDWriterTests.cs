@@ -41,7 +41,7 @@ namespace BRARINIA.Tests
                 a.Abbreviation = "A" + a.Id;
         }
 
-        // As the configuration tool adds a unit (see BR3): suggested values first, then the
+        // As the configuration tool adds a unit (see ProjectDocumentTests): suggested values first, then the
         // user's address, name and alarm text.
         private void AddUnit(Loop loop, LoopUnit unit, uint id, string name, uint zone, string text)
         {

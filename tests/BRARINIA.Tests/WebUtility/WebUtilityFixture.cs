@@ -12,7 +12,7 @@ namespace BRARINIA.Tests
     {
         public static string Start()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "br8-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "br-webutility-" + Guid.NewGuid().ToString("N"));
             MyGlobal.ApplicationPath = dir;
             MyGlobal.LocalDir = dir;
             LogClass.StartLog();
