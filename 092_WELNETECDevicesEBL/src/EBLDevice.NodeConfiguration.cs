@@ -325,13 +325,13 @@ namespace WELNETEC.Devices.EBL
                         // The block and isolate events need an output type that CanBlockOutput
                         // accepts. They also need a parent that is not the 4462 I/O unit with
                         // isolator. All three events share this single condition.
-                        var b1 = CanBlockOutput((EBLG3OutputType)data[RelayOutputProperties.Type]) &&
+                        var canBlock = CanBlockOutput((EBLG3OutputType)data[RelayOutputProperties.Type]) &&
 
                                  (pNode.Parent.NodeType.NodeTypeID != (int)EBLNodeType.LoopUnitIO_InputsWithIsolator4462);
 
-                        SetEventVisibility(ReservedEvent.Blocked, pNode, b1);
-                        SetEventVisibility(ReservedEvent.Isolated, pNode, b1);
-                        SetEventVisibility(EBLEvent.OutputBlockedByControlUnit, pNode, b1);
+                        SetEventVisibility(ReservedEvent.Blocked, pNode, canBlock);
+                        SetEventVisibility(ReservedEvent.Isolated, pNode, canBlock);
+                        SetEventVisibility(EBLEvent.OutputBlockedByControlUnit, pNode, canBlock);
 
                         if (pNode.Parent.NodeType.NodeTypeID == (int)EBLNodeType.ControlUnit)
                         {

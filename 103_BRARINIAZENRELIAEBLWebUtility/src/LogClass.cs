@@ -94,10 +94,10 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
 			case LogType.Error:
 				streamWriter.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " - Error");
 				sb.AppendLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " - Error");
-				foreach (string text2 in messages)
+				foreach (string message in messages)
 				{
-					streamWriter.WriteLine("\t" + text2);
-					sb.AppendLine("\t" + text2);
+					streamWriter.WriteLine("\t" + message);
+					sb.AppendLine("\t" + message);
 				}
 				streamWriter.WriteLine("\t" + param1 + "\t" + param2);
 				sb.AppendLine("\t" + param1 + "\t" + param2);

@@ -232,25 +232,25 @@ namespace BRARINIA.ZENRELIA.EBLWeb.Utility
         }
         public void UploadAllFile(string rootdir)
         {
-            foreach (string text in Directory.GetDirectories(rootdir))
+            foreach (string localDir in Directory.GetDirectories(rootdir))
             {
-                string text2 = Path.GetFileName(text) + "/";
-                if (!this.ftpDirExists(Path.GetFileName(text)))
+                string remoteDir = Path.GetFileName(localDir) + "/";
+                if (!this.ftpDirExists(Path.GetFileName(localDir)))
                 {
-                    CreateDirectory(text2);
+                    CreateDirectory(remoteDir);
                 }
                 string before = currentDirectory;
-                ChangeDir(text2);
+                ChangeDir(remoteDir);
                 if (currentDirectory == before)
                 {
                     continue;
                 }
-                UploadAllFile(text);
+                UploadAllFile(localDir);
                 ChangeDir("./");
             }
-            foreach (string text3 in Directory.GetFiles(rootdir))
+            foreach (string localFile in Directory.GetFiles(rootdir))
             {
-                UpLoad(Path.GetFileName(text3), text3);
+                UpLoad(Path.GetFileName(localFile), localFile);
                 EventHandler fileUpLoad = FileUpLoad;
                 fileUpLoad?.Invoke(null, null);
                 System.Threading.Thread.Sleep(50);

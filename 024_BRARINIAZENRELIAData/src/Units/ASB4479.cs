@@ -83,9 +83,9 @@ namespace BRARINIA.ZENRELIA.Data.Units
             }
             if (this.LowPriorityOutput.IsUsed)
             {
-                foreach (int num2 in list)
+                foreach (int soundType in list)
                 {
-                    if (num2 == this.LowPrioritySoundType)
+                    if (soundType == this.LowPrioritySoundType)
                     {
                         return false;
                     }

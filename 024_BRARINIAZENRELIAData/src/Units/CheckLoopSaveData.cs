@@ -47,11 +47,11 @@ namespace BRARINIA.ZENRELIA.Data.Units
         public static CheckLoopSaveData FromBase64String(string base64String)
         {
             byte[] bytes = Convert.FromBase64String(base64String);
-            MemoryStream ms1 = new MemoryStream(bytes);
-            XmlSerializer s1 = new XmlSerializer(typeof(CheckLoopSaveData));
-            using (StreamReader sr = new StreamReader(ms1))
+            MemoryStream stream = new MemoryStream(bytes);
+            XmlSerializer serializer = new XmlSerializer(typeof(CheckLoopSaveData));
+            using (StreamReader sr = new StreamReader(stream))
             {
-                return (CheckLoopSaveData)s1.Deserialize(sr);
+                return (CheckLoopSaveData)serializer.Deserialize(sr);
             }
         }
 

@@ -271,18 +271,18 @@ namespace BRARINIA.ZENRELIA.Data.Units
                 flagArray[i] = true;
             }
             // Direct isolators are marked, and so are those on nested repeaters one level down.
-            foreach (object obj2 in this.LoopUnits)
+            foreach (object unit in this.LoopUnits)
             {
-                IShortCircuitIsolator isolator = obj2 as IShortCircuitIsolator;
+                IShortCircuitIsolator isolator = unit as IShortCircuitIsolator;
                 if (isolator != null)
                 {
                     flagArray[(int)isolator.SequenceNumber] = false;
                 }
-                if (obj2 is Repeater4585)
+                if (unit is Repeater4585)
                 {
-                    foreach (object obj3 in (obj2 as Repeater4585).LoopUnits)
+                    foreach (object repeaterUnit in (unit as Repeater4585).LoopUnits)
                     {
-                        IShortCircuitIsolator isolator2 = obj3 as IShortCircuitIsolator;
+                        IShortCircuitIsolator isolator2 = repeaterUnit as IShortCircuitIsolator;
                         if (isolator2 != null)
                         {
                             flagArray[(int)isolator2.SequenceNumber] = false;
@@ -380,12 +380,12 @@ namespace BRARINIA.ZENRELIA.Data.Units
         public IShortCircuitIsolator FindLoopUnitWithSequenceNumber(uint S)
         {
             IShortCircuitIsolator isolator;
-            foreach (object obj2 in this.LoopUnits)
+            foreach (object unit in this.LoopUnits)
             {
                 // Returns the first match only. Duplicate sequence numbers are not reported.
-                if ((obj2 is IShortCircuitIsolator) && (((IShortCircuitIsolator)obj2).SequenceNumber == S))
+                if ((unit is IShortCircuitIsolator) && (((IShortCircuitIsolator)unit).SequenceNumber == S))
                 {
-                    isolator = (IShortCircuitIsolator)obj2;
+                    isolator = (IShortCircuitIsolator)unit;
                 }
                 else continue;
                 return isolator;

@@ -71,24 +71,24 @@ public class ImpExpansionBoard : IdNameBase
                 Type = ExpansionBoardType.GFBP_4583;
                 if (pBoard.GetInputs() != null)
                 {
-                    foreach (BRARINIA.ZENRELIA.Data.Units.Input item2 in pBoard.GetInputs())
+                    foreach (BRARINIA.ZENRELIA.Data.Units.Input input in pBoard.GetInputs())
                     {
-                        AddChild(new ImpInput(item2, null));
+                        AddChild(new ImpInput(input, null));
                     }
                 }
 
                 // Unlike inputs, GetOutputs() is not null-checked for this board type.
-                foreach (BRARINIA.ZENRELIA.Data.Units.Output item3 in pBoard.GetOutputs())
+                foreach (BRARINIA.ZENRELIA.Data.Units.Output output in pBoard.GetOutputs())
                 {
                     // On the GFBP4583, the output with Id 2 is the one relay; every other output
                     // is a voltage output.
-                    if (item3.Id != 2)
+                    if (output.Id != 2)
                     {
-                        AddChild(new ImpVoltageOutput(item3));
+                        AddChild(new ImpVoltageOutput(output));
                     }
                     else
                     {
-                        AddChild(new ImpRelayOutput(item3));
+                        AddChild(new ImpRelayOutput(output));
                     }
                 }
             }

@@ -408,11 +408,11 @@ public class ImpLoopUnit : IdNameBase
 
             if (pLoopUnit.GetOutputs() != null)
             {
-                foreach (BRARINIA.ZENRELIA.Data.Units.Output item2 in pLoopUnit.GetOutputs())
+                foreach (BRARINIA.ZENRELIA.Data.Units.Output output in pLoopUnit.GetOutputs())
                 {
                     // For the 3361 fan-control unit, the loop stops at the output with Id 1. That
                     // output and every one after it in sequence are skipped, not just that one.
-                    if (pLoopUnit.Type == LoopUnitTypes.IOUnit3361ForFanControl && item2.Id == 1)
+                    if (pLoopUnit.Type == LoopUnitTypes.IOUnit3361ForFanControl && output.Id == 1)
                     {
                         break;
                     }
@@ -421,13 +421,13 @@ public class ImpLoopUnit : IdNameBase
                     // Supervised outputs, and every output on the listed sounder, siren and
                     // voltage-output unit types, count as voltage outputs; all others are relays.
                     // ImpSounderOutput is never created here, so SounderOutputs stays empty.
-                    if (item2.IsSupervised() || pLoopUnit.Type == LoopUnitTypes.Addressable2VoltageOutputUnit || pLoopUnit.Type == LoopUnitTypes.Addressable2VoltageOutputUnit4464 || pLoopUnit.Type == LoopUnitTypes.SirenWithIsolator || pLoopUnit.Type == LoopUnitTypes.OutputUnit4480 || pLoopUnit.Type == LoopUnitTypes.OutputUnit4482 || pLoopUnit.Type == LoopUnitTypes.AddressableSounderBase3379 || pLoopUnit.Type == LoopUnitTypes.AddressableSirenWithIsolator || pLoopUnit.Type == LoopUnitTypes.AddressableSiren || pLoopUnit.Type == LoopUnitTypes.AddressableSounderBase || pLoopUnit.Type == LoopUnitTypes.WirelessSmokeDetector)
+                    if (output.IsSupervised() || pLoopUnit.Type == LoopUnitTypes.Addressable2VoltageOutputUnit || pLoopUnit.Type == LoopUnitTypes.Addressable2VoltageOutputUnit4464 || pLoopUnit.Type == LoopUnitTypes.SirenWithIsolator || pLoopUnit.Type == LoopUnitTypes.OutputUnit4480 || pLoopUnit.Type == LoopUnitTypes.OutputUnit4482 || pLoopUnit.Type == LoopUnitTypes.AddressableSounderBase3379 || pLoopUnit.Type == LoopUnitTypes.AddressableSirenWithIsolator || pLoopUnit.Type == LoopUnitTypes.AddressableSiren || pLoopUnit.Type == LoopUnitTypes.AddressableSounderBase || pLoopUnit.Type == LoopUnitTypes.WirelessSmokeDetector)
                     {
-                        impOutput = new ImpVoltageOutput(item2);
+                        impOutput = new ImpVoltageOutput(output);
                     }
                     else
                     {
-                        impOutput = new ImpRelayOutput(item2);
+                        impOutput = new ImpRelayOutput(output);
                     }
 
                     AddChild(impOutput);
@@ -437,9 +437,9 @@ public class ImpLoopUnit : IdNameBase
             if (pLoopUnit.GetAlarmPoints() != null)
             {
                 // Alarm points are added to the list directly rather than through AddChild.
-                foreach (BRARINIA.ZENRELIA.Data.Units.AlarmPoint item3 in pLoopUnit.GetAlarmPoints())
+                foreach (BRARINIA.ZENRELIA.Data.Units.AlarmPoint alarmPoint in pLoopUnit.GetAlarmPoints())
                 {
-                    ImpAlarmPoint impAlarmPoint = new ImpAlarmPoint(item3);
+                    ImpAlarmPoint impAlarmPoint = new ImpAlarmPoint(alarmPoint);
                     AlarmPoints.Add(impAlarmPoint);
                 }
             }
@@ -455,12 +455,12 @@ public class ImpLoopUnit : IdNameBase
                     if (rep != null)
                     {
                         SubLoop = (int)rep.SubLoopNumber;
-                        foreach (LoopUnit item4 in rep.LoopUnits)
+                        foreach (LoopUnit subUnit in rep.LoopUnits)
                         {
                             // Builds the sub-loop units recursively. A failure in any nested unit
                             // is wrapped first by the nested unit's own handler, then by the
                             // repeater message, then again by the outer one.
-                            AddChild(new ImpLoopUnit(item4));
+                            AddChild(new ImpLoopUnit(subUnit));
                         }
                     }
                 }
