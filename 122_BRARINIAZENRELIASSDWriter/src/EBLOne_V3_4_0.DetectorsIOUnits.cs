@@ -15,36 +15,36 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         private static void PutAMD5400i(AMD5400i LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            int num = 0;
-            int num2 = 0;
+            int algorithm = 0;
+            int alternativeAlgorithm = 0;
             // Regular algorithm ids 40 to 44 map to codes 0 to 4, and ids 45 to 47 start again at
             // 0 to 2. Ids 45 and 41 both give code 1, for example. Any other id leaves the code at
             // 0.
             switch (LU.AlgorithmData.RegularAlgorithm.Id)
             {
                 case 40u:
-                    num = 0;
+                    algorithm = 0;
                     break;
                 case 41u:
-                    num = 1;
+                    algorithm = 1;
                     break;
                 case 42u:
-                    num = 2;
+                    algorithm = 2;
                     break;
                 case 43u:
-                    num = 3;
+                    algorithm = 3;
                     break;
                 case 44u:
-                    num = 4;
+                    algorithm = 4;
                     break;
                 case 45u:
-                    num = 0;
+                    algorithm = 0;
                     break;
                 case 46u:
-                    num = 1;
+                    algorithm = 1;
                     break;
                 case 47u:
-                    num = 2;
+                    algorithm = 2;
                     break;
             }
             // The alternative algorithm uses the same id-to-code table as the regular one, and an
@@ -52,36 +52,36 @@ namespace BRARINIA.ZENRELIA.SSDWriter
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
             {
                 case 40u:
-                    num2 = 0;
+                    alternativeAlgorithm = 0;
                     break;
                 case 41u:
-                    num2 = 1;
+                    alternativeAlgorithm = 1;
                     break;
                 case 42u:
-                    num2 = 2;
+                    alternativeAlgorithm = 2;
                     break;
                 case 43u:
-                    num2 = 3;
+                    alternativeAlgorithm = 3;
                     break;
                 case 44u:
-                    num2 = 4;
+                    alternativeAlgorithm = 4;
                     break;
                 case 45u:
-                    num2 = 0;
+                    alternativeAlgorithm = 0;
                     break;
                 case 46u:
-                    num2 = 1;
+                    alternativeAlgorithm = 1;
                     break;
                 case 47u:
-                    num2 = 2;
+                    alternativeAlgorithm = 2;
                     break;
             }
             // Learning mode replaces both selections: the record gets algorithm code 5 and
             // alternative code 0, whatever was configured.
             if (LU.AlgorithmData.LearningMode)
             {
-                num = 5;
-                num2 = 0;
+                algorithm = 5;
+                alternativeAlgorithm = 0;
             }
             // Inside checked, an Id or index that doesn't fit the cast target throws
             // OverflowException instead of wrapping. For example, an Id of 70000 fails the ushort
@@ -93,8 +93,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 ssdlu[(int)LU.Id].Type = 72;
                 ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
                 ssdlu[(int)LU.Id].LoopUnitUnion._AMD5400i.AlarmPoint = (uint)(ushort)LU.AlarmPoint.SSDIndex;
-                ssdlu[(int)LU.Id].LoopUnitUnion._AMD5400i.Algorithm = (uint)(ushort)num;
-                ssdlu[(int)LU.Id].LoopUnitUnion._AMD5400i.AltAlgorithm = (uint)(ushort)num2;
+                ssdlu[(int)LU.Id].LoopUnitUnion._AMD5400i.Algorithm = (uint)(ushort)algorithm;
+                ssdlu[(int)LU.Id].LoopUnitUnion._AMD5400i.AltAlgorithm = (uint)(ushort)alternativeAlgorithm;
                 ssdlu[(int)LU.Id].LoopUnitUnion._AMD5400i.AltAlgorithmTC = (uint)(ushort)LU.AlgorithmData.AlternativeAlgorithmTimeChannel.Id;
                 ssdlu[(int)LU.Id].LoopUnitUnion._AMD5400i.DisableSmokeTC = (uint)(ushort)LU.SmokeDetectorDisableTimeChannel.Id;
                 ssdlu[(int)LU.Id].LoopUnitUnion._AMD5400i.SequenceNumber = (ushort)LU.SequenceNumber;
@@ -124,37 +124,37 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutOPT4401(OPT4401 LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            int num = 0;
+            int algorithm = 0;
             switch (LU.AlgorithmData.RegularAlgorithm.Id)
             {
                 case 26u:
-                    num = 0;
+                    algorithm = 0;
                     break;
                 case 27u:
-                    num = 1;
+                    algorithm = 1;
                     break;
                 case 28u:
-                    num = 2;
+                    algorithm = 2;
                     break;
             }
-            int num2 = 0;
+            int alternativeAlgorithm = 0;
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
             {
                 case 26u:
-                    num2 = 0;
+                    alternativeAlgorithm = 0;
                     break;
                 case 27u:
-                    num2 = 1;
+                    alternativeAlgorithm = 1;
                     break;
                 case 28u:
-                    num2 = 2;
+                    alternativeAlgorithm = 2;
                     break;
             }
             // As with the other detectors, learning mode forces code 5 and alternative code 0.
             if (LU.AlgorithmData.LearningMode)
             {
-                num = 5;
-                num2 = 0;
+                algorithm = 5;
+                alternativeAlgorithm = 0;
             }
             checked
             {
@@ -162,8 +162,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 ssdlu[(int)LU.Id].Type = 39;
                 ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
                 ssdlu[(int)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AlarmPoint = (uint)(ushort)LU.AlarmPoint.SSDIndex;
-                ssdlu[(int)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.Algorithm = (uint)(ushort)num;
-                ssdlu[(int)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AltAlgorithm = (uint)(ushort)num2;
+                ssdlu[(int)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.Algorithm = (uint)(ushort)algorithm;
+                ssdlu[(int)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AltAlgorithm = (uint)(ushort)alternativeAlgorithm;
                 ssdlu[(int)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AltAlgorithmTC = (uint)(ushort)LU.AlgorithmData.AlternativeAlgorithmTimeChannel.Id;
             }
         }
@@ -174,36 +174,36 @@ namespace BRARINIA.ZENRELIA.SSDWriter
         /// </summary>
         public void PutOPT4401i(OPT4401i LU, ref LoopUnitEBLOne[] ssdlu)
         {
-            int num = 0;
+            int algorithm = 0;
             switch (LU.AlgorithmData.RegularAlgorithm.Id)
             {
                 case 37u:
-                    num = 0;
+                    algorithm = 0;
                     break;
                 case 38u:
-                    num = 1;
+                    algorithm = 1;
                     break;
                 case 39u:
-                    num = 2;
+                    algorithm = 2;
                     break;
             }
-            int num2 = 0;
+            int alternativeAlgorithm = 0;
             switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
             {
                 case 37u:
-                    num2 = 0;
+                    alternativeAlgorithm = 0;
                     break;
                 case 38u:
-                    num2 = 1;
+                    alternativeAlgorithm = 1;
                     break;
                 case 39u:
-                    num2 = 2;
+                    alternativeAlgorithm = 2;
                     break;
             }
             if (LU.AlgorithmData.LearningMode)
             {
-                num = 5;
-                num2 = 0;
+                algorithm = 5;
+                alternativeAlgorithm = 0;
             }
             checked
             {
@@ -213,8 +213,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 ssdlu[(int)LU.Id].Address = (ushort)LU.Id;
                 ssdlu[(int)LU.Id].LoopUnitUnion._OPT4401i.SequenceNumber = (uint)(ushort)LU.SequenceNumber;
                 ssdlu[(int)LU.Id].LoopUnitUnion._OPT4401i.AlarmPoint = (uint)(ushort)LU.AlarmPoint.SSDIndex;
-                ssdlu[(int)LU.Id].LoopUnitUnion._OPT4401i.Algorithm = (uint)(ushort)num;
-                ssdlu[(int)LU.Id].LoopUnitUnion._OPT4401i.AltAlgorithm = (uint)(ushort)num2;
+                ssdlu[(int)LU.Id].LoopUnitUnion._OPT4401i.Algorithm = (uint)(ushort)algorithm;
+                ssdlu[(int)LU.Id].LoopUnitUnion._OPT4401i.AltAlgorithm = (uint)(ushort)alternativeAlgorithm;
                 ssdlu[(int)LU.Id].LoopUnitUnion._OPT4401i.AltAlgorithmTC = (uint)(ushort)LU.AlgorithmData.AlternativeAlgorithmTimeChannel.Id;
             }
         }

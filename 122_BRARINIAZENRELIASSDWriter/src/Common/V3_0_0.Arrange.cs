@@ -52,12 +52,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
             // The sort must finish before numbering, because the index follows bus address order.
             Inputs.Sort(new InputComparer());
             Outputs.Sort(new OutputComparer());
-            int i1 = 0;
+            int inputIndex = 0;
             foreach (Input i in Inputs)
             {
-                i.SSDIndex = i1++;
+                i.SSDIndex = inputIndex++;
             }
-            int i2 = 0;
+            int outputIndex = 0;
             foreach (Output o in Outputs)
             {
                 // When reset is requested every output's interlocking id becomes 1023, used or
@@ -65,7 +65,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                 if (fRenumberInterlockingId) o.InterlockingIndex = 1023; 
                 // Only used outputs are numbered, so the used outputs get 0, 1, 2... with no gaps;
                 // an unused output gets -1. Example: used, unused, used gives 0, -1, 1.
-                if (o.IsUsed) o.SSDIndex = i2++;
+                if (o.IsUsed) o.SSDIndex = outputIndex++;
                 else o.SSDIndex = -1; 
             }
         }

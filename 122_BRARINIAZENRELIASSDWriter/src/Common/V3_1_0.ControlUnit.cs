@@ -250,35 +250,35 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         protected LoopUnit FindLoopUnitWithAlarmPoint(AlarmPoint AP, ControlUnit CU)
         {
-            foreach (Loop item in CU.Loops)
+            foreach (Loop L in CU.Loops)
             {
-                foreach (LoopUnit item2 in item.LoopUnits)
+                foreach (LoopUnit LU in L.LoopUnits)
                 {
-                    AlarmPoint[] alarmPoints = item2.GetAlarmPoints();
+                    AlarmPoint[] alarmPoints = LU.GetAlarmPoints();
                     if (alarmPoints != null)
                     {
                         foreach (AlarmPoint y in alarmPoints)
                         {
                             if (AP == y)
                             {
-                                return item2;
+                                return LU;
                             }
                         }
                     }
                     // Only one level of nesting below a loop unit is searched.
-                    if (item2 is ILoop)
+                    if (LU is ILoop)
                     {
-                        ILoop l2 = (ILoop)item2;
-                        foreach (LoopUnit item3 in l2.LoopUnits)
+                        ILoop subLoop = (ILoop)LU;
+                        foreach (LoopUnit LUInLoop in subLoop.LoopUnits)
                         {
-                            AlarmPoint[] alarmPoints2 = item3.GetAlarmPoints();
+                            AlarmPoint[] alarmPoints2 = LUInLoop.GetAlarmPoints();
                             if (alarmPoints2 != null)
                             {
                                 foreach (AlarmPoint z in alarmPoints2)
                                 {
                                     if (AP == z)
                                     {
-                                        return item3;
+                                        return LUInLoop;
                                     }
                                 }
                             }
@@ -372,8 +372,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
         protected void PutOutputGroups(ref ControlGroup[] groups, ref BRARINIA.ZENRELIA.SSD.V3_1_0.ControlExpression[] ce, List<EBLObject> TimeChannels, List<EBLObject> ExternalFaults, List<EBLObject> TechnicalWarnings, StringConverter sc)
         {
-            int num = 0;
-            int num2 = 1;
+            int offset = 0;
+            int count = 1;
             foreach (OutputGroup OutputGroup in OutputGroups)
             {
                 // Unused groups leave their slot untouched and consume no expression number.
@@ -386,11 +386,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     // Control expression numbers start at 1 and follow the order of the used
                     // groups, not the group Id. For example, if groups 3 and 7 are the only ones
                     // used, they get 1 and 2.
-                    reference.ControlExpression =(uint) num2++;
+                    reference.ControlExpression =(uint) count++;
                     PutString(sc, OutputGroup.Name, ref groups[OutputGroup.Id - 1].Text, 40, true);
-                    // num is the running offset into ce. Each expression is written starting at
-                    // num, and the returned count moves the offset past it.
-                    num += (int)PutControlExpression(OutputGroup.ControlExpression, TimeChannels, ExternalFaults, TechnicalWarnings, (uint)num, ref ce);
+                    // offset is the running offset into ce. Each expression is written starting at
+                    // offset, and the returned count moves the offset past it.
+                    offset += (int)PutControlExpression(OutputGroup.ControlExpression, TimeChannels, ExternalFaults, TechnicalWarnings, (uint)offset, ref ce);
                 }
             }
         }
@@ -408,28 +408,28 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
                     // Change counter and sub-panels are written only for 5054 general control
                     // panels. Other display units get only their type.
                     ssd[item.Id].ChangeCounter = (byte)displayUnit5054GeneralControlPanel.ChangeCounter;
-                    int num = 0;
+                    int panelIndex = 0;
                     foreach (DU5054SubPanel subPanel in displayUnit5054GeneralControlPanel.SubPanels)
                     {
                         // Sub-panels fill slots 0 upward in collection order. Types not listed in
                         // the switch keep their previous Number.
-                        ssd[item.Id].Panel[num].Type = (ushort)subPanel.Type;
+                        ssd[item.Id].Panel[panelIndex].Type = (ushort)subPanel.Type;
                         switch (subPanel.Type)
                         {
                             case eSubPanel.Input:
                             case eSubPanel.VoiceEvacuation:
-                                ssd[item.Id].Panel[num].Number = (ushort)subPanel.SubPanelInput.SSDIndex;
+                                ssd[item.Id].Panel[panelIndex].Number = (ushort)subPanel.SubPanelInput.SSDIndex;
                                 break;
                             case eSubPanel.FanControl:
                                 // Fan control panels store the system-wide fan control Id instead
                                 // of an SSD index.
-                                ssd[item.Id].Panel[num].Number = subPanel.SubPanelFanControl.SystemGlobalFanControlId;
+                                ssd[item.Id].Panel[panelIndex].Number = subPanel.SubPanelFanControl.SystemGlobalFanControlId;
                                 break;
                             case eSubPanel.OutputGroup:
-                                ssd[item.Id].Panel[num].Number = (ushort)subPanel.SubPanelOutputGroup.Id;
+                                ssd[item.Id].Panel[panelIndex].Number = (ushort)subPanel.SubPanelOutputGroup.Id;
                                 break;
                         }
-                        num++;
+                        panelIndex++;
                     }
                 }
             }

@@ -152,18 +152,18 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 			}
 		}
 		private void ArrangeAlarmAndPreWarningPoints ( IDocument Doc, ControlUnit CU ) {
-			foreach (AlarmPoint item in Doc.AlarmPoints)
+			foreach (AlarmPoint ap in Doc.AlarmPoints)
 			{
-				if (item.ParentControlUnit == CU)
+				if (ap.ParentControlUnit == CU)
 				{
-					AlarmPoints.Add(item);
+					AlarmPoints.Add(ap);
 				}
 			}
-			foreach (AlarmPoint item2 in Doc.PreAlarmPoints)
+			foreach (AlarmPoint ap in Doc.PreAlarmPoints)
 			{
-				if (item2.ParentControlUnit == CU)
+				if (ap.ParentControlUnit == CU)
 				{
-					PreAlarmPoints.Add(item2);
+					PreAlarmPoints.Add(ap);
 				}
 			}
 			AlarmPoints.Sort();
@@ -171,44 +171,44 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common {
 		}
 
 		private void ArrangeInputsAndOutputs ( IDocument Doc, ControlUnit CU, bool fRenumberInterlockingId ) {
-			foreach (Input item in Doc.Inputs)
+			foreach (Input i in Doc.Inputs)
 			{
-				if (item.ParentControlUnit == CU)
+				if (i.ParentControlUnit == CU)
 				{
-					Inputs.Add(item);
+					Inputs.Add(i);
 				}
 			}
-			foreach (Output item2 in Doc.Outputs)
+			foreach (Output o in Doc.Outputs)
 			{
-				if (item2.ParentControlUnit == CU)
+				if (o.ParentControlUnit == CU)
 				{
-					Outputs.Add(item2);
+					Outputs.Add(o);
 				}
 			}
 			// Sorting by EBLAddress before numbering makes SSDIndex follow address order.
 			Inputs.Sort(new InputComparer());
 			Outputs.Sort(new OutputComparer());
-			int num = 0;
-			foreach (Input item3 in Inputs)
+			int k = 0;
+			foreach (Input i in Inputs)
 			{
-				item3.SSDIndex = num++;
+				i.SSDIndex = k++;
 			}
-			num = 0;
+			k = 0;
 			// Outputs are numbered only when IsUsed; unused ones get -1, so output SSDIndex values
 			// can have gaps relative to list position while inputs never do.
-			foreach (Output item4 in Outputs)
+			foreach (Output o in Outputs)
 			{
 				if (fRenumberInterlockingId)
 				{
-					item4.InterlockingIndex = 1023;
+					o.InterlockingIndex = 1023;
 				}
-				if (item4.IsUsed)
+				if (o.IsUsed)
 				{
-					item4.SSDIndex = num++;
+					o.SSDIndex = k++;
 				}
 				else
 				{
-					item4.SSDIndex = -1;
+					o.SSDIndex = -1;
 				}
 			}
 		}

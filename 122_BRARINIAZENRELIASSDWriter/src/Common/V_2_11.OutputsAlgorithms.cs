@@ -40,33 +40,33 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		/// </summary>
 		public UInt32 PutControlExpression(String theControlExpression, List<EBLObject> TimeChannels, List<EBLObject> ExternalFaults, List<EBLObject> TechnicalWarnings, UInt32 ix, ref ControlExpression[] ssdexp)
 		{
-			String text = theControlExpression;
+			String expression = theControlExpression;
 			// Replacement is plain text substitution, so a quoted name that also appears inside
 			// another quoted name can be changed by whichever list is processed first. The order
 			// of these loops decides the outcome.
 			foreach (EBLObject eBLObject in TimeChannels)
 			{
-				text = text.Replace("'" + eBLObject.ToString() + "'", eBLObject.Id.ToString(CultureInfo.InvariantCulture));
+				expression = expression.Replace("'" + eBLObject.ToString() + "'", eBLObject.Id.ToString(CultureInfo.InvariantCulture));
 			}
-			foreach (EBLObject eBLObject2 in ExternalFaults)
+			foreach (EBLObject eBLObject in ExternalFaults)
 			{
-				text = text.Replace("'" + eBLObject2.ToString() + "'", (eBLObject2.Id + 1u).ToString(CultureInfo.InvariantCulture));
+				expression = expression.Replace("'" + eBLObject.ToString() + "'", (eBLObject.Id + 1u).ToString(CultureInfo.InvariantCulture));
 			}
-			foreach (EBLObject eBLObject3 in TechnicalWarnings)
+			foreach (EBLObject eBLObject in TechnicalWarnings)
 			{
-				text = text.Replace("'" + eBLObject3.ToString() + "'", (eBLObject3.Id + 1u).ToString(CultureInfo.InvariantCulture));
+				expression = expression.Replace("'" + eBLObject.ToString() + "'", (eBLObject.Id + 1u).ToString(CultureInfo.InvariantCulture));
 			}
-			foreach (EBLObject eBLObject4 in this._Document.ZoneGroups)
+			foreach (EBLObject eBLObject in this._Document.ZoneGroups)
 			{
-				text = text.Replace("'" + eBLObject4.ToString() + "'", (eBLObject4.Id + 1u).ToString(CultureInfo.InvariantCulture));
+				expression = expression.Replace("'" + eBLObject.ToString() + "'", (eBLObject.Id + 1u).ToString(CultureInfo.InvariantCulture));
 			}
 			// Everything the parser returns is written, and an operator string other than &, | or
 			// ! leaves Operator at whatever value that slot already held.
-			List<Identifier> list = new Parser().InfixToReversePolish(text);
-			UInt32 num = ix;
-			for (Int32 i = 0; i < list.Count; i++)
+			List<Identifier> ReversePolish = new Parser().InfixToReversePolish(expression);
+			UInt32 StartIndex = ix;
+			for (Int32 i = 0; i < ReversePolish.Count; i++)
 			{
-				Identifier identifier = list[i];
+				Identifier identifier = ReversePolish[i];
 				// An operator reaches this branch only when it did not follow an operand, such as
 				// the second of two operators in a row, and it then takes an entry of its own with
 				// no identifier.
@@ -91,9 +91,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 					// An operand followed directly by an operator shares one entry with it, and
 					// that operator is consumed here by advancing i. For "A B &" this writes a
 					// single entry holding B's identifier with operator 1 after A's entry.
-					if (i + 1 < list.Count)
+					if (i + 1 < ReversePolish.Count)
 					{
-						Identifier identifier2 = list[i + 1];
+						Identifier identifier2 = ReversePolish[i + 1];
 						if (identifier2.IdentifierString == "&")
 						{
 							ssdexp[(Int32)ix].Operator = 1;
@@ -140,7 +140,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 			// past this one's last entry and a blank slot separates consecutive expressions.
 			// Example: ix 10 with five entries written leaves ix at 15 and returns 6, so the next
 			// expression starts at 16.
-			return ix - num + 1u;
+			return ix - StartIndex + 1u;
 		}
 
 		/// <summary>
@@ -150,15 +150,15 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		/// </summary>
 		public void PutOutputs(List<Output> Outputs, List<EBLObject> TimeChannels, List<EBLObject> ExternalFaults, List<EBLObject> TechnicalWarnings, ref ProgOutput[] ssdop, ref ControlExpression[] ssdexp)
 		{
-			UInt32 num = 0;
-			Int32 num2 = 1;
-			Int32 num3 = 0;
+			UInt32 ssdexpIndex = 0;
+			Int32 ssdopIndex = 1;
+			Int32 ArrayIndex = 0;
 			foreach (Output theOutput in Outputs)
 			{
 				if (theOutput.HasControlExpression)
 				{
-					this.PutOutput(theOutput, num2++, ref ssdop[num3++]);
-					num += this.PutControlExpression(theOutput.ControlExpression, TimeChannels, ExternalFaults, TechnicalWarnings, num, ref ssdexp);
+					this.PutOutput(theOutput, ssdopIndex++, ref ssdop[ArrayIndex++]);
+					ssdexpIndex += this.PutControlExpression(theOutput.ControlExpression, TimeChannels, ExternalFaults, TechnicalWarnings, ssdexpIndex, ref ssdexp);
 				}
 			}
 		}
@@ -215,7 +215,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		/// </summary>
 		public void PutAlgorithms(List<BRARINIA.ZENRELIA.Data.Units.Algorithm> Algorithms, ref Algorithm[] algs, BRARINIA.ZENRELIA.UnicodeCharacterTable.StringConverter theStringConverter)
 		{
-			int num = 0;
+			int index = 0;
 			foreach (BRARINIA.ZENRELIA.Data.Units.Algorithm algorithm in Algorithms)
 			{
 				BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm smokeAlgorithm = algorithm as BRARINIA.ZENRELIA.Data.Units.SmokeAlgorithm;
@@ -227,36 +227,36 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 				// yet the abbreviation is still written to the current slot.
 				if (smokeAlgorithm != null)
 				{
-					algorithm.SSDIndex = num;
-					this.PutSmokeAlgorithm(smokeAlgorithm, ref algs[num]);
+					algorithm.SSDIndex = index;
+					this.PutSmokeAlgorithm(smokeAlgorithm, ref algs[index]);
 				}
 				else if (fixedAlgorithm != null)
 				{
-					algorithm.SSDIndex = num;
-					this.PutFixedAlgorithm(fixedAlgorithm, ref algs[num]);
+					algorithm.SSDIndex = index;
+					this.PutFixedAlgorithm(fixedAlgorithm, ref algs[index]);
 				}
 				else if (diffFixedAlgorithm != null)
 				{
-					algorithm.SSDIndex = num;
-					this.PutDiffFixedAlgorithm(diffFixedAlgorithm, ref algs[num]);
+					algorithm.SSDIndex = index;
+					this.PutDiffFixedAlgorithm(diffFixedAlgorithm, ref algs[index]);
 				}
 				else if (combinedDecisionAlgorithm != null)
 				{
-					algorithm.SSDIndex = num;
-					this.PutCombinedDecisionAlgorithm(combinedDecisionAlgorithm, ref algs[num]);
+					algorithm.SSDIndex = index;
+					this.PutCombinedDecisionAlgorithm(combinedDecisionAlgorithm, ref algs[index]);
 				}
 				else if (classicAlgorithm != null)
 				{
-					algorithm.SSDIndex = num;
-					this.PutClassicAlgorithm(classicAlgorithm, ref algs[num]);
+					algorithm.SSDIndex = index;
+					this.PutClassicAlgorithm(classicAlgorithm, ref algs[index]);
 				}
-				// Algorithms of type 4 do not advance num. The next algorithm then overwrites the
+				// Algorithms of type 4 do not advance index. The next algorithm then overwrites the
 				// same slot, and a type 4 algorithm at the end of the list leaves its fields in a
 				// slot without an abbreviation.
 				if (algorithm.AlgorithmType != 4u)
 				{
-					this.PutString(theStringConverter, algorithm.Abbreviation, ref algs[num].Abbreviation, 6, true);
-					num++;
+					this.PutString(theStringConverter, algorithm.Abbreviation, ref algs[index].Abbreviation, 6, true);
+					index++;
 				}
 			}
 		}
@@ -300,12 +300,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 		/// </summary>
 		public void PutTimeChannels(List<InternalTimeChannel> InternalTimeChannels, ref TimeChannel[] ssd)
 		{
-			int num = 0;
+			int index = 0;
 			foreach (InternalTimeChannel internalTimeChannel in InternalTimeChannels)
 			{
 				if (internalTimeChannel != null)
 				{
-					this.PutTimeChannel(internalTimeChannel, ref ssd[num++]);
+					this.PutTimeChannel(internalTimeChannel, ref ssd[index++]);
 				}
 			}
 		}
@@ -343,58 +343,58 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
 		public void PutAMD4400(BRARINIA.ZENRELIA.Data.Units.AMD4400 LU, ref LoopUnit[] ssdlu)
 		{
-			Int32 num = 0;
+			Int32 ALG1 = 0;
 			// Detector-specific algorithm ids 21 to 25 map to the codes 0 to 4. Any other id
 			// leaves the code at 0.
 			switch (LU.AlgorithmData.RegularAlgorithm.Id)
 			{
 			case 21u:
-				num = 0;
+				ALG1 = 0;
 				break;
 			case 22u:
-				num = 1;
+				ALG1 = 1;
 				break;
 			case 23u:
-				num = 2;
+				ALG1 = 2;
 				break;
 			case 24u:
-				num = 3;
+				ALG1 = 3;
 				break;
 			case 25u:
-				num = 4;
+				ALG1 = 4;
 				break;
 			}
-			Int32 num2 = 0;
+			Int32 ALG2 = 0;
 			switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
 			{
 			case 21u:
-				num2 = 0;
+				ALG2 = 0;
 				break;
 			case 22u:
-				num2 = 1;
+				ALG2 = 1;
 				break;
 			case 23u:
-				num2 = 2;
+				ALG2 = 2;
 				break;
 			case 24u:
-				num2 = 3;
+				ALG2 = 3;
 				break;
 			case 25u:
-				num2 = 4;
+				ALG2 = 4;
 				break;
 			}
 			// Learning mode overrides the chosen algorithms: the algorithm code becomes 5 and the
 			// alternative algorithm code becomes 0.
 			if (LU.AlgorithmData.LearningMode)
 			{
-				num = 5;
-				num2 = 0;
+				ALG1 = 5;
+				ALG2 = 0;
 			}
 			ssdlu[(Int32)LU.Id].Type = 38;
 			ssdlu[(Int32)LU.Id].Address = (UInt16)LU.Id;
 			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400.AlarmPoint = (UInt32)((UInt16)LU.AlarmPoint.SSDIndex);
-			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400.Algorithm = (UInt32)((UInt16)num);
-			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400.AltAlgorithm = (UInt32)((UInt16)num2);
+			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400.Algorithm = (UInt32)((UInt16)ALG1);
+			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400.AltAlgorithm = (UInt32)((UInt16)ALG2);
 			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400.AltAlgorithmTC = (UInt32)((UInt16)LU.AlgorithmData.AlternativeAlgorithmTimeChannel.Id);
 			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400.DisableSmokeTC = (UInt32)((UInt16)LU.SmokeDetectorDisableTimeChannel.Id);
 		}
@@ -415,54 +415,54 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
 		private static void PutMulti4400i(AMD4400i LU, ref LoopUnit[] ssdlu)
 		{
-			Int32 num = 0;
-			Int32 num2 = 0;
+			Int32 ALG1 = 0;
+			Int32 ALG2 = 0;
 			switch (LU.AlgorithmData.RegularAlgorithm.Id)
 			{
 			case 29u:
-				num = 0;
+				ALG1 = 0;
 				break;
 			case 30u:
-				num = 1;
+				ALG1 = 1;
 				break;
 			case 31u:
-				num = 2;
+				ALG1 = 2;
 				break;
 			case 32u:
-				num = 3;
+				ALG1 = 3;
 				break;
 			case 33u:
-				num = 4;
+				ALG1 = 4;
 				break;
 			}
 			switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
 			{
 			case 29u:
-				num2 = 0;
+				ALG2 = 0;
 				break;
 			case 30u:
-				num2 = 1;
+				ALG2 = 1;
 				break;
 			case 31u:
-				num2 = 2;
+				ALG2 = 2;
 				break;
 			case 32u:
-				num2 = 3;
+				ALG2 = 3;
 				break;
 			case 33u:
-				num2 = 4;
+				ALG2 = 4;
 				break;
 			}
 			if (LU.AlgorithmData.LearningMode)
 			{
-				num = 5;
-				num2 = 0;
+				ALG1 = 5;
+				ALG2 = 0;
 			}
 			ssdlu[(Int32)LU.Id].Type = 59;
 			ssdlu[(Int32)LU.Id].Address = (UInt16)LU.Id;
 			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.AlarmPoint = (UInt32)((UInt16)LU.AlarmPoint.SSDIndex);
-			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.Algorithm = (UInt32)((UInt16)num);
-			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.AltAlgorithm = (UInt32)((UInt16)num2);
+			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.Algorithm = (UInt32)((UInt16)ALG1);
+			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.AltAlgorithm = (UInt32)((UInt16)ALG2);
 			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.AltAlgorithmTC = (UInt32)((UInt16)LU.AlgorithmData.AlternativeAlgorithmTimeChannel.Id);
 			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.DisableSmokeTC = (UInt32)((UInt16)LU.SmokeDetectorDisableTimeChannel.Id);
 			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogMultiDetector4400i.SequenceNumber = (UInt16)LU.SequenceNumber;
@@ -489,86 +489,86 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common
 
 		public void PutOPT4401(BRARINIA.ZENRELIA.Data.Units.OPT4401 LU, ref LoopUnit[] ssdlu)
 		{
-			Int32 num = 0;
+			Int32 ALG1 = 0;
 			// This detector maps only ids 26 to 28, to the codes 0 to 2.
 			switch (LU.AlgorithmData.RegularAlgorithm.Id)
 			{
 			case 26u:
-				num = 0;
+				ALG1 = 0;
 				break;
 			case 27u:
-				num = 1;
+				ALG1 = 1;
 				break;
 			case 28u:
-				num = 2;
+				ALG1 = 2;
 				break;
 			}
-			Int32 num2 = 0;
+			Int32 ALG2 = 0;
 			switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
 			{
 			case 26u:
-				num2 = 0;
+				ALG2 = 0;
 				break;
 			case 27u:
-				num2 = 1;
+				ALG2 = 1;
 				break;
 			case 28u:
-				num2 = 2;
+				ALG2 = 2;
 				break;
 			}
 			if (LU.AlgorithmData.LearningMode)
 			{
-				num = 5;
-				num2 = 0;
+				ALG1 = 5;
+				ALG2 = 0;
 			}
 			ssdlu[(Int32)LU.Id].Type = 39;
 			ssdlu[(Int32)LU.Id].Address = (UInt16)LU.Id;
 			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AlarmPoint = (UInt32)((UInt16)LU.AlarmPoint.SSDIndex);
-			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.Algorithm = (UInt32)((UInt16)num);
-			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AltAlgorithm = (UInt32)((UInt16)num2);
+			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.Algorithm = (UInt32)((UInt16)ALG1);
+			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AltAlgorithm = (UInt32)((UInt16)ALG2);
 			ssdlu[(Int32)LU.Id].LoopUnitUnion.AnalogPhotoelectricSmokeDetector4401.AltAlgorithmTC = (UInt32)((UInt16)LU.AlgorithmData.AlternativeAlgorithmTimeChannel.Id);
 		}
 
 		public void PutOPT4401i(BRARINIA.ZENRELIA.Data.Units.OPT4401i LU, ref LoopUnit[] ssdlu)
 		{
-			Int32 num = 0;
+			Int32 ALG1 = 0;
 			// This detector maps only ids 37 to 39, to the codes 0 to 2.
 			switch (LU.AlgorithmData.RegularAlgorithm.Id)
 			{
 			case 37u:
-				num = 0;
+				ALG1 = 0;
 				break;
 			case 38u:
-				num = 1;
+				ALG1 = 1;
 				break;
 			case 39u:
-				num = 2;
+				ALG1 = 2;
 				break;
 			}
-			Int32 num2 = 0;
+			Int32 ALG2 = 0;
 			switch (LU.AlgorithmData.AlternativeAlgorithm.Id)
 			{
 			case 37u:
-				num2 = 0;
+				ALG2 = 0;
 				break;
 			case 38u:
-				num2 = 1;
+				ALG2 = 1;
 				break;
 			case 39u:
-				num2 = 2;
+				ALG2 = 2;
 				break;
 			}
 			if (LU.AlgorithmData.LearningMode)
 			{
-				num = 5;
-				num2 = 0;
+				ALG1 = 5;
+				ALG2 = 0;
 			}
 			ssdlu[(Int32)LU.Id].Type = 23;
 			ssdlu[(Int32)LU.Id].Address = (UInt16)LU.Id;
 			ssdlu[(Int32)LU.Id].LoopUnitUnion._OPT4401i.SequenceNumber = (UInt32)((UInt16)LU.SequenceNumber);
 			ssdlu[(Int32)LU.Id].LoopUnitUnion._OPT4401i.AlarmPoint = (UInt32)((UInt16)LU.AlarmPoint.SSDIndex);
-			ssdlu[(Int32)LU.Id].LoopUnitUnion._OPT4401i.Algorithm = (UInt32)((UInt16)num);
-			ssdlu[(Int32)LU.Id].LoopUnitUnion._OPT4401i.AltAlgorithm = (UInt32)((UInt16)num2);
+			ssdlu[(Int32)LU.Id].LoopUnitUnion._OPT4401i.Algorithm = (UInt32)((UInt16)ALG1);
+			ssdlu[(Int32)LU.Id].LoopUnitUnion._OPT4401i.AltAlgorithm = (UInt32)((UInt16)ALG2);
 			ssdlu[(Int32)LU.Id].LoopUnitUnion._OPT4401i.AltAlgorithmTC = (UInt32)((UInt16)LU.AlgorithmData.AlternativeAlgorithmTimeChannel.Id);
 		}
 

@@ -453,11 +453,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 			}
 			Inputs.Sort(new InputComparer());
 			Outputs.Sort(new OutputComparer());
-			int i1 = 0, i2 = 0;
+			int inputIndex = 0, outputIndex = 0;
 			// Inputs are numbered densely from 0 in address order.
 			foreach (Input i in Inputs)
 			{
-				i.SSDIndex = i1++;
+				i.SSDIndex = inputIndex++;
 			}
 			foreach (Output o in Outputs)
 			{
@@ -469,7 +469,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter.Common.EBLOne
 				// not take up a number.
 				if (o.IsUsed)
 				{
-					o.SSDIndex = i2++;
+					o.SSDIndex = outputIndex++;
 				}
 				else
 				{
