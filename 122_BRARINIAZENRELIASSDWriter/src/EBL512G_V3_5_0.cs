@@ -72,41 +72,41 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 			this.InterlockingCombinations.Sort(new InterlockingCombinationAreaPointComparer());
 			if (fRenumberInterlockingId)
 			{
-				ushort num = 0;
-				foreach (InterlockingCombination current in this.InterlockingCombinations)
+				ushort interlockingIndex = 0;
+				foreach (InterlockingCombination combination in this.InterlockingCombinations)
 				{
 					// Indices start at 0 and follow the sorted order. A combination without a
 					// selected input or output only updates its own index.
-					current.InterlockingIndex = num;
-					if (null != current.SelectedInput)
+					combination.InterlockingIndex = interlockingIndex;
+					if (null != combination.SelectedInput)
 					{
-						current.SelectedInput.InterlockingIndex = num;
+						combination.SelectedInput.InterlockingIndex = interlockingIndex;
 					}
-					if (null != current.SelectedOutput)
+					if (null != combination.SelectedOutput)
 					{
-						current.SelectedOutput.InterlockingIndex = num;
+						combination.SelectedOutput.InterlockingIndex = interlockingIndex;
 					}
-					num += 1;
+					interlockingIndex += 1;
 				}
 			}
 		}
 		public void ArrangeFanPhaseFaults(IDocument Doc, ControlUnit cu)
 		{
-			foreach (EBLObject current in Doc.FanPhaseFaults)
+			foreach (EBLObject o in Doc.FanPhaseFaults)
 			{
-				if (current.ParentControlUnit == cu)
+				if (o.ParentControlUnit == cu)
 				{
-					this.FanPhaseFaults.Add(current);
+					this.FanPhaseFaults.Add(o);
 				}
 			}
 			// Only faults of the given control unit are kept, then they are numbered from 1 in
 			// sorted order. Calling this again for the same instance adds to the list already
 			// held.
 			this.FanPhaseFaults.Sort();
-			uint num = 1u;
-			foreach (EBLObject current2 in this.FanPhaseFaults)
+			uint FanPhaseFaultId = 1u;
+			foreach (EBLObject o in this.FanPhaseFaults)
 			{
-				current2.Id = num++;
+				o.Id = FanPhaseFaultId++;
 			}
 		}
 		public void ArrangeOutputGroups(IDocument doc)
@@ -118,19 +118,19 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 					DisplayUnit5054GeneralControlPanel panel = displayUnit as DisplayUnit5054GeneralControlPanel;
 					if (panel != null)
 					{
-						foreach (DU5054SubPanel current in panel.SubPanels)
+						foreach (DU5054SubPanel sp in panel.SubPanels)
 						{
 							// Sub-panels of other types, or ones not tied to a group, leave the
 							// group's times as they were. Because the groups were renumbered
 							// above, the Id lookup matches the new numbering.
-							if (current.Type == eSubPanel.OutputGroup && current.SubPanelOutputGroup.Id != OutputGroup.NoOutputGroupId)
+							if (sp.Type == eSubPanel.OutputGroup && sp.SubPanelOutputGroup.Id != OutputGroup.NoOutputGroupId)
 							{
-								OutputGroup outputGroup = doc.OutputGroups.FirstOrDefault((OutputGroup gr) => gr.Id == current.SubPanelOutputGroup.Id);
+								OutputGroup outputGroup = doc.OutputGroups.FirstOrDefault((OutputGroup gr) => gr.Id == sp.SubPanelOutputGroup.Id);
 								// The panel record stores the investigation time in seconds while
 								// the sub-panel holds minutes; for example 3 becomes 180. The
 								// acknowledge time is copied unchanged.
-								outputGroup.InvestigationTime = current.InvestigationTime * 60u;
-								outputGroup.AcknowledgeTime = current.AcknowledgeTime;
+								outputGroup.InvestigationTime = sp.InvestigationTime * 60u;
+								outputGroup.AcknowledgeTime = sp.AcknowledgeTime;
 							}
 						}
 					}
@@ -140,10 +140,10 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 			// every group gets a contiguous Id that the panel record can refer to.
 			this.OutputGroups.AddRange(doc.OutputGroups);
 			this.OutputGroups.Sort();
-			uint num = 1u;
-			foreach (OutputGroup current2 in this.OutputGroups)
+			uint OutputGroupId = 1u;
+			foreach (OutputGroup o in this.OutputGroups)
 			{
-				current2.Id = num++;
+				o.Id = OutputGroupId++;
 			}
 			foreach (ControlUnit controlUnit in doc.ControlUnits)
 			{
@@ -155,74 +155,74 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 		}
 		public void ArrangeExternalTimeChannels(ExternalTimeChannel[] TCL)
 		{
-			uint num = 0;
+			uint ETCId = 0;
 			this.ExternalTimeChannels.Clear();
 			this.ExternalTimeChannels.AddRange(TCL);
 			this.ExternalTimeChannels.Sort();
-			foreach (ExternalTimeChannel current in this.ExternalTimeChannels)
+			foreach (ExternalTimeChannel TC in this.ExternalTimeChannels)
 			{
 				// Ids start at the document's minimum external time channel Id, so with a minimum
 				// of 10 three channels get 10, 11 and 12. The list is cleared first, so each call
 				// replaces the previous set.
-				current.Id = this._Document.Constants.MinExternalTimeChannelId + num++;
+				TC.Id = this._Document.Constants.MinExternalTimeChannelId + ETCId++;
 			}
 		}
 		public void InitExternalFaults(IDocument Doc, ControlUnit CU, List<ExternalFault> EFS)
 		{
-			foreach (ExternalFault current in Doc.ExternalFaults)
+			foreach (ExternalFault EF in Doc.ExternalFaults)
 			{
-				if (current.ParentControlUnit == CU)
+				if (EF.ParentControlUnit == CU)
 				{
 					// Faults are added in document order and given SSDIndex values from 0 in the
 					// order they sit in the list. A list that is not empty on entry is renumbered
 					// as a whole.
-					EFS.Add(current);
+					EFS.Add(EF);
 				}
 			}
-			int num = 0;
-			foreach (ExternalFault current2 in EFS)
+			int i = 0;
+			foreach (ExternalFault EF in EFS)
 			{
-				current2.SSDIndex = num++;
+				EF.SSDIndex = i++;
 			}
 		}
 		public void InitTechnicalWarnings(IDocument Doc, ControlUnit CU, List<TechnicalWarning> TWS)
 		{
-			foreach (TechnicalWarning current in Doc.TechnicalWarnings)
+			foreach (TechnicalWarning TW in Doc.TechnicalWarnings)
 			{
-				if (current.ParentControlUnit == CU)
+				if (TW.ParentControlUnit == CU)
 				{
 					// Warnings follow the same rule as external faults: filtered by control unit,
 					// then indexed from 0 over the whole list.
-					TWS.Add(current);
+					TWS.Add(TW);
 				}
 			}
-			int num = 0;
-			foreach (TechnicalWarning current2 in TWS)
+			int i = 0;
+			foreach (TechnicalWarning TW in TWS)
 			{
-				current2.SSDIndex = num++;
+				TW.SSDIndex = i++;
 			}
 		}
 		public void InitMLAR(IDocument Doc)
 		{
-			foreach (ControlUnit controlUnit in Doc.ControlUnits)
+			foreach (ControlUnit cu in Doc.ControlUnits)
 			{
-				foreach (Loop current in controlUnit.Loops)
+				foreach (Loop lp in cu.Loops)
 				{
-					List<IShortCircuitIsolator> list = new List<IShortCircuitIsolator>();
-					foreach (LoopUnit current2 in current.LoopUnits)
+					List<IShortCircuitIsolator> lpUnits = new List<IShortCircuitIsolator>();
+					foreach (LoopUnit lpUnit in lp.LoopUnits)
 					{
-						if (current2.MLAR && current2 is IShortCircuitIsolator)
+						if (lpUnit.MLAR && lpUnit is IShortCircuitIsolator)
 						{
-							list.Add((IShortCircuitIsolator)current2);
+							lpUnits.Add((IShortCircuitIsolator)lpUnit);
 						}
 					}
 					// Isolators are numbered from 1 in sequence-number order, separately for each
 					// loop. Units flagged as MLAR that are not IShortCircuitIsolator are left out.
-					list = list.OrderBy((IShortCircuitIsolator x) => x.SequenceNumber).ToList<IShortCircuitIsolator>();
-					int num = 1;
-					foreach (IShortCircuitIsolator current3 in list)
+					lpUnits = lpUnits.OrderBy((IShortCircuitIsolator x) => x.SequenceNumber).ToList<IShortCircuitIsolator>();
+					int i = 1;
+					foreach (IShortCircuitIsolator lpUnit in lpUnits)
 					{
-						((LoopUnit)current3).MLARId = num++;
+						((LoopUnit)lpUnit).MLARId = i++;
 					}
 				}
 			}
@@ -233,9 +233,9 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 		public ushort ComputeChecksum(byte[] D, int StartIndex, int Length)
 		{
 			// The CRC covers Length bytes of D starting at StartIndex.
-			ushort num = Tools.CRC16(D, StartIndex, Length);
-			this.Debug(string.Format("Computed checksum: {0:X4}", num));
-			return num;
+			ushort theChecksum = Tools.CRC16(D, StartIndex, Length);
+			this.Debug(string.Format("Computed checksum: {0:X4}", theChecksum));
+			return theChecksum;
 		}
 		protected void PutNationalHoliday(NationalHoliday N, ref BRARINIA.ZENRELIA.SSD.V3_5_0.NationalHoliday h)
 		{
@@ -252,14 +252,14 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 		}
 		public void PutNationalHolidays(NationalHoliday[] L, ref BRARINIA.ZENRELIA.SSD.V3_5_0.NationalHoliday[] holidays)
 		{
-			uint num = 0;
+			uint holidayIndex = 0;
 			NationalHoliday[] array = L;
 			for (int i = 0; i < array.Length; i++)
 			{
 				NationalHoliday N = array[i];
 				// Holidays fill the panel array from slot 0 in input order, so the array must hold
 				// at least as many entries as the list.
-				this.PutNationalHoliday(N, ref holidays[(int)(num++)]);
+				this.PutNationalHoliday(N, ref holidays[(int)(holidayIndex++)]);
 			}
 		}
 		protected void PutDETLine(DETLine D, ref BRARINIA.ZENRELIA.SSD.V3_5_0.ZoneLineInput ssd)
@@ -338,26 +338,26 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 		}
 		public void PutExpansionBoards(EBLObjectCollection<ExpansionBoard> Boards, ref BRARINIA.ZENRELIA.SSD.V3_5_0.ExpansionBoard[] ssd)
 		{
-			int num = 0;
-			foreach (ExpansionBoard current in Boards)
+			int i = 0;
+			foreach (ExpansionBoard B in Boards)
 			{
 				// Other board types are skipped without using a slot, so the panel array stays
 				// packed with no gaps.
-				if (current is DET4580)
+				if (B is DET4580)
 				{
-					this.PutDET4580(current as DET4580, ref ssd[num++]);
+					this.PutDET4580(B as DET4580, ref ssd[i++]);
 				}
 				else
 				{
-					if (current is RE4581)
+					if (B is RE4581)
 					{
-						this.PutRE4581(current as RE4581, ref ssd[num++]);
+						this.PutRE4581(B as RE4581, ref ssd[i++]);
 					}
 					else
 					{
-						if (current is GFBP4583)
+						if (B is GFBP4583)
 						{
-							this.PutGFBP4583(current as GFBP4583, ref ssd[num++]);
+							this.PutGFBP4583(B as GFBP4583, ref ssd[i++]);
 						}
 					}
 				}
@@ -368,12 +368,12 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 			// I/O matrix boards go into the same array right after the expansion boards, loop by
 			// loop. This assumes the count of expansion boards equals the number of slots the
 			// earlier pass filled.
-			int num = CU.ExpansionBoards.Count;
-			foreach (Loop loop in CU.Loops)
+			int i = CU.ExpansionBoards.Count;
+			foreach (Loop L in CU.Loops)
 			{
-				foreach (IOMatrixBoard current in loop.IOMatrixBoards)
+				foreach (IOMatrixBoard B in L.IOMatrixBoards)
 				{
-					this.PutIOMatrixBoard(current, ref ssd[num++]);
+					this.PutIOMatrixBoard(B, ref ssd[i++]);
 				}
 			}
 		}
@@ -478,67 +478,67 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 		}
 		public void PutAlarmPoints(StringConverter theStringConverter, ref BRARINIA.ZENRELIA.SSD.V3_5_0.AlarmPoint[] ssdaps, ref BRARINIA.ZENRELIA.SSD.V3_5_0.AlarmPoint[] ssdaps2)
 		{
-			foreach (AlarmPoint current in this.AlarmPoints)
+			foreach (AlarmPoint AP in this.AlarmPoints)
 			{
 				// AlarmPointIndex is not reset here, so the numbering goes on across calls. Once
 				// the first array is full, the remaining points spill into the second one from its
 				// slot 0.
-				current.SSDIndex = this.AlarmPointIndex;
+				AP.SSDIndex = this.AlarmPointIndex;
 				if (this.AlarmPointIndex < ssdaps.Length)
 				{
-					this.PutAlarmPoint(current, ref ssdaps[this.AlarmPointIndex], theStringConverter);
+					this.PutAlarmPoint(AP, ref ssdaps[this.AlarmPointIndex], theStringConverter);
 				}
 				else
 				{
-					this.PutAlarmPoint(current, ref ssdaps2[this.AlarmPointIndex - ssdaps.Length], theStringConverter);
+					this.PutAlarmPoint(AP, ref ssdaps2[this.AlarmPointIndex - ssdaps.Length], theStringConverter);
 				}
 				this.AlarmPointIndex++;
 			}
 		}
 		protected void UpdatePreAlarmPointSSDIndexes(List<AlarmPoint> PreAPS)
 		{
-			foreach (AlarmPoint current in PreAPS)
+			foreach (AlarmPoint PreAP in PreAPS)
 			{
 				AlarmPoint alarmPoint = null;
-				foreach (AlarmPoint current2 in this.AlarmPoints)
+				foreach (AlarmPoint AP in this.AlarmPoints)
 				{
 					// A pre-alarm point takes the SSD index of the alarm point with the same zone
 					// and address. Points with no match keep their previous index.
-					if (current.Zone == current2.Zone && current.Address == current2.Address)
+					if (PreAP.Zone == AP.Zone && PreAP.Address == AP.Address)
 					{
-						alarmPoint = current2;
+						alarmPoint = AP;
 						break;
 					}
 				}
 				if (alarmPoint != null)
 				{
-					current.SSDIndex = alarmPoint.SSDIndex;
+					PreAP.SSDIndex = alarmPoint.SSDIndex;
 				}
 			}
 		}
 		public void PutExternalFaults(List<ExternalFault> ExternalFaults, StringConverter theStringConverter, ref BRARINIA.ZENRELIA.SSD.V3_5_0.ExternalFault[] ssdfaults)
 		{
-			uint num = 0;
-			foreach (ExternalFault current in ExternalFaults)
+			uint i = 0;
+			foreach (ExternalFault EF in ExternalFaults)
 			{
 				// Fault numbers stored on the panel are the Id plus one, so Id 0 is written as 1.
-				ssdfaults[(int)num].FaultNumber = (ushort)(current.Id + 1u);
-				this.PutString(theStringConverter, current.Text, ref ssdfaults[(int)num].Text, 40, true);
-				num += 1u;
+				ssdfaults[(int)i].FaultNumber = (ushort)(EF.Id + 1u);
+				this.PutString(theStringConverter, EF.Text, ref ssdfaults[(int)i].Text, 40, true);
+				i += 1u;
 			}
 		}
 		public void PutTechnicalWarnings(List<TechnicalWarning> TechnicalWarnings, StringConverter theStringConverter, ref BRARINIA.ZENRELIA.SSD.V3_5_0.TechnicalWarning[] ssdtw)
 		{
-			uint num = 0;
-			foreach (TechnicalWarning current in TechnicalWarnings)
+			uint i = 0;
+			foreach (TechnicalWarning TW in TechnicalWarnings)
 			{
 				// As with external faults, the warning number is the Id plus one.
-				ssdtw[(int)num].TechnicalWarningNumber = (ushort)(current.Id + 1u);
-				this.PutString(theStringConverter, current.Text, ref ssdtw[(int)num].Text, 40, true);
-				ssdtw[(int)num].DisplayOnMainScreen = current.DisplayOnMainScreen;
-				ssdtw[(int)num].Latched = current.Latched;
-				ssdtw[(int)num].Buzzer = current.Buzzer;
-				num += 1u;
+				ssdtw[(int)i].TechnicalWarningNumber = (ushort)(TW.Id + 1u);
+				this.PutString(theStringConverter, TW.Text, ref ssdtw[(int)i].Text, 40, true);
+				ssdtw[(int)i].DisplayOnMainScreen = TW.DisplayOnMainScreen;
+				ssdtw[(int)i].Latched = TW.Latched;
+				ssdtw[(int)i].Buzzer = TW.Buzzer;
+				i += 1u;
 			}
 		}
 	}
