@@ -393,7 +393,7 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 var APs = LU.GetAlarmPoints();
                 if (APs != null)
                 {
-                    int num = 1;
+                    int Same = 1;
                     foreach (AlarmPoint AP in APs)
                     {
                         technossd[Count].Loop = (byte)L.Id;
@@ -405,8 +405,8 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                         // The flag is true for every alarm point of a unit except the last. A unit
                         // with 3 points writes true, true, false, which marks where one technical
                         // number's group ends.
-                        technossd[Count].MoreOfSameTechnicalNumber = num < APs.Length;
-                        num++;
+                        technossd[Count].MoreOfSameTechnicalNumber = Same < APs.Length;
+                        Same++;
                         Count++;
                     }
                 }
