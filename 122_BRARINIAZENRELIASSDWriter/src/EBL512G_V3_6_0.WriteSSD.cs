@@ -29,11 +29,11 @@ namespace BRARINIA.ZENRELIA.SSDWriter
 
             // The arrange steps fill the per-unit lists and assign SSD indexes. They must run
             // before any Put call that writes or refers to those indexes.
-            ArrangeInputsAndOutputs((IDocument)_Document, (ControlUnit)_ControlUnit, fRenumberInterlockingId);
-            ArrangeInterlockingCombinations((IDocument)_Document, _ControlUnit.InterlockingCombinations, fRenumberInterlockingId);
-            ArrangeFanPhaseFaults((IDocument)_Document, CU);
-            ArrangeOutputGroups((IDocument)_Document);
-            ArrangeAlarmAndPreWarningPoints((IDocument)_Document, _ControlUnit);
+            ArrangeInputsAndOutputs(_Document, _ControlUnit, fRenumberInterlockingId);
+            ArrangeInterlockingCombinations(_Document, _ControlUnit.InterlockingCombinations, fRenumberInterlockingId);
+            ArrangeFanPhaseFaults(_Document, CU);
+            ArrangeOutputGroups(_Document);
+            ArrangeAlarmAndPreWarningPoints(_Document, _ControlUnit);
             ArrangeExternalTimeChannels(_Document.ExternalTimeChannels.ToArray());
             _AllTimeChannels.AddRange(_Document.InternalTimeChannels.ToArray());
             _AllTimeChannels.AddRange(_Document.ExternalTimeChannels.ToArray());
