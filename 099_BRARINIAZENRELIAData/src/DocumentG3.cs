@@ -309,21 +309,21 @@ namespace BRARINIA.ZENRELIA.Data
             global::System.Diagnostics.Trace.WriteLine("==============================================================================================");
             try
             {
-                List<Input> list = new List<Input>();
-                List<uint> list2 = new List<uint>();
+                List<Input> inputsWithWarning = new List<Input>();
+                List<uint> warningIds = new List<uint>();
                 foreach (Input input in this.Inputs)
                 {
                     if (input.Trigger is TechnicalWarning)
                     {
                         TechnicalWarning technicalWarning = (TechnicalWarning)input.Trigger;
-                        if (list2.Contains(technicalWarning.Id))
+                        if (warningIds.Contains(technicalWarning.Id))
                         {
-                            global::System.Diagnostics.Trace.WriteLine(string.Format("Technical Warning with id {0} found on input {1} and {2}.", technicalWarning.Id, input.HierarchicalIdName, list[list2.IndexOf(technicalWarning.Id)].HierarchicalIdName));
+                            global::System.Diagnostics.Trace.WriteLine(string.Format("Technical Warning with id {0} found on input {1} and {2}.", technicalWarning.Id, input.HierarchicalIdName, inputsWithWarning[warningIds.IndexOf(technicalWarning.Id)].HierarchicalIdName));
                         }
                         else
                         {
-                            list.Add(input);
-                            list2.Add(technicalWarning.Id);
+                            inputsWithWarning.Add(input);
+                            warningIds.Add(technicalWarning.Id);
                         }
                     }
                 }

@@ -18,7 +18,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			// Set once the first OUTPUTS block is read, which sends every later OUTPUTS block to
 			// VoltageOutputs.
-			bool flag = false;
+			bool relayOutputsRead = false;
 			// Stops on end of stream (null), on an empty token array, or on END EBLG3CONTROLUNIT.
 			for (string[] tokens = this.NextLine(); tokens != null && tokens.Length != 0 && !this.CheckEnd(tokens, "EBLG3CONTROLUNIT"); tokens = this.NextLine())
 			{
@@ -30,18 +30,18 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					// Set only when the seconds format parses, so the minutes format is tried only
 					// as a fallback.
-					bool flag1 = false;
+					bool downloadParsed = false;
 					try
 					{
 						// A null provider means the current culture is used. A value such as
 						// "2020-01-02 03:04:05" matches this format.
 						this._CurrentControlUnit.LatestDownload = DateTime.ParseExact(tokens[1], "yyyy-MM-dd HH:mm:ss", (IFormatProvider)null);
-						flag1 = true;
+						downloadParsed = true;
 					}
 					catch
 					{
 					}
-					if (!flag1)
+					if (!downloadParsed)
 					{
 						try
 						{
@@ -91,10 +91,10 @@ namespace BRARINIA.ZENRELIA.Data
 						this.ReadIOMS(this._CurrentControlUnit.Loops);
 					else if (tokens[1] == "OUTPUTS")
 					{
-						if (!flag)
+						if (!relayOutputsRead)
 						{
 							this.ReadOutputs(this._CurrentControlUnit.RelayOutputs);
-							flag = true;
+							relayOutputsRead = true;
 						}
 						else
 						{

@@ -185,8 +185,8 @@ namespace BRARINIA.ZENRELIA.Data
             interlockingCombination.SelectedInput = null;
             interlockingCombination.SelectedOutput = null;
             uint value = 0u;
-            int value2 = 0;
-            bool value3 = false;
+            int intValue = 0;
+            bool boolValue = false;
             string text = string.Empty;
             for (string[] S = NextLine(); S != null && S.Length != 0 && !CheckEnd(S, "INTERLOCKINGCOMBINATION"); S = NextLine())
             {
@@ -202,33 +202,33 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "AREA")
                 {
-                    this.Assign(ref value2, S);
-                    interlockingCombination.Area = value2;
+                    this.Assign(ref intValue, S);
+                    interlockingCombination.Area = intValue;
                 }
                 else if (S[0] == "POINT")
                 {
-                    this.Assign(ref value2, S);
-                    interlockingCombination.Point = value2;
+                    this.Assign(ref intValue, S);
+                    interlockingCombination.Point = intValue;
                 }
                 else if (S[0] == "ACTIVATEBUZZER")
                 {
-                    this.Assign(ref value3, S);
-                    interlockingCombination.ActivateBuzzer = value3;
+                    this.Assign(ref boolValue, S);
+                    interlockingCombination.ActivateBuzzer = boolValue;
                 }
                 else if (S[0] == "LATCHINGOUTPUT")
                 {
-                    this.Assign(ref value3, S);
-                    interlockingCombination.LatchingOutput = value3;
+                    this.Assign(ref boolValue, S);
+                    interlockingCombination.LatchingOutput = boolValue;
                 }
                 else if (S[0] == "FAULT")
                 {
-                    this.Assign(ref value3, S);
-                    interlockingCombination.Fault = value3;
+                    this.Assign(ref boolValue, S);
+                    interlockingCombination.Fault = boolValue;
                 }
                 else if (S[0] == "FAULTDETECTIONTIME")
                 {
-                    this.Assign(ref value2, S);
-                    interlockingCombination.FaultDetectionTime = value2;
+                    this.Assign(ref intValue, S);
+                    interlockingCombination.FaultDetectionTime = intValue;
                 }
                 else if (S[0] == "TEXT")
                 {
@@ -399,8 +399,8 @@ namespace BRARINIA.ZENRELIA.Data
             // before display units are read.
             DisplayUnit displayUnit = new DisplayUnit("", 0u, _CurrentControlUnit, 0, false);
             uint value = 0u;
-            int value2 = 0;
-            bool value3 = false;
+            int intValue = 0;
+            bool boolValue = false;
             string text = string.Empty;
             for (string[] S = NextLine(); S != null && S.Length != 0 && !CheckEnd(S, "DISPLAYUNIT"); S = NextLine())
             {
@@ -416,23 +416,23 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (S[0] == "TYPE")
                 {
-                    Assign(ref value2, S);
-                    displayUnit.Type = value2;
+                    Assign(ref intValue, S);
+                    displayUnit.Type = intValue;
                 }
                 else if (S[0] == "BUZZERDISABLED")
                 {
-                    Assign(ref value3, S);
-                    displayUnit.BuzzerDisabled = value3;
+                    Assign(ref boolValue, S);
+                    displayUnit.BuzzerDisabled = boolValue;
                 }
                 else if (S[0] == "EXTERNALPS")
                 {
-                    Assign(ref value3, S);
-                    displayUnit.ExternalPowerSupply = value3;
+                    Assign(ref boolValue, S);
+                    displayUnit.ExternalPowerSupply = boolValue;
                 }
                 else if (S[0] == "FBPPRINTER")
                 {
-                    Assign(ref value3, S);
-                    displayUnit.FBPPrinter = value3;
+                    Assign(ref boolValue, S);
+                    displayUnit.FBPPrinter = boolValue;
                 }
                 else if (S[0] == "NUMBEROFFATKY")
                 {

@@ -16,7 +16,7 @@ namespace BRARINIA.ZENRELIA.Data
 		private LoopUnit ReadLI4418()
 		{
 			string value = string.Empty;
-			uint value2 = 0u;
+			uint uintValue = 0u;
 			LI4418 lI = new LI4418();
 			// The loop stops on null or on an empty split line as well as on END LI4418, so a
 			// blank line ends the unit early.
@@ -29,8 +29,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value2, array);
-					((EBLObject)lI).Id = value2;
+					Assign(ref uintValue, array);
+					((EBLObject)lI).Id = uintValue;
 				}
 				else if (array[0] == "SERIAL")
 				{
@@ -48,8 +48,8 @@ namespace BRARINIA.ZENRELIA.Data
 		private LoopUnit ReadVAD4480()
 		{
 			string value = string.Empty;
-			uint value2 = 0u;
-			bool value3 = false;
+			uint uintValue = 0u;
+			bool boolValue = false;
 			VisualAlarmDevice4480 visualAlarmDevice = new VisualAlarmDevice4480();
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "VAD4480"); array = NextLine())
 			{
@@ -60,29 +60,29 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value2, array);
-					((EBLObject)visualAlarmDevice).Id = value2;
+					Assign(ref uintValue, array);
+					((EBLObject)visualAlarmDevice).Id = uintValue;
 				}
 				else if (array[0] == "FREQ")
 				{
 					// FREQ and VOL are both booleans and reuse the same scratch variable.
-					Assign(ref value3, array);
-					visualAlarmDevice.Frequency = value3;
+					Assign(ref boolValue, array);
+					visualAlarmDevice.Frequency = boolValue;
 				}
 				else if (array[0] == "VOL")
 				{
-					Assign(ref value3, array);
-					visualAlarmDevice.VolumeCoverage = value3;
+					Assign(ref boolValue, array);
+					visualAlarmDevice.VolumeCoverage = boolValue;
 				}
 				else if (array[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
-					visualAlarmDevice.SequenceNumber = value2;
+					Assign(ref uintValue, array);
+					visualAlarmDevice.SequenceNumber = uintValue;
 				}
 				else if (array[0] == "MLAR")
 				{
-					Assign(ref value3, array);
-					((LoopUnit)visualAlarmDevice).MLAR = value3;
+					Assign(ref boolValue, array);
+					((LoopUnit)visualAlarmDevice).MLAR = boolValue;
 				}
 				else if (array[0] == "SERIAL")
 				{
@@ -100,9 +100,9 @@ namespace BRARINIA.ZENRELIA.Data
 		private LoopUnit ReadVAD4482()
 		{
 			string value = string.Empty;
-			int value2 = 0;
-			uint value3 = 0u;
-			bool value4 = false;
+			int intValue = 0;
+			uint uintValue = 0u;
+			bool boolValue = false;
 			VisualAlarmDeviceWithSiren4482 visualAlarmDeviceWithSiren = new VisualAlarmDeviceWithSiren4482();
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "VAD4482"); array = NextLine())
 			{
@@ -113,43 +113,43 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value3, array);
-					((EBLObject)visualAlarmDeviceWithSiren).Id = value3;
+					Assign(ref uintValue, array);
+					((EBLObject)visualAlarmDeviceWithSiren).Id = uintValue;
 				}
 				else if (array[0] == "FREQ")
 				{
-					Assign(ref value4, array);
-					visualAlarmDeviceWithSiren.Frequency = value4;
+					Assign(ref boolValue, array);
+					visualAlarmDeviceWithSiren.Frequency = boolValue;
 				}
 				else if (array[0] == "VOL")
 				{
-					Assign(ref value4, array);
-					visualAlarmDeviceWithSiren.VolumeCoverage = value4;
+					Assign(ref boolValue, array);
+					visualAlarmDeviceWithSiren.VolumeCoverage = boolValue;
 				}
 				else if (array[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value3, array);
-					visualAlarmDeviceWithSiren.SequenceNumber = value3;
+					Assign(ref uintValue, array);
+					visualAlarmDeviceWithSiren.SequenceNumber = uintValue;
 				}
 				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
 				{
-					Assign(ref value2, array);
-					visualAlarmDeviceWithSiren.HighPrioritySoundType = value2;
+					Assign(ref intValue, array);
+					visualAlarmDeviceWithSiren.HighPrioritySoundType = intValue;
 				}
 				else if (array[0] == "LOWPRIORITYSOUNDTYPE")
 				{
-					Assign(ref value2, array);
-					visualAlarmDeviceWithSiren.LowPrioritySoundType = value2;
+					Assign(ref intValue, array);
+					visualAlarmDeviceWithSiren.LowPrioritySoundType = intValue;
 				}
 				else if (array[0] == "MEDPRIORITYSOUNDTYPE")
 				{
-					Assign(ref value2, array);
-					visualAlarmDeviceWithSiren.MediumPrioritySoundType = value2;
+					Assign(ref intValue, array);
+					visualAlarmDeviceWithSiren.MediumPrioritySoundType = intValue;
 				}
 				else if (array[0] == "MLAR")
 				{
-					Assign(ref value4, array);
-					((LoopUnit)visualAlarmDeviceWithSiren).MLAR = value4;
+					Assign(ref boolValue, array);
+					((LoopUnit)visualAlarmDeviceWithSiren).MLAR = boolValue;
 				}
 				else if (array[0] == "SERIAL")
 				{
@@ -176,9 +176,9 @@ namespace BRARINIA.ZENRELIA.Data
 		private LoopUnit Read4487()
 		{
 			string value = string.Empty;
-			int value2 = 0;
-			uint value3 = 0u;
-			bool value4 = false;
+			int intValue = 0;
+			uint uintValue = 0u;
+			bool boolValue = false;
 			SirenWithIsolator4487 sirenWithIsolator = new SirenWithIsolator4487();
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "4487"); array = NextLine())
 			{
@@ -189,18 +189,18 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value3, array);
-					((EBLObject)sirenWithIsolator).Id = value3;
+					Assign(ref uintValue, array);
+					((EBLObject)sirenWithIsolator).Id = uintValue;
 				}
 				else if (array[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value3, array);
-					sirenWithIsolator.SequenceNumber = value3;
+					Assign(ref uintValue, array);
+					sirenWithIsolator.SequenceNumber = uintValue;
 				}
 				else if (array[0] == "MLAR")
 				{
-					Assign(ref value4, array);
-					((LoopUnit)sirenWithIsolator).MLAR = value4;
+					Assign(ref boolValue, array);
+					((LoopUnit)sirenWithIsolator).MLAR = boolValue;
 				}
 				else if (array[0] == "SERIAL")
 				{
@@ -209,18 +209,18 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
 				{
-					Assign(ref value2, array);
-					sirenWithIsolator.HighPrioritySoundType = value2;
+					Assign(ref intValue, array);
+					sirenWithIsolator.HighPrioritySoundType = intValue;
 				}
 				else if (array[0] == "LOWPRIORITYSOUNDTYPE")
 				{
-					Assign(ref value2, array);
-					sirenWithIsolator.LowPrioritySoundType = value2;
+					Assign(ref intValue, array);
+					sirenWithIsolator.LowPrioritySoundType = intValue;
 				}
 				else if (array[0] == "MEDPRIORITYSOUNDTYPE")
 				{
-					Assign(ref value2, array);
-					sirenWithIsolator.MediumPrioritySoundType = value2;
+					Assign(ref intValue, array);
+					sirenWithIsolator.MediumPrioritySoundType = intValue;
 				}
 				else
 				{
@@ -244,9 +244,9 @@ namespace BRARINIA.ZENRELIA.Data
 		private LoopUnit Read4479()
 		{
 			string value = string.Empty;
-			int value2 = 0;
-			uint value3 = 0u;
-			bool value4 = false;
+			int intValue = 0;
+			uint uintValue = 0u;
+			bool boolValue = false;
 			ASB4479 aSB = new ASB4479();
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "4479"); array = NextLine())
 			{
@@ -257,23 +257,23 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value3, array);
-					((EBLObject)aSB).Id = value3;
+					Assign(ref uintValue, array);
+					((EBLObject)aSB).Id = uintValue;
 				}
 				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
 				{
-					Assign(ref value2, array);
-					aSB.HighPrioritySoundType = value2;
+					Assign(ref intValue, array);
+					aSB.HighPrioritySoundType = intValue;
 				}
 				else if (array[0] == "LOWPRIORITYSOUNDTYPE")
 				{
-					Assign(ref value2, array);
-					aSB.LowPrioritySoundType = value2;
+					Assign(ref intValue, array);
+					aSB.LowPrioritySoundType = intValue;
 				}
 				else if (array[0] == "MEDPRIORITYSOUNDTYPE")
 				{
-					Assign(ref value2, array);
-					aSB.MediumPrioritySoundType = value2;
+					Assign(ref intValue, array);
+					aSB.MediumPrioritySoundType = intValue;
 				}
 				else if (array[0] == "START")
 				{
@@ -286,8 +286,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "HIGHSOUND")
 				{
-					Assign(ref value4, array);
-					aSB.LowPowerMode = value4;
+					Assign(ref boolValue, array);
+					aSB.LowPowerMode = boolValue;
 				}
 			}
 			return aSB;
@@ -301,7 +301,7 @@ namespace BRARINIA.ZENRELIA.Data
 		private LoopUnit ReadGeneric()
 		{
 			string value = string.Empty;
-			uint value2 = 0u;
+			uint uintValue = 0u;
 			GenericEightInEightOut genericEightInEightOut = new GenericEightInEightOut();
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "GENERIC"); array = NextLine())
 			{
@@ -312,13 +312,13 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value2, array);
-					((EBLObject)genericEightInEightOut).Id = value2;
+					Assign(ref uintValue, array);
+					((EBLObject)genericEightInEightOut).Id = uintValue;
 				}
 				else if (array[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
-					genericEightInEightOut.SequenceNumber = value2;
+					Assign(ref uintValue, array);
+					genericEightInEightOut.SequenceNumber = uintValue;
 				}
 				else if (array[0] == "TEMPLATE")
 				{
@@ -623,7 +623,7 @@ namespace BRARINIA.ZENRELIA.Data
 		private LoopUnit ReadRepeater4585(ILoop loop)
 		{
 			string value = string.Empty;
-			uint value2 = 0u;
+			uint uintValue = 0u;
 			// The repeater gets its document at construction and its parent before its body is
 			// read, so the nested loop read below already sees where it sits.
 			Repeater4585 repeater = new Repeater4585(_Doc);
@@ -637,12 +637,12 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value2, array);
-					((EBLObject)repeater).Id = value2;
+					Assign(ref uintValue, array);
+					((EBLObject)repeater).Id = uintValue;
 				}
 				else if (array[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref value2, array);
+					Assign(ref uintValue, array);
 				}
 				else if (array[0] == "SERIAL")
 				{
@@ -651,8 +651,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "SUBLOOPNUMBER")
 				{
-					Assign(ref value2, array);
-					repeater.SubLoopNumber = value2;
+					Assign(ref uintValue, array);
+					repeater.SubLoopNumber = uintValue;
 				}
 				else if (array[0] == "START" && array[1] == "LOOP")
 				{
@@ -749,9 +749,9 @@ namespace BRARINIA.ZENRELIA.Data
 		private void ReadLoop(ILoop L)
 		{
 			string value = string.Empty;
-			uint value2 = 0u;
-			bool value3 = false;
-			float value4 = 0f;
+			uint uintValue = 0u;
+			bool boolValue = false;
+			float floatValue = 0f;
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "LOOP"); array = NextLine())
 			{
 				if (array[0] == "NAME")
@@ -761,43 +761,43 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value2, array);
-					L.Id = value2;
+					Assign(ref uintValue, array);
+					L.Id = uintValue;
 				}
 				else if (array[0] == "DISABLE")
 				{
-					Assign(ref value3, array);
-					L.DisableAtStartup = value3;
+					Assign(ref boolValue, array);
+					L.DisableAtStartup = boolValue;
 				}
 				else if (array[0] == "CRESISTANCE")
 				{
-					Assign(ref value4, array);
-					L.Consumption.CableResistance = value4;
+					Assign(ref floatValue, array);
+					L.Consumption.CableResistance = floatValue;
 				}
 				else if (array[0] == "CLENGTHUPPER")
 				{
-					Assign(ref value4, array);
-					L.Consumption.CableLengthUpperValue = value4;
+					Assign(ref floatValue, array);
+					L.Consumption.CableLengthUpperValue = floatValue;
 				}
 				else if (array[0] == "CLENGTHLOWER")
 				{
-					Assign(ref value4, array);
-					L.Consumption.CableLengthLowerValue = value4;
+					Assign(ref floatValue, array);
+					L.Consumption.CableLengthLowerValue = floatValue;
 				}
 				else if (array[0] == "FLINERESISTANCE")
 				{
-					Assign(ref value4, array);
-					L.Consumption.FeederLineResistance = value4;
+					Assign(ref floatValue, array);
+					L.Consumption.FeederLineResistance = floatValue;
 				}
 				else if (array[0] == "FLINELENGTH")
 				{
-					Assign(ref value2, array);
-					L.Consumption.FeederLineLength = value2;
+					Assign(ref uintValue, array);
+					L.Consumption.FeederLineLength = uintValue;
 				}
 				else if (array[0] == "NUMBEROFEXTLEDS")
 				{
-					Assign(ref value2, array);
-					L.Consumption.NumberOf2218 = value2;
+					Assign(ref uintValue, array);
+					L.Consumption.NumberOf2218 = uintValue;
 				}
 				else if (array[0] == "START" && array[1] == "LOOPUNITS")
 				{
@@ -828,7 +828,7 @@ namespace BRARINIA.ZENRELIA.Data
 		private void ReadIOM(ILoop L)
 		{
 			string value = string.Empty;
-			uint value2 = 0u;
+			uint uintValue = 0u;
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "IOM"); array = NextLine())
 			{
 				if (array[0] == "NAME")
@@ -838,8 +838,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value2, array);
-					L.Id = value2;
+					Assign(ref uintValue, array);
+					L.Id = uintValue;
 				}
 				else if (array[0] == "START" && array[1] == "IOMATRIXBOARDS")
 				{
@@ -915,7 +915,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			DET4580 dET = new DET4580(string.Empty, 0u, _CurrentControlUnit);
 			string value = string.Empty;
-			uint value2 = 0u;
+			uint uintValue = 0u;
 			int num = 0;
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "DET4580"); array = NextLine())
 			{
@@ -926,8 +926,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value2, array);
-					((EBLObject)dET).Id = value2;
+					Assign(ref uintValue, array);
+					((EBLObject)dET).Id = uintValue;
 				}
 				else if (array[0] == "START" && array[1] == "DETLINE")
 				{
@@ -968,7 +968,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			RE4581 rE = new RE4581(string.Empty, 0u, _CurrentControlUnit);
 			string value = string.Empty;
-			uint value2 = 0u;
+			uint uintValue = 0u;
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "RE4581"); array = NextLine())
 			{
 				if (array[0] == "NAME")
@@ -978,8 +978,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value2, array);
-					((EBLObject)rE).Id = value2;
+					Assign(ref uintValue, array);
+					((EBLObject)rE).Id = uintValue;
 				}
 				else if (array[0] == "START" && array[1] == "OUTPUTS")
 				{
@@ -1005,7 +1005,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			GFBP4583 gFBP = new GFBP4583(string.Empty, 0u, _CurrentControlUnit);
 			string value = string.Empty;
-			uint value2 = 0u;
+			uint uintValue = 0u;
 			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "GFBP4583"); array = NextLine())
 			{
 				if (array[0] == "NAME")
@@ -1015,8 +1015,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (array[0] == "ID")
 				{
-					Assign(ref value2, array);
-					((EBLObject)gFBP).Id = value2;
+					Assign(ref uintValue, array);
+					((EBLObject)gFBP).Id = uintValue;
 				}
 				else if (array[0] == "START" && array[1] == "INPUTS")
 				{
