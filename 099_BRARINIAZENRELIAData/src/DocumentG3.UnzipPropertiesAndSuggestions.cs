@@ -630,7 +630,7 @@ namespace BRARINIA.ZENRELIA.Data
     {
       lu.Name = Resources.DefaultNameAspectLazeer;
       AlarmPoint[] alarmPoints = lu.GetAlarmPoints();
-      this.SuggestAlarmPoints(((EBLObject)lu).ParentControlUnit, alarmPoints);
+      this.SuggestAlarmPoints(lu.ParentControlUnit, alarmPoints);
       lu.SpecificInformation.DetectionType = Application.Instance.GetAspectLazeerDetectionType(eAspectDetectionType.TypeOne);
       lu.SpecificInformation.DisableTime = 0;
       lu.SpecificInformation.AlternativeType = Application.Instance.GetAspectLazeerDetectionType(eAspectDetectionType.TypeOne);
@@ -647,7 +647,7 @@ namespace BRARINIA.ZENRELIA.Data
     {
       lu.Name = Resources.DefaultNameAspectNitroGrizzle;
       AlarmPoint[] alarmPoints = lu.GetAlarmPoints();
-      this.SuggestAlarmPoints(((EBLObject)lu).ParentControlUnit, alarmPoints);
+      this.SuggestAlarmPoints(lu.ParentControlUnit, alarmPoints);
       lu.DisableTime = 0;
     }
 
@@ -660,25 +660,25 @@ namespace BRARINIA.ZENRELIA.Data
     protected void SuggestMCP3333InitialValues(MCP3333 LU, EBLObject theParent)
     {
       LU.Name = ResManager.DefaultName3333;
-      this.SuggestAlarmPoint(((EBLObject)LU).ParentControlUnit, (AlarmPoint)LU.AlarmPoint);
+      this.SuggestAlarmPoint(LU.ParentControlUnit, (AlarmPoint)LU.AlarmPoint);
     }
 
     protected void SuggestMCP2333InitialValues(MCP2333 LU, EBLObject theParent)
     {
       LU.Name = ResManager.DefaultName2333;
-      this.SuggestAlarmPoint(((EBLObject)LU).ParentControlUnit, (AlarmPoint)LU.AlarmPoint);
+      this.SuggestAlarmPoint(LU.ParentControlUnit, (AlarmPoint)LU.AlarmPoint);
     }
 
     protected void SuggestMCP4333InitialValues(MCP4433 LU, EBLObject theParent)
     {
       LU.Name = ResManager.DefaultName4433;
-      this.SuggestAlarmPoint(((EBLObject)LU).ParentControlUnit, (AlarmPoint)LU.AlarmPoint);
+      this.SuggestAlarmPoint(LU.ParentControlUnit, (AlarmPoint)LU.AlarmPoint);
     }
 
     protected void SuggestZI12821InitialValues(ZI12821 theZI12821, EBLObject theParent)
     {
       theZI12821.Name = ResManager.DefaultName2821;
-      this.SuggestAlarmPoint(((EBLObject)theZI12821).ParentControlUnit, (AlarmPoint)theZI12821.AlarmPoint);
+      this.SuggestAlarmPoint(theZI12821.ParentControlUnit, (AlarmPoint)theZI12821.AlarmPoint);
     }
 
     protected void SuggestSCI4370InitialValues(SCI4370 theSCI4370, EBLObject theParent)
@@ -706,7 +706,7 @@ namespace BRARINIA.ZENRELIA.Data
     protected void SuggestOPT4301InitialValues(OPT4301 theOPT4301, EBLObject theParent)
     {
       theOPT4301.Name = ResManager.DefaultName4301;
-      this.SuggestAlarmPoint(((EBLObject)theOPT4301).ParentControlUnit, (AlarmPoint)theOPT4301.AlarmPoint);
+      this.SuggestAlarmPoint(theOPT4301.ParentControlUnit, (AlarmPoint)theOPT4301.AlarmPoint);
       theOPT4301.AlgorithmData.RegularAlgorithm = this.Algorithms[8];
       theOPT4301.AlgorithmData.AlternativeAlgorithm = this.Algorithms[8];
       theOPT4301.AlgorithmData.AlternativeAlgorithmTimeChannel = this.AlwaysOff;
@@ -715,7 +715,7 @@ namespace BRARINIA.ZENRELIA.Data
     protected void SuggestAMD4400InitialValues(AMD4400 theAMD4400, EBLObject theParent)
     {
       theAMD4400.Name = Resources.DefaultName4400;
-      this.SuggestAlarmPoint(((EBLObject)theAMD4400).ParentControlUnit, (AlarmPoint)theAMD4400.AlarmPoint);
+      this.SuggestAlarmPoint(theAMD4400.ParentControlUnit, (AlarmPoint)theAMD4400.AlarmPoint);
       theAMD4400.AlgorithmData.RegularAlgorithm = this.Algorithms[21];
       theAMD4400.AlgorithmData.AlternativeAlgorithm = this.Algorithms[21];
       theAMD4400.AlgorithmData.AlternativeAlgorithmTimeChannel = (EBLObject)this.AlwaysOff;
@@ -726,7 +726,7 @@ namespace BRARINIA.ZENRELIA.Data
     protected void SuggestAMD4400iInitialValues(AMD4400i lu, EBLObject theParent)
     {
       lu.Name = Resources.DefaultName4400i;
-      this.SuggestAlarmPoint(((EBLObject)lu).ParentControlUnit, (AlarmPoint)lu.AlarmPoint);
+      this.SuggestAlarmPoint(lu.ParentControlUnit, (AlarmPoint)lu.AlarmPoint);
       lu.AlgorithmData.RegularAlgorithm = this.Algorithms[29];
       lu.AlgorithmData.AlternativeAlgorithm = this.Algorithms[29];
       lu.AlgorithmData.AlternativeAlgorithmTimeChannel = (EBLObject)this.AlwaysOff;
@@ -737,7 +737,7 @@ namespace BRARINIA.ZENRELIA.Data
     protected void SuggestAMD5400iInitialValues(AMD5400i lu, EBLObject theParent)
     {
       lu.Name = Resources.DefaultName5400i;
-      this.SuggestAlarmPoint(((EBLObject)lu).ParentControlUnit, (AlarmPoint)lu.AlarmPoint);
+      this.SuggestAlarmPoint(lu.ParentControlUnit, (AlarmPoint)lu.AlarmPoint);
       lu.AlgorithmData.RegularAlgorithm = this.Algorithms[40];
       lu.AlgorithmData.AlternativeAlgorithm = this.Algorithms[40];
       lu.AlgorithmData.AlternativeAlgorithmTimeChannel = (EBLObject)this.AlwaysOff;
@@ -749,7 +749,7 @@ namespace BRARINIA.ZENRELIA.Data
     protected void SuggestWAMD4621InitialValues(WirelessMultiDetector4621 lu, EBLObject theParent)
     {
       lu.Name = Resources.DefaultName4621;
-      this.SuggestAlarmPoint(((EBLObject)lu).ParentControlUnit, lu.AlarmPoint);
+      this.SuggestAlarmPoint(lu.ParentControlUnit, lu.AlarmPoint);
       this.SuggestSirenOrSounderOutput(lu.HighPriorityOutput, 0U, ResManager.OUTPUT_HighPriorityOutput, true);
       this.SuggestSirenOrSounderOutput(lu.MediumPriorityOutput, 1U, ResManager.OUTPUT_MediumPriorityOutput, false);
       this.SuggestSirenOrSounderOutput(lu.LowPriorityOutput, 2U, ResManager.OUTPUT_LowPriorityOutput, false);
@@ -762,7 +762,7 @@ namespace BRARINIA.ZENRELIA.Data
 
     protected void SuggestWAMD4621InitialAddValues(WirelessMultiDetector4621 lu)
     {
-      this.SuggestAlarmPoint(((EBLObject)lu).ParentControlUnit, lu.AlarmPoint);
+      this.SuggestAlarmPoint(lu.ParentControlUnit, lu.AlarmPoint);
     }
 
     #endregion

@@ -544,7 +544,7 @@ namespace BRARINIA.ZENRELIA.Data
 					// SelectedInput and SelectedOutput stay null here. Read resolves them once the
 					// whole control unit has been loaded.
 					InterlockingCombination interlockingCombination = this.ReadInterlockingCombination();
-					((EBLObject)interlockingCombination).Parent = (EBLObject)I;
+					interlockingCombination.Parent = (EBLObject)I;
 					I.Items.Add(interlockingCombination);
 				}
 			}
@@ -570,7 +570,7 @@ namespace BRARINIA.ZENRELIA.Data
 					AlarmPresentationSelectedControlUnit presentationControlUnit = new AlarmPresentationSelectedControlUnit(CU);
 					uint result = 0;
 					this.Assign(ref result, strArray);
-					((EBLObject)presentationControlUnit).Id = result;
+					presentationControlUnit.Id = result;
 					CU.SelectiveAlarmPresentationControlUnits.Items.Add(presentationControlUnit);
 				}
 			}
@@ -689,7 +689,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (strArray[0] == "START" && strArray[1] == "DISPLAYUNIT")
 				{
 					DisplayUnit displayUnit = this.ReadDisplayUnit();
-					((EBLObject)displayUnit).Parent = (EBLObject)L;
+					displayUnit.Parent = (EBLObject)L;
 					((EBLObjectCollection<DisplayUnit>)L).Add(displayUnit);
 				}
 			}

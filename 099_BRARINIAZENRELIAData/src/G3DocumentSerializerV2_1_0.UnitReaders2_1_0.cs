@@ -389,7 +389,7 @@ namespace BRARINIA.ZENRELIA.Data
                     // Points added by ReadAlarmPoints therefore end up pointing at this unit.
                     foreach(AlarmPoint A in ZoneInterface.GetAlarmPoints())
                     {
-                        ((EBLObject)A).Parent = (EBLObject)ZoneInterface;
+                        A.Parent = (EBLObject)ZoneInterface;
                     }
                 }
             }
@@ -584,7 +584,7 @@ namespace BRARINIA.ZENRELIA.Data
                         ReadAlarmPoints(OSD.GetAlarmPoints());
                         foreach(AlarmPoint A in OSD.GetAlarmPoints())
                         {
-                            ((EBLObject)A).Parent = OSD;
+                            A.Parent = OSD;
                         }
                     }
                     else if(Tokens[1]=="ALGORITHMDATALIST")
@@ -628,7 +628,7 @@ namespace BRARINIA.ZENRELIA.Data
                     {
                         ReadAlarmPoints(AHD.GetAlarmPoints());
                         foreach(AlarmPoint A in AHD.GetAlarmPoints())
-                            ((EBLObject)A).Parent= AHD;
+                            A.Parent= AHD;
                     }
                     else if(Tokens[1]=="ALGORITHMDATALIST")
                     {
@@ -667,7 +667,7 @@ namespace BRARINIA.ZENRELIA.Data
                 {
                     ReadAlarmPoints(MCP.GetAlarmPoints());
                     foreach(AlarmPoint A in MCP.GetAlarmPoints())
-                        ((EBLObject)A).Parent= MCP;
+                        A.Parent= MCP;
                 }
             }
             #endregion

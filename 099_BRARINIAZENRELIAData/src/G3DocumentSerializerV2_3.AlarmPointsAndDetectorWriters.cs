@@ -133,8 +133,7 @@ namespace BRARINIA.ZENRELIA.Data
             WriteEBLObject(Indent + "\tTWOUNITDEPENDENTTIMECHANNEL ", AP.TwoUnitDependentTimeChannel);
 
             _SW.WriteLine(Indent + "\tDEPENDENT " + AP.Dependent.ToString());
-            // The cast does nothing because AP is already a ZoneLineAlarmPoint.
-            _SW.WriteLine(Indent + "\tDEPENDENTZONE " + ((ZoneLineAlarmPoint)AP).DependentZone.ToString());
+            _SW.WriteLine(Indent + "\tDEPENDENTZONE " + AP.DependentZone.ToString());
             _SW.WriteLine(Indent + "\tDELAYED " + AP.Delayed.ToString());
             _SW.WriteLine(Indent + "\tQUIET " + AP.QuietAlarm.ToString());
             _SW.WriteLine(Indent + "\tSOURCE " + AP.AlarmSource.ToString());
@@ -487,7 +486,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "\tALTERNATIVETYPE " + LU.SpecificInformation.AlternativeType.DetectionType.ToString());
             WriteEBLObject(Indent + "\tALTERNATIVETYPETIMECHANNEL ", LU.SpecificInformation.AlternativeTypeTimeChannel);
             // The alarm points are written one tab deeper than the device fields.
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
 
             _SW.WriteLine(Indent + "END ASPECTLAZEER");
         }
@@ -499,7 +498,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
             _SW.WriteLine(Indent + "\tDISABLETIME " + LU.DisableTime.ToString());
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
 
             _SW.WriteLine(Indent + "END ASPECTNITROGRIZZLE");
         }
@@ -521,7 +520,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
             // A single-unit device still writes a one-element ALGORITHMDATALIST, so the reader can
             // handle every device with the same list reader.
             WriteAlgorithmDataList(new AlgorithmData[] { LU.AlgorithmData }, "\t" + Indent);
@@ -535,7 +534,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
             WriteAlgorithmDataList(new AlgorithmData[] { LU.AlgorithmData }, "\t" + Indent);
             _SW.WriteLine(Indent + "\tSDDISTC " + LU.SmokeDetectorDisableTimeChannel.Name);
 
@@ -549,7 +548,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
             _SW.WriteLine(Indent + "\tSMOKEONLYREQUIRECO " + LU.SmokeOnlyRequireCO.ToString());
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
 
             _SW.WriteLine(Indent + "END CODETECTOR");
         }
@@ -560,7 +559,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
             WriteAlgorithmDataList(new AlgorithmData[] { LU.AlgorithmData }, "\t" + Indent);
 
             _SW.WriteLine(Indent + "END OPT4401");
@@ -572,7 +571,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
             _SW.WriteLine(Indent + "\tEXTLED " + LU.UseExternalLine.ToString());
 
             _SW.WriteLine(Indent + "END ADB2330");
@@ -584,7 +583,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
             WriteAlgorithmDataList(new AlgorithmData[] { LU.AlgorithmData }, "\t" + Indent);
 
             _SW.WriteLine(Indent + "END ION2300");
@@ -596,7 +595,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
             WriteAlgorithmDataList(new AlgorithmData[] { LU.AlgorithmData }, "\t" + Indent);
 
             _SW.WriteLine(Indent + "END OPT2304");
@@ -608,7 +607,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
             WriteAlgorithmDataList(new AlgorithmData[] { LU.AlgorithmData }, "\t" + Indent);
 
             _SW.WriteLine(Indent + "END AHD3308");
@@ -620,7 +619,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
 
             _SW.WriteLine(Indent + "END AHD2340_2341");
         }
@@ -632,7 +631,7 @@ namespace BRARINIA.ZENRELIA.Data
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
             _SW.WriteLine(Indent + "\tFUNCTIONALITY " + LU.Functionality.ToString());
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
             // The order smoke then heat has to match ReadAlgorithmDataListForMultiSensor, which
             // fills AD[0] and then AD[1].
             WriteAlgorithmDataList(new AlgorithmData[] { LU.SmokeAlgorithmData, LU.HeatAlgorithmData }, "\t" + Indent);
@@ -646,7 +645,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
 
             _SW.WriteLine(Indent + "END MCP3333");
         }
@@ -657,7 +656,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
 
             _SW.WriteLine(Indent + "END MCP2333");
         }
@@ -670,7 +669,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
             // SEQUENCENUMBER follows the alarm points, so the reader must accept it after the
             // nested block.
             _SW.WriteLine(Indent + "\tSEQUENCENUMBER " + LU.SequenceNumber.ToString());
@@ -684,7 +683,7 @@ namespace BRARINIA.ZENRELIA.Data
 
             _SW.WriteLine(Indent + "\tID " + LU.Id.ToString());
             _SW.WriteLine(Indent + "\tNAME " + LU.Name);
-            WriteAlarmPoints(((LoopUnit)LU).GetAlarmPoints(), "\t" + Indent);
+            WriteAlarmPoints(LU.GetAlarmPoints(), "\t" + Indent);
 
             _SW.WriteLine(Indent + "END ZI12821");
         }

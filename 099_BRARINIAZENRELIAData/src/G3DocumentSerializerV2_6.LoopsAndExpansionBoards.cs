@@ -25,21 +25,21 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)lI).Name = value;
+					lI.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)lI).Id = uintValue;
+					lI.Id = uintValue;
 				}
 				else if (array[0] == "SERIAL")
 				{
 					Assign(ref value, array);
-					((LoopUnit)lI).SerialNumber.FromSaveString(value);
+					lI.SerialNumber.FromSaveString(value);
 				}
 				else if (array[0] == "START" && array[1] == "OUTPUTS")
 				{
-					ReadOutputs(((LoopUnit)lI).GetOutputs());
+					ReadOutputs(lI.GetOutputs());
 				}
 			}
 			return lI;
@@ -56,12 +56,12 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)visualAlarmDevice).Name = value;
+					visualAlarmDevice.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)visualAlarmDevice).Id = uintValue;
+					visualAlarmDevice.Id = uintValue;
 				}
 				else if (array[0] == "FREQ")
 				{
@@ -82,16 +82,16 @@ namespace BRARINIA.ZENRELIA.Data
 				else if (array[0] == "MLAR")
 				{
 					Assign(ref boolValue, array);
-					((LoopUnit)visualAlarmDevice).MLAR = boolValue;
+					visualAlarmDevice.MLAR = boolValue;
 				}
 				else if (array[0] == "SERIAL")
 				{
 					Assign(ref value, array);
-					((LoopUnit)visualAlarmDevice).SerialNumber.FromSaveString(value);
+					visualAlarmDevice.SerialNumber.FromSaveString(value);
 				}
 				else if (array[0] == "START" && array[1] == "OUTPUTS")
 				{
-					ReadOutputs(((LoopUnit)visualAlarmDevice).GetOutputs());
+					ReadOutputs(visualAlarmDevice.GetOutputs());
 				}
 			}
 			return visualAlarmDevice;
@@ -109,12 +109,12 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)visualAlarmDeviceWithSiren).Name = value;
+					visualAlarmDeviceWithSiren.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)visualAlarmDeviceWithSiren).Id = uintValue;
+					visualAlarmDeviceWithSiren.Id = uintValue;
 				}
 				else if (array[0] == "FREQ")
 				{
@@ -149,12 +149,12 @@ namespace BRARINIA.ZENRELIA.Data
 				else if (array[0] == "MLAR")
 				{
 					Assign(ref boolValue, array);
-					((LoopUnit)visualAlarmDeviceWithSiren).MLAR = boolValue;
+					visualAlarmDeviceWithSiren.MLAR = boolValue;
 				}
 				else if (array[0] == "SERIAL")
 				{
 					Assign(ref value, array);
-					((LoopUnit)visualAlarmDeviceWithSiren).SerialNumber.FromSaveString(value);
+					visualAlarmDeviceWithSiren.SerialNumber.FromSaveString(value);
 				}
 				else
 				{
@@ -166,7 +166,7 @@ namespace BRARINIA.ZENRELIA.Data
 					}
 					if (array[1] == "OUTPUTS")
 					{
-						ReadOutputs(((LoopUnit)visualAlarmDeviceWithSiren).GetOutputs());
+						ReadOutputs(visualAlarmDeviceWithSiren.GetOutputs());
 					}
 				}
 			}
@@ -185,12 +185,12 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)sirenWithIsolator).Name = value;
+					sirenWithIsolator.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)sirenWithIsolator).Id = uintValue;
+					sirenWithIsolator.Id = uintValue;
 				}
 				else if (array[0] == "SEQUENCENUMBER")
 				{
@@ -200,12 +200,12 @@ namespace BRARINIA.ZENRELIA.Data
 				else if (array[0] == "MLAR")
 				{
 					Assign(ref boolValue, array);
-					((LoopUnit)sirenWithIsolator).MLAR = boolValue;
+					sirenWithIsolator.MLAR = boolValue;
 				}
 				else if (array[0] == "SERIAL")
 				{
 					Assign(ref value, array);
-					((LoopUnit)sirenWithIsolator).SerialNumber.FromSaveString(value);
+					sirenWithIsolator.SerialNumber.FromSaveString(value);
 				}
 				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
 				{
@@ -230,7 +230,7 @@ namespace BRARINIA.ZENRELIA.Data
 					}
 					if (array[1] == "OUTPUTS")
 					{
-						ReadOutputs(((LoopUnit)sirenWithIsolator).GetOutputs());
+						ReadOutputs(sirenWithIsolator.GetOutputs());
 					}
 				}
 			}
@@ -253,12 +253,12 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)aSB).Name = value;
+					aSB.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)aSB).Id = uintValue;
+					aSB.Id = uintValue;
 				}
 				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
 				{
@@ -281,7 +281,7 @@ namespace BRARINIA.ZENRELIA.Data
 					// over line by line.
 					if (array[1] == "OUTPUTS")
 					{
-						ReadOutputs(((LoopUnit)aSB).GetOutputs());
+						ReadOutputs(aSB.GetOutputs());
 					}
 				}
 				else if (array[0] == "HIGHSOUND")
@@ -308,12 +308,12 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)genericEightInEightOut).Name = value;
+					genericEightInEightOut.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)genericEightInEightOut).Id = uintValue;
+					genericEightInEightOut.Id = uintValue;
 				}
 				else if (array[0] == "SEQUENCENUMBER")
 				{
@@ -337,28 +337,28 @@ namespace BRARINIA.ZENRELIA.Data
 						// Generic units read inputs with isDET_EIGHT false, unlike the GFBP4583
 						// board.
 						ReadSupervisedInput(supervisedInput, false);
-						((EBLObject)supervisedInput).Parent = (EBLObject)genericEightInEightOut;
+						supervisedInput.Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)supervisedInput);
 					}
 					else if (array[1] == "INPUT")
 					{
 						Input input = new Input();
 						ReadInput(input, false);
-						((EBLObject)input).Parent = (EBLObject)genericEightInEightOut;
+						input.Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)input);
 					}
 					else if (array[1] == "RELAYOUTPUT")
 					{
 						RelayOutput relayOutput = new RelayOutput();
 						ReadOutput(relayOutput);
-						((EBLObject)relayOutput).Parent = (EBLObject)genericEightInEightOut;
+						relayOutput.Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)relayOutput);
 					}
 					else if (array[1] == "SUPERVISEDVOLTAGEOUTPUT")
 					{
 						SupervisedVoltageOutput supervisedVoltageOutput = new SupervisedVoltageOutput();
 						ReadOutput(supervisedVoltageOutput);
-						((EBLObject)supervisedVoltageOutput).Parent = (EBLObject)genericEightInEightOut;
+						supervisedVoltageOutput.Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)supervisedVoltageOutput);
 					}
 				}
@@ -614,7 +614,7 @@ namespace BRARINIA.ZENRELIA.Data
 				// the repeater, and is registered with the document while loading.
 				if (loopUnit != null)
 				{
-					((EBLObject)loopUnit).Parent = (EBLObject)theLoop;
+					loopUnit.Parent = (EBLObject)theLoop;
 					_Doc.AddSerializing((object)this, (EBLObject)loopUnit);
 				}
 			}
@@ -633,12 +633,12 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)repeater).Name = value;
+					repeater.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)repeater).Id = uintValue;
+					repeater.Id = uintValue;
 				}
 				else if (array[0] == "SEQUENCENUMBER")
 				{
@@ -647,7 +647,7 @@ namespace BRARINIA.ZENRELIA.Data
 				else if (array[0] == "SERIAL")
 				{
 					Assign(ref value, array);
-					((LoopUnit)repeater).SerialNumber.FromSaveString(value);
+					repeater.SerialNumber.FromSaveString(value);
 				}
 				else if (array[0] == "SUBLOOPNUMBER")
 				{
@@ -922,12 +922,12 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)dET).Name = value;
+					dET.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)dET).Id = uintValue;
+					dET.Id = uintValue;
 				}
 				else if (array[0] == "START" && array[1] == "DETLINE")
 				{
@@ -955,8 +955,8 @@ namespace BRARINIA.ZENRELIA.Data
 		private void WriteDET4580(DET4580 D, string Indent)
 		{
 			WL(Indent + "START DET4580");
-			WL(Indent + "\tNAME " + ((EBLObject)D).Name);
-			WL(Indent + "\tID " + ((EBLObject)D).Id);
+			WL(Indent + "\tNAME " + D.Name);
+			WL(Indent + "\tID " + D.Id);
 			foreach (DETLine dETLine in D.DETLines)
 			{
 				WriteDETLine(dETLine, Indent + "\t");
@@ -974,12 +974,12 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)rE).Name = value;
+					rE.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)rE).Id = uintValue;
+					rE.Id = uintValue;
 				}
 				else if (array[0] == "START" && array[1] == "OUTPUTS")
 				{
@@ -995,8 +995,8 @@ namespace BRARINIA.ZENRELIA.Data
 		private void WriteRE4581(RE4581 R, string Indent)
 		{
 			WL(Indent + "START RE4581");
-			WL(Indent + "\tNAME " + ((EBLObject)R).Name);
-			WL(Indent + "\tID " + ((EBLObject)R).Id);
+			WL(Indent + "\tNAME " + R.Name);
+			WL(Indent + "\tID " + R.Id);
 			WriteOutputs(R.Outputs, Indent + "\t");
 			WL(Indent + "END RE4581");
 		}
@@ -1011,12 +1011,12 @@ namespace BRARINIA.ZENRELIA.Data
 				if (array[0] == "NAME")
 				{
 					Assign(ref value, array);
-					((EBLObject)gFBP).Name = value;
+					gFBP.Name = value;
 				}
 				else if (array[0] == "ID")
 				{
 					Assign(ref uintValue, array);
-					((EBLObject)gFBP).Id = uintValue;
+					gFBP.Id = uintValue;
 				}
 				else if (array[0] == "START" && array[1] == "INPUTS")
 				{
@@ -1037,8 +1037,8 @@ namespace BRARINIA.ZENRELIA.Data
 		private void WriteGFBP4583(GFBP4583 R, string Indent)
 		{
 			WL(Indent + "START GFBP4583");
-			WL(Indent + "\tNAME " + ((EBLObject)R).Name);
-			WL(Indent + "\tID " + ((EBLObject)R).Id);
+			WL(Indent + "\tNAME " + R.Name);
+			WL(Indent + "\tID " + R.Id);
 			WriteInputs(R.Inputs, Indent + "\t");
 			WriteOutputs(R.Outputs, Indent + "\t");
 			WL(Indent + "END GFBP4583");
