@@ -15,81 +15,81 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private LoopUnit ReadLI4418()
 		{
-			string value = string.Empty;
+			string strValue = string.Empty;
 			uint uintValue = 0u;
-			LI4418 lI = new LI4418();
+			LI4418 unit = new LI4418();
 			// The loop stops on null or on an empty split line as well as on END LI4418, so a
 			// blank line ends the unit early.
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "LI4418"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "LI4418"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					lI.Name = value;
+					Assign(ref strValue, parts);
+					unit.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
-					lI.Id = uintValue;
+					Assign(ref uintValue, parts);
+					unit.Id = uintValue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (parts[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					lI.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, parts);
+					unit.SerialNumber.FromSaveString(strValue);
 				}
-				else if (array[0] == "START" && array[1] == "OUTPUTS")
+				else if (parts[0] == "START" && parts[1] == "OUTPUTS")
 				{
-					ReadOutputs(lI.GetOutputs());
+					ReadOutputs(unit.GetOutputs());
 				}
 			}
-			return lI;
+			return unit;
 		}
 
 		private LoopUnit ReadVAD4480()
 		{
-			string value = string.Empty;
+			string strValue = string.Empty;
 			uint uintValue = 0u;
 			bool boolValue = false;
 			VisualAlarmDevice4480 visualAlarmDevice = new VisualAlarmDevice4480();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "VAD4480"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "VAD4480"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					visualAlarmDevice.Name = value;
+					Assign(ref strValue, parts);
+					visualAlarmDevice.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					visualAlarmDevice.Id = uintValue;
 				}
-				else if (array[0] == "FREQ")
+				else if (parts[0] == "FREQ")
 				{
 					// FREQ and VOL are both booleans and reuse the same scratch variable.
-					Assign(ref boolValue, array);
+					Assign(ref boolValue, parts);
 					visualAlarmDevice.Frequency = boolValue;
 				}
-				else if (array[0] == "VOL")
+				else if (parts[0] == "VOL")
 				{
-					Assign(ref boolValue, array);
+					Assign(ref boolValue, parts);
 					visualAlarmDevice.VolumeCoverage = boolValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (parts[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					visualAlarmDevice.SequenceNumber = uintValue;
 				}
-				else if (array[0] == "MLAR")
+				else if (parts[0] == "MLAR")
 				{
-					Assign(ref boolValue, array);
+					Assign(ref boolValue, parts);
 					visualAlarmDevice.MLAR = boolValue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (parts[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					visualAlarmDevice.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, parts);
+					visualAlarmDevice.SerialNumber.FromSaveString(strValue);
 				}
-				else if (array[0] == "START" && array[1] == "OUTPUTS")
+				else if (parts[0] == "START" && parts[1] == "OUTPUTS")
 				{
 					ReadOutputs(visualAlarmDevice.GetOutputs());
 				}
@@ -99,72 +99,72 @@ namespace BRARINIA.ZENRELIA.Data
 
 		private LoopUnit ReadVAD4482()
 		{
-			string value = string.Empty;
+			string strValue = string.Empty;
 			int intValue = 0;
 			uint uintValue = 0u;
 			bool boolValue = false;
 			VisualAlarmDeviceWithSiren4482 visualAlarmDeviceWithSiren = new VisualAlarmDeviceWithSiren4482();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "VAD4482"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "VAD4482"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					visualAlarmDeviceWithSiren.Name = value;
+					Assign(ref strValue, parts);
+					visualAlarmDeviceWithSiren.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					visualAlarmDeviceWithSiren.Id = uintValue;
 				}
-				else if (array[0] == "FREQ")
+				else if (parts[0] == "FREQ")
 				{
-					Assign(ref boolValue, array);
+					Assign(ref boolValue, parts);
 					visualAlarmDeviceWithSiren.Frequency = boolValue;
 				}
-				else if (array[0] == "VOL")
+				else if (parts[0] == "VOL")
 				{
-					Assign(ref boolValue, array);
+					Assign(ref boolValue, parts);
 					visualAlarmDeviceWithSiren.VolumeCoverage = boolValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (parts[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					visualAlarmDeviceWithSiren.SequenceNumber = uintValue;
 				}
-				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
+				else if (parts[0] == "HIGHPRIORITYSOUNDTYPE")
 				{
-					Assign(ref intValue, array);
+					Assign(ref intValue, parts);
 					visualAlarmDeviceWithSiren.HighPrioritySoundType = intValue;
 				}
-				else if (array[0] == "LOWPRIORITYSOUNDTYPE")
+				else if (parts[0] == "LOWPRIORITYSOUNDTYPE")
 				{
-					Assign(ref intValue, array);
+					Assign(ref intValue, parts);
 					visualAlarmDeviceWithSiren.LowPrioritySoundType = intValue;
 				}
-				else if (array[0] == "MEDPRIORITYSOUNDTYPE")
+				else if (parts[0] == "MEDPRIORITYSOUNDTYPE")
 				{
-					Assign(ref intValue, array);
+					Assign(ref intValue, parts);
 					visualAlarmDeviceWithSiren.MediumPrioritySoundType = intValue;
 				}
-				else if (array[0] == "MLAR")
+				else if (parts[0] == "MLAR")
 				{
-					Assign(ref boolValue, array);
+					Assign(ref boolValue, parts);
 					visualAlarmDeviceWithSiren.MLAR = boolValue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (parts[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					visualAlarmDeviceWithSiren.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, parts);
+					visualAlarmDeviceWithSiren.SerialNumber.FromSaveString(strValue);
 				}
 				else
 				{
 					// Any key not matched above, other than START, is skipped, so later format
 					// keys are ignored by this reader.
-					if (array[0] != "START")
+					if (parts[0] != "START")
 					{
 						continue;
 					}
-					if (array[1] == "OUTPUTS")
+					if (parts[1] == "OUTPUTS")
 					{
 						ReadOutputs(visualAlarmDeviceWithSiren.GetOutputs());
 					}
@@ -175,60 +175,60 @@ namespace BRARINIA.ZENRELIA.Data
 
 		private LoopUnit Read4487()
 		{
-			string value = string.Empty;
+			string strValue = string.Empty;
 			int intValue = 0;
 			uint uintValue = 0u;
 			bool boolValue = false;
 			SirenWithIsolator4487 sirenWithIsolator = new SirenWithIsolator4487();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "4487"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "4487"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					sirenWithIsolator.Name = value;
+					Assign(ref strValue, parts);
+					sirenWithIsolator.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					sirenWithIsolator.Id = uintValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (parts[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					sirenWithIsolator.SequenceNumber = uintValue;
 				}
-				else if (array[0] == "MLAR")
+				else if (parts[0] == "MLAR")
 				{
-					Assign(ref boolValue, array);
+					Assign(ref boolValue, parts);
 					sirenWithIsolator.MLAR = boolValue;
 				}
-				else if (array[0] == "SERIAL")
+				else if (parts[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					sirenWithIsolator.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, parts);
+					sirenWithIsolator.SerialNumber.FromSaveString(strValue);
 				}
-				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
+				else if (parts[0] == "HIGHPRIORITYSOUNDTYPE")
 				{
-					Assign(ref intValue, array);
+					Assign(ref intValue, parts);
 					sirenWithIsolator.HighPrioritySoundType = intValue;
 				}
-				else if (array[0] == "LOWPRIORITYSOUNDTYPE")
+				else if (parts[0] == "LOWPRIORITYSOUNDTYPE")
 				{
-					Assign(ref intValue, array);
+					Assign(ref intValue, parts);
 					sirenWithIsolator.LowPrioritySoundType = intValue;
 				}
-				else if (array[0] == "MEDPRIORITYSOUNDTYPE")
+				else if (parts[0] == "MEDPRIORITYSOUNDTYPE")
 				{
-					Assign(ref intValue, array);
+					Assign(ref intValue, parts);
 					sirenWithIsolator.MediumPrioritySoundType = intValue;
 				}
 				else
 				{
-					if (array[0] != "START")
+					if (parts[0] != "START")
 					{
 						continue;
 					}
-					if (array[1] == "OUTPUTS")
+					if (parts[1] == "OUTPUTS")
 					{
 						ReadOutputs(sirenWithIsolator.GetOutputs());
 					}
@@ -243,54 +243,54 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private LoopUnit Read4479()
 		{
-			string value = string.Empty;
+			string strValue = string.Empty;
 			int intValue = 0;
 			uint uintValue = 0u;
 			bool boolValue = false;
-			ASB4479 aSB = new ASB4479();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "4479"); array = NextLine())
+			ASB4479 sounder = new ASB4479();
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "4479"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					aSB.Name = value;
+					Assign(ref strValue, parts);
+					sounder.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
-					aSB.Id = uintValue;
+					Assign(ref uintValue, parts);
+					sounder.Id = uintValue;
 				}
-				else if (array[0] == "HIGHPRIORITYSOUNDTYPE")
+				else if (parts[0] == "HIGHPRIORITYSOUNDTYPE")
 				{
-					Assign(ref intValue, array);
-					aSB.HighPrioritySoundType = intValue;
+					Assign(ref intValue, parts);
+					sounder.HighPrioritySoundType = intValue;
 				}
-				else if (array[0] == "LOWPRIORITYSOUNDTYPE")
+				else if (parts[0] == "LOWPRIORITYSOUNDTYPE")
 				{
-					Assign(ref intValue, array);
-					aSB.LowPrioritySoundType = intValue;
+					Assign(ref intValue, parts);
+					sounder.LowPrioritySoundType = intValue;
 				}
-				else if (array[0] == "MEDPRIORITYSOUNDTYPE")
+				else if (parts[0] == "MEDPRIORITYSOUNDTYPE")
 				{
-					Assign(ref intValue, array);
-					aSB.MediumPrioritySoundType = intValue;
+					Assign(ref intValue, parts);
+					sounder.MediumPrioritySoundType = intValue;
 				}
-				else if (array[0] == "START")
+				else if (parts[0] == "START")
 				{
 					// The OUTPUTS check is nested under START, so any other START block is passed
 					// over line by line.
-					if (array[1] == "OUTPUTS")
+					if (parts[1] == "OUTPUTS")
 					{
-						ReadOutputs(aSB.GetOutputs());
+						ReadOutputs(sounder.GetOutputs());
 					}
 				}
-				else if (array[0] == "HIGHSOUND")
+				else if (parts[0] == "HIGHSOUND")
 				{
-					Assign(ref boolValue, array);
-					aSB.LowPowerMode = boolValue;
+					Assign(ref boolValue, parts);
+					sounder.LowPowerMode = boolValue;
 				}
 			}
-			return aSB;
+			return sounder;
 		}
 
 		/// <summary>
@@ -300,38 +300,38 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private LoopUnit ReadGeneric()
 		{
-			string value = string.Empty;
+			string strValue = string.Empty;
 			uint uintValue = 0u;
 			GenericEightInEightOut genericEightInEightOut = new GenericEightInEightOut();
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "GENERIC"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "GENERIC"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					genericEightInEightOut.Name = value;
+					Assign(ref strValue, parts);
+					genericEightInEightOut.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					genericEightInEightOut.Id = uintValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (parts[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					genericEightInEightOut.SequenceNumber = uintValue;
 				}
-				else if (array[0] == "TEMPLATE")
+				else if (parts[0] == "TEMPLATE")
 				{
-					Assign(ref value, array);
-					genericEightInEightOut.TemplateName = value;
+					Assign(ref strValue, parts);
+					genericEightInEightOut.TemplateName = strValue;
 				}
 				else
 				{
-					if (array[0] != "START")
+					if (parts[0] != "START")
 					{
 						continue;
 					}
-					if (array[1] == "SUPINPUT")
+					if (parts[1] == "SUPINPUT")
 					{
 						SupervisedInput supervisedInput = new SupervisedInput();
 						// Generic units read inputs with isDET_EIGHT false, unlike the GFBP4583
@@ -340,21 +340,21 @@ namespace BRARINIA.ZENRELIA.Data
 						supervisedInput.Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)supervisedInput);
 					}
-					else if (array[1] == "INPUT")
+					else if (parts[1] == "INPUT")
 					{
 						Input input = new Input();
 						ReadInput(input, false);
 						input.Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)input);
 					}
-					else if (array[1] == "RELAYOUTPUT")
+					else if (parts[1] == "RELAYOUTPUT")
 					{
 						RelayOutput relayOutput = new RelayOutput();
 						ReadOutput(relayOutput);
 						relayOutput.Parent = (EBLObject)genericEightInEightOut;
 						genericEightInEightOut.Items.Add((EBLObject)relayOutput);
 					}
-					else if (array[1] == "SUPERVISEDVOLTAGEOUTPUT")
+					else if (parts[1] == "SUPERVISEDVOLTAGEOUTPUT")
 					{
 						SupervisedVoltageOutput supervisedVoltageOutput = new SupervisedVoltageOutput();
 						ReadOutput(supervisedVoltageOutput);
@@ -373,240 +373,240 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private void ReadLoopUnits(EBLObjectCollection<LoopUnit> LoopUnits, ILoop theLoop)
 		{
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "LOOPUNITS"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "LOOPUNITS"); parts = NextLine())
 			{
-				if (array[0] != "START")
+				if (parts[0] != "START")
 				{
 					continue;
 				}
 				LoopUnit loopUnit = null;
 				// The numeric Dalrinor types are matched through GetStartEndTag, so the same number
 				// must be used on both the tag and the reader call.
-				if (array[1] == GetStartEndTag(105u))
+				if (parts[1] == GetStartEndTag(105u))
 				{
 					loopUnit = ReadDalrinorKeyLEDUnit(105u);
 				}
-				else if (array[1] == GetStartEndTag(106u))
+				else if (parts[1] == GetStartEndTag(106u))
 				{
 					loopUnit = ReadDalrinorKeyLEDUnit(106u);
 				}
-				else if (array[1] == GetStartEndTag(107u))
+				else if (parts[1] == GetStartEndTag(107u))
 				{
 					loopUnit = ReadDalrinorKeyLEDUnit(107u);
 				}
-				else if (array[1] == GetStartEndTag(108u))
+				else if (parts[1] == GetStartEndTag(108u))
 				{
 					loopUnit = ReadDalrinorKeyLEDUnit(108u);
 				}
-				else if (array[1] == GetStartEndTag(104u))
+				else if (parts[1] == GetStartEndTag(104u))
 				{
 					loopUnit = ReadDalrinorIOUnit(104u);
 				}
-				else if (array[1] == GetStartEndTag(103u))
+				else if (parts[1] == GetStartEndTag(103u))
 				{
 					loopUnit = ReadDalrinorIOUnit(103u);
 				}
-				else if (array[1] == GetStartEndTag(102u))
+				else if (parts[1] == GetStartEndTag(102u))
 				{
 					loopUnit = ReadDalrinorIOUnit(102u);
 				}
-				else if (array[1] == GetStartEndTag(101u))
+				else if (parts[1] == GetStartEndTag(101u))
 				{
 					loopUnit = ReadDalrinorIOUnit(101u);
 				}
-				else if (array[1] == "GENERIC")
+				else if (parts[1] == "GENERIC")
 				{
 					loopUnit = ReadGeneric();
 				}
-				if (array[1] == "EXITLIGHT")
+				if (parts[1] == "EXITLIGHT")
 				{
 					loopUnit = ReadExitLight();
 				}
-				else if (array[1] == "VAD4480")
+				else if (parts[1] == "VAD4480")
 				{
 					loopUnit = ReadVAD4480();
 				}
-				else if (array[1] == "4487")
+				else if (parts[1] == "4487")
 				{
 					loopUnit = Read4487();
 				}
-				else if (array[1] == "4479")
+				else if (parts[1] == "4479")
 				{
 					loopUnit = Read4479();
 				}
-				else if (array[1] == "VAD4482")
+				else if (parts[1] == "VAD4482")
 				{
 					loopUnit = ReadVAD4482();
 				}
-				else if (array[1] == "SU14471")
+				else if (parts[1] == "SU14471")
 				{
 					loopUnit = ReadSU14471();
 				}
-				else if (array[1] == "CODETECTOR")
+				else if (parts[1] == "CODETECTOR")
 				{
 					loopUnit = ReadCODetector();
 				}
-				else if (array[1] == "AAFC")
+				else if (parts[1] == "AAFC")
 				{
 					loopUnit = ReadAAFC();
 				}
-				else if (array[1] == "OPT4301")
+				else if (parts[1] == "OPT4301")
 				{
 					loopUnit = ReadOPT4301();
 				}
-				else if (array[1] == "AMD4400")
+				else if (parts[1] == "AMD4400")
 				{
 					loopUnit = ReadAMD4400();
 				}
-				else if (array[1] == "AMD4400i")
+				else if (parts[1] == "AMD4400i")
 				{
 					loopUnit = ReadAMD4400i();
 				}
-				else if (array[1] == "OPT4401")
+				else if (parts[1] == "OPT4401")
 				{
 					loopUnit = ReadOPT4401();
 				}
-				else if (array[1] == "OPT4401i")
+				else if (parts[1] == "OPT4401i")
 				{
 					loopUnit = ReadOPT4401i();
 				}
-				else if (array[1] == "ADB2330")
+				else if (parts[1] == "ADB2330")
 				{
 					loopUnit = ReadADB2330();
 				}
-				else if (array[1] == "ION2300")
+				else if (parts[1] == "ION2300")
 				{
 					loopUnit = ReadION2300();
 				}
-				else if (array[1] == "OPT2304")
+				else if (parts[1] == "OPT2304")
 				{
 					loopUnit = ReadOPT2304();
 				}
-				else if (array[1] == "AHD3308")
+				else if (parts[1] == "AHD3308")
 				{
 					loopUnit = ReadAHD3308();
 				}
-				else if (array[1] == "AHD2340_2341")
+				else if (parts[1] == "AHD2340_2341")
 				{
 					loopUnit = ReadAHD2340_2341();
 				}
-				else if (array[1] == "AMD4300")
+				else if (parts[1] == "AMD4300")
 				{
 					loopUnit = ReadAMD4300();
 				}
-				else if (array[1] == "MCP3333")
+				else if (parts[1] == "MCP3333")
 				{
 					loopUnit = ReadMCP3333();
 				}
-				else if (array[1] == "MCP2333")
+				else if (parts[1] == "MCP2333")
 				{
 					loopUnit = ReadMCP2333();
 				}
-				else if (array[1] == "MCP4333")
+				else if (parts[1] == "MCP4333")
 				{
 					loopUnit = ReadMCP4333();
 				}
-				else if (array[1] == "ZI12821")
+				else if (parts[1] == "ZI12821")
 				{
 					loopUnit = ReadZI12821();
 				}
-				else if (array[1] == "SCI4370")
+				else if (parts[1] == "SCI4370")
 				{
 					loopUnit = ReadSCI4370();
 				}
-				else if (array[1] == "SCI4415")
+				else if (parts[1] == "SCI4415")
 				{
 					loopUnit = ReadSCI4415();
 				}
-				else if (array[1] == "DALRINOR1204")
+				else if (parts[1] == "DALRINOR1204")
 				{
 					loopUnit = ReadDalrinor1204();
 				}
-				else if (array[1] == "EPS3366")
+				else if (parts[1] == "EPS3366")
 				{
 					loopUnit = ReadEPS3366();
 				}
-				else if (array[1] == "EPS4466")
+				else if (parts[1] == "EPS4466")
 				{
 					loopUnit = ReadEPS4466();
 				}
-				else if (array[1] == "SU23364")
+				else if (parts[1] == "SU23364")
 				{
 					loopUnit = ReadSU23364();
 				}
-				else if (array[1] == "SU24464")
+				else if (parts[1] == "SU24464")
 				{
 					loopUnit = ReadSU24464();
 				}
-				else if (array[1] == "ASI3377")
+				else if (parts[1] == "ASI3377")
 				{
 					loopUnit = ReadASI3377();
 				}
-				else if (array[1] == "ASI4477")
+				else if (parts[1] == "ASI4477")
 				{
 					loopUnit = ReadASI4477();
 				}
-				else if (array[1] == "ASB3378")
+				else if (parts[1] == "ASB3378")
 				{
 					loopUnit = ReadASB3378();
 				}
-				else if (array[1] == "ASB3379")
+				else if (parts[1] == "ASB3379")
 				{
 					loopUnit = ReadASB3379();
 				}
-				else if (array[1] == "MIO3361")
+				else if (parts[1] == "MIO3361")
 				{
 					loopUnit = ReadMIO3361();
 				}
-				else if (array[1] == "IO4462")
+				else if (parts[1] == "IO4462")
 				{
 					loopUnit = ReadIO4462();
 				}
-				else if (array[1] == "MIO4461")
+				else if (parts[1] == "MIO4461")
 				{
 					loopUnit = ReadMIO4461();
 				}
-				else if (array[1] == "MIO3361FORFANCONTROL")
+				else if (parts[1] == "MIO3361FORFANCONTROL")
 				{
 					loopUnit = ReadMIO3361ForFanControl();
 				}
-				else if (array[1] == "MIO4461FORFANCONTROL")
+				else if (parts[1] == "MIO4461FORFANCONTROL")
 				{
 					loopUnit = ReadMIO4461ForFanControl();
 				}
-				else if (array[1] == "AB4380")
+				else if (parts[1] == "AB4380")
 				{
 					loopUnit = ReadAddressableBeacon4380();
 				}
-				else if (array[1] == "LI4383")
+				else if (parts[1] == "LI4383")
 				{
 					loopUnit = ReadEnhancedLightIndicator4383();
 				}
-				else if (array[1] == "LI4418")
+				else if (parts[1] == "LI4418")
 				{
 					loopUnit = ReadLI4418();
 				}
-				else if (array[1] == "4601")
+				else if (parts[1] == "4601")
 				{
 					loopUnit = Read4601();
 				}
-				else if (array[1] == "4610")
+				else if (parts[1] == "4610")
 				{
 					loopUnit = Read4610();
 				}
-				else if (array[1] == "4614")
+				else if (parts[1] == "4614")
 				{
 					loopUnit = Read4614();
 				}
-				else if (array[1] == "ASPECTLAZEER")
+				else if (parts[1] == "ASPECTLAZEER")
 				{
 					loopUnit = ReadAspectLazeer();
 				}
-				else if (array[1] == "ASPECTNITROGRIZZLE")
+				else if (parts[1] == "ASPECTNITROGRIZZLE")
 				{
 					loopUnit = ReadAspectNitroGrizzle();
 				}
-				else if (array[1] == "REPEATER4585")
+				else if (parts[1] == "REPEATER4585")
 				{
 					loopUnit = ReadRepeater4585(theLoop);
 				}
@@ -622,39 +622,39 @@ namespace BRARINIA.ZENRELIA.Data
 
 		private LoopUnit ReadRepeater4585(ILoop loop)
 		{
-			string value = string.Empty;
+			string strValue = string.Empty;
 			uint uintValue = 0u;
 			// The repeater gets its document at construction and its parent before its body is
 			// read, so the nested loop read below already sees where it sits.
 			Repeater4585 repeater = new Repeater4585(_Doc);
 			repeater.Parent = (EBLObject)loop;
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "REPEATER4585"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "REPEATER4585"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					repeater.Name = value;
+					Assign(ref strValue, parts);
+					repeater.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					repeater.Id = uintValue;
 				}
-				else if (array[0] == "SEQUENCENUMBER")
+				else if (parts[0] == "SEQUENCENUMBER")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 				}
-				else if (array[0] == "SERIAL")
+				else if (parts[0] == "SERIAL")
 				{
-					Assign(ref value, array);
-					repeater.SerialNumber.FromSaveString(value);
+					Assign(ref strValue, parts);
+					repeater.SerialNumber.FromSaveString(strValue);
 				}
-				else if (array[0] == "SUBLOOPNUMBER")
+				else if (parts[0] == "SUBLOOPNUMBER")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					repeater.SubLoopNumber = uintValue;
 				}
-				else if (array[0] == "START" && array[1] == "LOOP")
+				else if (parts[0] == "START" && parts[1] == "LOOP")
 				{
 					// The repeater acts as a loop itself: its units are read through the same
 					// ReadLoop path and end up parented to the repeater, not to the outer loop.
@@ -748,58 +748,58 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private void ReadLoop(ILoop L)
 		{
-			string value = string.Empty;
+			string strValue = string.Empty;
 			uint uintValue = 0u;
 			bool boolValue = false;
 			float floatValue = 0f;
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "LOOP"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "LOOP"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					L.Name = value;
+					Assign(ref strValue, parts);
+					L.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					L.Id = uintValue;
 				}
-				else if (array[0] == "DISABLE")
+				else if (parts[0] == "DISABLE")
 				{
-					Assign(ref boolValue, array);
+					Assign(ref boolValue, parts);
 					L.DisableAtStartup = boolValue;
 				}
-				else if (array[0] == "CRESISTANCE")
+				else if (parts[0] == "CRESISTANCE")
 				{
-					Assign(ref floatValue, array);
+					Assign(ref floatValue, parts);
 					L.Consumption.CableResistance = floatValue;
 				}
-				else if (array[0] == "CLENGTHUPPER")
+				else if (parts[0] == "CLENGTHUPPER")
 				{
-					Assign(ref floatValue, array);
+					Assign(ref floatValue, parts);
 					L.Consumption.CableLengthUpperValue = floatValue;
 				}
-				else if (array[0] == "CLENGTHLOWER")
+				else if (parts[0] == "CLENGTHLOWER")
 				{
-					Assign(ref floatValue, array);
+					Assign(ref floatValue, parts);
 					L.Consumption.CableLengthLowerValue = floatValue;
 				}
-				else if (array[0] == "FLINERESISTANCE")
+				else if (parts[0] == "FLINERESISTANCE")
 				{
-					Assign(ref floatValue, array);
+					Assign(ref floatValue, parts);
 					L.Consumption.FeederLineResistance = floatValue;
 				}
-				else if (array[0] == "FLINELENGTH")
+				else if (parts[0] == "FLINELENGTH")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					L.Consumption.FeederLineLength = uintValue;
 				}
-				else if (array[0] == "NUMBEROFEXTLEDS")
+				else if (parts[0] == "NUMBEROFEXTLEDS")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					L.Consumption.NumberOf2218 = uintValue;
 				}
-				else if (array[0] == "START" && array[1] == "LOOPUNITS")
+				else if (parts[0] == "START" && parts[1] == "LOOPUNITS")
 				{
 					ReadLoopUnits(L.LoopUnits, L);
 				}
@@ -814,10 +814,10 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private void ReadLoops(EBLObjectCollection<Loop> Loops)
 		{
-			int num = 0;
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "LOOPS"); array = NextLine())
+			int loopIndex = 0;
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "LOOPS"); parts = NextLine())
 			{
-				ReadLoop(Loops[num++]);
+				ReadLoop(Loops[loopIndex++]);
 			}
 		}
 
@@ -827,21 +827,21 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private void ReadIOM(ILoop L)
 		{
-			string value = string.Empty;
+			string strValue = string.Empty;
 			uint uintValue = 0u;
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "IOM"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "IOM"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					L.Name = value;
+					Assign(ref strValue, parts);
+					L.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
+					Assign(ref uintValue, parts);
 					L.Id = uintValue;
 				}
-				else if (array[0] == "START" && array[1] == "IOMATRIXBOARDS")
+				else if (parts[0] == "START" && parts[1] == "IOMATRIXBOARDS")
 				{
 					ReadIOMatrixBoards(L.IOMatrixBoards, L);
 				}
@@ -854,42 +854,42 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private void ReadIOMS(EBLObjectCollection<Loop> Loops)
 		{
-			int num = 0;
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "IOMS"); array = NextLine())
+			int loopIndex = 0;
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "IOMS"); parts = NextLine())
 			{
-				ReadIOM(Loops[num++]);
+				ReadIOM(Loops[loopIndex++]);
 			}
 		}
 
 		private DETLine ReadDETLine()
 		{
-			DETLine dETLine = new DETLine();
-			bool value = false;
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "DETLINE"); array = NextLine())
+			DETLine detLine = new DETLine();
+			bool boolValue = false;
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "DETLINE"); parts = NextLine())
 			{
-				if (array[0] == "TYPE")
+				if (parts[0] == "TYPE")
 				{
 					// Enum.Parse takes the name written by WriteDETLine's ToString. An unknown
 					// name throws instead of being skipped.
-					dETLine.LineType = (eDETLineType)Enum.Parse(typeof(eDETLineType), array[1]);
+					detLine.LineType = (eDETLineType)Enum.Parse(typeof(eDETLineType), parts[1]);
 				}
-				else if (array[0] == "ALARMWHENSHORTCIRCUIT")
+				else if (parts[0] == "ALARMWHENSHORTCIRCUIT")
 				{
-					Assign(ref value, array);
-					dETLine.AlarmWhenShortCircuit = value;
+					Assign(ref boolValue, parts);
+					detLine.AlarmWhenShortCircuit = boolValue;
 				}
-				else if (array[0] == "START" && array[1] == "ZONELINEALARMPOINT")
+				else if (parts[0] == "START" && parts[1] == "ZONELINEALARMPOINT")
 				{
 					// The alarm point is parented to the line before it is read, so the nested
 					// reader can reach the line.
-					dETLine.DETAlarmPoint = new ZoneLineAlarmPoint
+					detLine.DETAlarmPoint = new ZoneLineAlarmPoint
 					{
-						Parent = (EBLObject)dETLine
+						Parent = (EBLObject)detLine
 					};
-					ReadZoneLineAlarmPoint(dETLine.DETAlarmPoint);
+					ReadZoneLineAlarmPoint(detLine.DETAlarmPoint);
 				}
 			}
-			return dETLine;
+			return detLine;
 		}
 
 		private void WriteDETLine(DETLine D, string Indent)
@@ -913,40 +913,40 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private DET4580 ReadDET4580()
 		{
-			DET4580 dET = new DET4580(string.Empty, 0u, _CurrentControlUnit);
-			string value = string.Empty;
+			DET4580 board = new DET4580(string.Empty, 0u, _CurrentControlUnit);
+			string strValue = string.Empty;
 			uint uintValue = 0u;
-			int num = 0;
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "DET4580"); array = NextLine())
+			int lineIndex = 0;
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "DET4580"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					dET.Name = value;
+					Assign(ref strValue, parts);
+					board.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
-					dET.Id = uintValue;
+					Assign(ref uintValue, parts);
+					board.Id = uintValue;
 				}
-				else if (array[0] == "START" && array[1] == "DETLINE")
+				else if (parts[0] == "START" && parts[1] == "DETLINE")
 				{
 					// Lines are stored by their position in the file, and each line's Id is set to
 					// that index, so any ID for a line stored elsewhere is not used. More DETLINE
 					// blocks than DETLines has slots will fail on the index.
-					dET.DETLines[num] = ReadDETLine();
-					((EBLObject)dET.DETLines[num]).Id = (uint)num;
-					((EBLObject)dET.DETLines[num]).Parent = (EBLObject)dET;
+					board.DETLines[lineIndex] = ReadDETLine();
+					((EBLObject)board.DETLines[lineIndex]).Id = (uint)lineIndex;
+					((EBLObject)board.DETLines[lineIndex]).Parent = (EBLObject)board;
 					// The parent link is set again here because ReadDETLine returns a line whose
 					// alarm point was parented before the line itself had a parent.
-					if (dET.DETLines[num].DETAlarmPoint != null)
+					if (board.DETLines[lineIndex].DETAlarmPoint != null)
 					{
-						((EBLObject)dET.DETLines[num].DETAlarmPoint).Parent = (EBLObject)dET.DETLines[num];
+						((EBLObject)board.DETLines[lineIndex].DETAlarmPoint).Parent = (EBLObject)board.DETLines[lineIndex];
 					}
-					num++;
+					lineIndex++;
 				}
 			}
-			return dET;
+			return board;
 		}
 
 		/// <summary>
@@ -957,39 +957,39 @@ namespace BRARINIA.ZENRELIA.Data
 			WL(Indent + "START DET4580");
 			WL(Indent + "\tNAME " + D.Name);
 			WL(Indent + "\tID " + D.Id);
-			foreach (DETLine dETLine in D.DETLines)
+			foreach (DETLine detLine in D.DETLines)
 			{
-				WriteDETLine(dETLine, Indent + "\t");
+				WriteDETLine(detLine, Indent + "\t");
 			}
 			WL(Indent + "END DET4580");
 		}
 
 		private RE4581 ReadRE4581()
 		{
-			RE4581 rE = new RE4581(string.Empty, 0u, _CurrentControlUnit);
-			string value = string.Empty;
+			RE4581 board = new RE4581(string.Empty, 0u, _CurrentControlUnit);
+			string strValue = string.Empty;
 			uint uintValue = 0u;
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "RE4581"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "RE4581"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					rE.Name = value;
+					Assign(ref strValue, parts);
+					board.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
-					rE.Id = uintValue;
+					Assign(ref uintValue, parts);
+					board.Id = uintValue;
 				}
-				else if (array[0] == "START" && array[1] == "OUTPUTS")
+				else if (parts[0] == "START" && parts[1] == "OUTPUTS")
 				{
 					// The output list is created only when an OUTPUTS block appears, so a board
 					// saved without one keeps whatever Outputs the constructor gave it.
-					rE.CreateOutputs();
-					ReadOutputs(rE.Outputs);
+					board.CreateOutputs();
+					ReadOutputs(board.Outputs);
 				}
 			}
-			return rE;
+			return board;
 		}
 
 		private void WriteRE4581(RE4581 R, string Indent)
@@ -1003,35 +1003,35 @@ namespace BRARINIA.ZENRELIA.Data
 
 		private GFBP4583 ReadGFBP4583()
 		{
-			GFBP4583 gFBP = new GFBP4583(string.Empty, 0u, _CurrentControlUnit);
-			string value = string.Empty;
+			GFBP4583 board = new GFBP4583(string.Empty, 0u, _CurrentControlUnit);
+			string strValue = string.Empty;
 			uint uintValue = 0u;
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "GFBP4583"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "GFBP4583"); parts = NextLine())
 			{
-				if (array[0] == "NAME")
+				if (parts[0] == "NAME")
 				{
-					Assign(ref value, array);
-					gFBP.Name = value;
+					Assign(ref strValue, parts);
+					board.Name = strValue;
 				}
-				else if (array[0] == "ID")
+				else if (parts[0] == "ID")
 				{
-					Assign(ref uintValue, array);
-					gFBP.Id = uintValue;
+					Assign(ref uintValue, parts);
+					board.Id = uintValue;
 				}
-				else if (array[0] == "START" && array[1] == "INPUTS")
+				else if (parts[0] == "START" && parts[1] == "INPUTS")
 				{
 					// Inputs and outputs are each created only when their block is present. Inputs
 					// are read with isDET_EIGHT set to true, which the generic unit does not do.
-					gFBP.CreateInputs();
-					ReadInputs(gFBP.Inputs, true);
+					board.CreateInputs();
+					ReadInputs(board.Inputs, true);
 				}
-				else if (array[0] == "START" && array[1] == "OUTPUTS")
+				else if (parts[0] == "START" && parts[1] == "OUTPUTS")
 				{
-					gFBP.CreateOutputs();
-					ReadOutputs(gFBP.Outputs);
+					board.CreateOutputs();
+					ReadOutputs(board.Outputs);
 				}
 			}
-			return gFBP;
+			return board;
 		}
 
 		private void WriteGFBP4583(GFBP4583 R, string Indent)
@@ -1050,28 +1050,28 @@ namespace BRARINIA.ZENRELIA.Data
 		/// </summary>
 		private void ReadExpansionBoards()
 		{
-			for (string[] array = NextLine(); array != null && array.Length != 0 && !CheckEnd(array, "EXPANSIONBOARDS"); array = NextLine())
+			for (string[] parts = NextLine(); parts != null && parts.Length != 0 && !CheckEnd(parts, "EXPANSIONBOARDS"); parts = NextLine())
 			{
-				EBLObject doing = null;
-				if (array[0] == "START")
+				EBLObject board = null;
+				if (parts[0] == "START")
 				{
-					if (array[1] == "DET4580")
+					if (parts[1] == "DET4580")
 					{
-						doing = ReadDET4580();
-						doing.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
-						_Doc.AddSerializing(this, doing);
+						board = ReadDET4580();
+						board.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
+						_Doc.AddSerializing(this, board);
 					}
-					else if (array[1] == "RE4581")
+					else if (parts[1] == "RE4581")
 					{
-						doing = ReadRE4581();
-						doing.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
-						_Doc.AddSerializing(this, doing);
+						board = ReadRE4581();
+						board.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
+						_Doc.AddSerializing(this, board);
 					}
-					else if (array[1] == "GFBP4583")
+					else if (parts[1] == "GFBP4583")
 					{
-						doing = ReadGFBP4583();
-						doing.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
-						_Doc.AddSerializing(this, doing);
+						board = ReadGFBP4583();
+						board.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
+						_Doc.AddSerializing(this, board);
 					}
 				}
 			}
