@@ -337,29 +337,29 @@ namespace BRARINIA.ZENRELIA.Data
 						// Generic units read inputs with isDET_EIGHT false, unlike the GFBP4583
 						// board.
 						ReadSupervisedInput(supervisedInput, false);
-						supervisedInput.Parent = (EBLObject)genericEightInEightOut;
-						genericEightInEightOut.Items.Add((EBLObject)supervisedInput);
+						supervisedInput.Parent = genericEightInEightOut;
+						genericEightInEightOut.Items.Add(supervisedInput);
 					}
 					else if (parts[1] == "INPUT")
 					{
 						Input input = new Input();
 						ReadInput(input, false);
-						input.Parent = (EBLObject)genericEightInEightOut;
-						genericEightInEightOut.Items.Add((EBLObject)input);
+						input.Parent = genericEightInEightOut;
+						genericEightInEightOut.Items.Add(input);
 					}
 					else if (parts[1] == "RELAYOUTPUT")
 					{
 						RelayOutput relayOutput = new RelayOutput();
 						ReadOutput(relayOutput);
-						relayOutput.Parent = (EBLObject)genericEightInEightOut;
-						genericEightInEightOut.Items.Add((EBLObject)relayOutput);
+						relayOutput.Parent = genericEightInEightOut;
+						genericEightInEightOut.Items.Add(relayOutput);
 					}
 					else if (parts[1] == "SUPERVISEDVOLTAGEOUTPUT")
 					{
 						SupervisedVoltageOutput supervisedVoltageOutput = new SupervisedVoltageOutput();
 						ReadOutput(supervisedVoltageOutput);
-						supervisedVoltageOutput.Parent = (EBLObject)genericEightInEightOut;
-						genericEightInEightOut.Items.Add((EBLObject)supervisedVoltageOutput);
+						supervisedVoltageOutput.Parent = genericEightInEightOut;
+						genericEightInEightOut.Items.Add(supervisedVoltageOutput);
 					}
 				}
 			}
@@ -615,7 +615,7 @@ namespace BRARINIA.ZENRELIA.Data
 				if (loopUnit != null)
 				{
 					loopUnit.Parent = (EBLObject)theLoop;
-					_Doc.AddSerializing((object)this, (EBLObject)loopUnit);
+					_Doc.AddSerializing(this, loopUnit);
 				}
 			}
 		}
@@ -884,7 +884,7 @@ namespace BRARINIA.ZENRELIA.Data
 					// reader can reach the line.
 					detLine.DETAlarmPoint = new ZoneLineAlarmPoint
 					{
-						Parent = (EBLObject)detLine
+						Parent = detLine
 					};
 					ReadZoneLineAlarmPoint(detLine.DETAlarmPoint);
 				}
@@ -935,13 +935,13 @@ namespace BRARINIA.ZENRELIA.Data
 					// that index, so any ID for a line stored elsewhere is not used. More DETLINE
 					// blocks than DETLines has slots will fail on the index.
 					board.DETLines[lineIndex] = ReadDETLine();
-					((EBLObject)board.DETLines[lineIndex]).Id = (uint)lineIndex;
-					((EBLObject)board.DETLines[lineIndex]).Parent = (EBLObject)board;
+					board.DETLines[lineIndex].Id = (uint)lineIndex;
+					board.DETLines[lineIndex].Parent = board;
 					// The parent link is set again here because ReadDETLine returns a line whose
 					// alarm point was parented before the line itself had a parent.
 					if (board.DETLines[lineIndex].DETAlarmPoint != null)
 					{
-						((EBLObject)board.DETLines[lineIndex].DETAlarmPoint).Parent = (EBLObject)board.DETLines[lineIndex];
+						board.DETLines[lineIndex].DETAlarmPoint.Parent = board.DETLines[lineIndex];
 					}
 					lineIndex++;
 				}
@@ -1058,19 +1058,19 @@ namespace BRARINIA.ZENRELIA.Data
 					if (parts[1] == "DET4580")
 					{
 						board = ReadDET4580();
-						board.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
+						board.Parent = _CurrentControlUnit.ExpansionBoards;
 						_Doc.AddSerializing(this, board);
 					}
 					else if (parts[1] == "RE4581")
 					{
 						board = ReadRE4581();
-						board.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
+						board.Parent = _CurrentControlUnit.ExpansionBoards;
 						_Doc.AddSerializing(this, board);
 					}
 					else if (parts[1] == "GFBP4583")
 					{
 						board = ReadGFBP4583();
-						board.Parent = (EBLObject)_CurrentControlUnit.ExpansionBoards;
+						board.Parent = _CurrentControlUnit.ExpansionBoards;
 						_Doc.AddSerializing(this, board);
 					}
 				}
