@@ -18,7 +18,7 @@ namespace BRARINIA.ZENRELIA.Data
         private LoopUnit ReadSCI4370()
         {
             string name = String.Empty;
-            uint value = 0;
+            uint iValue = 0;
 
             SCI4370 lu = new SCI4370();
 
@@ -43,13 +43,13 @@ namespace BRARINIA.ZENRELIA.Data
                 {
                     // The same variable holds every numeric tag, so the value stored is whatever
                     // Assign leaves in it for this line.
-                    Assign(ref value, items);
-                    lu.Id = value;
+                    Assign(ref iValue, items);
+                    lu.Id = iValue;
                 }
                 else if (items[0] == "SEQUENCENUMBER")
                 {
-                    Assign(ref value, items);
-                    lu.SequenceNumber = value;
+                    Assign(ref iValue, items);
+                    lu.SequenceNumber = iValue;
                 }
             }
 
@@ -62,7 +62,7 @@ namespace BRARINIA.ZENRELIA.Data
         private LoopUnit ReadSCI4415()
         {
             string name = String.Empty;
-            uint value = 0;
+            uint iValue = 0;
 
             SCI4415 lu = new SCI4415();
 
@@ -82,13 +82,13 @@ namespace BRARINIA.ZENRELIA.Data
                 }
                 else if (items[0] == "ID")
                 {
-                    Assign(ref value, items);
-                    lu.Id = value;
+                    Assign(ref iValue, items);
+                    lu.Id = iValue;
                 }
                 else if (items[0] == "SEQUENCENUMBER")
                 {
-                    Assign(ref value, items);
-                    lu.SequenceNumber = value;
+                    Assign(ref iValue, items);
+                    lu.SequenceNumber = iValue;
                 }
             }
 
