@@ -365,7 +365,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			String name = string.Empty;
 			UInt32 uIntValue = 0;
-			Boolean flag = false;
+			Boolean boolValue = false;
 			BRARINIA.ZENRELIA.Data.Units.MultiDetectorWithCO4402 unit = new BRARINIA.ZENRELIA.Data.Units.MultiDetectorWithCO4402();
 			String[] words = NextLine();
 			while ((words != null) && (words.Length != 0) && (!CheckEnd(words, "CODETECTOR")))
@@ -382,10 +382,10 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (words[0] == "SMOKEONLYREQUIRECO")
 				{
-					// flag starts as false, so a detector without this line keeps
+					// boolValue starts as false, so a detector without this line keeps
 					// SmokeOnlyRequireCO set to false.
-					Assign(ref flag, words);
-					unit.SmokeOnlyRequireCO = flag;
+					Assign(ref boolValue, words);
+					unit.SmokeOnlyRequireCO = boolValue;
 				}
 				else if ((words[0] == "START") && (words[1] == "ALARMPOINTS"))
 				{
@@ -494,7 +494,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			String name = string.Empty;
 			UInt32 uIntValue = 0;
-			Boolean flag = false;
+			Boolean boolValue = false;
 			BRARINIA.ZENRELIA.Data.Units.ADB2330 unit = new BRARINIA.ZENRELIA.Data.Units.ADB2330();
 			String[] words = NextLine();
 			while ((words != null) && (words.Length != 0) && (!CheckEnd(words, "ADB2330")))
@@ -520,8 +520,8 @@ namespace BRARINIA.ZENRELIA.Data
 				{
 					// The EXTLED key sets UseExternalLine. A block without this line leaves the
 					// unit's default value unchanged.
-					Assign(ref flag, words);
-					unit.UseExternalLine = flag;
+					Assign(ref boolValue, words);
+					unit.UseExternalLine = boolValue;
 				}
 
 				words = NextLine();
@@ -863,7 +863,7 @@ namespace BRARINIA.ZENRELIA.Data
 		{
 			String name = string.Empty;
 			UInt32 uIntValue = 0;
-			Boolean flag = false;
+			Boolean boolValue = false;
 			MCP4433 unit = new MCP4433();
 			String[] words = NextLine();
 			while ((words != null) && (words.Length != 0) && (!CheckEnd(words, "MCP4333")))
@@ -885,8 +885,8 @@ namespace BRARINIA.ZENRELIA.Data
 				}
 				else if (words[0] == "MLAR")
 				{
-					Assign(ref flag, words);
-					unit.MLAR = flag;
+					Assign(ref boolValue, words);
+					unit.MLAR = boolValue;
 				}
 				else if (words[0] == "SERIAL")
 				{
