@@ -413,10 +413,10 @@ namespace BRARINIA.ZENRELIA.Data
           Assign(ref text, sa); sp.CustomText = text;
         }
         else if (sa[0] == "TEXT2") {
-          string text2 = "";
+          string text = "";
           // TEXT2 is appended after a line break, so it must follow TEXT in the file. If TEXT2
           // came first, TEXT would then replace the whole value.
-          Assign(ref text2, sa); sp.CustomText += Environment.NewLine + text2; 
+          Assign(ref text, sa); sp.CustomText += Environment.NewLine + text; 
         }
         else if (sa[0] == "HEADER") {
           string text ="";
