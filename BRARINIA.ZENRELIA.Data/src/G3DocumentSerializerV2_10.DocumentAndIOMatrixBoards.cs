@@ -195,23 +195,23 @@ namespace BRARINIA.ZENRELIA.Data
 			if (Globals.AllRead == null || Globals.AllWrite == null)
 				return;
 
-			string s1 = Globals.AllRead.ToString();
-			string s2 = Globals.AllWrite.ToString();
+			string readText = Globals.AllRead.ToString();
+			string writtenText = Globals.AllWrite.ToString();
 
-			string tf1 = System.IO.Path.GetTempFileName();
-			string tf2 = System.IO.Path.GetTempFileName();
-			System.IO.FileStream f1 = System.IO.File.OpenWrite(tf1);
-			System.IO.FileStream f2 = System.IO.File.OpenWrite(tf2);
+			string readTempFile = System.IO.Path.GetTempFileName();
+			string writtenTempFile = System.IO.Path.GetTempFileName();
+			System.IO.FileStream f1 = System.IO.File.OpenWrite(readTempFile);
+			System.IO.FileStream f2 = System.IO.File.OpenWrite(writtenTempFile);
 
 			System.IO.StreamWriter sw1 = new System.IO.StreamWriter(f1);
-			sw1.Write(s1);
+			sw1.Write(readText);
 			sw1.Close();
 
 			System.IO.StreamWriter sw2 = new System.IO.StreamWriter(f2);
-			sw2.Write(s2);
+			sw2.Write(writtenText);
 			sw2.Close();
 
-			Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe",@"""" + tf1 + @""" """ + tf2 + @"""");
+			Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe",@"""" + readTempFile + @""" """ + writtenTempFile + @"""");
 		}
 
 		/// <summary>
@@ -799,9 +799,9 @@ namespace BRARINIA.ZENRELIA.Data
 						ReadInputs(R,inputs,fAddChildren);
 						if (fAddChildren)
 						{
-							foreach (Input s3 in inputs)
+							foreach (Input input in inputs)
 							{
-								_Doc.AddSerializing(this,s3);							
+								_Doc.AddSerializing(this,input);							
 							}
 						}
 					}
@@ -817,9 +817,9 @@ namespace BRARINIA.ZENRELIA.Data
 						ReadOutputs(R,outputs);
 						if (fAddChildren)
 						{
-							foreach (Output s2 in outputs)
+							foreach (Output output in outputs)
 							{
-								_Doc.AddSerializing(this,s2);							
+								_Doc.AddSerializing(this,output);							
 							}
 						}
 					}

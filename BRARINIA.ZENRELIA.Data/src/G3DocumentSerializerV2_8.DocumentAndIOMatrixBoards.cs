@@ -17,21 +17,21 @@ namespace BRARINIA.ZENRELIA.Data
             if (Globals.AllRead == null ||
                 Globals.AllWrite == null) return;
 
-            string sra = Globals.AllRead.ToString();
-            string srb = Globals.AllWrite.ToString();
-            string tempa = Path.GetTempFileName();
-            string tempb = Path.GetTempFileName();
+            string readText = Globals.AllRead.ToString();
+            string writtenText = Globals.AllWrite.ToString();
+            string readTempFile = Path.GetTempFileName();
+            string writtenTempFile = Path.GetTempFileName();
             FileStream fs;
             FileStream fs2;
-            fs = File.OpenWrite(tempa);
-            fs2 = File.OpenWrite(tempb);
+            fs = File.OpenWrite(readTempFile);
+            fs2 = File.OpenWrite(writtenTempFile);
             StreamWriter sw = new StreamWriter(fs);
-            sw.Write(sra);
+            sw.Write(readText);
             sw.Close();
             StreamWriter sw2 = new StreamWriter(fs2);
-            sw2.Write(srb);
+            sw2.Write(writtenText);
             sw2.Close();
-            Common.Tools.Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe", @"""" + tempa + @""" """ + tempb + @"""");
+            Common.Tools.Tools.LaunchProcess(@"C:\Program Files\WinMerge2011\WinMergeU.exe", @"""" + readTempFile + @""" """ + writtenTempFile + @"""");
         }
 
         private void ReadDocumentType()
