@@ -586,9 +586,9 @@ namespace BRARINIA.ZENRELIA.Data
         /// </summary>
         string ToBase64(string ce)
         {
-            string scs = Parser.ToShortCodes(ce);
-            string b6 = Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(scs));
-            return b6;
+            string shortCodes = Parser.ToShortCodes(ce);
+            string base64 = Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(shortCodes));
+            return base64;
         }
     }
 }
