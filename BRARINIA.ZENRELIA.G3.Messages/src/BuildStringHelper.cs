@@ -15,11 +15,11 @@ namespace BRARINIA.ZENRELIA.G3.Messages
 
         public static string InitString( Message M )
         {
-            System.Text.StringBuilder D = new System.Text.StringBuilder();
+            System.Text.StringBuilder SB = new System.Text.StringBuilder();
 
             // Origin, sync marker, date and time fill the first 26 columns, e.g. "O03+D2024-05-07
             // T13:04:09"; field setters start at column 26 or later.
-            D.AppendFormat( "O{0:00}{7}D{1:0000}-{2:00}-{3:00} T{4:00}:{5:00}:{6:00}",
+            SB.AppendFormat( "O{0:00}{7}D{1:0000}-{2:00}-{3:00} T{4:00}:{5:00}:{6:00}",
                 M.OriginId,
                 M.Year,
                 M.Month,
@@ -31,12 +31,12 @@ namespace BRARINIA.ZENRELIA.G3.Messages
                 
             // Pads to 129 columns so every setter's StartIndex plus field width stays inside the
             // string; C{0:000} at 124 ends exactly at 128.
-            while( D.Length < 129 )
+            while( SB.Length < 129 )
             {
-                D.Append( ' ' );
+                SB.Append( ' ' );
             }
             
-            return ( D.ToString() );
+            return ( SB.ToString() );
         }
 
         /// <summary>

@@ -287,10 +287,10 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         /// </summary>
         public static void SetEvent(ref string S,string ev)
         {
-            StringBuilder A = new StringBuilder("*");
-            A.Append(ev);
-            A.Append(Delimiter);
-            S= S + A.ToString();
+            StringBuilder SB = new StringBuilder("*");
+            SB.Append(ev);
+            SB.Append(Delimiter);
+            S= S + SB.ToString();
         }
     }
 }
