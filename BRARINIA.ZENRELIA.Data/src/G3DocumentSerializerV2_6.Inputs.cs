@@ -37,19 +37,19 @@ namespace BRARINIA.ZENRELIA.Data
 				// The single trigger is wrapped in a one-element array so the shared list writer
 				// can be used. It is written one tab deeper, as a nested START/END block.
 				WriteZoneLineAlarmPoints(new ZoneLineAlarmPoint[] {
-					(ZoneLineAlarmPoint)(I.Trigger as ZoneLineAlarmPoint)
+					I.Trigger as ZoneLineAlarmPoint
 				}, "\t" + Indent);
 			}
 			else if (I.Trigger is PreAlarmPoint)
 			{
 				WritePreAlarmPoints(new AlarmPoint[] {
-					(AlarmPoint)(I.Trigger as PreAlarmPoint)
+					I.Trigger as PreAlarmPoint
 				}, "\t" + Indent);
 			}
 			else if (I.Trigger is AlarmPoint)
 			{
 				WriteAlarmPoints(new AlarmPoint[] {
-					(AlarmPoint)(I.Trigger as AlarmPoint)
+					I.Trigger as AlarmPoint
 				}, "\t" + Indent);
 			}
 			else if (I.Trigger is BRARINIA.ZENRELIA.Data.Units.ExternalFault)
@@ -119,21 +119,21 @@ namespace BRARINIA.ZENRELIA.Data
 			if (I.Trigger is ZoneLineAlarmPoint)
 			{
 				WriteZoneLineAlarmPoints(new ZoneLineAlarmPoint[] {
-					(ZoneLineAlarmPoint)(I.Trigger as ZoneLineAlarmPoint)
+					I.Trigger as ZoneLineAlarmPoint
 				}, "\t" + Indent);
 
 			}
 			else if (I.Trigger is PreAlarmPoint)
 			{
 				WritePreAlarmPoints(new AlarmPoint[] {
-					(AlarmPoint)(I.Trigger as PreAlarmPoint)
+					I.Trigger as PreAlarmPoint
 				}, "\t" + Indent);
 
 			}
 			else if (I.Trigger is AlarmPoint)
 			{
 				WriteAlarmPoints(new AlarmPoint[] {
-					(AlarmPoint)(I.Trigger as AlarmPoint)
+					I.Trigger as AlarmPoint
 				}, "\t" + Indent);
 			}
 			else if (I.Trigger is BRARINIA.ZENRELIA.Data.Units.ExternalFault)
@@ -193,19 +193,19 @@ namespace BRARINIA.ZENRELIA.Data
 			if (I.Trigger is ZoneLineAlarmPoint)
 			{
 				WriteZoneLineAlarmPoints(new ZoneLineAlarmPoint[] {
-					(ZoneLineAlarmPoint)(I.Trigger as ZoneLineAlarmPoint)
+					I.Trigger as ZoneLineAlarmPoint
 				}, "\t" + Indent);
 			}
 			else if (I.Trigger is PreAlarmPoint)
 			{
 				WritePreAlarmPoints(new AlarmPoint[] {
-					(AlarmPoint)(I.Trigger as PreAlarmPoint)
+					I.Trigger as PreAlarmPoint
 				}, "\t" + Indent);
 			}
 			else if (I.Trigger is AlarmPoint)
 			{
 				WriteAlarmPoints(new AlarmPoint[] {
-					(AlarmPoint)(I.Trigger as AlarmPoint)
+					I.Trigger as AlarmPoint
 				}, "\t" + Indent);
 			}
 			else if (I.Trigger is BRARINIA.ZENRELIA.Data.Units.ExternalFault)
