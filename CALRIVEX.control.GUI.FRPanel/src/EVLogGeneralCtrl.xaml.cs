@@ -865,17 +865,17 @@ namespace CALRIVEX.control.GUI.FRPanel
 
                 // Only the header of the active sort column is highlighted. All other Borders in
                 // baseGrid are reset to black.
-                foreach (Object obj in baseGrid.Children)
+                foreach (Object child in baseGrid.Children)
                 {
-                    if (obj is Border)
+                    if (child is Border)
                     {
-                        if (obj == sbd)
+                        if (child == sbd)
                         {
-                            ((Border)obj).BorderBrush = Brushes.LightCyan;
+                            ((Border)child).BorderBrush = Brushes.LightCyan;
                         }
                         else
                         {
-                            ((Border)obj).BorderBrush = Brushes.Black;
+                            ((Border)child).BorderBrush = Brushes.Black;
                         }
                     }
                 }

@@ -519,18 +519,18 @@ namespace CALRIVEX.control.GUI.FRPanel
                 }
                 // Only direct children of baseGrid are checked, and all four header Borders sit
                 // there.
-                foreach (object obj in baseGrid.Children)
+                foreach (object child in baseGrid.Children)
                 {
-                    if (obj is Border)
+                    if (child is Border)
                     {
-                        if (obj == borderTarget)
+                        if (child == borderTarget)
                         {
                             // クリックした箇所は色を変える
-                            ((Border)obj).BorderBrush = Brushes.LightCyan;
+                            ((Border)child).BorderBrush = Brushes.LightCyan;
                         }
                         else
                         {
-                            ((Border)obj).BorderBrush = Brushes.Black;
+                            ((Border)child).BorderBrush = Brushes.Black;
                         }
                     }
                 }

@@ -656,11 +656,11 @@ namespace CALRIVEX.control.GUI.FRPanel
             Regex reg = new Regex(@"^[0-9]+$");
             int maxLength = maxValue.ToString().Length;
 
-            List<char> list = new List<char>();
-            list.AddRange(input.ToCharArray());
+            List<char> inputChars = new List<char>();
+            inputChars.AddRange(input.ToCharArray());
 
             string output = string.Empty;
-            foreach (char arg in list)
+            foreach (char arg in inputChars)
             {
                 if (reg.IsMatch(arg.ToString()))
                 {
@@ -688,7 +688,7 @@ namespace CALRIVEX.control.GUI.FRPanel
                 }
             }
 
-            list = null;
+            inputChars = null;
             reg = null;
 
             // A result of 0 (including "000") becomes an empty string, so 0 is never kept as a

@@ -431,7 +431,7 @@ namespace CALRIVEX.control.GUI.FRPanel
         private void SetSortFlag(int SortFlagType, bool flagVal)
         {
             Image[] controls = new Image[(int)SortFlags.SORTLAST];
-            int flag = 0;
+            int sortArrowType = 0;
 
             // Guards the direct index into controls and _isSortAsc.
             if (SortFlagType >= (int)SortFlags.SORTLAST) return;
@@ -446,10 +446,10 @@ namespace CALRIVEX.control.GUI.FRPanel
             {
                 if (i == SortFlagType)
                 {
-                    if (flagVal) flag = 1;
-                    else flag = 0;
+                    if (flagVal) sortArrowType = 1;
+                    else sortArrowType = 0;
                     _isSortAsc[i] = flagVal;
-                    ChangeSortImage(controls[ i ], flag);
+                    ChangeSortImage(controls[ i ], sortArrowType);
                 }
                 else
                 {

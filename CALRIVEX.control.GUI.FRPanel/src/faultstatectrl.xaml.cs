@@ -1055,7 +1055,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             // The order of this array must match the SortFlags values, because the index is used
             // as the flag.
             Image[] Images = new Image[5];
-            int val = 0;
+            int sortArrowType = 0;
 
             //大きすぎても、定義のしようがないので戻る
             if (SortFlagType >= (int)SortFlags.SORTLAST)
@@ -1074,14 +1074,14 @@ namespace CALRIVEX.control.GUI.FRPanel
                 {
                     if (flagVal)
                     {
-                        val = 1;
+                        sortArrowType = 1;
                     }
                     else
                     {
-                        val = 0;
+                        sortArrowType = 0;
                     }
                     _isSortAsc[ii] = flagVal;
-                    ChangeSortImage(Images[ii], val);
+                    ChangeSortImage(Images[ii], sortArrowType);
                     continue;
                 }
                 //選択型以外は、無視
