@@ -519,15 +519,15 @@ namespace CALRIVEX.Lib.EvApi
 			}
 			int result = 0;
 			uint cameraCount = Library.EVAPI_NumCameras(evHandle);
-			List<uint> list = new List<uint>((int)cameraCount);
+			List<uint> cameraIds = new List<uint>((int)cameraCount);
 			for (uint index = 0u; index < cameraCount; index++)
 			{
 				uint item = Library.EVAPI_GetCameraId(evHandle, index);
-				list.Add(item);
+				cameraIds.Add(item);
 			}
 			// IndexOf gives -1 when the ID is not among the cameras the library reports.
-			result = list.IndexOf(CameraID);
-			list = null;
+			result = cameraIds.IndexOf(CameraID);
+			cameraIds = null;
 			return result;
 		}
 

@@ -813,8 +813,8 @@ namespace CALRIVEX.Lib.EvApi
 
             // An index at or past the number of multi-stream cameras reports ParameterError and
             // returns an empty MultiStreamCameraInfo, not null.
-            UInt32 num = Library.EVAPI_NumMultistreamCameras(evHandle);
-            if (num <= index)
+            UInt32 multistreamCameraCount = Library.EVAPI_NumMultistreamCameras(evHandle);
+            if (multistreamCameraCount <= index)
             {
                 setEventError(ErrorType.ParameterError, "index is out of range.");
                 return new MultiStreamCameraInfo();
