@@ -2658,17 +2658,17 @@ namespace n3rConverter
         /// <summary>
         /// ファイル名を出来上がったファイル名称に変更
         /// </summary>
-        private void opeFileRename(int num, string fileName)
+        private void opeFileRename(int rowIndex, string fileName)
         {
 
             //ログファイル出力：1:メソッド開始
             if (n3rMainLogWriter != null)
-                n3rMainLogWriter.output(1, "n3rConverter opeFileRename num[" + num + "] fileName[" + fileName + "]");
+                n3rMainLogWriter.output(1, "n3rConverter opeFileRename num[" + rowIndex + "] fileName[" + fileName + "]");
             try
             {
-                // num is a zero-based index into the display-ordered view, not the DataTable. The
+                // rowIndex is a zero-based index into the display-ordered view, not the DataTable. The
                 // new name is taken from the source file at that position.
-                string strTrunOld = listOp.N3rFileOnDataGrid.DefaultView[num]
+                string strTrunOld = listOp.N3rFileOnDataGrid.DefaultView[rowIndex]
                     ["FileName"] as string;  //取得することができる変換元ファイル名称
 
                 if (!string.IsNullOrEmpty(strTrunOld))
