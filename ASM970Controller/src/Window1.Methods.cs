@@ -72,11 +72,11 @@ namespace CALRIVEX.control.GUI.MainWindow
                     // The area ID is parsed with short.Parse, so an ID that is not numeric or is
                     // outside -32768 to 32767 throws here, after the operator has already
                     // confirmed.
-                    AreaItem tmpai = sender as AreaItem;
-                    if (tmpai != null)
+                    AreaItem areaItem = sender as AreaItem;
+                    if (areaItem != null)
                     {
                         //次に切り替えられるエリアのIDを格納
-                        short areaid = short.Parse(tmpai.ID);
+                        short areaid = short.Parse(areaItem.ID);
                         //MPUにメッセージを送信
                         m_mpu.AreaSelect(areaid);
                         //ログ
@@ -546,7 +546,7 @@ namespace CALRIVEX.control.GUI.MainWindow
             Rpanel.SetDivTime(m_ASM970SysData.Download);       //値を設定→ UserCtrl_M_Download.DivTime
             Rpanel.setInfo(m_XMLs);
 
-            DataTable tmpdt;
+            DataTable cameraTable;
             //カメラのリスト作成
             //-----------
             //グローバルカメラナンバリングが無の場合
@@ -561,9 +561,9 @@ namespace CALRIVEX.control.GUI.MainWindow
             //-----------
             else
             {
-                tmpdt = Lpanel.getCameraDataTable;
-                Rpanel.showCameraList(tmpdt);
-                tmpdt = null;
+                cameraTable = Lpanel.getCameraDataTable;
+                Rpanel.showCameraList(cameraTable);
+                cameraTable = null;
             }
 
             Rpanel.QueryReset();
@@ -737,7 +737,7 @@ namespace CALRIVEX.control.GUI.MainWindow
                         //日付時刻を分解
                         DateTime dt = new DateTime();
                         // Without a day format the text is parsed in the current culture; with
-                        // one, it must be a date and a time split by a space, or tmp[1] will be
+                        // one, it must be a date and a time split by a space, or dateAndTime[1] will be
                         // out of range.
                         if (string.IsNullOrEmpty(strDayFormat))
                         {
@@ -745,7 +745,7 @@ namespace CALRIVEX.control.GUI.MainWindow
                         }
                         else
                         {
-                            string[] tmp = alm.Dt_Text.Split(new char[] { ' ' });
+                            string[] dateAndTime = alm.Dt_Text.Split(new char[] { ' ' });
                             System.Globalization.DateTimeFormatInfo localFormat = System.Globalization.DateTimeFormatInfo.CurrentInfo;
                             // Invariant separators are "/" and ":", and they are swapped for the
                             // local ones before ParseExact, because in the format string "/" and
@@ -753,17 +753,17 @@ namespace CALRIVEX.control.GUI.MainWindow
                             // 10:20" becomes "2020.01.02 10:20" where the date separator is ".".
                             if (localFormat.DateSeparator != System.Globalization.DateTimeFormatInfo.InvariantInfo.DateSeparator)
                             {
-                                tmp[0] = tmp[0].Replace(System.Globalization.DateTimeFormatInfo.InvariantInfo.DateSeparator, localFormat.DateSeparator);
+                                dateAndTime[0] = dateAndTime[0].Replace(System.Globalization.DateTimeFormatInfo.InvariantInfo.DateSeparator, localFormat.DateSeparator);
                             }
                             if (localFormat.TimeSeparator != System.Globalization.DateTimeFormatInfo.InvariantInfo.TimeSeparator)
                             {
-                                tmp[1] = tmp[1].Replace(System.Globalization.DateTimeFormatInfo.InvariantInfo.TimeSeparator, localFormat.TimeSeparator);
+                                dateAndTime[1] = dateAndTime[1].Replace(System.Globalization.DateTimeFormatInfo.InvariantInfo.TimeSeparator, localFormat.TimeSeparator);
                             }
-                            string hoho = String.Join(" ", tmp);
+                            string localDateText = String.Join(" ", dateAndTime);
                             // ParseExact throws if the text does not match strDayFormat, and
                             // nothing here catches it.
-                            dt = DateTime.ParseExact(hoho, strDayFormat, null);
-                            tmp = null;
+                            dt = DateTime.ParseExact(localDateText, strDayFormat, null);
+                            dateAndTime = null;
                         }
                         lSelPly.playTime = dt;
                         // Select mode 2 marks a playback that started from an alarm and uses the
