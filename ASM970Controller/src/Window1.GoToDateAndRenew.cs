@@ -398,7 +398,7 @@ namespace CALRIVEX.control.GUI.MainWindow
                 else
                 {
                     //DVR
-                    m_mpu.DVRControl((short)EnumPlayCode.PlayCode_RecStart, (int)0);
+                    m_mpu.DVRControl((short)EnumPlayCode.PlayCode_RecStart, 0);
                     OutputLog.OutputLog("[MPU_CALL]m_mpu.DVRControl[1,0]", LogLevel.TRACE);
                 }
 
@@ -432,7 +432,7 @@ namespace CALRIVEX.control.GUI.MainWindow
                 else
                 {
                     //DVR
-                    m_mpu.DVRControl((short)EnumPlayCode.PlayCode_End, (int)0);
+                    m_mpu.DVRControl((short)EnumPlayCode.PlayCode_End, 0);
                     OutputLog.OutputLog("[MPU_CALL]m_mpu.DVRControl[0,0]", LogLevel.TRACE);
                 }
 

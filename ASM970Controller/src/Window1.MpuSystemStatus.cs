@@ -458,7 +458,7 @@ namespace CALRIVEX.control.GUI.MainWindow {
 										// In grid view each display pattern covers four monitors,
 										// so the monitor ID is home + pattern * 4 + step; for
 										// example home 10, pattern 2 and step 1 give 19.
-										short sel1stmon = (short)(homeMonitorID[hposY] + (lMon.DispPatern[hposY] * (int)4) + SelectMonFirst);
+										short sel1stmon = (short)(homeMonitorID[hposY] + (lMon.DispPatern[hposY] * 4) + SelectMonFirst);
 										m_mpu.MonitorSelect((short)DefineDataSheet.Monitorselect.SELECT_MASTER, sel1stmon);
 										OutputLog.OutputLog("[MPU_CALL]MonitorSelect [SelectMode:0]" +
 											"[MonitorID:" + sel1stmon.ToString() + "]", Lib.WriteLog.LogLevel.INFO);
@@ -479,7 +479,7 @@ namespace CALRIVEX.control.GUI.MainWindow {
 												this.m_mpu.GroupPreset((byte)m_XMLs.startupGPresetID);
 											}
 											OutputLog.OutputLog("[MPU_CALL]MonitorSelect [SelectMode:0]" +
-												"[MonitorID:" + (homeMonitorID[hposY] + (lMon.DispPatern[hposY] * (int)4)).ToString() + "]", Lib.WriteLog.LogLevel.INFO);
+												"[MonitorID:" + (homeMonitorID[hposY] + (lMon.DispPatern[hposY] * 4)).ToString() + "]", Lib.WriteLog.LogLevel.INFO);
 										}
 										else
 										{
@@ -488,7 +488,7 @@ namespace CALRIVEX.control.GUI.MainWindow {
 											flgStartMonSelect = false;
 											if (((System.Windows.UIElement)this.Ppanel).Visibility == System.Windows.Visibility.Visible)
 											{
-												this.SendPlayTimeRequest(lMon.DispPatern[hposY] * (int)4, (int)DataSheet.DispUnitMainSelect.SELECT_MASTER, hposY);
+												this.SendPlayTimeRequest(lMon.DispPatern[hposY] * 4, (int)DataSheet.DispUnitMainSelect.SELECT_MASTER, hposY);
 											}
 											lMon = null;
 											// The full status request is sent only when the

@@ -1052,7 +1052,7 @@ namespace CALRIVEX.control.GUI.MainWindow
                 OutputLog.OutputLog(
                         "[MPU_CALL]AlarmSelect "
                         + "[SelectMode:" 
-                        + (int)0 + "]"
+                        + 0 + "]"
                         + "[AlarmID:"
                         + m_AlmList[0].nAlarmID.ToString() 
                         + "]", LogLevel.Debug);

@@ -1683,10 +1683,10 @@ namespace CALRIVEX.Lib.EvApi
                 wo.lpData = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
                 CopyMemory(wo.lpData, data, size);
                 wo.dwBufferLength = (uint)size;
-                wo.dwBytesRecorded = (uint)0;
+                wo.dwBytesRecorded = 0;
                 wo.dwFlags = (Util.WaveHdrFlags)0;
                 wo.dwUser = IntPtr.Zero;
-                wo.dwLoops = (uint)0;
+                wo.dwLoops = 0;
 
                 Int32 waveHdrSize = System.Runtime.InteropServices.Marshal.SizeOf(wo);
                 IntPtr who = System.Runtime.InteropServices.Marshal.AllocHGlobal(waveHdrSize);

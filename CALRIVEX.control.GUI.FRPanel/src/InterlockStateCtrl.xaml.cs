@@ -78,7 +78,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             // One ascending/descending flag per sort key. SORTLAST is only the count, so all start
             // false (descending).
             _isSortAsc = new bool[(int)SortFlags.SORTLAST];
-            LangType = (int)0;
+            LangType = 0;
             InitTable();
             
         }
