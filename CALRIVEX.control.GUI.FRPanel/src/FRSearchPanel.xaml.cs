@@ -546,12 +546,12 @@ namespace CALRIVEX.control.GUI.FRPanel
 
         private void btnZonePrev_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            short va = 0;
-            if (short.TryParse(this.comboBoxZone.Text, out va))
+            short zone = 0;
+            if (short.TryParse(this.comboBoxZone.Text, out zone))
             {
                 // The step is worked out in int and then narrowed to short. Setting Text fires
                 // TextChanged, which runs charCheck and sets the button states again.
-                this.comboBoxZone.Text = ((short)((int)va - 1)).ToString();
+                this.comboBoxZone.Text = ((short)((int)zone - 1)).ToString();
                 if ((short.Parse(this.comboBoxZone.Text) == (short)(MIN_ZONE_NUM)))
                 {
                     if (this.btnZonePrev.IsEnabled == true)
@@ -568,10 +568,10 @@ namespace CALRIVEX.control.GUI.FRPanel
 
         private void btnZoneNext_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            short va = 0;
-            if (short.TryParse(this.comboBoxZone.Text, out va))
+            short zone = 0;
+            if (short.TryParse(this.comboBoxZone.Text, out zone))
             {
-                this.comboBoxZone.Text = ((short)((int)va + 1)).ToString();
+                this.comboBoxZone.Text = ((short)((int)zone + 1)).ToString();
                 if ((short.Parse(this.comboBoxZone.Text) == (short)(MAX_ZONE_NUM)))
                 {
                     if (this.btnZoneNext.IsEnabled == true)
@@ -593,13 +593,13 @@ namespace CALRIVEX.control.GUI.FRPanel
                 // On Return, text that is not a positive number is replaced by the last value
                 // picked from the drop-down list. That value is an empty string until something
                 // has been picked.
-                short ba = 0;
-                if (!short.TryParse(this.comboBoxZone.Text, out ba))
+                short zone = 0;
+                if (!short.TryParse(this.comboBoxZone.Text, out zone))
                 {
-                    ba = 0;
+                    zone = 0;
                 }
 
-                if (ba != 0)
+                if (zone != 0)
                 {
                     return;
                 }
@@ -628,17 +628,17 @@ namespace CALRIVEX.control.GUI.FRPanel
 
             aTextBox.CaretIndex = caret;
 
-            short ba = 0;
+            short zone = 0;
             // Text that cannot be parsed, including empty text, disables both step buttons.
             // Otherwise the buttons follow the value's place in the range.
-            if (!short.TryParse(this.comboBoxZone.Text, out ba))
+            if (!short.TryParse(this.comboBoxZone.Text, out zone))
             {
                 this.btnZoneNext.IsEnabled = false;
                 this.btnZonePrev.IsEnabled = false;
             }
             else
             {
-                IsEnableChange(ba);
+                IsEnableChange(zone);
             }
         }
 
@@ -753,20 +753,20 @@ namespace CALRIVEX.control.GUI.FRPanel
 
         private void comboBoxZone_DropDownClosed(object sender, EventArgs e)
         {
-            short ba = 0, ca = 0;
-            if (!short.TryParse(this._comboBoxTextDOpen, out ba))
+            short openedZone = 0, closedZone = 0;
+            if (!short.TryParse(this._comboBoxTextDOpen, out openedZone))
             {
-                ba = 0;
+                openedZone = 0;
             }
 
-            if (!short.TryParse(this.comboBoxZone.Text, out ca))
+            if (!short.TryParse(this.comboBoxZone.Text, out closedZone))
             {
-                ca = 0;
+                closedZone = 0;
             }
 
             // The pick is recorded only when it differs from the text present when the list opened
             // and is not empty. Closing the list with no change keeps the earlier value.
-            if ((ba != ca) && !string.IsNullOrEmpty(this.comboBoxZone.Text))
+            if ((openedZone != closedZone) && !string.IsNullOrEmpty(this.comboBoxZone.Text))
             {
                 this._zoneNumber = this.comboBoxZone.Text;
             }
@@ -776,13 +776,13 @@ namespace CALRIVEX.control.GUI.FRPanel
         {
             if (e.Key == Key.Return)
             {
-                short ba = 0;
-                if (!short.TryParse(this.comboBoxAddr.Text, out ba))
+                short address = 0;
+                if (!short.TryParse(this.comboBoxAddr.Text, out address))
                 {
-                    ba = 0;
+                    address = 0;
                 }
 
-                if (ba != 0)
+                if (address != 0)
                 {
                     return;
                 }
@@ -806,15 +806,15 @@ namespace CALRIVEX.control.GUI.FRPanel
 
             aTextBox.CaretIndex = caret;
 
-            short ba = 0;
-            if (!short.TryParse(this.comboBoxAddr.Text, out ba))
+            short address = 0;
+            if (!short.TryParse(this.comboBoxAddr.Text, out address))
             {
                 this.btnAddrNext.IsEnabled = false;
                 this.btnAddrPrev.IsEnabled = false;
             }
             else
             {
-                IsEnableChangeAddr(ba);
+                IsEnableChangeAddr(address);
             }
         }
 
@@ -868,18 +868,18 @@ namespace CALRIVEX.control.GUI.FRPanel
 
         private void comboBoxAddr_DropDownClosed(object sender, EventArgs e)
         {
-            short ba = 0, ca = 0;
-            if (!short.TryParse(this._comboBoxTextAddrDOpen, out ba))
+            short openedAddress = 0, closedAddress = 0;
+            if (!short.TryParse(this._comboBoxTextAddrDOpen, out openedAddress))
             {
-                ba = 0;
+                openedAddress = 0;
             }
 
-            if (!short.TryParse(this.comboBoxAddr.Text, out ca))
+            if (!short.TryParse(this.comboBoxAddr.Text, out closedAddress))
             {
-                ca = 0;
+                closedAddress = 0;
             }
 
-            if ((ba != ca) && !string.IsNullOrEmpty(this.comboBoxAddr.Text))
+            if ((openedAddress != closedAddress) && !string.IsNullOrEmpty(this.comboBoxAddr.Text))
             {
                 this._addrNumber = this.comboBoxAddr.Text;
             }
@@ -887,10 +887,10 @@ namespace CALRIVEX.control.GUI.FRPanel
 
         private void btnAddrPrev_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            short va = 0;
-            if (short.TryParse(this.comboBoxAddr.Text, out va))
+            short address = 0;
+            if (short.TryParse(this.comboBoxAddr.Text, out address))
             {
-                this.comboBoxAddr.Text = ((short)((int)va - 1)).ToString();
+                this.comboBoxAddr.Text = ((short)((int)address - 1)).ToString();
                 if ((short.Parse(this.comboBoxAddr.Text) == (short)(MIN_ZONE_NUM)))
                 {
                     if (this.btnAddrPrev.IsEnabled == true)
@@ -907,10 +907,10 @@ namespace CALRIVEX.control.GUI.FRPanel
 
         private void btnAddrNext_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            short va = 0;
-            if (short.TryParse(this.comboBoxAddr.Text, out va))
+            short address = 0;
+            if (short.TryParse(this.comboBoxAddr.Text, out address))
             {
-                this.comboBoxAddr.Text = ((short)((int)va + 1)).ToString();
+                this.comboBoxAddr.Text = ((short)((int)address + 1)).ToString();
                 if ((short.Parse(this.comboBoxAddr.Text) == (short)(MAX_ADDR_NUM)))
                 {
                     if (this.btnAddrNext.IsEnabled == true)
