@@ -551,7 +551,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             {
                 // The step is worked out in int and then narrowed to short. Setting Text fires
                 // TextChanged, which runs charCheck and sets the button states again.
-                this.comboBoxZone.Text = ((short)((int)zone - 1)).ToString();
+                this.comboBoxZone.Text = ((short)(zone - 1)).ToString();
                 if ((short.Parse(this.comboBoxZone.Text) == (short)(MIN_ZONE_NUM)))
                 {
                     if (this.btnZonePrev.IsEnabled == true)
@@ -571,7 +571,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             short zone = 0;
             if (short.TryParse(this.comboBoxZone.Text, out zone))
             {
-                this.comboBoxZone.Text = ((short)((int)zone + 1)).ToString();
+                this.comboBoxZone.Text = ((short)(zone + 1)).ToString();
                 if ((short.Parse(this.comboBoxZone.Text) == (short)(MAX_ZONE_NUM)))
                 {
                     if (this.btnZoneNext.IsEnabled == true)
@@ -890,7 +890,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             short address = 0;
             if (short.TryParse(this.comboBoxAddr.Text, out address))
             {
-                this.comboBoxAddr.Text = ((short)((int)address - 1)).ToString();
+                this.comboBoxAddr.Text = ((short)(address - 1)).ToString();
                 if ((short.Parse(this.comboBoxAddr.Text) == (short)(MIN_ZONE_NUM)))
                 {
                     if (this.btnAddrPrev.IsEnabled == true)
@@ -910,7 +910,7 @@ namespace CALRIVEX.control.GUI.FRPanel
             short address = 0;
             if (short.TryParse(this.comboBoxAddr.Text, out address))
             {
-                this.comboBoxAddr.Text = ((short)((int)address + 1)).ToString();
+                this.comboBoxAddr.Text = ((short)(address + 1)).ToString();
                 if ((short.Parse(this.comboBoxAddr.Text) == (short)(MAX_ADDR_NUM)))
                 {
                     if (this.btnAddrNext.IsEnabled == true)
