@@ -255,13 +255,13 @@ namespace CALRIVEX.control.GUI.FRPanel
         /// <returns></returns>
         private string GetZoneAddr(int zone, int address)
         {
-            string tmp = "";
+            string zoneAddr = "";
             // Zone and address are zero-padded to three digits so the string sorts correctly, for
             // example zone 5 and address 12 become "005-012".
-            tmp = zone.ToString("D3");
-            tmp += "-";
-            tmp += address.ToString("D3");
-            return tmp;
+            zoneAddr = zone.ToString("D3");
+            zoneAddr += "-";
+            zoneAddr += address.ToString("D3");
+            return zoneAddr;
         }
 
         /// <summary>
@@ -1097,13 +1097,13 @@ namespace CALRIVEX.control.GUI.FRPanel
         /// <returns></returns>
         private string GetSortString()
         {
-            string tmp = "";
+            string sortText = "";
             string dir = "ASC";
             
             // The selected key comes first and the other keys follow in SortFlags order as
             // tie-breakers, for example "ZoneAddr  DESC , DttmDT  DESC , WebServerID  DESC , ...".
-            tmp = GetSortKeyName(_selectedSortFlag);
-            tmp += " ";
+            sortText = GetSortKeyName(_selectedSortFlag);
+            sortText += " ";
             if (_isSortAsc[_selectedSortFlag])
             {
                 dir = "ASC";
@@ -1112,15 +1112,15 @@ namespace CALRIVEX.control.GUI.FRPanel
             {
                 dir = "DESC";
             }
-            tmp += dir;
+            sortText += dir;
             //選択した以外のキーは、そのままの順序を反映させる。
             for (int ii = 0; ii< (int)SortFlags.SORTLAST; ii++)
             {
                 if (ii != _selectedSortFlag)
                 {
-                    tmp += " , ";
-                    tmp += GetSortKeyName(ii);
-                    tmp += " ";
+                    sortText += " , ";
+                    sortText += GetSortKeyName(ii);
+                    sortText += " ";
                     if (_isSortAsc[ii])
                     {
                         dir = "ASC";
@@ -1129,11 +1129,11 @@ namespace CALRIVEX.control.GUI.FRPanel
                     {
                         dir = "DESC";
                     }
-                    tmp += dir;
+                    sortText += dir;
                 }
 
             }
-            return tmp;
+            return sortText;
         }
         /// <summary>
         /// ソートフラグから、ソート対象の名称を取得します
@@ -1142,32 +1142,32 @@ namespace CALRIVEX.control.GUI.FRPanel
         /// <returns></returns>
         private string GetSortKeyName(int SortFlagType)
         {
-            string tmp = "";
+            string keyName = "";
 
             switch (SortFlagType)
             {
                 case (int)SortFlags.SORTTIME:
                     // Each name must match a column name in dtFault; the trailing space only adds
                     // blanks to the sort string.
-                    tmp = "DttmDT ";
+                    keyName = "DttmDT ";
                     break;
                 case (int)SortFlags.SORTWEBSVR:
-                    tmp = "WebServerID ";
+                    keyName = "WebServerID ";
                     break;
                 case (int)SortFlags.SORTZONE:
-                    tmp = "ZoneAddr ";
+                    keyName = "ZoneAddr ";
                     break;
                 case (int)SortFlags.SORTTEXT:
-                    tmp = "TextMes ";
+                    keyName = "TextMes ";
                     break;
                 case (int)SortFlags.SORTSTATE:
-                    tmp = "State ";
+                    keyName = "State ";
                     break;
                 default:
                     break;
             }
 
-            return tmp;
+            return keyName;
             
         }
         /// <summary>
