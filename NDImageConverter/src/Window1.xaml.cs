@@ -418,8 +418,8 @@ namespace n3rConverter
                     string strLng = null;
                     string strPriority = null;
                     //パラメータ
-                    IEnumerable<XElement> params1 = xmlConf.Descendants("param").Select(n => n);
-                    foreach (XElement p in params1)
+                    IEnumerable<XElement> paramElements = xmlConf.Descendants("param").Select(n => n);
+                    foreach (XElement p in paramElements)
                     {
                         strName = (string)p.Attribute("name");
                         if (!string.IsNullOrEmpty(strName))
@@ -463,7 +463,7 @@ namespace n3rConverter
                             }
                         }
                     }
-                    params1 = null;
+                    paramElements = null;
                     xmlConf = null;
 
                     //初期化のパス
@@ -723,11 +723,11 @@ namespace n3rConverter
                         // is the dispatcher thread when this runs at startup.
                         Application.Current.Dispatcher.Thread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentCulture;
                     }
-                    IEnumerable<XElement> params1 = xmlConf.Descendants("word").Select(n => n);
+                    IEnumerable<XElement> wordElements = xmlConf.Descendants("word").Select(n => n);
                     //表示辞書の初期化
                     DispDic = new Dictionary<int, string>();
                     int intCnt = 0;
-                    foreach (XElement p in params1)
+                    foreach (XElement p in wordElements)
                     {
                         int id = 0;
                         string strId = (string)p.Attribute("id");
@@ -745,7 +745,7 @@ namespace n3rConverter
                     }
                     // Every word must have parsed. If not, no UI text is applied and ret stays
                     // false.
-                    if (intCnt == params1.Count())
+                    if (intCnt == wordElements.Count())
                     {
                         int[] aryCnt = new int[intCnt];
                         for (int i = 0; i < intCnt; i++)
@@ -924,7 +924,7 @@ namespace n3rConverter
                             }
                         }
                     }
-                    params1 = null;
+                    wordElements = null;
                     xmlConf = null;
                 }
             }
