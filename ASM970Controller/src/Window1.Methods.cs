@@ -291,7 +291,7 @@ namespace CALRIVEX.control.GUI.MainWindow
                         // itself never stops the layout command below.
                         if (mi.GetDeviceType() == MonDevice.DECODER)
                         {
-                            string split056 = pnum.ToString();
+                            string decoderScreenText = pnum.ToString();
                             // Only screen 4 on a decoder gets a layout letter in the log text; for
                             // example, screen 4 with style 2 is logged as "4C", screen 9 as "9". A
                             // style outside 0 to 3 adds no letter.
@@ -299,13 +299,13 @@ namespace CALRIVEX.control.GUI.MainWindow
                             {
                                 switch (pstyl)
                                 {
-                                    case 0: split056 += "A"; break;
-                                    case 1: split056 += "B"; break;
-                                    case 2: split056 += "C"; break;
-                                    case 3: split056 += "D"; break;
+                                    case 0: decoderScreenText += "A"; break;
+                                    case 1: decoderScreenText += "B"; break;
+                                    case 2: decoderScreenText += "C"; break;
+                                    case 3: decoderScreenText += "D"; break;
                                 }
                             }
-                            CALRIVEX.Lib.OperationLog.clsCtrlOpeLog.MonCtl.MonCtlPanel.Write(Lib.OperationLog.clsCtrlOpeLog.MonCtl.MonCtlPanel.OpeType.ChangeDec, false, split056);
+                            CALRIVEX.Lib.OperationLog.clsCtrlOpeLog.MonCtl.MonCtlPanel.Write(Lib.OperationLog.clsCtrlOpeLog.MonCtl.MonCtlPanel.OpeType.ChangeDec, false, decoderScreenText);
                         }
                         else
                         {

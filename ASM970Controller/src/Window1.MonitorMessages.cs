@@ -204,13 +204,13 @@ namespace CALRIVEX.control.GUI.MainWindow
                                             foreach (int mPt in lsPt)
                                             {
 
-                                                ResultDat rd01 = m_XMLs.getStructureList(5, 0, mPt);
+                                                ResultDat recorderStructure = m_XMLs.getStructureList(5, 0, mPt);
                                                 // ErrorCode -1 marks a unit whose XML could not be
                                                 // read; that unit is skipped and the rest still
                                                 // load.
-                                                if (rd01.ErrorCode != -1)//XML取得成功した場合
+                                                if (recorderStructure.ErrorCode != -1)//XML取得成功した場合
                                                 {
-                                                    createASR500CameraDataTable((short)mPt, rd01.XmlData);
+                                                    createASR500CameraDataTable((short)mPt, recorderStructure.XmlData);
                                                 }
                                             }
                                             eventMsgTemp.ASR500CamID = nowASR500Recorder;

@@ -666,9 +666,9 @@ namespace CALRIVEX.control.GUI.MainWindow {
                                     // configured local time before it is sent; each field is
                                     // passed as a short.
                                     DateTime st = this.Ppanel.getDateTime();
-                                    DateTime st2 = st.ToUniversalTime();
+                                    DateTime utcPlayTime = st.ToUniversalTime();
 									DateTime localTime;
-									bool localTimeRes = this.m_XMLs.getLocalTimeFromXMLs(st2, out localTime);
+									bool localTimeRes = this.m_XMLs.getLocalTimeFromXMLs(utcPlayTime, out localTime);
 									if (localTimeRes == true)
 									{
 										this.m_mpu.DVRPlayTime(short.Parse(localTime.Year.ToString()), short.Parse(localTime.Month.ToString()), short.Parse(localTime.Day.ToString()),

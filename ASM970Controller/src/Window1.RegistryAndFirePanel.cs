@@ -977,9 +977,9 @@ namespace CALRIVEX.control.GUI.MainWindow
                     int unitID = (Int32)equi.Attribute("UnitID");
                     if (HasFireUnitByMPU(unitID))
                     {
-                        string ip0 = (string)equi.Attribute("MainIPA");
-                        string ip1 = (string)equi.Attribute("BackupIPA");
-                        fireLog.AddToMpuList(unitID, ip0, ip1);
+                        string mainIpa = (string)equi.Attribute("MainIPA");
+                        string backupIpa = (string)equi.Attribute("BackupIPA");
+                        fireLog.AddToMpuList(unitID, mainIpa, backupIpa);
                     }
                 }
                 fireLog.DumpMPUList();
@@ -1094,10 +1094,10 @@ namespace CALRIVEX.control.GUI.MainWindow
                 // maps to a main address that is neither empty nor NO_BACKUP_IPA.
                 if ((state == "Fire") && item.fAdded)
                 {
-                    string ipa0 = "";
-                    string ipa1 = "";
-                    GetMpuIPAbyFireUnitID(unitID, out ipa0, out ipa1);
-                    if (ipa0 != "" && ipa0 != Window1.NO_BACKUP_IPA)
+                    string mainIpa = "";
+                    string backupIpa = "";
+                    GetMpuIPAbyFireUnitID(unitID, out mainIpa, out backupIpa);
+                    if (mainIpa != "" && mainIpa != Window1.NO_BACKUP_IPA)
                     {
                         FireLorvolinAlarmItem al = new FireLorvolinAlarmItem();
                         al.TimeStamp = item.TimeStamp;
@@ -1120,8 +1120,8 @@ namespace CALRIVEX.control.GUI.MainWindow
                         al.bCategory = 254;
                         al.bMesID = 1;
                         al.mpuPort = 1818;
-                        al.mpuMainIPA = ipa0;
-                        al.mpuBackIPA = ipa1;
+                        al.mpuMainIPA = mainIpa;
+                        al.mpuBackIPA = backupIpa;
                         EnqueueMelbetecAlm(ref al);
                     }
                 }

@@ -326,15 +326,15 @@ namespace CALRIVEX.control.GUI.MainWindow
 			// request is sent.
 			if (cc[monWinNum] != null)
 			{
-				CALRIVEX.Lib.RemoteTransObject.EventObj buf1 = new CALRIVEX.Lib.RemoteTransObject.EventObj();
-				buf1.PlayTimeNotice = new CALRIVEX.Lib.RemoteTransObject.clsTimeNotification();
-				buf1.PlayTimeNotice.SyncMode = syncmode;
-				buf1.EventNo = 0;
-				buf1.FunctionNo = (int)CALRIVEX.Lib.RemoteTransObject.enumClientEvent.RequestPlayBackTime;
-				buf1.PlayTimeNotice.chNo = MonitorCh;
-				cc[monWinNum].sendmessage(buf1);
-				buf1.PlayTimeNotice = null;
-				buf1 = null;
+				CALRIVEX.Lib.RemoteTransObject.EventObj playTimeRequest = new CALRIVEX.Lib.RemoteTransObject.EventObj();
+				playTimeRequest.PlayTimeNotice = new CALRIVEX.Lib.RemoteTransObject.clsTimeNotification();
+				playTimeRequest.PlayTimeNotice.SyncMode = syncmode;
+				playTimeRequest.EventNo = 0;
+				playTimeRequest.FunctionNo = (int)CALRIVEX.Lib.RemoteTransObject.enumClientEvent.RequestPlayBackTime;
+				playTimeRequest.PlayTimeNotice.chNo = MonitorCh;
+				cc[monWinNum].sendmessage(playTimeRequest);
+				playTimeRequest.PlayTimeNotice = null;
+				playTimeRequest = null;
 			}
 		}
 		/// <summary>右側カメラ番号チェック</summary>
