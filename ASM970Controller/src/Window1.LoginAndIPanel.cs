@@ -939,20 +939,20 @@ namespace CALRIVEX.control.GUI.MainWindow {
                 if (cameraID != -1)
                 {
                     // 該当カメラが属するアナログ録画送出器の[SWType]を取得し[4]以外？
-                    ResultDat w_ret = new ResultDat();
+                    ResultDat analogResult = new ResultDat();
                     // Structure list 5 holds the analog recorders. A camera on an analog recorder
                     // whose SWType is not "4" opens the DVR menu.
-                    w_ret = m_XMLs.getStructureList(5, 0, cunumber);
-                    if (w_ret.ErrorCode != ResultCode.Fail)
+                    analogResult = m_XMLs.getStructureList(5, 0, cunumber);
+                    if (analogResult.ErrorCode != ResultCode.Fail)
                     {
-                        XElement xe = XElement.Parse(w_ret.XmlData);
+                        XElement analogXml = XElement.Parse(analogResult.XmlData);
 
-                        var x = from n in xe.Descendants("VideoChnl") where (string)n.Attribute("CameraLID") == cameraID.ToString() select n;
-                        if (x.Count() > 0 && (string)x.First().Parent.Attribute("SWType") != "4")
+                        var analogChannels = from n in analogXml.Descendants("VideoChnl") where (string)n.Attribute("CameraLID") == cameraID.ToString() select n;
+                        if (analogChannels.Count() > 0 && (string)analogChannels.First().Parent.Attribute("SWType") != "4")
                         {
                             Ppanel.DVRMenuOpen();
-                            x = null;
-                            xe = null;
+                            analogChannels = null;
+                            analogXml = null;
                             return;
                         }
 
@@ -960,19 +960,19 @@ namespace CALRIVEX.control.GUI.MainWindow {
                         // 取得結果をパースする
 
                         // 該当カメラが属するデジタル録画送出器の[IPA]
-                        ResultDat w_ret2 = new ResultDat();
+                        ResultDat digitalResult = new ResultDat();
                         // Structure list 4 holds the digital recorders. The DVR menu opens when
                         // the camera's IPA attribute is missing or empty, or equals NO_BACKUP_IPA.
-                        w_ret2 = m_XMLs.getStructureList(4, 0, cunumber);
-                        if (w_ret2.ErrorCode != ResultCode.Fail)
+                        digitalResult = m_XMLs.getStructureList(4, 0, cunumber);
+                        if (digitalResult.ErrorCode != ResultCode.Fail)
                         {
-                            XElement xe2 = XElement.Parse(w_ret2.XmlData);
+                            XElement digitalXml = XElement.Parse(digitalResult.XmlData);
 
-                            var x2 = from n in xe2.Descendants("Camera") where (string)n.Attribute("LogicalID") == cameraID.ToString() select n;
+                            var digitalCameras = from n in digitalXml.Descendants("Camera") where (string)n.Attribute("LogicalID") == cameraID.ToString() select n;
 
-                            if (x2.Count() != 0)
+                            if (digitalCameras.Count() != 0)
                             {
-                                string tempIPA = (string)x2.First().Attribute("IPA");
+                                string tempIPA = (string)digitalCameras.First().Attribute("IPA");
                                 if (!String.IsNullOrEmpty(tempIPA))
                                 {
                                     if (tempIPA.Equals(NO_BACKUP_IPA))
@@ -987,15 +987,15 @@ namespace CALRIVEX.control.GUI.MainWindow {
                                 }
                             }
 
-                            x2 = null;
-                            xe2 = null;
+                            digitalCameras = null;
+                            digitalXml = null;
                         }
 
-                        w_ret2 = null;
-                        x = null;
-                        xe = null;
+                        digitalResult = null;
+                        analogChannels = null;
+                        analogXml = null;
                     }
-                    w_ret = null;
+                    analogResult = null;
 
                 } // カメラ未選択の場合は処理を行わない
             }
