@@ -132,14 +132,14 @@ namespace CALRIVEX.Lib.EvApi
             return(setEventError(ErrorType.GetCameraIDError, "[SearchVideoAudioList]", new uint[] {0}, new int[] {(int)CameraIndex}));
          }
          
-         uint cam1;
-         cam1 = GetAudioInIDFromCameraID(cam);
+         uint audioInId;
+         audioInId = GetAudioInIDFromCameraID(cam);
          uint[] camArray;
          // 0 is treated as "no audio input", so the search then asks only for video and every
          // result belongs to cam.
-         if (0 < cam1)
+         if (0 < audioInId)
          {
-            camArray = new uint[] {cam, cam1};
+            camArray = new uint[] {cam, audioInId};
          }
          else
          {
@@ -185,7 +185,7 @@ namespace CALRIVEX.Lib.EvApi
                // skip an Add.
                if (listVideo != null) 	listVideo.Add(info);
             }
-            else if (metaDataList[i].camera == cam1)
+            else if (metaDataList[i].camera == audioInId)
             {
                info.start = metaDataList[i].time;
                info.end = metaDataList[i].time_end;
@@ -344,12 +344,12 @@ namespace CALRIVEX.Lib.EvApi
 				return(setEventError(ErrorType.GetCameraIDError, "[SearchVideoAudioList]", new uint[] {0}, new int[] {(int)CameraIndex}));
 			}
 
-			uint cam1;
-			cam1 = GetAudioInIDFromCameraID(cam);
+			uint audioInId;
+			audioInId = GetAudioInIDFromCameraID(cam);
 			uint[] camArray;
-			if (0 < cam1)
+			if (0 < audioInId)
 			{
-				camArray = new uint[] {cam, cam1};
+				camArray = new uint[] {cam, audioInId};
 			}
 			else
 			{
@@ -379,7 +379,7 @@ namespace CALRIVEX.Lib.EvApi
 					info.end = metaDataList[i].time_end;
 					if (vList != null) vList.Add(info);
 				}
-				else if (metaDataList[i].camera == cam1)
+				else if (metaDataList[i].camera == audioInId)
 				{
 					info.start = metaDataList[i].time;
 					info.end = metaDataList[i].time_end;
@@ -766,14 +766,14 @@ namespace CALRIVEX.Lib.EvApi
          // WM_PAINT does not repeat.
          if ( MonitorInfoList.Count < 1 )
          {
-            UA.PAINTSTRUCT ps1;
-            IntPtr hDC1;
+            UA.PAINTSTRUCT ps;
+            IntPtr hDC;
 
             // BeginPaint and EndPaint must be called as a pair on the same handle, or Windows
             // keeps sending WM_PAINT.
-            hDC1 = UA.BeginPaint(this.Handle, out ps1);
-            ShowImage(hDC1, this.Handle, false, 0);
-            UA.EndPaint(this.Handle, ref ps1);
+            hDC = UA.BeginPaint(this.Handle, out ps);
+            ShowImage(hDC, this.Handle, false, 0);
+            UA.EndPaint(this.Handle, ref ps);
 
             return;
          }

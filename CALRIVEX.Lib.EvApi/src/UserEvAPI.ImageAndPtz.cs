@@ -218,10 +218,10 @@ namespace CALRIVEX.Lib.EvApi
 					{
 						for (int i = 0; i < MonitorInfoList.Count; i++)
 						{
-							MonitorInfoInternal monitorInfoInternal2 = MonitorInfoList[i];
-							if (monitorInfoInternal2.BaseInfo.Current)
+							MonitorInfoInternal monitor = MonitorInfoList[i];
+							if (monitor.BaseInfo.Current)
 							{
-								CameraID = monitorInfoInternal2.BaseInfo.CameraID;
+								CameraID = monitor.BaseInfo.CameraID;
 								result = Library.EVAPI_GetDibEx(evHandle, CameraID, IntPtr.Zero, 0u, ref header2);
 								break;
 							}
@@ -418,12 +418,12 @@ namespace CALRIVEX.Lib.EvApi
 				}
 				else
 				{
-					MonitorInfoInternal monitorInfoInternal2 = MonitorInfoList[currentIndex];
-					monitorInfoInternal2.BaseInfo.PicturePosTopX = topX;
-					monitorInfoInternal2.BaseInfo.PicturePosTopY = topY;
-					monitorInfoInternal2.BaseInfo.PicturePosBottomX = bottomX;
-					monitorInfoInternal2.BaseInfo.PicturePosBottomY = bottomY;
-					MonitorInfoList[currentIndex] = monitorInfoInternal2;
+					MonitorInfoInternal monitor = MonitorInfoList[currentIndex];
+					monitor.BaseInfo.PicturePosTopX = topX;
+					monitor.BaseInfo.PicturePosTopY = topY;
+					monitor.BaseInfo.PicturePosBottomX = bottomX;
+					monitor.BaseInfo.PicturePosBottomY = bottomY;
+					MonitorInfoList[currentIndex] = monitor;
 				}
 				return 0;
 			}
@@ -886,14 +886,14 @@ namespace CALRIVEX.Lib.EvApi
 				// receive audio at once. An ID of 0 means the camera has no audio input.
 				for (int k = 0; k < MonitorInfoList.Count; k++)
 				{
-					MonitorInfoInternal monitorInfoInternal2 = MonitorInfoList[k];
-					uint audioInIDFromCameraID = GetAudioInIDFromCameraID(monitorInfoInternal2.BaseInfo.CameraID);
-					if (0 < audioInIDFromCameraID)
+					MonitorInfoInternal monitor = MonitorInfoList[k];
+					uint audioInId = GetAudioInIDFromCameraID(monitor.BaseInfo.CameraID);
+					if (0 < audioInId)
 					{
-						result = Library.EVAPI_RecvStream(evHandle, audioInIDFromCameraID, 0);
+						result = Library.EVAPI_RecvStream(evHandle, audioInId, 0);
 						if (result < 0)
 						{
-							return setEventError(ErrorType.SetAudioFrameError, "[EVAPI_RecvStream(" + evHandle.ToString() + ", " + audioInIDFromCameraID.ToString() + ", 0)]");
+							return setEventError(ErrorType.SetAudioFrameError, "[EVAPI_RecvStream(" + evHandle.ToString() + ", " + audioInId.ToString() + ", 0)]");
 						}
 					}
 				}
@@ -904,17 +904,17 @@ namespace CALRIVEX.Lib.EvApi
 				{
 					for (int l = 0; l < MonitorInfoList.Count; l++)
 					{
-						MonitorInfoInternal monitorInfoInternal3 = MonitorInfoList[l];
-						if (monitorInfoInternal3.BaseInfo.AudioRcvEnable == 1)
+						MonitorInfoInternal monitor = MonitorInfoList[l];
+						if (monitor.BaseInfo.AudioRcvEnable == 1)
 						{
-							uint audioInIDFromCameraID2 = GetAudioInIDFromCameraID(monitorInfoInternal3.BaseInfo.CameraID);
-							if (0 < audioInIDFromCameraID2)
+							uint audioInId = GetAudioInIDFromCameraID(monitor.BaseInfo.CameraID);
+							if (0 < audioInId)
 							{
-								AudioOutSetup(audioInIDFromCameraID2);
-								result = Library.EVAPI_RecvStream(evHandle, audioInIDFromCameraID2, 1);
+								AudioOutSetup(audioInId);
+								result = Library.EVAPI_RecvStream(evHandle, audioInId, 1);
 								if (result < 0)
 								{
-									return setEventError(ErrorType.SetAudioFrameError, "[EVAPI_RecvStream(" + evHandle.ToString() + ", " + audioInIDFromCameraID2.ToString() + ", 1)]");
+									return setEventError(ErrorType.SetAudioFrameError, "[EVAPI_RecvStream(" + evHandle.ToString() + ", " + audioInId.ToString() + ", 1)]");
 								}
 							}
 						}

@@ -82,10 +82,10 @@ namespace CALRIVEX.Lib.EvApi
 					if (BitmapBuffer != IntPtr.Zero)
 					{
 						// Get Pixel Data
-						int Ret2 = 0;
+						int dibResult = 0;
 						if (SpecifyID)
 						{
-							Ret2 = Library.EVAPI_GetDibSizedEx(
+							dibResult = Library.EVAPI_GetDibSizedEx(
 								evHandle,
 								CameraID,
 								BitmapBuffer,
@@ -97,7 +97,7 @@ namespace CALRIVEX.Lib.EvApi
 						}
 						else
 						{
-							Ret2 = Library.EVAPI_GetDibSized(
+							dibResult = Library.EVAPI_GetDibSized(
 								evHandle,
 								BitmapBuffer,
 								(uint)bufsize,
@@ -107,7 +107,7 @@ namespace CALRIVEX.Lib.EvApi
 							);
 						}
 
-						if (Ret2 == 0)
+						if (dibResult == 0)
 						{
 							System.IntPtr hMemDC;
 							System.IntPtr hMemBitmap;
@@ -128,7 +128,7 @@ namespace CALRIVEX.Lib.EvApi
 
 							UA.SetStretchBltMode(hMemDC, UA.StretchBltMode.STRETCH_DELETESCANS);
 
-							int os2 = UA.StretchDIBits(
+							int scanLines = UA.StretchDIBits(
 								hMemDC,
 								destX,
 								destY,
@@ -144,7 +144,7 @@ namespace CALRIVEX.Lib.EvApi
 								(uint)UA.TernaryRasterOperations.SRCCOPY
 							);
 
-							if (0 != os2)
+							if (0 != scanLines)
 							{
 								UA.BitBlt(
 									hdc,
