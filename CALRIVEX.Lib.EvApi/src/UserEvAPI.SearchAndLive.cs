@@ -239,8 +239,8 @@ namespace CALRIVEX.Lib.EvApi
                         // gets the padding. Example: 00:00–05:00 gives 00:00–02:00, 02:00–04:00
                         // and then 04:00–05:00 padded on both sides.
                         TimeSpan tsp = sdate - edate;
-                        TimeSpan tsp2 = tsp.Duration();
-                        if (tsp2.TotalHours > intervalTime)
+                        TimeSpan gap = tsp.Duration();
+                        if (gap.TotalHours > intervalTime)
                         {
                             edate = sdate.AddHours(intervalTime);
                         }

@@ -871,14 +871,14 @@ namespace CALRIVEX.control.GUI.FRPanel
                         dRow["Dttm"] = GetFormatedDate((DateTime)dRow["DttmDT"], (int)dRow["SummerTime"]);
 
                         //回路-アドレス
-                        int ival1 = 0;
-                        int ival2 = 0;
-                        int.TryParse(strArea, out ival1);
-                        int.TryParse(strAddrPT, out ival2);
-                        string strAreaPoint = GetAreaPoint(ival1, ival2);
+                        int area = 0;
+                        int point = 0;
+                        int.TryParse(strArea, out area);
+                        int.TryParse(strAddrPT, out point);
+                        string strAreaPoint = GetAreaPoint(area, point);
                         // A zero in either part, including a value that fails to parse, leaves the
                         // cell blank; RelationKey still uses the padded "000" form.
-                        if ((ival1 != 0) && (ival2 != 0))
+                        if ((area != 0) && (point != 0))
                         {
                             dRow["AreaPoint"] = strAreaPoint;
                         }
