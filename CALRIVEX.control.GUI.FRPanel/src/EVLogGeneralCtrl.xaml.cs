@@ -318,17 +318,17 @@ namespace CALRIVEX.control.GUI.FRPanel
             dtEvLogGeneral.Columns.Add("Source", typeof(string));
 
             // イベントオートルNO
-            DataColumn d2 = new DataColumn();
+            DataColumn autoIncIdColumn = new DataColumn();
             // AutoIncID is the only unique key of an event row and is copied into RelationKey2nd.
             // Two events with the same zone and time still get separate download rows.
-            d2.AllowDBNull = false;
-            d2.AutoIncrement = true;
-            d2.AutoIncrementSeed = 1L;
-            d2.AutoIncrementStep = 1L;
-            d2.ColumnName = "AutoIncID";
-            d2.DataType = typeof(Int64);
-            d2.Unique = true;
-            dtEvLogGeneral.Columns.Add(d2);
+            autoIncIdColumn.AllowDBNull = false;
+            autoIncIdColumn.AutoIncrement = true;
+            autoIncIdColumn.AutoIncrementSeed = 1L;
+            autoIncIdColumn.AutoIncrementStep = 1L;
+            autoIncIdColumn.ColumnName = "AutoIncID";
+            autoIncIdColumn.DataType = typeof(Int64);
+            autoIncIdColumn.Unique = true;
+            dtEvLogGeneral.Columns.Add(autoIncIdColumn);
 
             // ゾーンから取得した関連付けリスト
             dtEvLogCamerasM.Locale = System.Globalization.CultureInfo.InvariantCulture;
