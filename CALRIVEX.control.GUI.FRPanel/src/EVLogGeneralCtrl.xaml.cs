@@ -969,14 +969,14 @@ namespace CALRIVEX.control.GUI.FRPanel
         {
             Storyboard storyboard = new Storyboard();
 
-            DoubleAnimation ani1 = new DoubleAnimation();
+            DoubleAnimation widthAnimation = new DoubleAnimation();
 
-            ani1.From = 0;
-            ani1.To = m_dblSelectedWidth;
-            ani1.Duration = TimeSpan.FromMilliseconds(ani_time);
+            widthAnimation.From = 0;
+            widthAnimation.To = m_dblSelectedWidth;
+            widthAnimation.Duration = TimeSpan.FromMilliseconds(ani_time);
 
-            Storyboard.SetTargetProperty(ani1, new PropertyPath("Width"));
-            storyboard.Children.Add(ani1);
+            Storyboard.SetTargetProperty(widthAnimation, new PropertyPath("Width"));
+            storyboard.Children.Add(widthAnimation);
             // The Width animation keeps holding its end value after it finishes, so the control
             // stays at the chosen width.
             fr_evgeneralctl.BeginStoryboard(storyboard);
@@ -991,14 +991,14 @@ namespace CALRIVEX.control.GUI.FRPanel
             // The control is hidden only once it has shrunk to 0 width. The handler is removed on
             // completion so the storyboard releases this control.
             storyboard.Completed += new EventHandler(close_story_Completed);
-            DoubleAnimation ani1 = new DoubleAnimation();
+            DoubleAnimation widthAnimation = new DoubleAnimation();
 
-            ani1.From = m_dblSelectedWidth;
-            ani1.To = 0;
-            ani1.Duration = TimeSpan.FromMilliseconds(ani_time);
+            widthAnimation.From = m_dblSelectedWidth;
+            widthAnimation.To = 0;
+            widthAnimation.Duration = TimeSpan.FromMilliseconds(ani_time);
 
-            Storyboard.SetTargetProperty(ani1, new PropertyPath("Width"));
-            storyboard.Children.Add(ani1);
+            Storyboard.SetTargetProperty(widthAnimation, new PropertyPath("Width"));
+            storyboard.Children.Add(widthAnimation);
             fr_evgeneralctl.BeginStoryboard(storyboard);
         }
 
