@@ -124,12 +124,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
             }
             else
             {
-                var obj1 = object1.alveVik;
-                var obj2 = object2.alveVik;
+                var alveVik1 = object1.alveVik;
+                var alveVik2 = object2.alveVik;
 
                 // Values of different runtime types throw instead of returning false. A single
                 // null value is compared normally and reported as a difference.
-                if (obj1 != null && obj2 != null && obj1.GetType() != obj2.GetType())
+                if (alveVik1 != null && alveVik2 != null && alveVik1.GetType() != alveVik2.GetType())
                 {
                     throw new ArgumentException("Objects with different types are not equatable.");
                 }
@@ -141,7 +141,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon
                 ICollection<string> diffs = new List<string>();
                 // Diffs are collected if either side asks for them. Without collection, the
                 // comparer stops at the first difference it finds.
-                bool areEqual = (object1.CollectAllDiffs || object2.CollectAllDiffs) ? OpenAlveVikComparer.Compare(obj1, obj2, dictionary, diffs) : OpenAlveVikComparer.Compare(obj1, obj2, dictionary);
+                bool areEqual = (object1.CollectAllDiffs || object2.CollectAllDiffs) ? OpenAlveVikComparer.Compare(alveVik1, alveVik2, dictionary, diffs) : OpenAlveVikComparer.Compare(alveVik1, alveVik2, dictionary);
 
                 if (object1.CollectAllDiffs)
                 { 

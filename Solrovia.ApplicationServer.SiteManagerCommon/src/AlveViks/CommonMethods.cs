@@ -132,16 +132,16 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
                     if (context != null)
                     {
-                        Area obj = context.Instance as Area;
+                        Area area = context.Instance as Area;
 
-                        if (obj != null)
+                        if (area != null)
                         {
                             // Only the AreaObjects property supplies the content object that is
                             // updated in place. The typed text changes its count and does not
                             // create a new AreaContent.
                             if (context.PropertyDescriptor.Name == "AreaObjects")
                             {
-                                content = obj.AreaObjects;
+                                content = area.AreaObjects;
                             }
 
                             int totalObjs = 0;

@@ -360,10 +360,10 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 			return result;
 		}
 
-		private static Dictionary<string, HardwareType> sortByKeyForDevice(Dictionary<string, HardwareType> list1)
+		private static Dictionary<string, HardwareType> sortByKeyForDevice(Dictionary<string, HardwareType> typesByName)
 		{
 			Dictionary<string, HardwareType> sortedList = new Dictionary<string, HardwareType>();
-			List<string> tempList = new List<string>(list1.Keys);
+			List<string> names = new List<string>(typesByName.Keys);
 			
 			List<string> strColection = new List<string>();
 			List<string> sortedStrColection = new List<string>();
@@ -375,33 +375,33 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
 			foreach (string str in strColection)
 			{
-				if (tempList.Contains(str))
+				if (names.Contains(str))
 				{
-					tempList.Remove(str);
+					names.Remove(str);
 					sortedStrColection.Add(str);
 				}
 			}
 
-			tempList.Sort();
-			tempList.AddRange(sortedStrColection.AsEnumerable<string>());
+			names.Sort();
+			names.AddRange(sortedStrColection.AsEnumerable<string>());
 
-			foreach (string item in tempList)
+			foreach (string item in names)
 			{
-				sortedList.Add(item, list1[item]);
+				sortedList.Add(item, typesByName[item]);
 			}
 
 			return sortedList;
 		}
 
-		private static Dictionary<string, HardwareType> sortByKey(Dictionary<string, HardwareType> list1)
+		private static Dictionary<string, HardwareType> sortByKey(Dictionary<string, HardwareType> typesByName)
 		{
 			Dictionary<string, HardwareType> sortedList = new Dictionary<string, HardwareType>();
-			List<string> tempList = new List<string>(list1.Keys);
-			tempList.Sort();
+			List<string> names = new List<string>(typesByName.Keys);
+			names.Sort();
 
-			foreach (string item in tempList)
+			foreach (string item in names)
 			{
-				sortedList.Add(item, list1[item]);
+				sortedList.Add(item, typesByName[item]);
 			}
 
 			return sortedList;

@@ -93,26 +93,26 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 
             if(ForceDial)
             {
-                string resourceString1 = "MacroRule_Text_PortAction_ForceDial";
-                string text1 = ResourceManager.GetString(resourceString1);
-                sb.Append(text1);
+                string forceDialResourceString = "MacroRule_Text_PortAction_ForceDial";
+                string forceDialText = ResourceManager.GetString(forceDialResourceString);
+                sb.Append(forceDialText);
 
                 // Likewise, the joiner after ForceDial appears only when the listen-in clause
                 // follows.
                 if (ActivateListenInDevice) //Extra action
                 {
                     resourceString = "MacroRule_Text_Extra";
-                    text1 = MacroRule.GetResourceStringWithMarkupParameters(resourceString, startMarkup, endMarkup, (string)null);
-                    sb.Append(text1);
+                    forceDialText = MacroRule.GetResourceStringWithMarkupParameters(resourceString, startMarkup, endMarkup, (string)null);
+                    sb.Append(forceDialText);
                 }
             }
 
             // This reuses the property display name as the sentence text.
             if (ActivateListenInDevice) 
             {
-                string resourceString2 = "MacroRule_Display_ActivateListenInDevice";
-                string text2 = ResourceManager.GetString(resourceString2);
-                sb.Append(text2);
+                string listenInResourceString = "MacroRule_Display_ActivateListenInDevice";
+                string listenInText = ResourceManager.GetString(listenInResourceString);
+                sb.Append(listenInText);
             }
 
             return sb.ToString();

@@ -55,9 +55,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             if (PerformLoadTest)
             {
 
-                string resourceString1 = "MacroRule_Text_PowerSupplyAction_LoadTest";
-                string text1 = ResourceManager.GetString(resourceString1);
-                sb.Append(text1);
+                string loadTestResourceString = "MacroRule_Text_PowerSupplyAction_LoadTest";
+                string loadTestText = ResourceManager.GetString(loadTestResourceString);
+                sb.Append(loadTestText);
             }
             return sb.ToString();
         }

@@ -71,9 +71,9 @@ namespace Solrovia.ApplicationServer.Common.CommandManagement.Commands
 
                     string[] levelString = elevatorCommand.ElevatorLevelNumbers.Split(new[] { ',' });
 
-                    foreach (string value1 in levelString)
+                    foreach (string levelText in levelString)
                     {
-                        var levelValue = Int32.Parse(value1, CultureInfo.InvariantCulture);
+                        var levelValue = Int32.Parse(levelText, CultureInfo.InvariantCulture);
                         tableOfListboxData.Rows.Add(levelValue, "Level " + levelValue.ToString(CultureInfo.InvariantCulture),
                                 checkedItemsList.Contains(levelValue));
                     }
