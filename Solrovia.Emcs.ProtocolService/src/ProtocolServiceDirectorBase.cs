@@ -546,15 +546,15 @@ namespace Solrovia.Emcs.ProtocolService
                 else
                 {
                     var found = false;
-                    foreach (var item1 in config.SiteRanges)
+                    foreach (var portRange in config.SiteRanges)
                     {
-                        foreach (var item2 in list)
+                        foreach (var requestedRange in list)
                         {
                             // Site ranges are inclusive at both ends, and two ranges overlap when
                             // each one starts no later than the other ends. For example, [100,200]
                             // overlaps [150,300] and also [200,250], because 200 is shared, but it
                             // does not overlap [201,300].
-                            if ((item1.First <= item2.Second) && (!(item1.Second < item2.First)))
+                            if ((portRange.First <= requestedRange.Second) && (!(portRange.Second < requestedRange.First)))
                             {
                                 overlap.Add(config.PermanentAddress);
                                 found = true;
@@ -586,11 +586,11 @@ namespace Solrovia.Emcs.ProtocolService
                     else
                     {
                         var found = false;
-                        foreach (var item1 in config.SiteRanges)
+                        foreach (var portRange in config.SiteRanges)
                         {
-                            foreach (var item2 in list)
+                            foreach (var requestedRange in list)
                             {
-                                if ((item1.First <= item2.Second) && (!(item1.Second < item2.First)))
+                                if ((portRange.First <= requestedRange.Second) && (!(portRange.Second < requestedRange.First)))
                                 {
                                     overlap.Add(config.PermanentAddress);
                                     found = true;

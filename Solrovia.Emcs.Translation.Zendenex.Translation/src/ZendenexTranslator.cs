@@ -1501,12 +1501,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 					                    // the received bytes are too short for the longer layout,
 					                    // the shorter one is used. For example, count 2 gives 41
 					                    // bytes, or 23 if fewer than 41 bytes arrived.
-					                    int b1 = 9 + (count*16);
-					                    int b2 = 9 + (count *7);
-					                    if (payloadLength < b1)
-					                        newBytes = new byte[b2];
+					                    int fullLength = 9 + (count*16);
+					                    int shortLength = 9 + (count *7);
+					                    if (payloadLength < fullLength)
+					                        newBytes = new byte[shortLength];
 					                    else
-					                        newBytes = new byte[b1];                                        
+					                        newBytes = new byte[fullLength];                                        
 					                    break;
 					                }
 					            case LineCardDatabaseBlock.LcsnReferenceTable:
@@ -1515,12 +1515,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 
 					                    // The same rule applies with 13-byte or 4-byte records
 					                    // after a 9-byte header.
-					                    int b1 = 9 + (count*13);
-					                    int b2 = 9 + (count *4);
-					                    if (payloadLength < b1)
-					                        newBytes = new byte[b2];
+					                    int fullLength = 9 + (count*13);
+					                    int shortLength = 9 + (count *4);
+					                    if (payloadLength < fullLength)
+					                        newBytes = new byte[shortLength];
 					                    else
-					                        newBytes = new byte[b1];                                        
+					                        newBytes = new byte[fullLength];                                        
 					                   
 					                    break;
 					                }

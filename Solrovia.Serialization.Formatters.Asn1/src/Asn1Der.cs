@@ -24,7 +24,7 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
                 return new byte[] { 0xFF };
             }
             long remainingBytesSignBits = long.MinValue;
-            long value2 = value;
+            long shiftedValue = value;
             long finalBytesSignBits;
             if (value < 0) {
                 finalBytesSignBits = unchecked((long)0xFF00000000000000);
@@ -35,11 +35,11 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
             int tmpConvertByteCount = sizeof(Int64);
             long finalBytes = 0;
             for (; tmpConvertByteCount > 0; tmpConvertByteCount--) {
-                finalBytes = value2 & unchecked((long)0xFF00000000000000);
+                finalBytes = shiftedValue & unchecked((long)0xFF00000000000000);
                 if (finalBytes != finalBytesSignBits) {
                     break;
                 }
-                value2 <<= 8;
+                shiftedValue <<= 8;
             }
             if (value < 0) {
                 if ((finalBytes & remainingBytesSignBits) == 0) {
