@@ -238,21 +238,21 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
 						// the Add calls in setContactIdList for a Dictionary that has had no
 						// removals.
 						if (!list.ContainsValue((ContactId)value))
-						foreach (ContactId current in list.Values)
+						foreach (ContactId firstCode in list.Values)
 						{
-							value = current;
-							input.ContactIdCode = current;
+							value = firstCode;
+							input.ContactIdCode = firstCode;
 							break;
 						}
 						currentCategory = input.InputCategory;
 					}
 					// A code that is not in the current category's map displays as an empty
 					// string.
-					foreach (KeyValuePair<string, ContactId> current2 in list)
+					foreach (KeyValuePair<string, ContactId> pair in list)
 					{
-						if (current2.Value == (ContactId)value)
+						if (pair.Value == (ContactId)value)
 						{
-							result = current2.Key;
+							result = pair.Key;
 							break;
 						}
 					}
