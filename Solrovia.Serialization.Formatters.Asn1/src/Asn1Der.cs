@@ -32,9 +32,9 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
                 finalBytesSignBits = 0;
             }
 
-            int tmpConvertByteCount = sizeof(Int64);
+            int byteCount = sizeof(Int64);
             long finalBytes = 0;
-            for (; tmpConvertByteCount > 0; tmpConvertByteCount--) {
+            for (; byteCount > 0; byteCount--) {
                 finalBytes = shiftedValue & unchecked((long)0xFF00000000000000);
                 if (finalBytes != finalBytesSignBits) {
                     break;
@@ -43,18 +43,18 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
             }
             if (value < 0) {
                 if ((finalBytes & remainingBytesSignBits) == 0) {
-                    tmpConvertByteCount++;
+                    byteCount++;
                 }
             }
             else if ((finalBytes & remainingBytesSignBits) != 0) {
-                tmpConvertByteCount++;
+                byteCount++;
             }
-            var tmpData = new byte[tmpConvertByteCount];
-            for (int index = tmpConvertByteCount - 1; index >= 0; index--) {
-                tmpData[index] = unchecked((byte)value);
+            var bytes = new byte[byteCount];
+            for (int index = byteCount - 1; index >= 0; index--) {
+                bytes[index] = unchecked((byte)value);
                 value >>= 8;
             }
-            return tmpData;
+            return bytes;
         }
 
         public static byte[] GetBytes(String value, UniversalType encodingType)
@@ -97,20 +97,20 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
             UInt64 input = value;
             const UInt64 finalBytesSignBits = 0;
 
-            int tmpConvertByteCount = 8;
-            for (; tmpConvertByteCount > 0; tmpConvertByteCount--) {
+            int byteCount = 8;
+            for (; byteCount > 0; byteCount--) {
                 var finalBytes = input & unchecked((UInt64)0xFF00000000000000);
                 if (finalBytes != finalBytesSignBits) {
                     break;
                 }
                 input <<= 8;
             }
-            var tmpData = new byte[tmpConvertByteCount];
-            for (int index = tmpConvertByteCount - 1; index >= 0; index--) {
-                tmpData[index] = unchecked((byte)value);
+            var bytes = new byte[byteCount];
+            for (int index = byteCount - 1; index >= 0; index--) {
+                bytes[index] = unchecked((byte)value);
                 value >>= 8;
             }
-            return tmpData;
+            return bytes;
         }
 
         public static Int64 ReadInteger(Byte[] data, Int32 length)
@@ -128,14 +128,14 @@ namespace Solrovia.Serialization.Formatters.Asn1 {
                 }
                 else
                 {
-                    var tmpOffset = 0xFFL;
+                    var byteMask = 0xFFL;
                     value = -1;
                     for (int index = length - 1; index >= 0; index--)
                     {
-                        value &= ~tmpOffset;
+                        value &= ~byteMask;
                         value |= ((Int64) data[index]) << offset;
                         offset += 8;
-                        tmpOffset <<= 8;
+                        byteMask <<= 8;
                     }
                 }
                 return value;
