@@ -102,8 +102,8 @@ namespace Solrovia.ApplicationServer.Common.CommandManagement.Commands
             if (!string.IsNullOrEmpty(displayAreasString))
             {
                 string[] displayAreasArray = displayAreasString.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (string tempString in displayAreasArray)
-                    checkedItemsList.Add(Convert.ToInt32(tempString.Trim(), CultureInfo.InvariantCulture));
+                foreach (string idText in displayAreasArray)
+                    checkedItemsList.Add(Convert.ToInt32(idText.Trim(), CultureInfo.InvariantCulture));
             }
 
             return checkedItemsList;
