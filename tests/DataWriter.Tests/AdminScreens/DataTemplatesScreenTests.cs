@@ -25,10 +25,10 @@ namespace DataWriter.Tests
         public void ActionFieldIsBoundToThePickedActionAndANameIsTakenOnlyOnce()
         {
             DataWriterDatabase.Start();
-            var template = new EncodingTemplate { Name = "DW4 fields template", Type = MemoryCardChipFactory.ChipType, Root = new RootChipAction() };
+            var template = new EncodingTemplate { Name = "Admin fields template", Type = MemoryCardChipFactory.ChipType, Root = new RootChipAction() };
             var write = new WriteZoneAction();
             template.Root.AddChildren(write);
-            var dataTemplate = new DataTemplate { Name = "DW4 fields", EncodingTemplate = template };
+            var dataTemplate = new DataTemplate { Name = "Admin fields", EncodingTemplate = template };
             var screen = new DataTemplateConfigurationControl();
             using (Screens.Show(screen))
             {

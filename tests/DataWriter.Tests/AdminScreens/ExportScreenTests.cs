@@ -19,14 +19,14 @@ namespace DataWriter.Tests
         public void ExportWizardOfTheDesignerWritesAFileThatImportsBack()
         {
             DataWriterDatabase.Start();
-            string name = "DW4 exported template " + Guid.NewGuid().ToString("N");
+            string name = "Admin exported template " + Guid.NewGuid().ToString("N");
             var template = new EncodingTemplate { Name = name, Type = MemoryCardChipFactory.ChipType, Root = new RootChipAction() };
-            template.Root.AddChildren(new WriteZoneAction { Offset = 16, Length = 4, Data = "DW4" });
+            template.Root.AddChildren(new WriteZoneAction { Offset = 16, Length = 4, Data = "ADM" });
             EncodingTemplate.ChangeChipObjectOwner(template.Root, template);
             template.DbLayer.SaveToDB();
-            new DataTemplate { Name = "DW4 exported data", EncodingTemplate = template }.DbLayer.SaveToDB();
+            new DataTemplate { Name = "Admin exported data", EncodingTemplate = template }.DbLayer.SaveToDB();
             Screens.SignInAdministrator();
-            string file = Path.Combine(Path.GetTempPath(), "dw4-export-" + Guid.NewGuid().ToString("N") + ".dwt");
+            string file = Path.Combine(Path.GetTempPath(), "dw-export-" + Guid.NewGuid().ToString("N") + ".dwt");
 
             var screen = new EncodingTemplateDesignor();
             using (Screens.Show(screen))
@@ -49,8 +49,8 @@ namespace DataWriter.Tests
             db.ResetContext();
             ImportHelper.Import(file);
             EncodingTemplate imported = db.CreateEncodingTemplateQueryDb().GetAllTemplates().Single(t => t.Name == name && t.Identifier != template.Identifier);
-            Assert.Equal("DW4", imported.Root.Actions.OfType<WriteZoneAction>().Single().Data);
-            Assert.Equal("DW4 exported data", db.CreateDataTemplateQueryDb().GetDataTemplate(imported).Single().Name);
+            Assert.Equal("ADM", imported.Root.Actions.OfType<WriteZoneAction>().Single().Data);
+            Assert.Equal("Admin exported data", db.CreateDataTemplateQueryDb().GetDataTemplate(imported).Single().Name);
         }
 
         // A value with angle brackets that is not XML is listed on the flag page as plain text.
@@ -58,14 +58,14 @@ namespace DataWriter.Tests
         public void ExportWizardListsAValueWithAngleBracketsThatIsNoXml()
         {
             DataWriterDatabase.Start();
-            string name = "DW4 bracket template " + Guid.NewGuid().ToString("N");
+            string name = "Admin bracket template " + Guid.NewGuid().ToString("N");
             var template = new EncodingTemplate { Name = name, Type = MemoryCardChipFactory.ChipType, Root = new RootChipAction() };
-            template.Root.AddChildren(new WriteZoneAction { Offset = 16, Length = 4, Data = "DW4" });
+            template.Root.AddChildren(new WriteZoneAction { Offset = 16, Length = 4, Data = "ADM" });
             EncodingTemplate.ChangeChipObjectOwner(template.Root, template);
             template.DbLayer.SaveToDB();
-            new DataTemplate { Name = "DW4 data <staff>", EncodingTemplate = template }.DbLayer.SaveToDB();
+            new DataTemplate { Name = "Admin data <staff>", EncodingTemplate = template }.DbLayer.SaveToDB();
             Screens.SignInAdministrator();
-            string file = Path.Combine(Path.GetTempPath(), "dw4-export-" + Guid.NewGuid().ToString("N") + ".dwt");
+            string file = Path.Combine(Path.GetTempPath(), "dw-export-" + Guid.NewGuid().ToString("N") + ".dwt");
 
             var screen = new EncodingTemplateDesignor();
             using (Screens.Show(screen))
@@ -83,7 +83,7 @@ namespace DataWriter.Tests
                 Screens.Handle(screen, "barButtonExport_ItemClick", null);
             }
 
-            Assert.Contains("DW4 data &lt;staff&gt;", File.ReadAllText(file));
+            Assert.Contains("Admin data &lt;staff&gt;", File.ReadAllText(file));
         }
     }
 }

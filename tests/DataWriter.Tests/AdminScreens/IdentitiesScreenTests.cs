@@ -26,7 +26,7 @@ namespace DataWriter.Tests
                 {
                     Screens.WhenShown<AddIdentityGroupForm>(group =>
                     {
-                        Screens.Part<TextEdit>(group, "tbxName").Text = "DW4 visitors";
+                        Screens.Part<TextEdit>(group, "tbxName").Text = "Admin visitors";
                         group.AcceptButton.PerformClick();
                     });
                     EditorButton plus = Screens.Part<ComboBoxEdit>(form, "cbGroup").Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == ButtonPredefines.Plus);
@@ -43,7 +43,7 @@ namespace DataWriter.Tests
             Assert.True(keptOpenWithoutFirstname);
             Identity stored = DbLayerQueryFactory.GetInstance(true).CreateIdentityQueryDb().GetAllIdentities().Single(i => i.Lastname == lastname);
             Assert.Equal("Ana", stored.Firstname);
-            Assert.Equal("DW4 visitors", stored.Group.Name);
+            Assert.Equal("Admin visitors", stored.Group.Name);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace DataWriter.Tests
             var entry = new LogEntry();
             entry.Data.Code = code;
             entry.Data.ClientApplication = application;
-            entry.Data.ClientName = "dw4-host";
+            entry.Data.ClientName = "dw-host";
             entry.Data.Message = code.ToString();
             entry.Data.Date = date;
             entry.DbLayer.SaveToDB();
@@ -27,7 +27,7 @@ namespace DataWriter.Tests
         public void ChartsCountEveryErrorWhileTheListShowsTheLastMonth()
         {
             DataWriterDatabase.Start();
-            string application = "DW4 logs " + Guid.NewGuid().ToString("N");
+            string application = "Admin logs " + Guid.NewGuid().ToString("N");
             Log(application, LogCode.Error, DateTime.Now);
             Log(application, LogCode.Error, DateTime.Now.AddHours(-1));
             Log(application, LogCode.Error, DateTime.Now.AddMonths(-2));

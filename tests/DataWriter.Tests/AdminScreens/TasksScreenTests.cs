@@ -22,27 +22,27 @@ namespace DataWriter.Tests
         public void TasksScreenListsStoredTasksAndShowsANewTaskMadeWithItsWizard()
         {
             DataWriterDatabase.Start();
-            EncodingTask stored = DataWriterDatabase.CreateTask("DW4 stored task", "S-1");
+            EncodingTask stored = DataWriterDatabase.CreateTask("Admin stored task", "S-1");
             Screens.SignInAdministrator();
             var screen = new TasksControl();
             using (Screens.Show(screen))
             {
                 screen.EnterInterface();
-                Assert.Contains("DW4 stored task", OpenMenu(screen));
+                Assert.Contains("Admin stored task", OpenMenu(screen));
 
                 Screens.WhenShown<NewTaskForm>(wizard =>
                 {
                     ListView templates = Screens.Part<ListView>(wizard, "lvDataTemplates");
                     templates.Items.Cast<ListViewItem>().Single(i => ((DataTemplate)i.Tag).Identifier == stored.DataTemplateOwner.Identifier).Selected = true;
-                    Screens.Part<Control>(wizard, "tbxTaskName").Text = "DW4 new task";
+                    Screens.Part<Control>(wizard, "tbxTaskName").Text = "Admin new task";
                     Screens.Part<NumericUpDown>(wizard, "nudNbRecords").Value = 3;
                     var pages = Screens.Part<WizardControl>(wizard, "wizardControl");
                     while (wizard.Visible && pages.Enabled) pages.GoNext();
                 });
                 Screens.Part<BarButtonItem>(screen, "barBtnNew").PerformClick();
 
-                Assert.Contains("DW4 new task", OpenMenu(screen));
-                EncodingTask created = DbLayerQueryFactory.GetInstance(true).CreateEncodingTaskQueryDb().GetEncodingTaskByName("DW4 new task");
+                Assert.Contains("Admin new task", OpenMenu(screen));
+                EncodingTask created = DbLayerQueryFactory.GetInstance(true).CreateEncodingTaskQueryDb().GetEncodingTaskByName("Admin new task");
                 Assert.Equal(3, created.Records.Count);
                 Assert.Equal(stored.DataTemplateOwner.Identifier, created.DataTemplateOwner.Identifier);
             }
@@ -52,9 +52,9 @@ namespace DataWriter.Tests
         public void RecordGridOfATaskExportsToAnExcelFile()
         {
             DataWriterDatabase.Start();
-            EncodingTask task = DataWriterDatabase.CreateTask("DW4 export task", "X-17", "X-18");
+            EncodingTask task = DataWriterDatabase.CreateTask("Admin export task", "X-17", "X-18");
             Screens.SignInAdministrator();
-            string file = Path.Combine(Path.GetTempPath(), "dw4-records-" + System.Guid.NewGuid().ToString("N") + ".xlsx");
+            string file = Path.Combine(Path.GetTempPath(), "dw-records-" + System.Guid.NewGuid().ToString("N") + ".xlsx");
             var screen = new TasksControl();
             using (Screens.Show(screen))
             {

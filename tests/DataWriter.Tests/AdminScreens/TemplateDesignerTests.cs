@@ -15,7 +15,7 @@ namespace DataWriter.Tests
         public void MovingAnActionUpPutsItUnderItsPreviousSiblingInTreeAndTemplate()
         {
             DataWriterDatabase.Start();
-            var template = new EncodingTemplate { Name = "DW4 designer template", Type = MemoryCardChipFactory.ChipType, Root = new RootChipAction() };
+            var template = new EncodingTemplate { Name = "Admin designer template", Type = MemoryCardChipFactory.ChipType, Root = new RootChipAction() };
             var first = new WriteZoneAction { Offset = 0, Length = 8 };
             var second = new WriteZoneAction { Offset = 8, Length = 8 };
             template.Root.AddChildren(first);

@@ -24,7 +24,7 @@ namespace DataWriter.Tests
         public void UsersScreenAddsANewUserToAGroup()
         {
             DataWriterDatabase.Start();
-            var operators = new Group { Name = "DW4 operators", GlobalRights = AccessRights.EncodeRecords };
+            var operators = new Group { Name = "Admin operators", GlobalRights = AccessRights.EncodeRecords };
             operators.DbLayer.SaveToDB();
             Screens.SignInAdministrator();
             var screen = new ManageUsersControl();
@@ -34,7 +34,7 @@ namespace DataWriter.Tests
                 Screens.Handle(screen, "barBtnAddUser_ItemClick", null);
 
                 var properties = Screens.Part<UserPropertiesControl>(screen, "userControl");
-                Screens.Part<TextEdit>(properties, "tbxUsername").Text = "DW4User";
+                Screens.Part<TextEdit>(properties, "tbxUsername").Text = "AdminUser";
                 Screens.Part<TextEdit>(properties, "tbxPassword").Text = "secret";
                 Screens.Part<TextEdit>(properties, "tbxPassword2").Text = "secret";
                 ComboBoxEdit groups = Screens.Part<ComboBoxEdit>(properties, "cbGroup");
@@ -43,7 +43,7 @@ namespace DataWriter.Tests
                 Descendants(Screens.Part<Panel>(screen, "panelConfig")).OfType<SimpleButton>().Single(b => b.Text == "Save").PerformClick();
             }
 
-            User stored = DbLayerQueryFactory.GetInstance(true).CreateUserGroupQueryDb().GetUser("dw4user");
+            User stored = DbLayerQueryFactory.GetInstance(true).CreateUserGroupQueryDb().GetUser("adminuser");
             GroupUserPermission membership = Assert.Single(stored.GroupPermissions);
             Assert.Equal(operators.Identifier, membership.Group.Identifier);
             Assert.Equal(GroupUserPermission.GroupUserPermissionType.Member, membership.Permission);

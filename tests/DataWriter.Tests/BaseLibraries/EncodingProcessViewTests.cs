@@ -54,7 +54,7 @@ namespace DataWriter.Tests
         private static EncodingProcessControl CreateView(RecordingWorkController controller)
         {
             // The shared configuration names a chip driver, so the driver plugins must be loaded (none here).
-            string root = Path.Combine(Path.GetTempPath(), "dw1-view-" + Guid.NewGuid().ToString("N"));
+            string root = Path.Combine(Path.GetTempPath(), "dw-view-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(root);
             PluginFactory<ChipDriverFactory, IEncodingDevice, EncodingDeviceConfig>.LoadPlugins(root);
             var view = new EncodingProcessControl();

@@ -57,7 +57,7 @@ namespace DataWriter.Tests
         [Fact]
         public void DbLayerPluginsLoadFromFolderAndTheirConfigurationRoundTrips()
         {
-            string root = Path.Combine(Path.GetTempPath(), "dw1-plugins-" + Guid.NewGuid().ToString("N"));
+            string root = Path.Combine(Path.GetTempPath(), "dw-plugins-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(root, "DbLayers"));
             string self = typeof(PluginTests).Assembly.Location;
             File.Copy(self, Path.Combine(root, "DbLayers", Path.GetFileName(self)));

@@ -56,7 +56,7 @@ namespace DataWriter.Tests
         public void SharedConfigurationIsSavedWhereItWasLoadedFrom()
         {
             PluginFactory<ChipDriverFactory, IEncodingDevice, EncodingDeviceConfig>.LoadPlugins();
-            string folder = Path.Combine(Path.GetTempPath(), "dw2-shared-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "dw-shared-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             var config = new DWSharedConfiguration { AvoidAutomaticDecisions = true };
             DWSharedConfiguration.BaseConfigurationFile = folder;

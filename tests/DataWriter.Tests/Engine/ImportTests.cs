@@ -16,7 +16,7 @@ namespace DataWriter.Tests
         /// <summary>An export as the export screen writes it: an EnvSample through the data contract serializer.</summary>
         private static string Export(EnvSample sample)
         {
-            string file = Path.Combine(Path.GetTempPath(), "dw2-export-" + System.Guid.NewGuid().ToString("N") + ".xml");
+            string file = Path.Combine(Path.GetTempPath(), "dw-export-" + System.Guid.NewGuid().ToString("N") + ".xml");
             var serializer = new DataContractSerializer(typeof(EnvSample), null, int.MaxValue, false, true, null, new PluginsDataContractResolver());
             using (XmlWriter writer = XmlWriter.Create(file))
             {

@@ -44,15 +44,15 @@ namespace DataWriter.Tests
         public void AdminProgramSignsInAndOpensTheTasksAndUsersScreens()
         {
             DataWriterDatabase.Start();
-            SaveOperator("dw7admin");
+            SaveOperator("programadmin");
             Screens.WhenShown<AuthenticationForm>(form =>
             {
-                Screens.Part<TextEdit>(form, "tbxUsername").Text = "dw7admin";
+                Screens.Part<TextEdit>(form, "tbxUsername").Text = "programadmin";
                 Screens.Part<TextEdit>(form, "tbxPassword").Text = "secret";
                 Screens.Part<SimpleButton>(form, "btnOk").PerformClick();
             });
             Assert.True(DataWriter.Program.SignIn());
-            Assert.Equal("dw7admin", UISession.GetSingleton().User.Username);
+            Assert.Equal("programadmin", UISession.GetSingleton().User.Username);
 
             using (var main = new DataWriter.MainForm())
             {
@@ -64,7 +64,7 @@ namespace DataWriter.Tests
                 var screens = Screens.Part<ListBoxControl>(main, "lstScreens");
                 screens.SelectedItem = screens.Items.Cast<object>().Single(s => s.ToString() == "Users");
                 var users = Assert.IsType<ManageUsersControl>(Assert.Single(screen.Controls.Cast<Control>()));
-                Assert.Contains(Screens.Part<ListBoxControl>(users, "lbUsers").Items.Cast<User>(), u => u.Username == "dw7admin");
+                Assert.Contains(Screens.Part<ListBoxControl>(users, "lbUsers").Items.Cast<User>(), u => u.Username == "programadmin");
             }
         }
 
@@ -72,7 +72,7 @@ namespace DataWriter.Tests
         public void StationProgramRunsItsAutoStartTaskOntoTheConfiguredCards()
         {
             DataWriterDatabase.Start();
-            SaveOperator("dw7station");
+            SaveOperator("programstation");
             EncodingTask task = DataWriterDatabase.CreateTask("Station badges", "S-001", "S-002");
             DWSharedConfiguration shared = DWSharedConfiguration.GetSingletonInstance();
             ChipDriverFactory chipDriver = shared.ChipDriver;
@@ -90,7 +90,7 @@ namespace DataWriter.Tests
             server.Start();
             DWStationConfiguration config = DWStationConfiguration.GetSingletonInstance();
             ServerEntryPoint entryPoint = config.Server;
-            config.Server = new ServerEntryPoint { Uri = "ws://127.0.0.1:" + serverConfig.Port, Username = "dw7station" };
+            config.Server = new ServerEntryPoint { Uri = "ws://127.0.0.1:" + serverConfig.Port, Username = "programstation" };
             config.Server.SetPassword("secret");
             config.AutoStartTask = task.Identifier;
             try
@@ -103,7 +103,7 @@ namespace DataWriter.Tests
                         Thread.Sleep(50);
                         return DbLayerQueryFactory.GetInstance(true).CreateEncodingTaskQueryDb().GetEncodingTaskByIdentifier(task.Identifier).Records.All(r => r.State == TaskState.Created);
                     }, 60000));
-                    Assert.Equal("dw7station", RemoteEncodingServer.Sessions.Single().User.Username);
+                    Assert.Equal("programstation", RemoteEncodingServer.Sessions.Single().User.Username);
                     var reader = (SoftwareCardReader.SoftwareCardReader)Screens.Part<StationWorkController>(tray, "controller").Station.GetDevice(string.Empty);
                     Assert.True(SpinWait.SpinUntil(() => { Application.DoEvents(); return reader.Output.Count == 2; }, 10000));
                     Assert.Equal(new[] { "S-001", "S-002" }, reader.Output.Select(c => Encoding.UTF8.GetString(c.Memory, 32, 16).TrimEnd('\0')));
@@ -119,7 +119,7 @@ namespace DataWriter.Tests
                         form.Close();
                     });
                     Screens.Part<NotifyIcon>(tray, "notifyIcon").ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Sessions").PerformClick();
-                    Assert.StartsWith("dw7station (", shown);
+                    Assert.StartsWith("programstation (", shown);
                 }
             }
             finally

@@ -76,7 +76,7 @@ namespace DataWriter.Tests
         public void EncodeRunsATaskOntoASoftwareCardBehindTheLicenceCheck()
         {
             DbLayerQueryFactory db = DataWriterDatabase.Start();
-            EncodingTask task = DataWriterDatabase.CreateTask("DW5 SDK badges", "B-001");
+            EncodingTask task = DataWriterDatabase.CreateTask("SDK badges", "B-001");
             // The user of the default API key (none is configured: the empty key) signs the SDK on.
             if (db.CreateUserGroupQueryDb().GetUser(Guid.Empty) == null)
             {
@@ -146,7 +146,7 @@ namespace DataWriter.Tests
             // Create: the new template wizard makes a template with a data template and a task, the designer saves it.
             Screens.WhenShown<NewTemplateForm>(wizard =>
             {
-                Screens.Part<TextEdit>(wizard, "tbxTemplateName").Text = "DW5 task";
+                Screens.Part<TextEdit>(wizard, "tbxTemplateName").Text = "SDK task";
                 ComboBoxEdit cardTypes = Screens.Part<ComboBoxEdit>(wizard, "cbCardTypes");
                 cardTypes.SelectedItem = cardTypes.Properties.Items.Cast<ChipTechnology>().Single(t => t.CardType == MemoryCardChipFactory.ChipType);
                 var pages = Screens.Part<WizardControl>(wizard, "wizardCreateTemplate");
@@ -154,8 +154,8 @@ namespace DataWriter.Tests
             });
             Screens.WhenShown<EncodingTemplateXtraForm>(form => Screens.Part<SimpleButton>(form, "btnOk").PerformClick());
             TaskInfo created = TaskOperation.Create();
-            Assert.Equal("DW5 task", created.Name);
-            EncodingTask stored = StoredTask("DW5 task");
+            Assert.Equal("SDK task", created.Name);
+            EncodingTask stored = StoredTask("SDK task");
             Assert.Equal(created.Identifier, stored.Identifier);
             Assert.Equal(MemoryCardChipFactory.ChipType, stored.DataTemplateOwner.EncodingTemplate.Type);
 
@@ -163,17 +163,17 @@ namespace DataWriter.Tests
             Screens.WhenShown<EncodingTemplateXtraForm>(form =>
             {
                 var designor = Screens.Part<EncodingTemplateDesignor>(form, "encodingTemplateDesignor");
-                Screens.Part<BarEditItem>(designor, "tbxTemplateName").EditValue = "DW5 renamed template";
+                Screens.Part<BarEditItem>(designor, "tbxTemplateName").EditValue = "SDK renamed template";
                 Screens.Part<SimpleButton>(form, "btnOk").PerformClick();
             });
             TaskOperation.Edit(created);
-            Assert.Equal("DW5 renamed template", StoredTask("DW5 task").DataTemplateOwner.EncodingTemplate.Name);
+            Assert.Equal("SDK renamed template", StoredTask("SDK task").DataTemplateOwner.EncodingTemplate.Name);
 
             // Delete, once confirmed: the task was the only one of its template, so the template goes with it.
             AnswerYes();
             TaskOperation.Delete(created);
-            Assert.Null(StoredTask("DW5 task"));
-            Assert.DoesNotContain(DbLayerQueryFactory.GetInstance(true).CreateEncodingTemplateQueryDb().GetAllTemplates(), t => t.Name == "DW5 renamed template");
+            Assert.Null(StoredTask("SDK task"));
+            Assert.DoesNotContain(DbLayerQueryFactory.GetInstance(true).CreateEncodingTemplateQueryDb().GetAllTemplates(), t => t.Name == "SDK renamed template");
         }
     }
 }
