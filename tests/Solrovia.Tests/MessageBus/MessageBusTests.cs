@@ -1,9 +1,11 @@
 using System;
+using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Solrovia.Emcs.MessageBus;
 using Solrovia.Management;
 using Solrovia.Messaging;
+using Solrovia.Serialization;
 using Solrovia.Server;
 using Xunit;
 
@@ -136,6 +138,16 @@ namespace Solrovia.Tests
             var section = new Solrovia.Emcs.Configuration.CommandControllerSection { RoutingRetryBandsXml = bands.ToXml() };
 
             Assert.Equal(3, section.RoutingRetryBands[2]);
+        }
+
+        // Payload bytes from a peer are read only into the program's own types and plain data: a
+        // request as the site manager sends it, carrying a Uri besides its type and site id, is refused.
+        [Fact]
+        public void PayloadWithOtherTypeIsRefused()
+        {
+            byte[] payload = new object[] { OpenAlveVikType.Reader, 5L, new Uri("http://localhost/") }.SerializeToByteArrayUsingBinaryFormatter();
+
+            Assert.Throws<SerializationException>(() => payload.DeserializeFromByteArrayUsingBinaryFormatter<object[]>());
         }
     }
 }
