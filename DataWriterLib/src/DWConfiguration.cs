@@ -3,6 +3,7 @@ using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 using log4net;
@@ -179,7 +180,7 @@ namespace DataWriterLib
                     MemoryStream ms = new MemoryStream();
                     ms.Write(base64EncodedBytes, 0, base64EncodedBytes.Length);
                     ms.Seek(0, SeekOrigin.Begin);
-                    BinaryFormatter formatter = new BinaryFormatter();
+                    BinaryFormatter formatter = new BinaryFormatter { Binder = new DbLayerConfigBinder() };
                     this.DbLayerConfig = (DbLayerConfig)formatter.Deserialize(ms);
                     ms.Close();
                 }
@@ -188,5 +189,20 @@ namespace DataWriterLib
             }
         }
         #endregion Static Methods
+
+        /// <summary>
+        /// Binds only database layer configurations, the one kind of object that SaveToFile encodes; their fields
+        /// are plain values.
+        /// </summary>
+        private sealed class DbLayerConfigBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !typeof(DbLayerConfig).IsAssignableFrom(type))
+                    throw new SerializationException("Unexpected type: " + typeName);
+                return type;
+            }
+        }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using DataWriter.DbLayer;
 using DataWriterLib;
 using DataWriterReaderLib;
@@ -50,6 +52,17 @@ namespace DataWriter.Tests
                 config.DbLayerConfig = dbLayerConfig;
                 config.SaveToFile();
             }
+        }
+
+        [Fact]
+        public void DatabaseConfigOfAnotherTypeIsRefused()
+        {
+            DataWriterDatabase.Start();
+            var ms = new MemoryStream();
+            new BinaryFormatter().Serialize(ms, new Uri("http://localhost/"));
+            var config = new DWConfiguration { dbLayerConfigEncoded = Convert.ToBase64String(ms.ToArray()) };
+
+            Assert.Throws<SerializationException>(() => config.CreateInstancesFromConfig());
         }
 
         [Fact]
