@@ -42,9 +42,11 @@ namespace DataWriter.Crypto
         private void SymmetricEncryptionCryptoOperationControl_CryptoActionChanged(object sender, EventArgs e)
         {
             lblMAC.Enabled = cbMAC.Enabled = GetSelectedCryptoAction() == CryptoAction.Sign; //si l'opération est une signature il faut pouvoir choisir l'algorithme de MAC
-            // A loaded operation keeps its stored cipher and padding modes.
+            // A loaded operation keeps its stored cipher and padding modes; only the cipher combo's lock follows the action.
             if (!loadingConfig)
                 cbMAC_SelectedIndexChanged(cbMAC, EventArgs.Empty);
+            else
+                lblCipherMode.Enabled = cbCipherMode.Enabled = GetSelectedCryptoAction() != CryptoAction.Sign;
         }
 
         /// <summary>
@@ -130,12 +132,12 @@ namespace DataWriter.Crypto
 
             EnableHashTypeSelection(isSigning);
 
-            lblCipherMode.Enabled = cbCipherMode.Enabled = isSigning; //cipher mode enabled uniquement si signature
+            lblCipherMode.Enabled = cbCipherMode.Enabled = !isSigning; //cipher mode enabled uniquement si chiffrement ou déchiffrement
             lblPaddingMode.Enabled = cbPaddingMode.Enabled = true;
 
             if (isSigning)
             {
-                // Signing always forces CBC, even though the cipher combo stays enabled.
+                // Signing always forces CBC, so the cipher combo is locked.
                 cbCipherMode.SelectedItem = CipherMode.CBC;
                 if (GetSelectedMACType() == MACType.CMAC) //le paramètre de padding est non utilisé si le MAC choisi est un Cipher MAC, car il est forcé à PKCS7 donc ce param n'est pas pris en compte
                 {

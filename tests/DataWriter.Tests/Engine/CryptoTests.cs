@@ -1,7 +1,9 @@
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using CommonLib;
 using DataWriter.Crypto;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace DataWriter.Tests
@@ -35,6 +37,20 @@ namespace DataWriter.Tests
             // NIST SP 800-67 example (three-key TDES, ECB).
             var tdes = new TripleDESCryptoOperation { Key = Hex("0123456789ABCDEF23456789ABCDEF01456789ABCDEF0123"), CipherMode = CipherMode.ECB, PaddingMode = PaddingMode.None };
             Assert.Equal("A826FD8CE53B855F", Hex(tdes.Compute(Hex("5468652071756663"), null)));
+        }
+
+        [Fact]
+        public void SymmetricSettingsLockTheCipherModeOnlyForSigning()
+        {
+            DataWriterDatabase.Start();
+            using (var control = new AESCryptoOperationControl())
+            {
+                var cipherMode = (ComboBoxEdit)typeof(SymmetricEncryptionCryptoOperationControl).GetField("cbCipherMode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+                Assert.True(cipherMode.Enabled);
+
+                control.SetPluginConfig(new AESCryptoOperation { Action = CryptoAction.Sign, MACType = MACType.CBC_MAC });
+                Assert.False(cipherMode.Enabled);
+            }
         }
 
         [Fact]
