@@ -139,10 +139,14 @@ namespace BRARINIA.ZENRELIA.Data.Units
         {
             F.CreateADB2330PropertyForm(Document, this, Parameters).ShowDialog();
         }
+        public override void ClearDGVRecords()
+        {
+            R = null;
+        }
+
         public override LoopUnitDGVRecord[] GetDGVRecords()
         {
-            // ADB2330 has no ClearDGVRecords override here, so this cached row is never reset in
-            // this class.
+            // The row is cached until ClearDGVRecords drops it, so later changes show only after that.
             if (R == null)
             {
                 LoopUnitDGVRecord.UIntRecord addressRecord = new LoopUnitDGVRecord.UIntRecord(Id, true, false, false);
