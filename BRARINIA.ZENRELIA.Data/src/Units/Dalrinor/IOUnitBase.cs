@@ -296,10 +296,15 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
     }
 
     /// <summary>
-    /// Built once and reused, so later changes to Id, Name or SequenceNumber do not show up in the
-    /// record.
+    /// Built once and reused until ClearDGVRecords, so later changes to Id, Name or SequenceNumber
+    /// show up in the record only after that.
     /// </summary>
     private LoopUnitDGVRecord R;
+    public override void ClearDGVRecords()
+    {
+      R = null;
+    }
+
     public override LoopUnitDGVRecord[] GetDGVRecords()
     {
       if (R == null)

@@ -222,9 +222,14 @@ namespace BRARINIA.ZENRELIA.Data.Units.Dalrinor
             }
         }
 
+        public override void ClearDGVRecords()
+        {
+            this.R = null;
+        }
+
         /// <summary>
         /// The grid record is built once and cached; later calls return the same record even if
-        /// Name or Id have changed since.
+        /// Name or Id have changed since, until ClearDGVRecords drops it.
         /// </summary>
         public override LoopUnitDGVRecord[] GetDGVRecords()
         {
