@@ -175,5 +175,29 @@ namespace BRARINIA.Tests
             Assert.True(_Loop.LoopUnits.IdExist(new ZoneInterfaceFor4Zones9905 { Id = 10 }));
             Assert.False(_Loop.LoopUnits.IdExist(new MCP2333 { Id = 2 }));
         }
+
+        // A unit edited in place keeps its cached grid row until the loop grid clears the rows
+        // on a refresh; the row rebuilt after that shows the new name and alarm point.
+        [Fact]
+        public void EditedUnit_GridRowAfterClearShowsTheNewValues()
+        {
+            var box = Add(new ADB2330(), 3, "Fire alarm box");
+            box.GetDGVRecords();
+            box.Name = "Stair fire alarm box";
+            box.AlarmPoint.Zone = 7;
+            box.ClearDGVRecords();
+            var row = Assert.Single(box.GetDGVRecords());
+            Assert.Equal("Stair fire alarm box", row.Name);
+            Assert.Equal(7u, row.Zone);
+
+            foreach (LoopUnit lu in new LoopUnit[] { new BRARINIA.ZENRELIA.Data.Units.Dalrinor.IOUnitBase(LoopUnit.DalrinorIOUnit1200),
+                new BRARINIA.ZENRELIA.Data.Units.Dalrinor.KeyLEDUnit(105) })
+            {
+                lu.GetDGVRecords();
+                lu.Name = "Renamed";
+                lu.ClearDGVRecords();
+                Assert.Equal("Renamed", lu.GetDGVRecords()[0].Name);
+            }
+        }
     }
 }
