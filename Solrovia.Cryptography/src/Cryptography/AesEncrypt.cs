@@ -124,12 +124,12 @@ namespace Solrovia.Cryptography
       /// Decrypts an encrypted hex encoded string.
       /// </summary>
       /// <param name="input">Encrypted hex encoded string.</param>
-      /// <returns>Decrypted string.</returns>
+      /// <returns>Decrypted string, read as the UTF-16 text Encrypt writes, without trailing zero padding.</returns>
       public string Decrypt(string input)
       {
          var byteData = ToByteArray(input);
          var decryptedData = Decrypt(byteData);
-         return ToString(decryptedData);
+         return Encoding.Unicode.GetString(decryptedData).TrimEnd('\0');
       }
 
       /// <summary>
