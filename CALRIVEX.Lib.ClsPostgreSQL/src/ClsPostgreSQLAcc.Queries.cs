@@ -304,14 +304,14 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
                      "SELECT dvr,ltrim(to_char(lcam , '0000000')),start  - (to_char( to_number(tzn , '99G'),'99')||'h')::interval,fin - (to_char(to_number( tzn , '99G'),'99')||'h')::interval,tzn,dst,event,format FROM tl_set " +
                      "WHERE ltrim(to_char(lcam , '0000000')) IN " + sarch_cameraID +
                      " AND (( start  - (to_char( to_number(tzn , '99G'),'99')||'h')::interval BETWEEN " +
-                     "'" + StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                     "'" + StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                      " AND " +
-                     "'" + EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                     "'" + EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                      " ) " +
                      "OR ( fin - (to_char(to_number( tzn , '99G'),'99')||'h')::interval BETWEEN " +
-                     "'" + StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                     "'" + StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                      " AND " +
-                     "'" + EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                     "'" + EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                      " ) )";
                 logging(SQLstring);
             }
@@ -323,14 +323,14 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
                      "SELECT dvr,ltrim(to_char(unit , '00')) || ltrim(to_char(lcam , '00000')),start  - (to_char( to_number(tzn , '99G'),'99')||'h')::interval,fin - (to_char(to_number( tzn , '99G'),'99')||'h')::interval,tzn,dst,event,format FROM tl_set " +
                      "WHERE ltrim(to_char(unit , '00')) || ltrim(to_char(lcam , '00000')) IN " + sarch_cameraID +
                      " AND (( start  - (to_char(to_number(tzn , '99G'),'99')||'h')::interval BETWEEN " +
-                     "'" + StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                     "'" + StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                      " AND " +
-                     "'" + EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                     "'" + EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                      " ) " +
                      "OR ( fin - (to_char(to_number( tzn , '99G'),'99')||'h')::interval BETWEEN " +
-                     "'" + StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                     "'" + StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                      " AND " +
-                     "'" + EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                     "'" + EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                      " ) )";
                 logging(SQLstring);
             }
@@ -512,9 +512,9 @@ namespace CALRIVEX.Lib.ClsPostgreSQL
             "SELECT lalm, " + "unit, " + "date  - (to_char( to_number(tzn , '99G'),'99')||'h')::interval, " + "tzn, trigger, action, " + "operator, dst FROM alm_set WHERE lalm IN " +
             sarch_alarmID +
             " AND trim(action) = 'ACTIVE' AND ( date - (to_char(to_number(tzn, '99G'),'99') || 'h')::interval BETWEEN '" +
-             StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") +
+             StartTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) +
             "' AND '" +
-             EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss") +
+             EndTime.ToUniversalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) +
              " ')";
 
             logging(SQLstring);

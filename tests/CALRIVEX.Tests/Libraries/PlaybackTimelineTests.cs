@@ -53,5 +53,24 @@ namespace CALRIVEX.Tests
             Assert.Equal(3, int.Parse(a.unit));
             Assert.Equal(new DateTime(2024, 1, 1, 3, 10, 0), DateTime.Parse(a.utctime));
         }
+
+        [Fact]
+        public void PanelDayIsAskedForInTheGregorianCalendarWhateverTheCulture()
+        {
+            string[] cams = { "'" + 300042.ToString("0000000") + "'" };
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                Assert.Single(Answer(pg => pg.GetRecordData(cams, RecorderDatabase.Host, From, To, PlayBackPanel.SYNC_MODE, false),
+                    (pg, h) => pg.onRecordDataReturn += h));
+                Assert.Single(Answer(pg => pg.GetAimDataAsync(new[] { "'7'" }, 3, RecorderDatabase.Host, From, To, PlayBackPanel.SYNC_MODE, false),
+                    (pg, h) => pg.onAlmDataReturn += h));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
