@@ -192,10 +192,10 @@ namespace CALRIVEX.control.GUI.PBPanel
         /// </summary>
         public void ShowLine()
         {
-            // This also removes any message drawn by ShowText, since both use the Lines canvas.
-            this.Lines.Children.Clear();
             Action methodInvoker = new Action(() =>
             {
+                // This also removes any message drawn by ShowText, since both use the Lines canvas.
+                this.Lines.Children.Clear();
                 for (int bx = 0; bx < DEF_MaxLine; bx++)
                 {
                     this.WriteLine(bx, this.m_TimeList[bx]);
