@@ -927,17 +927,17 @@ namespace CALRIVEX.Lib.EvApi
                 {
                     return setEventError(ErrorType.DirectoryNotExist, fileName);
                 }
-                // File exists?
-                bool ret = File.Exists(fileName);
-                if (ret)
-                {
-                    File.Delete(fileName);
-                }
                 // set file extention
                 string strExtent = Path.GetExtension(fileName);
                 if (strExtent != ".avi")
                 {
                     fileName = Path.ChangeExtension(fileName, ".avi");
+                }
+                // File exists?
+                bool ret = File.Exists(fileName);
+                if (ret)
+                {
+                    File.Delete(fileName);
                 }
                 DownloadFileName = fileName;
 
