@@ -1533,8 +1533,8 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
         /// <returns>true is supported; false otherwise</returns>
         public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
         {
-            // This stays false for area types other than Normal and Vault, which leaves the
-            // property disabled.
+            // This stays false for area types other than Normal and Vault, and for an instance that
+            // is not a single area, which leaves the property disabled.
             bool ret = false;
 
             try
@@ -1559,10 +1559,6 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                             areaObject.NoDayMode = false;
                             break;
                     }
-                }
-                else
-                {
-                    areaObject.NoDayMode = false;
                 }
 
                 // The check box is disabled whenever standard values are not supported, so the
@@ -1643,10 +1639,6 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                             areaObject.OutsideHourDuration = new TimeSpan(0, 255, 0);
                             break;
                     }
-                }
-                else
-                {
-                    areaObject.OutsideHourDuration = new TimeSpan(0, 15, 0);
                 }
             }
             catch (Exception ex)

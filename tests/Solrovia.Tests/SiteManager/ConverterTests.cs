@@ -62,6 +62,11 @@ namespace Solrovia.Tests
                 Instance = instance;
                 PropertyDescriptor = TypeDescriptor.GetProperties(instance)[property];
             }
+            public GridContext(object[] selection, string property)
+            {
+                Instance = selection;
+                PropertyDescriptor = TypeDescriptor.GetProperties(selection[0])[property];
+            }
             public object Instance { get; private set; }
             public PropertyDescriptor PropertyDescriptor { get; private set; }
             public IContainer Container { get { return null; } }
@@ -156,6 +161,18 @@ namespace Solrovia.Tests
             var converter = new ApplicationServer.SiteManagerCommon.AlveViks.SupportedBaudRateConverter();
 
             Assert.Equal(9600, converter.ConvertFrom(null, CultureInfo.InvariantCulture, "9600"));
+        }
+
+        [Fact]
+        public void AreaSettingsOfASelectionOfAreasStayDisabledWithoutAnError()
+        {
+            // With several areas selected the grid passes the selection, not one area, as the instance.
+            var selection = new object[] { new ApplicationServer.SiteManagerCommon.AlveViks.Area(), new ApplicationServer.SiteManagerCommon.AlveViks.Area() };
+            var noDayMode = new GridContext(selection, "NoDayMode");
+            var outsideHourDuration = new GridContext(selection, "OutsideHourDuration");
+
+            Assert.False(noDayMode.PropertyDescriptor.Converter.GetStandardValuesSupported(noDayMode));
+            Assert.False(outsideHourDuration.PropertyDescriptor.Converter.CanConvertFrom(outsideHourDuration, typeof(string)));
         }
     }
 }
