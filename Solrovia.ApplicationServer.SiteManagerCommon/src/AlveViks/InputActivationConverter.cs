@@ -123,9 +123,9 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     if (inputObject != null)
                     {
                         ConfigurationAreaModes inputModes = inputObject.IsolationModes;
-                        // Text entry is refused only when all three isolation modes are set. Any
-                        // subset still allows it.
-                        if ((inputModes & (ConfigurationAreaModes.OnUnsealed | ConfigurationAreaModes.OnSealed | ConfigurationAreaModes.OffSealed)) == (ConfigurationAreaModes.OnUnsealed | ConfigurationAreaModes.OnSealed | ConfigurationAreaModes.OffSealed))
+                        // Text entry is refused as soon as any one of the three isolation modes is
+                        // set.
+                        if ((inputModes & (ConfigurationAreaModes.OnUnsealed | ConfigurationAreaModes.OnSealed | ConfigurationAreaModes.OffSealed)) != ConfigurationAreaModes.None)
                         {
                             // If we can enable isolation modes in the input, we cannot associate with a global alarm, 
                             // as we do not broadcast isolation modes on global alarms.
