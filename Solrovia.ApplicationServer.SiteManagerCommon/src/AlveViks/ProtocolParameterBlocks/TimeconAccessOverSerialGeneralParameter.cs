@@ -33,7 +33,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.ProtocolParamete
        
         [TypeConverterAttribute(typeof(TimeSpanInHundredMiliSecondConverter))]
         [LocDescription("TimeconAccessOverSerialGeneralParameter_Description_ResponseTimeout")]
-        [RtuConfigurationBlock("RN*", 8, 1)]
+        [RtuConfigurationBlock("RN*", 7, 1)]
         public TimeSpan ResponseTimeout { get; set; }
 
         [LocDisplayName("TimeconAccessOverSerialGeneralParameter_Display_HostIpAddress")]
