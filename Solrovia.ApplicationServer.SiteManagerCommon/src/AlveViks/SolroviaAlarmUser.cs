@@ -615,7 +615,11 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             }
             #endregion
 
-            if (alarmUserAreaSettings == null)
+            // The settings are made again when the panel mode or the temporary flag no longer fits
+            // the layout they were made for (eight or thirty-two areas, temporary or full areas).
+            if (alarmUserAreaSettings == null
+                || (alarmUserAreaSettings is SolroviaAlarmUserAreaSettingThirtyTwoAreas) != (panelOpMode == AlarmPanelOperatingMode.EnhancedMode)
+                || (alarmUserAreaSettings.AreaSetting1 is SolroviaAlarmUserAreaTemporarySetting) != isTemporaryUser)
             {
                 if (panelOpMode == AlarmPanelOperatingMode.StandardMode)
                 {

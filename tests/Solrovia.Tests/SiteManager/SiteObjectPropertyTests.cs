@@ -80,6 +80,33 @@ namespace Solrovia.Tests
         }
 
         [Fact]
+        public void AlarmUserAreasFollowTheControllerModeAndTheTemporaryFlag()
+        {
+            var standard = new Controller(Solrovia.ApplicationServer.SiteManagerCommon.HardwareType.Solrovia8001)
+            {
+                Id = 5,
+                AlarmPanelOperatingMode = Solrovia.ApplicationServer.SiteManagerCommon.AlarmPanelOperatingMode.StandardMode
+            };
+            var enhanced = new Controller(Solrovia.ApplicationServer.SiteManagerCommon.HardwareType.Solrovia8001)
+            {
+                Id = 6,
+                AlarmPanelOperatingMode = Solrovia.ApplicationServer.SiteManagerCommon.AlarmPanelOperatingMode.EnhancedMode
+            };
+            var user = new SolroviaAlarmUser();
+            user.Controller = (Solrovia.ApplicationServer.SiteManagerCommon.Interfaces.IAlveVikController)new SiteDataStandIn(
+                new System.Collections.Generic.Dictionary<long, AlveVik> { { 5, standard }, { 6, enhanced } }).GetTransparentProxy();
+
+            user.ParentId = 5;
+            Assert.IsType<SolroviaAlarmUserAreaSettingEightAreas>(user.AlarmUserAreaSettings);
+            // Moved to a controller in enhanced mode: thirty-two areas.
+            user.ParentId = 6;
+            Assert.IsType<SolroviaAlarmUserAreaSettingThirtyTwoAreas>(user.AlarmUserAreaSettings);
+            // Made temporary: each area carries only the temporary setting.
+            user.IsTemporaryUser = true;
+            Assert.IsType<SolroviaAlarmUserAreaTemporarySetting>(user.AlarmUserAreaSettings.AreaSetting1);
+        }
+
+        [Fact]
         public void GprsPortContainerWithAnInitializationStringComesBackFromSerialization()
         {
             var port = new AlveVikGeneric(new Solrovia.Configuration.ConfigurationCommon.Port8003GprsPortConfiguration(), Solrovia.Messaging.OpenAlveVikType.Port8003Configuration, 3);
