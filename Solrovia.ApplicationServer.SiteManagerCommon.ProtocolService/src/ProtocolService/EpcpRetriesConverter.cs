@@ -127,7 +127,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
             try
             {
                 // Only an int shown as a string uses the list. Every other pair goes to
-                // Int32Converter, and its result is cast to string.
+                // Int32Converter, and its result is returned as it comes.
                 if (destinationType == typeof(string) && value is int)
                 {
                     // The list is built lazily so a stored count can be displayed before the
@@ -149,7 +149,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    converted = (string)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException exc)

@@ -155,7 +155,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }                
                 else
                 {
-                    result = (string)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (System.NotSupportedException ex)

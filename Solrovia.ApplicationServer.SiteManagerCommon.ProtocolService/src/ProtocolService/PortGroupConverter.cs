@@ -145,7 +145,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.ProtocolService
                 }
                 else
                 {
-                    retValue = (string)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (NotSupportedException ex)

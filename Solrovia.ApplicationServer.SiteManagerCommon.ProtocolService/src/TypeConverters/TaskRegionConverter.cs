@@ -163,7 +163,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.TypeConverters
                 }
                 else
                 {
-                    stringValue = (string)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (Exception ex)

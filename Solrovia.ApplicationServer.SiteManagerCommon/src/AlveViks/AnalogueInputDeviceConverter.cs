@@ -181,7 +181,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 }
                 else
                 {
-                    returnString = (string)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (Exception ex)

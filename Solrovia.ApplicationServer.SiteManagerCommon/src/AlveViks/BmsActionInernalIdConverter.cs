@@ -187,7 +187,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 }
                 else
                 {
-                    ret = (string)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (Exception ex)

@@ -180,7 +180,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 }
                 else
                 {
-                    returnValue = (string)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (Exception exc)

@@ -213,7 +213,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                 else
                 {
                     // Conversions other than int to string go to Int32Converter.
-                    ret = (String)base.ConvertTo(context, culture, value, destinationType);
+                    return base.ConvertTo(context, culture, value, destinationType);
                 }
             }
             catch (Exception ex)

@@ -359,7 +359,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     }
                     else
                     {
-                        returnVal = (string)base.ConvertTo(context, culture, value, destinationType);
+                        return base.ConvertTo(context, culture, value, destinationType);
                     }
                 }
                 catch (Exception ex)

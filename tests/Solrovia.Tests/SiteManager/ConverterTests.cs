@@ -52,6 +52,14 @@ namespace Solrovia.Tests
             Assert.Equal(5, converter.ConvertTo(null, CultureInfo.InvariantCulture, 5, typeof(int)));
         }
 
+        [Fact]
+        public void ConvertersThatOfferIntGiveAnInt()
+        {
+            // The retry count of a port lets the cast error through; the time of a site object, with no context, swallows it and gives "00:00".
+            Assert.Equal(3, new ApplicationServer.SiteManagerCommon.ProtocolService.EpcpRetriesConverter().ConvertTo(null, CultureInfo.InvariantCulture, 3, typeof(int)));
+            Assert.Equal(90, new ApplicationServer.SiteManagerCommon.AlveViks.IntegerToTimeSpanConverter().ConvertTo(null, CultureInfo.InvariantCulture, 90, typeof(int)));
+        }
+
         // Site-manager converters and parameter blocks (039).
 
         /// <summary>The property grid's context for one property of the edited object.</summary>
