@@ -19,8 +19,8 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
     {
         private readonly IConfigurationDataReader configurationReader;
         /// <summary>
-        /// The list is never cleared. Translating twice with one instance keeps the earlier
-        /// entries, and new windows are numbered after them.
+        /// The list is cleared at the start of each translation, so translating twice with one
+        /// instance keeps no entries of the earlier one.
         /// </summary>
         private Dictionary<string, int> profileList = new Dictionary<string, int>();
 
@@ -32,6 +32,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
         public void ToOpenSolrovia(ObjectBase configuration, IObjectCache objectCache)
         {
             AtmCleanerHoursProfiles atmBlock = (AtmCleanerHoursProfiles)configuration;
+            this.profileList.Clear();
             this.getSchedule(atmBlock);
         }
 
@@ -45,6 +46,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             }
            
             AtmCleanerHoursProfiles binaryBlock = new AtmCleanerHoursProfiles();
+            this.profileList.Clear();
             this.getArea(siteObject.SiteNumber, binaryBlock);
 
             List<ObjectBase> blocks = new List<ObjectBase>();

@@ -17,8 +17,8 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
         /// entry, day start, day end, staff exit and latest staff exit, joined by commas in that
         /// order; for example 08:00, 09:00, 17:00, 17:30, 18:00 gives
         /// "288000000000,324000000000,612000000000,630000000000,648000000000". The dictionary lives
-        /// on the instance and is never cleared, so profiles from one conversion carry into the
-        /// next.
+        /// on the instance and is cleared at the start of each conversion, so profiles from one
+        /// conversion do not carry into the next.
         /// </summary>
         private Dictionary<string, int> profileList = new Dictionary<string, int>();
         /// <summary>
@@ -53,6 +53,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             }
 
             //Generate Normalhour Profile
+            profileList.Clear();
             getSchedule(binaryBlock);
         }
 
@@ -70,6 +71,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
                 throw new ArgumentNullException("configuration");
 
             NormalHoursProfiles normalHoursProfiles = new NormalHoursProfiles(enhancedMode);
+            profileList.Clear();
             // Only one block is produced per site, so every area shares the same set of profile
             // slots.
             getArea(site.SiteNumber, normalHoursProfiles);
@@ -95,8 +97,7 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
         /// <param name="binaryBlock">Area CommonBinary</param>
         private void getArea(long siteNumber, NormalHoursProfiles binaryBlock)
         {
-            // A null or empty result skips the area loop, but any profiles already in the list are
-            // still written to the block below.
+            // A null or empty result skips the area loop, so the block below gets no profiles.
             ICollection<Area> areas = configurationReader.GetAllAreas(siteNumber);
             if (areas != null && areas.Count > 0)
             {

@@ -139,6 +139,41 @@ namespace Solrovia.Tests
         }
 
         [Fact]
+        public void SecondSiteGetsOnlyItsOwnHourProfiles()
+        {
+            // Site 1 opens its area on Mondays at 08:00, site 2 at 07:00.
+            Func<int, Area> areaOpeningAt = hour =>
+            {
+                var area = new Area { LogicalId = 1, NormalHours = new NormalHours(), TemporaryHours = new TemporaryHours() };
+                var monday = ((NormalHours)area.NormalHours).Monday;
+                monday.PermanentSelection = PermanentNormalSelection.Default;
+                monday.StaffEntry = new TimeSpan(hour, 0, 0);
+                area.AtmHours.Monday.StartTime = new TimeSpan(hour, 0, 0);
+                return area;
+            };
+            var reader = new Fake<IConfigurationDataReader>((name, args) =>
+                name == "GetAllAreas" ? new List<Area> { areaOpeningAt((long)args[0] == 1 ? 8 : 7) } : null).Object;
+            var normal = new NormalHoursProfilesTranslator(reader, false);
+            var atmCleaner = new AtmCleanerHoursProfilesTranslator(reader);
+
+            var firstNormalBlock = (NormalHoursProfiles)normal.ToPelnoZo(new Site { SiteNumber = 1 }).Single();
+            var firstAtmCleanerBlock = (AtmCleanerHoursProfiles)atmCleaner.ToPelnoZo(new Site { SiteNumber = 1 }).Single();
+            var normalBlock = (NormalHoursProfiles)normal.ToPelnoZo(new Site { SiteNumber = 2 }).Single();
+            var atmCleanerBlock = (AtmCleanerHoursProfiles)atmCleaner.ToPelnoZo(new Site { SiteNumber = 2 }).Single();
+
+            Assert.Equal(new TimeSpan(7, 0, 0), normalBlock.GetStaffEntry(1));
+            Assert.Equal(TimeSpan.Zero, normalBlock.GetStaffEntry(2));
+            Assert.Equal(new TimeSpan(7, 0, 0), atmCleanerBlock.GetStartTime(1));
+            Assert.Equal(TimeSpan.Zero, atmCleanerBlock.GetStartTime(2));
+
+            // Reading site 1's blocks back leaves profile 1 standing for 08:00 alone.
+            normal.ToOpenSolrovia(new NormalHoursProfiles(false, firstNormalBlock.GetBinaryData()), cacheOf(a => null));
+            atmCleaner.ToOpenSolrovia(new AtmCleanerHoursProfiles(firstAtmCleanerBlock.GetBinaryData()), cacheOf(a => null));
+            Assert.StartsWith(new TimeSpan(8, 0, 0).Ticks + ",", normal.ProfileList.Single(p => p.Value == 1).Key);
+            Assert.StartsWith(new TimeSpan(8, 0, 0).Ticks + ",", atmCleaner.ProfileList.Single(p => p.Value == 1).Key);
+        }
+
+        [Fact]
         public void TemporaryUserLosesAnAreaTheBlockNoLongerGrants()
         {
             // The stored temporary user of schedule 1 may enter areas 1 and 2.
