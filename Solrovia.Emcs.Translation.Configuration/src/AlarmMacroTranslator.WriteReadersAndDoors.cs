@@ -376,10 +376,10 @@ namespace Solrovia.Emcs.Translation.Configuration.PelnoZo.Translation105X
             switch (status)
             {
                 case PowerSupplyStatus.ACFailure:
-                    alarmPointType = AlarmMacroPointTypeAlarm.AlarmPt_PowerSupplyFlatBattery;
+                    alarmPointType = AlarmMacroPointTypeAlarm.AlarmPt_PowerSupplyPowerSupplyFail;
                     break;
                 case PowerSupplyStatus.BatteryFlat:
-                    alarmPointType = AlarmMacroPointTypeAlarm.AlarmPt_PowerSupplyPowerSupplyFail;
+                    alarmPointType = AlarmMacroPointTypeAlarm.AlarmPt_PowerSupplyFlatBattery;
                     break;
                 case PowerSupplyStatus.ACFail:
                     alarmPointType = AlarmMacroPointTypeAlarm.AlarmPt_PowerSupplyACFailInput;
