@@ -14,16 +14,15 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands
     public sealed class RebootPortProtocolCommand : DownloadCommunicationParametersCommand
     {
         /// <summary>
-        /// Tags follow parameter name order, not byte order. Application parameters sit at byte 2
-        /// but are listed last.
+        /// Tags follow byte order: application parameters at byte 2, link parameters last.
         /// </summary>
         private static readonly string[] tags =
         {
             "blks",
             "portPriorityParameters",
-            "linkProtocolParameters",
+            "applicationProtocolParameters",
             "sessionProtocolParameters",
-            "applicationProtocolParameters"
+            "linkProtocolParameters"
         };
 
         private RebootPortProtocolCommand(SerializationInfo info, StreamingContext context) : base(info, context) { }

@@ -32,6 +32,14 @@ namespace Solrovia.Tests
         }
 
         [Fact]
+        public void DebugTextNamesEachByteByItsField()
+        {
+            string text = new RebootPortProtocolCommand(3, 1, 2, 5, 4).ToDebugString();
+            Assert.Contains("applicationProtocolParameters=2;", text);
+            Assert.Contains("linkProtocolParameters=04;", text);
+        }
+
+        [Fact]
         public void ConfigurationValuesReadBackAsLastSet()
         {
             var description = new AreaDescriptions(1) { Description = "Basement" };
