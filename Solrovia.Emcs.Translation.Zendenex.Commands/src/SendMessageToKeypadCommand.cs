@@ -35,7 +35,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Commands
 
         public override ZendenexFunctionCode FunctionCode
         {
-            get { return ZendenexFunctionCode.StreamedConfigurationTransferBlock; }
+            get { return ZendenexFunctionCode.SendMessageToKeypad; }
         }
 
         protected override ReadOnlyCollection<string> FieldTags

@@ -29,6 +29,10 @@ namespace Solrovia.Tests
 
             var vault = Assert.IsType<VaultControllerCommand>(roundTrip(new VaultControllerCommand(VaultCommandType.SeismicTest, 2, VaultOpenMode.Temporary)));
             Assert.Equal(VaultCommandType.SeismicTest, vault.CommandType);
+
+            var keypad = Assert.IsType<KeypadSendMessageCommand>(roundTrip(new SendMessageToKeypadCommand(3, new byte[] { (byte)'A', (byte)'B', 0 })));
+            Assert.Equal(3, keypad.Keypad);
+            Assert.Equal("AB", keypad.KeypadMessage);
         }
 
         [Fact]
