@@ -209,7 +209,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         }
 
         /// <summary>
-        /// Six bytes shown as dot-separated decimal numbers. When the local MAC address is
+        /// Six bytes shown as dot-separated hexadecimal numbers. When the local MAC address is
         /// disabled, this reads "0.0.0.0.0.0" and writes are ignored.
         /// </summary>
         public string MacAddress
@@ -219,17 +219,17 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
                 var sb = new StringBuilder();
                 if (EnableLocalMacAddress == true)
                 {
-                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67)).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67)).ToString("X", System.Globalization.CultureInfo.InvariantCulture));
                     sb.Append('.');
-                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 1)).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 1)).ToString("X", System.Globalization.CultureInfo.InvariantCulture));
                     sb.Append('.');
-                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 2)).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 2)).ToString("X", System.Globalization.CultureInfo.InvariantCulture));
                     sb.Append('.');
-                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 3)).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 3)).ToString("X", System.Globalization.CultureInfo.InvariantCulture));
                     sb.Append('.');
-                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 4)).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 4)).ToString("X", System.Globalization.CultureInfo.InvariantCulture));
                     sb.Append('.');
-                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 5)).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    sb.Append(getField((FieldIndicies)(AdjustLinkSize + 67 + 5)).ToString("X", System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else
                 {

@@ -54,6 +54,12 @@ namespace Solrovia.Tests
             areas.SetAlarmUserType(1, CardAccessUserType.MediumSecurity);
             areas.SetAlarmUserType(1, CardAccessUserType.None);
             Assert.Equal(CardAccessUserType.None, areas.GetAlarmUserType(1));
+
+            var ethernet = new UdpIPProtocolOnEthernet { EnableLocalMacAddress = true, MacAddress = "0.1A.2B.FF.3.4" };
+            Assert.Equal("0.1A.2B.FF.3.4", ethernet.MacAddress);
+            byte[] before = ethernet.GetBinaryData();
+            ethernet.MacAddress = ethernet.MacAddress;
+            Assert.Equal(before, ethernet.GetBinaryData());
         }
 
         [Fact]
