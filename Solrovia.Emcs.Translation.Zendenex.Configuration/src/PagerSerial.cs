@@ -182,7 +182,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 		/// initializeData is set, the base constructor has already written the header by the time a
 		/// wrong length throws.
 		/// </summary>
-		public PagerSerial(byte[] configurationData, bool initializeData) : base(ConfigurationType.PrinterSerial, configurationData, LinkBlockSize, LinkProtocol.Unidefined, SerialConfigData, initializeData)
+		public PagerSerial(byte[] configurationData, bool initializeData) : base(ConfigurationType.PagerSerial, configurationData, LinkBlockSize, LinkProtocol.Unidefined, SerialConfigData, initializeData)
 		{
 			if (configurationData.Length != BlockSize)
 				throw new ArgumentOutOfRangeException("configurationData",  BlockSize + " bytes are expected");

@@ -63,6 +63,12 @@ namespace Solrovia.Tests
         }
 
         [Fact]
+        public void SerialBlocksCarryTheirOwnType()
+        {
+            Assert.Equal(ConfigurationType.PagerSerial, new PagerSerial().ObjectType);
+        }
+
+        [Fact]
         public void SettersFollowAShiftedSessionBlock()
         {
             // A controller that reports a 16-byte application block moves every later field by two.
