@@ -37,7 +37,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// The base constructor runs before the length check.
         /// </summary>
         public AperioSerial(Byte[] configurationData, Boolean initializeData)
-            : base(ConfigurationType.IrisSerial, configurationData, LinkBlockSize, LinkProtocol.IndependentAperio, SerialConfigData, initializeData)
+            : base(ConfigurationType.AperioSerial, configurationData, LinkBlockSize, LinkProtocol.IndependentAperio, SerialConfigData, initializeData)
         {
             if (configurationData.Length != AperioSerial.BlockSize)
                 throw new ArgumentOutOfRangeException("configurationData", AperioSerial.BlockSize.ToString() + " bytes are expected");

@@ -66,6 +66,7 @@ namespace Solrovia.Tests
         public void SerialBlocksCarryTheirOwnType()
         {
             Assert.Equal(ConfigurationType.PagerSerial, new PagerSerial().ObjectType);
+            Assert.Equal(ConfigurationType.AperioSerial, new AperioSerial().ObjectType);
         }
 
         [Fact]
