@@ -44,7 +44,10 @@ namespace Solrovia.Emcs.Cache
         /// </summary>
         protected override bool? GetEnabled()
         {
-            return Configuration.CacheSettingsSection.Current.PerformanceCounterEnabled;
+            var section = Configuration.CacheSettingsSection.Current;
+            if (section == null || !section.Settings.ContainsKey("PerfCounterEnabled"))
+                return null;
+            return section.PerformanceCounterEnabled;
         }
     }
 }

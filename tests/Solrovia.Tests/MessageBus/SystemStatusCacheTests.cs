@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Solrovia.Diagnostics;
 using Solrovia.Emcs.Cache;
 using Solrovia.Emcs.MessageBus;
 using Solrovia.Messaging;
@@ -38,6 +39,17 @@ namespace Solrovia.Tests
 
             // Only the two changes of the offline state are reported.
             Assert.Equal(new[] { receiver, receiver }, changes);
+        }
+
+        // The status cache starts its counters at zero; a configuration that does not set the
+        // cache's counter switch leaves them off instead of failing the start.
+        [Fact]
+        public void CacheCountersAreOffWhenTheConfigurationDoesNotSetThem()
+        {
+            var counters = new CachePerformanceCounterCategory();
+
+            counters.SetRawValue(CachePerformanceCounterCategory.PerformanceNumberObjectsCached, PerfCounterInstanceType.Base, 0L);
+            Assert.False(counters.Enabled);
         }
     }
 }
