@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -104,6 +105,33 @@ namespace Solrovia.Tests
             Assert.False(subscriber.WaitFor(1, TimeSpan.FromSeconds(2)));
 
             bus.XoffSubscription(consumer, true);
+            Assert.True(subscriber.WaitFor(1, wait));
+            Assert.Equal(connected.UniqueId, subscriber.Last.UniqueId);
+            bus.Unsubscribe(subscriber.SubscriberUId);
+        }
+
+        // A remote client's calls by name: a subscriber subscribed to a set of subscriptions at
+        // once, and a message notified unconditionally reaching its subscriber.
+        [Fact]
+        public void RemoteCallsSubscribeToASetAndNotifyUnconditionally()
+        {
+            var invokable = new EventServiceImplementerInvokable(bus);
+            var remote = new SubscriberInfo(new RecordingSubscriber("bus-remote-set", new LogicalAddress(0, NodeType.Gms, 5)));
+            var set = new SubscribePayload(remote, new[] { eventsOf(TestServer.ConnectedEvent(105, null)), eventsOf(TestServer.ConnectedEvent(106, null)) });
+
+            var subscriptions = invokable.Invoke("SubscribeToSetOfSubscriptions", set.SerializeToByteArrayUsingBinaryFormatter()).DeserializeFromByteArrayUsingBinaryFormatter<ISubscription[]>();
+
+            Assert.Equal(2, subscriptions.Length);
+            Assert.True(bus.IsSubscribed(remote.SubscriberUId));
+            bus.Unsubscribe(remote.SubscriberUId);
+
+            var connected = TestServer.ConnectedEvent(107, null);
+            var subscriber = new RecordingSubscriber("bus-unconditional", new LogicalAddress(0, NodeType.Gms, 6));
+            subscribe(subscriber, eventsOf(connected));
+            var notify = new MemoryStream();
+            MessageSerializerFactory.CreateSerializer().Serialize(notify, new NotifyPayload("bus-publisher", connected));
+            invokable.Invoke("NotifyUnconditionally", notify.ToArray());
+
             Assert.True(subscriber.WaitFor(1, wait));
             Assert.Equal(connected.UniqueId, subscriber.Last.UniqueId);
             bus.Unsubscribe(subscriber.SubscriberUId);

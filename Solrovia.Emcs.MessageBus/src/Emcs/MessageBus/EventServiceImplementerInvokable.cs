@@ -53,6 +53,15 @@ namespace Solrovia.Emcs.MessageBus {
                     response = SerializationUtil.SerializeToByteArrayUsingBinaryFormatter(subscription);
                     break;
                 }
+                case MethodName.SubscribeToSetOfSubscriptions: {
+                    if(!eventService.IsPrimaryMessageBus) 
+                        throw new MessageBusException("Can't Subscribe to non primary Message bus!");
+
+                    var payLd = SerializationUtil.DeserializeFromByteArrayUsingBinaryFormatter<SubscribePayload>(payload);
+                    var subscriptions = payLd.SubscriptionAttributes.Select(attributes => this.eventService.Subscribe(payLd.Subscriber, attributes, true)).ToArray();
+                    response = SerializationUtil.SerializeToByteArrayUsingBinaryFormatter(subscriptions);
+                    break;
+                }
                 case MethodName.RegisterRemotePublisher: {
                     var publisher = SerializationUtil.DeserializeFromByteArrayUsingBinaryFormatter<PublisherInfo>(payload);
                     this.eventService.RegisterRemotePublisher(publisher);
@@ -73,7 +82,8 @@ namespace Solrovia.Emcs.MessageBus {
                     this.eventService.Unsubscribe(unsubscribePayload.SubscriberUId);
                     break;
                 }
-                case MethodName.Notify: {
+                case MethodName.Notify:
+                case MethodName.NotifyUnconditionally: {
                     NotifyPayload notifyPayload;
                     using (var ms = new MemoryStream(payload)) {
                         if (this.deserializer == null)
