@@ -26,14 +26,15 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
         private const int MaxCustomIntervals = 5;
 
         /// <summary>
-        /// These are the days you normally get for schedule prior to 1058.
+        /// These are the days you normally get for schedule prior to 1058. Normal, WorkDay and
+        /// NonWorkDay name calendar conditions, not schedule days, so both lists skip them.
         /// </summary>
-        private static DayType[] ignoreDays = new[] { default(DayType), DayType.SchedSpare3, DayType.SchedSpare4 };
+        private static DayType[] ignoreDays = new[] { default(DayType), DayType.SchedSpare3, DayType.SchedSpare4, DayType.Normal, DayType.WorkDay, DayType.NonWorkDay };
 
         /// <summary>
         /// These are the days you get from the configuration in Solrovia 1061 for custom schedules.
         /// </summary>
-        private static DayType[] ignoreCustomDays = new[] { default(DayType) };
+        private static DayType[] ignoreCustomDays = new[] { default(DayType), DayType.Normal, DayType.WorkDay, DayType.NonWorkDay };
 
         /// <summary>
         /// Builds the door schedule: fixed-per-week schedules take at most 3 intervals and skip the
@@ -96,7 +97,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
             {
                 OpenTimeScheduleInterval interval = timeSchedule.TimeScheduleCollection[idx];
 
-                foreach (DayType dayType in Enum.GetValues(typeof(DayType)))
+                foreach (DayType dayType in Enum.GetValues(typeof(DayType)).Cast<DayType>().Distinct())
                 {
                     if (ignoreCustomDays.Contains(dayType))
                         continue;
@@ -132,7 +133,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
             for (int idx = 0; idx < timeSchedule.TimeScheduleCollection.Count && idx < maxIntervals; idx++)
             {
                 OpenTimeScheduleInterval interval = timeSchedule.TimeScheduleCollection[idx];
-                foreach (DayType dayType in Enum.GetValues(typeof(DayType)))
+                foreach (DayType dayType in Enum.GetValues(typeof(DayType)).Cast<DayType>().Distinct())
                 {
                     if (ignoredays.Contains(dayType))
                         continue;
@@ -228,7 +229,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
             for (int idx = 0; idx < timeSchedule.TimeScheduleCollection.Count && idx < maxIntervals; idx++)
             {
                 OpenTimeScheduleInterval interval = timeSchedule.TimeScheduleCollection[idx];
-                foreach (DayType dayType in Enum.GetValues(typeof(DayType)))
+                foreach (DayType dayType in Enum.GetValues(typeof(DayType)).Cast<DayType>().Distinct())
                 {
                     if (ignoredays.Contains(dayType))
                         continue;
