@@ -125,7 +125,7 @@ namespace Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia
         /// so a day's intervals build up as a list of level changes. Each level holds until the
         /// next StartTime.
         /// </summary>
-        private static void setSchedule<T>(SolroviaOpenTimeSchedule timeSchedule, int maxIntervals, DayType[] ignoredays, List<ScheduleRecord<T>> recordList, T allow, T disallow)
+        private static void setSchedule<T>(SolroviaOpenTimeSchedule timeSchedule, int maxIntervals, DayType[] ignoredays, List<ScheduleRecord<T>> recordList, T disallow, T allow)
             where T : struct, IComparable, IFormattable
         {
             // The index cap is maxIntervals, so a collection of 4 under a limit of 3 leaves the

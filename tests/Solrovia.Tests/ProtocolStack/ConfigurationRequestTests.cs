@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using Solrovia.ApplicationServer.SiteManagerCommon.AlveViks;
+using Solrovia.Configuration.ConfigurationCommon;
+using Solrovia.Core.Contracts;
 using Solrovia.Core.Access;
 using Solrovia.Emcs.ProtocolService.ConfigurationRequest;
 using Solrovia.Emcs.ProtocolService.ConfigurationRequest.OpenSolrovia;
@@ -39,6 +41,25 @@ namespace Solrovia.Tests
         public void CalendarWithoutHolidaysIsNull()
         {
             Assert.Null(OpenSolroviaCalendarTranslator.ToOpenCalendar(new SolroviaCalendar()));
+        }
+
+        // A fixed-per-week schedule open on Monday 08:00-17:00, without reader modes: Monday gets
+        // one record, where the door is allowed and the reader unlocked within the period, and
+        // not before or after it.
+        [Fact]
+        public void FixedPerWeekScheduleOpensWithinItsPeriod()
+        {
+            var timeSchedule = new SolroviaOpenTimeSchedule { TimeScheduleType = OpenTimeScheduleType.FixedPerWeek };
+            timeSchedule.TimeScheduleCollection[0].Monday.Start = TimeSpan.FromHours(8);
+            timeSchedule.TimeScheduleCollection[0].Monday.Stop = TimeSpan.FromHours(17);
+
+            Assert.False(OpenSolroviaScheduleTranslator.IsReaderSchedule(timeSchedule));
+            var door = OpenSolroviaScheduleTranslator.ToOpenBasicSchedule(timeSchedule).Schedules.Single();
+            Assert.Equal(DayType.SchedMonday, door.DayType);
+            Assert.Equal(new[] { 0, 8, 17 }, door.Intervals.Select(i => i.StartTime.Hour));
+            Assert.Equal(new[] { BasicScheduleLevel.Disallow, BasicScheduleLevel.Allow, BasicScheduleLevel.Disallow }, door.Intervals.Select(i => i.Level).ToArray());
+            var reader = OpenSolroviaScheduleTranslator.ToOpenReaderSchedule(timeSchedule).Schedules.Single();
+            Assert.Equal(new[] { Reader8003ScheduleLevel.Locked, Reader8003ScheduleLevel.Unlocked, Reader8003ScheduleLevel.Locked }, reader.Intervals.Select(i => i.Level).ToArray());
         }
 
         // A device tree status file posted by controller 12 becomes a device tree status event of
