@@ -144,6 +144,15 @@ namespace Solrovia.Emcs.ProtocolService.Ports
                     this.physicalConfiguration = (IConfiguration)info.GetValue(physicalConfigurationTag, typeof(SerialConfiguration));
                     break;
 
+                case PhysicalLayerProtocol.TcpIP:
+                case PhysicalLayerProtocol.TcpIPListener:
+                    this.physicalConfiguration = (IConfiguration)info.GetValue(physicalConfigurationTag, typeof(TcpIPConfiguration));
+                    break;
+
+                case PhysicalLayerProtocol.Dialup:
+                    this.physicalConfiguration = (IConfiguration)info.GetValue(physicalConfigurationTag, typeof(DialupConfiguration));
+                    break;
+
                 default:
                     break;
             }

@@ -7,6 +7,7 @@ using Solrovia.Emcs.ConfigurationContracts;
 using Solrovia.Emcs.MessageBus;
 using Solrovia.Emcs.ProtocolService.CommonProtocol;
 using Solrovia.Emcs.ProtocolService.Contracts;
+using Solrovia.Emcs.ProtocolService.PhysicalLayer;
 using Solrovia.Emcs.ProtocolService.Ports;
 using Solrovia.Emcs.Translation.Zendenex;
 using Solrovia.Emcs.Translation.Zendenex.Commands.Output;
@@ -14,6 +15,7 @@ using Solrovia.Emcs.Translation.Zendenex.CommonUse;
 using Solrovia.Emcs.Translation.Zendenex.Events;
 using Solrovia.Messaging;
 using Solrovia.Messaging.Enums;
+using Solrovia.Serialization;
 using Xunit;
 
 namespace Solrovia.Tests
@@ -159,6 +161,20 @@ namespace Solrovia.Tests
             {
                 receiver.Stop();
             }
+        }
+
+        // A port configuration passed on in binary form keeps its TCP/IP settings, as its serial
+        // settings are kept.
+        [Fact]
+        public void TcpIPPortConfigurationKeepsItsPhysicalSettingsThroughSerialization()
+        {
+            var configuration = new PortConfiguration(zendenexListener(3001), 11, 3);
+
+            var back = configuration.SerializeToByteArrayUsingBinaryFormatter().DeserializeFromByteArrayUsingBinaryFormatter<PortConfiguration>();
+
+            var tcpIP = Assert.IsType<TcpIPConfiguration>(back.PhysicalConfiguration);
+            Assert.Equal("127.0.0.1", tcpIP.ListeningAddress);
+            Assert.Equal(3001, tcpIP.ListeningPortNumber);
         }
 
         // A listener whose address is taken can't start: the port reports a start failure for
