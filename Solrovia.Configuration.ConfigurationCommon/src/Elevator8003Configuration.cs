@@ -127,7 +127,7 @@ using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
     /// <summary>
     /// One monitor spans floors 1 to 48, so floors above 48 have no monitor slot on this record.
     /// </summary>
-    [DefaultValue(null), NodeRelation(typeof(Device8501ECConfiguration)), Category("Installation"), UnisonDisplay(UnisonDisplayCategory.Diagnostics, UnisonDisplaySubCategory.FloorMonitoring, Order=2)]
+    [DefaultValue(null), NodeRelation(typeof(Device1065EFMConfiguration)), Category("Installation"), UnisonDisplay(UnisonDisplayCategory.Diagnostics, UnisonDisplaySubCategory.FloorMonitoring, Order=2)]
     public Int32 ElevatorFloorMonitor1To48Id
     {
       get;
