@@ -180,7 +180,7 @@ namespace BRARINIA.ZENRELIA.Data
                     _LUReader.SetIdAndName(Id, Name);
                     break;
                 case LoopUnit.IOUnit3361ForFanControl:
-                    _LUReader = new IO3361Reader();
+                    _LUReader = new IO3361ForFanControlReader();
                     _LUReader.SetIdAndName(Id, Name);
                     break;
                 case LoopUnit.ShortCircuitIsolator4370:

@@ -151,6 +151,19 @@ namespace BRARINIA.Tests
         }
 
         [Fact]
+        public void ExportFileImport_ReadsAFanControlIOUnitWithItsFanNumber()
+        {
+            var imported = new DocumentG3();
+            Application.Instance.Document = imported;
+            string file = "EBL512SYSTEM\nCONTROLUNIT\nID 1\nLOOP\nLOOPUNIT\nNAME \"Fan\"\nID 1006\nTYPE IO_3361_FAN\nFANNUMBER 4\nENDLOOPUNIT\nENDLOOP\nENDCONTROLUNIT\n";
+            new Win512ExportFileSerializer().Read(imported, new MemoryStream(Encoding.ASCII.GetBytes(file)));
+
+            LoopUnit unit = Assert.Single(Assert.Single(imported.ControlUnits).Loops[0].LoopUnits.ToArray());
+            Assert.IsType<MIO3361ForFanControl>(unit);
+            Assert.Equal("6 Fan 4", unit.Id + " " + unit.Name + " " + unit.Tag);
+        }
+
+        [Fact]
         public void InstallationReport_ListsTheUnitsOfEachLoop()
         {
             var html = new MemoryStream();
