@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using BRARINIA.ZENRELIA.Data;
 using BRARINIA.ZENRELIA.Data.Units;
+using BRARINIA.ZENRELIA.DotNetResources;
 using Xunit;
 
 namespace BRARINIA.Tests
@@ -178,6 +179,21 @@ namespace BRARINIA.Tests
             Assert.Contains("<TR><TD>2</TD><td>012-02</td>", report);
             Assert.Contains("<TR><TD>7</TD><TD>3</TD></TR>", report);
             Assert.EndsWith("</HTML>", report.TrimEnd());
+        }
+
+        [Fact]
+        public void InstallationDocument_PutsAZoneLineInputsTimeChannelsUnderTheirHeaders()
+        {
+            Input input = ((MIO3361)_CU.Loops[0].LoopUnits[3]).Inputs[0];
+            input.Type = Application.Instance.GetInputType(Input.TypeZoneLineInput);
+            input.Trigger = new ZoneLineAlarmPoint(4, new EBLObject("Alert", 0, null), new EBLObject("Disable", 1, null), true, new EBLObject("TwoUnit", 2, null), "Hall");
+            string path = Path.GetTempFileName();
+            new HTMLInstallationDocumentReportGenerator().CreateReport(_Doc, path);
+            string report = File.ReadAllText(path);
+            File.Delete(path);
+
+            Assert.Contains("<TH>" + ResManager.INSTDOC_AlertAnnunciationTimeChannel + "</TH><TH>" + ResManager.INSTDOC_TwoUnitDependent + "</TH><TH>" + ResManager.INSTDOC_DisableTimeChannel + "</TH>", report);
+            Assert.Contains("<TD>Hall</TD><TD>Alert</TD><TD>TwoUnit</TD><TD>Disable</TD>", report);
         }
 
         [Fact]
