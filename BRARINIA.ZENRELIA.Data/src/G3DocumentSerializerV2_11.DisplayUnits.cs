@@ -338,8 +338,8 @@ namespace BRARINIA.ZENRELIA.Data
         }
 
         /// <summary>
-        /// Only input sub-panels write a nested section. Fan control sub-panels write no FANCONTROL
-        /// block here, although ReadSubPanel accepts one.
+        /// Fan control and input sub-panels write their nested FANCONTROL or INPUT section, which
+        /// ReadSubPanel reads back.
         /// </summary>
         private void WriteSubPanel(DU5054SubPanel sp, string Indent)
         {
@@ -351,6 +351,7 @@ namespace BRARINIA.ZENRELIA.Data
             {
                 case eSubPanel.FanControl:
                     {
+                        WriteFanControl(sp.SubPanelFanControl, Indent + "\t");
                         break;
                     }
                 case eSubPanel.Input:

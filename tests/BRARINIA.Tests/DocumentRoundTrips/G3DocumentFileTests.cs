@@ -309,5 +309,21 @@ namespace BRARINIA.Tests
 
             Assert.Equal(Input.TypeFanPhaseFault_2_6, opened.ControlUnits[0].Inputs[0].Type.Id);
         }
+
+        // A general control panel's fan control sub-panel is saved with its fan control.
+        [Fact]
+        public void AFanControlSubPanel_KeepsItsFanControl()
+        {
+            var panel = new DisplayUnit5054GeneralControlPanel { Name = "Fan panel", Parent = _CU.DisplayUnits };
+            var subPanel = new DU5054SubPanel { Type = eSubPanel.FanControl, Parent = panel };
+            subPanel.SubPanelObject = new FanControl("Car park fan", 1, subPanel) { SystemGlobalFanControlId = 3 };
+            panel.SubPanels.Add(subPanel);
+            _CU.DisplayUnits.Add(panel);
+
+            DocumentG3 opened = Open(Save(SerializerFactory.Instance.CreateSerializer("G3 2.11.0"), _Doc));
+
+            var read = (DisplayUnit5054GeneralControlPanel)opened.ControlUnits[0].DisplayUnits.Single();
+            Assert.Equal("Car park fan", read.SubPanels.Items.Single().SubPanelFanControl?.Name);
+        }
     }
 }
