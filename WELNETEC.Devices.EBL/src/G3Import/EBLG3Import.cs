@@ -50,12 +50,9 @@ namespace WELNETEC.Devices.EBL.G3Import
 
 		protected void ReadRoot(IDocument pG3Doc)
 		{
-			// ReadRoot passes only ImpControlUnit children, and ImportRoot.AddChild keeps only an
-			// ImpEBL512System.
-			foreach (ControlUnit pControlUnitObj in pG3Doc.ControlUnits)
-			{
-				AddChild(new ImpControlUnit(pControlUnitObj));
-			}
+			// The system object reads the document's control units itself; ImportRoot.AddChild
+			// keeps it as the root.
+			AddChild(new ImpEBL512System(pG3Doc));
 		}
 
 		/// <summary>

@@ -184,6 +184,16 @@ namespace BRARINIA.Tests
         }
 
         [Fact]
+        public void AProjectWithOneControlUnitIsImportedAsASystem()
+        {
+            BRARINIA.ZENRELIA.Data.Convention.Create();
+            var doc = new BRARINIA.ZENRELIA.Data.DocumentG3();
+            doc.AutoAddFirstControlUnit();
+            var system = WELNETEC.Devices.EBL.G3Import.EBLG3Import.ImportFromStream(doc);
+            Assert.Equal(doc.ControlUnits[0].Name, system.ControlUnits.Single().Name);
+        }
+
+        [Fact]
         public void AWrongLicenceKeyLeavesTheHandlerUnconnected()
         {
             using (var site = new Site("0000-0000-0000"))
