@@ -49,6 +49,10 @@ namespace BRARINIA.Tests
                 Assert.Equal(stored, reported);
                 Assert.Contains(reported, new HashSet<IDeviation> { stored });
             }
+
+            // The same channel and unit number between another pair of control units is another fault.
+            var fault = new BRARINIA.ZENRELIA.Deviation.V3_0.NetworkCommunicationFault(5, FaultState.Activated, new System.DateTime(2024, 3, 15), 0, 1, 2, 1);
+            Assert.NotEqual(fault, new BRARINIA.ZENRELIA.Deviation.V3_0.NetworkCommunicationFault(5, FaultState.Activated, new System.DateTime(2024, 3, 15), 0, 1, 3, 1));
         }
     }
 }

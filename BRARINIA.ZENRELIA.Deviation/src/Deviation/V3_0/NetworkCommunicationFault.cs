@@ -43,9 +43,10 @@ namespace BRARINIA.ZENRELIA.Deviation.V3_0
             NetworkCommunicationFault f = obj as NetworkCommunicationFault;
             if (f == null) return false;
 
-            // Equality uses channel and unit number only; the from and to control units are not
-            // compared.
+            // Equality uses the channel, the from and to control units and the unit number, the
+            // fields the acknowledgement sends back.
             return f.Channel == this.Channel &&
+                f.FromCU == this.FromCU && f.ToCU == this.ToCU &&
                 f.UnitNumber == this.UnitNumber;
         }
 
@@ -56,12 +57,13 @@ namespace BRARINIA.ZENRELIA.Deviation.V3_0
                 return false;
             }
             return F.Channel == this.Channel &&
+                F.FromCU == this.FromCU && F.ToCU == this.ToCU &&
                 F.UnitNumber == this.UnitNumber;
         }
 
         public override int GetHashCode()
         {
-            return this.Channel ^ this.UnitNumber;
+            return this.Channel ^ this.FromCU ^ this.ToCU ^ this.UnitNumber;
         }
         #endregion
     }
