@@ -96,10 +96,9 @@ namespace BRARINIA.ZENRELIA.G3.Messages
             B.NextByte = _Input;
         }
         /// <summary>
-        /// The pattern is returned without String.Format, so the control unit and input numbers
-        /// never appear in this text. Only BuildString logs them.
+        /// The input number fills {0} and the control unit {1}, as in the fault built from this message.
         /// </summary>
-        public override string FaultEventDescription { get { return Texts.EBL128.Texts.SupervisedInputFaultPattern; } } 
+        public override string FaultEventDescription { get { return String.Format(Texts.Latest.Texts.MonitoredInputFaultPattern, _Input, _ControlUnit, ""); } } 
 
         protected override string BuildString()
         {

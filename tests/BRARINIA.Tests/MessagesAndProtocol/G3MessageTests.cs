@@ -147,6 +147,10 @@ namespace BRARINIA.Tests
             }
 
             Assert.Equal(new[] { FaultState.Activated, FaultState.Serviced, FaultState.Acknowledged }, states.ToArray());
+
+            // A supervised input fault (control unit 3, input 2) is described as the fault built from it.
+            Assert.Equal(new BRARINIA.ZENRELIA.G3.Deviation.MonitoredInputFault(5, FaultState.Activated, 2024, 3, 15, 10, 20, 30, 3, 2).ToString(),
+                new MonitoredInputFaultMessage(3, 2, 1).FaultEventDescription);
         }
     }
 }
