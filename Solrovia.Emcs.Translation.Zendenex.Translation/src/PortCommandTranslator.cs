@@ -136,12 +136,12 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                         // the reboot still goes out but with no protocol.
                         switch (linkProtocolParameter)
                         {
-                            // UDPInPPP maps to UdpIpOnEthernet and EthernetUDP maps to UdpIpOnPpp;
+                            // UDPInPPP maps to UdpIpOnPpp and EthernetUDP maps to UdpIpOnEthernet;
                             // the reverse direction below builds the object from the port type, so
                             // a change here must be matched there to round-trip.
                             case LinkProtocol.UDPInPPP:
                                 if (applicationProtocolParameter == ApplicationProtocol.SolroviaForUDPInPPP && sessionProtocolParameter == SessionProtocol.SolroviaForUDPInPPP)
-                                    portProtocolType = PortProtocolType.UdpIpOnEthernet;
+                                    portProtocolType = PortProtocolType.UdpIpOnPpp;
 
                                 break;
 
@@ -177,7 +177,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
 
                             case LinkProtocol.EthernetUDP:
                                 if (applicationProtocolParameter == ApplicationProtocol.SolroviaForUDPInPPP && sessionProtocolParameter == SessionProtocol.SolroviaForUDPInPPP)
-                                    portProtocolType = PortProtocolType.UdpIpOnPpp;
+                                    portProtocolType = PortProtocolType.UdpIpOnEthernet;
 
                                 break;
 

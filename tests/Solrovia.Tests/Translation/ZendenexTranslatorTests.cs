@@ -101,6 +101,18 @@ namespace Solrovia.Tests
         }
 
         [Fact]
+        public void RebootPortProtocolCommandNamesItsUdpLinkProtocol()
+        {
+            var translator = new ZendenexTranslator(computer, null);
+            Func<LinkProtocol, PortProtocolType> reboot = link => translator.ToMessage(new ZendenexMessage(42, 0, false, false,
+                new RebootPortProtocolCommand(3, 0, (byte)ApplicationProtocol.SolroviaForUDPInPPP, (byte)SessionProtocol.SolroviaForUDPInPPP, (byte)link)).GetBytes())
+                .OfType<PortRebootCommand>().Single().PortProtocolType;
+
+            Assert.Equal(PortProtocolType.UdpIpOnPpp, reboot(LinkProtocol.UDPInPPP));
+            Assert.Equal(PortProtocolType.UdpIpOnEthernet, reboot(LinkProtocol.EthernetUDP));
+        }
+
+        [Fact]
         public void OpenVaultCommandOpensTheVaultItNames()
         {
             var translator = new ZendenexTranslator(computer, null);
