@@ -448,7 +448,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                     if (time != null)
                     {
                         // Out-of-range values from the request's Time are handled by sending the
-                        // current UTC time instead. The command is still forwarded, so a bad clock
+                        // current local time instead. The command is still forwarded, so a bad clock
                         // value never drops the request.
                         try
                         {
@@ -464,14 +464,14 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                         }
                         catch (ArgumentOutOfRangeException)
                         {
-                            // The current UTC time replaces the requested value. Any other
+                            // The current local time replaces the requested value. Any other
                             // exception from the constructor still escapes this method.
                             commandMessage = new BaseStationSetTimeCommand(
                                 sourceAddress,
                                 null,
                                 DetermineCommandTimeToLive(message.FunctionCode),
                                 1,
-                                DateTime.UtcNow,
+                                DateTime.Now,
                                 CauseType.ControllerInitiatedPollingControl,
                                 MessageFormat.SolroviaXml,
                                 message.GetBytes());
@@ -709,7 +709,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
                         port,
                         false,
                         false,
-                        new CpuSetTimeCommand(DateTime.Now));
+                        new CpuSetTimeCommand(SetTimeMessage.Time));
                 }
             }
             else if (message is BaseStationRequestSoftwareVersionNumbersCommand)
