@@ -98,9 +98,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Translation
             if (openSolroviaEvent == null)
                 return null;
 
-            // The panel expects local time, so the UTC timestamp is converted using this machine's
-            // time zone.
-            var utcTime = TimeZoneInfo.ConvertTimeFromUtc(message.UtcTimestamp, TimeZoneInfo.Local);
+            // The panel expects local time, so the UTC timestamp is converted to the site's time
+            // zone for a controller address and to this machine's time zone otherwise.
+            var utcTime = GetDeviceLocalTime(openSolroviaEvent.EventAddress, message.UtcTimestamp);
 
             ZendenexEvent solroviaEvent;
             var deviceType = CpuCardPortDeviceType.AppServer;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Solrovia.Emcs.ConfigurationContracts;
 using Solrovia.Emcs.Translation.Zendenex;
 using Solrovia.Emcs.Translation.Zendenex.Commands;
 using Solrovia.Emcs.Translation.Zendenex.Commands.Output;
@@ -110,6 +111,27 @@ namespace Solrovia.Tests
 
             Assert.Equal(PortProtocolType.UdpIpOnPpp, reboot(LinkProtocol.UDPInPPP));
             Assert.Equal(PortProtocolType.UdpIpOnEthernet, reboot(LinkProtocol.EthernetUDP));
+        }
+
+        // Site 42 keeps its clocks five hours ahead of UTC.
+        private sealed class SiteFiveHoursAhead : ISiteTimeZones
+        {
+            public TimeZoneInfo GetTimeZone(long siteId) { return null; }
+            public DateTime ConvertTimeToUtc(long siteId, DateTime localTime) { return siteId == 42 ? localTime.AddHours(-5) : localTime; }
+            public DateTime ConvertTimeFromUtc(long siteId, DateTime utcTime) { return siteId == 42 ? utcTime.AddHours(5) : utcTime; }
+            public void LoadConfiguration(EmcsConfigurationChangeTypes change) { }
+        }
+
+        [Fact]
+        public void ThirdPartyApplicationAlarmOnAControllerCarriesTheSiteTime()
+        {
+            var translator = new ZendenexTranslator(computer, new SiteFiveHoursAhead());
+            var alarm = new ThirdPartyApplicationEventMessage(new LogicalAddress(7, NodeType.Controller, 42), new LogicalAddress(7, 42),
+                new DateTime(2026, 6, 21, 12, 0, 0, DateTimeKind.Utc), 3, null, null, CauseType.None, null, ThirdPartyApplicationEventType.Fire, false, MessageFormat.None, null);
+
+            var frame = new ZendenexMessage(translator.GetBytes(alarm), 0);
+            Assert.Equal(42, frame.RtuNumber);
+            Assert.Equal(17, ((ZendenexEvent)frame.Payload).Time.Hours);
         }
 
         [Fact]
