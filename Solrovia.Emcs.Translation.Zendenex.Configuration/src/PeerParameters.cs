@@ -45,7 +45,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// Builds peer parameter object form toke data buffer
         /// </summary>
         /// <param name="configurationData">buffer data</param>
-        public PeerParameters(byte[] configurationData) : base(ConfigurationType.Passwords, 0, configurationData)
+        public PeerParameters(byte[] configurationData) : base(ConfigurationType.PeerParameters, 0, configurationData)
         {
             // The base constructor runs before this body, so it receives the buffer before these
             // checks; they reject a null or wrongly sized buffer only once the base has already

@@ -63,10 +63,11 @@ namespace Solrovia.Tests
         }
 
         [Fact]
-        public void SerialBlocksCarryTheirOwnType()
+        public void ConfigurationBlocksCarryTheirOwnType()
         {
             Assert.Equal(ConfigurationType.PagerSerial, new PagerSerial().ObjectType);
             Assert.Equal(ConfigurationType.AperioSerial, new AperioSerial().ObjectType);
+            Assert.Equal(ConfigurationType.PeerParameters, new PeerParameters().ObjectType);
         }
 
         [Fact]
