@@ -78,7 +78,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     /// <param name="logicalId">The reader identifier</param>
     /// <param name="configurationData">The configuraiton data used to initialize the configuration</param>
     public ReaderTimeZones(int logicalId, byte[] configurationData)
-      : base(ConfigurationType.AlarmTimeSchedules, logicalId, configurationData)
+      : base(ConfigurationType.ReaderTimeZones, logicalId, configurationData)
     {
       if (configurationData == null) throw new ArgumentNullException("configurationData");
       if (configurationData.Length != BlockSize) throw new ArgumentOutOfRangeException("configurationData", BlockSize.ToString() + " bytes are expected");

@@ -68,6 +68,7 @@ namespace Solrovia.Tests
             Assert.Equal(ConfigurationType.PagerSerial, new PagerSerial().ObjectType);
             Assert.Equal(ConfigurationType.AperioSerial, new AperioSerial().ObjectType);
             Assert.Equal(ConfigurationType.PeerParameters, new PeerParameters().ObjectType);
+            Assert.Equal(ConfigurationType.ReaderTimeZones, new ReaderTimeZones(1).ObjectType);
         }
 
         [Fact]
