@@ -41,7 +41,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 		/// <exception cref="System.ArgumentOutOfRangeException">
 		///		<paramref name="configurationData"/> does not contain 120 bytes.
 		///</exception>
-		public UserDefinedInputVocabulary(byte[] configurationData): base (ConfigurationType.AlarmYearlyCalendar, 0, configurationData) 
+		public UserDefinedInputVocabulary(byte[] configurationData): base (ConfigurationType.UserDefinedInputVocabulary, 0, configurationData) 
 		{
 			if (configurationData == null)
 				throw new ArgumentNullException("configurationData");

@@ -69,6 +69,7 @@ namespace Solrovia.Tests
             Assert.Equal(ConfigurationType.AperioSerial, new AperioSerial().ObjectType);
             Assert.Equal(ConfigurationType.PeerParameters, new PeerParameters().ObjectType);
             Assert.Equal(ConfigurationType.ReaderTimeZones, new ReaderTimeZones(1).ObjectType);
+            Assert.Equal(ConfigurationType.UserDefinedInputVocabulary, new UserDefinedInputVocabulary().ObjectType);
         }
 
         [Fact]
