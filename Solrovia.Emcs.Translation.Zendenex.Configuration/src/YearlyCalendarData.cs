@@ -38,7 +38,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
     /// </summary>
     /// <param name="configurationData">The configuraiton data used to initialize the configuration</param>
     public YearlyCalendarData(byte[] configurationData)
-      : base(ConfigurationType.YearlyCalendarTypes, 0, configurationData)
+      : base(ConfigurationType.YearlyCalendarData, 0, configurationData)
     {
       if (configurationData == null) throw new ArgumentNullException("configurationData");
       // Twelve months of MonthSize (4) bytes each, 12 * 4 = 48.

@@ -70,6 +70,7 @@ namespace Solrovia.Tests
             Assert.Equal(ConfigurationType.PeerParameters, new PeerParameters().ObjectType);
             Assert.Equal(ConfigurationType.ReaderTimeZones, new ReaderTimeZones(1).ObjectType);
             Assert.Equal(ConfigurationType.UserDefinedInputVocabulary, new UserDefinedInputVocabulary().ObjectType);
+            Assert.Equal(ConfigurationType.YearlyCalendarData, new YearlyCalendarData().ObjectType);
         }
 
         [Fact]
