@@ -51,7 +51,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
 		/// <param name="configurationData">The byte array to intialize the record.</param>
 		/// <param name="initializeData">Indicates whether to initialize the data to defaults.</param>
 		public DvrSerial(byte[] configurationData, bool initializeData) : base(
-			ConfigurationType.PrinterSerial, configurationData,
+			ConfigurationType.DvrSerial, configurationData,
 			LinkBlockSize, Solrovia.Emcs.Translation.Zendenex.CommonUse.LinkProtocol.PanasonicDvrSerialClient, SerialConfigData, 
 			initializeData)
 		{

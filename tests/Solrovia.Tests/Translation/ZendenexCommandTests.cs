@@ -71,6 +71,7 @@ namespace Solrovia.Tests
             Assert.Equal(ConfigurationType.ReaderTimeZones, new ReaderTimeZones(1).ObjectType);
             Assert.Equal(ConfigurationType.UserDefinedInputVocabulary, new UserDefinedInputVocabulary().ObjectType);
             Assert.Equal(ConfigurationType.YearlyCalendarData, new YearlyCalendarData().ObjectType);
+            Assert.Equal(ConfigurationType.DvrSerial, new DvrSerial().ObjectType);
         }
 
         [Fact]
