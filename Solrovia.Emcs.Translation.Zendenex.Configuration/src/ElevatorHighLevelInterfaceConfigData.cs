@@ -534,11 +534,10 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         { }
 
         /// <summary>
-        /// Passes ConfigurationType.PrinterSerial rather than a type of its own, so the block is
-        /// tagged with that type.
+        /// Passes ConfigurationType.GentSerial, so the block is tagged with its own type.
         /// </summary>
         public GentSerial(byte[] configurationData, bool initializeData) :
-            base(ConfigurationType.PrinterSerial, configurationData, GentSerial.LinkBlockSize, LinkProtocol.Gent, GentSerial.SerialConfigData, initializeData)
+            base(ConfigurationType.GentSerial, configurationData, GentSerial.LinkBlockSize, LinkProtocol.Gent, GentSerial.SerialConfigData, initializeData)
 		{
 			if (configurationData.Length != GentSerial.BlockSize) 
 				throw(new ArgumentOutOfRangeException("configurationData", GentSerial.BlockSize.ToString() + " bytes are expected"));

@@ -72,6 +72,7 @@ namespace Solrovia.Tests
             Assert.Equal(ConfigurationType.UserDefinedInputVocabulary, new UserDefinedInputVocabulary().ObjectType);
             Assert.Equal(ConfigurationType.YearlyCalendarData, new YearlyCalendarData().ObjectType);
             Assert.Equal(ConfigurationType.DvrSerial, new DvrSerial().ObjectType);
+            Assert.Equal(ConfigurationType.GentSerial, new GentSerial().ObjectType);
         }
 
         [Fact]
