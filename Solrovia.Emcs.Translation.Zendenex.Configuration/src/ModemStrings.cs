@@ -45,7 +45,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         }
 
         public ModemStrings(byte[] configurationData)
-            : base(ConfigurationType.NetworkGeneralParameters, 0, configurationData)
+            : base(ConfigurationType.ModemStrings, 0, configurationData)
         {
             if (configurationData == null)
                 throw new ArgumentNullException("configurationData");

@@ -73,6 +73,7 @@ namespace Solrovia.Tests
             Assert.Equal(ConfigurationType.YearlyCalendarData, new YearlyCalendarData().ObjectType);
             Assert.Equal(ConfigurationType.DvrSerial, new DvrSerial().ObjectType);
             Assert.Equal(ConfigurationType.GentSerial, new GentSerial().ObjectType);
+            Assert.Equal(ConfigurationType.ModemStrings, new ModemStrings().ObjectType);
         }
 
         [Fact]
