@@ -460,7 +460,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Configuration
         /// </summary>
         /// <param name="configurationData">Specifies the configuration data.</param>
         public RemoteMaintenanceDates(byte[] configurationData)
-            : base(ConfigurationType.Scratchpad, 0, configurationData)
+            : base(ConfigurationType.RemoteMaintenance, 0, configurationData)
         {
             if (configurationData == null)
                 throw new ArgumentNullException("configurationData");

@@ -74,6 +74,7 @@ namespace Solrovia.Tests
             Assert.Equal(ConfigurationType.DvrSerial, new DvrSerial().ObjectType);
             Assert.Equal(ConfigurationType.GentSerial, new GentSerial().ObjectType);
             Assert.Equal(ConfigurationType.ModemStrings, new ModemStrings().ObjectType);
+            Assert.Equal(ConfigurationType.RemoteMaintenance, new RemoteMaintenanceDates().ObjectType);
         }
 
         [Fact]
