@@ -67,8 +67,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
       /// </summary>
       public byte ControllerAddress
       {
-        // Every property in this class reads ExtraParameters without a null check.
-        get { return ExtraParameters.ControllerAddress; }
+        // A restart built without extra parameters reads 0 from every property in this class.
+        get { return ExtraParameters != null ? ExtraParameters.ControllerAddress : (byte)0; }
       }
 
       /// <summary>
@@ -76,7 +76,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
       /// </summary>
       public SystemStates SummaryStatus
       {
-         get { return ExtraParameters.SummaryStatus; }
+         get { return ExtraParameters != null ? ExtraParameters.SummaryStatus : SystemStates.None; }
       }
 
       /// <summary>
@@ -84,7 +84,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
       /// </summary>
       public byte Day
       {
-        get { return ExtraParameters.Day; }
+        get { return ExtraParameters != null ? ExtraParameters.Day : (byte)0; }
       }
 
       /// <summary>
@@ -92,7 +92,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
       /// </summary>
       public byte Month
       {
-        get { return ExtraParameters.Month; }
+        get { return ExtraParameters != null ? ExtraParameters.Month : (byte)0; }
       }
 
       /// <summary>
@@ -100,7 +100,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
       /// </summary>
       public int Year
       {
-        get { return ExtraParameters.Year; }
+        get { return ExtraParameters != null ? ExtraParameters.Year : 0; }
       }
 
       /// <summary>
@@ -108,7 +108,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
       /// </summary>
       public byte DayOfWeek
       {
-        get { return ExtraParameters.DayOfWeek; }
+        get { return ExtraParameters != null ? ExtraParameters.DayOfWeek : (byte)0; }
       }
 
       /// <summary>
@@ -116,7 +116,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
       /// </summary>
       public int FatalErrorLocation
       {
-        get { return ExtraParameters.FatalErrorLocation; }
+        get { return ExtraParameters != null ? ExtraParameters.FatalErrorLocation : 0; }
       }
 
       /// <summary>
@@ -124,7 +124,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
       /// </summary>
       public int RestartTraceLocation
       {
-        get { return ExtraParameters.RestartTraceLocation; }
+        get { return ExtraParameters != null ? ExtraParameters.RestartTraceLocation : 0; }
       }
     }
 }

@@ -30,5 +30,14 @@ namespace Solrovia.Tests
 
             Assert.Contains(new ExternalAlarmSetEvent(ExternalAlarmType.GeneralAlarm, 3, 3, 1, VocabularyList.GreatBritain, 0, time), seen);
         }
+
+        [Fact]
+        public void StatusReportsWithoutExtraParametersReadZero()
+        {
+            var time = new DateTime(2026, 6, 21, 14, 30, 15);
+            var restart = new RtuStatusRestartEvent(SolroviaDeviceType.LocalSystems, 1, time);
+            Assert.Equal(0, restart.ControllerAddress);
+            Assert.Equal(0, restart.Year);
+        }
     }
 }
