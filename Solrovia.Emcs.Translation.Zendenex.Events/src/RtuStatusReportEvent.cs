@@ -129,10 +129,9 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// </summary>
         public byte DevicePhysicalAddress
         { 
-            // Throws if the event carries no extra parameters, which is the case for the
-            // constructors that pass null; the access-point properties below check for null
-            // instead.
-            get { return ExtraParameters.DevicePhysicalAddress; } 
+            // The constructors that pass null extra parameters read 0 here and in the properties
+            // below.
+            get { return ExtraParameters != null ? ExtraParameters.DevicePhysicalAddress : (byte)0; } 
         }
 
         /// <summary>
@@ -140,7 +139,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// </summary>
         public byte ControllerNumber
         { 
-            get { return ExtraParameters.ControllerNumber; } 
+            get { return ExtraParameters != null ? ExtraParameters.ControllerNumber : (byte)0; } 
         }
 
         /// <summary>
@@ -148,7 +147,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// </summary>
         public SystemStates SummaryStatus
         { 
-            get { return ExtraParameters.SummaryStatus; } 
+            get { return ExtraParameters != null ? ExtraParameters.SummaryStatus : SystemStates.None; } 
         }
 
         /// <summary>
@@ -156,7 +155,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// </summary>
         public byte CaptureId
         { 
-            get { return ExtraParameters.CaptureId; } 
+            get { return ExtraParameters != null ? ExtraParameters.CaptureId : (byte)0; } 
         }
 
         /// <summary>
@@ -164,8 +163,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Events
         /// </summary>
         public int AccessPointId
         { 
-            // When there are no extra parameters this returns 0 rather than throwing, unlike the
-            // properties above.
+            // When there are no extra parameters this returns 0, as the properties above do.
             get { return ExtraParameters != null ? ExtraParameters.AccessPointId : 0; } 
         }
 

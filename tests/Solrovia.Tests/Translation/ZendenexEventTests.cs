@@ -38,6 +38,8 @@ namespace Solrovia.Tests
             var restart = new RtuStatusRestartEvent(SolroviaDeviceType.LocalSystems, 1, time);
             Assert.Equal(0, restart.ControllerAddress);
             Assert.Equal(0, restart.Year);
+            var report = new RtuStatusReportEvent(SolroviaDeviceType.ElevatorController, RtuStatusType.AccessGrantedForEnter, 2, time);
+            Assert.Equal(0, report.DevicePhysicalAddress);
         }
     }
 }
