@@ -14,6 +14,6 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
         InovonicsReceiver = 5,
 
         // Names the Zendenex translators (077) use.
-        IoDevice = 6,
+        IoDevice = IOCard,
     }
 }

@@ -4,6 +4,7 @@ using Solrovia.Emcs.Translation.Zendenex.Commands;
 using Solrovia.Emcs.Translation.Zendenex.Commands.Reader;
 using Solrovia.Emcs.Translation.Zendenex.CommonUse;
 using Solrovia.Emcs.Translation.Zendenex.Configuration;
+using Solrovia.Emcs.Translation.Zendenex.Responses;
 using Xunit;
 
 namespace Solrovia.Tests
@@ -75,6 +76,15 @@ namespace Solrovia.Tests
             Assert.Equal(ConfigurationType.GentSerial, new GentSerial().ObjectType);
             Assert.Equal(ConfigurationType.ModemStrings, new ModemStrings().ObjectType);
             Assert.Equal(ConfigurationType.RemoteMaintenance, new RemoteMaintenanceDates().ObjectType);
+        }
+
+        [Fact]
+        public void DeviceStatusIsReadFromTheTypesOwnMaskRun()
+        {
+            // One IO device and one card door controller; only the card door controller is offline.
+            var info = new DeviceInformation(new byte[] { 0, 0x22, 1, 1, 0x00, 0x01, 0, 0 }, 1, false, true, false);
+            Assert.False(info.IsOffline(StatusDeviceType.IoDevice, 1));
+            Assert.True(info.IsOffline(StatusDeviceType.CardDoorController, 1));
         }
 
         [Fact]
