@@ -388,8 +388,8 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
 
         /// <summary>
         /// Mask runs are laid out in a fixed type order: keypad, IO, camera, elevator, dialler,
-        /// card door. The offset is the summed byte length of every run before the requested type.
-        /// Example: 10 keypads and 3 IO cards put cameras at 2 + 1 = 3.
+        /// card door, Inovonics receiver. The offset is the summed byte length of every run before
+        /// the requested type. Example: 10 keypads and 3 IO cards put cameras at 2 + 1 = 3.
         /// </summary>
         private int getDeviceOffset(StatusDeviceType type)
         {
@@ -434,19 +434,19 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
                             {
                                 offset += getMaskDeviceCountOffset(this.dialerDeviceCount);
 
-                                // We don't need this check seeing as it is the last in the list! 
-                                // (except for later firmware updates which might add to the end)
+                                // Inovonics receivers (from later firmware) follow the card door controllers.
                                 if (type == StatusDeviceType.CardDoorController)
                                 {
                                     return offset;
                                 }
+                                offset += getMaskDeviceCountOffset(this.cardDoorControllerDeviceCount);
                             }
                         }
                     }
                 }
             }
-            // Any type not listed gets the offset after the dialler run, the same as the card door
-            // controller.
+            // The Inovonics receiver, and any type not listed, gets the offset after the card door
+            // run.
             return offset;
         }
 

@@ -11,7 +11,7 @@ namespace Solrovia.Emcs.Translation.Zendenex.Responses
         ElevatorController, 
         Dialler,
         CardDoorController, 
-        InovonicsReceiver = 5,
+        InovonicsReceiver,
 
         // Names the Zendenex translators (077) use.
         IoDevice = IOCard,

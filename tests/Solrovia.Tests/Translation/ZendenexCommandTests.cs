@@ -85,6 +85,10 @@ namespace Solrovia.Tests
             var info = new DeviceInformation(new byte[] { 0, 0x22, 1, 1, 0x00, 0x01, 0, 0 }, 1, false, true, false);
             Assert.False(info.IsOffline(StatusDeviceType.IoDevice, 1));
             Assert.True(info.IsOffline(StatusDeviceType.CardDoorController, 1));
+
+            // A second flag byte adds one Inovonics receiver, whose run follows the card door run.
+            info = new DeviceInformation(new byte[] { 0, 0x62, 0x01, 1, 1, 1, 0x00, 0x01, 0x00, 0, 0, 0 }, 1, false, true, false);
+            Assert.False(info.IsOffline(StatusDeviceType.InovonicsReceiver, 1));
         }
 
         [Fact]
