@@ -432,8 +432,6 @@ namespace Solrovia.Threading.Collections
 
 					try
 					{
-						processingItem = true;
-
 						// Indexes 0 and 1 are the shutdown events and 2 is itemLinedUpEvent. A
 						// timeout of -1 blocks, 0 polls, and a positive value is a retry delay. On
 						// timeout WaitAny returns WaitTimeout, which is not 0 or 1, so draining
@@ -445,6 +443,8 @@ namespace Solrovia.Threading.Collections
 							break;
 						}
 
+						// Set only after the wait, so Idle holds while the consumer waits.
+						processingItem = true;
 						timeout = 0;
 						// Inner drain loop: it keeps taking items while timeout stays 0 and ends
 						// when the queue is empty (timeout -1) or a retry delay is set.

@@ -39,6 +39,23 @@ namespace Solrovia.Tests
         }
 
         [Fact]
+        public void IsIdleWhileTheConsumerWaitsForItems()
+        {
+            using (var handled = new ManualResetEvent(false))
+            using (var queuer = new Queuer<string>(QueuerFullBehaviour.ThrowException, 10, ThreadPriority.Normal, "queuer-idle"))
+            {
+                queuer.OnItemLinedUpEventHandler += (s, e) => handled.Set();
+                queuer.Enqueue("a");
+                Assert.True(handled.WaitOne(wait));
+
+                // The drained consumer goes back to waiting; Idle must hold while it waits.
+                Assert.True(SpinWait.SpinUntil(() => queuer.Idle, 2000));
+                Thread.Sleep(100);
+                Assert.True(queuer.Idle);
+            }
+        }
+
+        [Fact]
         public void AFullQueueThrowsOrDropsTheOldestAsConfigured()
         {
             using (var release = new ManualResetEvent(false))
