@@ -1,11 +1,15 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using Solrovia.Commands.CommandsCommon;
 using Solrovia.Core.Access;
 using Solrovia.Core.Attributes;
 using Solrovia.Core.Contracts;
 using Solrovia.Events.EventsCommon;
+using Solrovia.Events.EventsCommon.Status;
+using Solrovia.Events.EventsCommon.Status.Device;
 using Xunit;
+using CategoryAttribute = Solrovia.Core.Attributes.CategoryAttribute;
 
 namespace Solrovia.Tests
 {
@@ -92,6 +96,19 @@ namespace Solrovia.Tests
             Assert.Equal(Device8303PowerSupplyEventStateMask.TemperatureFail, (Device8303PowerSupplyEventStateMask)Device8003EventStateMask.InternalBatteryFail);
             Assert.True(((ReaderEventStateMask)0x0011).HasFlag(ReaderEventStateMask.Lockout));
             Assert.False(((DoorEventStateMask)0x003D).HasFlag(DoorEventStateMask.Ajar));
+        }
+
+        [Fact]
+        public void BatteryAndMainsFailuresOfDeviceStatesGroupUnderFault()
+        {
+            foreach (var state in new DeviceEventState[] { new Device8501DCEventState { BatteryFail = BatteryFailState.Low, PowerFail = PowerFailState.Fail },
+                new Device8603DCEventState { BatteryFail = BatteryFailState.Low, PowerFail = PowerFailState.Fail },
+                new Device1065IOEventState { BatteryFail = BatteryFailState.Low, PowerFail = PowerFailState.Fail } })
+            {
+                var faults = TypeDescriptor.GetProperties(state).Cast<PropertyDescriptor>()
+                    .Where(p => (p.Attributes[typeof(CategoryAttribute)] as CategoryAttribute)?.CategoryName == "Fault" && p.ShouldSerializeValue(state)).Select(p => p.Name);
+                Assert.Equal(new[] { "BatteryFail", "PowerFail" }, faults.OrderBy(n => n));
+            }
         }
 
         [Fact]

@@ -14,12 +14,14 @@ namespace Solrovia.Events.EventsCommon.Status.Device
 
 
         /// <summary>
-        /// No Category here, unlike BatteryChargerFail. Category grouping leaves out the Flags
-        /// enums of this class.
+        /// Fault, like BatteryChargerFail. A Flags enum, so several battery conditions can be set
+        /// at once.
         /// </summary>
+        [Category("Fault")]
         [DefaultValue(BatteryFailState.None)]
         public BatteryFailState BatteryFail { get; set; }
 
+        [Category("Fault")]
         [DefaultValue(PowerFailState.None)]
         public PowerFailState PowerFail { get; set; }
 

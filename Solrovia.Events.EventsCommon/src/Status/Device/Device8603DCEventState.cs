@@ -18,12 +18,14 @@ namespace Solrovia.Events.EventsCommon.Status.Device
         /// <summary>
         /// Gets or sets a value indicating whether the device has a battery failure or not.
         /// </summary>
+        [Category("Fault")]
         [DefaultValue(BatteryFailState.None)]
         public BatteryFailState BatteryFail { get; set; }
 
         /// <summary>
         /// Gets or sets a value indicating whether the device has a power failure or not.
         /// </summary>
+        [Category("Fault")]
         [DefaultValue(PowerFailState.None)]
         public PowerFailState PowerFail { get; set; }
 
