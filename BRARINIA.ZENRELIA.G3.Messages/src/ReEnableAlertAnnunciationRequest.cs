@@ -29,7 +29,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages
                 // Formats the resource pattern with no arguments, so any placeholders in it would
                 // make string.Format throw.
                 return
-                    string.Format( EBLWinTexts.DisableAlertAnnunciationCommandString, new object[0] );
+                    string.Format( EBLWinTexts.ReenableAlertAnnunciationCommandString, new object[0] );
             }
         }
 
