@@ -301,9 +301,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         {
             get
             {
-                // This uses the same text pattern as the blocked message; only the event string in
-                // BuildString tells the two apart.
-                return string.Format(ControlUnitTexts.EBLG3.Texts.ZoneLineInputBlockedEventPattern,
+                return string.Format(ControlUnitTexts.EBLG3.Texts.DET8LoopUnBlockedEventPattern,
                     this.Input,
                     this.Board,
                     this.ControlUnit);
