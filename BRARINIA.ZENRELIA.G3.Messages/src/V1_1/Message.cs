@@ -228,18 +228,13 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
         }
 
         /// <summary>
-        /// Writes origin and time; the timestamp is replaced with the current time at every
-        /// serialization, so a timestamp read or assigned earlier is not sent.
+        /// Writes origin and time; the timestamp read or assigned earlier is sent as it is, and only
+        /// one never set (as from the parameterless constructor) is sent as the current time.
         /// </summary>
         protected virtual void Put(ExpandableByteArrayWriter B)
         {
             B.NextByte=this._Origin;
-            this._Year =(byte)(DateTime.Now.Year-2000);   
-            this._Month =(byte)(DateTime.Now.Month);      
-            this._Day =(byte)(DateTime.Now.Day);        
-            this._Hour =(byte)(DateTime.Now.Hour);      
-            this._Minute =(byte)(DateTime.Now.Minute);    
-            this._Second =(byte)(DateTime.Now.Second);     
+            AssignTimeStamp(TimeStamp);
             B.NextByte=this._Year;
             B.NextByte=this._Month;
             B.NextByte=this._Day;
