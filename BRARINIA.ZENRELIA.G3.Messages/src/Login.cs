@@ -174,15 +174,14 @@ namespace BRARINIA.ZENRELIA.G3.Messages
         public PortInformationMessage(ByteArrayReader theData)
             : base(theData)
         {
-            // The port is read as a 32-bit long word, but Put writes it as one byte, so encoding
-            // and decoding differ in width for this field.
+            // The port is read as a 32-bit long word, as Put writes it.
             _Port = (eEBLCommunicationPort)theData.NextLongWord();
         }
 
         protected override void Put(ExpandableByteArrayWriter B)
         {
             base.Put(B);
-            B.NextByte = (byte)_Port;
+            B.NextLongWord = (uint)_Port;
         }
 
         protected override string BuildString()

@@ -28,7 +28,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 		protected override void Put(ExpandableByteArrayWriter B)
 		{
 			base.Put(B);
-			B.NextByte = (byte)_Port;
+			B.NextLongWord = (uint)_Port;
 		}
 
 		protected override string BuildString()
