@@ -29,6 +29,12 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V1_1
 			this.mRandom = theData.NextLongWord();
 		}
 
+		protected override void Put(ExpandableByteArrayWriter B)
+		{
+			base.Put(B);
+			B.NextLongWord = this.mRandom;
+		}
+
 		public override string EventDescription
 		{
 			get
