@@ -86,6 +86,30 @@ namespace BRARINIA.Tests
             Assert.Equal(7, warning.TechnicalWarningNumber);
             Assert.IsType<BRARINIA.ZENRELIA.G3.Messages.V3_7.TechnicalWarningWithTextActivateMessage>(new BRARINIA.ZENRELIA.G3.Messages.V3_7.SerialMessageFactory().CreateMessage(
                 new BRARINIA.ZENRELIA.G3.Messages.V3_7.TechnicalWarningWithTextActivateMessage(5, TechnicalWarningWithTextActivateMessage.MessageId, dt, false, 7).GetData()));
+
+            Assert.Equal(eEBLCommunicationPort.MMI, new PortInformationReply(Written(new PortInformationReply(1, eEBLCommunicationPort.MMI, 5, 6, 7, 8))).Port);
+        }
+
+        [Fact]
+        public void FirstVersionMessagesKeepTheirTimeAndFieldsWhenWrittenAndRead()
+        {
+            var dt = new DateTime(2024, 3, 15, 10, 20, 30);
+            var reply = new BRARINIA.ZENRELIA.G3.Messages.V1_1.SignOnReply(1, 0xCAFE);
+            reply.AssignTimeStamp(dt);
+            var replyRead = new BRARINIA.ZENRELIA.G3.Messages.V1_1.SignOnReply(new ByteArrayReader(reply.GetData()));
+            Assert.Equal(dt, reply.TimeStamp);
+            Assert.Equal(dt, replyRead.TimeStamp);
+            Assert.Equal(0xCAFEu, replyRead.Random);
+
+            var port = new BRARINIA.ZENRELIA.G3.Messages.V1_1.PortInformationReply { Port = eEBLCommunicationPort.MMI };
+            var portRead = new BRARINIA.ZENRELIA.G3.Messages.V1_1.PortInformationReply(new ByteArrayReader(port.GetData()));
+            Assert.Equal(eEBLCommunicationPort.MMI, portRead.Port);
+            Assert.Equal(4, portRead.LostInMessages);
+
+            // The re-enable texts are not the disable texts.
+            Assert.NotEqual(new BRARINIA.ZENRELIA.G3.Messages.V1_1.ExpansionBoardZoneLineInputBlockedMessage(1, 2, 3).EventDescription,
+                new BRARINIA.ZENRELIA.G3.Messages.V1_1.ExpansionBoardZoneLineInputUnBlockedMessage(1, 2, 3).EventDescription);
+            Assert.Equal(new EnableAlertAnnunciationRequest().EventDescription, new ReEnableAlertAnnunciationRequest().EventDescription);
         }
 
         [Fact]
