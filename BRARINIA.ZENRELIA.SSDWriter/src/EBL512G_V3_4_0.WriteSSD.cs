@@ -493,13 +493,20 @@ namespace BRARINIA.ZENRELIA.SSDWriter
                 ssd.Version = 7;
             }
 
-            // Repair dates are cleared only when no list is given. A non-null list is not written
-            // here, so the existing RepairDates stay as they are.
+            // Repair dates are cleared when no list is given; a given list fills the slots from the
+            // first, in its order, like the production date.
             if (repDates == null)
             {
                 for (int i = 0; i < 10; i++)
                 {
                     ssd.RepairDates[i].Year = ssd.RepairDates[i].Month = ssd.RepairDates[i].Date = ssd.RepairDates[i].Hour = ssd.RepairDates[i].Minute = ssd.RepairDates[i].Second = 0;
+                }
+            }
+            else
+            {
+                for (int i = 0; i < repDates.Count; i++)
+                {
+                    ToDateAndTimeSSD(repDates[i], ref ssd.RepairDates[i]);
                 }
             }
 

@@ -182,5 +182,24 @@ namespace BRARINIA.Tests
             Assert.Equal(254, g3Units[125].LoopUnitUnion.Multisensor4300.SecondNMASTAddress);
             Assert.Equal(255, g3Units[128].LoopUnitUnion.Multisensor4300.SecondNMASTAddress);
         }
+
+        // The loop tester's production image keeps the repair dates it is given, in order, like
+        // the production date, and its checksum covers them.
+        [Fact]
+        public void ProductionImage_StoresTheGivenRepairDates()
+        {
+            var ssd = new BRARINIA.ZENRELIA.SSD.ProductionSSD(0);
+            var repairs = new System.Collections.Generic.List<DateTime> { new DateTime(2023, 5, 6, 7, 8, 9), new DateTime(2024, 11, 12, 13, 14, 15) };
+            new BRARINIA.ZENRELIA.SSDWriter.LoopTesterProductionSSDWriter().WriteSSD(ref ssd, "1234", 1, 250,
+                BRARINIA.ZENRELIA.SSD.ProductionSSD.MainBoardType.MainBoardType7, new DateTime(2022, 1, 2, 3, 4, 5), repairs);
+
+            var first = ssd.RepairDates[0];
+            Assert.Equal(new byte[] { 23, 5, 6, 7, 8, 9 }, new[] { first.Year, first.Month, first.Date, first.Hour, first.Minute, first.Second });
+            Assert.Equal(24, ssd.RepairDates[1].Year);
+            Assert.Equal(11, ssd.RepairDates[1].Month);
+            Assert.Equal(0, ssd.RepairDates[2].Year);
+            byte[] image = BRARINIA.ZENRELIA.SSD.SSDImage.ToBytes(ssd);
+            Assert.Equal(Tools.CRC16(image, 0, image.Length - 2), ssd.Checksum);
+        }
     }
 }
