@@ -72,15 +72,15 @@ namespace BRARINIA.ZENRELIA.Data.Units
         }
 
         /// <summary>
-        /// Compares the enum values of the types, not the object instances. Both alternative time
-        /// channels and all four types must be non-null, or this throws.
+        /// Compares the enum values of the types, not the object instances. All four types must be
+        /// non-null, or this throws; alternative time channels that are both unset compare equal.
         /// </summary>
         public Boolean EBLEquals(AspectLazeerSpecificInformation i)
         {
             return DetectionType.DetectionType == i.DetectionType.DetectionType &&
                    AlternativeType.DetectionType == i.AlternativeType.DetectionType &&
                    DisableTime == i.DisableTime &&
-                   AlternativeTypeTimeChannel.EBLEquals(i.AlternativeTypeTimeChannel);
+                   (AlternativeTypeTimeChannel == null ? i.AlternativeTypeTimeChannel == null : AlternativeTypeTimeChannel.EBLEquals(i.AlternativeTypeTimeChannel));
         }
     }
 }

@@ -126,7 +126,8 @@ namespace BRARINIA.Tests
         }
 
         // Detectors built from a grid row without a smoke
-        // detector disable channel compare without throwing.
+        // detector disable channel compare without throwing, as do aspirating detector settings
+        // whose alternative time channel was never set.
         [Fact]
         public void DetectorsWithoutDisableChannel_CompareEqual()
         {
@@ -136,6 +137,7 @@ namespace BRARINIA.Tests
                 .EBLEquals(new AMD4400i("D", 1, _Loop, 1, 1, null, null, false, null, "", alg, alg, tc, null)));
             Assert.True(new AMD5400i("D", 1, _Loop, 1, 1, null, null, false, null, "", alg, alg, tc, null)
                 .EBLEquals(new AMD5400i("D", 1, _Loop, 1, 1, null, null, false, null, "", alg, alg, tc, null)));
+            Assert.True(new AspectLazeerSpecificInformation().EBLEquals(new AspectLazeerSpecificInformation()));
         }
 
         // The clone of a collection without id or count limits
