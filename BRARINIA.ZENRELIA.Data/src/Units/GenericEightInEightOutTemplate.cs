@@ -35,8 +35,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
         }
 
         /// <summary>
-        /// Writes the template as XML. Failures are only traced, so a caller cannot tell whether
-        /// the file was written.
+        /// Writes the template as XML. Failures are traced and then passed on to the caller.
         /// </summary>
         public static void Save(GenericEightInEightOutTemplate template, string path)
         {
@@ -52,6 +51,7 @@ namespace BRARINIA.ZENRELIA.Data.Units
                 Trace.WriteLine(e.Message);
                 Trace.WriteLine(e.StackTrace);
                 Trace.WriteLine(e.Source);
+                throw;
             }
             finally
             {

@@ -140,6 +140,14 @@ namespace BRARINIA.Tests
             Assert.True(new AspectLazeerSpecificInformation().EBLEquals(new AspectLazeerSpecificInformation()));
         }
 
+        // A template that cannot be written reports the failure to the caller.
+        [Fact]
+        public void TemplateSaveToAMissingFolder_Throws()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"), "template.xml");
+            Assert.ThrowsAny<System.IO.IOException>(() => GenericEightInEightOutTemplate.Save(new GenericEightInEightOutTemplate(), path));
+        }
+
         // The clone of a collection without id or count limits
         // takes any id, as the collection itself does.
         [Fact]
