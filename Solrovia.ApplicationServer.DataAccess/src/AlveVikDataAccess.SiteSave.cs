@@ -1082,9 +1082,8 @@ namespace Solrovia.ApplicationServer.DataAccess
                     }
                 }
 
-                // An area's alarm confirm output is resolved only after outputs are saved. The
-                // break stops after the first matching area, so only one area is remapped per
-                // save.
+                // An area's alarm confirm output is resolved only after outputs are saved, so
+                // each such area is re-saved here with the output's database id.
                 if (logicalSite.SolroviaAreas != null && logicalSite.SolroviaAreas.Count > 0)
                 {
                     var areas = logicalSite.SolroviaAreas.Values.Where(a => a.AlarmConfirmOutput > 0);
@@ -1094,7 +1093,6 @@ namespace Solrovia.ApplicationServer.DataAccess
                         {
                             area.AlarmConfirmOutput = this.getReferenceDatabaseId<Solrovia.ApplicationServer.SiteManagerCommon.AlveViks.Output>(area.AlarmConfirmOutput, area, "AlarmConfirmOutput", logicalSite.Outputs, uploadErrors, alveVikAssembly);
                             this.SaveAlveVik(area, disableSavePendingConfigBlock);
-                            break;
                         }
                     }
                 }
