@@ -110,8 +110,7 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
             try
             {
                 string sValue = value as string;
-                // Non-string input and unparsable text both return null; the base converter is not
-                // consulted.
+                // Non-string input returns null; the base converter is not consulted.
                 if (sValue != null)
                 {
                     // convert a float string to integer
@@ -119,9 +118,12 @@ namespace Solrovia.ApplicationServer.SiteManagerCommon.AlveViks
                     // The dot is the decimal separator whatever the user's culture. The cast
                     // truncates toward zero, so "1.2345" gives 1234 and "1.23" read back gives
                     // 1230. Values beyond int range after scaling throw OverflowException, which
-                    // is displayed, and null is returned.
+                    // is displayed, and null is returned. Text that is not a number returns the
+                    // property's current value, so the edit has no effect.
                     if (decimal.TryParse(sValue, NumberStyles.Number, CultureInfo.InvariantCulture, out d))
                         result = (int)(d * 1000);
+                    else
+                        result = context.PropertyDescriptor.GetValue(context.Instance);
                 }
             }
             catch (Exception ex)

@@ -130,6 +130,14 @@ namespace Solrovia.Tests
             // Committing the shown text of 13.234 V must store 13234 again, not 13230.
             string shown = (string)converter.ConvertTo(null, CultureInfo.InvariantCulture, 13234, typeof(string));
             Assert.Equal(13234, converter.ConvertFrom(null, CultureInfo.InvariantCulture, shown));
+
+            // Text that is no number keeps the stored voltage; the grid would write null back as 0.
+            var container = new ApplicationServer.SiteManagerCommon.AlveViks.AlveVikGenericNodeContainer
+            {
+                DataObject = new Configuration.ConfigurationCommon.Device8303PowerSupplyConfiguration { ExpectedInputVoltageRangeLowerBound = 12000 }
+            };
+            var context = new GridContext(container, "ExpectedInputVoltageRangeLowerBound");
+            Assert.Equal(12000, context.PropertyDescriptor.Converter.ConvertFrom(context, CultureInfo.InvariantCulture, "twelve"));
         }
 
         // Mends of the site objects' converters (039).
