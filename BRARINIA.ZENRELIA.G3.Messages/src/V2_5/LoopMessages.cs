@@ -5,7 +5,7 @@ using BRARINIA.ZENRELIA.ControlUnitTexts.Latest;
 
 namespace BRARINIA.ZENRELIA.G3.Messages.V2_5
 {
-    //1914
+    //1915
     public class GetLoopCurrentReply : NMASTLoopMessage
     {
         public byte RequestedControlUnit { get; private set; }
@@ -78,7 +78,7 @@ namespace BRARINIA.ZENRELIA.G3.Messages.V2_5
     public class GetLoopCurrentRequest : NMASTLoopMessage
     {
         /// <summary>
-        /// Shares id 1914 with the reply and carries only the control unit and loop from the base
+        /// Takes id 1914 (the reply is 1915) and carries only the control unit and loop from the base
         /// header.
         /// </summary>
         public GetLoopCurrentRequest(byte cu, byte loop) : base((ushort)1914, cu, loop)
