@@ -535,7 +535,8 @@ namespace DataWriterStationLib
 
         /// <summary>
         /// Errors are logged rather than thrown, so the field reset below always runs and a later
-        /// InitWS starts from a clean state.
+        /// InitWS starts from a clean state. A session that cannot be closed over a dropped channel
+        /// is passed over.
         /// </summary>
         private void UninitWS()
         {
@@ -548,8 +549,15 @@ namespace DataWriterStationLib
                     if (wsSessions != null)
                     {
                         // CloseSession travels over the sessions channel, so it must precede
-                        // wsSessionsProxy.Disconnect below.
-                        wsSessions.CloseSession();
+                        // wsSessionsProxy.Disconnect below. Over a dropped channel it throws: the
+                        // channels and the local server below are released all the same.
+                        try
+                        {
+                            wsSessions.CloseSession();
+                        }
+                        catch (Exception)
+                        {
+                        }
                         wsSessions = null;
                     }
 

@@ -132,6 +132,37 @@ namespace DataWriter.Tests
             Assert.Empty(RemoteEncodingServer.Sessions);
         }
 
+        [Fact]
+        public void DroppedSessionChannelReleasesTheOtherChannelsAndTheLocalReaderPort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var station = new EncodingStation(Operator("dropped station"), true,
+                new ClientLocalEntryPoint { UseLocalReaderWS = true, LocalReaderWSPort = port });
+            Func<string, object> field = name => typeof(EncodingStation).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(station);
+            Func<object, WebSocketSharp.WebSocket> socket = proxy => (WebSocketSharp.WebSocket)proxy.GetType().GetField("client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(proxy);
+            try
+            {
+                station.Init(null, false, true);
+                var local = (WebSocketSharp.Server.WebSocketServer)field("localClientWS");
+                WebSocketSharp.WebSocket tasks = socket(field("wsTasksProxy"));
+
+                // The sessions channel drops: the station reconnects at once, closing the session over the dead channel fails.
+                socket(field("wsSessionsProxy")).Close();
+
+                Assert.False(local.IsListening);
+                Assert.Equal(WebSocketSharp.WebSocketState.Closed, tasks.ReadyState);
+                var again = (WebSocketSharp.Server.WebSocketServer)field("localClientWS");
+                Assert.True(again != null && again.IsListening);
+            }
+            finally
+            {
+                station.UnInit();
+            }
+        }
+
         private class ClosedView : IStationView
         {
             public readonly ManualResetEvent Closed = new ManualResetEvent(false);
