@@ -134,8 +134,12 @@ namespace DataWriterLib.Process
             }
             else
             {
-                // Without a view, nobody can be asked, so true is returned without calling Cancel
-                // on the process.
+                // Without a view, nobody can be asked, so a process still running is canceled at
+                // once and true is returned.
+                if (!this.Process.IsCanceled && !this.Process.IsEnded)
+                {
+                    process.Cancel();
+                }
                 result = true;
             }
             return result;

@@ -125,6 +125,27 @@ namespace DataWriter.Tests
             }
         }
 
+        [Fact]
+        public void RunningProcessWithoutViewIsCanceled()
+        {
+            DbLayerFactory.SetSingletonInstance(new TestDbLayerFactory());
+            try
+            {
+                var task = new DataWriterLib.EncodingTask { DataTemplateOwner = new DataWriterLib.DataTemplate { EncodingTemplate = new DataWriterLib.EncodingTemplate() } };
+                var controller = new DataWriterLib.Process.EncodingProcessController();
+                controller.Process.CurrentTask = task;
+                // As when its run starts: the process is neither ended nor canceled.
+                controller.Process.IsEnded = false;
+
+                Assert.True(controller.CancelProcess());
+                Assert.True(controller.Process.IsCanceled);
+            }
+            finally
+            {
+                DbLayerFactory.SetSingletonInstance(null);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control c)
         {
             foreach (Control child in c.Controls)
