@@ -87,7 +87,9 @@ namespace DataWriterReaderLib
         /// <param name="baseDirectory"></param>
         public static void LoadPlugins(string baseDirectory=null)
         {
-            factories = PluginHelper<F>.GetAll(typeof(F).Name.Replace("Factory", "") + "s", baseDirectory);
+            // A factory of the one-parameter form is known here only as PluginFactory<T>: its
+            // folder is named for its plugin type T (a FooFactory of Foo plugins looks in Foos).
+            factories = PluginHelper<F>.GetAll((typeof(F) == typeof(PluginFactory<T>) ? typeof(T) : typeof(F)).Name.Replace("Factory", "") + "s", baseDirectory);
         }
 
         /// <summary>

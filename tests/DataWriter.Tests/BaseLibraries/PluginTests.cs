@@ -52,6 +52,17 @@ namespace DataWriter.Tests
         public DbLayerFactory GetFactory() { return factory; }
     }
 
+    public class TestPlugin { }
+
+    /// <summary>A plugin factory of the one-parameter form: its plugins lie in the TestPlugins folder.</summary>
+    public class TestPluginFactory : PluginFactory<TestPlugin>
+    {
+        public override string Name { get { return "Test plugin"; } }
+        public override Type GetPluginType() { return typeof(TestPlugin); }
+        public override TestPlugin CreatePlugin() { return new TestPlugin(); }
+        public override PluginControl<TestPlugin> CreatePluginControl() { return null; }
+    }
+
     public class PluginTests
     {
         [Fact]
@@ -92,6 +103,12 @@ namespace DataWriter.Tests
             Assert.IsAssignableFrom<DbLayerFactory>(copy);
             DbLayerFactory.SetSingletonInstance(null);
             Assert.Null(DbLayerFactory.GetInstance());
+
+            // A factory of the one-parameter form finds its plugins in the folder named for it.
+            Directory.CreateDirectory(Path.Combine(root, "TestPlugins"));
+            File.Copy(self, Path.Combine(root, "TestPlugins", Path.GetFileName(self)));
+            TestPluginFactory.LoadPlugins(root);
+            Assert.Equal("Test plugin", Assert.Single(PluginFactory<TestPlugin>.GetFactories()).Name);
         }
     }
 }
