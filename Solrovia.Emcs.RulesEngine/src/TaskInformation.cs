@@ -6,7 +6,7 @@ namespace Solrovia.Emcs.RulesEngine
 {
     /// <summary>
     /// An ordered list of subtasks run one at a time for one owner, expiring when no update lands
-    /// within ExpireTime.
+    /// within ExpireTime, unless it is indefinite.
     /// </summary>
     public class TaskInformation
     {

@@ -62,9 +62,9 @@ namespace Solrovia.Emcs.RulesEngine
                 foreach (var item in this.taskLookup)
                 {
                     // For example, last updated at 10:00:00 with a 30 s expiry, the task expires
-                    // once now passes 10:00:30.
+                    // once now passes 10:00:30. An indefinite task never expires.
                     DateTime expireTime = item.Value.LastUpdateTime + item.Value.ExpireTime;
-                    if (expireTime < now)
+                    if (!item.Value.IsIndefiniteTask && expireTime < now)
                     {
                         removedList.Add(item.Value);
                     }

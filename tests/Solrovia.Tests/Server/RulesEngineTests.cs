@@ -21,6 +21,13 @@ namespace Solrovia.Tests
             }
         }
 
+        private sealed class Sender : IMessageSender
+        {
+            public void SendMessage(Message message)
+            {
+            }
+        }
+
         private readonly TimeSpan delay = BaseStationTimeSetRule.TimeSetActiveDelay;
 
         public void Dispose()
@@ -104,6 +111,24 @@ namespace Solrovia.Tests
                 Assert.Equal(GmsEventType.Offline, offline.EventType);
                 Assert.False(offline.Restore);
             }
+        }
+
+        // Two tasks wait for an event past their expire time: the one posted as indefinite stays,
+        // the other is cancelled and reported as expired.
+        [Fact]
+        public void ExpireTasksKeepsAnIndefiniteTask()
+        {
+            var manager = new TaskManager(new Sender());
+            var reported = new List<TaskFinishedEventArgs>();
+            manager.OnTaskCompleted += (s, e) => reported.Add(e);
+            foreach (var indefinite in new[] { true, false })
+                manager.PostTask(new TaskInformation("task-" + indefinite, connection(5, true).EventAddress, indefinite, TimeSpan.Zero,
+                    new[] { new SubtaskInformation(connection(5, true), "Never", null) }));
+            System.Threading.Thread.Sleep(20);
+
+            Assert.Equal("task-False", Assert.Single(manager.ExpireTasks()).TaskId);
+            Assert.Equal("Expired", Assert.Single(reported).FailReason);
+            Assert.Empty(manager.ExpireTasks());
         }
     }
 }
